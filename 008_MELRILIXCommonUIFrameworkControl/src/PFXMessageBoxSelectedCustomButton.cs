@@ -1,0 +1,27 @@
+using System.Windows;
+
+namespace MELRILIX.CommonUIFramework.Controls
+{
+    /// <summary>
+    /// Enumerator to determine which button was clicked by user
+    /// </summary>
+    public enum PFXMessageBoxSelectedCustomButton
+    {
+        /// <summary>
+        /// There is no selected ResultType of Custom button 
+        /// </summary>
+        None,
+        /// <summary>
+        /// First ResultType of Custom button is clicked
+        /// </summary>
+        First,
+        /// <summary>
+        /// Second ResultType of Custom button is clicked
+        /// </summary>
+        Second,
+        /// <summary>
+        /// Third ResultType of Custom button is clicked
+        /// </summary>
+        Third
+    }
+}

@@ -1,0 +1,45 @@
+namespace MELRILIX.Pfx.MDS.Service.Client {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MultiSolUpdResult", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2010/11/30/MultiSolUpdResult")]
+    public class MultiSolUpdResult : MultiUpdResult {
+        private string NAICField;
+        
+        private string PrincipalBusinessField;
+        
+        private string ProductServiceField;
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string NAIC {
+            get {
+                return this.NAICField;
+            }
+            set {
+                this.NAICField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string PrincipalBusiness {
+            get {
+                return this.PrincipalBusinessField;
+            }
+            set {
+                this.PrincipalBusinessField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string ProductService {
+            get {
+                return this.ProductServiceField;
+            }
+            set {
+                this.ProductServiceField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace MELRILIX.Pfx.MDS.Service.Client {
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="stringList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="string")]
+    public class stringList : System.Collections.Generic.List<string> {
+    }
+}

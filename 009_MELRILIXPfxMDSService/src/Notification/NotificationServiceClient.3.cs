@@ -1,0 +1,129 @@
+using System;
+using System.ServiceModel;
+using MELRILIX.Pfx.MDS.FaultContracts;
+using MELRILIX.Pfx.MDS.Impl.Application;
+using MELRILIX.Pfx.MDS.Service.Notification;
+
+namespace MELRILIX.Pfx.MDS.Service.Notification
+{
+  public partial class NotificationServiceClient 
+  {
+    #region NotificationService Members
+
+    /// <summary>
+    /// This starts the unpaged GetAllRecipientNotifications operation. No paging arguments are read
+    /// from inValues, and the event-based paging path passes none.
+    /// </summary>
+    private System.IAsyncResult OnBeginGetAllRecipientNotificationsWithPaging(object[] inValues, System.AsyncCallback callback, object asyncState)
+    {
+      return this.BeginGetAllRecipientNotifications(callback, asyncState);
+    }
+
+    private object[] OnEndGetAllRecipientNotificationsWithPaging(System.IAsyncResult result)
+    {
+      // The result is ended through the unpaged End method. It must match the Begin call above,
+      // because the IAsyncResult belongs to that operation.
+      BaseNotificationList retVal = this.EndGetAllRecipientNotifications(result);
+      return new object[] {
+                        retVal};
+    }
+
+    private void OnGetAllRecipientNotificationsWithPagingCompleted(object state)
+    {
+      // The completion raises GetAllRecipientNotificationsCompleted, not the paging event.
+      // Handlers on GetAllRecipientNotificationsWithPagingCompleted are never called from here.
+      if ((this.GetAllRecipientNotificationsCompleted != null))
+      {
+        InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+        this.GetAllRecipientNotificationsCompleted(this, new GetAllRecipientNotificationsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+      }
+    }
+
+    public void GetAllRecipientNotificationsWithPagingAsync()
+    {
+      // This calls the unpaged async overload, so it uses that operation's delegates and
+      // completion event rather than the paging ones below.
+      this.GetAllRecipientNotificationsAsync(null);
+    }
+
+    public void GetAllRecipientNotificationsWithPagingAsync(object userState)
+    {
+      if ((this.onBeginGetAllRecipientNotificationsWithPagingDelegate == null))
+      {
+        this.onBeginGetAllRecipientNotificationsWithPagingDelegate = new BeginOperationDelegate(this.OnBeginGetAllRecipientNotificationsWithPaging);
+      }
+      if ((this.onEndGetAllRecipientNotificationsWithPagingDelegate == null))
+      {
+        this.onEndGetAllRecipientNotificationsWithPagingDelegate = new EndOperationDelegate(this.OnEndGetAllRecipientNotificationsWithPaging);
+      }
+      if ((this.onGetAllRecipientNotificationsWithPagingCompletedDelegate == null))
+      {
+        this.onGetAllRecipientNotificationsWithPagingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetAllRecipientNotificationsWithPagingCompleted);
+      }
+      base.InvokeAsync(this.onBeginGetAllRecipientNotificationsWithPagingDelegate, null, this.onEndGetAllRecipientNotificationsWithPagingDelegate, this.onGetAllRecipientNotificationsWithPagingCompletedDelegate, userState);
+    }
+
+    private System.IAsyncResult OnBeginGetAllRecipientNotificationsWithPagingAndSearch(object[] inValues, System.AsyncCallback callback, object asyncState)
+    {
+      RecipientNotificationSearch recipientNotificationSearch = ((RecipientNotificationSearch)(inValues[0]));
+      return this.BeginGetAllRecipientNotificationsWithPagingAndSearch(recipientNotificationSearch, callback, asyncState);
+    }
+
+    private object[] OnEndGetAllRecipientNotificationsWithPagingAndSearch(System.IAsyncResult result)
+    {
+      // The out counts are read into locals and dropped. Only the list is packed into the results
+      // array, so the completed event args carry no record or unread counts.
+      long recordCount = 0;
+      long unreadNotificationCount = 0;
+      MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList retVal = this.EndGetAllRecipientNotificationsWithPagingAndSearch(out recordCount, out unreadNotificationCount, result);
+      return new object[] {
+                        retVal};
+    }
+
+    private void OnGetAllRecipientNotificationsWithPagingAndSearchCompleted(object state)
+    {
+      if ((this.GetAllRecipientNotificationsWithPagingAndSearchCompleted != null))
+      {
+        InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+        this.GetAllRecipientNotificationsWithPagingAndSearchCompleted(this, new GetAllRecipientNotificationsWithPagingAndSearchCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+      }
+    }
+
+    /// <summary>
+    /// The out parameters cannot carry the asynchronous result. They exist only to match the
+    /// synchronous signature, and they are always set to zero.
+    /// </summary>
+    public void GetAllRecipientNotificationsWithPagingAndSearchAsync(out long recordCount, out long unreadNotificationCount, RecipientNotificationSearch recipientNotificationSearch)
+    {
+      this.GetAllRecipientNotificationsWithPagingAndSearchAsync(out recordCount, out unreadNotificationCount, recipientNotificationSearch, null);
+    }
+
+    public void GetAllRecipientNotificationsWithPagingAndSearchAsync(out long recordCount, out long unreadNotificationCount, RecipientNotificationSearch recipientNotificationSearch, object userState)
+    {
+      // C# requires the out values to be assigned before return. The real counts are never written
+      // back here, because the call completes later.
+      recordCount = 0;
+      unreadNotificationCount = 0;
+
+      if ((this.onBeginGetAllRecipientNotificationsWithPagingAndSearchDelegate == null))
+      {
+          this.onBeginGetAllRecipientNotificationsWithPagingAndSearchDelegate = new BeginOperationDelegate(this.OnBeginGetAllRecipientNotificationsWithPagingAndSearch);
+      }
+      if ((this.onEndGetAllRecipientNotificationsWithPagingAndSearchDelegate == null))
+      {
+          this.onEndGetAllRecipientNotificationsWithPagingAndSearchDelegate = new EndOperationDelegate(this.OnEndGetAllRecipientNotificationsWithPagingAndSearch);
+      }
+      if ((this.onGetAllRecipientNotificationsWithPagingAndSearchCompletedDelegate == null))
+      {
+          this.onGetAllRecipientNotificationsWithPagingAndSearchCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetAllRecipientNotificationsWithPagingAndSearchCompleted);
+      }
+      // The search object is sent as the only input value. The Begin wrapper reads it from index 0
+      // and converts its ReceivedDtTm to UTC.
+      base.InvokeAsync(this.onBeginGetAllRecipientNotificationsWithPagingAndSearchDelegate, new object[] {
+                            recipientNotificationSearch}, 
+          this.onEndGetAllRecipientNotificationsWithPagingAndSearchDelegate, 
+          this.onGetAllRecipientNotificationsWithPagingAndSearchCompletedDelegate, userState);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,13 @@
+namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
+{
+    /// <summary>
+    /// Cancel is the first member, so a default-initialised result reads as Cancel, not Completed.
+    /// </summary>
+    public enum DownloadResultEnum
+    {
+        Cancel,
+        Completed,
+        Downloading,
+        Error
+    }    
+}

@@ -1,0 +1,11 @@
+namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
+{
+    /// <summary>
+    /// File is the default value.
+    /// </summary>
+    public enum DownloadType
+    {
+        File,
+        Folder
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melrilix.Pfx.NGDeploy.Shared.Helper
+{
+	public enum IUAddInComponentType
+	{
+		DSP = 0,
+	}
+}

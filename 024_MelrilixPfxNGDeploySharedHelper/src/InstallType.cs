@@ -1,0 +1,10 @@
+namespace Melrilix.Pfx.NGDeploy.Shared.Helper
+{
+	public enum InstallType
+	{
+		Unknown = 0,
+		Setup = 1,
+		Msiexec = 2,
+		ExecuteSql = 3,
+	}
+}

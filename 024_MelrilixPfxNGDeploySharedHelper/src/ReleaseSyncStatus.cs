@@ -1,0 +1,15 @@
+namespace Melrilix.Pfx.NGDeploy.Shared.Helper
+{
+	/// <summary>
+	/// Order follows the sync lifecycle; Failed is last and is not reached from Completed.
+	/// </summary>
+	public enum ReleaseSyncStatus
+	{
+		NotStarted = 0,
+		Initializing = 1,
+		InProgress = 2,
+		Finalizing = 3,
+		Completed = 4,
+		Failed = 5,
+	}
+}

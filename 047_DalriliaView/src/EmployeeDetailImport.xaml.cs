@@ -1,0 +1,17 @@
+namespace Dalrilia.View;
+using Dalrilia.ViewModel;
+using Infragistics.Windows;
+using System.Windows.Controls.Primitives;
+using System.Windows.Controls;
+using System.Windows;
+
+public partial class EmployeeDetailImport : UserControl
+{
+    /// <summary>
+    /// No code-behind logic; file selection is handled in markup.
+    /// </summary>
+    public EmployeeDetailImport()
+    {
+        InitializeComponent();
+    }
+}

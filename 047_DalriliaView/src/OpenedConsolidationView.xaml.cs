@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using Dalrilia.ViewModel;
+using Dalrilia.Model;
+using Infragistics.Windows.Controls;
+using Infragistics.Windows.Ribbon;
+
+
+namespace Dalrilia.View
+{
+    /// <summary>
+    /// Interaction logic for OpenedConsolidationView.xaml
+    /// </summary>
+    public partial class OpenedConsolidationView : UserControl
+    {
+        public OpenedConsolidationView()
+        {
+            InitializeComponent();
+        }
+    }
+}

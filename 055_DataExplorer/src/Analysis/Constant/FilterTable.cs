@@ -1,0 +1,9 @@
+namespace DataExplorer.Analysis.Constant
+{
+    /// <summary>
+    /// Weighting filters.
+    /// </summary>
+    static class FilterTable
+    {
+    }
+}

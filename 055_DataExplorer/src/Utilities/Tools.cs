@@ -1,0 +1,6 @@
+namespace DataExplorer.Utilities
+{
+	internal static class Tools
+	{
+	}
+}

@@ -1,0 +1,70 @@
+namespace DataExplorer.DAL{
+	using System;
+	using System.IO;
+	using TordeZo.Media;
+
+	class BitmapSampleReader : ISamplesReader {
+
+		private readonly BinaryReader	reader;
+		private readonly Stream			stream;
+		private readonly long			dataStart;
+		private readonly int			samplerate;
+		private readonly short			bytesPerSample;
+		private readonly int			channels;
+		private readonly int			count;
+		private readonly int			blockAlign; 
+
+		readonly byte[]					sampleBytes;
+
+		public BitmapSampleReader(BinaryReader reader, long dataStart, int samplerate, short bytesPerSample, int channels) {
+
+			this.reader				= reader; 
+			this.stream				= reader.BaseStream;
+			this.dataStart			= dataStart;
+			this.samplerate			= samplerate;
+			this.bytesPerSample		= bytesPerSample;
+			this.channels			= channels;
+			this.blockAlign			= bytesPerSample / channels;
+			
+			count					= samplerate * bytesPerSample;
+
+			sampleBytes				= new byte[count];
+
+			SeekAndReturnSamples(TimeSpan.Zero);
+		}
+
+		public long SeekAndReturnSamples(TimeSpan time) {
+
+			long samples			= (long)(time.TotalSeconds * samplerate);
+			stream.Position			= dataStart + samples * channels * blockAlign;
+
+			return					samples * channels;
+		}
+
+		public void GetSamples(NewFrameRequestedEventArgs e) {
+
+			int bytesRequested		= e.Samples * blockAlign;
+
+			int bytesRead			= reader.Read(sampleBytes, 0, bytesRequested);
+			e.Samples				= bytesRead / blockAlign;
+
+			if (bytesRead == 0)
+				return;
+
+			for (int i = 0, j = 0; j < bytesRead; i++) {
+
+				int value			= 0;
+
+				for (int h = 1; h <= blockAlign; h++)
+					value			+= sampleBytes[j + h - 1] << 8 * h;
+
+				if (blockAlign == 2)
+					value			= (value << 8) >> 8;
+
+				e.Buffer[i]			= value / 2147483648f;
+
+				j					+= blockAlign;
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Melrilix.ProSystemFx.Security
+{
+    /// <summary>
+    /// Selects between the basic and advanced permission module.
+    /// </summary>
+    public enum PermissionModuleVersion
+    {
+        Basic,
+        Advanced
+    }
+}

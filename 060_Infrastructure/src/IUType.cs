@@ -1,0 +1,23 @@
+namespace Infrastructure
+{
+    /// <summary>
+    /// Tells apart client, server and server-side client IU operations.
+    /// </summary>
+    public enum IUType
+    {
+        /// <summary>
+        /// This indicates its a client IU operation
+        /// </summary>
+        Client,
+        
+        /// <summary>
+        /// This indicates its a OP Server IU operation
+        /// </summary>
+        OPServer,
+
+        /// <summary>
+        /// This indicates its a OP Client IU operation
+        /// </summary>
+        OPClient,
+    }
+}

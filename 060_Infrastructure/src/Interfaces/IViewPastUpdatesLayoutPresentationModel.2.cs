@@ -1,0 +1,24 @@
+using Melrilix.Pfx.NGDeploy.Client.Common;
+using System.Collections.ObjectModel;
+
+namespace Infrastructure.Interfaces
+{
+    /// <summary>
+    /// Presentation-model contract for the past-updates screen; the view, install type and
+    /// localization service are exposed so the layout can bind to them.
+    /// </summary>
+    public interface IViewPastUpdatesLayoutPresentationModel
+    {
+        IViewPastUpdatesLayout View { get; }
+        IUType IUInstallType { get; set; }
+        /// <summary>
+        /// Removes records from the given list for the given product install type.
+        /// </summary>
+        void ClearRecord(ObservableCollection<ProductUpdateDetail> updateDetailsList, IUProductInstallType productInstallType);
+
+        ObservableCollection<ProductUpdateDetail> PastUpdateList { get; set; }
+        UpdateDetailList GetViewPastUpdates(IUProductInstallType productInstallType);
+
+        IIULocalizationService IULocalizationService { get; }
+    }
+}

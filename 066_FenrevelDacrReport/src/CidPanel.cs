@@ -1,0 +1,17 @@
+using Fenrevel.Panels.Configuration;
+using PF = Fenrevel.Panels.Configuration.PanelFlash;
+
+
+namespace Fenrevel.DacrReport {
+    /// <summary>
+    /// Report by panel: panel configuration only, with crowd summary and reports, and no point or
+    /// zone data.
+    /// </summary>
+    class CidPanel : CidBase {
+        public string Generate(PF.PanelConfiguration db, ConfigurationDetector cd) {
+            Header();
+            WritePanelConfiguration(cd, summarizeCrowd: true, includeReports: true);
+            return "ContactID by Panel";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fenrevel.Panels.Configuration.PanelFlash
+{
+    /// <summary>
+    /// A record that begins with a flash header.
+    /// </summary>
+    public interface IFlashRecord : IFlashSerializable
+    {
+        FlashHeader Header { get; set; }
+    }
+}
