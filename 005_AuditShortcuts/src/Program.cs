@@ -147,9 +147,11 @@ namespace AuditShortcuts
             {
                 // The log goes under the root of the system drive, e.g.
                 // C:\TEMP\IUManager\IUUpdateAuditShortcutsLog.txt when the system directory is
-                // C:\Windows\System32. The folder is not created here, so opening fails if it is
-                // missing.
-                string tempFile = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), tempFolder, TEMPLOGFILENAME);
+                // C:\Windows\System32; where there is no system directory (Mono), under the root of
+                // the temp folder's drive. The folder is not created here, so opening fails if it
+                // is missing.
+                string systemDirectory = Environment.SystemDirectory;
+                string tempFile = Path.Combine(Path.GetPathRoot(systemDirectory.Length != 0 ? systemDirectory : Path.GetTempPath()), tempFolder, TEMPLOGFILENAME);
 
                 try
                 {

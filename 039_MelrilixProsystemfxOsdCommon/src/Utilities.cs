@@ -148,11 +148,11 @@ namespace Melrilix.Prosystemfx.Osd.Common
             // Resolves against the assembly that called this method, so the settings file must sit
             // beside it.
             Assembly a = Assembly.GetCallingAssembly();
-            // Turns a file URI into a local path; escaped characters such as %20 are left as they
-            // are.
-            string callingPath = a.CodeBase.Replace("file:///", "");           
+            // Turns a file URI into a local path (file:///C:/… on Windows, file:///usr/… elsewhere);
+            // escaped characters such as %20 are left as they are.
+            string callingPath = a.CodeBase.Replace(Path.DirectorySeparatorChar == '\\' ? "file:///" : "file://", "");           
             FileInfo fileInfo = new FileInfo(callingPath);
-            string path = fileInfo.DirectoryName + @"\GfxServices.config";
+            string path = Path.Combine(fileInfo.DirectoryName, "GfxServices.config");
             return path;
         }
 

@@ -159,9 +159,9 @@ namespace RegistryEntry
             {
                 LogMessageToFile("Exception while trying to add the registry entry. Message is {1}." + childkey + ex.Message);
                 exitCode = 1;
-                // This ends the process immediately, so no later registry step runs after the
-                // first failure.
-                Environment.Exit(0);
+                // This ends the process immediately with the failure code, so no later registry
+                // step runs after the first failure.
+                Environment.Exit(exitCode);
             }
         }
 
@@ -204,7 +204,7 @@ namespace RegistryEntry
             {
                 LogMessageToFile("Exception while trying to add the registry entry. Message is {1}." + appName + ex.Message);
                 exitCode = 1;
-                Environment.Exit(0);
+                Environment.Exit(exitCode);
             }
         }
 
