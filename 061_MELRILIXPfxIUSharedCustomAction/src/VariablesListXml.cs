@@ -44,11 +44,11 @@ namespace MELRILIX.Pfx.IUSharedCustomAction
             string attributeName = searchByValueAttribute ? "value" : "Name";
 
             // The Name or value attribute must be present on every ConfigVariable element, or
-            // reading its Value throws NullReferenceException; the match is a substring test, so a
-            // search for "{Port}" also hits "{PortSsl}".
+            // reading its Value throws NullReferenceException; a value is matched as a substring,
+            // a Name exactly, so a search for "{Port}" does not hit "{PortSsl}".
             IEnumerable<XAttribute> value = from node
                                             in doc.Descendants("ConfigVariable")
-                                            where node.Attribute(attributeName).Value.Contains(searchString)
+                                            where searchByValueAttribute ? node.Attribute(attributeName).Value.Contains(searchString) : node.Attribute(attributeName).Value == searchString
                                             select node.Attribute("value");
 
             // replaces only the input search string with new value in the attribute

@@ -83,11 +83,6 @@ namespace ELDETEC.OpenTelemetry.Shared.Util
         public virtual WKInstrumentationBuilderBase SetWkInstrumentationOptions(Action<WKInstrumentationOptions> options)
         {
 
-           if (TracerProviderManager.TracerProvider is null && options is not null)
-           {
-                options(WKInstrumentationOptions);
-           }
-
            options?.Invoke(WKInstrumentationOptions);
 
             return this;

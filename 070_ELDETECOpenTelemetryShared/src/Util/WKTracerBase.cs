@@ -105,8 +105,8 @@ namespace ELDETEC.OpenTelemetry.Shared.Util
                 if (Activity.Current?.TraceId is not null)
                     tagCollectionn.Add("traceid", Activity.Current.TraceId.ToString());
 
-                if (Activity.Current?.Parent?.TraceId != null)
-                    tagCollectionn.Add("traceparentid", Activity.Current.Parent.TraceId.ToHexString());
+                if (Activity.Current is not null && Activity.Current.ParentSpanId != default)
+                    tagCollectionn.Add("traceparentid", Activity.Current.ParentSpanId.ToHexString());
 
                 tagCollectionn.Add(_methodInfo);
 
