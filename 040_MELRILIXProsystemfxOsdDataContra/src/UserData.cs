@@ -34,7 +34,7 @@ namespace Melrilix.Prosystemfx.Osd.DataContracts
             if (string.IsNullOrWhiteSpace(passwordQuestion))
             {
                 this.QuestionID = 0;
-                passwordQuestion = string.Empty;
+                this.PasswordQuestion = string.Empty;
                 this.PasswordAnswerHash = string.Empty;
                 this.PasswordAnswer = string.Empty;
             }
@@ -63,6 +63,8 @@ namespace Melrilix.Prosystemfx.Osd.DataContracts
                         this.QuestionID = 0;
                         break;
                 }
+                this.PasswordQuestion = passwordQuestion;
+                this.PasswordAnswer = passwordAnswer;
                 this.PasswordAnswerHash = com.melrilix.data.SSOServices.GetSecurityAnswerHash(passwordAnswer);
             }
         }
@@ -146,7 +148,7 @@ namespace Melrilix.Prosystemfx.Osd.DataContracts
             {
                 passwordWord = EncryptedPassword;
             }
-            return com.melrilix.data.SSOServices.GetPasswordHash(passwordWord);
+            return com.melrilix.data.SSOServices.GetPasswordHash(passwordWord, SaltValue);
         }
     }
 }

@@ -126,7 +126,7 @@ namespace ApplicationService
     {
         [System.ServiceModel.OperationContractAttribute(Action="http://Melrilix.ProSystemFx.ApplicationService/2010/06/IApplicationService/GetTaxAccountApplic" +
             "ations", ReplyAction = "http://Melrilix.ProSystemFx.ApplicationService/2010/06/IApplicationService/GetTaxAccountApplic" +
-            "ations")]
+            "ationsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(Melrilix.Prosystemfx.Osd.Common.Faults.ValidationFault), Action="http://Melrilix.ProSystemFx.ApplicationService/2010/06/IApplicationService/GetTaxAccountApplic" +
             "ationsValidationFaultFault", Name = "ValidationFault", Namespace = "http://Melrilix.Prosystemfx.Osd.Common.FaultContracts/2010/06")]
         [System.ServiceModel.FaultContractAttribute(typeof(Melrilix.Prosystemfx.Osd.Common.Faults.SystemFaultContract), Action="http://Melrilix.ProSystemFx.ApplicationService/2010/06/IApplicationService/GetTaxAccountApplic" +
