@@ -35,11 +35,11 @@ namespace Aml.Editor.IPC
     {
         /// <summary>Initializes a new instance of the <see cref="EditorCommand"/> class.</summary>
         /// <param name="commandType">The command to execute by AMLEditor.</param>
-        /// <param name="argument">The start arguments of the command.</param>
-        public EditorCommand(EditorComandEnum commandType, string argument)
+        /// <param name="arguments">The start arguments of the command.</param>
+        public EditorCommand(EditorComandEnum commandType, string arguments)
         {
             this.CommandType = commandType;
-            this.Arguments = argument;
+            this.Arguments = arguments;
         }
 
         /// <summary>Gets or sets the command type, which is defined in <see cref="EditorComandEnum"/> enumeration.</summary>

@@ -211,6 +211,12 @@ namespace Aml.Editor.IPC
                     this.pipeClient.StartInfo.UseShellExecute = false;
                     this.pipeClient.Start();
                 }
+                else
+                {
+                    this.ErrorMessage = "AMLEditor.exe not installed";
+                    this.IsConnected = false;
+                    return;
+                }
             }
             catch (Exception e)
             {
