@@ -3,6 +3,7 @@ namespace DataExplorer.DAL{
 	using System.Collections.Generic;
 	using System.IO;
 	using TordeZo.Media;
+	using TordeZo.SampleAccess;
 	using PCD;
 
 	class ADPCMReader : ISamplesReader {

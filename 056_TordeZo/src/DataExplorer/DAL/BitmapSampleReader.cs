@@ -2,6 +2,7 @@ namespace DataExplorer.DAL{
 	using System;
 	using System.IO;
 	using TordeZo.Media;
+	using TordeZo.SampleAccess;
 
 	class BitmapSampleReader : ISamplesReader {
 
@@ -55,11 +56,13 @@ namespace DataExplorer.DAL{
 
 				int value			= 0;
 
+				// little endian, left-aligned to 32 bits
 				for (int h = 1; h <= blockAlign; h++)
-					value			+= sampleBytes[j + h - 1] << 8 * h;
+					value			+= sampleBytes[j + h - 1] << 8 * (h + 3 - blockAlign);
 
-				if (blockAlign == 2)
-					value			= (value << 8) >> 8;
+				// 8-bit PCM is unsigned
+				if (blockAlign == 1)
+					value			^= int.MinValue;
 
 				e.Buffer[i]			= value / 2147483648f;
 

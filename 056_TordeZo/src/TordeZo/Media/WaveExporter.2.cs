@@ -6,18 +6,11 @@ using System.ComponentModel;
 
 namespace TordeZo.Media
 {
-    public class WaveExporter
+    public partial class WaveExporter
     {
-        public bool AbortExport;
-
-        public event ProgressChangedEventHandler ProgressChanged;
-        private void OnProgressChanged(object sender, ProgressChangedEventArgs e)
-        {
-            if (ProgressChanged != null) ProgressChanged(sender, e);
-        }
         public void Export(string inFilename, DateTime startTime, DateTime endTime, string outFilename, double approximateFileSize/*bytes*/)
         {
-            var br = new BinaryReader(File.Open(inFilename, FileMode.Open, FileAccess.Read, FileShare.Read));
+            using var br = new BinaryReader(File.Open(inFilename, FileMode.Open, FileAccess.Read, FileShare.Read));
             var wf = new WaveFile();
             wf.Parse(br);
 
@@ -42,8 +35,7 @@ namespace TordeZo.Media
             br.BaseStream.Seek(0, SeekOrigin.Begin);
 
             // This holds every header byte up to the start of the data chunk. It is patched below
-            // and written out unchanged in length, so the data chunk header keeps the original
-            // length.
+            // with the excerpt's sizes (RIFF, fact, data) and written out unchanged in length.
             var headerData = br.ReadBytes((int)wf.DataPosition);
             //cut of beginning
             switch (wf.WaveFormat)
@@ -117,13 +109,18 @@ namespace TordeZo.Media
                 switch (name)
                 {
                     case "fact":
-                        //Set Length to trimmed wave data length
+                        //Set the sample count of the trimmed wave data
                         {
-                            var n = BitConverter.GetBytes((int)trimLength);
-                            offset -= 4;//Get back to header data
+                            var frames = trimLength / wf.BlockAlign;
+                            var n = BitConverter.GetBytes((int)(wf.WaveFormat == WaveFormat.ImaAdpcm ? frames * 505 : frames));
                             n.CopyTo(headerData, offset);
-                            offset += 4;//progress
+                            offset += length;
                         }
+                        break;
+                    case "data":
+                        //Set Length to trimmed wave data length
+                        BitConverter.GetBytes((int)trimLength).CopyTo(headerData, offset - 4);
+                        offset += length;
                         break;
                     case "bext":
                         // The bext date field sits after the Description (256), Originator (32)
@@ -142,6 +139,8 @@ namespace TordeZo.Media
                         break;
                 }
             }
+
+            BitConverter.GetBytes((int)(headerData.Length - 8 + trimLength)).CopyTo(headerData, 4);//RIFF size
 
             using (var bw = new BinaryWriter(File.Open(outFilename, FileMode.Create, FileAccess.ReadWrite, FileShare.Write)))
             {

@@ -8,7 +8,7 @@ namespace TordeZo.Media
     /// <summary>
     /// Exports a section of a wave file.
     /// </summary>
-    public class WaveExporter
+    public partial class WaveExporter
     {
         public bool AbortExport;
 
@@ -30,7 +30,7 @@ namespace TordeZo.Media
             string outFilePath,
             double extremeForce)
         {
-            BinaryReader input =
+            using BinaryReader input =
                 new BinaryReader(
                     File.Open(
                         filePath,
@@ -151,7 +151,8 @@ namespace TordeZo.Media
                                                 ^ 459424671));
             }
 
-            long inDataLength = waveFile.DataLength;
+            long inDataLength = waveFile.DataPosition + waveFile.DataLength
+                                - input.BaseStream.Position;
 
             if (outDataLength > inDataLength)
             {
@@ -219,6 +220,9 @@ namespace TordeZo.Media
                     i += chunkLength;
                 }
             }
+
+            BitConverter.GetBytes((int)(header.Length - 8 + outDataLength))
+                        .CopyTo(header, 4);
 
             using (BinaryWriter output =
                 new BinaryWriter(

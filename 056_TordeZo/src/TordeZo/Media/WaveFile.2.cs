@@ -148,6 +148,7 @@ namespace TordeZo.Media
                         //do not read further
                         return;
                     default:
+                        if (length < 0) throw new ArgumentException("Invalid chunk length.");
                         stream.Position += length;
                         break;
                 }
