@@ -31,6 +31,11 @@ namespace WelnoTor
 			_IsSet = true;
 		}
 
+		public Box2D( double x1, double y1, double x2, double y2 )
+			: this( new Point2D( x1, y1 ), new Point2D( x2, y2 ) )
+		{
+		}
+
 		public Box2D( Point2D p1, Point2D p2,  Point2D p3)
 		{
 			_min = Point2D.Min( p1, p2 );

@@ -540,7 +540,7 @@ namespace WelnoTor
             if (st.Length > 1)
             {
                 // Skips the final marker character and builds x and y from the most significant
-                // digit down. For example, "301" gives level 2, x = 3, y = 1.
+                // digit down. For example, "301" gives level 2, x = 1, y = 1.
                 for (Int32 i = st.Length - 2; i >= 0; i--)
                 {
                     if (st[i] == '2')

@@ -243,7 +243,7 @@ namespace WelnoTor
                     // inserted ones; each inserted point shifts every tracked index past the
                     // current output position by one so importantIndex keeps pointing at the same
                     // original points.
-                    if (j > 1)	//0 == current, partcount == next point
+                    if (j < partcount)	//0 == current, partcount == next point
                     {
                         for (int n = 0; n < importantIndex.Count; n++)
                         {
@@ -443,11 +443,11 @@ namespace WelnoTor
 					if (mixHeights && currentpoint.Z != NO_ELEVATION_VALUE && nextpoint.Z != NO_ELEVATION_VALUE)
 						newHeight = currentpoint.Z * (1.0 - t) + nextpoint.Z * t;
                     
-                    // The first inserted position (j == 1) reuses the original object points[i]
-                    // with its member overwritten; later positions get new objects from the
+                    // The last position (j == partcount) reuses the original object points[i]
+                    // with its member rewritten; the positions before it get new objects from the
                     // parameterless constructor. Only the member named point3DMember is set on new
                     // objects, other members keep their defaults.
-                    if (j > 1)
+                    if (j < partcount)
                     {
                         object res = constructor.Invoke(null);
                         if (property != null)
@@ -465,7 +465,7 @@ namespace WelnoTor
                         result.Add(points[i]);
                     }
 
-                    if (j > 1)	//0 == current, partcount == next point
+                    if (j < partcount)	//0 == current, partcount == next point
                     {
                         for (int n = 0; n < importantIndex.Count; n++)
                         {
@@ -902,6 +902,10 @@ namespace WelnoTor
                 // * && error which we achived is greater than by user given
                 if (priority_save <= 0.0 || priority_save <= error)
                 {
+                    // A priority of 0 means no interior point was found, so index is not one
+                    // of this segment's points and there is nothing to split.
+                    if (priority_save <= 0.0)
+                        continue;
                     Vector2D vec = new Point2D(s.p0.X, s.p0.Y) - new Point2D(s.p1.X, s.p1.Y);
                     if (vec.getNorm() <= minSegmentLength)
                         continue;
@@ -1075,8 +1079,8 @@ namespace WelnoTor
 				if (priority_save <= 0.0 || priority_save <= error)
 				{
 					// minSegmentLength <= -1 turns the length rule off, so only the error rule
-					// decides.
-					if (minSegmentLength <= -1)
+					// decides; a priority of 0 leaves no interior point to split at.
+					if (minSegmentLength <= -1 || priority_save <= 0.0)
 						continue;
 					Vector2D vec = new Point2D(s.p0.X, s.p0.Y) - new Point2D(s.p1.X, s.p1.Y);
 					if (vec.getNorm() <= minSegmentLength)
