@@ -249,21 +249,21 @@ namespace Melrilix.ProSystemFx.Security.Principal
       /// Gets the licensed years of a work product for the account.
       /// </summary>
       /// <param name="eWorkProduct">The work product.</param>
-      /// <returns>The licensed years.</returns>
+      /// <returns>The licensed years; null if no license checker is set.</returns>
       public override int[] GetAccountLicensedYear(Melrilix.ProSystemFx.Security.Authorization.License.WorkProduct eWorkProduct)
       {
-         return this.licenseChecker.GetAccountLicensedYear(eWorkProduct);
+         return (this.licenseChecker == null) ? null : this.licenseChecker.GetAccountLicensedYear(eWorkProduct);
       }
 
       /// <summary>
       /// Determines whether [is eval account].
       /// </summary>
       /// <returns>
-      ///   <c>true</c> if [is eval account]; otherwise, <c>false</c>.
+      ///   <c>true</c> if [is eval account]; otherwise, <c>false</c> (also if no license checker is set).
       /// </returns>
       public override bool IsEvalAccount()
       {
-         return this.licenseChecker.IsEvalAccount();
+         return (this.licenseChecker == null) ? false : this.licenseChecker.IsEvalAccount();
       }
 
       /// <summary>

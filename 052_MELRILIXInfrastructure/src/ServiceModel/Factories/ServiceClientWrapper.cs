@@ -44,14 +44,15 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
         /// <summary>
         /// Retry asks before retrying and SilentRetry retries without asking. NoRetry,
-        /// RetryAndShowProgress and any other value call once, with no catch.
+        /// RetryAndShowProgress, ReconfigureChannelRetryOnce and any other value call once, with no catch.
         /// </summary>
         public enum ActionBehavior
         {
             Retry,
             NoRetry,
             SilentRetry,
-            RetryAndShowProgress
+            RetryAndShowProgress,
+            ReconfigureChannelRetryOnce
         }
         /// <summary>
         /// Picks the detection strategy in GetErrorDetectionStrategy; only the UseServiceRetry

@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Diagnostics;
+using MELRILIX.Infrastructure.ELExtension.TransientFaultHandling;
+using MELRILIX.Infrastructure.Services;
+using MELRILIX.Infrastructure.ServiceModel.Factories;
+using MELRILIX.Infrastructure.ServiceModel.Helpers;
+using Melrilix.ProSystemFx.ServiceBehaviors.CookieHandlerInspector;
+using WcfExtensions.ServiceModel.Channels;
+using Xunit;
+
+namespace MELRILIX.Infrastructure.Tests
+{
+    [ServiceContract]
+    public interface IEcho
+    {
+        [OperationContract]
+        [FaultContract(typeof(PfxTransientServerFault))]
+        string Echo(string text);
+    }
+
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class FlakyEcho : IEcho
+    {
+        public int Calls;
+        public int Failures;
+
+        public string Echo(string text)
+        {
+            if (++Calls <= Failures)
+                throw new FaultException<PfxTransientServerFault>(new PfxTransientServerFault(101, "busy", Guid.NewGuid()), "busy");
+            return text;
+        }
+    }
+
+    public class EndpointTests
+    {
+        [Fact]
+        public void Endpoints_and_bindings_come_from_the_clientservicemodel_configuration()
+        {
+            var plain = EnvironmentManager.GetEndpointInfo("IEcho", "");
+            var basic = Assert.IsType<BasicHttpBinding>(EnvironmentManager.GetBinding(plain));
+            Assert.Equal(new Uri("http://127.0.0.1:18731/echo"), EnvironmentManager.GetEndpointAddress(plain).Uri);
+            Assert.Equal(TimeSpan.FromMinutes(10), basic.ReceiveTimeout);
+            Assert.Equal(BasicHttpSecurityMode.None, basic.Security.Mode);
+
+            var calc = EnvironmentManager.GetEndpointInfo("IEcho", "calc");
+            var custom = Assert.IsType<CustomBinding>(EnvironmentManager.GetBinding(calc));
+            Assert.Equal(new Uri("https://calc.example.test/calc.svc"), EnvironmentManager.GetEndpointAddress(calc).Uri);
+            Assert.Equal(TimeSpan.FromMinutes(5), custom.ReceiveTimeout);
+            Assert.IsType<CompressionBindingElement>(custom.Elements[0]);
+            Assert.IsType<BinaryMessageEncodingBindingElement>(custom.Elements[1]);
+            var https = Assert.IsType<HttpsTransportBindingElement>(custom.Elements[2]);
+            Assert.Equal(System.ServiceModel.TransferMode.Streamed, https.TransferMode);
+            Assert.IsType<CookieManagerEndpointBehavior>(EnvironmentManager.GetEndpointBehaviors(calc)[0]);
+            Assert.Single(EnvironmentManager.GetEndpointBehaviors(plain));
+        }
+    }
+
+    public class RetryTests
+    {
+        [Fact]
+        public void A_service_call_through_the_configured_endpoint_is_retried_after_a_transient_fault()
+        {
+            var service = new FlakyEcho { Failures = 1 };
+            var host = new ServiceHost(service);
+            host.AddServiceEndpoint(typeof(IEcho), new BasicHttpBinding(), new Uri("http://127.0.0.1:18731/echo"));
+            host.Open();
+            try
+            {
+                string reply = ServiceClientWrapper.UseService<IEcho, string>(e => e.Echo("hello"), "echo", ServiceClientWrapper.ActionBehavior.SilentRetry, 3, 0, 0);
+                Assert.Equal("hello", reply);
+                Assert.Equal(2, service.Calls);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        private static Func<string> FailingTimes(int failures, Exception error, Counter counter)
+        {
+            return () => { if (++counter.Calls <= failures) throw error; return "done"; };
+        }
+
+        public class Counter { public int Calls; }
+
+        [Fact]
+        public void Transient_failures_are_retried_until_the_call_succeeds()
+        {
+            var counter = new Counter();
+            string result = ServiceClientWrapper.UseServiceRetry(FailingTimes(2, new TimeoutException(), counter), "op",
+                RetryBehavior.ButlerRetryAlgorithm, ServiceClientWrapper.RetryStrategyType.Default, null, 3, 0, 0);
+            Assert.Equal("done", result);
+            Assert.Equal(3, counter.Calls);
+        }
+
+        [Fact]
+        public void A_non_transient_failure_is_not_retried()
+        {
+            var counter = new Counter();
+            Assert.Throws<InvalidOperationException>(() => ServiceClientWrapper.UseServiceRetry(FailingTimes(5, new InvalidOperationException(), counter), "op",
+                RetryBehavior.ButlerRetryAlgorithm, ServiceClientWrapper.RetryStrategyType.Default, null, 3, 0, 0));
+            Assert.Equal(1, counter.Calls);
+        }
+
+        [Fact]
+        public void The_last_transient_failure_propagates_once_the_retries_are_spent()
+        {
+            var counter = new Counter();
+            Assert.Throws<TimeoutException>(() => ServiceClientWrapper.UseServiceRetry(FailingTimes(99, new TimeoutException(), counter), "op",
+                RetryBehavior.ButlerRetryAlgorithm, ServiceClientWrapper.RetryStrategyType.Default, null, 2, 0, 0));
+            Assert.Equal(4, counter.Calls);
+        }
+    }
+
+    public class TransientFaultTests
+    {
+        private static FaultException Fault(int errorId)
+        {
+            return new FaultException<PfxTransientServerFault>(new PfxTransientServerFault(errorId, "x", Guid.Empty));
+        }
+
+        [Fact]
+        public void Service_faults_are_transient_only_for_error_ids_100_to_103_and_one_inner_level_is_looked_at()
+        {
+            var strategy = new PfxServiceTransientErrorDetectionStrategy();
+            Assert.True(strategy.IsTransient(Fault(103)));
+            Assert.False(strategy.IsTransient(Fault(104)));
+            Assert.False(strategy.IsTransient(new FaultException("plain")));
+            Assert.True(strategy.IsTransient(new CommunicationException()));
+            Assert.True(strategy.IsTransient(new Exception("outer", new TimeoutException())));
+            Assert.False(strategy.IsTransient(new Exception("outer", new Exception("middle", new TimeoutException()))));
+        }
+
+        [Fact]
+        public void Fault_codes_name_the_kind_of_transient_server_failure()
+        {
+            Assert.Equal(101, PfxTransientFaultCodes.GetPfxServiceFaultErrorCode(new FileNotFoundException()));
+            Assert.Equal(102, PfxTransientFaultCodes.GetPfxServiceFaultErrorCode(new TimeoutException()));
+            Assert.Equal(103, PfxTransientFaultCodes.GetPfxServiceFaultErrorCode(new EndpointNotFoundException()));
+            Assert.Equal(0, PfxTransientFaultCodes.GetPfxServiceFaultErrorCode(new ArgumentException()));
+            Assert.Equal(0, PfxTransientFaultCodes.GetPfxServiceFaultErrorCode(null));
+        }
+    }
+
+    public class LoggerAndEnvironmentTests
+    {
+        [Fact]
+        public void PfxLogger_writes_the_entry_through_the_configured_listener()
+        {
+            var text = new StringWriter();
+            var listener = new TextWriterTraceListener(text);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                PfxLogger.PfxLogger.LogError("Billing", "Save failed\nwhile posting", 5001, new InvalidOperationException("disk full"), "Post");
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            string log = text.ToString();
+            Assert.Contains("Title: Save failed", log);
+            Assert.Contains("Category: Billing", log);
+            Assert.Contains("Severity: Error", log);
+            Assert.Contains("EventId: 5001", log);
+            Assert.Contains("disk full", log);
+            Assert.Contains("MethodName - Post", log);
+        }
+
+        [Fact]
+        public void The_client_environment_follows_the_OPInstall_setting_and_gives_per_product_folders()
+        {
+            Assert.Equal(MelrilixClientEnvironment.MelrilixInstallationType.OnPremise, MelrilixClientEnvironment.MelrilixClientInstallationType);
+            string local = MelrilixClientEnvironment.GetMelrilixApplicationLogFolder();
+            Assert.EndsWith("OnPremise", local);
+            Assert.Equal(Path.Combine(local, "Tax"), MelrilixClientEnvironment.GetMelrilixSpecialFolderPerProduct(Environment.SpecialFolder.LocalApplicationData, MelrilixClientEnvironment.MelrilixWorkProduct.Tax));
+            Assert.Equal(local, MelrilixClientEnvironment.GetMelrilixSpecialFolderPerProduct(Environment.SpecialFolder.LocalApplicationData, MelrilixClientEnvironment.MelrilixWorkProduct.General));
+        }
+    }
+}
