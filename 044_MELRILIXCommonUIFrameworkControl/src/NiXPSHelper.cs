@@ -99,6 +99,7 @@ namespace MELRILIX.CommonUIFramework.Controls.PDFHelper
 			// the NiXPS output folder.
 			fileName = Path.GetFileNameWithoutExtension(fileName) + EXTN_XPS;  
 			outputFile = Path.Combine(GetNiXPSOutPutFolder(), fileName);
+			if (File.Exists(outputFile)) File.Delete(outputFile);
 
 			//Load the assebly.
 			IntPtr assembyHandle = LoadLibrary();
@@ -135,8 +136,8 @@ namespace MELRILIX.CommonUIFramework.Controls.PDFHelper
 			 
 			UnloadLibrary(assembyHandle);
 
-			// Whether the output file exists decides the result, whatever the steps above
-			// reported.
+			// Whether this run's output file exists decides the result, whatever the steps
+			// above reported.
 			if (File.Exists(outputFile))
 			{
 				returnValue = true;
