@@ -27,6 +27,9 @@ namespace Melrilix.Pfx.ResourceLibrary {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
+                // Each getter reads this property before its resourceCulture argument, so reading Culture
+                // here applies ProductCultureName from the first lookup on.
+                resourceCulture = Culture;
                 if (System.Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["OPInstall"]))
                 {
                     global::System.Reflection.Assembly assemblyOP = global::System.Reflection.Assembly.Load(resourceAssembly);

@@ -36,6 +36,8 @@ namespace Melrilix.Pfx.ResourceLibrary {
                 return resourceMan;
             }
         }
+        private static string resourceBaseName = ResourceManagerConstants.FAMCommonResourceBaseName;
+        private static string resourceAssembly = ResourceManagerConstants.FAMCommonResourceAssemblyName;
         
         /// <summary>
         ///   Overrides the current thread's CurrentUICulture property for all
