@@ -36,6 +36,7 @@ namespace DocPIAHotfix
         {
             //// setting status to default value
             bool status = true;
+            var failedKeys = new List<OfficeType>();
             // With no system components, status stays true, so the hotfix reports as installed and
             // nothing is marked.
             if (this.HotfixMetaData.InputArguments.SystemComponentInfo.SystemComponents != null && this.HotfixMetaData.InputArguments.SystemComponentInfo.SystemComponents.Count > 0)
@@ -51,6 +52,10 @@ namespace DocPIAHotfix
                             // entries exist, the last one sets status, and it gives the same
                             // result as the others.
                             status = IsPIAInstalled(new System.Guid(Fields.O2010DOC_PIA_GUID));
+                            if (!status)
+                            {
+                                failedKeys.Add(key.Key);
+                            }
                             break;
 
                         case OfficeType.Excel2007:
@@ -67,14 +72,11 @@ namespace DocPIAHotfix
 
             if (!status)
             {
-                foreach (var key in HotfixMetaData.InstalledOfficeVersions)
+                // Only the Word entries whose check failed are marked; any other Office entries
+                // keep their values.
+                foreach (var failedKey in failedKeys)
                 {
-                    // Only the first entry is replaced and the loop then breaks at once, so the
-                    // dictionary is not enumerated again after it changes. Any other Office
-                    // entries keep their values.
-                    HotfixMetaData.InstalledOfficeVersions.Remove(key.Key);
-                    HotfixMetaData.InstalledOfficeVersions.Add(key.Key, false);
-                    break;
+                    HotfixMetaData.InstalledOfficeVersions[failedKey] = false;
                 }
             }
 

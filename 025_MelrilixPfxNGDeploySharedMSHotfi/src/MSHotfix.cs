@@ -82,12 +82,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.MSHotfix
                 case "WindowServer2008R264bit":
                 case "WindowServer200864bitSP2":
                     // When the install type is SAASCLIENT (compared after upper-casing) and
-                    // SkipHotfixFrameworkCheck is true, the framework probe is bypassed and, on
-                    // these 64-bit OS types too, only the non-Wow6432Node key read by
-                    // IsMSIx86Installed decides the result.
+                    // SkipHotfixFrameworkCheck is true, the framework probe is bypassed and only
+                    // the x64 hotfix key decides the result.
                     if (iuInstallType.ToUpper() == "SAASCLIENT" && skipHotfixFrameworkCheck)
                     {
-                        result = IsMSIx86Installed();
+                        result = IsMSIx64Installed();
                         break;
                     }
                     // The registry key for the hotfix is only consulted when no 4.5 version is

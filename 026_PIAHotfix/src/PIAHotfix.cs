@@ -129,6 +129,7 @@ namespace PIAHotfix
         public override bool Execute()
         {
             bool result = false;
+            bool failed = false;
             string xmlPath = System.IO.Path.Combine(System.IO.Path.Combine(Fields.ALLUSERPROFILEPATH, 
                 Fields.HOTFIXINFOXMLFOLDERRELATIVEPATH), Fields.HOTFIXINFOXMLFILENAME);
             // Reads the per-version results recorded by IsInstalled. Entries already flagged as
@@ -148,10 +149,10 @@ namespace PIAHotfix
                         case OfficeType.Office2013:
                             if (versionInfo.Value == false)
                             {
-                                // Each install overwrites result, so the returned value reflects
-                                // only the last package run. It stays false when nothing needed
-                                // installing.
-                                result = this.ExecutePIAMSI(versionInfo.Key);
+                                // One failed package keeps the result false for the rest. It
+                                // stays false when nothing needed installing.
+                                result = this.ExecutePIAMSI(versionInfo.Key) && !failed;
+                                failed = !result;
                             }
 
                             break;

@@ -176,7 +176,7 @@ namespace VSTOHotfix
 
                 string fileName = hotfixFullFilePath;
                 Utility.LogMessageToFile(string.Format(@"HotFixFilePath: {0}", hotfixFullFilePath), "VSTOHotfix");
-                args = @" /q /l """ + hotfixFullFilePath + @"VSTO4Hotfix.log""";
+                args = @" /q /l """ + Path.Combine(Path.GetDirectoryName(hotfixFullFilePath), "VSTO4Hotfix.log") + @"""";
                 Utility.LogMessageToFile(string.Format(@"args: {0}", args), "VSTOHotfix");
                 var startinfo = new System.Diagnostics.ProcessStartInfo(fileName, args);
                 startinfo.CreateNoWindow = true;

@@ -22,7 +22,12 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         /// <summary>
         /// This status indicates that Hotfix execution has Failed.
         /// </summary>
-        Failed
+        Failed,
+        ExecutionInProgress,
+        Executing,
+        AllServicesExecuted,
+        ErrorInExecution,
+        Failure
     }
 
     /// <summary>
@@ -38,7 +43,19 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         ProductInstall,
         Repair,
         Uninstall,
-        ShellLaunch
+        ShellLaunch,
+        NONE,
+        NEWINSTALL,
+        ADDNEWCOMPONENT,
+        REMOVECOMPONENT,
+        REPAIR,
+        UPGRADE,
+        MAINTENANCE,
+        Install,
+        ApplyDownload,
+        ApplyManually,
+        BeforeSetupStart,
+        DownloadingHotfixAsAdministrator
     }
 
     /// <summary>
@@ -59,7 +76,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         /// To check the whether the hotfixes are already applied to the product 
         /// or not, and filter them accordingly
         /// </summary>        
-        InstallationStatus
+        InstallationStatus,
+        PRODUCTSPECIFICFILTER,
+        NONPRODUCTSPECIFICFILTER
     }
 
     /// <summary>
@@ -81,7 +100,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
     public enum FileType
     {
         File,
-        Folder
+        Folder,
+        Archive,
+        Executable
     }
 
     /// <summary>
@@ -165,7 +186,21 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         Office201332bit,
         Office201364bit,
         Office201632bit,
-        Office201664bit
+        Office201664bit,
+        Office2010,
+        Office2013,
+        NoOffice,
+        Unknown,
+        OutlookExpress6,
+        Word2007,
+        Word2010,
+        Word2013,
+        Excel2007,
+        EXCEL2007,
+        EXCEL2010,
+        EXCEL2013,
+        PowerPoint2007,
+        Outlook2007
     }
 
     /// <summary>
@@ -184,6 +219,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         /// Specifies that the file sent is a zipped version of the entire folder at 
         /// the current directory location.
         /// </summary>
-        FolderDownload
+        FolderDownload,
+        GetFile,
+        GetArchive
     }
 }

@@ -564,9 +564,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                 {
                     foreach (KeyValuePair<OfficeType, bool> kvPair in officeTypeDictionary)
                     {
-                        // Builds "Office2007;Office201332bit" style text in dictionary enumeration
+                        // Builds "Office2007;Office2013" style text in dictionary enumeration
                         // order; trailing separator is trimmed below. With no Outlook the result
-                        // is "NotInstalled".
+                        // is "NoOffice".
                         msOffice = msOffice + kvPair.Key.ToString() + ";";
                     }
 
@@ -587,10 +587,10 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         {
             Dictionary<OfficeType, bool> dicOfficeTypes = new Dictionary<OfficeType, bool>();
 
-            // NotInstalled is added only here, so it never appears together with real versions.
+            // NoOffice is added only here, so it never appears together with real versions.
             if (!IsOutlookInstalled())
             {
-                dicOfficeTypes.Add(OfficeType.NotInstalled, true);
+                dicOfficeTypes.Add(OfficeType.NoOffice, true);
             }
             else
             {
@@ -612,27 +612,12 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     {
                         RegistryKey officeVersion2010OutlookRegkey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\14.0\Outlook", false);
 
-                        // A missing Outlook key counts as 32-bit, while a key present without a
-                        // Bitness value adds nothing.
-                        if (officeVersion2010OutlookRegkey != null)
+                        // The hotfix plug-ins test Office2010 whatever the bitness. A missing
+                        // Outlook key counts, while a key present without a Bitness value adds
+                        // nothing.
+                        if (officeVersion2010OutlookRegkey == null || officeVersion2010OutlookRegkey.GetValue("Bitness") != null)
                         {
-                            if (officeVersion2010OutlookRegkey.GetValue("Bitness") != null)
-                            {
-                                // Any Bitness other than "x86" (for example "x64") is taken as
-                                // 64-bit.
-                                if (officeVersion2010OutlookRegkey.GetValue("Bitness").ToString() == "x86")
-                                {
-                                    dicOfficeTypes.Add(OfficeType.Office201032bit, true);
-                                }
-                                else
-                                {
-                                    dicOfficeTypes.Add(OfficeType.Office201064bit, true);
-                                }
-                            }
-                        }
-                        else
-                        {
-                            dicOfficeTypes.Add(OfficeType.Office201032bit, true);
+                            dicOfficeTypes.Add(OfficeType.Office2010, true);
                         }
                     }
 
@@ -640,23 +625,12 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     {
                         RegistryKey officeVersion2013OutlookRegkey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\15.0\Outlook", false);
 
-                        if (officeVersion2013OutlookRegkey != null)
+                        // The hotfix plug-ins test Office2013 whatever the bitness. A missing
+                        // Outlook key counts, while a key present without a Bitness value adds
+                        // nothing.
+                        if (officeVersion2013OutlookRegkey == null || officeVersion2013OutlookRegkey.GetValue("Bitness") != null)
                         {
-                            if (officeVersion2013OutlookRegkey.GetValue("Bitness") != null)
-                            {
-                                if (officeVersion2013OutlookRegkey.GetValue("Bitness").ToString() == "x86")
-                                {
-                                    dicOfficeTypes.Add(OfficeType.Office201332bit, true);
-                                }
-                                else
-                                {
-                                    dicOfficeTypes.Add(OfficeType.Office201364bit, true);
-                                }
-                            }
-                        }
-                        else
-                        {
-                            dicOfficeTypes.Add(OfficeType.Office201332bit, true);
+                            dicOfficeTypes.Add(OfficeType.Office2013, true);
                         }
                     }
 
