@@ -184,7 +184,7 @@ namespace OBMENO.Controls.TimelineControls
 
 		bool filterActive = true;
 
-		public SimpleFilterCollection(List<T> data, Predicate<T> filter, Comparison<T> sort)
+		public SimpleFilterCollection(List<T> data, Predicate<T> filter, Comparison<T> sort = null)
 		{
 			_dataCollection = data;
 			_filter = filter;

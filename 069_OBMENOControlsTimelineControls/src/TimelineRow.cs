@@ -1,4 +1,3 @@
-using OBMENO.Controls.TimelineControls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -559,7 +558,7 @@ namespace OBMENO.Controls.TimelineControls
         /// clamped only toward the side it lies on: below the start it is limited by
         /// RangeStartLimit, and above it by RangeEndLimit.
         /// </summary>
-        internal void SetRangeSelection(bool visible, DateTime? start, DateTime? end)
+        internal void SetRangeSelection(bool visible, DateTime? start, DateTime? end = null)
         {
             showRangeSelection = visible;
 

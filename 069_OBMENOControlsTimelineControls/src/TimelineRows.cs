@@ -1,4 +1,3 @@
-using OBMENO.Controls.TimelineControls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
