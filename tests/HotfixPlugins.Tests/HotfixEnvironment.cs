@@ -24,6 +24,8 @@ namespace HotfixPlugins.Tests
             var drive = Path.Combine(Root, "drive");
             Environment.SetEnvironmentVariable("SYSTEMDRIVE", drive);
             Environment.SetEnvironmentVariable("SystemDrive", drive);
+            // The log folder that a Windows machine has (used where MONO_IOMAP maps backslashes).
+            Directory.CreateDirectory(Path.Combine(drive, "temp", "IUManager"));
             // The msiexec the plug-ins start (Mono turns the backslashes round): it fails the 2007
             // Outlook PIA and installs the rest.
             Script(Path.Combine(drive, "Windows", "System32", "MsiExec.exe"),
