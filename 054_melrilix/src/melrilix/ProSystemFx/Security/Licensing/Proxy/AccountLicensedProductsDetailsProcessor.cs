@@ -208,7 +208,7 @@ namespace Melrilix.ProSystemFx.Security.Licensing.Proxy
 
                 foreach (melrilix.pfx.licensing.datacontracts.AccountLicensedProductsDetails pd in objAccountLicensedProductsDetails)
                 {
-                    if (pd.ProductId == (int)eWorkProduct && pd.IsUserLicensed == true)
+                    if (pd.ProductId == (int)eWorkProduct && pd.IsUserLicensed == true && pd.LicenseYear == LicenserYear)
                     {
                         return true;
 

@@ -173,7 +173,7 @@ namespace Melrilix.ProSystemFx.Security.Licensing.Proxy
             return base.Channel.DeActivateUserLicense();
         }
         
-        public System.Threading.Tasks.Task DeActivateUserLicenseAsync()
+        public System.Threading.Tasks.Task<bool> DeActivateUserLicenseAsync()
         {
             return base.Channel.DeActivateUserLicenseAsync();
         }
