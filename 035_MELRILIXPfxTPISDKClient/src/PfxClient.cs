@@ -1083,9 +1083,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
                 Result = string.Empty;
                 RequestXml = string.Empty;
 
-                // This mirrors Add, using the update modes. It has no client-manager branch, so an
-                // ImportClientUsingClientManagerRequest matches nothing here and returns null
-                // without calling the server.
+                // This mirrors Add, using the update modes.
                 if (request.GetType() == typeof(ImportWithTemplateRequest))
                 {
                     RequestXml = XslHelper.XmlSerialization(typeof(ImportWithTemplateRequest), request);
@@ -1147,6 +1145,19 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
                                  );
                     }
                 }
+                else if (request.GetType() == typeof(ImportClientUsingClientManagerRequest))
+                {
+                    RequestXml = XslHelper.XmlSerialization(typeof(ImportClientUsingClientManagerRequest), request);
+
+                    Result = clientIntegration.UpdateClientsWithData(
+                                SourceProcessorID, TargetProcessorID,
+                                PfxSessionGuid,
+                                (Int32)ServerMethodType.UpdateClientUsingClientManagerInput,
+                                RequestXml, string.Empty,
+                                Guid.Empty.ToString(), Guid.Empty.ToString(),
+                                "1.0.0.3", 1
+                             );
+                }
 
                 // An empty reply, an unmatched request type or an empty data-contract
                 // serialization all come back as null.
@@ -1161,6 +1172,33 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
                 PSISDKException ConfigTemplateException =
                     new PSISDKException(PSISDKExceptionConstants.ClientImport_UpdateClients_Failed, ex);
                 throw ConfigTemplateException;
+            }
+        }
+
+        /// <summary>
+        /// Used to export Client Data from the server.
+        /// </summary>
+        /// <param name="request">An ExportClientsRequest.</param>
+        /// <returns>The SdkExportResult of the export; null for a request type that matches no branch.</returns>
+        public IExportResultBase Export(IExportRequestBase request)
+        {
+            try
+            {
+                // Dispatch by exact runtime type, as in Add and Update.
+                if (request.GetType() == typeof(ExportClientsRequest))
+                {
+                    var exportRequest = (ExportClientsRequest)request;
+                    return ExportClients(exportRequest.ClientType, exportRequest.ExportType, exportRequest.TemplateFilePath, exportRequest.OutputFilePath, exportRequest.SilentMode);
+                }
+                return null;
+            }
+            catch (PSISDKException)
+            {
+                throw;
+            }
+            catch (System.Exception ex)
+            {
+                throw new PSISDKException(PSISDKExceptionConstants.ClientImport_ExportClients_Failed, ex);
             }
         }
         #endregion

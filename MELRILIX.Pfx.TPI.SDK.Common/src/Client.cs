@@ -37,7 +37,8 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
         UpdateClientUsingDataContract = 9,
         AddClientUsingDataContract = 10,
         AddClients = 11,
-        UpdateClients = 12
+        UpdateClients = 12,
+        UpdateClientUsingClientManagerInput = 13
     }
 
     [DataContract(Namespace = NS.Namespace)]

@@ -65,9 +65,6 @@ namespace MELRILIX.Pfx.TPI.SDK.Client.Interfaces
     public interface IFirmCustomClientType : IFirmLookup { }
     public interface IFirmCustomClientSubType : IFirmLookup { }
 
-    /// <summary>Client import and export (the SDK's PfxClient).</summary>
-    public interface IPfxClient { }
-
     /// <summary>A request that Add, Update and CreateTemplate take.</summary>
     public interface IImportRequestBase { }
 
@@ -123,6 +120,15 @@ namespace MELRILIX.Pfx.TPI.SDK.Client.Interfaces.CCW
         ISdkResult UpdateClients(string excelFilePath, ClientType clientType, string templateFilePath, bool silentMode);
         ISdkResult UpdateClientsWithXml(string xmlClientList, ClientType clientType, string templateFilePath, bool silentMode);
     }
+}
+
+namespace MELRILIX.Pfx.TPI.SDK.Common
+{
+    /// <summary>
+    /// Client import and export (the SDK's PfxClient). It stands here, not beside the CCW's IPfxClient, since the
+    /// CCW imports both the CCW and the plain interface namespaces.
+    /// </summary>
+    public interface IPfxClient { }
 }
 
 namespace MELRILIX.Pfx.TPI.SDK.Client.Interfaces.Common

@@ -94,8 +94,8 @@ namespace MELRILIX.Pfx.PSI.ComInterop
         }
 
         /// <summary>
-        /// Modes 1 and 7 read an Excel file, 2 and 8 XML, 3, 9 and 10 a serialised client list, 6 a Client Manager
-        /// e-mail address, 11 and 12 a template request. Adds take new client ids only, updates known ones only.
+        /// Modes 1 and 7 read an Excel file, 2 and 8 XML, 3, 9 and 10 a serialised client list, 6 and 13 a Client
+        /// Manager e-mail address, 11 and 12 a template request. Adds take new client ids only, updates known ones only.
         /// </summary>
         private string Process(int mode, string data, string clientType, string templateFilePath, bool update)
         {
@@ -107,6 +107,7 @@ namespace MELRILIX.Pfx.PSI.ComInterop
                 case 12:
                     return FromTemplate(Field(data, "TemplateFilePath"), update);
                 case 6:
+                case 13:
                     string email = request ? Field(data, "EmailAddress") : data;
                     given = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>(email, email) };
                     break;
