@@ -10,7 +10,7 @@ namespace MELRILIX.Pfx.PSI.ComInterop
 {
     public class FirmIntegrationClass
     {
-        private static readonly string DataFile = Path.Combine(Path.GetDirectoryName(typeof(FirmIntegrationClass).Assembly.Location), "FirmSettings.xml");
+        private static readonly string DataFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FirmIntegrationClass).Assembly.CodeBase).LocalPath), "FirmSettings.xml");
 
         /// <summary>
         /// The list of the given kind; an argument picks the entries whose Parent it is (the business units of an
@@ -27,7 +27,7 @@ namespace MELRILIX.Pfx.PSI.ComInterop
             var entries = setting.Elements("Entry")
                 .Where(e => string.IsNullOrEmpty(argument) || string.Equals((string)e.Attribute("Parent"), argument, StringComparison.OrdinalIgnoreCase))
                 .Select(e => new XElement(item, new XElement("Id", (string)e.Attribute("Id")), new XElement("Name", (string)e.Attribute("Name"))));
-            return new XElement((string)setting.Attribute("List"), entries).ToString();
+            return new XElement("ArrayOf" + item, entries).ToString();
         }
     }
 }
