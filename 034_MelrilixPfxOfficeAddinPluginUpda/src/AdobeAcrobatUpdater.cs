@@ -14,6 +14,8 @@ using System.Globalization;
 
 namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
 {
+    using OfficeAddin = Melrilix.Document.Ui.Resources.OfficeAddin;
+
     [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.LinkDemand, Name = "FullTrust")]
     public class AdobeAcrobatUpdater : IPluginUpdater
     {
@@ -58,8 +60,7 @@ namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
                     }
                 }
 
-                versions.Sort();
-                versions.Reverse();
+                versions = versions.OrderByDescending(v => double.Parse(v, NumberStyles.Any, CultureInfo.InvariantCulture)).ToList();
 
                 foreach (string version in versions)
                 {
@@ -184,8 +185,7 @@ namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
                 }
             }
 
-            versions.Sort();
-            versions.Reverse();
+            versions = versions.OrderByDescending(v => double.Parse(v, NumberStyles.Any, CultureInfo.InvariantCulture)).ToList();
 
             foreach (string version in versions)
             {

@@ -87,7 +87,7 @@ namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
                 string[] files = Directory.GetFiles(targePath, "*.*", SearchOption.AllDirectories);
                 foreach (string file in files)
                 {
-                    fileFolder = Path.Combine(pluginsUpdater.PluginsFolder, file.Substring(targePath.Length).Trim(new char[] { '\\' }));
+                    fileFolder = Path.Combine(pluginsUpdater.PluginsFolder, file.Substring(targePath.Length).Trim(new char[] { '\\', Path.DirectorySeparatorChar }));
 
                     if (!string.IsNullOrEmpty(fileFolder))
                     {
@@ -119,7 +119,7 @@ namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
                         //move to plugin folder
                         foreach (string file in files)
                         {
-                            fileFolder = Path.Combine(pluginsUpdater.PluginsFolder, file.Substring(targePath.Length).Trim(new char[] { '\\' }));
+                            fileFolder = Path.Combine(pluginsUpdater.PluginsFolder, file.Substring(targePath.Length).Trim(new char[] { '\\', Path.DirectorySeparatorChar }));
                             if (!Directory.Exists(Path.GetDirectoryName(fileFolder)))
                             {
                                 Directory.CreateDirectory(Path.GetDirectoryName(fileFolder));

@@ -49,7 +49,7 @@ namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
                 isWaitHandleNotCreated = true;
             }
 
-            if (isWaitHandleNotCreated)
+            if (isWaitHandleNotCreated && !MonoInstanceLock.IsHeldElsewhere(IPCService.InstanceName))
             {
                 eventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, IPCService.InstanceName);
                 return false;

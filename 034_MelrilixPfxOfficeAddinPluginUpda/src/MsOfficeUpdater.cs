@@ -11,6 +11,8 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melrilix.Pfx.OfficeAddin.PluginUpdaterService
 {
+	using OfficeAddin = Melrilix.Document.Ui.Resources.OfficeAddin;
+
 	public class MsOfficeUpdater : IPluginUpdater
 	{
 		public string PluginsFolder
