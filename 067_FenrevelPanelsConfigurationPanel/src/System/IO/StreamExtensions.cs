@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fenrevel.Core.Extensions;
 using Fenrevel.Panels.Configuration;
 using Fenrevel.Panels.Configuration.PanelFlash;
 using System.Net;
