@@ -6,7 +6,7 @@ namespace Fenrevel.DacrReport
     using System.Linq;
     using Fenrevel.Panel.Database;
     using Fenrevel.Panels.Configuration;
-    using static Fenrevel.Panels.Configuration.PanelFlash;
+    using Fenrevel.Panels.Configuration.PanelFlash;
 
     class CidBase
     {
@@ -619,10 +619,10 @@ namespace Fenrevel.DacrReport
                 var rs = cd.HasMC1000 ? (v.DeviceHeader.Address + 900) : v.DeviceHeader.Address;
                 var name = rs.ToString("D3", CultureInfo.InvariantCulture);
                 Write("//333", cd.HasMC1000 ? addr : "17", cd.HasMC1000 ? "321" : name, v.DeviceHeader.Name, Cache.Lookup("Spg1000") + " " + v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture) + " Trouble", v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture), "SPG-1000", string.Empty, "Printer");
-                if ((v.ParallelPort.SupervisionFlags & (ushort)Parallel.Supervision.PrinterOffline) != 0) {
+                if ((v.ParallelPort.SupervisionFlags & SpgParallelSupervisionFlags.OfflineSupervision) != 0) {
                     Write("//336", cd.HasMC1000 ? addr : "17", name, string.Empty, (Cache.Lookup("Spg1000PrinterOffLine") + " " + v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture) + " Trouble"), string.Empty, string.Empty, string.Empty, "Printer");
                 }
-                if ((v.ParallelPort.SupervisionFlags & (ushort)Parallel.Supervision.PrinterOutOfPaper) != 0) {
+                if ((v.ParallelPort.SupervisionFlags & SpgParallelSupervisionFlags.OutOfPaperSupervision) != 0) {
                     Write("//335", cd.HasMC1000 ? addr : "17", name, string.Empty, (Cache.Lookup("Spg1000PrinterOutOfPaper") + " " + v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture) + " Trouble"), string.Empty, string.Empty, string.Empty, "Printer");
                 }
             });
@@ -901,14 +901,14 @@ namespace Fenrevel.DacrReport
                 if (zone != null && zone.ZoneStyle != ZoneStyle.None) {
                     // Here "global" is true when the zone's Global flag is clear. That flag gates
                     // whether the zone's alarm code is written.
-                    WriteZoneEventCodes(cd, (int)zone.ZoneStyle, ((int)zone.Flags & (int)ZoneProg.Flags.Global) == 0, addr, zone.Name, Cache.Lookup("Zone"), ind + 1, zone.Name);
+                    WriteZoneEventCodes(cd, (int)zone.ZoneStyle, ((int)zone.Flags & (int)ZoneFlags.Local) == 0, addr, zone.Name, Cache.Lookup("Zone"), ind + 1, zone.Name);
                 }
                 // This high-zone access skips the null check used for the low zone, so every entry
                 // from 1000 up must be non-null.
                 if (ind < zones.Length - 1000) {
                     zone = zones[ind + 1000];
                     if (zone.ZoneStyle != ZoneStyle.None) {
-                        WriteZoneEventCodes(cd, (int)zone.ZoneStyle, ((int)zone.Flags & (int)ZoneProg.Flags.Global) == 0, addr, zone.Name, Cache.Lookup("Zone"), ind + 1000 + 1, zone.Name);
+                        WriteZoneEventCodes(cd, (int)zone.ZoneStyle, ((int)zone.Flags & (int)ZoneFlags.Local) == 0, addr, zone.Name, Cache.Lookup("Zone"), ind + 1000 + 1, zone.Name);
                     }
                 }
             }

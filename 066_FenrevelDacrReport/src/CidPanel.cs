@@ -8,9 +8,9 @@ namespace Fenrevel.DacrReport {
     /// zone data.
     /// </summary>
     class CidPanel : CidBase {
-        public string Generate(PF.PanelConfiguration db, ConfigurationDetector cd) {
+        public string Generate(PanelConfiguration db, ConfigurationDetector cd) {
             Header();
-            WritePanelConfiguration(cd, summarizeCrowd: true, includeReports: true);
+            WritePanelConfiguration(cd, all: true, panelReport: true);
             return "ContactID by Panel";
         }
     }

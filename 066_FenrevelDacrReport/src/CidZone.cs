@@ -5,12 +5,12 @@ using PF = Fenrevel.Panels.Configuration.PanelFlash;
 
 namespace Fenrevel.DacrReport {
     class CidZone : CidBase {
-        public string Generate(PF.PanelConfiguration db, ConfigurationDetector cd, bool oneLine) {
+        public string Generate(PanelConfiguration db, ConfigurationDetector cd, bool oneLine) {
             Header();
-            // Zone data comes first, then the common data with isZone set, then the panel summary.
+            // Zone data comes first, then the common data with all set, then the panel summary.
             WriteZoneData(cd, db);
-            WriteCommonData(cd, db, isCID: false, isZone: true, oneLine: oneLine);
-            WritePanelConfiguration(cd, summarizeCrowd: true, includeReports: false);
+            WriteCommonData(cd, db, withPoints: false, all: true, oneLine: oneLine);
+            WritePanelConfiguration(cd, all: true, panelReport: false);
             // A host/client group, or any networked dialer assignment, makes the title say
             // "Multiple".
             string sModel = cd.HasMC1000 ? "Multiple" : "Single";

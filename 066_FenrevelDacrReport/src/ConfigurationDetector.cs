@@ -69,13 +69,13 @@ namespace Fenrevel.DacrReport {
                 MC1000Labels = new string[32];
                 foreach (PF.Mc1000Host host in data.GetStructList<PF.Mc1000Host>()) {
                     bool hasClients = false;
-                    if ((host.Clients[0].ClientFlags & PF.Mc1000ClientFlags.ClientInstalled) !=0) {
+                    if ((host.Clients[0].ClientFlags & PF.ClientDataClientFlags.InUse) !=0) {
                         // Client slot is address*2 plus the client index, e.g. address 3 uses
                         // slots 6 and 7.
                         MC1000ClientsInstalled[host.DeviceHeader.Address * 2] = true;
                         hasClients = true;
                     }
-                    if ((host.Clients[1].ClientFlags & PF.Mc1000ClientFlags.ClientInstalled) != 0) {
+                    if ((host.Clients[1].ClientFlags & PF.ClientDataClientFlags.InUse) != 0) {
                         MC1000ClientsInstalled[host.DeviceHeader.Address * 2 + 1] = true;
                         hasClients = true;
                     }
@@ -133,7 +133,7 @@ namespace Fenrevel.DacrReport {
                 // dialer.
                 var tables = f.GetStruct<PF.NetworkDialerPanels>().Panels;
                 foreach (PF.DialerTableEntry entry in dialer.DialerTables) {
-                    if ((entry.Flags & PF.DialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.DialerTableEntryFlags.TablePresent) != 0) {
                         if ( ( tables[index].PanelAssignments[panel / 8] & (1 << (panel % 8)) ) != 0) {
                             return true;
                         }
@@ -145,7 +145,7 @@ namespace Fenrevel.DacrReport {
                 index = 0;
                 var tables = f.GetStruct<PF.NetworkIPDialerPanels>().Panels;
                 foreach (PF.IPDialerTableEntry entry in IPdialer.IPDialerTables) {
-                    if ((entry.Flags & PF.IPDialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.IPDialerTableEntryFlags.TablePresent) != 0) {
                         foreach (PF.IPDialerTarget target in entry.IPDialerTargets) {
                             // An IP target counts only with a nonzero UDP port.
                             if (target.UdpPortNumber != 0) {
@@ -171,7 +171,7 @@ namespace Fenrevel.DacrReport {
                 int index = 0;
                 var tables = hostPanel.GetStruct<PF.NetworkDialerPanels>().Panels;
                 foreach (PF.DialerTableEntry entry in dialer.DialerTables) {
-                    if ((entry.Flags & PF.DialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.DialerTableEntryFlags.TablePresent) != 0) {
                         HandleClientPanelList(panels, tables[index].PanelAssignments);
                     }
                     ++index;
@@ -182,7 +182,7 @@ namespace Fenrevel.DacrReport {
                 int index = 0;
                 var tables = hostPanel.GetStruct<PF.NetworkIPDialerPanels>().Panels;
                 foreach (PF.IPDialerTableEntry entry in IPdialer.IPDialerTables) {
-                    if ((entry.Flags & PF.IPDialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.IPDialerTableEntryFlags.TablePresent) != 0) {
                         foreach (PF.IPDialerTarget target in entry.IPDialerTargets) {
                             if (target.UdpPortNumber != 0) {
                                 HandleClientPanelList(panels, tables[index].PanelAssignments);
@@ -225,7 +225,7 @@ namespace Fenrevel.DacrReport {
             int index = 0;
             foreach (PF.Dialer dialer in _data.GetStructList<PF.Dialer>()) {
                 foreach (PF.DialerTableEntry entry in dialer.DialerTables) {
-                    if ((entry.Flags & PF.DialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.DialerTableEntryFlags.TablePresent) != 0) {
                         var panelList = _data.GetStruct<PF.NetworkDialerPanels>().Panels[index].PanelAssignments;
                         // Both targets use the primary target's flags; the secondary is still
                         // tried when the primary handled some panel.
@@ -242,7 +242,7 @@ namespace Fenrevel.DacrReport {
             index = 0;
             foreach (PF.IPDialer IPdialer in _data.GetStructList<PF.IPDialer>()) {
                 foreach (PF.IPDialerTableEntry entry in IPdialer.IPDialerTables) {
-                    if ((entry.Flags & PF.IPDialerTableFlags.TablePresent) != 0) {
+                    if ((entry.Flags & PF.IPDialerTableEntryFlags.TablePresent) != 0) {
                         var panelList = _data.GetStruct<PF.NetworkIPDialerPanels>().Panels[index].PanelAssignments;
                         foreach (PF.IPDialerTarget target in entry.IPDialerTargets) {
                             // Every target is passed with the first target's flags.

@@ -6,6 +6,7 @@ using System.Linq;
 using ClosedXML.Excel;
 using Fenrevel.Core.Extensions;
 using Fenrevel.Panels.Configuration;
+using PanelFlash = Fenrevel.Panels.Configuration.PanelFlash;
 using PanelConfiguration = Fenrevel.Panels.Configuration.PanelConfiguration;
 using PanelConfigurationFile = Fenrevel.Panels.Configuration.PanelConfigurationFile;
 using PanelConfigurationFileReader = Fenrevel.Panels.Configuration.PanelConfigurationFileReader;
@@ -301,13 +302,14 @@ namespace Fenrevel.DacrReport
 
                 switch (config.PnlType)
                 {
-                    case PanelType.Pc5020:
-                    case PanelType.Pc5008:
-                    case PanelType.Pc5108:
-                    case PanelType.PcTsi2:
-                    case PanelType.Pc4050:
-                    case PanelType.PcTsi4:
-                    case PanelType.PcTsi2Color:
+                    case PanelType.Ipa4000:
+                    case PanelType.Ipa100:
+                    case PanelType.Ipa60:
+                    case PanelType.Afc1000:
+                    case PanelType.Afc100:
+                    case PanelType.Afc50:
+                    case PanelType.Arc100:
+                    case PanelType.Pfc6006:
                     case PanelType.Pfc4064:
                         using (var workBook = new XLWorkbook())
                         {

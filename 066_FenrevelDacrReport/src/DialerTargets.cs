@@ -1,6 +1,7 @@
 using System;
 using Fenrevel.Core.Extensions;
 using Fenrevel.Panels.Configuration;
+using PanelFlash = Fenrevel.Panels.Configuration.PanelFlash;
 
 namespace Fenrevel.DacrReport
 {
@@ -19,7 +20,7 @@ namespace Fenrevel.DacrReport
                 {
                     // Tables without ReportingEnabled add nothing, even if their targets are
                     // filled in.
-                    if (tabl.Flags.HasFlag(PanelFlash.DialerTableFlags.ReportingEnabled))
+                    if (tabl.Flags.HasFlag(PanelFlash.DialerTableEntryFlags.ReportingEnabled))
                     {
                         HandleReportTypes(tabl.PrimaryTarget.Flags, tabl.PrimaryTarget);
                         HandleReportTypes(tabl.PrimaryTarget.Flags, tabl.SecondaryTarget);
@@ -32,7 +33,7 @@ namespace Fenrevel.DacrReport
                 {
                     // Only IP tables with ReportingEnabled are checked. Each target in the table
                     // is then tested on its own port number.
-                    if (tabl.Flags.HasFlag(PanelFlash.IPDialerTableFlags.ReportingEnabled))
+                    if (tabl.Flags.HasFlag(PanelFlash.IPDialerTableEntryFlags.ReportingEnabled))
                     {
                         foreach (var target in tabl.IPDialerTargets)
                             HandleReportTypes(tabl.IPDialerTargets[0].TargetFlags, target);

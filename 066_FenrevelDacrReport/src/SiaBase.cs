@@ -513,7 +513,7 @@ namespace Fenrevel.DacrReport
             const int UserProfileTrblAtl = 0x001000;
             foreach (var profile in pd.AllowedUsers)
             {
-                if ((profile.AccessFlags & UserProfileTrblAtl) != 0)
+                if (((long)profile.AccessFlags & UserProfileTrblAtl) != 0)
                 {
                     // The reported number is the profile's position in the full profile table, not
                     // in AllowedUsers. IndexOf returns the first equal element, or -1 if the
@@ -602,7 +602,7 @@ namespace Fenrevel.DacrReport
                 // and secondary-target trouble as 21..25.
                 for (int ii = 0; ii < 5; ii++)
                 {
-                    if ((uda.DialerTables[ii].Flags & 0x01) != 0)
+                    if (((int)uda.DialerTables[ii].Flags & 0x01) != 0)
                     {
                         this.Write(cd, addr, "//YSYK", (ii + 1).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty,
                             this.Cache.Lookup("DactPrimaryTargetTroubleAccount") + (ii + 1).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty,
@@ -629,7 +629,7 @@ namespace Fenrevel.DacrReport
                 for (int ii = 0; ii < 64; ii++)
                 {
                     var el = ipd.IPDialerTables[ii];
-                    if ((el.Flags & 0x1) != 0)
+                    if (((int)el.Flags & 0x1) != 0)
                     {
                         if (el.IPDialerTargets[0].UdpPortNumber != 0)
                             this.Write(cd, addr, "//YSYK", (ii + 101).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, this.Cache.Lookup("IPPrimaryTargetTroubleAccount") + (ii + 1).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, string.Empty, string.Empty, "IP Dialer");
@@ -744,9 +744,9 @@ namespace Fenrevel.DacrReport
                     var v = v1 as Fenrevel.Panels.Configuration.PanelFlash.Spg1000;
                     string Address = v.DeviceHeader.Address.ToString("D2", System.Globalization.CultureInfo.InvariantCulture);
                     this.Write(cd, addr, "//ETER", "17 " + Address, v.DeviceHeader.Name, this.Cache.Lookup("Spg1000") + " " + v.DeviceHeader.Address.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Trouble", v.DeviceHeader.Address.ToString(System.Globalization.CultureInfo.InvariantCulture), "SPG-1000", string.Empty, "Printer");
-                    if ((v.ParallelPort.SupervisionFlags & 0x02) != 0)
+                    if (((int)v.ParallelPort.SupervisionFlags & 0x02) != 0)
                         this.Write(cd, addr, "//VZVY", "17 " + Address, string.Empty, this.Cache.Lookup("Spg1000PrinterOffLine") + " " + v.DeviceHeader.Address.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Trouble", string.Empty, string.Empty, string.Empty, "Printer");
-                    if ((v.ParallelPort.SupervisionFlags & 0x01) != 0)
+                    if (((int)v.ParallelPort.SupervisionFlags & 0x01) != 0)
                         this.Write(cd, addr, "//VOVI", "17 " + Address, string.Empty, this.Cache.Lookup("Spg1000PrinterOutOfPaper") + " " + v.DeviceHeader.Address.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Trouble", string.Empty, string.Empty, string.Empty, "Printer");
                 });
         }
@@ -1079,7 +1079,7 @@ namespace Fenrevel.DacrReport
             {
                 if (el.ZoneStyle != Fenrevel.Panels.Configuration.PanelFlash.ZoneStyle.Undefined)
                 {
-                    this.WriteZoneEventCodes(cd, (int)el.ZoneStyle, ((el.Flags & 0x0002) == 0), pnlPrefix, el.Name, this.Cache.Lookup("Zone"), zone + 1, el.Name);
+                    this.WriteZoneEventCodes(cd, (int)el.ZoneStyle, (((int)el.Flags & 0x0002) == 0), pnlPrefix, el.Name, this.Cache.Lookup("Zone"), zone + 1, el.Name);
                 }
                 zone++;
             }

@@ -8,6 +8,8 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
     [Flags]
     public enum DialerTableEntryFlags : byte
     {
-        AccountInUseFlag = 0x01
+        AccountInUseFlag = 0x01,
+        TablePresent = AccountInUseFlag,
+        ReportingEnabled = 0x02
     }
 }

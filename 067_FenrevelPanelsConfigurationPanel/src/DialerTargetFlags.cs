@@ -14,5 +14,11 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
         SiaFormat = 0x04,
         ReportTests = 0x08,
         SiaLimitedFormat = 0x10,
+
+        // Names that the DACR report (066) uses: the report type field, and the format (Contact
+        // ID when the SIA bit is clear).
+        PanelTroubleReportTypeMask = ReportByZone | ReportByPoint,
+        Cid = 0x00,
+        Sia = SiaFormat,
     }
 }

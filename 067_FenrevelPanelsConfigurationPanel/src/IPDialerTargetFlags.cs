@@ -12,6 +12,7 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
         ReportByZone = 0x01,
         ReportByPoint = 0x02,
         ReportTests = 0x08,
-        ReportByMask = (ReportByPanel | ReportByZone | ReportByPoint)
+        ReportByMask = (ReportByPanel | ReportByZone | ReportByPoint),
+        PanelTroubleReportTypeMask = ReportByMask
     }
 }

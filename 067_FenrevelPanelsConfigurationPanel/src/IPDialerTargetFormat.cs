@@ -6,6 +6,7 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
     public enum IPDialerTargetFormat : byte
     {
         SiaDcs = 0x00,
-        Cid18 = 0x01
+        Cid18 = 0x01,
+        Cid = Cid18
     }
 }

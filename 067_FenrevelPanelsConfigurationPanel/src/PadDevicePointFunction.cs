@@ -94,6 +94,15 @@ namespace Fenrevel.Panels.Configuration.PanelFlash {
         /// their names without the prefix.
         /// </summary>
         Relay5AddressableRelayHvacShutdown = 0xC8,
-        Relay5AddressableRelayResetFollower = 0xC9
+        Relay5AddressableRelayResetFollower = 0xC9,
+
+        // Names and gate functions that the DACR report (066) uses.
+        NotDefinedPointFunction = Unused,
+        None = Unused,
+        Undefined = Unused,
+        GateOpenPointFunction = 0x4C,
+        GateClosePointFunction = 0x4D,
+        SmokeControlGateOpenPointFunction = 0x4E,
+        SmokeControlGateClosePointFunction = 0x4F
     }
 }

@@ -30,6 +30,11 @@ namespace Fenrevel.Panels.Configuration.PanelFlash {
         Pad100SmSplit = 0x17,
         Pad100Rb = 0x18,
         Pad100Sb = 0x19,
-        Pad100Ddr = 0x1A
+        Pad100Ddr = 0x1A,
+
+        // Names and input types that the DACR report (066) uses.
+        NotDefinedPointType = Unused,
+        MasterBoxInputPoint = 0x1B,
+        IOPInputPoint = 0x1C
     }
 }

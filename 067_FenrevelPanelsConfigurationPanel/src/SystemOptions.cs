@@ -3,7 +3,8 @@ using System.IO;
 namespace Fenrevel.Panels.Configuration.PanelFlash
 {
     /// <summary>
-    /// The system options record: the panel's name (41-byte slot) and its network panel id.
+    /// The system options record: the panel's name (41-byte slot), its network panel id and the
+    /// system option flags (two bytes).
     /// Gen1.SystemOptions is the older layout.
     /// </summary>
     public sealed class SystemOptions : IFlashRecord
@@ -13,12 +14,14 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
         public FlashHeader Header { get; set; }
         public string PanelName { get; set; }
         public byte PanelId { get; set; }
+        public SystemOptionFlags SystemOptionFlags { get; set; }
 
         public void Serialize(Stream stream)
         {
             Header.Serialize(stream);
             stream.SerializeString(PanelName, PanelNameLength);
             stream.SerializeInt(PanelId, typeof(byte));
+            stream.SerializeInt(SystemOptionFlags, typeof(ushort));
         }
 
         public void Deserialize(Stream stream)
@@ -27,6 +30,7 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
             Header.Deserialize(stream);
             PanelName = stream.DeserializeString(PanelNameLength);
             PanelId = stream.DeserializeInt<byte>(typeof(byte));
+            SystemOptionFlags = stream.DeserializeInt<SystemOptionFlags>(typeof(ushort));
         }
 
         public void Init()

@@ -41,6 +41,16 @@ namespace Fenrevel.Panels.Configuration.PanelFlash {
         AlertMedical = 0xFA,
         AlertTornado = 0xFB,
         AlertProcess = 0xFC,
-        AlertSecurity = 0xFD
+        AlertSecurity = 0xFD,
+
+        // Names and gate styles that the DACR report (066) uses; AlertNormalizer turns a gate
+        // zone into the open or close style of its gate point.
+        None = Unused,
+        Undefined = Unused,
+        GateZoneStyle = 0x1D,
+        SdpOpen = 0x1E,
+        SdpClose = 0x1F,
+        SmokeControlOpen = 0x20,
+        SmokeControlClose = 0x21
     }
 }

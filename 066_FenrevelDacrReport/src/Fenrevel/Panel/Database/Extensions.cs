@@ -196,7 +196,7 @@ namespace Fenrevel.Panel.Database
                 // Pool entries hold 1-based zone numbers, so 1 is subtracted to index ZoneData.
                 int zn = zap.ZonePools[c] - 1;
                 // True as soon as one assigned zone lacks the Local flag.
-                if ((zone.ZoneData[zn].Flags & Fenrevel.Panels.Configuration.PanelFlash.ZoneData.ZoneFlags.Local) == Fenrevel.Panels.Configuration.PanelFlash.ZoneData.ZoneFlags.None)
+                if ((zone.ZoneData[zn].Flags & ZoneFlags.Local) == 0)
                 {
                     return true;
                 }
