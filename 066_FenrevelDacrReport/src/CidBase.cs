@@ -899,7 +899,7 @@ namespace Fenrevel.DacrReport
             for (int ind = 0; ind < zones.Length; ind++) {
                 var zone = zones[ind];
                 if (zone != null && zone.ZoneStyle != ZoneStyle.None) {
-                    // Here "global" is true when the zone's Global flag is clear. That flag gates
+                    // Here "global" is true when the zone's Local flag is clear. That flag gates
                     // whether the zone's alarm code is written.
                     WriteZoneEventCodes(cd, (int)zone.ZoneStyle, ((int)zone.Flags & (int)ZoneFlags.Local) == 0, addr, zone.Name, Cache.Lookup("Zone"), ind + 1, zone.Name);
                 }
