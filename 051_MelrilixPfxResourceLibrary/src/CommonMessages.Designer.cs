@@ -1495,6 +1495,12 @@ namespace Melrilix.Pfx.ResourceLibrary {
             }
         }
         
+        public static string PfxCustom334 {
+            get {
+                return ResourceManager.GetString("PfxCustom334", resourceCulture);
+            }
+        }
+        
         public static string PfxShellCustomMesage290_Action {
             get {
                 return ResourceManager.GetString("PfxShellCustomMesage290_Action", resourceCulture);
