@@ -250,8 +250,11 @@ namespace MELRILIX.CommonUIFramework.Controls
             // comparison. Restore starts disabled, and for client and staff layouts the flag lets
             // the first selection change re-evaluate it.
             this.GetFieldsList();
-            this.dataGridFiledCollection = this.datagrid.DefaultPFXDataGridFieldLayouts();
-            this.GetDefaultFieldSettings(dataGridFiledCollection);
+            if (this.datagrid != null)
+            {
+                this.dataGridFiledCollection = this.datagrid.DefaultPFXDataGridFieldLayouts();
+                this.GetDefaultFieldSettings(dataGridFiledCollection);
+            }
             this.restoreDefaultButton.IsEnabled = false;
             // Only the first layout's Description decides whether the client and staff rules
             // apply.
@@ -986,7 +989,7 @@ namespace MELRILIX.CommonUIFramework.Controls
                                 }
                                 else
                                 {
-                                    for (int j = currentIndex + 1; j < addedColumnsListBox.Items.Count; j++)
+                                    for (int j = currentIndex + 1; j + 1 < addedColumnsListBox.Items.Count; j++)
                                     {
                                         if (addedColumnsListBox.Items[j + 1] != null)
                                         {
@@ -1391,11 +1394,10 @@ namespace MELRILIX.CommonUIFramework.Controls
                 if (this.datagrid != null && this.datagrid.FieldLayouts != null)
                 {
                     // This array holds one next-column counter per layout and is indexed by
-                    // position in datagrid.FieldLayouts. fieldLayoutCollection must therefore hold
-                    // at least as many layouts as the grid. Each placed field takes the counter's
+                    // position in datagrid.FieldLayouts. Each placed field takes the counter's
                     // value and then advances it, so shown columns get positions 0, 1, 2 and so
                     // on, in list order.
-                    int[] indexList = new int[fieldLayoutCollection.Count];
+                    int[] indexList = new int[this.datagrid.FieldLayouts.Count];
                     listOfFieldsSelected.Clear();
 
                     // Excluded fields that are already visible are placed first, so they take the
@@ -1501,8 +1503,9 @@ namespace MELRILIX.CommonUIFramework.Controls
                             }
                         }
                     }
+                }
 
-                    // The dialog closes before the grid is refreshed. Handlers of the
+                // The dialog closes before the grid is refreshed. Handlers of the
                     // column-selection event receive the same list that ShowDialog returns.
                     this.Close();
                     if (this.datagrid != null)
@@ -1542,7 +1545,6 @@ namespace MELRILIX.CommonUIFramework.Controls
                     {
                         this.DisplayWarningForNowColumnSelection();
                     }
-                }
             }
             catch (ArgumentOutOfRangeException aex)
             {

@@ -106,7 +106,8 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// User has clicked Recover button
         /// </summary>
-        Recover
+        Recover,
+        OK = Ok
     }
 
     /// <summary>

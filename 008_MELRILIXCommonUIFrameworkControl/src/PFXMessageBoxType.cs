@@ -46,6 +46,16 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// Remove Item Confirmation Type Message Box
         /// </summary>
-        RemoveItemConfirmation = 7
+        RemoveItemConfirmation = 7,
+
+        Ok = 8,
+
+        OK = Ok,
+
+        OkWarning = 9,
+
+        InformationOk = 10,
+
+        YesNo = 11
     }
 }

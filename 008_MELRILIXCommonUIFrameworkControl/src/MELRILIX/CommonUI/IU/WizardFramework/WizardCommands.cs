@@ -357,8 +357,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
         {
         }
         /// <summary>
-        /// The finally block runs even when sender is not a Wizard. In that case wzd is null and
-        /// setting its cursor throws.
+        /// The finally block puts the cursor back even when an OptionalCommand1Event handler throws.
         /// </summary>
         private static void Optional1CmdExecuted(object sender, ExecutedRoutedEventArgs e)
         {
@@ -375,7 +374,8 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             }
             finally
             {
-                wzd.Cursor = Cursors.Arrow;
+                if (wzd != null)
+                    wzd.Cursor = Cursors.Arrow;
             }
 
         }
