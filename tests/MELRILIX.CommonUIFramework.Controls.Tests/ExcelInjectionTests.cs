@@ -1,0 +1,35 @@
+using MELRILIX.Infrastructure;
+using Xunit;
+
+// DataGridExcelExporter passes every header and cell value through IOHelpers.MitigateExcelInjection
+// while PFXDataGrid.MitigateExcelFormulaInjection is on. The exporter itself reads WPF types
+// (Visibility, Colors, the grid control) that Mono lacks, so the rule is tested here on its own.
+public class ExcelInjectionTests
+{
+    [Theory]
+    [InlineData("=HYPERLINK(\"http://x\")", "'=HYPERLINK(\"http://x\")")]
+    [InlineData("+1+2", "'+1+2")]
+    [InlineData("-2+3", "'-2+3")]
+    [InlineData("@SUM(A1)", "'@SUM(A1)")]
+    [InlineData("\t=1", "'\t=1")]
+    [InlineData("\r=1", "'\r=1")]
+    [InlineData("a=1", "a=1")]          // only the first character counts
+    [InlineData(" =1", " =1")]
+    [InlineData("", "")]
+    [InlineData(null, null)]
+    public void Texts_that_start_a_formula_get_an_apostrophe(string value, string expected)
+    {
+        Assert.Equal(expected, IOHelpers.MitigateExcelInjection(value));
+        Assert.Equal(expected, IOHelpers.MitigateExcelInjection((object)value));
+    }
+
+    [Fact]
+    public void Values_that_are_not_texts_pass_unchanged()
+    {
+        object negative = -5;
+        object date = new System.DateTime(2024, 1, 2);
+
+        Assert.Same(negative, IOHelpers.MitigateExcelInjection(negative));
+        Assert.Same(date, IOHelpers.MitigateExcelInjection(date));
+    }
+}
