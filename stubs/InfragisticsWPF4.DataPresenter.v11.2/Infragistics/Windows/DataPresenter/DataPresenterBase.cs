@@ -60,10 +60,12 @@ namespace Infragistics.Windows.DataPresenter
                 layout = FieldLayout.For(itemType);
                 _fieldLayouts.Add(layout);
             }
+            // Fields declared without a type or a place take the item's property type and the next column.
             foreach (Field field in layout.Fields)
             {
-                PropertyDescriptor property = field.DataType == null && field.Name != null ? TypeDescriptor.GetProperties(itemType)[field.Name] : null;
+                PropertyDescriptor property = field.DataType == typeof(object) && field.Name != null ? TypeDescriptor.GetProperties(itemType)[field.Name] : null;
                 if (property != null) field.DataType = property.PropertyType;
+                if (field.ActualPosition.ColumnSpan == 0) field.ActualPosition = new FieldPosition(field.Index, 0, 1, 1);
             }
             return layout;
         }

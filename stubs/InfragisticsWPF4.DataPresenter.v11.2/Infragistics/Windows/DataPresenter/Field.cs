@@ -12,6 +12,7 @@ namespace Infragistics.Windows.DataPresenter
         public Field()
         {
             Visibility = Visibility.Visible;
+            DataType = typeof(object);
         }
 
         public string Name { get; set; }
