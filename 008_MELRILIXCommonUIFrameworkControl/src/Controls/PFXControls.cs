@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Media;
 
@@ -44,13 +45,37 @@ namespace MELRILIX.CommonUIFramework.Controls
     public class PFXLabel : Label
     {
         public static readonly DependencyProperty TextWrappingProperty =
-            TextBlock.TextWrappingProperty.AddOwner(typeof(PFXLabel), new FrameworkPropertyMetadata(TextWrapping.NoWrap, FrameworkPropertyMetadataOptions.Inherits));
+            DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(PFXLabel), new PropertyMetadata(TextWrapping.NoWrap));
 
-        /// <summary>Wrapping of the text that the label shows (inherited by its TextBlock).</summary>
+        private static readonly DataTemplate WrappingText = CreateWrappingText();
+
+        public PFXLabel()
+        {
+            ContentTemplateSelector = new WrappingTextSelector();
+        }
+
+        /// <summary>Wrapping of a text content; other than NoWrap, the text is shown in a wrapping TextBlock.</summary>
         public TextWrapping TextWrapping
         {
             get { return (TextWrapping)GetValue(TextWrappingProperty); }
             set { SetValue(TextWrappingProperty, value); }
+        }
+
+        private static DataTemplate CreateWrappingText()
+        {
+            FrameworkElementFactory text = new FrameworkElementFactory(typeof(TextBlock));
+            text.SetBinding(TextBlock.TextProperty, new Binding());
+            text.SetBinding(TextBlock.TextWrappingProperty, new Binding("TextWrapping") { RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(PFXLabel), 1) });
+            return new DataTemplate { VisualTree = text };
+        }
+
+        private sealed class WrappingTextSelector : DataTemplateSelector
+        {
+            public override DataTemplate SelectTemplate(object item, DependencyObject container)
+            {
+                PFXLabel label = ((FrameworkElement)container).TemplatedParent as PFXLabel;
+                return item is string && label != null && label.TextWrapping != TextWrapping.NoWrap ? WrappingText : null;
+            }
         }
     }
 

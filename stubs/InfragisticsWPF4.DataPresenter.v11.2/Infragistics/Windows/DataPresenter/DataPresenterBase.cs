@@ -15,10 +15,11 @@ namespace Infragistics.Windows.DataPresenter
     public class DataPresenterBase : Control
     {
         public static readonly DependencyProperty DataSourceProperty = DependencyProperty.Register(
-            "DataSource", typeof(IEnumerable), typeof(DataPresenterBase), new PropertyMetadata(null, (d, e) => ((DataPresenterBase)d).BuildRecords()));
+            "DataSource", typeof(IEnumerable), typeof(DataPresenterBase), new PropertyMetadata(null, (d, e) => ((DataPresenterBase)d)._records = null));
 
         private readonly FieldLayoutCollection _fieldLayouts;
-        private RecordCollectionBase _records = new RecordCollection();
+        private RecordCollectionBase _records;
+        private IEnumerable _recordsSource;
 
         public DataPresenterBase()
         {
@@ -41,14 +42,18 @@ namespace Infragistics.Windows.DataPresenter
             get { return _fieldLayouts.Count > 0 ? _fieldLayouts[0] : null; }
         }
 
+        /// <summary>Built on first use after DataSource is set (again).</summary>
         public RecordCollectionBase Records
         {
-            get { return _records; }
-        }
-
-        private void BuildRecords()
-        {
-            _records = DataSource == null ? new RecordCollection() : Build(DataSource.Cast<object>().ToList(), null, null);
+            get
+            {
+                if (_records == null || !ReferenceEquals(_recordsSource, DataSource))
+                {
+                    _recordsSource = DataSource;
+                    _records = DataSource == null ? new RecordCollection() : Build(DataSource.Cast<object>().ToList(), null, null);
+                }
+                return _records;
+            }
         }
 
         private FieldLayout LayoutFor(Type itemType)
