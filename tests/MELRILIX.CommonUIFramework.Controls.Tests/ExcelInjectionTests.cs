@@ -2,8 +2,7 @@ using MELRILIX.Infrastructure;
 using Xunit;
 
 // DataGridExcelExporter passes every header and cell value through IOHelpers.MitigateExcelInjection
-// while PFXDataGrid.MitigateExcelFormulaInjection is on. The exporter itself reads WPF types
-// (Visibility, Colors, the grid control) that Mono lacks, so the rule is tested here on its own.
+// while PFXDataGrid.MitigateExcelFormulaInjection is on: the rule itself.
 public class ExcelInjectionTests
 {
     [Theory]
