@@ -203,7 +203,6 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             if (wzd == null) return;
 
             FindAncestor<BasicWizard>(wzd);
-            wzd.Cursor = Cursors.Wait;
             if (wzd.SelectedPage == null)
                 return;
             if (
@@ -212,6 +211,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             {
                 return;
             }
+            wzd.Cursor = Cursors.Wait;
             // Vetoing a move: the same args are re-raised as SelectedPageChangingEvent from the
             // wizard, and a handler that sets Handled keeps the current page.
             if (!e.Handled)
@@ -224,10 +224,12 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
 
             }
 
-            // Because the Wait cursor is already set, a vetoed move, a missing page or a missing
-            // target returns with the Wait cursor still showing.
+            // A vetoed move puts the cursor back and keeps the page.
             if (e.Handled)
+            {
+                wzd.Cursor = Cursors.Arrow;
                 return;
+            }
 
             WizardPage pg;
             if (wzd.SelectedPage.NextPage is WizardPage)
@@ -271,7 +273,6 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             if (wzd == null) return;
 
             FindAncestor<BasicWizard>(wzd);
-            wzd.Cursor = Cursors.Wait;
             if (wzd.SelectedPage == null)
                 return;
             if (
@@ -280,6 +281,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             {
                 return;
             }
+            wzd.Cursor = Cursors.Wait;
             // Same veto step as Next: handlers of SelectedPageChangingEvent can cancel the jump by
             // marking it handled.
             if (!e.Handled)
@@ -293,7 +295,10 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
             }
 
             if (e.Handled)
+            {
+                wzd.Cursor = Cursors.Arrow;
                 return;
+            }
 
             WizardPage pg;
             if (wzd.SelectedPage.LastPage is WizardPage)
