@@ -12,13 +12,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "ManageDataMigrationSessionDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "ManageDataMigrationSessionDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.DMSession ManageDataMigrationSessionDetails(MELRILIX.Pfx.MDS.DataContracts.DMSession sessionInfo);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSession ManageDataMigrationSessionDetails(MELRILIX.Pfx.MDS.Service.Analytics.DMSession sessionInfo);
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageDataMigrationSessionDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/ManageDataMig" +
             "rationSessionDetailsResponse")]
-        System.IAsyncResult BeginManageDataMigrationSessionDetails(MELRILIX.Pfx.MDS.DataContracts.DMSession sessionInfo, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageDataMigrationSessionDetails(MELRILIX.Pfx.MDS.Service.Analytics.DMSession sessionInfo, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.DMSession EndManageDataMigrationSessionDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSession EndManageDataMigrationSessionDetails(System.IAsyncResult result);
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllDMEntities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMEntiti" +
             "esResponse")]
@@ -26,13 +26,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "GetAllDMEntitiesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "GetAllDMEntitiesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList GetAllDMEntities();
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList GetAllDMEntities();
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllDMEntities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMEntiti" +
             "esResponse")]
         System.IAsyncResult BeginGetAllDMEntities(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList EndGetAllDMEntities(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList EndGetAllDMEntities(System.IAsyncResult result);
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllDMEntityMigrationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMEntityM" +
             "igrationStatusResponse")]
@@ -40,13 +40,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "GetAllDMEntityMigrationStatusValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "GetAllDMEntityMigrationStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList GetAllDMEntityMigrationStatus();
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList GetAllDMEntityMigrationStatus();
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllDMEntityMigrationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMEntityM" +
             "igrationStatusResponse")]
         System.IAsyncResult BeginGetAllDMEntityMigrationStatus(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList EndGetAllDMEntityMigrationStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList EndGetAllDMEntityMigrationStatus(System.IAsyncResult result);
 
         [System.ServiceModel.OperationContractAttribute(Action="ManageDataMigrationSession", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/ManageDataMigr" +
             "ationSessionResponse")]
@@ -54,13 +54,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "ManageDataMigrationSessionSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "ManageDataMigrationSessionValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.DMSession ManageDataMigrationSession(MELRILIX.Pfx.MDS.DataContracts.DMSession sessionInfo);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSession ManageDataMigrationSession(MELRILIX.Pfx.MDS.Service.Analytics.DMSession sessionInfo);
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageDataMigrationSession", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/ManageDataMigr" +
             "ationSessionResponse")]
-        System.IAsyncResult BeginManageDataMigrationSession(MELRILIX.Pfx.MDS.DataContracts.DMSession sessionInfo, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageDataMigrationSession(MELRILIX.Pfx.MDS.Service.Analytics.DMSession sessionInfo, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.DMSession EndManageDataMigrationSession(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSession EndManageDataMigrationSession(System.IAsyncResult result);
 
         [System.ServiceModel.OperationContractAttribute(Action="CreateDataMigrationSessionDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/CreateData" +
             "MigrationSessionDetailsResponse")]
@@ -68,13 +68,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "CreateDataMigrationSessionDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "CreateDataMigrationSessionDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.DMSessionEntityList CreateDataMigrationSessionDetails(System.Guid sessionGuid, MELRILIX.Pfx.MDS.DataContracts.DMSessionEntityList sessionEntityDetails);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSessionEntityList CreateDataMigrationSessionDetails(System.Guid sessionGuid, MELRILIX.Pfx.MDS.Service.Analytics.DMSessionEntityList sessionEntityDetails);
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateDataMigrationSessionDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/CreateData" +
             "MigrationSessionDetailsResponse")]
-        System.IAsyncResult BeginCreateDataMigrationSessionDetails(System.Guid sessionGuid, MELRILIX.Pfx.MDS.DataContracts.DMSessionEntityList sessionEntityDetails, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateDataMigrationSessionDetails(System.Guid sessionGuid, MELRILIX.Pfx.MDS.Service.Analytics.DMSessionEntityList sessionEntityDetails, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.DMSessionEntityList EndCreateDataMigrationSessionDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.DMSessionEntityList EndCreateDataMigrationSessionDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllDMFoundationProductNames", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMFounda" +
             "tionProductNamesResponse")]
@@ -82,13 +82,13 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             "GetAllDMFoundationProductNamesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/" +
             "GetAllDMFoundationProductNamesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList GetAllDMFoundationProductNames();
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList GetAllDMFoundationProductNames();
 
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllDMFoundationProductNames", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/GetAllDMFounda" +
             "tionProductNamesResponse")]
         System.IAsyncResult BeginGetAllDMFoundationProductNames(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.LuEntityList EndGetAllDMFoundationProductNames(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Analytics.LuEntityList EndGetAllDMFoundationProductNames(System.IAsyncResult result);
 
         [System.ServiceModel.OperationContractAttribute(Action="ManageDataMigrationSessionInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2009/11/10/AnalyticsService/AnalyticsService/ManageDataMigr" +
             "ationSessionInfoResponse")]

@@ -7,7 +7,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientListForClientId", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientList" +
             "ForClientIdResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCli" +
             "entListForClientIdSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBaseList GetClientListForClientId(string clientId);
 
@@ -19,9 +19,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetExistingClientMinimumDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetExist" +
             "ingClientMinimumDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetExist" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetExist" +
             "ingClientMinimumDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetExist" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetExist" +
             "ingClientMinimumDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetail GetExistingClientMinimumDetails(System.Guid clientGuid);
         
@@ -33,9 +33,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllExistingClientList", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllExis" +
             "tingClientListResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllExis" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllExis" +
             "tingClientListValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllExis" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllExis" +
             "tingClientListSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetailList GetAllExistingClientList();
         
@@ -47,7 +47,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileDefaultsAndPrimaryReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileDefaultsAndPrimaryReferenceDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileDefaultsAndPrimaryReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientProfileDefaultsAndPRDetails GetClientProfileDefaultsAndPrimaryReferenceDetails();
         
@@ -59,7 +59,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileAdminReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileAdminReferenceDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileAdminReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientProfileAdminRefDetails GetClientProfileAdminReferenceDetails();
         
@@ -71,7 +71,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileAdminReferenceDetailsForCIU", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileAdminReferenceDetailsForCIUResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileAdminReferenceDetailsForCIUSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientProfileAdminRefDetails GetClientProfileAdminReferenceDetailsForCIU();
         
@@ -83,7 +83,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileSecondryReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileSecondryReferenceDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntProfileSecondryReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmAddressType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmDefaultSetup))]
@@ -160,14 +160,14 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorshipList))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmInstantMessengerType))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.Address))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmClientStaffAssignment))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ActiveClientDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientSoleProprietorship))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BasicBusinessUnit))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.CustomDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual))]
@@ -177,9 +177,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientSubType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientCorp))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail[]))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientProfileDefaultsAndPRDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientCorp))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BaseEmail))]
@@ -213,9 +213,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllClients", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllClients" +
             "Response")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllClients" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllClients" +
             "ValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllClients" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllClients" +
             "SystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetailList GetAllClients(MELRILIX.Pfx.MDS.Service.Client.ClientStatusConstant clientStatus);
         
@@ -227,9 +227,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetCountryCodeForClientAddress", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCountryC" +
             "odeForClientAddressResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCountryC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCountryC" +
             "odeForClientAddressSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCountryC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCountryC" +
             "odeForClientAddressValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         string GetCountryCodeForClientAddress(string countryCd);
         
@@ -241,9 +241,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientResponsibleStaffHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntResponsibleStaffHistoryDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntResponsibleStaffHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntResponsibleStaffHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.HistoricalDataForClientList GetClientResponsibleStaffHistoryDetails(System.Guid clientGuid);
         
@@ -255,9 +255,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientBusinessUnitHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntBusinessUnitHistoryDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntBusinessUnitHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntBusinessUnitHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.HistoricalDataForClientList GetClientBusinessUnitHistoryDetails(System.Guid clientGuid);
         
@@ -269,9 +269,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientOfficeHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntOfficeHistoryDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntOfficeHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClie" +
             "ntOfficeHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.HistoricalDataForClientList GetClientOfficeHistoryDetails(System.Guid clientGuid);
         
@@ -283,9 +283,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientListForClientGroup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListForClientGroupResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListForClientGroupSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListForClientGroupValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetailList GetClientListForClientGroup();
         
@@ -297,9 +297,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetOrganizationalUnitOfClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOrga" +
             "nizationalUnitOfClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOrga" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOrga" +
             "nizationalUnitOfClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOrga" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOrga" +
             "nizationalUnitOfClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.OrganizationalDetails GetOrganizationalUnitOfClient(System.Guid clientGuid);
         
@@ -311,7 +311,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientCollectionForClientID", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tCollectionForClientIDResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tCollectionForClientIDSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientDetailsList GetClientCollectionForClientID(string clientId);
         
@@ -323,9 +323,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientByClientIdAndSubId", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tByClientIdAndSubIdResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tByClientIdAndSubIdValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tByClientIdAndSubIdSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientDetails GetClientByClientIdAndSubId(string clientId, string clientSubId);
         
@@ -337,9 +337,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientMinimumDetailsForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tMinimumDetailsForDMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tMinimumDetailsForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tMinimumDetailsForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetailsList GetClientMinimumDetailsForDM(long pageIndex, long pageSize);
         
@@ -351,9 +351,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientListPerPageValidationForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPerPageValidationForDMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPerPageValidationForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPerPageValidationForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetailsList GetClientListPerPageValidationForDM(long pageIndex, long pageSize);
         
@@ -365,9 +365,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetCommonClientDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCommonC" +
             "lientDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCommonC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCommonC" +
             "lientDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCommonC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCommonC" +
             "lientDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetailsList GetCommonClientDetails(MELRILIX.Pfx.MDS.Service.Client.guidList clientGuids);
         
@@ -379,9 +379,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientTimeStamps", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tTimeStampsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tTimeStampsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tTimeStampsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientIdentityList GetClientTimeStamps(MELRILIX.Pfx.MDS.Service.Client.guidList clientGuids);
         
@@ -393,9 +393,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateCustomClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateCusto" +
             "mClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateCusto" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateCusto" +
             "mClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateCusto" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateCusto" +
             "mClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientCustom CreateCustomClient(MELRILIX.Pfx.MDS.Service.Client.ClientCustom clientCustomRequest);
         
@@ -407,9 +407,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateCustomClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateCustom" +
             "ClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateCustom" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateCustom" +
             "ClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateCustom" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateCustom" +
             "ClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientCustom UpdateCustomClient(MELRILIX.Pfx.MDS.Service.Client.ClientCustom clientCustomRequest);
         
@@ -421,9 +421,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleCustomClientSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleCustomClientSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleCustomClientSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleCustomClientSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiCustUpdResult UpdateMultipleCustomClientSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleCustomClient multipleCustomClientRequest);
         
@@ -435,9 +435,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientCriteriaResults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tCriteriaResultsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tCriteriaResultsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tCriteriaResultsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetailList GetClientCriteriaResults(MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetail clientMinimumDetail);
         
@@ -449,9 +449,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientListPartialSearch", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPartialSearchResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPartialSearchSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tListPartialSearchValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientMinimumDetailList GetClientListPartialSearch(string searchString);
         
@@ -463,9 +463,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllAvailableClientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllAvai" +
             "lableClientTypesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllAvai" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllAvai" +
             "lableClientTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllAvai" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllAvai" +
             "lableClientTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.AvailableClientTypes GetAllAvailableClientTypes();
         
@@ -477,9 +477,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="ConvertClientTypeOfClients", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ConvertCli" +
             "entTypeOfClientsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ConvertCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ConvertCli" +
             "entTypeOfClientsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ConvertCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ConvertCli" +
             "entTypeOfClientsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.MultiClientTypeResult ConvertClientTypeOfClients(MELRILIX.Pfx.MDS.Service.Client.ClientTypeConversion clientTypeConversion);
         
@@ -491,9 +491,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllActiveClientDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActi" +
             "veClientDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActi" +
             "veClientDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActi" +
             "veClientDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ActiveClientDetailsList GetAllActiveClientDetails(out long recordCount, MELRILIX.Pfx.MDS.Service.Client.PaginationIdentity paginationIdentity, long permissionIntId);
         
@@ -505,9 +505,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetResponsibleStaffs", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetResponsi" +
             "bleStaffsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetResponsi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetResponsi" +
             "bleStaffsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetResponsi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetResponsi" +
             "bleStaffsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MobileResponsibleStaffList GetResponsibleStaffs(System.Guid clientGuid);
         
@@ -519,9 +519,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageClientResponsibleStaffAssignments", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Manage" +
             "ClientResponsibleStaffAssignmentsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Manage" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Manage" +
             "ClientResponsibleStaffAssignmentsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Manage" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Manage" +
             "ClientResponsibleStaffAssignmentsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientResponsibleStaffAssignmentResponseObject ManageClientResponsibleStaffAssignments(System.Collections.Generic.List<MELRILIX.Pfx.MDS.Service.Client.ClientResponsibleStaffAssignmentRequestObject> clientResponsibleStaffAssignmentRequestObject);
         
@@ -533,9 +533,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetCRSForDashboardPane", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCRSForD" +
             "ashboardPaneResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCRSForD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCRSForD" +
             "ashboardPaneValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCRSForD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetCRSForD" +
             "ashboardPaneSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MobileResponsibleStaffList GetCRSForDashboardPane(System.Guid clientGuid);
         
@@ -547,9 +547,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageMobileClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageMobile" +
             "ClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageMobile" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageMobile" +
             "ClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageMobile" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageMobile" +
             "ClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         byte[] ManageMobileClient(MELRILIX.Pfx.MDS.Service.Client.MobileClientDetails client);
@@ -562,9 +562,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFavoriteClients", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetFavorite" +
             "ClientsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetFavorite" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetFavorite" +
             "ClientsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetFavorite" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetFavorite" +
             "ClientsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.FavoriteClientList GetFavoriteClients(MELRILIX.Pfx.MDS.Service.Client.PaginationIdentity paginationIdentity, out long recordCount);
         
@@ -576,9 +576,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageFavoriteClients", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageFavori" +
             "teClientsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageFavori" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageFavori" +
             "teClientsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageFavori" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/ManageFavori" +
             "teClientsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool ManageFavoriteClients(MELRILIX.Pfx.MDS.Service.Client.FavoriteClientList favoriteClientList);
@@ -591,9 +591,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientIndividual", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tIndividualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tIndividualValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tIndividualSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientIndividual CreateClientIndividual(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual clientRequest);
@@ -606,9 +606,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientIndividual", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientIndividual UpdateClientIndividual(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual clientIndividualRequest);
@@ -621,9 +621,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientIndividualBaseInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualBaseInfoResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualBaseInfoSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "IndividualBaseInfoValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientIndividualBaseInfo UpdateClientIndividualBaseInfo(MELRILIX.Pfx.MDS.Service.Client.ClientIndividualBaseInfo clientIndividualRequest);
@@ -636,81 +636,81 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientCorpDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCorpDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCorpDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCorpDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientCorpDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientCorp clientCorpRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientIndividualDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entIndividualDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entIndividualDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entIndividualDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientIndividualDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual clientIndividualRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientPartnershipDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entPartnershipDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entPartnershipDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entPartnershipDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientPartnershipDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership clientPartnershipRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientFiduciaryDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entFiduciaryDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entFiduciaryDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entFiduciaryDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientFiduciaryDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientFiduciary clientFiduciaryRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientNonProfitDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entNonProfitDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entNonProfitDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entNonProfitDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientNonProfitDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganization clientExemptOrganizationRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientEmployeePlanDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entEmployeePlanDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entEmployeePlanDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entEmployeePlanDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientEmployeePlanDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlan clientEmployeePlanRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientSoleProprietorshipDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entSoleProprietorshipDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entSoleProprietorshipDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entSoleProprietorshipDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientSoleProprietorshipDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorship clientSoleProprietorshipRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsValidClientCustomDocOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCustomDocOPResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCustomDocOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsValidCli" +
             "entCustomDocOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         bool IsValidClientCustomDocOP(MELRILIX.Pfx.MDS.Service.Client.ClientCustom clientCustomRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientIndividualSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientIndividualSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientIndividualSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientIndividualSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiIndUpdResult UpdateMultipleClientIndividualSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientIndividual multipleClientIndividualRequest);
         
@@ -722,9 +722,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientIndividual", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Create" +
             "MultipleClientIndividualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Create" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Create" +
             "MultipleClientIndividualValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Create" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Create" +
             "MultipleClientIndividualSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientIndividualList CreateMultipleClientIndividual(MELRILIX.Pfx.MDS.Service.Client.ClientIndividualList clientIndividualList);
         
@@ -736,9 +736,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientCorp", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClient" +
             "CorpResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClient" +
             "CorpValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClient" +
             "CorpSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientCorp CreateClientCorp(MELRILIX.Pfx.MDS.Service.Client.ClientCorp clientCorpRequest);
         
@@ -750,9 +750,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientCorp", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "CorpResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "CorpValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClient" +
             "CorpSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientCorp UpdateClientCorp(MELRILIX.Pfx.MDS.Service.Client.ClientCorp clientCorpRequest);
         
@@ -764,9 +764,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientCorpSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientCorpSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientCorpSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Update" +
             "MultipleClientCorpSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiCorpUpdResult UpdateMultipleClientCorpSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientCorp multipleClientCorpRequest);
         
@@ -778,9 +778,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientCorp", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMulti" +
             "pleClientCorpResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMulti" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMulti" +
             "pleClientCorpSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMulti" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMulti" +
             "pleClientCorpValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.ClientCorpList CreateMultipleClientCorp(MELRILIX.Pfx.MDS.Service.Client.ClientCorpList clientCorpList);
         
@@ -792,9 +792,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientPartnership", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tPartnershipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tPartnershipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tPartnershipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientPartnership CreateClientPartnership(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership clientPartnershipRequest);
         
@@ -806,9 +806,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientPartnership", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tPartnershipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tPartnershipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tPartnershipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientPartnership UpdateClientPartnership(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership clientPartnershipRequest);
         
@@ -820,9 +820,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientPartnershipSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Updat" +
             "eMultipleClientPartnershipSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Updat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Updat" +
             "eMultipleClientPartnershipSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Updat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Updat" +
             "eMultipleClientPartnershipSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.Service.Client.MultiParUpdResult UpdateMultipleClientPartnershipSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientPartnership multipleClientPartnershipRequest);
         
@@ -834,9 +834,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientPartnership", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateM" +
             "ultipleClientPartnershipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateM" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateM" +
             "ultipleClientPartnershipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateM" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateM" +
             "ultipleClientPartnershipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientPartnershipList CreateMultipleClientPartnership(MELRILIX.Pfx.MDS.Service.Client.ClientPartnershipList clientPartnershipList);
         
@@ -848,9 +848,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientFiduciary", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tFiduciaryResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tFiduciaryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tFiduciarySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientFiduciary CreateClientFiduciary(MELRILIX.Pfx.MDS.Service.Client.ClientFiduciary clientFiduciaryRequest);
         
@@ -862,9 +862,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientFiduciary", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tFiduciaryResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tFiduciaryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tFiduciarySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientFiduciary UpdateClientFiduciary(MELRILIX.Pfx.MDS.Service.Client.ClientFiduciary clientFiduciaryRequest);
         
@@ -876,9 +876,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientFiduciarySimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientFiduciarySimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientFiduciarySimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientFiduciarySimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiFidUpdResult UpdateMultipleClientFiduciarySimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientFiduciary multipleClientFiduciaryRequest);
         
@@ -890,9 +890,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientFiduciary", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientFiduciaryResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientFiduciaryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientFiduciarySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientFiduciaryList CreateMultipleClientFiduciary(MELRILIX.Pfx.MDS.Service.Client.ClientFiduciaryList clientFiduciaryList);
         
@@ -904,9 +904,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientNonProfit", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tNonProfitResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tNonProfitValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tNonProfitSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganization CreateClientNonProfit(MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganization clientExemptOrganizationRequest);
         
@@ -918,9 +918,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientNonProfit", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tNonProfitResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tNonProfitValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tNonProfitSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganization UpdateClientNonProfit(MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganization clientExemptOrganization);
         
@@ -932,9 +932,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientNonProfitSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientNonProfitSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientNonProfitSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientNonProfitSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiExemUpdResult UpdateMultipleClientNonProfitSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientExemptOrganization multipleClientExemptOrganizationRequest);
         
@@ -946,9 +946,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientNonProfit", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientNonProfitResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientNonProfitValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientNonProfitSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganizationList CreateMultipleClientNonProfit(MELRILIX.Pfx.MDS.Service.Client.ClientExemptOrganizationList clientExemptOrganizationList);
         
@@ -960,9 +960,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientEmployeePlan", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tEmployeePlanResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tEmployeePlanValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tEmployeePlanSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlan CreateClientEmployeePlan(MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlan clientEmployeePlanRequest);
         
@@ -974,9 +974,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientEmployeePlan", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tEmployeePlanResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tEmployeePlanValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tEmployeePlanSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlan UpdateClientEmployeePlan(MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlan clientEmployeePlanRequest);
         
@@ -988,9 +988,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientEmployeePlanSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientEmployeePlanSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientEmployeePlanSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upd" +
             "ateMultipleClientEmployeePlanSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiEmpUpdResult UpdateMultipleClientEmployeePlanSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientEmployeePlan multipleClientEmployeePlanRequest);
         
@@ -1002,9 +1002,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientEmployeePlan", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientEmployeePlanResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientEmployeePlanValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateMu" +
             "ltipleClientEmployeePlanSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlanList CreateMultipleClientEmployeePlan(MELRILIX.Pfx.MDS.Service.Client.ClientEmployeePlanList clientEmployeePlanList);
         
@@ -1016,9 +1016,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateClientSoleProprietorship", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tSoleProprietorshipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tSoleProprietorshipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/CreateClien" +
             "tSoleProprietorshipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorship CreateClientSoleProprietorship(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorship clientSoleProprietorshipRequest);
         
@@ -1030,9 +1030,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateClientSoleProprietorship", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tSoleProprietorshipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tSoleProprietorshipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/UpdateClien" +
             "tSoleProprietorshipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorship UpdateClientSoleProprietorship(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorship clientSoleProprietorshipRequest);
         
@@ -1044,9 +1044,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateMultipleClientSoleProprietorshipSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientSoleProprietorshipSimultaneouslyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientSoleProprietorshipSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Upda" +
             "teMultipleClientSoleProprietorshipSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.MultiSolUpdResult UpdateMultipleClientSoleProprietorshipSimultaneously(MELRILIX.Pfx.MDS.Service.Client.MultipleClientSoleProprietorship multipleClientSoleProprietorshipRequest);
         
@@ -1058,9 +1058,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMultipleClientSoleProprietorship", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Creat" +
             "eMultipleClientSoleProprietorshipResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Creat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Creat" +
             "eMultipleClientSoleProprietorshipValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Creat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/Creat" +
             "eMultipleClientSoleProprietorshipSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorshipList CreateMultipleClientSoleProprietorship(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorshipList clientSoleProprietorshipList);
         
@@ -1072,9 +1072,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientDetails GetClientDetails(System.Guid clientGuid);
@@ -1087,9 +1087,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientDetailsForFAM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForFAMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForFAMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForFAMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientDetails GetClientDetailsForFAM(System.Guid clientGuid);
@@ -1102,9 +1102,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientDetailsForTax", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForTaxResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForTaxValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClientD" +
             "etailsForTaxSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
         MELRILIX.Pfx.MDS.Service.Client.ClientDetails GetClientDetailsForTax(System.Guid clientGuid, System.Guid workObjectGuid);
@@ -1117,9 +1117,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="IsDuplicateClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsDuplicate" +
             "ClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsDuplicate" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsDuplicate" +
             "ClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsDuplicate" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/IsDuplicate" +
             "ClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool IsDuplicateClient(string clientID, string clientSubID);
         
@@ -1131,9 +1131,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllActiveClients", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBaseList GetAllActiveClients();
         
@@ -1145,9 +1145,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllActiveClientsByPermission", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsByPermissionResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsByPermissionValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetAllActiv" +
             "eClientsByPermissionSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBaseList GetAllActiveClientsByPermission(long permissionId);
         
@@ -1159,9 +1159,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetPrimaryClientDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetPrimaryC" +
             "lientDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetPrimaryC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetPrimaryC" +
             "lientDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetPrimaryC" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetPrimaryC" +
             "lientDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBase GetPrimaryClientDetails(string clientId);
         
@@ -1173,9 +1173,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetClientDetailsByClientIdAndSubId", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tDetailsByClientIdAndSubIdResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tDetailsByClientIdAndSubIdValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetClien" +
             "tDetailsByClientIdAndSubIdSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Client.ClientBase GetClientDetailsByClientIdAndSubId(string clientId, string clientSubId);
         
@@ -1187,7 +1187,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetOfficeListForClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOfficeL" +
             "istForClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOfficeL" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetOfficeL" +
             "istForClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmAddressType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmDefaultSetup))]
@@ -1264,14 +1264,14 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorshipList))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmInstantMessengerType))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.Address))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmClientStaffAssignment))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ActiveClientDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientSoleProprietorship))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BasicBusinessUnit))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.CustomDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual))]
@@ -1281,9 +1281,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientSubType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientCorp))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail[]))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientProfileDefaultsAndPRDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientCorp))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BaseEmail))]
@@ -1317,9 +1317,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetBusinessUnitForClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetBusine" +
             "ssUnitForClientResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetBusine" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetBusine" +
             "ssUnitForClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetBusine" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2006/12/24/ClientService/ClientService/GetBusine" +
             "ssUnitForClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmAddressType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmDefaultSetup))]
@@ -1396,14 +1396,14 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientSoleProprietorshipList))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientPartnership))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmInstantMessengerType))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.Address))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmClientStaffAssignment))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientBasicDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ActiveClientDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientSoleProprietorship))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BasicBusinessUnit))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFaultContract))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFaultContract))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.CustomDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientIndividual))]
@@ -1413,9 +1413,9 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientSubType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.FirmCustomClientType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.MultipleClientCorp))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail[]))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationDetail))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationDetail))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientProfileDefaultsAndPRDetails))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ClientCorp))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.BaseEmail))]

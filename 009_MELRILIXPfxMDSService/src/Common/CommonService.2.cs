@@ -6,9 +6,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
     {
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffProfileGeneralReferenceDetailsInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetStaffProfileGeneralReferenceDetailsInfoResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
             "fProfileGeneralReferenceDetailsInfoSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
             "fProfileGeneralReferenceDetailsInfoValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.DataContracts.StaffProfileGRDetailsInfo GetStaffProfileGeneralReferenceDetailsInfo();
         
@@ -20,9 +20,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffGeneralTabDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetStaffGeneralTabDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
             "fGeneralTabDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetStaf" +
             "fGeneralTabDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseInfo[] GetStaffGeneralTabDetails(System.Collections.Generic.List<System.Guid> staffGuidList);
         
@@ -35,9 +35,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Melrilix.ProSystemFx.Security.Authorization.PermissionState))]
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileSecondryReferenceDetailsUM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientProfileSecondryReferenceDetailsUMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entProfileSecondryReferenceDetailsUMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entProfileSecondryReferenceDetailsUMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.DataContracts.ClientProfileGenUM GetClientProfileSecondryReferenceDetailsUM(object permissionState, System.Guid officeGuid, System.Collections.Generic.List<System.Guid> clientGuidList);
         
@@ -49,9 +49,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllActiveClientsWithMinimumDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetAllActiveClientsWithMinimumDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Ge" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Ge" +
             "tAllActiveClientsWithMinimumDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Ge" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Ge" +
             "tAllActiveClientsWithMinimumDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.ClientMinimumInfo> GetAllActiveClientsWithMinimumDetails();
         
@@ -64,9 +64,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Melrilix.ProSystemFx.Security.Authorization.PermissionState))]
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffProfileGeneralReferenceDetailsUM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetStaffProfileGeneralReferenceDetailsUMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetSta" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetSta" +
             "ffProfileGeneralReferenceDetailsUMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetSta" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetSta" +
             "ffProfileGeneralReferenceDetailsUMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.DataContracts.StaffProfileGenUM GetStaffProfileGeneralReferenceDetailsUM(object permissionState, bool checkPermissionFlag, System.Guid officeGuid, System.Guid[] staffGuidList);
         
@@ -78,9 +78,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetClientProfileAdminReferenceDetailsUM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientProfileAdminReferenceDetailsUMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entProfileAdminReferenceDetailsUMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entProfileAdminReferenceDetailsUMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.DataContracts.ClientProfileARDetailsInfo GetClientProfileAdminReferenceDetailsUM();
         
@@ -92,9 +92,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaffForTeamCriteriaInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetAllStaffForTeamCriteriaInfoResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllStaffForTeamCriteriaInfoValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllStaffForTeamCriteriaInfoSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.TeamStaffInfo> GetAllStaffForTeamCriteriaInfo();
         
@@ -106,9 +106,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetClientGeneralTabDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientGeneralTabDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entGeneralTabDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entGeneralTabDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.SimpleClientBaseInfo> GetClientGeneralTabDetails(System.Collections.Generic.List<System.Guid> clientGuidList);
         
@@ -120,9 +120,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetClientGroupForAssignmentWithRecordCount", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientGroupForAssignmentWithRecordCountResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entGroupForAssignmentWithRecordCountValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetCli" +
             "entGroupForAssignmentWithRecordCountSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.ClientGroupAssignments> GetClientGroupForAssignmentWithRecordCount(System.Guid clientGuid, MELRILIX.Pfx.MDS.DataContracts.PageParameter pageParameter, out long dbRecordCount);
         
@@ -134,9 +134,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
  
         [System.ServiceModel.OperationContractAttribute(Action="ManageClientAssignments", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "ManageClientAssignmentsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Man" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Man" +
             "ageClientAssignmentsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Man" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Man" +
             "ageClientAssignmentsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool ManageClientAssignments(System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.ClientAssignmentDetails> clientAssignments);
         
@@ -148,9 +148,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllAssignedClientGroups", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetAllAssignedClientGroupsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllAssignedClientGroupsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllAssignedClientGroupsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.ClientGroupAssignments> GetAllAssignedClientGroups(System.Guid clientGuid);
         
@@ -163,9 +163,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Melrilix.ProSystemFx.Security.Authorization.PermissionState))]
         [System.ServiceModel.OperationContractAttribute(Action="GetClientGeneralTabLookupLists", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientGeneralTabLookupListsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientGeneralTabLookupListsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientGeneralTabLookupListsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Melrilix.ProSystemFx.Security.Authorization.PermissionState))]
         MELRILIX.Pfx.MDS.DataContracts.ClientGeneralTabInfoUM GetClientGeneralTabLookupLists(object permissionState, System.Collections.Generic.List<System.Guid> clientGuidList);
@@ -178,9 +178,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllCommonEntities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetAllCommonEntitiesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllCommonEntitiesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllCommonEntitiesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.CommonEntity))]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.LookupInfo> GetAllCommonEntities(object entityName, long permissionIntId);
@@ -193,9 +193,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
  
         [System.ServiceModel.OperationContractAttribute(Action="GetClientAddressPhoneEmailDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientAddressPhoneEmailDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientAddressPhoneEmailDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientAddressPhoneEmailDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.CommonEntity))]
         MELRILIX.Pfx.MDS.DataContracts.AddressPhoneEmailDetails GetClientAddressPhoneEmailDetails(System.Guid clientGuid);
@@ -208,9 +208,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
  
         [System.ServiceModel.OperationContractAttribute(Action="GetAllClientCriteriaResults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetAllClientCriteriaResultsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllClientCriteriaResultsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "AllClientCriteriaResultsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.CommonEntity))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.ClientMatchCriteria))]
@@ -224,9 +224,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
  
         [System.ServiceModel.OperationContractAttribute(Action="GetClientDashboardDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientDashboardDetailsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientDashboardDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientDashboardDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.CommonEntity))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.ClientContactDashboardDetails))]
@@ -244,9 +244,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
  
         [System.ServiceModel.OperationContractAttribute(Action="GetDeletedClientList", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetDeletedClientListResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetDel" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetDel" +
             "etedClientListValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetDel" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetDel" +
             "etedClientListSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.DeletedClient))]
         System.Collections.Generic.List<MELRILIX.Pfx.MDS.DataContracts.DeletedClient> GetDeletedClientList();
@@ -259,9 +259,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
          
         [System.ServiceModel.OperationContractAttribute(Action="GetClientCountsForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/" +
             "GetClientCountsForDMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientCountsForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/Get" +
             "ClientCountsForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.DeletedClient))]
         long GetClientCountsForDM();
@@ -274,9 +274,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFeatures", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllF" +
             "eaturesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAll" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAll" +
             "FeaturesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAll" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAll" +
             "FeaturesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureCollection))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.Feature))]
@@ -284,9 +284,9 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFeatureSettings", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllFe" +
             "atureSettingsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllF" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllF" +
             "eatureSettingsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllF" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetAllF" +
             "eatureSettingsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureCollection))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.Feature))]
@@ -294,10 +294,10 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFeatureSettingsByAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetAllFeatureSettingsByAccountNumberResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetAllFeatureSettingsByAccountNumberValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/va" +
             "lidation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetAllFeatureSettingsByAccountNumberSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/Sy" +
             "stemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureCollection))]
@@ -306,28 +306,28 @@ namespace MELRILIX.Pfx.MDS.Service.Common
 
         [System.ServiceModel.OperationContractAttribute(Action="GetFeatureSettings", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetFeat" +
             "ureSettingsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetFe" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetFe" +
             "atureSettingsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetFe" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/GetFe" +
             "atureSettingsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureSetting))]
         MELRILIX.Pfx.MDS.DataContracts.FeatureSetting GetFeatureSettings(int featureId);
 
         [System.ServiceModel.OperationContractAttribute(Action="SaveFeatures", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/SaveFeatur" +
             "esResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/SaveFeat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/SaveFeat" +
             "uresValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/SaveFeat" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonService/SaveFeat" +
             "uresSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureSetting))]
         bool SaveFeatures(MELRILIX.Pfx.MDS.DataContracts.FeatureSetting featureSettingCollection);
 
         [System.ServiceModel.OperationContractAttribute(Action="GetReportsDataForFM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetReportsDataForFMResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetReportsDataForFMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/va" +
             "lidation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/GetReportsDataForFMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.FeatureCollection))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.Feature))]
@@ -341,10 +341,10 @@ namespace MELRILIX.Pfx.MDS.Service.Common
         MELRILIX.Pfx.MDS.DataContracts.FeatureCollection EndGetAllFeatureSettings(System.IAsyncResult result);
 
         
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/LicenseDataForDashboardLinksValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/va" +
             "lidation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Client.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/LicenseDataForDashboardLinksSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.OperationContractAttribute(Action="LicenseDataForDashboardLinks", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2011/04/29/CommonService/CommonS" +
             "ervice/LicenseDataForDashboardLinksResponse")]

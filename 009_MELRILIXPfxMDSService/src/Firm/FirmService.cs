@@ -35,13 +35,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tailsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmUserDe" +
             "tailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmUserDetails GetFirmUserDetails();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmUserDetails GetFirmUserDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmUserDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmUserDe" +
             "tailsResponse")]
         System.IAsyncResult BeginGetFirmUserDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmUserDetails EndGetFirmUserDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmUserDetails EndGetFirmUserDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetBusinessUnitsByNames", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitsByNamesResponse")]
@@ -49,11 +49,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nitsByNamesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitsByNamesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.DataContracts.stringList names);
+        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetBusinessUnitsByNames", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitsByNamesResponse")]
-        System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.DataContracts.stringList names, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList EndGetBusinessUnitsByNames(System.IAsyncResult result);
         
@@ -75,13 +75,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tomClientTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmCus" +
             "tomClientTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList ManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList firmCustomClientTypeList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList ManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList firmCustomClientTypeList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageFirmCustomClientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmCus" +
             "tomClientTypesResponse")]
-        System.IAsyncResult BeginManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList firmCustomClientTypeList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList firmCustomClientTypeList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList EndManageFirmCustomClientTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndManageFirmCustomClientTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmCustomClientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesResponse")]
@@ -89,13 +89,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tomClientTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList GetAllFirmCustomClientTypes();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList GetAllFirmCustomClientTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmCustomClientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesResponse")]
         System.IAsyncResult BeginGetAllFirmCustomClientTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList EndGetAllFirmCustomClientTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndGetAllFirmCustomClientTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmCustomClientTypesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesForDMResponse")]
@@ -103,13 +103,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tomClientTypesForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList GetAllFirmCustomClientTypesForDM();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList GetAllFirmCustomClientTypesForDM();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmCustomClientTypesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmCus" +
             "tomClientTypesForDMResponse")]
         System.IAsyncResult BeginGetAllFirmCustomClientTypesForDM(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmCustomClientTypeList EndGetAllFirmCustomClientTypesForDM(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndGetAllFirmCustomClientTypesForDM(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageIdentificationNumberTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageIden" +
             "tificationNumberTypesResponse")]
@@ -117,13 +117,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tificationNumberTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageIden" +
             "tificationNumberTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList ManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList identificationNumberTypesList);
+        MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList ManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList identificationNumberTypesList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageIdentificationNumberTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageIden" +
             "tificationNumberTypesResponse")]
-        System.IAsyncResult BeginManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList identificationNumberTypesList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList identificationNumberTypesList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList EndManageIdentificationNumberTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList EndManageIdentificationNumberTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllIdentificationNumberTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllIden" +
             "tificationNumberTypesResponse")]
@@ -131,13 +131,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tificationNumberTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllIden" +
             "tificationNumberTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList GetAllIdentificationNumberTypes();
+        MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList GetAllIdentificationNumberTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllIdentificationNumberTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllIden" +
             "tificationNumberTypesResponse")]
         System.IAsyncResult BeginGetAllIdentificationNumberTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.IdentificationNumberTypeList EndGetAllIdentificationNumberTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList EndGetAllIdentificationNumberTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmDetailsByPermission", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDeta" +
             "ilsByPermissionResponse")]
@@ -145,13 +145,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ilsByPermissionSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDeta" +
             "ilsByPermissionValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail GetFirmDetailsByPermission(long permissionIntId);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetailsByPermission(long permissionIntId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmDetailsByPermission", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDeta" +
             "ilsByPermissionResponse")]
         System.IAsyncResult BeginGetFirmDetailsByPermission(long permissionIntId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail EndGetFirmDetailsByPermission(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetailsByPermission(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAccountSecurityDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAccountSe" +
             "curityDetailsResponse")]
@@ -187,13 +187,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "eOfBusinessValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmLin" +
             "eOfBusinessSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList ManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList firmLineOfBusinessList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList ManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList firmLineOfBusinessList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageFirmLineOfBusiness", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmLin" +
             "eOfBusinessResponse")]
-        System.IAsyncResult BeginManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList firmLineOfBusinessList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList firmLineOfBusinessList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList EndManageFirmLineOfBusiness(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndManageFirmLineOfBusiness(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmLineOfBusiness", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessResponse")]
@@ -201,13 +201,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "eOfBusinessValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList GetAllFirmLineOfBusiness();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList GetAllFirmLineOfBusiness();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmLineOfBusiness", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessResponse")]
         System.IAsyncResult BeginGetAllFirmLineOfBusiness(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList EndGetAllFirmLineOfBusiness(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndGetAllFirmLineOfBusiness(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmLineOfBusinessForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessForDMResponse")]
@@ -215,13 +215,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "eOfBusinessForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList GetAllFirmLineOfBusinessForDM();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList GetAllFirmLineOfBusinessForDM();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmLineOfBusinessForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmLin" +
             "eOfBusinessForDMResponse")]
         System.IAsyncResult BeginGetAllFirmLineOfBusinessForDM(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmLineOfBusinessList EndGetAllFirmLineOfBusinessForDM(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndGetAllFirmLineOfBusinessForDM(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmRea" +
             "sonsResponse")]
@@ -229,13 +229,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "sonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmRea" +
             "sonsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.DataContracts.FirmReasonList firmReasonList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmRea" +
             "sonsResponse")]
-        System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.DataContracts.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmReasonList EndManageFirmReasons(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndManageFirmReasons(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsResponse")]
@@ -243,13 +243,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "asonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmReasonList GetAllFirmReasons();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList GetAllFirmReasons();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsResponse")]
         System.IAsyncResult BeginGetAllFirmReasons(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetEmailConfigDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetEmailCon" +
             "figDetailsResponse")]
@@ -257,13 +257,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "figDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetEmailCon" +
             "figDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer SetEmailConfigDetails(MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer firmEmailServer);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer SetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer firmEmailServer);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetEmailConfigDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetEmailCon" +
             "figDetailsResponse")]
-        System.IAsyncResult BeginSetEmailConfigDetails(MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer firmEmailServer, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer firmEmailServer, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer EndSetEmailConfigDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndSetEmailConfigDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetEmailConfigDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEmailConf" +
             "igDetailsResponse")]
@@ -271,25 +271,25 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "igDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEmailConf" +
             "igDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer GetEmailConfigDetails();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer GetEmailConfigDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetEmailConfigDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEmailConf" +
             "igDetailsResponse")]
         System.IAsyncResult BeginGetEmailConfigDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer EndGetEmailConfigDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndGetEmailConfigDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetEnabledLanguages", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEnabledLan" +
             "guagesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEnabledLan" +
             "guagesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmLanguageList GetEnabledLanguages();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLanguageList GetEnabledLanguages();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetEnabledLanguages", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEnabledLan" +
             "guagesResponse")]
         System.IAsyncResult BeginGetEnabledLanguages(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmLanguageList EndGetEnabledLanguages(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmLanguageList EndGetEnabledLanguages(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="EditEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditEntityFie" +
             "ldLabelsResponse")]
@@ -297,13 +297,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ldLabelsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditEntityFie" +
             "ldLabelsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels EditEntityFieldLabels(MELRILIX.Pfx.MDS.DataContracts.EntityLabels entityLabels);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="EditEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditEntityFie" +
             "ldLabelsResponse")]
-        System.IAsyncResult BeginEditEntityFieldLabels(MELRILIX.Pfx.MDS.DataContracts.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginEditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels EndEditEntityFieldLabels(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndEditEntityFieldLabels(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeleteEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteEntityF" +
             "ieldLabelsResponse")]
@@ -311,13 +311,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ieldLabelsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteEntityF" +
             "ieldLabelsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels DeleteEntityFieldLabels(MELRILIX.Pfx.MDS.DataContracts.EntityLabels entityLabels);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels DeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="DeleteEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteEntityF" +
             "ieldLabelsResponse")]
-        System.IAsyncResult BeginDeleteEntityFieldLabels(MELRILIX.Pfx.MDS.DataContracts.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels EndDeleteEntityFieldLabels(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndDeleteEntityFieldLabels(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEntityFie" +
             "ldLabelsResponse")]
@@ -325,13 +325,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ldLabelsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEntityFie" +
             "ldLabelsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels GetEntityFieldLabels();
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels GetEntityFieldLabels();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetEntityFieldLabels", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetEntityFie" +
             "ldLabelsResponse")]
         System.IAsyncResult BeginGetEntityFieldLabels(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityLabels EndGetEntityFieldLabels(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndGetEntityFieldLabels(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetCommunicationLanguage", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetCommunica" +
             "tionLanguageResponse")]
@@ -339,13 +339,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tionLanguageSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetCommunica" +
             "tionLanguageValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmCommunicationLanguage SetCommunicationLanguage(MELRILIX.Pfx.MDS.DataContracts.FirmCommunicationLanguage firmCommunicationLanguage);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage SetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage firmCommunicationLanguage);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetCommunicationLanguage", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetCommunica" +
             "tionLanguageResponse")]
-        System.IAsyncResult BeginSetCommunicationLanguage(MELRILIX.Pfx.MDS.DataContracts.FirmCommunicationLanguage firmCommunicationLanguage, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage firmCommunicationLanguage, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmCommunicationLanguage EndSetCommunicationLanguage(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage EndSetCommunicationLanguage(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetFirmDefaults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetFirmDefau" +
             "ltsResponse")]
@@ -353,13 +353,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ltsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetFirmDefau" +
             "ltsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup SetFirmDefaults(MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup firmDefaultSetup);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup SetFirmDefaults(MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup firmDefaultSetup);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetFirmDefaults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetFirmDefau" +
             "ltsResponse")]
-        System.IAsyncResult BeginSetFirmDefaults(MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup firmDefaultSetup, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSetFirmDefaults(MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup firmDefaultSetup, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup EndSetFirmDefaults(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup EndSetFirmDefaults(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmDefaults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDefa" +
             "ultsResponse")]
@@ -367,13 +367,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ultsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDefa" +
             "ultsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup GetFirmDefaults();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup GetFirmDefaults();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmDefaults", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDefa" +
             "ultsResponse")]
         System.IAsyncResult BeginGetFirmDefaults(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDefaultSetup EndGetFirmDefaults(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup EndGetFirmDefaults(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ChangeFirmTerminology", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ChangeFirmT" +
             "erminologyResponse")]
@@ -381,13 +381,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "erminologyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ChangeFirmT" +
             "erminologySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList ChangeFirmTerminology(MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList firmKeyTerminologyList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList ChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList firmKeyTerminologyList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ChangeFirmTerminology", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ChangeFirmT" +
             "erminologyResponse")]
-        System.IAsyncResult BeginChangeFirmTerminology(MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList firmKeyTerminologyList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList firmKeyTerminologyList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList EndChangeFirmTerminology(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList EndChangeFirmTerminology(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmTerminology", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmTermi" +
             "nologyResponse")]
@@ -395,25 +395,25 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nologySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmTermi" +
             "nologyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmTerminologyList GetFirmTerminology(string languageCd);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmTerminologyList GetFirmTerminology(string languageCd);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmTerminology", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmTermi" +
             "nologyResponse")]
         System.IAsyncResult BeginGetFirmTerminology(string languageCd, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmTerminologyList EndGetFirmTerminology(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmTerminologyList EndGetFirmTerminology(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmKeyTerminologyByFirmGUID", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmKeyT" +
             "erminologyByFirmGUIDResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmKeyT" +
             "erminologyByFirmGUIDSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList GetFirmKeyTerminologyByFirmGUID();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList GetFirmKeyTerminologyByFirmGUID();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmKeyTerminologyByFirmGUID", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmKeyT" +
             "erminologyByFirmGUIDResponse")]
         System.IAsyncResult BeginGetFirmKeyTerminologyByFirmGUID(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmKeyTerminologyList EndGetFirmKeyTerminologyByFirmGUID(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList EndGetFirmKeyTerminologyByFirmGUID(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAvailableLanguages", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAvailableLan" +
             "guagesResponse")]
@@ -421,49 +421,49 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "guagesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAvailableLan" +
             "guagesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.LanguageList GetAvailableLanguages();
+        MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList GetAvailableLanguages();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAvailableLanguages", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAvailableLan" +
             "guagesResponse")]
         System.IAsyncResult BeginGetAvailableLanguages(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.LanguageList EndGetAvailableLanguages(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList EndGetAvailableLanguages(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetOfficeConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetOfficeCo" +
             "nfiguredFlagResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetOfficeCo" +
             "nfiguredFlagSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration SetOfficeConfiguredFlag();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetOfficeConfiguredFlag();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetOfficeConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetOfficeCo" +
             "nfiguredFlagResponse")]
         System.IAsyncResult BeginSetOfficeConfiguredFlag(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration EndSetOfficeConfiguredFlag(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetOfficeConfiguredFlag(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetBusinessUnitConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetBusiness" +
             "UnitConfiguredFlagResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetBusiness" +
             "UnitConfiguredFlagSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration SetBusinessUnitConfiguredFlag();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetBusinessUnitConfiguredFlag();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetBusinessUnitConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetBusiness" +
             "UnitConfiguredFlagResponse")]
         System.IAsyncResult BeginSetBusinessUnitConfiguredFlag(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration EndSetBusinessUnitConfiguredFlag(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetBusinessUnitConfiguredFlag(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetSetupWizardConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetSetupWiz" +
             "ardConfiguredFlagResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetSetupWiz" +
             "ardConfiguredFlagSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration SetSetupWizardConfiguredFlag(string wizardState);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetSetupWizardConfiguredFlag(string wizardState);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetSetupWizardConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetSetupWiz" +
             "ardConfiguredFlagResponse")]
         System.IAsyncResult BeginSetSetupWizardConfiguredFlag(string wizardState, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration EndSetSetupWizardConfiguredFlag(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetSetupWizardConfiguredFlag(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetFirmConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetFirmCon" +
             "figuredFlagResponse")]
@@ -493,13 +493,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "igurationStatusResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmConf" +
             "igurationStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration GetFirmConfigurationStatus();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration GetFirmConfigurationStatus();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmConfigurationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmConf" +
             "igurationStatusResponse")]
         System.IAsyncResult BeginGetFirmConfigurationStatus(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration EndGetFirmConfigurationStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndGetFirmConfigurationStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateFirmBasicDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsResponse")]
@@ -507,13 +507,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "cDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject CreateFirmBasicDetails(string businessName, string centralEmailAddress);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetails(string businessName, string centralEmailAddress);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateFirmBasicDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsResponse")]
         System.IAsyncResult BeginCreateFirmBasicDetails(string businessName, string centralEmailAddress, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject EndCreateFirmBasicDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateFirmBasicDetailsWithLocale", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsWithLocaleResponse")]
@@ -521,13 +521,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "cDetailsWithLocaleSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsWithLocaleValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject CreateFirmBasicDetailsWithLocale(string businessName, string centralEmailAddress, int localeIntId);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetailsWithLocale(string businessName, string centralEmailAddress, int localeIntId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateFirmBasicDetailsWithLocale", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsWithLocaleResponse")]
         System.IAsyncResult BeginCreateFirmBasicDetailsWithLocale(string businessName, string centralEmailAddress, int localeIntId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject EndCreateFirmBasicDetailsWithLocale(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetailsWithLocale(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateFirmBasicDetailsForOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsForOPResponse")]
@@ -535,13 +535,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "cDetailsForOPValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsForOPSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject CreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateFirmBasicDetailsForOP", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmBasi" +
             "cDetailsForOPResponse")]
         System.IAsyncResult BeginCreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject EndCreateFirmBasicDetailsForOP(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetailsForOP(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="AddAdditionalFirmDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmDeta" +
             "ilsResponse")]
@@ -549,13 +549,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ilsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmDeta" +
             "ilsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject AddAdditionalFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject AddAdditionalFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="AddAdditionalFirmDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateFirmDeta" +
             "ilsResponse")]
         System.IAsyncResult BeginAddAdditionalFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject EndAddAdditionalFirmDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndAddAdditionalFirmDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetWelcomeDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetWelcomeDet" +
             "ailsResponse")]
@@ -563,25 +563,25 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetWelcomeDet" +
             "ailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails SetWelcomeDetails(MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails welcomeDetails);
+        MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails SetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails welcomeDetails);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetWelcomeDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetWelcomeDet" +
             "ailsResponse")]
-        System.IAsyncResult BeginSetWelcomeDetails(MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails welcomeDetails, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails welcomeDetails, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails EndSetWelcomeDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails EndSetWelcomeDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetWelcomeDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetWelcomeDet" +
             "ailsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetWelcomeDet" +
             "ailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails GetWelcomeDetails();
+        MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails GetWelcomeDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetWelcomeDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetWelcomeDet" +
             "ailsResponse")]
         System.IAsyncResult BeginGetWelcomeDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.WelcomeDetails EndGetWelcomeDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails EndGetWelcomeDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmSetupReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmSetu" +
             "pReferenceDetailsResponse")]
@@ -589,60 +589,60 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "pReferenceDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmSetu" +
             "pReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmSetupReferenceDetails GetFirmSetupReferenceDetails();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmSetupReferenceDetails GetFirmSetupReferenceDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmSetupReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmSetu" +
             "pReferenceDetailsResponse")]
         System.IAsyncResult BeginGetFirmSetupReferenceDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmSetupReferenceDetails EndGetFirmSetupReferenceDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmSetupReferenceDetails EndGetFirmSetupReferenceDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="Create", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateSys" +
             "temFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateVal" +
             "idationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.Firm Create(MELRILIX.Pfx.MDS.DataContracts.Firm firmRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.Firm Create(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="Create", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateRes" +
             "ponse")]
-        System.IAsyncResult BeginCreate(MELRILIX.Pfx.MDS.DataContracts.Firm firmRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreate(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.Firm EndCreate(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.Firm EndCreate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirm", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmS" +
             "ystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.Firm GetFirm(MELRILIX.Pfx.MDS.DataContracts.EntityObject firmRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.Firm GetFirm(MELRILIX.Pfx.MDS.Service.Firm.EntityObject firmRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirm", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmRes" +
             "ponse")]
-        System.IAsyncResult BeginGetFirm(MELRILIX.Pfx.MDS.DataContracts.EntityObject firmRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetFirm(MELRILIX.Pfx.MDS.Service.Firm.EntityObject firmRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.Firm EndGetFirm(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.Firm EndGetFirm(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirm", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRespon" +
             "se")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmS" +
             "ystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmList GetAllFirm(MELRILIX.Pfx.MDS.DataContracts.QueryCriteria criteria);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmList GetAllFirm(MELRILIX.Pfx.MDS.Service.Firm.QueryCriteria criteria);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirm", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRespon" +
             "se")]
-        System.IAsyncResult BeginGetAllFirm(MELRILIX.Pfx.MDS.DataContracts.QueryCriteria criteria, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetAllFirm(MELRILIX.Pfx.MDS.Service.Firm.QueryCriteria criteria, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmList EndGetAllFirm(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmList EndGetAllFirm(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="Delete", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteVali" +
             "dationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteSyst" +
             "emFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        void Delete(MELRILIX.Pfx.MDS.DataContracts.Firm firmRequest);
+        void Delete(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="Delete", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/DeleteResp" +
             "onse")]
-        System.IAsyncResult BeginDelete(MELRILIX.Pfx.MDS.DataContracts.Firm firmRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDelete(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest, System.AsyncCallback callback, object asyncState);
         
         void EndDelete(System.IAsyncResult result);
         
@@ -652,13 +652,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditFirmDetails" +
             "SystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail EditFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmDetail firmDetail);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EditFirmDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmDetail firmDetail);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="EditFirmDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditFirmDetails" +
             "Response")]
-        System.IAsyncResult BeginEditFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmDetail firmDetail, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginEditFirmDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmDetail firmDetail, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail EndEditFirmDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndEditFirmDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "Response")]
@@ -666,13 +666,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "SystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail GetFirmDetails();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "Response")]
         System.IAsyncResult BeginGetFirmDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail EndGetFirmDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmDetailsFromAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "FromAccountNumberResponse")]
@@ -680,13 +680,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "FromAccountNumberValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "FromAccountNumberSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail GetFirmDetailsFromAccountNumber(int accountNumber);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetailsFromAccountNumber(int accountNumber);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmDetailsFromAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmDetails" +
             "FromAccountNumberResponse")]
         System.IAsyncResult BeginGetFirmDetailsFromAccountNumber(int accountNumber, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmDetail EndGetFirmDetailsFromAccountNumber(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetailsFromAccountNumber(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateBusiness" +
             "UnitsResponse")]
@@ -694,13 +694,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "UnitsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateBusiness" +
             "UnitsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp CreateBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp businessUnitSetUpRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp CreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateBusiness" +
             "UnitsResponse")]
-        System.IAsyncResult BeginCreateBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp EndCreateBusinessUnits(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndCreateBusinessUnits(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="EditBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditBusinessUn" +
             "itsResponse")]
@@ -708,13 +708,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "itsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditBusinessUn" +
             "itsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp EditBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp businessUnitSetUpRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EditBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="EditBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/EditBusinessUn" +
             "itsResponse")]
-        System.IAsyncResult BeginEditBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginEditBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp EndEditBusinessUnits(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndEditBusinessUnits(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetBusinessUnitDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitDetailsResponse")]
@@ -722,13 +722,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nitDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnit GetBusinessUnitDetails(System.Guid businessUnitGuid);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit GetBusinessUnitDetails(System.Guid businessUnitGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetBusinessUnitDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitDetailsResponse")]
         System.IAsyncResult BeginGetBusinessUnitDetails(System.Guid businessUnitGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnit EndGetBusinessUnitDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit EndGetBusinessUnitDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetBusinessUnitByBusinessUnitGuid", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitByBusinessUnitGuidResponse")]
@@ -736,13 +736,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nitByBusinessUnitGuidSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitByBusinessUnitGuidValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnit GetBusinessUnitByBusinessUnitGuid(System.Guid businessUnitGuid);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit GetBusinessUnitByBusinessUnitGuid(System.Guid businessUnitGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetBusinessUnitByBusinessUnitGuid", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitByBusinessUnitGuidResponse")]
         System.IAsyncResult BeginGetBusinessUnitByBusinessUnitGuid(System.Guid businessUnitGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnit EndGetBusinessUnitByBusinessUnitGuid(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit EndGetBusinessUnitByBusinessUnitGuid(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsResponse")]
@@ -750,25 +750,25 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nessUnitsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmOfficeBusinessUnitResultList GetFirmBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnitResultList GetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmBusinessUnits", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsResponse")]
-        System.IAsyncResult BeginGetFirmBusinessUnits(MELRILIX.Pfx.MDS.DataContracts.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmOfficeBusinessUnitResultList EndGetFirmBusinessUnits(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnitResultList EndGetFirmBusinessUnits(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmBusinessUnitsFromFirmGuid", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsFromFirmGuidResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsFromFirmGuidSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp GetFirmBusinessUnitsFromFirmGuid();
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp GetFirmBusinessUnitsFromFirmGuid();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmBusinessUnitsFromFirmGuid", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmBusi" +
             "nessUnitsFromFirmGuidResponse")]
         System.IAsyncResult BeginGetFirmBusinessUnitsFromFirmGuid(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitSetUp EndGetFirmBusinessUnitsFromFirmGuid(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndGetFirmBusinessUnitsFromFirmGuid(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetOrganizationalUnit", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetOrganizati" +
             "onalUnitResponse")]
@@ -776,25 +776,25 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "onalUnitValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetOrganizati" +
             "onalUnitSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.OrganizationalDetails GetOrganizationalUnit(string officeName, string businessUnitName);
+        MELRILIX.Pfx.MDS.Service.Firm.OrganizationalDetails GetOrganizationalUnit(string officeName, string businessUnitName);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetOrganizationalUnit", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetOrganizati" +
             "onalUnitResponse")]
         System.IAsyncResult BeginGetOrganizationalUnit(string officeName, string businessUnitName, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.OrganizationalDetails EndGetOrganizationalUnit(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.OrganizationalDetails EndGetOrganizationalUnit(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmEmailServer", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmEmail" +
             "ServerResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmEmail" +
             "ServerSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer GetFirmEmailServer(System.Guid firmGuid);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer GetFirmEmailServer(System.Guid firmGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmEmailServer", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmEmail" +
             "ServerResponse")]
         System.IAsyncResult BeginGetFirmEmailServer(System.Guid firmGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmEmailServer EndGetFirmEmailServer(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndGetFirmEmailServer(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllRoles" +
             "Response")]
@@ -802,13 +802,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllRoles" +
             "SystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ProjectRoleList GetAllRoles();
+        MELRILIX.Pfx.MDS.Service.Firm.ProjectRoleList GetAllRoles();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllRoles" +
             "Response")]
         System.IAsyncResult BeginGetAllRoles(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ProjectRoleList EndGetAllRoles(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ProjectRoleList EndGetAllRoles(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateNoteCateg" +
             "oryResponse")]
@@ -816,13 +816,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "orySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateNoteCateg" +
             "oryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList CreateNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList CreateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateNoteCateg" +
             "oryResponse")]
-        System.IAsyncResult BeginCreateNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList EndCreateNoteCategory(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndCreateNoteCategory(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateNoteCateg" +
             "oryResponse")]
@@ -830,37 +830,37 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "orySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateNoteCateg" +
             "oryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList UpdateNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList UpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="UpdateNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateNoteCateg" +
             "oryResponse")]
-        System.IAsyncResult BeginUpdateNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList EndUpdateNoteCategory(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndUpdateNoteCategory(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmNoteCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList GetAllFirmNoteCategories();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList GetAllFirmNoteCategories();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmNoteCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesResponse")]
         System.IAsyncResult BeginGetAllFirmNoteCategories(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList EndGetAllFirmNoteCategories(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndGetAllFirmNoteCategories(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmNoteCategoriesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesForDMResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList GetAllFirmNoteCategoriesForDM();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList GetAllFirmNoteCategoriesForDM();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmNoteCategoriesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmNoteC" +
             "ategoriesForDMResponse")]
         System.IAsyncResult BeginGetAllFirmNoteCategoriesForDM(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList EndGetAllFirmNoteCategoriesForDM(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndGetAllFirmNoteCategoriesForDM(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageNoteCatego" +
             "ryResponse")]
@@ -868,13 +868,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ryValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageNoteCatego" +
             "rySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList ManageNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList ManageNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageNoteCategory", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageNoteCatego" +
             "ryResponse")]
-        System.IAsyncResult BeginManageNoteCategory(MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList firmNoteCategoryList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmNoteCategoryList EndManageNoteCategory(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndManageNoteCategory(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateContactC" +
             "ategoriesResponse")]
@@ -882,13 +882,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ategoriesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateContactC" +
             "ategoriesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList CreateContactCategories(MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList firmContactCategoryRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList CreateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/CreateContactC" +
             "ategoriesResponse")]
-        System.IAsyncResult BeginCreateContactCategories(MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList EndCreateContactCategories(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndCreateContactCategories(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateContactC" +
             "ategoriesResponse")]
@@ -896,37 +896,37 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ategoriesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateContactC" +
             "ategoriesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList UpdateContactCategories(MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList firmContactCategoryRequest);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList UpdateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="UpdateContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateContactC" +
             "ategoriesResponse")]
-        System.IAsyncResult BeginUpdateContactCategories(MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList EndUpdateContactCategories(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndUpdateContactCategories(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList GetAllContactCategories();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList GetAllContactCategories();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllContactCategories", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesResponse")]
         System.IAsyncResult BeginGetAllContactCategories(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList EndGetAllContactCategories(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndGetAllContactCategories(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllContactCategoriesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesForDMResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList GetAllContactCategoriesForDM();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList GetAllContactCategoriesForDM();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllContactCategoriesForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllContact" +
             "CategoriesForDMResponse")]
         System.IAsyncResult BeginGetAllContactCategoriesForDM(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmContactCategoryList EndGetAllContactCategoriesForDM(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndGetAllContactCategoriesForDM(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFirmPrimaryServiceTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmPrim" +
             "aryServiceTypesResponse")]
@@ -934,13 +934,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "aryServiceTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmPrim" +
             "aryServiceTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList GetFirmPrimaryServiceTypes();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList GetFirmPrimaryServiceTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetFirmPrimaryServiceTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetFirmPrim" +
             "aryServiceTypesResponse")]
         System.IAsyncResult BeginGetFirmPrimaryServiceTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList EndGetFirmPrimaryServiceTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndGetFirmPrimaryServiceTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmPrimaryServiceTypeForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmPrim" +
             "aryServiceTypeForDMResponse")]
@@ -948,13 +948,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "aryServiceTypeForDMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmPrim" +
             "aryServiceTypeForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList GetAllFirmPrimaryServiceTypeForDM();
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList GetAllFirmPrimaryServiceTypeForDM();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmPrimaryServiceTypeForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmPrim" +
             "aryServiceTypeForDMResponse")]
         System.IAsyncResult BeginGetAllFirmPrimaryServiceTypeForDM(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList EndGetAllFirmPrimaryServiceTypeForDM(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndGetAllFirmPrimaryServiceTypeForDM(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageFirmPrimaryServiceTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmPri" +
             "maryServiceTypesResponse")]
@@ -962,13 +962,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "maryServiceTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmPri" +
             "maryServiceTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList ManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList ManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageFirmPrimaryServiceTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmPri" +
             "maryServiceTypesResponse")]
-        System.IAsyncResult BeginManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmPrimaryServiceTypeList EndManageFirmPrimaryServiceTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndManageFirmPrimaryServiceTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageESignAccount", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageESignAccou" +
             "ntResponse")]
@@ -976,13 +976,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ntValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageESignAccou" +
             "ntSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ESignAccount ManageESignAccount(MELRILIX.Pfx.MDS.DataContracts.ESignAccount eSignAccount);
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAccount ManageESignAccount(MELRILIX.Pfx.MDS.Service.Firm.ESignAccount eSignAccount);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageESignAccount", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageESignAccou" +
             "ntResponse")]
-        System.IAsyncResult BeginManageESignAccount(MELRILIX.Pfx.MDS.DataContracts.ESignAccount eSignAccount, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageESignAccount(MELRILIX.Pfx.MDS.Service.Firm.ESignAccount eSignAccount, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ESignAccount EndManageESignAccount(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAccount EndManageESignAccount(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetESignAccount", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAccountR" +
             "esponse")]
@@ -990,13 +990,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "alidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAccountS" +
             "ystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ESignAccount GetESignAccount();
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAccount GetESignAccount();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetESignAccount", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAccountR" +
             "esponse")]
         System.IAsyncResult BeginGetESignAccount(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ESignAccount EndGetESignAccount(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAccount EndGetESignAccount(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetESignAuthInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAuthIn" +
             "foResponse")]
@@ -1004,13 +1004,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "foValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAuthIn" +
             "foSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ESignAuthenticationDetails GetESignAuthInfo();
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAuthenticationDetails GetESignAuthInfo();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetESignAuthInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetESignAuthIn" +
             "foResponse")]
         System.IAsyncResult BeginGetESignAuthInfo(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ESignAuthenticationDetails EndGetESignAuthInfo(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ESignAuthenticationDetails EndGetESignAuthInfo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetSuiteExportStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetSuiteExpor" +
             "tStatusResponse")]
@@ -1018,13 +1018,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "tStatusValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetSuiteExpor" +
             "tStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus GetSuiteExportStatus(string accountId);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus GetSuiteExportStatus(string accountId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetSuiteExportStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetSuiteExpor" +
             "tStatusResponse")]
         System.IAsyncResult BeginGetSuiteExportStatus(string accountId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus EndGetSuiteExportStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndGetSuiteExportStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="RequestSuiteExport", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/RequestSuiteE" +
             "xportResponse")]
@@ -1032,13 +1032,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "xportValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/RequestSuiteE" +
             "xportSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus RequestSuiteExport(string accountId);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus RequestSuiteExport(string accountId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="RequestSuiteExport", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/RequestSuiteE" +
             "xportResponse")]
         System.IAsyncResult BeginRequestSuiteExport(string accountId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus EndRequestSuiteExport(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndRequestSuiteExport(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateSuiteExportStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateSuite" +
             "ExportStatusResponse")]
@@ -1046,13 +1046,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "ExportStatusValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateSuite" +
             "ExportStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus UpdateSuiteExportStatus(string status, string accountId);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus UpdateSuiteExportStatus(string status, string accountId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="UpdateSuiteExportStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/UpdateSuite" +
             "ExportStatusResponse")]
         System.IAsyncResult BeginUpdateSuiteExportStatus(string status, string accountId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ExportStatus EndUpdateSuiteExportStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndUpdateSuiteExportStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmMarketingMethod", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmMark" +
             "etingMethodResponse")]

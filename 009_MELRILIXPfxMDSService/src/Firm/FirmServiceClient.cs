@@ -35,7 +35,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
 
         #region webMethods
     
-        public MELRILIX.Pfx.MDS.Service.Proxy.InitialSetup GetInitialSetup() {
+        public MELRILIX.Pfx.MDS.DataContracts.InitialSetup GetInitialSetup() {
             return FirmLocalizationHelper.LocalizeInitialSetup(base.Channel.GetInitialSetup());
         }
         
@@ -43,18 +43,18 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetInitialSetup(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.InitialSetup EndGetInitialSetup(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.InitialSetup EndGetInitialSetup(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeInitialSetup(base.Channel.EndGetInitialSetup(result));
         }
     
         
         
 
-        public bool SetInitialSetup(MELRILIX.Pfx.MDS.Service.Proxy.InitialSetup initialSetup) {
+        public bool SetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup) {
             return base.Channel.SetInitialSetup(initialSetup);
         }
         
-        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.Service.Proxy.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetInitialSetup(initialSetup, callback, asyncState);
         }
         
@@ -65,7 +65,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmUserDetails GetFirmUserDetails() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmUserDetails GetFirmUserDetails() {
             return base.Channel.GetFirmUserDetails();
         }
         
@@ -73,29 +73,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmUserDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmUserDetails EndGetFirmUserDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmUserDetails EndGetFirmUserDetails(System.IAsyncResult result) {
             return base.Channel.EndGetFirmUserDetails(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Proxy.stringList names) {
+        public MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names) {
             return base.Channel.GetBusinessUnitsByNames(names);
         }
         
-        public System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Proxy.stringList names, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBusinessUnitsByNames(names, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitBaseList EndGetBusinessUnitsByNames(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList EndGetBusinessUnitsByNames(System.IAsyncResult result) {
             return base.Channel.EndGetBusinessUnitsByNames(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmUserDetailsAndConfigurationStatus GetFirmUserDetailsAndConfigurationStatus() {
+        public MELRILIX.Pfx.MDS.DataContracts.FirmUserDetailsAndConfigurationStatus GetFirmUserDetailsAndConfigurationStatus() {
             return base.Channel.GetFirmUserDetailsAndConfigurationStatus();
         }
         
@@ -103,29 +103,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmUserDetailsAndConfigurationStatus(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmUserDetailsAndConfigurationStatus EndGetFirmUserDetailsAndConfigurationStatus(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.FirmUserDetailsAndConfigurationStatus EndGetFirmUserDetailsAndConfigurationStatus(System.IAsyncResult result) {
             return base.Channel.EndGetFirmUserDetailsAndConfigurationStatus(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList ManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList firmCustomClientTypeList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList ManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList firmCustomClientTypeList) {
             return base.Channel.ManageFirmCustomClientTypes(firmCustomClientTypeList);
         }
         
-        public System.IAsyncResult BeginManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList firmCustomClientTypeList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageFirmCustomClientTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList firmCustomClientTypeList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageFirmCustomClientTypes(firmCustomClientTypeList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList EndManageFirmCustomClientTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndManageFirmCustomClientTypes(System.IAsyncResult result) {
             return base.Channel.EndManageFirmCustomClientTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList GetAllFirmCustomClientTypes() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList GetAllFirmCustomClientTypes() {
             return base.Channel.GetAllFirmCustomClientTypes();
         }
         
@@ -133,14 +133,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmCustomClientTypes(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList EndGetAllFirmCustomClientTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndGetAllFirmCustomClientTypes(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmCustomClientTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList GetAllFirmCustomClientTypesForDM() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList GetAllFirmCustomClientTypesForDM() {
             return base.Channel.GetAllFirmCustomClientTypesForDM();
         }
         
@@ -148,29 +148,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmCustomClientTypesForDM(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCustomClientTypeList EndGetAllFirmCustomClientTypesForDM(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientTypeList EndGetAllFirmCustomClientTypesForDM(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmCustomClientTypesForDM(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList ManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList identificationNumberTypesList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList ManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList identificationNumberTypesList) {
             return base.Channel.ManageIdentificationNumberTypes(identificationNumberTypesList);
         }
         
-        public System.IAsyncResult BeginManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList identificationNumberTypesList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageIdentificationNumberTypes(MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList identificationNumberTypesList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageIdentificationNumberTypes(identificationNumberTypesList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList EndManageIdentificationNumberTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList EndManageIdentificationNumberTypes(System.IAsyncResult result) {
             return base.Channel.EndManageIdentificationNumberTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList GetAllIdentificationNumberTypes() {
+        public MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList GetAllIdentificationNumberTypes() {
             return base.Channel.GetAllIdentificationNumberTypes();
         }
         
@@ -178,14 +178,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllIdentificationNumberTypes(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.IdentificationNumberTypeList EndGetAllIdentificationNumberTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.IdentificationNumberTypeList EndGetAllIdentificationNumberTypes(System.IAsyncResult result) {
             return base.Channel.EndGetAllIdentificationNumberTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail GetFirmDetailsByPermission(long permissionIntId) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetailsByPermission(long permissionIntId) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.GetFirmDetailsByPermission(permissionIntId));
         }
         
@@ -193,11 +193,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmDetailsByPermission(permissionIntId, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail EndGetFirmDetailsByPermission(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetailsByPermission(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.EndGetFirmDetailsByPermission(result));
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.AccountStorageKeyList GetAccountSecurityDetails() {
+        public MELRILIX.Pfx.MDS.DataContracts.AccountStorageKeyList GetAccountSecurityDetails() {
             return base.Channel.GetAccountSecurityDetails();
         }
         
@@ -205,11 +205,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAccountSecurityDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.AccountStorageKeyList EndGetAccountSecurityDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.AccountStorageKeyList EndGetAccountSecurityDetails(System.IAsyncResult result) {
             return base.Channel.EndGetAccountSecurityDetails(result);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.AccountStorageKeyList GetAllAccountsSecurityDetails() {
+        public MELRILIX.Pfx.MDS.DataContracts.AccountStorageKeyList GetAllAccountsSecurityDetails() {
             return base.Channel.GetAllAccountsSecurityDetails();
         }
         
@@ -217,29 +217,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllAccountsSecurityDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.AccountStorageKeyList EndGetAllAccountsSecurityDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.AccountStorageKeyList EndGetAllAccountsSecurityDetails(System.IAsyncResult result) {
             return base.Channel.EndGetAllAccountsSecurityDetails(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList ManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList firmLineOfBusinessList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList ManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList firmLineOfBusinessList) {
             return base.Channel.ManageFirmLineOfBusiness(firmLineOfBusinessList);
         }
         
-        public System.IAsyncResult BeginManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList firmLineOfBusinessList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageFirmLineOfBusiness(MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList firmLineOfBusinessList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageFirmLineOfBusiness(firmLineOfBusinessList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList EndManageFirmLineOfBusiness(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndManageFirmLineOfBusiness(System.IAsyncResult result) {
             return base.Channel.EndManageFirmLineOfBusiness(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList GetAllFirmLineOfBusiness() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList GetAllFirmLineOfBusiness() {
             return base.Channel.GetAllFirmLineOfBusiness();
         }
         
@@ -247,14 +247,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmLineOfBusiness(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList EndGetAllFirmLineOfBusiness(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndGetAllFirmLineOfBusiness(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmLineOfBusiness(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList GetAllFirmLineOfBusinessForDM() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList GetAllFirmLineOfBusinessForDM() {
             return base.Channel.GetAllFirmLineOfBusinessForDM();
         }
         
@@ -262,29 +262,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmLineOfBusinessForDM(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLineOfBusinessList EndGetAllFirmLineOfBusinessForDM(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLineOfBusinessList EndGetAllFirmLineOfBusinessForDM(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmLineOfBusinessForDM(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList firmReasonList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.ManageFirmReasons(firmReasonList));
         }
         
-        public System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageFirmReasons(firmReasonList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList EndManageFirmReasons(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndManageFirmReasons(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.EndManageFirmReasons(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList GetAllFirmReasons() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList GetAllFirmReasons() {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.GetAllFirmReasons());
         }
         
@@ -292,22 +292,22 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmReasons(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.EndGetAllFirmReasons(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer SetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer firmEmailServer) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer SetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer firmEmailServer) {
             return base.Channel.SetEmailConfigDetails(firmEmailServer);
         }
         
-        public System.IAsyncResult BeginSetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer firmEmailServer, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetEmailConfigDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer firmEmailServer, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetEmailConfigDetails(firmEmailServer, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer EndSetEmailConfigDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndSetEmailConfigDetails(System.IAsyncResult result) {
             return base.Channel.EndSetEmailConfigDetails(result);
         }
         
@@ -344,12 +344,12 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetEmailConfigDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer EndGetEmailConfigDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndGetEmailConfigDetails(System.IAsyncResult result) {
             return base.Channel.EndGetEmailConfigDetails(result);
         }
     #endregion
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLanguageList GetEnabledLanguages() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLanguageList GetEnabledLanguages() {
             return FirmLocalizationHelper.LocalizeFirmLanguage(base.Channel.GetEnabledLanguages());
         }
         
@@ -357,35 +357,35 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetEnabledLanguages(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmLanguageList EndGetEnabledLanguages(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmLanguageList EndGetEnabledLanguages(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeFirmLanguage(base.Channel.EndGetEnabledLanguages(result));
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels EditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels entityLabels) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels) {
             return base.Channel.EditEntityFieldLabels(entityLabels);
         }
         
-        public System.IAsyncResult BeginEditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginEditEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginEditEntityFieldLabels(entityLabels, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels EndEditEntityFieldLabels(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndEditEntityFieldLabels(System.IAsyncResult result) {
             return base.Channel.EndEditEntityFieldLabels(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels DeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels entityLabels) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels DeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels) {
             return base.Channel.DeleteEntityFieldLabels(entityLabels);
         }
         
-        public System.IAsyncResult BeginDeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginDeleteEntityFieldLabels(MELRILIX.Pfx.MDS.Service.Firm.EntityLabels entityLabels, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginDeleteEntityFieldLabels(entityLabels, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels EndDeleteEntityFieldLabels(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndDeleteEntityFieldLabels(System.IAsyncResult result) {
             return base.Channel.EndDeleteEntityFieldLabels(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels GetEntityFieldLabels() {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels GetEntityFieldLabels() {
             return base.Channel.GetEntityFieldLabels();
         }
         
@@ -393,41 +393,41 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetEntityFieldLabels(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityLabels EndGetEntityFieldLabels(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityLabels EndGetEntityFieldLabels(System.IAsyncResult result) {
             return base.Channel.EndGetEntityFieldLabels(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCommunicationLanguage SetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Proxy.FirmCommunicationLanguage firmCommunicationLanguage) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage SetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage firmCommunicationLanguage) {
             return base.Channel.SetCommunicationLanguage(firmCommunicationLanguage);
         }
         
-        public System.IAsyncResult BeginSetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Proxy.FirmCommunicationLanguage firmCommunicationLanguage, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetCommunicationLanguage(MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage firmCommunicationLanguage, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetCommunicationLanguage(firmCommunicationLanguage, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmCommunicationLanguage EndSetCommunicationLanguage(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmCommunicationLanguage EndSetCommunicationLanguage(System.IAsyncResult result) {
             return base.Channel.EndSetCommunicationLanguage(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup SetFirmDefaults(MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup firmDefaultSetup) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup SetFirmDefaults(MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup firmDefaultSetup) {
             return FirmLocalizationHelper.LozalizeFirmDefaults(base.Channel.SetFirmDefaults(firmDefaultSetup));
         }
         
-        public System.IAsyncResult BeginSetFirmDefaults(MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup firmDefaultSetup, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetFirmDefaults(MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup firmDefaultSetup, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetFirmDefaults(firmDefaultSetup, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup EndSetFirmDefaults(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup EndSetFirmDefaults(System.IAsyncResult result) {
             return FirmLocalizationHelper.LozalizeFirmDefaults(base.Channel.EndSetFirmDefaults(result));
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup GetFirmDefaults() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup GetFirmDefaults() {
             return FirmLocalizationHelper.LozalizeFirmDefaults(base.Channel.GetFirmDefaults());
         }
         
@@ -435,26 +435,26 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmDefaults(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDefaultSetup EndGetFirmDefaults(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDefaultSetup EndGetFirmDefaults(System.IAsyncResult result) {
             return FirmLocalizationHelper.LozalizeFirmDefaults(base.Channel.EndGetFirmDefaults(result));
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList ChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList firmKeyTerminologyList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList ChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList firmKeyTerminologyList) {
             return base.Channel.ChangeFirmTerminology(firmKeyTerminologyList);
         }
         
-        public System.IAsyncResult BeginChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList firmKeyTerminologyList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginChangeFirmTerminology(MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList firmKeyTerminologyList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginChangeFirmTerminology(firmKeyTerminologyList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList EndChangeFirmTerminology(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList EndChangeFirmTerminology(System.IAsyncResult result) {
             return base.Channel.EndChangeFirmTerminology(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmTerminologyList GetFirmTerminology(string languageCd) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmTerminologyList GetFirmTerminology(string languageCd) {
             return base.Channel.GetFirmTerminology(languageCd);
         }
         
@@ -462,14 +462,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmTerminology(languageCd, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmTerminologyList EndGetFirmTerminology(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmTerminologyList EndGetFirmTerminology(System.IAsyncResult result) {
             return base.Channel.EndGetFirmTerminology(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList GetFirmKeyTerminologyByFirmGUID() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList GetFirmKeyTerminologyByFirmGUID() {
             return base.Channel.GetFirmKeyTerminologyByFirmGUID();
         }
         
@@ -477,14 +477,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmKeyTerminologyByFirmGUID(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmKeyTerminologyList EndGetFirmKeyTerminologyByFirmGUID(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmKeyTerminologyList EndGetFirmKeyTerminologyByFirmGUID(System.IAsyncResult result) {
             return base.Channel.EndGetFirmKeyTerminologyByFirmGUID(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.LanguageList GetAvailableLanguages() {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList GetAvailableLanguages() {
             return FirmLocalizationHelper.LocalizeLanguage(base.Channel.GetAvailableLanguages());
         }
         
@@ -492,11 +492,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAvailableLanguages(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.LanguageList EndGetAvailableLanguages(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList EndGetAvailableLanguages(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeLanguage(base.Channel.EndGetAvailableLanguages(result));
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration SetOfficeConfiguredFlag() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetOfficeConfiguredFlag() {
             return base.Channel.SetOfficeConfiguredFlag();
         }
         
@@ -504,11 +504,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginSetOfficeConfiguredFlag(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration EndSetOfficeConfiguredFlag(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetOfficeConfiguredFlag(System.IAsyncResult result) {
             return base.Channel.EndSetOfficeConfiguredFlag(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration SetBusinessUnitConfiguredFlag() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetBusinessUnitConfiguredFlag() {
             return base.Channel.SetBusinessUnitConfiguredFlag();
         }
         
@@ -516,7 +516,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginSetBusinessUnitConfiguredFlag(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration EndSetBusinessUnitConfiguredFlag(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetBusinessUnitConfiguredFlag(System.IAsyncResult result) {
             return base.Channel.EndSetBusinessUnitConfiguredFlag(result);
         }
 
@@ -544,7 +544,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.EndGetClientStructureStatus(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration GetFirmConfigurationStatus() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration GetFirmConfigurationStatus() {
             return base.Channel.GetFirmConfigurationStatus();
         }
         
@@ -552,11 +552,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmConfigurationStatus(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration EndGetFirmConfigurationStatus(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndGetFirmConfigurationStatus(System.IAsyncResult result) {
             return base.Channel.EndGetFirmConfigurationStatus(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject CreateFirmBasicDetails(string businessName, string centralEmailAddress) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetails(string businessName, string centralEmailAddress) {
             return base.Channel.CreateFirmBasicDetails(businessName, centralEmailAddress);
         }
         
@@ -564,11 +564,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginCreateFirmBasicDetails(businessName, centralEmailAddress, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject EndCreateFirmBasicDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetails(System.IAsyncResult result) {
             return base.Channel.EndCreateFirmBasicDetails(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject CreateFirmBasicDetailsWithLocale(string businessName, string centralEmailAddress, int localeIntId) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetailsWithLocale(string businessName, string centralEmailAddress, int localeIntId) {
             return base.Channel.CreateFirmBasicDetailsWithLocale(businessName, centralEmailAddress, localeIntId);
         }
         
@@ -576,53 +576,53 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginCreateFirmBasicDetailsWithLocale(businessName, centralEmailAddress, localeIntId, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject EndCreateFirmBasicDetailsWithLocale(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetailsWithLocale(System.IAsyncResult result) {
             return base.Channel.EndCreateFirmBasicDetailsWithLocale(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject CreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.Service.Proxy.FirmBasicDetails firmBasicDetails) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject CreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails) {
             return base.Channel.CreateFirmBasicDetailsForOP(firmBasicDetails);
         }
         
-        public System.IAsyncResult BeginCreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.Service.Proxy.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreateFirmBasicDetailsForOP(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreateFirmBasicDetailsForOP(firmBasicDetails, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject EndCreateFirmBasicDetailsForOP(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndCreateFirmBasicDetailsForOP(System.IAsyncResult result) {
             return base.Channel.EndCreateFirmBasicDetailsForOP(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject AddAdditionalFirmDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmBasicDetails firmBasicDetails) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject AddAdditionalFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails) {
             return base.Channel.AddAdditionalFirmDetails(firmBasicDetails);
         }
         
-        public System.IAsyncResult BeginAddAdditionalFirmDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginAddAdditionalFirmDetails(MELRILIX.Pfx.MDS.DataContracts.FirmBasicDetails firmBasicDetails, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginAddAdditionalFirmDetails(firmBasicDetails, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.EntityObject EndAddAdditionalFirmDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.EntityObject EndAddAdditionalFirmDetails(System.IAsyncResult result) {
             return base.Channel.EndAddAdditionalFirmDetails(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails SetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails welcomeDetails) {
+        public MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails SetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails welcomeDetails) {
             return FirmLocalizationHelper.LocalizeWelcomeDetails(base.Channel.SetWelcomeDetails(welcomeDetails));
         }
         
-        public System.IAsyncResult BeginSetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails welcomeDetails, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetWelcomeDetails(MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails welcomeDetails, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetWelcomeDetails(welcomeDetails, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails EndSetWelcomeDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails EndSetWelcomeDetails(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeWelcomeDetails(base.Channel.EndSetWelcomeDetails(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails GetWelcomeDetails() {
+        public MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails GetWelcomeDetails() {
             return FirmLocalizationHelper.LocalizeWelcomeDetails(base.Channel.GetWelcomeDetails());
         }
         
@@ -630,11 +630,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetWelcomeDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.WelcomeDetails EndGetWelcomeDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.WelcomeDetails EndGetWelcomeDetails(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeWelcomeDetails(base.Channel.EndGetWelcomeDetails(result));
         }
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmSetupReferenceDetails GetFirmSetupReferenceDetails() {            
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmSetupReferenceDetails GetFirmSetupReferenceDetails() {            
             return FirmLocalizationHelper.LocalizaFirmSetupReferenceDetails();
         }
         
@@ -642,62 +642,62 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmSetupReferenceDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmSetupReferenceDetails EndGetFirmSetupReferenceDetails(System.IAsyncResult result) {            
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmSetupReferenceDetails EndGetFirmSetupReferenceDetails(System.IAsyncResult result) {            
             return FirmLocalizationHelper.LocalizaFirmSetupReferenceDetails();
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.Firm Create(MELRILIX.Pfx.MDS.Service.Proxy.Firm firmRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.Firm Create(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest) {
             return base.Channel.Create(firmRequest);
         }
         
-        public System.IAsyncResult BeginCreate(MELRILIX.Pfx.MDS.Service.Proxy.Firm firmRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreate(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreate(firmRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.Firm EndCreate(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.Firm EndCreate(System.IAsyncResult result) {
             return base.Channel.EndCreate(result);
         }
     
     
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.Firm GetFirm(MELRILIX.Pfx.MDS.Service.Proxy.EntityObject firmRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.Firm GetFirm(MELRILIX.Pfx.MDS.Service.Firm.EntityObject firmRequest) {
             return base.Channel.GetFirm(firmRequest);
         }
         
-        public System.IAsyncResult BeginGetFirm(MELRILIX.Pfx.MDS.Service.Proxy.EntityObject firmRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetFirm(MELRILIX.Pfx.MDS.Service.Firm.EntityObject firmRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetFirm(firmRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.Firm EndGetFirm(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.Firm EndGetFirm(System.IAsyncResult result) {
             return base.Channel.EndGetFirm(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmList GetAllFirm(MELRILIX.Pfx.MDS.Service.Proxy.QueryCriteria criteria) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmList GetAllFirm(MELRILIX.Pfx.MDS.Service.Firm.QueryCriteria criteria) {
             return base.Channel.GetAllFirm(criteria);
         }
         
-        public System.IAsyncResult BeginGetAllFirm(MELRILIX.Pfx.MDS.Service.Proxy.QueryCriteria criteria, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetAllFirm(MELRILIX.Pfx.MDS.Service.Firm.QueryCriteria criteria, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetAllFirm(criteria, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmList EndGetAllFirm(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmList EndGetAllFirm(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirm(result);
         }
     
         
         	    
-        public void Delete(MELRILIX.Pfx.MDS.Service.Proxy.Firm firmRequest) {
+        public void Delete(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest) {
             base.Channel.Delete(firmRequest);
         }
         
-        public System.IAsyncResult BeginDelete(MELRILIX.Pfx.MDS.Service.Proxy.Firm firmRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginDelete(MELRILIX.Pfx.MDS.Service.Firm.Firm firmRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginDelete(firmRequest, callback, asyncState);
         }
         
@@ -708,22 +708,22 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail EditFirmDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail firmDetail) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EditFirmDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmDetail firmDetail) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.EditFirmDetails(firmDetail));
         }
         
-        public System.IAsyncResult BeginEditFirmDetails(MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail firmDetail, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginEditFirmDetails(MELRILIX.Pfx.MDS.Service.Firm.FirmDetail firmDetail, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginEditFirmDetails(firmDetail, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail EndEditFirmDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndEditFirmDetails(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.EndEditFirmDetails(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail GetFirmDetails() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetails() {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.GetFirmDetails());
         }
         
@@ -731,14 +731,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmDetails(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail EndGetFirmDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetails(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.EndGetFirmDetails(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail GetFirmDetailsFromAccountNumber(int accountNumber) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail GetFirmDetailsFromAccountNumber(int accountNumber) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.GetFirmDetailsFromAccountNumber(accountNumber));
         }
         
@@ -746,43 +746,43 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmDetailsFromAccountNumber(accountNumber, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmDetail EndGetFirmDetailsFromAccountNumber(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmDetail EndGetFirmDetailsFromAccountNumber(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeFirmDetail(base.Channel.EndGetFirmDetailsFromAccountNumber(result));
         }
     
         
 	    
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp CreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp businessUnitSetUpRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp CreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest) {
             return base.Channel.CreateBusinessUnits(businessUnitSetUpRequest);
         }
         
-        public System.IAsyncResult BeginCreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreateBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreateBusinessUnits(businessUnitSetUpRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp EndCreateBusinessUnits(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndCreateBusinessUnits(System.IAsyncResult result) {
             return base.Channel.EndCreateBusinessUnits(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp EditBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp businessUnitSetUpRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EditBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest) {
             return base.Channel.EditBusinessUnits(businessUnitSetUpRequest);
         }
         
-        public System.IAsyncResult BeginEditBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginEditBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp businessUnitSetUpRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginEditBusinessUnits(businessUnitSetUpRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp EndEditBusinessUnits(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndEditBusinessUnits(System.IAsyncResult result) {
             return base.Channel.EndEditBusinessUnits(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnit GetBusinessUnitDetails(System.Guid businessUnitGuid) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit GetBusinessUnitDetails(System.Guid businessUnitGuid) {
             return base.Channel.GetBusinessUnitDetails(businessUnitGuid);
         }
         
@@ -790,14 +790,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetBusinessUnitDetails(businessUnitGuid, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnit EndGetBusinessUnitDetails(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit EndGetBusinessUnitDetails(System.IAsyncResult result) {
             return base.Channel.EndGetBusinessUnitDetails(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnit GetBusinessUnitByBusinessUnitGuid(System.Guid businessUnitGuid) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit GetBusinessUnitByBusinessUnitGuid(System.Guid businessUnitGuid) {
             return base.Channel.GetBusinessUnitByBusinessUnitGuid(businessUnitGuid);
         }
         
@@ -805,29 +805,29 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetBusinessUnitByBusinessUnitGuid(businessUnitGuid, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnit EndGetBusinessUnitByBusinessUnitGuid(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnit EndGetBusinessUnitByBusinessUnitGuid(System.IAsyncResult result) {
             return base.Channel.EndGetBusinessUnitByBusinessUnitGuid(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmOfficeBusinessUnitResultList GetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnitResultList GetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest) {
             return base.Channel.GetFirmBusinessUnits(firmOfficeBusinessUnitRequest);
         }
         
-        public System.IAsyncResult BeginGetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Proxy.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetFirmBusinessUnits(MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnit firmOfficeBusinessUnitRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetFirmBusinessUnits(firmOfficeBusinessUnitRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmOfficeBusinessUnitResultList EndGetFirmBusinessUnits(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnitResultList EndGetFirmBusinessUnits(System.IAsyncResult result) {
             return base.Channel.EndGetFirmBusinessUnits(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp GetFirmBusinessUnitsFromFirmGuid() {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp GetFirmBusinessUnitsFromFirmGuid() {
             return base.Channel.GetFirmBusinessUnitsFromFirmGuid();
         }
         
@@ -835,14 +835,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmBusinessUnitsFromFirmGuid(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.BusinessUnitSetUp EndGetFirmBusinessUnitsFromFirmGuid(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.BusinessUnitSetUp EndGetFirmBusinessUnitsFromFirmGuid(System.IAsyncResult result) {
             return base.Channel.EndGetFirmBusinessUnitsFromFirmGuid(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.OrganizationalDetails GetOrganizationalUnit(string officeName, string businessUnitName) {
+        public MELRILIX.Pfx.MDS.Service.Firm.OrganizationalDetails GetOrganizationalUnit(string officeName, string businessUnitName) {
             return base.Channel.GetOrganizationalUnit(officeName, businessUnitName);
         }
         
@@ -850,14 +850,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetOrganizationalUnit(officeName, businessUnitName, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.OrganizationalDetails EndGetOrganizationalUnit(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.OrganizationalDetails EndGetOrganizationalUnit(System.IAsyncResult result) {
             return base.Channel.EndGetOrganizationalUnit(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer GetFirmEmailServer(System.Guid firmGuid) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer GetFirmEmailServer(System.Guid firmGuid) {
             return base.Channel.GetFirmEmailServer(firmGuid);
         }
         
@@ -865,14 +865,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmEmailServer(firmGuid, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmEmailServer EndGetFirmEmailServer(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmEmailServer EndGetFirmEmailServer(System.IAsyncResult result) {
             return base.Channel.EndGetFirmEmailServer(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.ProjectRoleList GetAllRoles() {
+        public MELRILIX.Pfx.MDS.Service.Firm.ProjectRoleList GetAllRoles() {
             return base.Channel.GetAllRoles();
         }
         
@@ -880,44 +880,44 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllRoles(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.ProjectRoleList EndGetAllRoles(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ProjectRoleList EndGetAllRoles(System.IAsyncResult result) {
             return base.Channel.EndGetAllRoles(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList CreateNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList CreateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest) {
             return base.Channel.CreateNoteCategory(firmNoteCategoryRequest);
         }
         
-        public System.IAsyncResult BeginCreateNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreateNoteCategory(firmNoteCategoryRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList EndCreateNoteCategory(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndCreateNoteCategory(System.IAsyncResult result) {
             return base.Channel.EndCreateNoteCategory(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList UpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList UpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest) {
             return base.Channel.UpdateNoteCategory(firmNoteCategoryRequest);
         }
         
-        public System.IAsyncResult BeginUpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginUpdateNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginUpdateNoteCategory(firmNoteCategoryRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList EndUpdateNoteCategory(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndUpdateNoteCategory(System.IAsyncResult result) {
             return base.Channel.EndUpdateNoteCategory(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList GetAllFirmNoteCategories() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList GetAllFirmNoteCategories() {
             return base.Channel.GetAllFirmNoteCategories();
         }
         
@@ -925,14 +925,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmNoteCategories(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList EndGetAllFirmNoteCategories(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndGetAllFirmNoteCategories(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmNoteCategories(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList GetAllFirmNoteCategoriesForDM() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList GetAllFirmNoteCategoriesForDM() {
             return base.Channel.GetAllFirmNoteCategoriesForDM();
         }
         
@@ -940,59 +940,59 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmNoteCategoriesForDM(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList EndGetAllFirmNoteCategoriesForDM(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndGetAllFirmNoteCategoriesForDM(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmNoteCategoriesForDM(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList ManageNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList ManageNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryList) {
             return base.Channel.ManageNoteCategory(firmNoteCategoryList);
         }
         
-        public System.IAsyncResult BeginManageNoteCategory(MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList firmNoteCategoryList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageNoteCategory(MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList firmNoteCategoryList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageNoteCategory(firmNoteCategoryList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmNoteCategoryList EndManageNoteCategory(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmNoteCategoryList EndManageNoteCategory(System.IAsyncResult result) {
             return base.Channel.EndManageNoteCategory(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList CreateContactCategories(MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList firmContactCategoryRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList CreateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest) {
             return base.Channel.CreateContactCategories(firmContactCategoryRequest);
         }
         
-        public System.IAsyncResult BeginCreateContactCategories(MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreateContactCategories(firmContactCategoryRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList EndCreateContactCategories(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndCreateContactCategories(System.IAsyncResult result) {
             return base.Channel.EndCreateContactCategories(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList UpdateContactCategories(MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList firmContactCategoryRequest) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList UpdateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest) {
             return base.Channel.UpdateContactCategories(firmContactCategoryRequest);
         }
         
-        public System.IAsyncResult BeginUpdateContactCategories(MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginUpdateContactCategories(MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList firmContactCategoryRequest, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginUpdateContactCategories(firmContactCategoryRequest, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList EndUpdateContactCategories(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndUpdateContactCategories(System.IAsyncResult result) {
             return base.Channel.EndUpdateContactCategories(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList GetAllContactCategories() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList GetAllContactCategories() {
             return base.Channel.GetAllContactCategories();
         }
         
@@ -1000,14 +1000,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllContactCategories(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList EndGetAllContactCategories(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndGetAllContactCategories(System.IAsyncResult result) {
             return base.Channel.EndGetAllContactCategories(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList GetAllContactCategoriesForDM() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList GetAllContactCategoriesForDM() {
             return base.Channel.GetAllContactCategoriesForDM();
         }
         
@@ -1015,14 +1015,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllContactCategoriesForDM(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmContactCategoryList EndGetAllContactCategoriesForDM(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmContactCategoryList EndGetAllContactCategoriesForDM(System.IAsyncResult result) {
             return base.Channel.EndGetAllContactCategoriesForDM(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList GetFirmPrimaryServiceTypes() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList GetFirmPrimaryServiceTypes() {
             return base.Channel.GetFirmPrimaryServiceTypes();
         }
         
@@ -1030,14 +1030,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetFirmPrimaryServiceTypes(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList EndGetFirmPrimaryServiceTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndGetFirmPrimaryServiceTypes(System.IAsyncResult result) {
             return base.Channel.EndGetFirmPrimaryServiceTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList GetAllFirmPrimaryServiceTypeForDM() {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList GetAllFirmPrimaryServiceTypeForDM() {
             return base.Channel.GetAllFirmPrimaryServiceTypeForDM();
         }
         
@@ -1045,44 +1045,44 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmPrimaryServiceTypeForDM(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList EndGetAllFirmPrimaryServiceTypeForDM(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndGetAllFirmPrimaryServiceTypeForDM(System.IAsyncResult result) {
             return base.Channel.EndGetAllFirmPrimaryServiceTypeForDM(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList ManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList ManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList) {
             return base.Channel.ManageFirmPrimaryServiceTypes(firmPrimaryServiceTypeList);
         }
         
-        public System.IAsyncResult BeginManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageFirmPrimaryServiceTypes(MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList firmPrimaryServiceTypeList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageFirmPrimaryServiceTypes(firmPrimaryServiceTypeList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmPrimaryServiceTypeList EndManageFirmPrimaryServiceTypes(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmPrimaryServiceTypeList EndManageFirmPrimaryServiceTypes(System.IAsyncResult result) {
             return base.Channel.EndManageFirmPrimaryServiceTypes(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount ManageESignAccount(MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount eSignAccount) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAccount ManageESignAccount(MELRILIX.Pfx.MDS.Service.Firm.ESignAccount eSignAccount) {
             return base.Channel.ManageESignAccount(eSignAccount);
         }
         
-        public System.IAsyncResult BeginManageESignAccount(MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount eSignAccount, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageESignAccount(MELRILIX.Pfx.MDS.Service.Firm.ESignAccount eSignAccount, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageESignAccount(eSignAccount, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount EndManageESignAccount(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAccount EndManageESignAccount(System.IAsyncResult result) {
             return base.Channel.EndManageESignAccount(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount GetESignAccount() {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAccount GetESignAccount() {
             return base.Channel.GetESignAccount();
         }
         
@@ -1090,14 +1090,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetESignAccount(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAccount EndGetESignAccount(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAccount EndGetESignAccount(System.IAsyncResult result) {
             return base.Channel.EndGetESignAccount(result);
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAuthenticationDetails GetESignAuthInfo() {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAuthenticationDetails GetESignAuthInfo() {
             return base.Channel.GetESignAuthInfo();
         }
         
@@ -1105,7 +1105,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetESignAuthInfo(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.ESignAuthenticationDetails EndGetESignAuthInfo(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ESignAuthenticationDetails EndGetESignAuthInfo(System.IAsyncResult result) {
             return base.Channel.EndGetESignAuthInfo(result);
         }
     
@@ -1172,7 +1172,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             base.Channel.ValidateManageFirmMarketingMethod(marketingMethodList);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration SetSetupWizardConfiguredFlag(string wizardState) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration SetSetupWizardConfiguredFlag(string wizardState) {
             return base.Channel.SetSetupWizardConfiguredFlag(wizardState);
         }
         
@@ -1180,7 +1180,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginSetSetupWizardConfiguredFlag(wizardState, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Proxy.FirmConfiguration EndSetSetupWizardConfiguredFlag(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.FirmConfiguration EndSetSetupWizardConfiguredFlag(System.IAsyncResult result) {
             return base.Channel.EndSetSetupWizardConfiguredFlag(result);
         }
         #endregion

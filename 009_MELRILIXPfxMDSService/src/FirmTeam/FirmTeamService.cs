@@ -5,26 +5,26 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService", ConfigurationName="MELRILIX.Pfx.MDS.Service.FirmTeam.FirmTeamService")]
     [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.EntityType))]
-    [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.SearchType))]
+    [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Staff.SearchType))]
     public interface FirmTeamService {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllTeams", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamList GetAllTeams();
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamList GetAllTeams();
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllTeamsForDM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsForDMResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsForDMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamList GetAllTeamsForDM();
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamList GetAllTeamsForDM();
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeam", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.Team GetTeam(MELRILIX.Pfx.MDS.DataContracts.UniqueCriteria criteria);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.Team GetTeam(MELRILIX.Pfx.MDS.Service.FirmTeam.UniqueCriteria criteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="Create", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/CreateResponse")]
@@ -32,7 +32,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/CreateValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/CreateSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObject Create(MELRILIX.Pfx.MDS.DataContracts.Team teamRequest);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.EntityObject Create(MELRILIX.Pfx.MDS.Service.FirmTeam.Team teamRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="Update", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/UpdateResponse")]
@@ -40,7 +40,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/UpdateSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/UpdateValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityObjectList Update(MELRILIX.Pfx.MDS.DataContracts.TeamList teamList);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.EntityObjectList Update(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamList teamList);
         
         [System.ServiceModel.OperationContractAttribute(Action="Delete", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/DeleteResponse")]
@@ -48,7 +48,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/DeleteValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/DeleteSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        void Delete(MELRILIX.Pfx.MDS.DataContracts.Team team);
+        void Delete(MELRILIX.Pfx.MDS.Service.FirmTeam.Team team);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsTeamDuplicate", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/IsTeamDuplicateResponse")]
@@ -64,7 +64,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/DefineTeamCriteriaSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/DefineTeamCriteriaValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.AssignedTeamStaffList DefineTeamCriteria(MELRILIX.Pfx.MDS.DataContracts.TeamMembershipCriteria teamCriteria, MELRILIX.Pfx.MDS.DataContracts.PaginationIdentity identity, ref long recordCount);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.AssignedTeamStaffList DefineTeamCriteria(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMembershipCriteria teamCriteria, MELRILIX.Pfx.MDS.Service.FirmTeam.PaginationIdentity identity, ref long recordCount);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageTeamMembers", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamMembersResponse")]
@@ -72,7 +72,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/ManageTeamMembersValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamMembersSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamMembershipCriteriaResults ManageTeamMembers(MELRILIX.Pfx.MDS.DataContracts.TeamMembershipCriteriaResults teamMembershipCriteria);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMembershipCriteriaResults ManageTeamMembers(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMembershipCriteriaResults teamMembershipCriteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageTeamRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamRolesResponse")]
@@ -80,13 +80,13 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/ManageTeamRolesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamRolesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamStaffRole ManageTeamRoles(MELRILIX.Pfx.MDS.DataContracts.TeamStaffRole teamStaffRole);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamStaffRole ManageTeamRoles(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamStaffRole teamStaffRole);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffTeamByTeamGuid", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetStaffTeamByTeamGuidResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetStaffTeamByTeamGuidSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffRoleList GetStaffTeamByTeamGuid(System.Guid teamGuid);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.StaffRoleList GetStaffTeamByTeamGuid(System.Guid teamGuid);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeamCriteria", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamCriteriaResponse")]
@@ -94,7 +94,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetTeamCriteriaValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamCriteriaSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamMembershipCriteria GetTeamCriteria(System.Guid teamGuid);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMembershipCriteria GetTeamCriteria(System.Guid teamGuid);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeamMembersRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamMembersRolesResponse")]
@@ -102,7 +102,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetTeamMembersRolesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamMembersRolesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamMemberRoles GetTeamMembersRoles(MELRILIX.Pfx.MDS.DataContracts.TeamMemberRoles teamMemberRoles);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMemberRoles GetTeamMembersRoles(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMemberRoles teamMemberRoles);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeamProfileGenaralReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamProfileGenaralReferenceDetailsResponse")]
@@ -110,7 +110,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetTeamProfileGenaralReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamProfileGenaralReferenceDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamProfileGRDetails GetTeamProfileGenaralReferenceDetails(System.Guid teamGuid, MELRILIX.Pfx.MDS.DataContracts.PaginationIdentity identity);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamProfileGRDetails GetTeamProfileGenaralReferenceDetails(System.Guid teamGuid, MELRILIX.Pfx.MDS.Service.FirmTeam.PaginationIdentity identity);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeamMembers", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamMembersResponse")]
@@ -118,7 +118,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetTeamMembersSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetTeamMembersValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamMemberRoles GetTeamMembers(MELRILIX.Pfx.MDS.DataContracts.guidList teamGuidList);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMemberRoles GetTeamMembers(MELRILIX.Pfx.MDS.Service.FirmTeam.guidList teamGuidList);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllTeamsForFAM", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsForFAMResponse")]
@@ -126,7 +126,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetAllTeamsForFAMSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllTeamsForFAMValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamList GetAllTeamsForFAM(out long recordCount, MELRILIX.Pfx.MDS.DataContracts.PaginationIdentity identity);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.TeamList GetAllTeamsForFAM(out long recordCount, MELRILIX.Pfx.MDS.Service.FirmTeam.PaginationIdentity identity);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageTeamStaffAssignments", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamStaffAssignmentsResponse")]
@@ -134,7 +134,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/ManageTeamStaffAssignmentsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamStaffAssignmentsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.AssignedTeamStaffList ManageTeamStaffAssignments(MELRILIX.Pfx.MDS.DataContracts.TeamStaffAssignmentDetailsList teamStaffassignments, MELRILIX.Pfx.MDS.DataContracts.PaginationIdentity identity, ref long recordCount);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.AssignedTeamStaffList ManageTeamStaffAssignments(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamStaffAssignmentDetailsList teamStaffassignments, MELRILIX.Pfx.MDS.Service.FirmTeam.PaginationIdentity identity, ref long recordCount);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllAssignedStaffs", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllAssignedStaffsResponse")]
@@ -142,7 +142,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/GetAllAssignedStaffsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetAllAssignedStaffsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.AssignedTeamStaffList GetAllAssignedStaffs(MELRILIX.Pfx.MDS.DataContracts.TeamMembershipCriteria criteria);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.AssignedTeamStaffList GetAllAssignedStaffs(MELRILIX.Pfx.MDS.Service.FirmTeam.TeamMembershipCriteria criteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageTeamFilters", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamFiltersResponse")]
@@ -150,7 +150,7 @@ namespace MELRILIX.Pfx.MDS.Service.FirmTeam {
             "ce/ManageTeamFiltersValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/ManageTeamFiltersSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.AssignedTeamStaffList ManageTeamFilters(MELRILIX.Pfx.MDS.DataContracts.FilterDetails teamCriteria, out long recordCount);
+        MELRILIX.Pfx.MDS.Service.FirmTeam.AssignedTeamStaffList ManageTeamFilters(MELRILIX.Pfx.MDS.DataContracts.FilterDetails teamCriteria, out long recordCount);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetFilters", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmTeamService/FirmTeamServi" +
             "ce/GetFiltersResponse")]

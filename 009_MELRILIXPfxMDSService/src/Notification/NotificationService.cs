@@ -9,7 +9,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/SendNotificationResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/SendNotificationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/SendNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool SendNotification(MELRILIX.Pfx.MDS.Service.Notification.EmailDetail emailDetail);
         
@@ -23,7 +23,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllRecipientNotificationsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetAllRecipientNotifications();
         
@@ -37,7 +37,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetRecipientNotificationDetailsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetRecipientNotificationDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetRecipientNotificationDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
         
@@ -49,7 +49,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffNotificationDeliveryMethod", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetStaffNotificationDeliveryMethodResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetStaffNotificationDeliveryMethodSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetStaffNotificationDeliveryMethodValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -63,7 +63,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationSenderStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationSenderStatusResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationSenderStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationSenderStatus();
         
@@ -75,7 +75,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationPriorities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationPrioritiesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationPrioritiesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationPriorities();
         
@@ -87,7 +87,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationDeliveryMethod", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationDeliveryMethodResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationDeliveryMethodSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationDeliveryMethod();
         
@@ -99,7 +99,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationStatusResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationStatus();
         
@@ -113,7 +113,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/DeleteRecipientNotificationResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/DeleteRecipientNotificationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/DeleteRecipientNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool DeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
         
@@ -127,7 +127,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/ManageStaffNotificationDeliveryMethodResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ManageStaffNotificationDeliveryMethodValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ManageStaffNotificationDeliveryMethodSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.NotificationDeliveryMethod ManageStaffNotificationDeliveryMethod(MELRILIX.Pfx.MDS.Service.Notification.NotificationDeliveryMethod notificationDeliveryMethod);
         
@@ -139,7 +139,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateRecipientNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/UpdateRecipientNotificationResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/UpdateRecipientNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/UpdateRecipientNotificationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -153,7 +153,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationReasonsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationReasonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationReasons();
         
@@ -165,7 +165,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllMessageTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllMessageTypesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllMessageTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllMessageTypes();
         
@@ -179,7 +179,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/TransferNotificationToEmailResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/TransferNotificationToEmailValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/TransferNotificationToEmailSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool TransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
         
@@ -193,7 +193,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllTransferGroupsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllTransferGroupsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllTransferGroupsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllTransferGroups();
         
@@ -207,7 +207,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/ProcessRegisterASenderResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessRegisterASenderValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessRegisterASenderSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         bool ProcessRegisterASender(MELRILIX.Pfx.MDS.Service.Notification.ProcessNotification processNotification);
         
@@ -219,7 +219,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="ProcessUnregisterASender", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessUnregisterASenderResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessUnregisterASenderSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessUnregisterASenderValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -233,7 +233,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="ProcessNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -247,7 +247,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationFrequencies", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationFrequenciesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationFrequenciesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationFrequenciesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -261,7 +261,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationRecipientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationRecipientTypesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationRecipientTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationRecipientTypes();
         
@@ -275,7 +275,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllFrequencyOptionTypesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllFrequencyOptionTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllFrequencyOptionTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllFrequencyOptionTypes();
         
@@ -287,7 +287,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationConditions", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationConditionsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationConditionsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationConditionsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -303,7 +303,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/ConfigureNotificationsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ConfigureNotificationsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ConfigureNotificationsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.ConfiguredNotificationList ConfigureNotifications(MELRILIX.Pfx.MDS.Service.Notification.ConfiguredNotificationList notificationList);
         
@@ -315,7 +315,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllConfiguredNotifications", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllConfiguredNotificationsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllConfiguredNotificationsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllConfiguredNotificationsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -329,7 +329,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="ProcessNotificationForCDSEvents", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -343,7 +343,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
         
         [System.ServiceModel.OperationContractAttribute(Action="ProcessNotificationForCDSEventsWithGeneratorInfo", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsWithGeneratorInfoResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsWithGeneratorInfoSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessNotificationForCDSEventsWithGeneratorInfoValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
@@ -359,7 +359,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllRecipientNotificationsWithPagingAndSearchResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithPagingAndSearchValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithPagingAndSearchSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetAllRecipientNotificationsWithPagingAndSearch(out long recordCount, out long unreadNotificationCount, MELRILIX.Pfx.MDS.Service.Notification.RecipientNotificationSearch recipientNotificationSearch);
         
@@ -373,7 +373,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllRecipientNotificationsWithDBTimeStampResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithDBTimeStampValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithDBTimeStampSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.NotificationList GetAllRecipientNotificationsWithDBTimeStamp(out long recordCount, out long unreadNotificationCount, MELRILIX.Pfx.MDS.Service.Notification.RecipientNotificationSearch recipientNotificationSearch);
         
@@ -387,7 +387,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllRecipientNotificationsWithPagingResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithPagingValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.Service.Notification.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
+        [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllRecipientNotificationsWithPagingSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetAllRecipientNotificationsWithPaging(long pageIndex, long pageSize, System.DateTime receivedDtTm);
         

@@ -15,13 +15,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffOfficeHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffOfficeHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList GetStaffOfficeHistoryDetails(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList GetStaffOfficeHistoryDetails(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffOfficeHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffOfficeHistoryDetailsResponse")]
         System.IAsyncResult BeginGetStaffOfficeHistoryDetails(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList EndGetStaffOfficeHistoryDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList EndGetStaffOfficeHistoryDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffBusinessUnitHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffBusinessUnitHistoryDetailsResponse")]
@@ -29,13 +29,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffBusinessUnitHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffBusinessUnitHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList GetStaffBusinessUnitHistoryDetails(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList GetStaffBusinessUnitHistoryDetails(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffBusinessUnitHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffBusinessUnitHistoryDetailsResponse")]
         System.IAsyncResult BeginGetStaffBusinessUnitHistoryDetails(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList EndGetStaffBusinessUnitHistoryDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList EndGetStaffBusinessUnitHistoryDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaffForComplexLookup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForComplexLookupResponse")]
@@ -43,13 +43,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllStaffForComplexLookupSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForComplexLookupValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList GetAllStaffForComplexLookup(System.Guid areaOfExpertiseGuid, System.Guid areaOfExpertiseLevelGuid, System.Guid firmPositionGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList GetAllStaffForComplexLookup(System.Guid areaOfExpertiseGuid, System.Guid areaOfExpertiseLevelGuid, System.Guid firmPositionGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaffForComplexLookup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForComplexLookupResponse")]
         System.IAsyncResult BeginGetAllStaffForComplexLookup(System.Guid areaOfExpertiseGuid, System.Guid areaOfExpertiseLevelGuid, System.Guid firmPositionGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndGetAllStaffForComplexLookup(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndGetAllStaffForComplexLookup(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaffForTeam", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamResponse")]
@@ -57,13 +57,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllStaffForTeamValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamMemberRoleDetailList GetAllStaffForTeam(System.Guid teamGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamMemberRoleDetailList GetAllStaffForTeam(System.Guid teamGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaffForTeam", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamResponse")]
         System.IAsyncResult BeginGetAllStaffForTeam(System.Guid teamGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.TeamMemberRoleDetailList EndGetAllStaffForTeam(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamMemberRoleDetailList EndGetAllStaffForTeam(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaffForTeamCriteria", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamCriteriaResponse")]
@@ -71,13 +71,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllStaffForTeamCriteriaValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamCriteriaSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamStaffList GetAllStaffForTeamCriteria();
+        MELRILIX.Pfx.MDS.Service.Staff.TeamStaffList GetAllStaffForTeamCriteria();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaffForTeamCriteria", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForTeamCriteriaResponse")]
         System.IAsyncResult BeginGetAllStaffForTeamCriteria(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.TeamStaffList EndGetAllStaffForTeamCriteria(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamStaffList EndGetAllStaffForTeamCriteria(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ResetStaffEmailSentFlagForAD", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setStaffEmailSentFlagForADResponse")]
@@ -85,13 +85,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "setStaffEmailSentFlagForADValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setStaffEmailSentFlagForADSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList ResetStaffEmailSentFlagForAD();
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList ResetStaffEmailSentFlagForAD();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ResetStaffEmailSentFlagForAD", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setStaffEmailSentFlagForADResponse")]
         System.IAsyncResult BeginResetStaffEmailSentFlagForAD(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndResetStaffEmailSentFlagForAD(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndResetStaffEmailSentFlagForAD(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetTeamProfileSecondaryReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tTeamProfileSecondaryReferenceDetailsResponse")]
@@ -113,13 +113,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tReportingManagersValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tReportingManagersSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList GetReportingManagers();
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList GetReportingManagers();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetReportingManagers", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tReportingManagersResponse")]
         System.IAsyncResult BeginGetReportingManagers(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList EndGetReportingManagers(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList EndGetReportingManagers(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffProfileAdministrativeReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileAdministrativeReferenceDetailsResponse")]
@@ -169,11 +169,11 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffTimeStampsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTimeStampsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList GetStaffTimeStamps(MELRILIX.Pfx.MDS.DataContracts.guidList staffGuids);
+        MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList GetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuids);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffTimeStamps", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTimeStampsResponse")]
-        System.IAsyncResult BeginGetStaffTimeStamps(MELRILIX.Pfx.MDS.DataContracts.guidList staffGuids, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuids, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList EndGetStaffTimeStamps(System.IAsyncResult result);
         
@@ -447,13 +447,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
-        MELRILIX.Pfx.MDS.DataContracts.Staff CreateStaff(MELRILIX.Pfx.MDS.DataContracts.Staff request);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff CreateStaff(MELRILIX.Pfx.MDS.Service.Staff.Staff request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateStaffResponse")]
-        System.IAsyncResult BeginCreateStaff(MELRILIX.Pfx.MDS.DataContracts.Staff request, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateStaff(MELRILIX.Pfx.MDS.Service.Staff.Staff request, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.Staff EndCreateStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff EndCreateStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffResponse")]
@@ -461,7 +461,7 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "dateStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList UpdateStaff(MELRILIX.Pfx.MDS.DataContracts.StaffList staffList);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList UpdateStaff(MELRILIX.Pfx.MDS.Service.Staff.StaffList staffList);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateStaffV2", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffV2Response")]
@@ -469,13 +469,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "dateStaffV2ValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffV2SystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.Staff UpdateStaffV2(MELRILIX.Pfx.MDS.DataContracts.Staff staffbase);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff UpdateStaffV2(MELRILIX.Pfx.MDS.Service.Staff.Staff staffbase);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="UpdateStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffResponse")]
-        System.IAsyncResult BeginUpdateStaff(MELRILIX.Pfx.MDS.DataContracts.StaffList staffList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateStaff(MELRILIX.Pfx.MDS.Service.Staff.StaffList staffList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndUpdateStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndUpdateStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="EditMultipleStaffSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ed" +
             "itMultipleStaffSimultaneouslyResponse")]
@@ -483,13 +483,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "itMultipleStaffSimultaneouslyValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ed" +
             "itMultipleStaffSimultaneouslySystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.MultipleStaffUpdResult EditMultipleStaffSimultaneously(MELRILIX.Pfx.MDS.DataContracts.MultipleStaffBase multipleStaffRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.MultipleStaffUpdResult EditMultipleStaffSimultaneously(MELRILIX.Pfx.MDS.Service.Staff.MultipleStaffBase multipleStaffRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="EditMultipleStaffSimultaneously", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ed" +
             "itMultipleStaffSimultaneouslyResponse")]
-        System.IAsyncResult BeginEditMultipleStaffSimultaneously(MELRILIX.Pfx.MDS.DataContracts.MultipleStaffBase multipleStaffRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginEditMultipleStaffSimultaneously(MELRILIX.Pfx.MDS.Service.Staff.MultipleStaffBase multipleStaffRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.MultipleStaffUpdResult EndEditMultipleStaffSimultaneously(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.MultipleStaffUpdResult EndEditMultipleStaffSimultaneously(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeleteStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffResponse")]
@@ -497,11 +497,11 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "leteStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        void DeleteStaff(MELRILIX.Pfx.MDS.DataContracts.Staff staffRequest);
+        void DeleteStaff(MELRILIX.Pfx.MDS.Service.Staff.Staff staffRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="DeleteStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffResponse")]
-        System.IAsyncResult BeginDeleteStaff(MELRILIX.Pfx.MDS.DataContracts.Staff staffRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDeleteStaff(MELRILIX.Pfx.MDS.Service.Staff.Staff staffRequest, System.AsyncCallback callback, object asyncState);
         
         void EndDeleteStaff(System.IAsyncResult result);
         
@@ -511,13 +511,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.Staff GetStaff(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff GetStaff(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffResponse")]
         System.IAsyncResult BeginGetStaff(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.Staff EndGetStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff EndGetStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetMinimumStaffDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsResponse")]
@@ -525,13 +525,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tMinimumStaffDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList GetMinimumStaffDetails();
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList GetMinimumStaffDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetMinimumStaffDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsResponse")]
         System.IAsyncResult BeginGetMinimumStaffDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList EndGetMinimumStaffDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList EndGetMinimumStaffDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetMinimumStaffDetailsForClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientResponse")]
@@ -539,13 +539,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tMinimumStaffDetailsForClientValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList GetMinimumStaffDetailsForClient();
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList GetMinimumStaffDetailsForClient();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetMinimumStaffDetailsForClient", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientResponse")]
         System.IAsyncResult BeginGetMinimumStaffDetailsForClient(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList EndGetMinimumStaffDetailsForClient(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList EndGetMinimumStaffDetailsForClient(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetMinimumStaffDetailsForClientWithPagination", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientWithPaginationResponse")]
@@ -553,13 +553,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tMinimumStaffDetailsForClientWithPaginationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientWithPaginationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList GetMinimumStaffDetailsForClientWithPagination(long pageIndex, long pageSize);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList GetMinimumStaffDetailsForClientWithPagination(long pageIndex, long pageSize);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetMinimumStaffDetailsForClientWithPagination", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tMinimumStaffDetailsForClientWithPaginationResponse")]
         System.IAsyncResult BeginGetMinimumStaffDetailsForClientWithPagination(long pageIndex, long pageSize, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList EndGetMinimumStaffDetailsForClientWithPagination(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList EndGetMinimumStaffDetailsForClientWithPagination(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffResponse")]
@@ -567,13 +567,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList GetAllStaff(MELRILIX.Pfx.MDS.DataContracts.QueryCriteria criteria);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList GetAllStaff(MELRILIX.Pfx.MDS.Service.Staff.QueryCriteria criteria);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffResponse")]
-        System.IAsyncResult BeginGetAllStaff(MELRILIX.Pfx.MDS.DataContracts.QueryCriteria criteria, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetAllStaff(MELRILIX.Pfx.MDS.Service.Staff.QueryCriteria criteria, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndGetAllStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndGetAllStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllActiveStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllActiveStaffResponse")]
@@ -581,13 +581,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllActiveStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllActiveStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList GetAllActiveStaff();
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList GetAllActiveStaff();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllActiveStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllActiveStaffResponse")]
         System.IAsyncResult BeginGetAllActiveStaff(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndGetAllActiveStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndGetAllActiveStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsStaffDuplicate", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Is" +
             "StaffDuplicateResponse")]
@@ -607,13 +607,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllReportingManagersSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllReportingManagersValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList GetAllReportingManagers(MELRILIX.Pfx.MDS.DataContracts.FirmEntityObject firmEntityObject, System.Guid homeOfficeGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList GetAllReportingManagers(MELRILIX.Pfx.MDS.Service.Staff.FirmEntityObject firmEntityObject, System.Guid homeOfficeGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllReportingManagers", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllReportingManagersResponse")]
-        System.IAsyncResult BeginGetAllReportingManagers(MELRILIX.Pfx.MDS.DataContracts.FirmEntityObject firmEntityObject, System.Guid homeOfficeGuid, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetAllReportingManagers(MELRILIX.Pfx.MDS.Service.Staff.FirmEntityObject firmEntityObject, System.Guid homeOfficeGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SimpleStaffBaseList EndGetAllReportingManagers(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList EndGetAllReportingManagers(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="IsStaffUser", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Is" +
             "StaffUserResponse")]
@@ -621,13 +621,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "StaffUserSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Is" +
             "StaffUserValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffUserDetails IsStaffUser(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffUserDetails IsStaffUser(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="IsStaffUser", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Is" +
             "StaffUserResponse")]
         System.IAsyncResult BeginIsStaffUser(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffUserDetails EndIsStaffUser(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffUserDetails EndIsStaffUser(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageTeamStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageTeamStaffResponse")]
@@ -635,13 +635,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "nageTeamStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageTeamStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamStaff ManageTeamStaff(MELRILIX.Pfx.MDS.DataContracts.TeamStaff teamStaffRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamStaff ManageTeamStaff(MELRILIX.Pfx.MDS.Service.Staff.TeamStaff teamStaffRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageTeamStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageTeamStaffResponse")]
-        System.IAsyncResult BeginManageTeamStaff(MELRILIX.Pfx.MDS.DataContracts.TeamStaff teamStaffRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageTeamStaff(MELRILIX.Pfx.MDS.Service.Staff.TeamStaff teamStaffRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.TeamStaff EndManageTeamStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamStaff EndManageTeamStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffTeamAssignmentCriteriaDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTeamAssignmentCriteriaDetailsResponse")]
@@ -649,13 +649,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffTeamAssignmentCriteriaDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTeamAssignmentCriteriaDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffTeamAssignmentCriteriaDetailList GetStaffTeamAssignmentCriteriaDetails(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffTeamAssignmentCriteriaDetailList GetStaffTeamAssignmentCriteriaDetails(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffTeamAssignmentCriteriaDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTeamAssignmentCriteriaDetailsResponse")]
         System.IAsyncResult BeginGetStaffTeamAssignmentCriteriaDetails(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffTeamAssignmentCriteriaDetailList EndGetStaffTeamAssignmentCriteriaDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffTeamAssignmentCriteriaDetailList EndGetStaffTeamAssignmentCriteriaDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffAssignedTeams", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffAssignedTeamsResponse")]
@@ -663,13 +663,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffAssignedTeamsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffAssignedTeamsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffAssignedTeamList GetStaffAssignedTeams(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffAssignedTeamList GetStaffAssignedTeams(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffAssignedTeams", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffAssignedTeamsResponse")]
         System.IAsyncResult BeginGetStaffAssignedTeams(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffAssignedTeamList EndGetStaffAssignedTeams(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffAssignedTeamList EndGetStaffAssignedTeams(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ManageStaffTeamRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageStaffTeamRolesResponse")]
@@ -677,13 +677,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "nageStaffTeamRolesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageStaffTeamRolesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffTeamRoles ManageStaffTeamRoles(MELRILIX.Pfx.MDS.DataContracts.StaffTeamRoles staffTeamRolesRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffTeamRoles ManageStaffTeamRoles(MELRILIX.Pfx.MDS.Service.Staff.StaffTeamRoles staffTeamRolesRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageStaffTeamRoles", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ma" +
             "nageStaffTeamRolesResponse")]
-        System.IAsyncResult BeginManageStaffTeamRoles(MELRILIX.Pfx.MDS.DataContracts.StaffTeamRoles staffTeamRolesRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageStaffTeamRoles(MELRILIX.Pfx.MDS.Service.Staff.StaffTeamRoles staffTeamRolesRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffTeamRoles EndManageStaffTeamRoles(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffTeamRoles EndManageStaffTeamRoles(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetOrganizationalTeamsForStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tOrganizationalTeamsForStaffResponse")]
@@ -691,13 +691,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tOrganizationalTeamsForStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tOrganizationalTeamsForStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.TeamList GetOrganizationalTeamsForStaff(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamList GetOrganizationalTeamsForStaff(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetOrganizationalTeamsForStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tOrganizationalTeamsForStaffResponse")]
         System.IAsyncResult BeginGetOrganizationalTeamsForStaff(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.TeamList EndGetOrganizationalTeamsForStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.TeamList EndGetOrganizationalTeamsForStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateStaffNotesResponse")]
@@ -706,13 +706,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateStaffNotesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.TransactionFlowAttribute(System.ServiceModel.TransactionFlowOption.Allowed)]
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList CreateStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList CreateStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateStaffNotesResponse")]
-        System.IAsyncResult BeginCreateStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList EndCreateStaffNotes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList EndCreateStaffNotes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffNotesResponse")]
@@ -720,13 +720,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "dateStaffNotesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffNotesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList UpdateStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList UpdateStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="UpdateStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateStaffNotesResponse")]
-        System.IAsyncResult BeginUpdateStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList EndUpdateStaffNotes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList EndUpdateStaffNotes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeleteStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffNotesResponse")]
@@ -734,11 +734,11 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "leteStaffNotesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffNotesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        void DeleteStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest);
+        void DeleteStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="DeleteStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/De" +
             "leteStaffNotesResponse")]
-        System.IAsyncResult BeginDeleteStaffNotes(MELRILIX.Pfx.MDS.DataContracts.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDeleteStaffNotes(MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList staffNotesRequest, System.AsyncCallback callback, object asyncState);
         
         void EndDeleteStaffNotes(System.IAsyncResult result);
         
@@ -748,13 +748,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tAllStaffNotesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffNotesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList GetAllStaffNotes(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList GetAllStaffNotes(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaffNotes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffNotesResponse")]
         System.IAsyncResult BeginGetAllStaffNotes(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffNoteList EndGetAllStaffNotes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffNoteList EndGetAllStaffNotes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ResetLoginPassword", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordResponse")]
@@ -762,13 +762,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "setLoginPasswordValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword ResetLoginPassword(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword ResetLoginPassword(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ResetLoginPassword", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordResponse")]
         System.IAsyncResult BeginResetLoginPassword(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword EndResetLoginPassword(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword EndResetLoginPassword(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ResetLoginPasswordByAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberResponse")]
@@ -776,13 +776,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "setLoginPasswordByAccountNumberValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword ResetLoginPasswordByAccountNumber(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword ResetLoginPasswordByAccountNumber(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ResetLoginPasswordByAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberResponse")]
         System.IAsyncResult BeginResetLoginPasswordByAccountNumber(System.Guid InitiatingUserGuid, System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword EndResetLoginPasswordByAccountNumber(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword EndResetLoginPasswordByAccountNumber(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ResetLoginPasswordByAccountNumberNew", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberNewResponse")]
@@ -790,13 +790,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "setLoginPasswordByAccountNumberNewValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberNewSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword ResetLoginPasswordByAccountNumberNew(System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword ResetLoginPasswordByAccountNumberNew(System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ResetLoginPasswordByAccountNumberNew", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Re" +
             "setLoginPasswordByAccountNumberNewResponse")]
         System.IAsyncResult BeginResetLoginPasswordByAccountNumberNew(System.Guid CaseStaffGuid, string AccountNumber, string overrideEmailAddress, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.ResetStaffPassword EndResetLoginPasswordByAccountNumberNew(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.ResetStaffPassword EndResetLoginPasswordByAccountNumberNew(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetCurrentUserStaffDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tCurrentUserStaffDetailsResponse")]
@@ -804,13 +804,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tCurrentUserStaffDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tCurrentUserStaffDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.Staff GetCurrentUserStaffDetails();
+        MELRILIX.Pfx.MDS.Service.Staff.Staff GetCurrentUserStaffDetails();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetCurrentUserStaffDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tCurrentUserStaffDetailsResponse")]
         System.IAsyncResult BeginGetCurrentUserStaffDetails(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.Staff EndGetCurrentUserStaffDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.Staff EndGetCurrentUserStaffDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetUserDetailsForAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tUserDetailsForAccountNumberResponse")]
@@ -818,13 +818,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tUserDetailsForAccountNumberValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tUserDetailsForAccountNumberSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.UserBasicDetails GetUserDetailsForAccountNumber(string accountNumber, string userId);
+        MELRILIX.Pfx.MDS.Service.Staff.UserBasicDetails GetUserDetailsForAccountNumber(string accountNumber, string userId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetUserDetailsForAccountNumber", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tUserDetailsForAccountNumberResponse")]
         System.IAsyncResult BeginGetUserDetailsForAccountNumber(string accountNumber, string userId, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.UserBasicDetails EndGetUserDetailsForAccountNumber(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.UserBasicDetails EndGetUserDetailsForAccountNumber(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetUsersFromAccountAndSearchString", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tUsersFromAccountAndSearchStringResponse")]
@@ -836,37 +836,37 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(SearchType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(UserDetailsList))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(ValidationFaultContract))]
-        MELRILIX.Pfx.MDS.DataContracts.SearchUsers GetUsersFromAccountAndSearchString(string accountNo, string searchString, object searchType);
+        MELRILIX.Pfx.MDS.Service.Staff.SearchUsers GetUsersFromAccountAndSearchString(string accountNo, string searchString, object searchType);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetUsersFromAccountAndSearchString", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tUsersFromAccountAndSearchStringResponse")]
         System.IAsyncResult BeginGetUsersFromAccountAndSearchString(string accountNo, string searchString, object searchType, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.SearchUsers EndGetUsersFromAccountAndSearchString(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.SearchUsers EndGetUsersFromAccountAndSearchString(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetStaffConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "tStaffConfiguredFlagResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "tStaffConfiguredFlagSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration SetStaffConfiguredFlag(System.Guid userGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.FirmConfiguration SetStaffConfiguredFlag(System.Guid userGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetStaffConfiguredFlag", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "tStaffConfiguredFlagResponse")]
         System.IAsyncResult BeginSetStaffConfiguredFlag(System.Guid userGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmConfiguration EndSetStaffConfiguredFlag(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.FirmConfiguration EndSetStaffConfiguredFlag(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateAspDefaultAdmin", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateAspDefaultAdminResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateAspDefaultAdminSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.DefaultAdmin CreateAspDefaultAdmin(MELRILIX.Pfx.MDS.DataContracts.DefaultAdmin defaultAdmin);
+        MELRILIX.Pfx.MDS.Service.Staff.DefaultAdmin CreateAspDefaultAdmin(MELRILIX.Pfx.MDS.Service.Staff.DefaultAdmin defaultAdmin);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateAspDefaultAdmin", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateAspDefaultAdminResponse")]
-        System.IAsyncResult BeginCreateAspDefaultAdmin(MELRILIX.Pfx.MDS.DataContracts.DefaultAdmin defaultAdmin, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateAspDefaultAdmin(MELRILIX.Pfx.MDS.Service.Staff.DefaultAdmin defaultAdmin, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.DefaultAdmin EndCreateAspDefaultAdmin(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.DefaultAdmin EndCreateAspDefaultAdmin(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateDefaultAdmin", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateDefaultAdminResponse")]
@@ -874,13 +874,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "eateDefaultAdminSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateDefaultAdminValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.User CreateDefaultAdmin(string userId, string systemEmail);
+        MELRILIX.Pfx.MDS.Service.Staff.User CreateDefaultAdmin(string userId, string systemEmail);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateDefaultAdmin", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateDefaultAdminResponse")]
         System.IAsyncResult BeginCreateDefaultAdmin(string userId, string systemEmail, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.User EndCreateDefaultAdmin(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.User EndCreateDefaultAdmin(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="UpdateDefaultAdmin", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Up" +
             "dateDefaultAdminResponse")]
@@ -1024,13 +1024,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(FirmPhoneType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Email))]
-        MELRILIX.Pfx.MDS.DataContracts.FirmOfficeList GetOfficeListForStaff(object permissionState);
+        MELRILIX.Pfx.MDS.Service.Staff.FirmOfficeList GetOfficeListForStaff(object permissionState);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetOfficeListForStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tOfficeListForStaffResponse")]
         System.IAsyncResult BeginGetOfficeListForStaff(object permissionState, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.FirmOfficeList EndGetOfficeListForStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.FirmOfficeList EndGetOfficeListForStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetBusinessUnitForStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tBusinessUnitForStaffResponse")]
@@ -1148,37 +1148,37 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(FirmPhoneType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Email))]
-        MELRILIX.Pfx.MDS.DataContracts.BasicBusinessUnitList GetBusinessUnitForStaff(System.Guid officeGuid, object permissionState);
+        MELRILIX.Pfx.MDS.Service.Staff.BasicBusinessUnitList GetBusinessUnitForStaff(System.Guid officeGuid, object permissionState);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetBusinessUnitForStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tBusinessUnitForStaffResponse")]
         System.IAsyncResult BeginGetBusinessUnitForStaff(System.Guid officeGuid, object permissionState, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.BasicBusinessUnitList EndGetBusinessUnitForStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.BasicBusinessUnitList EndGetBusinessUnitForStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllStaffForLookUp", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForLookUpResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForLookUpSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.LookUpEntityList GetAllStaffForLookUp();
+        MELRILIX.Pfx.MDS.Service.Staff.LookUpEntityList GetAllStaffForLookUp();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllStaffForLookUp", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllStaffForLookUpResponse")]
         System.IAsyncResult BeginGetAllStaffForLookUp(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.LookUpEntityList EndGetAllStaffForLookUp(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.LookUpEntityList EndGetAllStaffForLookUp(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateMulitpleStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateMulitpleStaffResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateMulitpleStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffList CreateMulitpleStaff(MELRILIX.Pfx.MDS.DataContracts.StaffList staffListRequest);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList CreateMulitpleStaff(MELRILIX.Pfx.MDS.Service.Staff.StaffList staffListRequest);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="CreateMulitpleStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Cr" +
             "eateMulitpleStaffResponse")]
-        System.IAsyncResult BeginCreateMulitpleStaff(MELRILIX.Pfx.MDS.DataContracts.StaffList staffListRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateMulitpleStaff(MELRILIX.Pfx.MDS.Service.Staff.StaffList staffListRequest, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffList EndCreateMulitpleStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffList EndCreateMulitpleStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffProfileAddressPhoneReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileAddressPhoneReferenceDetailsResponse")]
@@ -1186,13 +1186,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffProfileAddressPhoneReferenceDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileAddressPhoneReferenceDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffProfileAddressPhoneReferenceDetails GetStaffProfileAddressPhoneReferenceDetails(bool checkPermissionFlag);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffProfileAddressPhoneReferenceDetails GetStaffProfileAddressPhoneReferenceDetails(bool checkPermissionFlag);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffProfileAddressPhoneReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileAddressPhoneReferenceDetailsResponse")]
         System.IAsyncResult BeginGetStaffProfileAddressPhoneReferenceDetails(bool checkPermissionFlag, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffProfileAddressPhoneReferenceDetails EndGetStaffProfileAddressPhoneReferenceDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffProfileAddressPhoneReferenceDetails EndGetStaffProfileAddressPhoneReferenceDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffProfileGeneralReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileGeneralReferenceDetailsResponse")]
@@ -1310,13 +1310,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(FirmPhoneType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(EntityObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Email))]
-        MELRILIX.Pfx.MDS.DataContracts.StaffProfileGRDetails GetStaffProfileGeneralReferenceDetails(object permissionState, bool checkPermissionFlag, System.Guid officeGuid, System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffProfileGRDetails GetStaffProfileGeneralReferenceDetails(object permissionState, bool checkPermissionFlag, System.Guid officeGuid, System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffProfileGeneralReferenceDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffProfileGeneralReferenceDetailsResponse")]
         System.IAsyncResult BeginGetStaffProfileGeneralReferenceDetails(object permissionState, bool checkPermissionFlag, System.Guid officeGuid, System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.StaffProfileGRDetails EndGetStaffProfileGeneralReferenceDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.StaffProfileGRDetails EndGetStaffProfileGeneralReferenceDetails(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SendEmailForUserStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "ndEmailForUserStaffResponse")]
@@ -1324,25 +1324,25 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "ndEmailForUserStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "ndEmailForUserStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.EntityStatusList SendEmailForUserStaff(MELRILIX.Pfx.MDS.DataContracts.guidList staffGuidList);
+        MELRILIX.Pfx.MDS.Service.Staff.EntityStatusList SendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuidList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SendEmailForUserStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "ndEmailForUserStaffResponse")]
-        System.IAsyncResult BeginSendEmailForUserStaff(MELRILIX.Pfx.MDS.DataContracts.guidList staffGuidList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuidList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.EntityStatusList EndSendEmailForUserStaff(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.EntityStatusList EndSendEmailForUserStaff(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllUserStaffForEmailNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllUserStaffForEmailNotificationResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllUserStaffForEmailNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.UserStaffForNotificationList GetAllUserStaffForEmailNotification();
+        MELRILIX.Pfx.MDS.Service.Staff.UserStaffForNotificationList GetAllUserStaffForEmailNotification();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllUserStaffForEmailNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tAllUserStaffForEmailNotificationResponse")]
         System.IAsyncResult BeginGetAllUserStaffForEmailNotification(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.UserStaffForNotificationList EndGetAllUserStaffForEmailNotification(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.UserStaffForNotificationList EndGetAllUserStaffForEmailNotification(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetStaffPositionHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffPositionHistoryDetailsResponse")]
@@ -1350,13 +1350,13 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffPositionHistoryDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffPositionHistoryDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList GetStaffPositionHistoryDetails(System.Guid staffGuid);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList GetStaffPositionHistoryDetails(System.Guid staffGuid);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffPositionHistoryDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffPositionHistoryDetailsResponse")]
         System.IAsyncResult BeginGetStaffPositionHistoryDetails(System.Guid staffGuid, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.HistoricalDataForOfficeAndBUList EndGetStaffPositionHistoryDetails(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Staff.HistoricalDataForOfficeAndBUList EndGetStaffPositionHistoryDetails(System.IAsyncResult result);
     }
 }
 

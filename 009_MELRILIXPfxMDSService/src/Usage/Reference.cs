@@ -5,7 +5,7 @@ namespace MELRILIX.Pfx.MDS.Service.Usage {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="ValidationFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/ValidationFaultContract")]
-    public partial class ValidationFaultContract : MELRILIX.Pfx.MDS.Service.Usage.SystemFaultContract {
+    public partial class ValidationFaultContract : MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract {
         
         public ValidationFaultContract() {
         }
