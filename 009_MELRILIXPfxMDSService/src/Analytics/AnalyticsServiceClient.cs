@@ -5,7 +5,7 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
     [System.Runtime.Serialization.DataContractAttribute(Name="EntityObject", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/03/07/EntityObject")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.Service.Analytics.DMSessionEntity))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.Service.Analytics.DMSession))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo))]
     public partial class EntityObject : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -221,7 +221,7 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DMSession", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2009/11/10/DMSession")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(global::MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo))]
     public partial class DMSession : MELRILIX.Pfx.MDS.Service.Analytics.EntityObject {
         
         private string FoundationAccountNumField;
@@ -505,15 +505,15 @@ namespace MELRILIX.Pfx.MDS.Service.Analytics {
             return base.Channel.EndGetAllDMFoundationProductNames(result);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo ManageDataMigrationSessionInfo(MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo migrationSessionDetails) {
+        public MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo ManageDataMigrationSessionInfo(MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo migrationSessionDetails) {
             return base.Channel.ManageDataMigrationSessionInfo(migrationSessionDetails);
         }
 
-        public System.IAsyncResult BeginManageDataMigrationSessionInfo(MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo migrationSessionDetails, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageDataMigrationSessionInfo(MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo migrationSessionDetails, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageDataMigrationSessionInfo(migrationSessionDetails, callback, asyncState);
         }
 
-        public MELRILIX.Pfx.MDS.Service.Analytics.DMSessionInfo EndManageDataMigrationSessionInfo(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo EndManageDataMigrationSessionInfo(System.IAsyncResult result) {
             return base.Channel.EndManageDataMigrationSessionInfo(result);
         }
         

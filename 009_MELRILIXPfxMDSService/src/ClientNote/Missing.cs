@@ -1,0 +1,33 @@
+// Data contracts that this service's generated files name and do not hold: copies of the same contracts generated for ClientContact.
+namespace MELRILIX.Pfx.MDS.Service.ClientNote {
+    using System.Runtime.Serialization;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ClientContactNoteList", Namespace="http://schemas.example/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="ClientContactNote")]
+    public class ClientContactNoteList : System.Collections.Generic.List<ClientContactNote> {
+    }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientNote", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientNote")]
+    public partial class ClientNote {
+    }
+
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ClientNoteList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="ClientNote")]
+    public class ClientNoteList : System.Collections.Generic.List<ClientNote> {
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientContactNote", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientNote")]
+    public partial class ClientContactNote {
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientContactNoteDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientNote")]
+    public partial class ClientContactNoteDetails {
+    }
+
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ClientNoteDetailsList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="ClientNoteDetails")]
+    public class ClientNoteDetailsList : System.Collections.Generic.List<ClientNoteDetails> {
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientNoteDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientNote")]
+    public partial class ClientNoteDetails {
+    }
+}
