@@ -68,3 +68,4 @@ global using BusinessUnitLookUpList = MELRILIX.Pfx.MDS.DataContracts.BusinessUni
 global using OfficeBusinessUnitPositionList = MELRILIX.Pfx.MDS.DataContracts.OfficeBusinessUnitPositionList;
 global using EntityStatus = MELRILIX.Pfx.MDS.DataContracts.EntityStatus;
 global using LookUpEntity = MELRILIX.Pfx.MDS.DataContracts.LookUpEntity;
+global using FirmReasonList = MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList;

@@ -4,3 +4,4 @@ namespace MELRILIX.Pfx.MDS.DataContracts.Common.Contracts { }
 namespace MELRILIX.Pfx.MDS.Service.DataContract.Parameters { }
 namespace MELRILIX.Pfx.MDS.Service.Entity { }
 namespace MELRILIX.Pfx.MDS.Service.Faults { }
+namespace MELRILIX.Pfx.MDS.BusinessEntities { }

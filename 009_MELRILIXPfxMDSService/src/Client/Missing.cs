@@ -1,6 +1,8 @@
 // Data contracts that this service's generated files name and do not hold: copies of the same contracts generated for ClientAssociate.
 namespace MELRILIX.Pfx.MDS.Service.Client {
     using System.Runtime.Serialization;
+    using System.CodeDom.Compiler;
+    using System.Diagnostics;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -9,7 +9,7 @@ namespace MELRILIX.Pfx.MDS.Service.ClientAssociateCustomField
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://services.melrilix.com/ProSystemfx/MDS/2008/05/08/ClientAssociateCustomFieldService", ConfigurationName="MELRILIX.Pfx.MDS.Service.ClientAssociateCustomField.ClientAssociateCustomFiel" +
         "dService")]
-    [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Miscellaneous="MELRILIX.Pfx.MDS.Comments:FxCop results are being suppressed because we're using excessi" +
+    [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification="MELRILIX.Pfx.MDS.Comments:FxCop results are being suppressed because we're using excessi" +
         "ve attributes.")]
     public interface ClientAssociateCustomFieldService
     {

@@ -49,11 +49,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "nitsByNamesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitsByNamesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names);
+        MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Firm.stringList names);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetBusinessUnitsByNames", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetBusinessU" +
             "nitsByNamesResponse")]
-        System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Firm.stringList names, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList EndGetBusinessUnitsByNames(System.IAsyncResult result);
         
@@ -229,13 +229,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "sonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmRea" +
             "sonsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList);
+        MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList firmReasonList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="ManageFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/ManageFirmRea" +
             "sonsResponse")]
-        System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndManageFirmReasons(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList EndManageFirmReasons(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsResponse")]
@@ -243,13 +243,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "asonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList GetAllFirmReasons();
+        MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList GetAllFirmReasons();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFirmReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetAllFirmRe" +
             "asonsResponse")]
         System.IAsyncResult BeginGetAllFirmReasons(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetEmailConfigDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetEmailCon" +
             "figDetailsResponse")]

@@ -80,11 +80,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
         
         
 
-        public MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names) {
+        public MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList GetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Firm.stringList names) {
             return base.Channel.GetBusinessUnitsByNames(names);
         }
         
-        public System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Client.stringList names, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBusinessUnitsByNames(MELRILIX.Pfx.MDS.Service.Firm.stringList names, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBusinessUnitsByNames(names, callback, asyncState);
         }
         
@@ -269,22 +269,22 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList) {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList ManageFirmReasons(MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList firmReasonList) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.ManageFirmReasons(firmReasonList));
         }
         
-        public System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginManageFirmReasons(MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList firmReasonList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginManageFirmReasons(firmReasonList, callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndManageFirmReasons(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList EndManageFirmReasons(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.EndManageFirmReasons(result));
         }
     
         
         
 
-        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList GetAllFirmReasons() {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList GetAllFirmReasons() {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.GetAllFirmReasons());
         }
         
@@ -292,7 +292,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetAllFirmReasons(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.Service.Firm.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.ReferenceData.FirmReasonList EndGetAllFirmReasons(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeReasons(base.Channel.EndGetAllFirmReasons(result));
         }
     
@@ -1112,7 +1112,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
         
         
 
-        public Pfx.MDS.Service.Proxy.ExportStatus GetSuiteExportStatus(string accountId) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus GetSuiteExportStatus(string accountId) {
             return base.Channel.GetSuiteExportStatus(accountId);
         }
         
@@ -1120,14 +1120,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetSuiteExportStatus(accountId, callback, asyncState);
         }
         
-        public Pfx.MDS.Service.Proxy.ExportStatus EndGetSuiteExportStatus(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndGetSuiteExportStatus(System.IAsyncResult result) {
             return base.Channel.EndGetSuiteExportStatus(result);
         }
     
         
         
 
-        public Pfx.MDS.Service.Proxy.ExportStatus RequestSuiteExport(string accountId) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus RequestSuiteExport(string accountId) {
             return base.Channel.RequestSuiteExport(accountId);
         }
         
@@ -1135,14 +1135,14 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginRequestSuiteExport(accountId, callback, asyncState);
         }
         
-        public Pfx.MDS.Service.Proxy.ExportStatus EndRequestSuiteExport(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndRequestSuiteExport(System.IAsyncResult result) {
             return base.Channel.EndRequestSuiteExport(result);
         }
     
         
         
 
-        public Pfx.MDS.Service.Proxy.ExportStatus UpdateSuiteExportStatus(string status, string accountId) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus UpdateSuiteExportStatus(string status, string accountId) {
             return base.Channel.UpdateSuiteExportStatus(status, accountId);
         }
         
@@ -1150,7 +1150,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginUpdateSuiteExportStatus(status, accountId, callback, asyncState);
         }
         
-        public Pfx.MDS.Service.Proxy.ExportStatus EndUpdateSuiteExportStatus(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.ExportStatus EndUpdateSuiteExportStatus(System.IAsyncResult result) {
             return base.Channel.EndUpdateSuiteExportStatus(result);
         }
     

@@ -96,9 +96,6 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
     public class FirmLineOfBusinessList : System.Collections.Generic.List<FirmLineOfBusiness> {
     }
 
-    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="FirmReasonList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="FirmReason")]
-    public class FirmReasonList : System.Collections.Generic.List<FirmReason> {
-    }
     [System.Runtime.Serialization.CollectionDataContractAttribute(Name="FirmTerminologyList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="FirmTerminology")]
     public class FirmTerminologyList : System.Collections.Generic.List<FirmTerminology> {
     }

@@ -79,7 +79,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <param name="firmCustomFieldGuid">Firm Custom Field Guid</param>
         /// <returns>ClientCustomField object</returns>
-        public ClientCustomField GetClientAssociateCustomFieldDetails(Guid firmCustomFieldGuid)
+        public ClientAssociateCustomField.ClientCustomField GetClientAssociateCustomFieldDetails(Guid firmCustomFieldGuid)
         {
             try
             {

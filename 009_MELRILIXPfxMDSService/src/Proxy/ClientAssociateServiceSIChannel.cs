@@ -84,7 +84,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             }
         }
 
-        public ClientAssociate GetClientAssociate(Guid clientAssociateGuid)
+        public ClientAssociate.ClientAssociate GetClientAssociate(Guid clientAssociateGuid)
         {
             try
             {
@@ -633,7 +633,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             }
         }
 
-        public ClientAssociate EndGetClientAssociate(IAsyncResult result)
+        public ClientAssociate.ClientAssociate EndGetClientAssociate(IAsyncResult result)
         {
             // A null associate from the service throws here and propagates with the channel kept.
             ClientAssociate clientAssociate = Channel.EndGetClientAssociate(result);

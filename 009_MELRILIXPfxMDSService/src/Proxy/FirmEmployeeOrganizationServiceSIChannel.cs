@@ -11,7 +11,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class FirmEmployeeOrganizationServiceSIChannel : ProxyBase<FirmEmployeeOrganizationService>, FirmEmployeeOrganizationService
+    public class FirmEmployeeOrganizationServiceSIChannel : ProxyBase<FirmEmployeeOrganizationService.FirmEmployeeOrganizationService>, FirmEmployeeOrganizationService.FirmEmployeeOrganizationService
     {
         /// <summary>
         /// The endpoint configuration name must match an endpoint entry in the client configuration

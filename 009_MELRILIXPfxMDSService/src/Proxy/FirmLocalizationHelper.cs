@@ -73,7 +73,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <param name="languageList">list of language</param>
         /// <returns></returns>
-        public static Service.Firm.LanguageList LocalizeLanguage(Service.Firm.LanguageList languageList)
+        public static Service.ReferenceData.LanguageList LocalizeLanguage(Service.ReferenceData.LanguageList languageList)
         {
             if (languageList != null)
             {

@@ -1,5 +1,6 @@
 using MELRILIX.Pfx.MDS.Service.Firm;
 using System;
+using LanguageList = MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList;
 using System.Collections.Generic;
 
 namespace MELRILIX.Pfx.MDS.Service.Proxy
@@ -10,7 +11,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     /// the exception is rethrown unchanged, so the caller still sees the failure and the next call
     /// reconnects.
     /// </summary>
-    public class FirmServiceSIChannel : ProxyBase<FirmService>, FirmService
+    public partial class FirmServiceSIChannel : ProxyBase<FirmService>, FirmService
     {
         /// <summary>
         /// Reads its endpoint from the WCF client configuration entry with this name. The name must
@@ -186,7 +187,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             }
         }
 
-        public Firm.EntityObject AddAdditionalFirmDetails(Firm.FirmBasicDetails firmBasicDetails)
+        public Firm.EntityObject AddAdditionalFirmDetails(FirmBasicDetails firmBasicDetails)
         {
             try
             {

@@ -7,6 +7,11 @@ using MELRILIX.Pfx.MDS.Service.Staff;
 using MELRILIX.Pfx.MDS.Service.StaffCustomField;
 using System;
 using System.Collections.Generic;
+using Team = MELRILIX.Pfx.MDS.Service.FirmTeam.Team;
+using TeamList = MELRILIX.Pfx.MDS.Service.FirmTeam.TeamList;
+using TeamStaffList = MELRILIX.Pfx.MDS.Service.Staff.TeamStaffList;
+using TeamMemberRoleDetailList = MELRILIX.Pfx.MDS.Service.Staff.TeamMemberRoleDetailList;
+using SimpleStaffBaseList = MELRILIX.Pfx.MDS.Service.Staff.SimpleStaffBaseList;
 
 namespace MELRILIX.Pfx.MDS.Service.Proxy
 {

@@ -13,7 +13,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     /// Class: StaffServiceSIChannel
     /// Desciption:	Consumption of Staff Service fuctions
     /// </summary>
-    public class StaffServiceSIChannel : ProxyBase<StaffService>, StaffService
+    public partial class StaffServiceSIChannel : ProxyBase<StaffService>, StaffService
     {
         /// <summary>
         /// Both constructors pass the same endpoint configuration name to ProxyBase, so they differ

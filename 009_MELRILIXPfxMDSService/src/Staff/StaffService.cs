@@ -169,11 +169,11 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "tStaffTimeStampsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTimeStampsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList GetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuids);
+        MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList GetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Staff.guidList staffGuids);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetStaffTimeStamps", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Ge" +
             "tStaffTimeStampsResponse")]
-        System.IAsyncResult BeginGetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuids, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetStaffTimeStamps(MELRILIX.Pfx.MDS.Service.Staff.guidList staffGuids, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.DataContracts.StaffIdentityList EndGetStaffTimeStamps(System.IAsyncResult result);
         
@@ -1324,11 +1324,11 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
             "ndEmailForUserStaffValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "ndEmailForUserStaffSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Staff.EntityStatusList SendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuidList);
+        MELRILIX.Pfx.MDS.Service.Staff.EntityStatusList SendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Staff.guidList staffGuidList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SendEmailForUserStaff", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/06/StaffService/StaffService/Se" +
             "ndEmailForUserStaffResponse")]
-        System.IAsyncResult BeginSendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Client.guidList staffGuidList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendEmailForUserStaff(MELRILIX.Pfx.MDS.Service.Staff.guidList staffGuidList, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.Service.Staff.EntityStatusList EndSendEmailForUserStaff(System.IAsyncResult result);
         
