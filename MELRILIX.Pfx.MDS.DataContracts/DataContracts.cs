@@ -38,18 +38,21 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="OutlookProfile", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class OutlookProfile {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LookupEntityInfo> RecordTypes { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="OutlookProfileCriteriaResult", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class OutlookProfileCriteriaResult {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<ClientMinimumInfo> ClientList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<OutlookContactInfo> ClientContactList { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="OutlookProfileCriteria", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class OutlookProfileCriteria {
-    }
-
-    [System.Runtime.Serialization.DataContractAttribute(Name="InitialSetup", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
-    public partial class InitialSetup {
     }
 
     [System.Runtime.Serialization.CollectionDataContractAttribute(Name="BusinessUnitBaseList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="BusinessUnitBase")]
@@ -86,22 +89,68 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StaffProfileGRDetailsInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class StaffProfileGRDetailsInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LookupEntityInfo> LanguageList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LookupEntityInfo> StaffStatusList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LookupEntityInfo> HonorificList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LookupEntityInfo> SuffixList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public FirmDefaultSetupInfo FirmDefaultSetupDetail { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="SimpleStaffBaseInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class SimpleStaffBaseInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime TerminationDate { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastActiveDtTm { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastInactiveDtTm { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientProfileGenUM", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class ClientProfileGenUM {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ClientProfileSRDetailsUM ClientProfileSRDetailsUM { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientMinimumInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class ClientMinimumInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientTypeCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientTypeName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientStatusCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientStatusName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientClassCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientClassName { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StaffProfileGenUM", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class StaffProfileGenUM {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ReportNameFormatCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ReportNameFormatName { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientProfileARDetailsInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
@@ -110,14 +159,38 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="TeamStaffInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class TeamStaffInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string HireTypecd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string HireTypeName { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="SimpleClientBaseInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class SimpleClientBaseInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastActiveDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastInactiveDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastLitigationHoldDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastOnHoldDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime TerminationDate { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientGroupAssignments", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class ClientGroupAssignments {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime ClientGroupCreatedDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime ClientGroupLastUpdatedDateTime { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="PageParameter", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
@@ -142,6 +215,8 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="AddressPhoneEmailDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class AddressPhoneEmailDetails {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<BriefAddress> ClientAddress { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientMatchCriteria", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
@@ -158,10 +233,23 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientContactDashboardDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class ClientContactDashboardDetails {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<BriefAddress> ClientContactAddresses { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="BriefAddress", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class BriefAddress {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Country { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CountryName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string StateCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string StateOrRegion { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="BriefEmail", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
@@ -178,6 +266,14 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientDashboardDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class ClientDashboardDetails {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientType { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<BriefAddress> ClientAddresses { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<ClientContactDashboardDetails> ClientContactDetails { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="DeletedClient", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
@@ -265,5 +361,79 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="AccountStorageKey", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class AccountStorageKey {
+    }
+    [System.Runtime.Serialization.DataContractAttribute(Name="LookupEntityInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    public partial class LookupEntityInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="LuEntityInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    public partial class LuEntityInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="FirmDefaultSetupInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    public partial class FirmDefaultSetupInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PhoneExtMaskFormatCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PhoneExtMaskFormatName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PhoneMaskFormatCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PhoneMaskFormatName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ReportNameFormatCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ReportNameFormatName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SortNameFormatCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SortNameFormatName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime CreatedDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastUpdatedDateTime { get; set; }
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClientProfileSRDetailsUM", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    public partial class ClientProfileSRDetailsUM {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LuEntityInfo> ClientClassList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LuEntityInfo> ClientTypeList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<LuEntityInfo> ClientStatusList { get; set; }
+    }
+
+    [System.Runtime.Serialization.DataContractAttribute(Name="OutlookContactInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    public partial class OutlookContactInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SuffixCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SuffixName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public BriefAddress Address { get; set; }
     }
 }

@@ -15,7 +15,6 @@ global using DMSessionInfo = MELRILIX.Pfx.MDS.DataContracts.DMSessionInfo;
 global using OutlookProfile = MELRILIX.Pfx.MDS.DataContracts.OutlookProfile;
 global using OutlookProfileCriteriaResult = MELRILIX.Pfx.MDS.DataContracts.OutlookProfileCriteriaResult;
 global using OutlookProfileCriteria = MELRILIX.Pfx.MDS.DataContracts.OutlookProfileCriteria;
-global using InitialSetup = MELRILIX.Pfx.MDS.DataContracts.InitialSetup;
 global using BusinessUnitBaseList = MELRILIX.Pfx.MDS.DataContracts.BusinessUnitBaseList;
 global using FirmUserDetailsAndConfigurationStatus = MELRILIX.Pfx.MDS.DataContracts.FirmUserDetailsAndConfigurationStatus;
 // Data contracts of the shared contract assembly, named without a namespace by the wrappers.

@@ -1233,10 +1233,29 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
     }
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientClass", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Client")]
     public partial class ClientClass {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientClassCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="FormattedSpouseName", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Client")]
     public partial class FormattedSpouseName {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string FirstName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string MiddleName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LastName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SuffixCode { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ServiceHealth", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Client")]

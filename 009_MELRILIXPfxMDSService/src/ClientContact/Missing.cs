@@ -885,17 +885,43 @@ namespace MELRILIX.Pfx.MDS.Service.ClientContact {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="GetAssignedClientContacts", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientContact")]
     public partial class GetAssignedClientContacts {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Address PrimaryClientAddress { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Address PrimaryCCAddress { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Suffix Suffix { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="RequiredClientContact", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientContact")]
     public partial class RequiredClientContact {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Address PrimaryClientAddress { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Address PrimaryCCAddress { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Suffix Suffix { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientContactInfo", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientContact")]
     public partial class ClientContactInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public AssignedClientContactList AssignedClientContactList { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ClientContactNoteList ClientContactNoteList { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientContactNote", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ClientContact")]
     public partial class ClientContactNote {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime CreatedDateTime { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime LastUpdatedDateTime { get; set; }
     }
 }

@@ -49,7 +49,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Firm.FirmCustomClientType))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Firm.FirmUserDetails))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Firm.FirmOfficeBusinessUnitResult))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.DataContracts.InitialSetup))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup))]
     public class EntityObject : object, System.Runtime.Serialization.IExtensibleDataObject {
 
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;

@@ -9,13 +9,13 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "upValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetInitialSet" +
             "upSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.DataContracts.InitialSetup GetInitialSetup();
+        MELRILIX.Pfx.MDS.Service.Firm.InitialSetup GetInitialSetup();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetInitialSetup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/GetInitialSet" +
             "upResponse")]
         System.IAsyncResult BeginGetInitialSetup(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.DataContracts.InitialSetup EndGetInitialSetup(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.Firm.InitialSetup EndGetInitialSetup(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="SetInitialSetup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetInitialSet" +
             "upResponse")]
@@ -23,11 +23,11 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             "upSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WCF.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetInitialSet" +
             "upValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        bool SetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup);
+        bool SetInitialSetup(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup initialSetup);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="SetInitialSetup", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2007/03/19/FirmService/FirmService/SetInitialSet" +
             "upResponse")]
-        System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState);
         
         bool EndSetInitialSetup(System.IAsyncResult result);
         

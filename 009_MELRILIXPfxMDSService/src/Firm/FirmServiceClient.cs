@@ -35,7 +35,7 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
 
         #region webMethods
     
-        public MELRILIX.Pfx.MDS.DataContracts.InitialSetup GetInitialSetup() {
+        public MELRILIX.Pfx.MDS.Service.Firm.InitialSetup GetInitialSetup() {
             return FirmLocalizationHelper.LocalizeInitialSetup(base.Channel.GetInitialSetup());
         }
         
@@ -43,18 +43,18 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
             return base.Channel.BeginGetInitialSetup(callback, asyncState);
         }
         
-        public MELRILIX.Pfx.MDS.DataContracts.InitialSetup EndGetInitialSetup(System.IAsyncResult result) {
+        public MELRILIX.Pfx.MDS.Service.Firm.InitialSetup EndGetInitialSetup(System.IAsyncResult result) {
             return FirmLocalizationHelper.LocalizeInitialSetup(base.Channel.EndGetInitialSetup(result));
         }
     
         
         
 
-        public bool SetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup) {
+        public bool SetInitialSetup(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup initialSetup) {
             return base.Channel.SetInitialSetup(initialSetup);
         }
         
-        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetInitialSetup(initialSetup, callback, asyncState);
         }
         

@@ -113,4 +113,18 @@ namespace MELRILIX.Pfx.MDS.Service.Firm {
     [System.Runtime.Serialization.DataContractAttribute(Name="Criteria", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Firm")]
     public partial class Criteria {
     }
+    [System.Runtime.Serialization.DataContractAttribute(Name="InitialSetup", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Firm")]
+    public partial class InitialSetup {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WelcomeDetails WelcomeDetails { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public FirmDetail FirmDetail { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public FirmOfficeList FirmOffices { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public FirmDefaultSetup FirmDefaultSetup { get; set; }
+    }
 }

@@ -244,14 +244,36 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
     }
     [System.Runtime.Serialization.DataContractAttribute(Name="NotificationCondition", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Notification")]
     public partial class NotificationCondition {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int InternalId { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Condition { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Message { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Subject { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string FrequenceTypeCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string FrequencyTypeName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public LuEntityList RecipientTypes { get; set; }
     }
 
     [System.Runtime.Serialization.CollectionDataContractAttribute(Name="NotificationConditionList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="NotificationCondition")]
     public class NotificationConditionList : System.Collections.Generic.List<NotificationCondition> {
     }
 
-    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="NotificationList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="Notification")]
-    public class NotificationList : System.Collections.Generic.List<Notification> {
+    [System.Runtime.Serialization.DataContractAttribute(Name="NotificationList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Notification")]
+    public partial class NotificationList {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public BaseNotificationList BaseNotificationList { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="NotificationMonthlyDay", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Notification")]
@@ -290,7 +312,4 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
     public class RecipientList : System.Collections.Generic.List<Recipient> {
     }
 
-    [System.Runtime.Serialization.DataContractAttribute(Name="Notification", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Notification")]
-    public partial class Notification {
-    }
 }

@@ -83,7 +83,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                ClientCustomField clientCustomField = Channel.GetClientAssociateCustomFieldDetails(firmCustomFieldGuid);
+                ClientAssociateCustomField.ClientCustomField clientCustomField = Channel.GetClientAssociateCustomFieldDetails(firmCustomFieldGuid);
                 // As with create and update, only FirmCustomField is replaced with its localized
                 // form before returning.
                 clientCustomField.FirmCustomField = ClientLocalizationHelper.LocalizeFirmCustomField(clientCustomField.FirmCustomField);

@@ -88,7 +88,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                ClientAssociate clientAssociate = Channel.GetClientAssociate(clientAssociateGuid);
+                ClientAssociate.ClientAssociate clientAssociate = Channel.GetClientAssociate(clientAssociateGuid);
                 // A null associate from the service throws here and is handled by the catch, which
                 // drops the channel.
                 if (clientAssociate.ClAscAddress != null && clientAssociate.ClAscAddress.Addresses != null)
@@ -636,7 +636,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         public ClientAssociate.ClientAssociate EndGetClientAssociate(IAsyncResult result)
         {
             // A null associate from the service throws here and propagates with the channel kept.
-            ClientAssociate clientAssociate = Channel.EndGetClientAssociate(result);
+            ClientAssociate.ClientAssociate clientAssociate = Channel.EndGetClientAssociate(result);
             if (clientAssociate.ClAscAddress != null && clientAssociate.ClAscAddress.Addresses != null)
                     clientAssociate.ClAscAddress.Addresses = ClientLocalizationHelper.LocalizeClAscAddresses(clientAssociate.ClAscAddress.Addresses);
             return clientAssociate;

@@ -13,6 +13,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     using ClientAscCustomField = MELRILIX.Pfx.MDS.Service.ClientAssociateCustomField;
     using GetAssignedClientContactsListItem = MELRILIX.Pfx.MDS.Service.ClientContact.GetAssignedClientContacts;
     using GetAssignedClientContactsListResponse = MELRILIX.Pfx.MDS.Service.ClientContact.GetAssignedClientContactsList;
+    using ClientType = MELRILIX.Pfx.MDS.Service.Client.ClientType;
 
     /// <summary>
     /// Client Localization helper

@@ -7,7 +7,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     // The asynchronous pairs of the contract, passed through to the channel.
     public partial class FirmServiceSIChannel
     {
-        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.DataContracts.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState)
+        public System.IAsyncResult BeginSetInitialSetup(MELRILIX.Pfx.MDS.Service.Firm.InitialSetup initialSetup, System.AsyncCallback callback, object asyncState)
         {
             return Channel.BeginSetInitialSetup(initialSetup, callback, asyncState);
         }

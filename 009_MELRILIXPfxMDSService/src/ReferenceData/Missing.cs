@@ -469,6 +469,11 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="LuData", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class LuData {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public short ID { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
     }
 
     [System.Runtime.Serialization.CollectionDataContractAttribute(Name="MaritalStatusList", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2007/09/11/BaseList", ItemName="MaritalStatus")]
@@ -521,38 +526,113 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="BusinessCode", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class BusinessCode {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string NAIC { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Category { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientClass", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class ClientClass {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientClassCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ClientStatus", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class ClientStatus {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ClientStatusCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="ComparisonOperatorType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class ComparisonOperatorType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="CorporationType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class CorporationType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CorporationTypeCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="Country", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class Country {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Abbreviation { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="CustomFieldDataType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class CustomFieldDataType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CustomFieldDataTypeCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="HireType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class HireType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="Honorific", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class Honorific {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="KeyTerminology", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
@@ -561,14 +641,38 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="LogicalOperatorType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class LogicalOperatorType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="MaritalStatus", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class MaritalStatus {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="PartnershipType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class PartnershipType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PartnershipTypeCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="Position", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
@@ -577,6 +681,14 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="SalaryType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class SalaryType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StaffCustomFieldUICategory", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
@@ -585,6 +697,14 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StaffStatus", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class StaffStatus {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StateClass", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
@@ -593,17 +713,52 @@ namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="StateProvince", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class StateProvince {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string StateProvinceCode { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AbbreviatedName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LongName { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="Suffix", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class Suffix {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte DisplaySeqNo { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="TeamMembershipOperandType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class TeamMembershipOperandType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name="UserType", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/ReferenceData")]
     public partial class UserType {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserTypeCd { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description { get; set; }
     }
 }

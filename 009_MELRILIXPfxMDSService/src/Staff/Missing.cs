@@ -19,5 +19,10 @@ namespace MELRILIX.Pfx.MDS.Service.Staff {
 
     [System.Runtime.Serialization.DataContractAttribute(Name="LuEntityForReferenceDetails", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/Staff")]
     public partial class LuEntityForReferenceDetails {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
     }
 }
