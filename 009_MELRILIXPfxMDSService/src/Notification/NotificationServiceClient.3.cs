@@ -10,43 +10,36 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
   {
     #region NotificationService Members
 
-    /// <summary>
-    /// This starts the unpaged GetAllRecipientNotifications operation. No paging arguments are read
-    /// from inValues, and the event-based paging path passes none.
-    /// </summary>
     private System.IAsyncResult OnBeginGetAllRecipientNotificationsWithPaging(object[] inValues, System.AsyncCallback callback, object asyncState)
     {
-      return this.BeginGetAllRecipientNotifications(callback, asyncState);
+      long pageIndex = ((long)(inValues[0]));
+      long pageSize = ((long)(inValues[1]));
+      System.DateTime receivedDtTm = ((System.DateTime)(inValues[2]));
+      return this.BeginGetAllRecipientNotificationsWithPaging(pageIndex, pageSize, receivedDtTm, callback, asyncState);
     }
 
     private object[] OnEndGetAllRecipientNotificationsWithPaging(System.IAsyncResult result)
     {
-      // The result is ended through the unpaged End method. It must match the Begin call above,
-      // because the IAsyncResult belongs to that operation.
-      BaseNotificationList retVal = this.EndGetAllRecipientNotifications(result);
+      BaseNotificationList retVal = this.EndGetAllRecipientNotificationsWithPaging(result);
       return new object[] {
                         retVal};
     }
 
     private void OnGetAllRecipientNotificationsWithPagingCompleted(object state)
     {
-      // The completion raises GetAllRecipientNotificationsCompleted, not the paging event.
-      // Handlers on GetAllRecipientNotificationsWithPagingCompleted are never called from here.
-      if ((this.GetAllRecipientNotificationsCompleted != null))
+      if ((this.GetAllRecipientNotificationsWithPagingCompleted != null))
       {
         InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-        this.GetAllRecipientNotificationsCompleted(this, new GetAllRecipientNotificationsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+        this.GetAllRecipientNotificationsWithPagingCompleted(this, new GetAllRecipientNotificationsWithPagingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
       }
     }
 
-    public void GetAllRecipientNotificationsWithPagingAsync()
+    public void GetAllRecipientNotificationsWithPagingAsync(long pageIndex, long pageSize, System.DateTime receivedDtTm)
     {
-      // This calls the unpaged async overload, so it uses that operation's delegates and
-      // completion event rather than the paging ones below.
-      this.GetAllRecipientNotificationsAsync(null);
+      this.GetAllRecipientNotificationsWithPagingAsync(pageIndex, pageSize, receivedDtTm, null);
     }
 
-    public void GetAllRecipientNotificationsWithPagingAsync(object userState)
+    public void GetAllRecipientNotificationsWithPagingAsync(long pageIndex, long pageSize, System.DateTime receivedDtTm, object userState)
     {
       if ((this.onBeginGetAllRecipientNotificationsWithPagingDelegate == null))
       {
@@ -60,7 +53,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
       {
         this.onGetAllRecipientNotificationsWithPagingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetAllRecipientNotificationsWithPagingCompleted);
       }
-      base.InvokeAsync(this.onBeginGetAllRecipientNotificationsWithPagingDelegate, null, this.onEndGetAllRecipientNotificationsWithPagingDelegate, this.onGetAllRecipientNotificationsWithPagingCompletedDelegate, userState);
+      base.InvokeAsync(this.onBeginGetAllRecipientNotificationsWithPagingDelegate, new object[] {
+                        pageIndex,
+                        pageSize,
+                        receivedDtTm}, this.onEndGetAllRecipientNotificationsWithPagingDelegate, this.onGetAllRecipientNotificationsWithPagingCompletedDelegate, userState);
     }
 
     private System.IAsyncResult OnBeginGetAllRecipientNotificationsWithPagingAndSearch(object[] inValues, System.AsyncCallback callback, object asyncState)
