@@ -92,8 +92,9 @@ namespace MELRILIX.Pfx.MDS.ResourceWrapper
     }
 
     /// <summary>
-    /// Localized text of the lookup codes, read from the embedded LookupData.xml:
-    /// one element per LookupData table, one Item (Code, Description, further attributes) per code.
+    /// Localized text of the lookup codes, read from the embedded LookupData.xml: one element per
+    /// LookupData table, one Item per code (attribute Code) whose child elements hold its texts
+    /// (Description, or Name, and whatever else the table carries).
     /// </summary>
     public static class ResourceWrapper
     {
@@ -118,44 +119,41 @@ namespace MELRILIX.Pfx.MDS.ResourceWrapper
             return Items(lookupData).FirstOrDefault(i => string.Equals((string)i.Attribute("Code"), code, StringComparison.OrdinalIgnoreCase));
         }
 
+        private static string Text(XElement item)
+        {
+            return (string)item.Element("Description") ?? (string)item.Element("Name") ?? (string)item.Attribute("Code");
+        }
+
         /// <summary>
-        /// The text of a code; a code the table does not hold is its own text (null or empty stays as it is).
+        /// The text of a code; a code the table does not hold is its own text.
         /// </summary>
         public static string GetDescription(Enum lookupData, string code)
         {
             var item = code == null ? null : Find(lookupData, code);
-            return item == null ? code : (string)item.Attribute("Description") ?? code;
+            return item == null ? code : Text(item);
         }
 
         /// <summary>
-        /// Every code of a table with its text, sorted by text unless sorted is false (then in the data's order).
+        /// Every code of a table, in the data's order, with its text, or with its item's elements
+        /// as an XML fragment when asXml is true.
         /// </summary>
-        public static Dictionary<string, string> GetAllLookupDataValues(Enum lookupData, bool sorted = true)
+        public static Dictionary<string, string> GetAllLookupDataValues(Enum lookupData, bool asXml = false)
         {
-            var items = Items(lookupData).Select(i => new KeyValuePair<string, string>((string)i.Attribute("Code"), (string)i.Attribute("Description") ?? (string)i.Attribute("Code")));
-            if (sorted)
-            {
-                items = items.OrderBy(i => i.Value, StringComparer.CurrentCulture);
-            }
             var values = new Dictionary<string, string>();
-            foreach (var item in items)
+            foreach (var item in Items(lookupData))
             {
-                values[item.Key] = item.Value;
+                values[(string)item.Attribute("Code")] = asXml ? string.Concat(item.Elements().Select(e => e.ToString(SaveOptions.DisableFormatting))) : Text(item);
             }
             return values;
         }
 
         /// <summary>
-        /// A further text of a code (an attribute or child element of its item), or an empty string.
+        /// One text of a code (a child element of its item), or an empty string.
         /// </summary>
         public static string GetXMLNode(Enum lookupData, string code, string nodeName)
         {
             var item = Find(lookupData, code);
-            if (item == null)
-            {
-                return string.Empty;
-            }
-            return (string)item.Attribute(nodeName) ?? (string)item.Element(nodeName) ?? string.Empty;
+            return item == null ? string.Empty : (string)item.Element(nodeName) ?? string.Empty;
         }
     }
 }
