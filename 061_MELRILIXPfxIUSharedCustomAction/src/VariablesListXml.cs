@@ -85,7 +85,7 @@ namespace MELRILIX.Pfx.IUSharedCustomAction
             value = string.Empty;
             XDocument doc = XDocument.Load(_filePath);
 
-            // An exact, case-sensitive match on Name, unlike the substring match used for updates.
+            // An exact, case-sensitive match on Name, the same match that updates by Name use.
             IEnumerable<XAttribute> values = from node in doc.Descendants("ConfigVariable")
                                              where node.Attribute("Name").Value == nameAttribute
                                              select node.Attribute("value");

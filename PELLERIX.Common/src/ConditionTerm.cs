@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -111,10 +112,13 @@ namespace PELLERIX.Common
 						b = b is string s ? Enum.Parse(t, s, true) : Enum.ToObject(t, b);
 					else if (a is string)
 						b = Convert.ToString(b, CultureInfo.InvariantCulture);
+					else if (b is string text && !(a is IConvertible))
+						// TimeSpan, Guid, DateTimeOffset and the like: Convert.ChangeType cannot make them.
+						b = TypeDescriptor.GetConverter(t).ConvertFromInvariantString(text);
 					else
 						b = Convert.ChangeType(b, t, CultureInfo.InvariantCulture);
 				}
-				catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException || e is OverflowException)
+				catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException || e is OverflowException || e is NotSupportedException)
 				{
 					a = Convert.ToString(a, CultureInfo.InvariantCulture);
 					b = Convert.ToString(b, CultureInfo.InvariantCulture);

@@ -6,8 +6,9 @@ namespace MELRILIX.CommonUIFramework.Controls.PDFHelper.Tests
 {
     public class NiXPSHelperTests
     {
-        // The conversion fails here (no native NiXPS.dll, no kernel32 loader under Mono, no "MELRILIX Synelio"
-        // printer); an .xps left in the output folder by an earlier run must not make it report success.
+        // An .xps left in the output folder by an earlier run is removed first, so it cannot pass for this run's
+        // output; then the conversion stops at the native loader (Mono's kernel32 has no LoadLibrary), and that
+        // failure reaches the caller.
         [Fact]
         public void StaleOutputFromAnEarlierRunDoesNotReportSuccess()
         {
@@ -18,11 +19,9 @@ namespace MELRILIX.CommonUIFramework.Controls.PDFHelper.Tests
             bool hadFolder = Directory.Exists(folder);
             Directory.CreateDirectory(folder);
             File.WriteAllText(outputFile, "from an earlier run");
-            bool result = false;
             try
             {
-                Record.Exception(() => result = NiXPSHelper.ConvertAnyDocumentFormatToXps(input, out _));
-                Assert.False(result);
+                Assert.Throws<EntryPointNotFoundException>(() => NiXPSHelper.ConvertAnyDocumentFormatToXps(input, out _));
                 Assert.False(File.Exists(outputFile));
             }
             finally

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.Serialization;
 using PELLERIX.Common;
 using Xunit;
 
@@ -31,18 +32,23 @@ public class FilterTests
 	}
 
 	[Fact]
-	public void ItemFilterConditionReadsTheItemWrapper()
+	public void RowItemFilterKeepsTheItemsThatMeetTheManagersCondition()
 	{
-		// RowData.ItemFilter evaluates ItemFilterCondition on each ItemData.
-		ConditionTerm condition = ConditionTerm.FromString("Data.Kind = 'repair' and Start >= '2024-05-01' and not IsLocked");
+		// The manager is made without its constructor (its refresh timer and the row's refresh
+		// need the WPF dispatcher); the row takes the parsed condition as its handler would.
+		object manager = FormatterServices.GetUninitializedObject(Part.GetType("OBMENO.Controls.TimelineControls.DataManager", true));
+		object row = New("RowData", manager, new object());
+		row.GetType().GetField("currentFilterCondition", BindingFlags.Instance | BindingFlags.NonPublic)
+			.SetValue(row, ConditionTerm.FromString("Data.Kind = 'repair' and Start >= '2024-05-01' and Length > '20:00:00' and not IsLocked"));
+		MethodInfo filter = row.GetType().GetMethod("ItemFilter", BindingFlags.Instance | BindingFlags.NonPublic);
 		object members = New("NestedDataManager");
 		Set(members, "ItemStartMember", "From");
 		Set(members, "ItemEndMember", "To");
-		object inMay = New("ItemData", members, new Job { Kind = "Repair", From = new DateTime(2024, 5, 3), To = new DateTime(2024, 5, 4) });
-		object inApril = New("ItemData", members, new Job { Kind = "Repair", From = new DateTime(2024, 4, 3), To = new DateTime(2024, 4, 4) });
+		Func<DateTime, DateTime, bool> keeps = (from, to) => (bool)filter.Invoke(row, new[] { New("ItemData", members, new Job { Kind = "Repair", From = from, To = to }) });
 
-		Assert.True(condition.Eval(inMay));
-		Assert.False(condition.Eval(inApril));
+		Assert.True(keeps(new DateTime(2024, 5, 3), new DateTime(2024, 5, 4, 1, 0, 0)));
+		Assert.False(keeps(new DateTime(2024, 5, 3), new DateTime(2024, 5, 3, 19, 0, 0)));
+		Assert.False(keeps(new DateTime(2024, 4, 3), new DateTime(2024, 4, 5)));
 	}
 
 	[Theory]

@@ -13,6 +13,7 @@ public class ConditionTermTests
 		public int Priority { get; set; }
 		public State State { get; set; }
 		public DateTime? Due { get; set; }
+		public TimeSpan Length { get; set; }
 		public bool IsPinned { get; set; }
 		public Order Parent { get; set; }
 		public List<string> Tags { get; } = new List<string>();
@@ -24,8 +25,9 @@ public class ConditionTermTests
 		Priority = 3,
 		State = State.Open,
 		Due = new DateTime(2024, 5, 10),
+		Length = TimeSpan.FromHours(25),
 		Parent = new Order { Name = "Plant" },
-		Tags = { "urgent" },
+		Tags = { "urgent", "It's" },
 	};
 
 	static bool Eval(string condition) => ConditionTerm.FromString(condition).Eval(Sample);
@@ -56,6 +58,7 @@ public class ConditionTermTests
 	[InlineData("State = 1", false)]                                  // enum by number
 	[InlineData("State = 'open'", true)]                              // enum by name, any case
 	[InlineData("Due > '2024-05-01' and Due <= '2024-05-10'", true)]  // dates from text
+	[InlineData("Length > '20:00:00'", true)]                        // a TimeSpan from text, not compared as text
 	[InlineData("Name = 'PUMP REPAIR'", true)]
 	[InlineData("Name like 'pump*'", true)]
 	[InlineData("Name like '%rep%'", true)]
@@ -63,7 +66,7 @@ public class ConditionTermTests
 	[InlineData("Name like 'Pump?Repair'", true)]
 	[InlineData("Name contains 'REP'", true)]
 	[InlineData("Tags[0] = 'urgent'", true)]
-	[InlineData("Name = 'It''s'", false)]
+	[InlineData("Tags[1] = 'It''s'", true)]                           // a doubled quote stands for one
 	public void Comparisons(string condition, bool expected)
 	{
 		Assert.Equal(expected, Eval(condition));
