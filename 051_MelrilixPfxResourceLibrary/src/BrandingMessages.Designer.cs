@@ -27,9 +27,11 @@ namespace Melrilix.Pfx.ResourceLibrary {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                // Each getter reads this property before its resourceCulture argument, so reading Culture
-                // here applies ProductCultureName from the first lookup on.
-                resourceCulture = Culture;
+                // Each getter reads this property before its resourceCulture argument, so the first
+                // lookup applies ProductCultureName, unless Culture was set; without the setting the
+                // UI culture stays.
+                if (resourceCulture == null && System.Configuration.ConfigurationManager.AppSettings["ProductCultureName"] != null)
+                    resourceCulture = Culture;
                 if (System.Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["OPInstall"]))
                 {
                     global::System.Reflection.Assembly assemblyOP = global::System.Reflection.Assembly.Load(resourceAssembly);

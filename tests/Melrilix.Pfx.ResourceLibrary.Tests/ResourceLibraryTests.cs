@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Resources;
 using Melrilix.Pfx.ResourceLibrary;
 using Xunit;
@@ -23,16 +24,18 @@ namespace Melrilix.Pfx.ResourceLibrary.Tests
 
     public class BrandingMessagesTests
     {
-        // Each case starts the library afresh in its own application domain, reading its own config file.
-        static object[] Start(string opInstall, string productCulture)
+        // Each case starts the library afresh in its own application domain, reading its own config file;
+        // productCulture null leaves the setting out, explicitCulture is set on BrandingMessages.Culture first.
+        static object[] Start(string opInstall, string productCulture, string explicitCulture = null)
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<configuration><appSettings><add key='OPInstall' value='" + opInstall
-                + "'/><add key='ProductCultureName' value='" + productCulture + "'/></appSettings></configuration>");
+            File.WriteAllText(file, "<configuration><appSettings><add key='OPInstall' value='" + opInstall + "'/>"
+                + (productCulture == null ? "" : "<add key='ProductCultureName' value='" + productCulture + "'/>") + "</appSettings></configuration>");
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file };
             AppDomain domain = AppDomain.CreateDomain("branding", null, setup);
             try
             {
+                domain.SetData("explicit", explicitCulture);
                 domain.DoCallBack(ReadBranding);
                 return (object[])domain.GetData("result");
             }
@@ -43,30 +46,35 @@ namespace Melrilix.Pfx.ResourceLibrary.Tests
             }
         }
 
+        // Reads one text twice, and tells which cultures' resources the lookups loaded.
         static void ReadBranding()
         {
-            string text = BrandingMessages.QAT_Dashboard;
+            string explicitCulture = (string)AppDomain.CurrentDomain.GetData("explicit");
+            if (explicitCulture != null)
+                BrandingMessages.Culture = new CultureInfo(explicitCulture);
+            string text = BrandingMessages.QAT_Dashboard + BrandingMessages.QAT_Dashboard;
             ResourceManager manager = BrandingMessages.ResourceManager;
-            CultureInfo product = new CultureInfo(ConfigurationManager.AppSettings["ProductCultureName"]);
-            AppDomain.CurrentDomain.SetData("result", new object[] { text, manager.BaseName, manager.GetResourceSet(product, false, false) != null });
+            Func<string, bool> loaded = name => manager.GetResourceSet(new CultureInfo(name), false, false) != null;
+            AppDomain.CurrentDomain.SetData("result", new object[] { text, manager.BaseName, loaded("fr-FR"), loaded("de-DE") });
         }
 
         [Fact]
         public void OPInstallSwitchesToTheOPBrandingResources()
         {
             object[] op = Start("true", "en-US");
-            Assert.Equal("QAT_Dashboard", op[0]);
+            Assert.Equal("QAT_DashboardQAT_Dashboard", op[0]);
             Assert.Equal("Melrilix.Pfx.BrandingCommonResources.BrandingResourcesOP", op[1]);
             object[] saas = Start("false", "en-US");
-            Assert.Equal("QAT_Dashboard", saas[0]);
             Assert.Equal("Melrilix.Pfx.BrandingCommonResources.BrandingResources", saas[1]);
         }
 
         [Fact]
-        public void ProductCultureNameAppliesFromTheFirstLookup()
+        public void ProductCultureNameAppliesFromTheFirstLookupUnlessCultureIsSet()
         {
-            // The first text read already looked its resources up in the product culture.
-            Assert.True((bool)Start("false", "fr-FR")[2]);
+            Assert.Equal(new object[] { true, false }, Start("false", "fr-FR").Skip(2));
+            Assert.Equal(new object[] { false, true }, Start("false", "fr-FR", "de-DE").Skip(2));
+            // A host without the setting reads its texts in the UI culture.
+            Assert.Equal(new object[] { "QAT_DashboardQAT_Dashboard", false, false }, Start("false", null).Where((v, i) => i != 1));
         }
     }
 }
