@@ -634,6 +634,18 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                         }
                     }
 
+                    // The hotfix plug-ins look for Word (DocPIA) and Excel (VSTO) of 2007, 2010 and 2013,
+                    // each known by its InstallRoot Path value.
+                    int application = Array.IndexOf(new[] { 12, 14, 15 }, officeVersion);
+                    if (application >= 0 && CheckInstallPathRegistryEntry(officeVersion + ".0"))
+                    {
+                        dicOfficeTypes.Add(new[] { OfficeType.Word2007, OfficeType.Word2010, OfficeType.Word2013 }[application], true);
+                    }
+                    if (application >= 0 && CheckInstallPathRegistryEntry(officeVersion + ".0", "Excel"))
+                    {
+                        dicOfficeTypes.Add(new[] { OfficeType.EXCEL2007, OfficeType.EXCEL2010, OfficeType.EXCEL2013 }[application], true);
+                    }
+
                     if (officeVersion.Equals(16))
                     {
                         RegistryKey officeVersion2016OutlookRegkey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\16.0\Outlook", false);
@@ -677,21 +689,21 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
             return ((string.IsNullOrEmpty(pa) || String.Compare(pa, 0, "x86", 0, 3, true) == 0) ? 32 : 64);
         }
 
-        private static bool CheckInstallPathRegistryEntry(string version)
+        private static bool CheckInstallPathRegistryEntry(string version, string application = "Word")
         {
             RegistryKey root = Registry.LocalMachine;
 
             bool isExists = false;
             string subKeyPath = String.Empty;
             // On a 64-bit process the 32-bit Office view under Wow6432Node is checked, so a 64-bit
-            // Word install is not seen.
+            // Word or Excel install is not seen.
             if (getOSArchitecture() == 32)
             {
-                subKeyPath = @"SOFTWARE\Microsoft\Office\" + version + @"\Word\InstallRoot";
+                subKeyPath = @"SOFTWARE\Microsoft\Office\" + version + @"\" + application + @"\InstallRoot";
             }
             else if (getOSArchitecture() == 64)
             {
-                subKeyPath = @"SOFTWARE\Wow6432Node\Microsoft\Office\" + version + @"\Word\InstallRoot";
+                subKeyPath = @"SOFTWARE\Wow6432Node\Microsoft\Office\" + version + @"\" + application + @"\InstallRoot";
             }
             // OpenSubKey returns null for a missing key, handled just below; the key is never
             // closed here.
@@ -765,7 +777,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         {
             // The ProgID lookup is only a first check; with no COM registration, any numeric
             // Office key for the current user still counts as installed.
-            Type type = System.Type.GetTypeFromProgID("Outlook.Application", false);
+            Type type = null;
+            // Mono has no COM activation and throws here; the registry check then decides.
+            try { type = System.Type.GetTypeFromProgID("Outlook.Application", false); } catch (NotImplementedException) { }
             if (type == null && GetOfficeVersion().Count > 0)
             {
                 return true;

@@ -42,6 +42,24 @@ namespace HotfixPlugins.Tests
         }
 
         [Fact]
+        public void TheDetectorNamesWordAndExcelSoDocPiaAndVstoSeeThem()
+        {
+            // Office 2010 for this user, with Word and Excel, and neither the Word PIA nor the 32-bit add-in runtime.
+            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\14.0").Close();
+            foreach (var application in new[] { "Word", "Excel" })
+                using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Office\14.0\" + application + @"\InstallRoot"))
+                    key.SetValue("Path", @"C:\Office14\");
+            var hotfix = _env.Metadata("Word2010");
+            hotfix.ProcessorArchitecture = "32";
+            hotfix.InstalledOfficeVersions = Utility.GetInstalledMsOffice();
+
+            Assert.Equal(new[] { OfficeType.Office2010, OfficeType.Word2010, OfficeType.EXCEL2010 }, hotfix.InstalledOfficeVersions.Keys.ToArray());
+            Assert.False(new DocPIAHotfix.DocPIAHotfix { HotfixMetaData = hotfix }.IsInstalled());
+            Assert.False(hotfix.InstalledOfficeVersions[OfficeType.Word2010]);
+            Assert.False(new VSTOHotfix.VSTOHotfix { HotfixMetaData = hotfix }.IsInstalled());
+        }
+
+        [Fact]
         public void DocPiaExecuteRunsTheMsiOnceForWord()
         {
             var hotfix = _env.Metadata("Excel2007", "Word2013");
