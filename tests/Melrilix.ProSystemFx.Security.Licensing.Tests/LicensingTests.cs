@@ -150,6 +150,12 @@ namespace Melrilix.ProSystemFx.Security.Licensing.Tests
             licences.AssignProduct(staff[1], products[0]);
             licences.AssignProduct(staff[0], products[1]);
             licences.UnAssignProduct(staff[1], products[1]);
+            // Ann holds no Docs licence, so there is nothing to free and no row is added.
+            var rows = (List<ProductStaffLicenseDetails>)typeof(ManipulateStaffAndLicense)
+                .GetField("objlstProductStaffLicenseDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            int count = rows.Count;
+            licences.UnAssignProduct(staff[0], products[1]);
+            Assert.Equal(count, rows.Count);
 
             products = licences.GetProductAndStaffs();
             Assert.Equal(new[] { "Ann", "Bob" }, products[0].Staffs.Select(s => s.StaffName));

@@ -478,10 +478,11 @@ namespace Melrilix.ProSystemFx.Security.Licensing.Proxy
                     objProductStaffLicenseDetails.ProductId = prodId;
                     objProductStaffLicenseDetails.ProductName = prodName;
                     objProductStaffLicenseDetails.Quantity = prodQuantity;
+                    // Only a matching row frees a licence; with no match nothing is added.
+                    objlstProductStaffLicenseDetails.Add(objProductStaffLicenseDetails);
                     break;
                 }
             }
-            objlstProductStaffLicenseDetails.Add(objProductStaffLicenseDetails);
         }
 
         /// <summary>
