@@ -81,6 +81,38 @@ namespace MELRILIX.Infrastructure.Tests
             }
         }
 
+        [Fact]
+        public void ReconfigureChannelRetryOnce_calls_again_on_a_fresh_channel_after_a_communication_failure_but_not_after_a_fault()
+        {
+            var service = new FlakyEcho { Failures = 1 };
+            var host = new ServiceHost(service);
+            host.AddServiceEndpoint(typeof(IEcho), new BasicHttpBinding(), new Uri("http://127.0.0.1:18731/echo"));
+            host.Open();
+            try
+            {
+                // The service's own fault goes to the caller after one call.
+                Assert.Throws<FaultException<PfxTransientServerFault>>(() => ServiceClientWrapper.UseService<IEcho, string>("", e => e.Echo("x"), "echo",
+                    ServiceClientWrapper.ActionBehavior.ReconfigureChannelRetryOnce));
+                Assert.Equal(1, service.Calls);
+
+                var channels = new System.Collections.Generic.List<IEcho>();
+                string reply = ServiceClientWrapper.UseService<IEcho, string>("", e =>
+                {
+                    channels.Add(e);
+                    if (channels.Count == 1) throw new EndpointNotFoundException("no endpoint");
+                    return e.Echo("hello");
+                }, "echo", ServiceClientWrapper.ActionBehavior.ReconfigureChannelRetryOnce);
+                Assert.Equal("hello", reply);
+                Assert.Equal(2, channels.Count);
+                Assert.NotSame(channels[0], channels[1]);
+                Assert.All(channels, c => Assert.Equal(CommunicationState.Closed, ((IClientChannel)c).State));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
         private static Func<string> FailingTimes(int failures, Exception error, Counter counter)
         {
             return () => { if (++counter.Calls <= failures) throw error; return "done"; };

@@ -43,8 +43,10 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
         private static IServiceClientFactory serviceClientFactory = new ServiceClientFactory();
 
         /// <summary>
-        /// Retry asks before retrying and SilentRetry retries without asking. NoRetry,
-        /// RetryAndShowProgress, ReconfigureChannelRetryOnce and any other value call once, with no catch.
+        /// Retry asks before retrying and SilentRetry retries without asking.
+        /// ReconfigureChannelRetryOnce, where the wrapper takes the channel from its factory, calls
+        /// once more on a fresh channel after a communication failure. NoRetry,
+        /// RetryAndShowProgress and any other value call once, with no catch.
         /// </summary>
         public enum ActionBehavior
         {
@@ -70,7 +72,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
         public static TReturn UseService<TChannel, TReturn>(string endpointName, Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, int MaxRetry = 3, int initialIntervalSeconds = 15, int retryIncrementSeconds = 15)
         {
             TChannel channel = serviceClientFactory.GetInstance<TChannel>(endpointName);
-            return UseService<TChannel, TReturn>(code, actionInfo, actionBehavior, MaxRetry, initialIntervalSeconds, retryIncrementSeconds, channel, string.Empty);
+            return UseService<TChannel, TReturn>(code, actionInfo, actionBehavior, MaxRetry, initialIntervalSeconds, retryIncrementSeconds, channel, string.Empty, endpointName);
         }
 
         public static TReturn UseService<TChannel, TReturn>(Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, int MaxRetry = 3, int initialIntervalSeconds = 15, int retryIncrementSeconds = 15)
@@ -82,7 +84,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
         public static TReturn UseService<TChannel, TReturn>(string endpointName, Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, string retryConfirmationMsg, int MaxRetry = 3, int initialIntervalSeconds = 15, int retryIncrementSeconds = 15)
         {
             TChannel channel = serviceClientFactory.GetInstance<TChannel>(endpointName);
-            return UseService<TChannel, TReturn>(code, actionInfo, actionBehavior, MaxRetry, initialIntervalSeconds, retryIncrementSeconds, channel, retryConfirmationMsg);
+            return UseService<TChannel, TReturn>(code, actionInfo, actionBehavior, MaxRetry, initialIntervalSeconds, retryIncrementSeconds, channel, retryConfirmationMsg, endpointName);
         }
 
         /// <summary>
@@ -102,7 +104,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
         /// This method uses a MessageBox, it should not be used going forward!,
         /// Please use the override with ShouldRetry/RetryConfirmationMsg
         /// </remarks>
-        private static TReturn UseService<TChannel, TReturn>(Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, int MaxRetry, int initialIntervalSeconds, int retryIncrementSeconds, TChannel channel, string retryConfirmationMsg)
+        private static TReturn UseService<TChannel, TReturn>(Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, int MaxRetry, int initialIntervalSeconds, int retryIncrementSeconds, TChannel channel, string retryConfirmationMsg, string endpointName = "")
         {
             // Calls code once. When PfxServiceTransientErrorDetectionStrategy judges the failure
             // transient, Retry asks first and SilentRetry goes straight to RetryAction on the same
@@ -154,6 +156,22 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                         }
                         else
                             throw;
+                    }
+                }
+                else if (actionBehavior == ActionBehavior.ReconfigureChannelRetryOnce)
+                {
+                    try
+                    {
+                        returnValue = code(channel);
+                    }
+                    catch (CommunicationException ex) when (!(ex is FaultException))
+                    {
+                        // Unreachable endpoints and broken connections (EndpointNotFoundException
+                        // among them), not the service's own faults: the channel is dropped and
+                        // the call made once more on a fresh one, which the finally closes.
+                        ((IClientChannel)channel).Abort();
+                        channel = serviceClientFactory.GetInstance<TChannel>(endpointName);
+                        returnValue = code(channel);
                     }
                 }
                 else

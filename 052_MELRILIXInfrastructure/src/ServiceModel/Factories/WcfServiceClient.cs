@@ -13,23 +13,41 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
     /// </summary>
     internal sealed class WcfServiceClient<TServiceContract> : IServiceClient
     {
-        private readonly ChannelFactory<TServiceContract> channelFactory;
+        private readonly string endpointName;
+        private ChannelFactory<TServiceContract> channelFactory;
 
         public WcfServiceClient(string endpointName)
+        {
+            this.endpointName = endpointName;
+            channelFactory = CreateChannelFactory();
+        }
+
+        private ChannelFactory<TServiceContract> CreateChannelFactory()
         {
             var endpoint = EnvironmentManager.GetEndpointInfo(typeof(TServiceContract).Name, endpointName ?? string.Empty);
             if (endpoint == null)
                 throw new InvalidOperationException(string.Format(System.Globalization.CultureInfo.InvariantCulture,
                     "No clientservicemodel endpoint is configured for contract {0} and name '{1}'.", typeof(TServiceContract).Name, endpointName));
 
-            channelFactory = new ChannelFactory<TServiceContract>(EnvironmentManager.GetBinding(endpoint), EnvironmentManager.GetEndpointAddress(endpoint));
+            var factory = new ChannelFactory<TServiceContract>(EnvironmentManager.GetBinding(endpoint), EnvironmentManager.GetEndpointAddress(endpoint));
             foreach (var behavior in EnvironmentManager.GetEndpointBehaviors(endpoint))
-                channelFactory.Endpoint.Behaviors.Add(behavior);
+                factory.Endpoint.Behaviors.Add(behavior);
+            return factory;
         }
 
         public IChannel Channel
         {
-            get { return (IChannel)channelFactory.CreateChannel(); }
+            get
+            {
+                try { return (IChannel)channelFactory.CreateChannel(); }
+                catch (ObjectDisposedException)
+                {
+                    // Under Mono, aborting a channel aborts the factory's transport with it: the
+                    // factory is built again from the configuration.
+                    channelFactory = CreateChannelFactory();
+                    return (IChannel)channelFactory.CreateChannel();
+                }
+            }
         }
 
         public void Dispose()
