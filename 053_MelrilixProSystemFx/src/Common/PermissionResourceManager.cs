@@ -22,10 +22,10 @@ namespace Melrilix.ProSystemFx.Common
 			{
 				// The satellite assembly is looked up beside the executing assembly, not in the
 				// application base directory.
-				string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
+				string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 				m_resourceManager = new System.Resources.ResourceManager(BaseName,
-					Assembly.LoadFrom(path + SatelliteAssemblyName));
+					Assembly.LoadFrom(Path.Combine(path, SatelliteAssemblyName)));
 			}
 
 			string message = m_resourceManager.GetString(errMessage);
