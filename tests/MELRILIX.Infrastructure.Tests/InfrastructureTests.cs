@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Threading.Tasks;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -57,6 +60,51 @@ namespace MELRILIX.Infrastructure.Tests
             Assert.Equal(System.ServiceModel.TransferMode.Streamed, https.TransferMode);
             Assert.IsType<CookieManagerEndpointBehavior>(EnvironmentManager.GetEndpointBehaviors(calc)[0]);
             Assert.Single(EnvironmentManager.GetEndpointBehaviors(plain));
+        }
+    }
+
+    public class CompressionTests
+    {
+        [Fact]
+        public void A_compressing_endpoint_sends_its_messages_gzipped_and_its_service_reads_them()
+        {
+            var endpoint = EnvironmentManager.GetEndpointInfo("IEcho", "zip");
+            var address = EnvironmentManager.GetEndpointAddress(endpoint).Uri;
+            string text = string.Concat(Enumerable.Repeat("compress me ", 500));
+            Func<string> call = () => ServiceClientWrapper.UseService<IEcho, string>("zip", e => e.Echo(text), "echo", ServiceClientWrapper.ActionBehavior.NoRetry);
+
+            // What goes on the wire, caught before any service listens there.
+            byte[] sent;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(address + "/");
+                listener.Start();
+                var request = listener.GetContextAsync();
+                var failed = Task.Run(() => Record.Exception(() => call()));
+                var context = request.Result;
+                var body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                context.Response.StatusCode = 500;
+                context.Response.Close();
+                Assert.NotNull(failed.Result);
+                sent = body.ToArray();
+            }
+            Assert.True(sent.Length < text.Length / 10);
+            using (var unzip = new GZipStream(new MemoryStream(sent), CompressionMode.Decompress))
+            using (var plain = new StreamReader(unzip))
+                Assert.Contains("compress me compress me", plain.ReadToEnd());
+
+            var host = new ServiceHost(new FlakyEcho());
+            host.AddServiceEndpoint(typeof(IEcho), EnvironmentManager.GetBinding(endpoint), address);
+            host.Open();
+            try
+            {
+                Assert.Equal(text, call());
+            }
+            finally
+            {
+                host.Close();
+            }
         }
     }
 
