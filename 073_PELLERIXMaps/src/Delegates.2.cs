@@ -9,9 +9,5 @@ namespace PELLERIX.Maps
 
 namespace PELLERIX.Maps.GeoObjects
 {
-  /// <summary>
-  /// Called with the collection before it is cleared.
-  /// </summary>
-  public delegate void ListClearingHandler<T>(ObservableCollectionEx<T> collection);
   public delegate void RadiusChangedEventHandler(object sender, double oldRadius, double newRadius);
 }

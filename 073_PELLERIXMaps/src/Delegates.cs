@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using WelnoTor = PELLERIXMapBaseDll.WelnoTor;
+using WelnoTor;
 
 namespace PELLERIX.Maps
 {

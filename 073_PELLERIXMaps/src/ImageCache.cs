@@ -441,10 +441,10 @@ namespace PELLERIX.Maps
 							if (iti.OverlayURL != null)
 							{
 								// Verbindung herstellen
-								HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(iti.OverlayURL);
-								req.Timeout = 5000;
-								req.UserAgent = "Mozilla/5.0 (Windows NT x.y; rv:10.0) Gecko/20100101 Firefox/10.0";
-								resp = (HttpWebResponse)req.GetResponse();
+								HttpWebRequest overlayReq = (HttpWebRequest)HttpWebRequest.Create(iti.OverlayURL);
+								overlayReq.Timeout = 5000;
+								overlayReq.UserAgent = "Mozilla/5.0 (Windows NT x.y; rv:10.0) Gecko/20100101 Firefox/10.0";
+								resp = (HttpWebResponse)overlayReq.GetResponse();
 
 								// Bildstream holen
 								long filesize = resp.ContentLength;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using PELLERIX.Maps.GeoObjects;
-using WelnoTor = PELLERIXMapBaseDll.WelnoTor;
+using WelnoTor;
 
 namespace PELLERIX.Maps
 {

@@ -31,7 +31,7 @@ namespace PELLERIX.Maps
             // the REST service is touched.
             if (BingMapsKey != "")
             {
-                foreach (MapStyle mapStyle in mapStyles)
+                foreach (MapStyle mapStyle in new[] { MapStyle.Aerial, MapStyle.AerialWithLabelsOnDemand, MapStyle.RoadOnDemand })
                 {
                     // This stays true when the cache file is missing, stale or cannot be read. Any
                     // exception thrown while reading it is swallowed, so the style falls through
@@ -318,7 +318,7 @@ namespace PELLERIX.Maps
                         // Hybrid is a satellite session with a roadmap overlay and Scale off. It
                         // has its own cache file, so it does not share the plain satellite
                         // session.
-                        gos = RestServices.CreateGoogleSession(GoogleApiKey, "satellite", MapCulture, MapRegion, layerOverlay: new string[] { "layerRoadmap" }, Scale: false);
+                        gos = RestServices.CreateGoogleSession(GoogleApiKey, "satellite", MapCulture, MapRegion, layerTypes: new string[] { "layerRoadmap" }, overlay: false);
                         Caching.SetTempFile(fn, System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(gos)));
                     }
                 }
@@ -349,7 +349,7 @@ namespace PELLERIX.Maps
                     }
                     if (gos == null || gos.expiry < System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 7200) //2 Std nach Ablauf holen
                     {
-                        gos = RestServices.CreateGoogleSession(GoogleApiKey, "terrain", MapCulture, MapRegion, layerOverlay: new string[] { "layerRoadmap" }, Scale: false);
+                        gos = RestServices.CreateGoogleSession(GoogleApiKey, "terrain", MapCulture, MapRegion, layerTypes: new string[] { "layerRoadmap" }, overlay: false);
                         Caching.SetTempFile(fn, System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(gos)));
                     }
                 }

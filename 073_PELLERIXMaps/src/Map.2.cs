@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
+using Point = System.Windows.Point;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -30,6 +31,15 @@ namespace PELLERIX.Maps
         static Map()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(Map), new FrameworkPropertyMetadata(typeof(Map)));
+            CurrentMouseActionProperty = DependencyProperty.Register(nameof(CurrentMouseAction), typeof(MouseAction), typeof(Map), new PropertyMetadata(MouseAction.MoveMap));
+            CurrentMousePosGeoPropertyKey = DependencyProperty.RegisterReadOnly(nameof(CurrentMousePosGeo), typeof(WelnoTor.Point2D), typeof(Map), new PropertyMetadata(new WelnoTor.Point2D()));
+            MapLayerConfigPropertyKey = DependencyProperty.RegisterReadOnly(nameof(MapLayerConfig), typeof(MapLayerConfig), typeof(Map), new PropertyMetadata(null));
+            SelectedMapLayerProperty = DependencyProperty.Register(nameof(SelectedMapLayer), typeof(MapLayer), typeof(Map), new PropertyMetadata(null, SelectedMapLayerPropertyChanged));
+            ZoomLevelProperty = DependencyProperty.Register(nameof(ZoomLevel), typeof(double), typeof(Map), new PropertyMetadata(1.0, ZoomLevelPropertyChanged));
+            ZoomProperty = DependencyProperty.Register(nameof(Zoom), typeof(double), typeof(Map), new PropertyMetadata(1.0, ZoomPropertyChanged));
+            MapAngleProperty = DependencyProperty.Register(nameof(MapAngle), typeof(double), typeof(Map), new PropertyMetadata(0.0, MapAnglePropertyChanged));
+            MapCenterGeoProperty = DependencyProperty.Register(nameof(MapCenterGeo), typeof(WelnoTor.Point2D), typeof(Map), new PropertyMetadata(new WelnoTor.Point2D(), MapCenterGeoPropertyChanged));
+            SelectedSearchResultProperty = DependencyProperty.Register(nameof(SelectedSearchResult), typeof(GeoObject), typeof(Map), new PropertyMetadata(null, SelectedSearchResultPropertyChanged));
         }
 
 

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows;
+using Point = System.Windows.Point;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;

@@ -892,9 +892,9 @@ namespace PELLERIX.Maps
 			get { return _heightProfile; }
 		}
 
-		public GeoObject SelectedObjectWZ
+		public bool SelectedObjectWZ
 		{
-			get { return (GeoObject)GetValue(SelectedObjectWZProperty); }
+			get { return (bool)GetValue(SelectedObjectWZProperty); }
 			set { SetValue(SelectedObjectWZProperty, value); }
 		}
 

@@ -12,7 +12,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Xml.Serialization;
-using WelnoTor = WelnoTorPCL;
+using WelnoTor;
 using PELLERIX.Maps.GeoObjects;
 using PELLERIX.Maps.UserControls.Maps;
 using GeoJSON.Net.Geometry;
@@ -252,12 +252,12 @@ namespace PELLERIX.Maps
         /// Each style fills {0} and {1} of its URL template with string.Format-style placeholders.
         /// Only the first style passes the extra true argument.
         /// </summary>
-        static MapStyle[] mapStyles = [
-            new MapStyle("r", "https://{0}.www.bing.com/maps/Route/h{1}?dir=0&lbl=l1&stl=h&shading=hill&n=z&$cp&$ms&$imo&$ty&$xd",true),
-            new MapStyle("h", "https://{0}.www.bing.com/maps/Aerial/h{1}?g=1&prx=1"),
-            new MapStyle("a", "https://ak.dynamic.t{0}.tiles.virtualearth.net/comp/ch/{1}?mkt=en-us&it=A&shading=hill&n=z"),
-            new MapStyle("s", "https://t{0}.ssl.ak.dynamic.tiles.virtualearth.net/comp/ch/{1}?mkt=en-us&it=A&shading=hill&n=z"),
-            new MapStyle("at", "https://t{0}.tiles.virtualearth.net/tiles/at{1}?g=1")
+        static MapTileStyle[] mapStyles = [
+            new MapTileStyle("r", "https://{0}.www.bing.com/maps/Route/h{1}?dir=0&lbl=l1&stl=h&shading=hill&n=z&$cp&$ms&$imo&$ty&$xd",true),
+            new MapTileStyle("h", "https://{0}.www.bing.com/maps/Aerial/h{1}?g=1&prx=1"),
+            new MapTileStyle("a", "https://ak.dynamic.t{0}.tiles.virtualearth.net/comp/ch/{1}?mkt=en-us&it=A&shading=hill&n=z"),
+            new MapTileStyle("s", "https://t{0}.ssl.ak.dynamic.tiles.virtualearth.net/comp/ch/{1}?mkt=en-us&it=A&shading=hill&n=z"),
+            new MapTileStyle("at", "https://t{0}.tiles.virtualearth.net/tiles/at{1}?g=1")
             ];
 
         /// <summary>
@@ -610,9 +610,9 @@ namespace PELLERIX.Maps
         #region Routed Events
 
         // user wants to create an object for a new position
-        public static readonly RoutedEvent NewGeoObjectEvent = EventManager.RegisterRoutedEvent("NewGeoObject", RoutingStrategy.Bubble, typeof(EventHandler<MapEventArgs>), typeof(MapPanel));
-        public static readonly RoutedEvent DeleteGeoObjectEvent = EventManager.RegisterRoutedEvent("DeleteGeoObject", RoutingStrategy.Bubble, typeof(EventHandler<MapEventArgs>), typeof(MapPanel));
-        public static readonly RoutedEvent SetObjectPositionEvent = EventManager.RegisterRoutedEvent("NewPosition", RoutingStrategy.Bubble, typeof(EventHandler<MapEventArgs>), typeof(MapPanel));
+        public static readonly RoutedEvent NewGeoObjectEvent = EventManager.RegisterRoutedEvent("NewGeoObject", RoutingStrategy.Bubble, typeof(RoutedNewGeoObjectEventHandler), typeof(MapPanel));
+        public static readonly RoutedEvent DeleteGeoObjectEvent = EventManager.RegisterRoutedEvent("DeleteGeoObject", RoutingStrategy.Bubble, typeof(RoutedDeleteGeoObjectEventHandler), typeof(MapPanel));
+        public static readonly RoutedEvent SetObjectPositionEvent = EventManager.RegisterRoutedEvent("NewPosition", RoutingStrategy.Bubble, typeof(RoutedSetObjectPositionEventHandler), typeof(MapPanel));
 
         #endregion
 
@@ -665,7 +665,7 @@ namespace PELLERIX.Maps
             }
         }));
 
-        public static readonly RoutedEvent SelectedObjectChangedEvent = EventManager.RegisterRoutedEvent("SelectedObjectChanged", RoutingStrategy.Bubble, typeof(EventHandler<MapEventArgs>), typeof(MapPanel));
+        public static readonly RoutedEvent SelectedObjectChangedEvent = EventManager.RegisterRoutedEvent("SelectedObjectChanged", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<GeoObject>), typeof(MapPanel));
 
 
         /// <summary>

@@ -23,6 +23,6 @@ namespace PELLERIX.Maps
         pps,
     }
 
-    public enum MouseAction { MoveMap, AddPointBegin, AddPointEnd, AddPointBetween, NewPoint, NewTextPoint, AddRoutePoint, RangeSelection, NewSign, NewCircle, SetPosition, NewLine, NewPolygon, NewPushpin, NewRouteNetwork, NewImagePoint };
+    public enum MouseAction { MoveMap, AddPointBegin, AddPointEnd, AddPointBetween, NewPoint, NewTextPoint, AddRoutePoint, RangeSelection, NewSign, NewCircle, SetPosition, NewLine, NewPolygon, NewPushpin, NewRouteNetwork, NewImagePoint, None = MoveMap };
     public enum MapStyle { Aerial, AerialWithLabels, Birdseye, BirdseyeWithLabels, Road, AerialWithLabelsOnDemand, RoadOnDemand };
 }

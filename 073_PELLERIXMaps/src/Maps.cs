@@ -771,11 +771,11 @@ namespace PELLERIX.Maps
 		}
 
 		[System.ComponentModel.Category("Maps")]
-		public GeoObject SelectedSearchResultZoomTo
+		public bool SelectedSearchResultZoomTo
 		{
 			get
 			{
-				return (GeoObject)GetValue(SelectedSearchResultZoomToProperty);
+				return (bool)GetValue(SelectedSearchResultZoomToProperty);
 			}
 			set
 			{

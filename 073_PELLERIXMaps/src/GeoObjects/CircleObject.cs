@@ -209,7 +209,7 @@ namespace PELLERIX.Maps.GeoObjects
                 {
                     // A press only counts when no other map mouse action is running and the cursor
                     // is over this object. It is marked handled so the map does not pan as well.
-                    if ((e.ButtonState == MouseButtonState.Pressed) && (_map.CurrentMouseAction == MapMouseAction.None) && this.IsMouseOver)
+                    if ((e.ButtonState == MouseButtonState.Pressed) && (_map.CurrentMouseAction == MouseAction.None) && this.IsMouseOver)
                     {
                         _map.SelectedObject = this;
                         _mouseDown = true;

@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using WelnoTor = PELLERIX.Geometry.Geo;
+using WelnoTor;
 
 namespace PELLERIX.Maps.GeoObjects
 {

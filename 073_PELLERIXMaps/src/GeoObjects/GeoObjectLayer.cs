@@ -15,7 +15,7 @@ namespace PELLERIX.Maps.GeoObjects
     /// Single layer containing zero or more <c>GeoObject</c>
     /// This is needed for sorting and moving all objects of a layers
     /// </summary>
-    public class GeoObjectLayer : GeoObject
+    public partial class GeoObjectLayer : GeoObject
     {
         /// <summary>
         /// All children of this class

@@ -7,6 +7,7 @@ using PELLERIX.Maps.Dialogs;
 
 using System.Collections.Generic;
 using System.Windows;
+using Point = System.Windows.Point;
 using System.Windows.Media;
 using System.ComponentModel;
 

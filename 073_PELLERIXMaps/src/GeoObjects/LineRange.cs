@@ -13,6 +13,16 @@ namespace PELLERIX.Maps.GeoObjects
         private int _type;
         private Brush _markerColor;
 
+        /// <summary>
+        /// Values of Type: tunnels (bridged in the height profile), climbs and sprints.
+        /// </summary>
+        public static class RangeType
+        {
+            public const int TUNNEL = 1;
+            public const int MOUNTAIN = 2;
+            public const int SPRINT = 3;
+        }
+
         public LineRange() { }
         public LineRange(int start, int end, int type, Brush markerColor)
         {

@@ -653,7 +653,7 @@ namespace PELLERIX.Maps.GeoObjects
                     {
                         // The line becomes the map's selected object only when no other mouse
                         // action is running and the cursor is over it.
-                        if (_map.CurrentMouseAction == MapMouseAction.None && IsMouseOver)
+                        if (_map.CurrentMouseAction == MouseAction.None && IsMouseOver)
                             _map.SelectedObject = this;
 
                         if (Selected && IsVisible)

@@ -7,7 +7,7 @@ using GeoJSON.Net;
 using GeoJSON.Net.Feature;
 using GeoJSON.Net.Geometry;
 using Newtonsoft.Json;
-using WelnoTor = PELLERIXMapBaseDll.WelnoTor;
+using WelnoTor;
 using Point = System.Windows.Point;
 
 namespace PELLERIX.Maps.GeoObjects

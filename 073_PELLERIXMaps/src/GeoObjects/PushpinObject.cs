@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
+using Point = System.Windows.Point;
 using System.Windows.Media;
 using WelnoTor;
 

@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 namespace PELLERIX.Maps.GeoObjects
 {
-    public class RouteNetwork : GeoObject
+    public partial class RouteNetwork : GeoObject
     {
         #region TypeName
 

@@ -9,7 +9,7 @@ using WelnoTor;
 
 namespace PELLERIX.Maps.GeoObjects
 {
-  public class RouteObject : GeoObject
+  public partial class RouteObject : GeoObject
   {
     #region Properties
     public static readonly DependencyProperty SelectedObjectProperty = DependencyProperty.Register("SelectedObject",
@@ -65,7 +65,7 @@ namespace PELLERIX.Maps.GeoObjects
         // Add new Points of route
         foreach (Point2D p in route.RoutePath.Line)
         {
-          PointObject routePoint = WayPointObject.CreateWaypointGeo(p, "", routeSegment);
+          WayPointObject routePoint = WayPointObject.CreateWaypointGeo(p, "", routeSegment);
           routeSegment.Points.Add(routePoint);
         }
 
