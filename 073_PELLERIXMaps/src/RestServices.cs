@@ -192,7 +192,7 @@ namespace PELLERIX.Maps
                 nfi.NumberDecimalSeparator = ".";
                 // Waypoints are given as latitude,longitude (Y before X) with seven decimals. The
                 // optmz parameter is added only for the shortest-distance option.
-                string url = "http://dev.virtualearth.net/REST/V1/Routes/Driving?wp.0=" + start.Y.ToString("F7", nfi) + "," + start.X.ToString("F7", nfi) + "&wp.1=" + end.Y.ToString("F7", nfi) + "," + end.X.ToString("F7", nfi)
+                string url = RestServers.Bing + "/REST/V1/Routes/Driving?wp.0=" + start.Y.ToString("F7", nfi) + "," + start.X.ToString("F7", nfi) + "&wp.1=" + end.Y.ToString("F7", nfi) + "," + end.X.ToString("F7", nfi)
                                 + (shortestWay ? "&optmz=distance" : "")
                                 + "&travelMode=" + (walkingMode ? "Walking" : "Driving") + "&routeAttributes=routePath&o=xml&c=" + culture + "&key=" + key;
 
@@ -265,7 +265,7 @@ namespace PELLERIX.Maps
                 // https://msdn.microsoft.com/en-gb/library/ff701717.aspx
                 NumberFormatInfo nfi = new NumberFormatInfo();
                 nfi.NumberDecimalSeparator = ".";
-                string url = "http://dev.virtualearth.net/REST/V1/Routes/Driving?wp.0=" + start.Y.ToString("F7", nfi) + "," + start.X.ToString("F7", nfi) + "&wp.1=" + end.Y.ToString("F7", nfi) + "," + end.X.ToString("F7", nfi)
+                string url = RestServers.Bing + "/REST/V1/Routes/Driving?wp.0=" + start.Y.ToString("F7", nfi) + "," + start.X.ToString("F7", nfi) + "&wp.1=" + end.Y.ToString("F7", nfi) + "," + end.X.ToString("F7", nfi)
                                 + (shortestWay? "&optmz=distance" : "") 
                                 + "&travelMode=" + (walkingMode ? "Walking" : "Driving") + "&routeAttributes=routePath&o=xml&c=" + culture + "&key=" + key;
 
@@ -341,7 +341,7 @@ namespace PELLERIX.Maps
             if (Backend == RestServiceBackend.rsbBing)
             {
                 // https://msdn.microsoft.com/en-us/library/ff701714.aspx
-                string url = "http://dev.virtualearth.net/REST/v1/Locations?q=" + query + "&o=xml&c=" + culture + "&maxRes=20&key=" + key;
+                string url = RestServers.Bing + "/REST/v1/Locations?q=" + query + "&o=xml&c=" + culture + "&maxRes=20&key=" + key;
                 try
                 {
                     var httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
@@ -395,7 +395,7 @@ namespace PELLERIX.Maps
             else if (Backend == RestServiceBackend.rsbMapQuest)
             {
                 // https://developer.mapquest.com/documentation/geocoding-api/address/get/
-                string url = "http://www.mapquestapi.com/geocoding/v1/address?key=" + key + "&location=" + query + "&outFormat=xml";
+                string url = RestServers.MapQuest + "/geocoding/v1/address?key=" + key + "&location=" + query + "&outFormat=xml";
 
                 try
                 {
@@ -449,7 +449,7 @@ namespace PELLERIX.Maps
             else if (Backend == RestServiceBackend.rsbGeofabrik)
             {
                 // The Geofabrik key forms part of the URL path rather than a query parameter.
-                string url = "https://geocoding.geofabrik.de/" + key + "/search?q=" + query + "&format=xml&addressdetails=1";
+                string url = RestServers.Geofabrik + "/" + key + "/search?q=" + query + "&format=xml&addressdetails=1";
 
                 // The language parameter is added only when a culture is given, so the service
                 // default applies otherwise.
@@ -550,7 +550,7 @@ namespace PELLERIX.Maps
             if (Backend == RestServiceBackend.rsbBing)
             {
                 // https://msdn.microsoft.com/en-us/library/ff701714.aspx
-                string url = "http://dev.virtualearth.net/REST/v1/Locations?q=" + query + "&o=xml&c=" + culture + "&maxRes=20&key=" + key;
+                string url = RestServers.Bing + "/REST/v1/Locations?q=" + query + "&o=xml&c=" + culture + "&maxRes=20&key=" + key;
                 try
                 {
                     var httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
@@ -606,7 +606,7 @@ namespace PELLERIX.Maps
             else if (Backend == RestServiceBackend.rsbMapQuest)
             {
                 // https://developer.mapquest.com/documentation/geocoding-api/address/get/
-                string url = "http://www.mapquestapi.com/geocoding/v1/address?key=" + key + "&location=" + query + "&outFormat=xml";
+                string url = RestServers.MapQuest + "/geocoding/v1/address?key=" + key + "&location=" + query + "&outFormat=xml";
 
                 try
                 {
@@ -652,7 +652,7 @@ namespace PELLERIX.Maps
             }
             else if (Backend == RestServiceBackend.rsbGeofabrik)
             {
-                string url = "https://geocoding.geofabrik.de/" + key + "/search?q=" + query + "&format=xml&addressdetails=1";
+                string url = RestServers.Geofabrik + "/" + key + "/search?q=" + query + "&format=xml&addressdetails=1";
 
                 if (!string.IsNullOrEmpty(culture))
                 {
@@ -754,7 +754,7 @@ namespace PELLERIX.Maps
             if (Backend == RestServiceBackend.rsbBing)
             {
                 // http://msdn.microsoft.com/en-us/library/ff701714.aspx
-                string url = "http://dev.virtualearth.net/REST/v1/Locations/" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "?c=" + culture + "&o=xml&key=" + key;
+                string url = RestServers.Bing + "/REST/v1/Locations/" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "?c=" + culture + "&o=xml&key=" + key;
 
                 try
                 {
@@ -814,7 +814,7 @@ namespace PELLERIX.Maps
             else if (Backend == RestServiceBackend.rsbMapQuest)
             {
                 // https://developer.mapquest.com/documentation/geocoding-api/reverse/get/
-                string url = "http://www.mapquestapi.com/geocoding/v1/reverse?key=" + key + "&location=" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "&outFormat=xml";
+                string url = RestServers.MapQuest + "/geocoding/v1/reverse?key=" + key + "&location=" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "&outFormat=xml";
 
                 try
                 {
@@ -861,7 +861,7 @@ namespace PELLERIX.Maps
             }
             else if (Backend == RestServiceBackend.rsbGeofabrik)
             {
-                string url = "https://geocoding.geofabrik.de/" + key + "/reverse?lat=" + p.Y.ToString("F7", nfi) + "&lon=" + p.X.ToString("F7", nfi) + "&format=xml&addressdetails=1";
+                string url = RestServers.Geofabrik + "/" + key + "/reverse?lat=" + p.Y.ToString("F7", nfi) + "&lon=" + p.X.ToString("F7", nfi) + "&format=xml&addressdetails=1";
 
                 if (!string.IsNullOrEmpty(culture))
                 {
@@ -960,7 +960,7 @@ namespace PELLERIX.Maps
             if (Backend == RestServiceBackend.rsbBing)
             {
                 // http://msdn.microsoft.com/en-us/library/ff701714.aspx
-                string url = "http://dev.virtualearth.net/REST/v1/Locations/" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "?c=" + culture + "&o=xml&key=" + key;
+                string url = RestServers.Bing + "/REST/v1/Locations/" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "?c=" + culture + "&o=xml&key=" + key;
 
                 try
                 {
@@ -1019,7 +1019,7 @@ namespace PELLERIX.Maps
             else if (Backend == RestServiceBackend.rsbMapQuest)
             {
                 // https://developer.mapquest.com/documentation/geocoding-api/reverse/get/
-                string url = "http://www.mapquestapi.com/geocoding/v1/reverse?key=" + key + "&location=" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "&outFormat=xml";
+                string url = RestServers.MapQuest + "/geocoding/v1/reverse?key=" + key + "&location=" + p.Y.ToString("F7", nfi) + "," + p.X.ToString("F7", nfi) + "&outFormat=xml";
 
                 try
                 {
@@ -1064,7 +1064,7 @@ namespace PELLERIX.Maps
             }
             else if (Backend == RestServiceBackend.rsbGeofabrik)
             {
-                string url = "https://geocoding.geofabrik.de/" + key + "/reverse?lat=" + p.Y.ToString("F7", nfi) + "&lon=" + p.X.ToString("F7", nfi) + "&format=xml&addressdetails=1";
+                string url = RestServers.Geofabrik + "/" + key + "/reverse?lat=" + p.Y.ToString("F7", nfi) + "&lon=" + p.X.ToString("F7", nfi) + "&format=xml&addressdetails=1";
 
                 if (!string.IsNullOrEmpty(culture))
                 {
@@ -1154,7 +1154,7 @@ namespace PELLERIX.Maps
         {
             // With imageryProviders set, the query starts "?include=ImageryProviders&" and output
             // follows. Otherwise output comes right after "?".
-            string url = "http://dev.virtualearth.net/REST/v1/Imagery/Metadata/" + style + (imageryProviders ? "?include=ImageryProviders&" : "?") + "output=xml&c=" + culture + "&key=" + key;
+            string url = RestServers.Bing + "/REST/v1/Imagery/Metadata/" + style + (imageryProviders ? "?include=ImageryProviders&" : "?") + "output=xml&c=" + culture + "&key=" + key;
             try
             {
                 var httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
@@ -1244,7 +1244,7 @@ namespace PELLERIX.Maps
         public async static Task<ImageryMetadata> GetImageryMetadataAsync(string key, string culture, string style, bool imageryProviders)
         {
             // Same URL form as GetImageryMetadata. The response is awaited instead of blocking.
-            string url = "http://dev.virtualearth.net/REST/v1/Imagery/Metadata/" + style + (imageryProviders ? "?include=ImageryProviders&" : "?") + "output=xml&c=" + culture + "&key=" + key;
+            string url = RestServers.Bing + "/REST/v1/Imagery/Metadata/" + style + (imageryProviders ? "?include=ImageryProviders&" : "?") + "output=xml&c=" + culture + "&key=" + key;
             try
             {
                 var httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
@@ -1344,7 +1344,7 @@ namespace PELLERIX.Maps
         public static bool GetElevation(string key, ref List<Point3D> points)
         {
             // https://docs.microsoft.com/en-us/bingmaps/rest-services/elevations/get-elevations
-            string url = "http://dev.virtualearth.net/REST/v1/Elevation/List?key=" + key + "&output=xml";
+            string url = RestServers.Bing + "/REST/v1/Elevation/List?key=" + key + "&output=xml";
             NumberFormatInfo nfi = new NumberFormatInfo();
             nfi.NumberDecimalSeparator = ".";
 
@@ -1413,7 +1413,7 @@ namespace PELLERIX.Maps
         public async static Task<List<Point3D>> GetElevationAsync2(string key, List<Point3D> points)
         {
             // https://docs.microsoft.com/en-us/bingmaps/rest-services/elevations/get-elevations
-            string url = "http://dev.virtualearth.net/REST/v1/Elevation/List?key=" + key + "&output=xml";
+            string url = RestServers.Bing + "/REST/v1/Elevation/List?key=" + key + "&output=xml";
             NumberFormatInfo nfi = new NumberFormatInfo();
             nfi.NumberDecimalSeparator = ".";
 
@@ -1487,7 +1487,7 @@ namespace PELLERIX.Maps
 
             try
             {
-                var httpReq = (HttpWebRequest)HttpWebRequest.Create("https://tile.googleapis.com/v1/createSession?key=" + apiKey);
+                var httpReq = (HttpWebRequest)HttpWebRequest.Create(RestServers.GoogleTiles + "/v1/createSession?key=" + apiKey);
                 httpReq.Method = "POST";
                 httpReq.ContentType = "application/json";
 
