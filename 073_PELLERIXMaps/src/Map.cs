@@ -280,10 +280,10 @@ namespace PELLERIX.Maps
         public static string AzureMapsApiKey { get => _azureMapsKey; set => _azureMapsKey = value; }
 
         /// <summary>
-        /// The square runs from -R to R on both axes, the full WebMercator world in metres with the
-        /// origin in the middle.
+        /// The square runs from -R to R on both axes (R = 180), the full Mercator world in the
+        /// degree-like units of MercatorToView, with the origin in the middle.
         /// </summary>
-        public static WelnoTor.Box2D QuadBox = new(-WelnoTor.Coord2.R, -WelnoTor.Coord2.R, WelnoTor.Coord2.R, WelnoTor.Coord2.R);    // Die Kartenobjektgröße in WebMercator-Metern
+        public static WelnoTor.Box2D QuadBox = new(-WelnoTor.Coord2.R, -WelnoTor.Coord2.R, WelnoTor.Coord2.R, WelnoTor.Coord2.R);
 
         private ImageCache imageCache;
 

@@ -506,8 +506,7 @@ namespace PELLERIX.Maps.GeoObjects
 				foreach (WayPointObject p in _points)
 				{
 					double? alt = null;
-					// The altitude is kept or left null based on Point.Y, not Z.
-					if (p.Point.Y != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
+					if (p.Point.Z != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
 					{
 						alt = p.Point.Z;
 					}
@@ -522,7 +521,7 @@ namespace PELLERIX.Maps.GeoObjects
 				foreach (WayPointObject p in _points)
 				{
 					double? alt = null;
-					if (p.Point.Y != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
+					if (p.Point.Z != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
 					{
 						alt = p.Point.Z;
 					}
@@ -558,7 +557,7 @@ namespace PELLERIX.Maps.GeoObjects
 			foreach (WayPointObject p in _points)
 			{
 				double? alt = null;
-				if (p.Point.Y != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
+				if (p.Point.Z != WelnoTor.WelnoTor.NO_ELEVATION_VALUE)
 				{
 					alt = p.Point.Z;
 				}
