@@ -38,6 +38,26 @@ namespace PELLERIX.Maps.Tests
 		}
 
 		[Fact]
+		public void Other_geocoding_backends_fill_the_location_from_their_own_fields()
+		{
+			RestServices.Backend = RestServiceBackend.rsbGeofabrik;
+			Location nancy = Assert.Single(RestServices.Geocode("gfkey", "fr", "Nancy"));
+			Assert.Equal("Place Stanislas, Nancy", nancy.Name);
+			Assert.Equal("Place Stanislas", nancy.AddressLine);
+			Assert.Equal("Nancy", nancy.Locality);
+			Assert.Equal("Nancy", nancy.City);
+			Assert.Null(nancy.Village);
+			Assert.Null(nancy.CountryRegion);
+			Assert.Equal(48.6936, nancy.Point.Y, 4);
+			Assert.Contains("accept-language=fr", services.LastQuery);
+
+			RestServices.Backend = RestServiceBackend.rsbMapQuest;
+			Location lux = Assert.Single(RestServices.Geocode("mqkey", "", "Luxembourg"));
+			Assert.Equal("Place d'Armes, Luxembourg, EU", lux.Name);
+			Assert.Equal(6.13, lux.Point.X, 4);
+		}
+
+		[Fact]
 		public void Route_runs_from_start_to_end_as_longitude_latitude_points()
 		{
 			var start = new Point2D(6.13, 49.6116);

@@ -1,5 +1,5 @@
-// Stand-in for the map REST services (locations, routes, elevations, imagery metadata), which are
-// not here. It answers in their XML form on the loopback address that App.config names: places
+// Stand-in for the map REST services (locations, routes, elevations, imagery metadata; also the
+// place searches of the two other geocoding back ends), which are not here. It answers in their XML form on the loopback address that App.config names: places
 // come from a small gazetteer, a route is the straight line between the way points with its
 // great-circle length, a height is worked out from the position, and a key "bad" is refused.
 using System;
@@ -66,6 +66,17 @@ namespace PELLERIX.Maps.Tests
 			if (q["key"] == "bad")
 				return Reply(401);
 			string[] parts = path.Trim('/').Split('/');
+			var matches = q["q"] ?? q["location"];
+			var found = matches == null ? null : Places.Where(p => p.Name.IndexOf(matches, StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
+			if (path.EndsWith("/search"))
+				return new XElement("searchresults", found.Select(p => new XElement("place",
+					new XAttribute("lat", p.Lat), new XAttribute("lon", p.Lon), new XAttribute("display_name", p.Name),
+					new XElement("road", p.Name.Split(',')[0]), new XElement("city", p.Locality))));
+			if (path == "/geocoding/v1/address")
+				return new XElement("response", new XElement("info", new XElement("statusCode", 0)),
+					new XElement("results", new XElement("result", new XElement("locations", found.Select(p => new XElement("location",
+						new XElement("street", p.Name.Split(',')[0]), new XElement("adminArea5", p.Locality), new XElement("adminArea1", "EU"),
+						new XElement("latLng", new XElement("lat", p.Lat), new XElement("lng", p.Lon))))))));
 			if (path.StartsWith("/REST/v1/Locations/"))
 			{
 				double[] ll = parts[3].Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
