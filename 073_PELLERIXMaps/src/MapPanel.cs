@@ -23,7 +23,8 @@ namespace PELLERIX.Maps
 			ClipToBounds = false;
 		}
 
-		public ScaleTransform Scaling { get; } = new ScaleTransform();
+		// Zoom 1 (zoom level 1): the 360 view units of the world are 512 pixels.
+		public ScaleTransform Scaling { get; } = new ScaleTransform(512.0 / 360.0, 512.0 / 360.0);
 		public RotateTransform Rotation { get; } = new RotateTransform();
 		public TranslateTransform Translation { get; } = new TranslateTransform();
 

@@ -132,6 +132,19 @@ namespace PELLERIX.Maps.GeoObjects
 	public class TemplatedPointObject : PointObject
 	{
 		public override string TypeName => "TemplatedPoint";
+
+		/// <summary>
+		/// Placed at its size just below and right of its position.
+		/// </summary>
+		internal override void ArrangeObject()
+		{
+			if (_map == null || _map.GeneralTransform == null)
+				return;
+			Point2D v = _map.MercatorToView(PointMercator);
+			Point p = _map.GeneralTransform.Transform(new Point(v.X, v.Y));
+			Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+			Arrange(new Rect(new Point(p.X + 8, p.Y + 8), DesiredSize));
+		}
 	}
 
 	/// <summary>
