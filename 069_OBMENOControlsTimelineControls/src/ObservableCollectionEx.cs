@@ -9,7 +9,7 @@ namespace OBMENO.Controls.TimelineControls
     /// extending the ObservableCollection class to use large updates. CollectionChanged isn't fired every time you remove or add items.
     /// This increases the performance and positions isn't recalculated every time
     /// </summary>
-    internal class ObservableCollectionEx<T> : ObservableCollection<T>
+    public class ObservableCollectionEx<T> : ObservableCollection<T>
     {
         /// <summary>
         /// While LargeUpdate is true, no CollectionChanged event is raised. Turning it off always

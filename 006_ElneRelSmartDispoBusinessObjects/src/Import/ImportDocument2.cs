@@ -6,7 +6,7 @@ namespace ElneRel.SmartDispo.BusinessObjects.Import
     /// Dokumenteninformationen 
     /// </summary>
     [DataContract]    
-    public class ImportDocument2
+    public class ImportDocument
     {
 /// <summary>
 /// key  /// </summary>

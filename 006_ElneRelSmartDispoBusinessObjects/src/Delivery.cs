@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace ElneRel.SmartDispo.BusinessObjects
+{
+	[DataContract()]
+	public class Delivery : EntityBase
+	{
+		public Delivery()
+		{
+			_DeliveryID = -1;
+		}
+
+		public Delivery(Delivery o)
+			: base(o)
+		{
+			_DeliveryID = o._DeliveryID;
+			_DeliveryType = o._DeliveryType;
+			_DeliveryTime = o._DeliveryTime;
+			_Name = o._Name;
+			_SourceLocationID = o._SourceLocationID;
+			_DestinationLocationID = o._DestinationLocationID;
+			_CompletedOn = o._CompletedOn;
+			_CompletedBy = o._CompletedBy;
+			_ConfirmedOn = o._ConfirmedOn;
+			_ConfirmedBy = o._ConfirmedBy;
+			_Comment = o._Comment;
+		}
+
+		private long _DeliveryID;
+		private DeliveryType _DeliveryType;
+		private DateTime _DeliveryTime;
+		private string _Name;
+		private long? _SourceLocationID;
+		private long? _DestinationLocationID;
+		private DateTime? _CompletedOn;
+		private long? _CompletedBy;
+		private DateTime? _ConfirmedOn;
+		private long? _ConfirmedBy;
+		private string _Comment;
+
+		public override EntityBase Clone()
+		{
+			return new Delivery(this);
+		}
+
+		protected override long GetEntityID()
+		{
+			return _DeliveryID;
+		}
+
+		protected override EntityTypes GetEntityType()
+		{
+			return EntityTypes.etDelivery;
+		}
+
+		protected override string GetName()
+		{
+			return _Name;
+		}
+
+		protected override string GetTableName()
+		{
+			return TableName;
+		}
+
+		protected override List<string> GetColumns()
+		{
+			return Columns;
+		}
+
+		protected override List<string> GetValuePathFields()
+		{
+			return new List<string>();
+		}
+
+		protected override string GetPrimaryKey()
+		{
+			return PrimaryKey;
+		}
+
+		public override int GetHashCode()
+		{
+			return _DeliveryID.GetHashCode();
+		}
+
+		public override bool Equals(object obj)
+		{
+			Delivery other = obj as Delivery;
+			if (other == null)
+				return false;
+			if (_DeliveryID <= 0)
+				return this == other;
+			return _DeliveryID == other._DeliveryID;
+		}
+
+		[DataMember]
+		public long DeliveryID
+		{
+			get { return _DeliveryID; }
+			set { _DeliveryID = value; OnPropertyChanged("DeliveryID"); }
+		}
+
+		[DataMember]
+		public DeliveryType DeliveryType
+		{
+			get { return _DeliveryType; }
+			set { _DeliveryType = value; OnPropertyChanged("DeliveryType"); }
+		}
+
+		[DataMember]
+		public DateTime DeliveryTime
+		{
+			get { return _DeliveryTime; }
+			set { _DeliveryTime = value; OnPropertyChanged("DeliveryTime"); }
+		}
+
+		[DataMember]
+		public string Name
+		{
+			get { return _Name; }
+			set { _Name = value; OnPropertyChanged("Name"); }
+		}
+
+		[DataMember]
+		public long? SourceLocationID
+		{
+			get { return _SourceLocationID; }
+			set { _SourceLocationID = value; OnPropertyChanged("SourceLocationID"); }
+		}
+
+		[DataMember]
+		public long? DestinationLocationID
+		{
+			get { return _DestinationLocationID; }
+			set { _DestinationLocationID = value; OnPropertyChanged("DestinationLocationID"); }
+		}
+
+		[DataMember]
+		public DateTime? CompletedOn
+		{
+			get { return _CompletedOn; }
+			set { _CompletedOn = value; OnPropertyChanged("CompletedOn"); }
+		}
+
+		[DataMember]
+		public long? CompletedBy
+		{
+			get { return _CompletedBy; }
+			set { _CompletedBy = value; OnPropertyChanged("CompletedBy"); }
+		}
+
+		[DataMember]
+		public DateTime? ConfirmedOn
+		{
+			get { return _ConfirmedOn; }
+			set { _ConfirmedOn = value; OnPropertyChanged("ConfirmedOn"); }
+		}
+
+		[DataMember]
+		public long? ConfirmedBy
+		{
+			get { return _ConfirmedBy; }
+			set { _ConfirmedBy = value; OnPropertyChanged("ConfirmedBy"); }
+		}
+
+		[DataMember]
+		public string Comment
+		{
+			get { return _Comment; }
+			set { _Comment = value; OnPropertyChanged("Comment"); }
+		}
+
+		public static string TableName = "Delivery";
+
+		public static List<string> Columns = new List<string>(new string[] {
+			"DeliveryID",
+			"DeliveryType",
+			"DeliveryTime",
+			"Name",
+			"SourceLocationID",
+			"DestinationLocationID",
+			"CompletedOn",
+			"CompletedBy",
+			"ConfirmedOn",
+			"ConfirmedBy",
+			"Comment",
+			"ImportKey",
+			"Status",
+			"Version",
+			"CreatedAt",
+			"CreatedBy",
+			"DeletedAt",
+			"DeletedBy",
+			"ModifiedAt",
+			"ModifiedBy"
+		});
+
+		public static string PrimaryKey = "DeliveryID";
+	}
+}
