@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Asset; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Asset : EntityBase
 	{
@@ -46,6 +49,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_RentalPeriodStart = o._RentalPeriodStart;
 			_RentalPeriodEnd = o._RentalPeriodEnd;
 			_ShowInInfo = o._ShowInInfo;
+			_Tracker = new List<TrackerAsset>(o._Tracker);
+			_AssetCosts = new List<AssetCosts>(o._AssetCosts);
+			_Locations = new List<AssetLocations>(o._Locations);
 		}
 
 		private long _AssetID;
@@ -77,6 +83,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private DateTime? _RentalPeriodStart;
 		private DateTime? _RentalPeriodEnd;
 		private bool _ShowInInfo;
+		private List<TrackerAsset> _Tracker = new List<TrackerAsset>();
+		private List<AssetCosts> _AssetCosts = new List<AssetCosts>();
+		private List<AssetLocations> _Locations = new List<AssetLocations>();
 
 		public override EntityBase Clone()
 		{
@@ -334,6 +343,52 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _ShowInInfo; }
 			set { _ShowInInfo = value; OnPropertyChanged("ShowInInfo"); }
+		}
+
+		[DataMember]
+		public List<TrackerAsset> Tracker
+		{
+			get { return _Tracker; }
+			set { _Tracker = value; OnPropertyChanged("Tracker"); }
+		}
+
+		[DataMember]
+		public List<AssetCosts> AssetCosts
+		{
+			get { return _AssetCosts; }
+			set { _AssetCosts = value; OnPropertyChanged("AssetCosts"); }
+		}
+
+		[DataMember]
+		public List<AssetLocations> Locations
+		{
+			get { return _Locations; }
+			set { _Locations = value; OnPropertyChanged("Locations"); }
+		}
+
+		public bool HasTracker(long trackerAssetID)
+		{
+			return Tracker.Exists(t => t.TrackerAssetID == trackerAssetID);
+		}
+
+		public bool HasCosts(long assetCostsID)
+		{
+			return AssetCosts.Exists(c => c.AssetCostsID == assetCostsID);
+		}
+
+		public bool HasLocation(long locationID)
+		{
+			return Locations.Exists(l => l.LocationID == locationID);
+		}
+
+		/// <summary>
+		/// The location of the asset's last position, through the data helper.
+		/// </summary>
+		[IgnoreDataMember]
+		[XmlIgnore()]
+		public Location Location
+		{
+			get { return _LastPositionID.HasValue && Common.DatabaseHelper != null ? Common.DatabaseHelper.GetLocation(_LastPositionID.Value) : null; }
 		}
 
 		public static string TableName = "Asset";

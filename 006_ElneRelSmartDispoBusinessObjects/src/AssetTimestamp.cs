@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table AssetTimestamp; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class AssetTimestamp : EntityBase
 	{
@@ -167,7 +170,6 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"State",
 			"OwnerID",
 			"ProcessingState",
-			"OrderItemID",
 			"ImportKey",
 			"Status",
 			"Version",

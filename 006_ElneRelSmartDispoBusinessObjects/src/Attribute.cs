@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Attribute; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Attribute : NotifyBase
 	{
@@ -28,6 +31,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_EntityIDAttribute = o._EntityIDAttribute;
 			_EntityTypeAttribute = o._EntityTypeAttribute;
 			_CryptedAttribute = o._CryptedAttribute;
+			_FileReference = o._FileReference;
+			_Attributes = new List<Attribute>(o._Attributes);
 		}
 
 		private long _AttributeID;
@@ -42,6 +47,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private long? _EntityIDAttribute;
 		private EntityTypes? _EntityTypeAttribute;
 		private string _CryptedAttribute;
+		private FileReference _FileReference;
+		private List<Attribute> _Attributes = new List<Attribute>();
 
 		public override int GetHashCode()
 		{
@@ -140,6 +147,27 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _CryptedAttribute; }
 			set { _CryptedAttribute = value; OnPropertyChanged("CryptedAttribute"); }
+		}
+
+		[DataMember]
+		public FileReference FileReference
+		{
+			get { return _FileReference; }
+			set { _FileReference = value; OnPropertyChanged("FileReference"); }
+		}
+
+		[DataMember]
+		public List<Attribute> Attributes
+		{
+			get { return _Attributes; }
+			set { _Attributes = value; OnPropertyChanged("Attributes"); }
+		}
+
+		[IgnoreDataMember]
+		[XmlIgnore()]
+		public DateTime? DateTimeAttributeLocal
+		{
+			get { return _DateTimeAttribute?.ToLocalTime(); }
 		}
 
 		public static string TableName = "Attribute";

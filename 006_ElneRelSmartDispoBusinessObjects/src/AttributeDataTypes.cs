@@ -15,5 +15,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		adtIntegerList,
 		adtEntity,
 		adtEntityList,
+		adtStringList,
+		adtStringListReferences,
+		adtTimestampOffsetList,
+		adtIntegerArray,
 	}
 }

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table AttributeGroup; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class AttributeGroup : EntityBase
 	{

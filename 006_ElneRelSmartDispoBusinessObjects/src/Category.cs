@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Category; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Category : EntityBase
 	{
@@ -21,6 +24,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_ParentID = o._ParentID;
 			_Name = o._Name;
 			_Description = o._Description;
+			_Children = new List<Category>(o._Children);
+			_Assets = new List<Asset>(o._Assets);
 			_IsExpanded = o._IsExpanded;
 		}
 
@@ -28,9 +33,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private long? _ParentID;
 		private string _Name;
 		private string _Description;
+		private List<Category> _Children = new List<Category>();
+		private List<Asset> _Assets = new List<Asset>();
 		private bool _IsExpanded;
-		private ObservableCollection<Category> _Children = new ObservableCollection<Category>();
-		private ObservableCollection<Asset> _Assets = new ObservableCollection<Asset>();
 
 		public override EntityBase Clone()
 		{
@@ -116,26 +121,24 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		}
 
 		[DataMember]
-		public bool IsExpanded
-		{
-			get { return _IsExpanded; }
-			set { _IsExpanded = value; OnPropertyChanged("IsExpanded"); }
-		}
-
-		[IgnoreDataMember]
-		[XmlIgnore()]
-		public ObservableCollection<Category> Children
+		public List<Category> Children
 		{
 			get { return _Children; }
 			set { _Children = value; OnPropertyChanged("Children"); }
 		}
 
-		[IgnoreDataMember]
-		[XmlIgnore()]
-		public ObservableCollection<Asset> Assets
+		[DataMember]
+		public List<Asset> Assets
 		{
 			get { return _Assets; }
 			set { _Assets = value; OnPropertyChanged("Assets"); }
+		}
+
+		[DataMember]
+		public bool IsExpanded
+		{
+			get { return _IsExpanded; }
+			set { _IsExpanded = value; OnPropertyChanged("IsExpanded"); }
 		}
 
 		public static string TableName = "Category";
@@ -145,7 +148,6 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"ParentID",
 			"Name",
 			"Description",
-			"IsExpanded",
 			"ImportKey",
 			"Status",
 			"Version",

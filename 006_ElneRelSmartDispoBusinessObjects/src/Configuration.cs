@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Configuration; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Configuration : EntityBase
 	{
@@ -27,7 +30,6 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private long? _UserID;
 		private string _Name;
 		private string _Value;
-		private ObservableCollection<Document> _Documents = new ObservableCollection<Document>();
 
 		public override EntityBase Clone()
 		{
@@ -110,14 +112,6 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _Value; }
 			set { _Value = value; OnPropertyChanged("Value"); }
-		}
-
-		[IgnoreDataMember]
-		[XmlIgnore()]
-		public ObservableCollection<Document> Documents
-		{
-			get { return _Documents; }
-			set { _Documents = value; OnPropertyChanged("Documents"); }
 		}
 
 		public static string TableName = "Configuration";

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Delivery; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Delivery : EntityBase
 	{
@@ -23,11 +26,14 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_Name = o._Name;
 			_SourceLocationID = o._SourceLocationID;
 			_DestinationLocationID = o._DestinationLocationID;
+			_SourceAddress = o._SourceAddress;
+			_DestinationAddress = o._DestinationAddress;
 			_CompletedOn = o._CompletedOn;
 			_CompletedBy = o._CompletedBy;
 			_ConfirmedOn = o._ConfirmedOn;
 			_ConfirmedBy = o._ConfirmedBy;
 			_Comment = o._Comment;
+			_DeliveryItems = new ObservableCollection<DeliveryItem>(o._DeliveryItems);
 		}
 
 		private long _DeliveryID;
@@ -36,11 +42,14 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private string _Name;
 		private long? _SourceLocationID;
 		private long? _DestinationLocationID;
+		private Address _SourceAddress;
+		private Address _DestinationAddress;
 		private DateTime? _CompletedOn;
 		private long? _CompletedBy;
 		private DateTime? _ConfirmedOn;
 		private long? _ConfirmedBy;
 		private string _Comment;
+		private ObservableCollection<DeliveryItem> _DeliveryItems = new ObservableCollection<DeliveryItem>();
 
 		public override EntityBase Clone()
 		{
@@ -140,6 +149,20 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		}
 
 		[DataMember]
+		public Address SourceAddress
+		{
+			get { return _SourceAddress; }
+			set { _SourceAddress = value; OnPropertyChanged("SourceAddress"); }
+		}
+
+		[DataMember]
+		public Address DestinationAddress
+		{
+			get { return _DestinationAddress; }
+			set { _DestinationAddress = value; OnPropertyChanged("DestinationAddress"); }
+		}
+
+		[DataMember]
 		public DateTime? CompletedOn
 		{
 			get { return _CompletedOn; }
@@ -172,6 +195,13 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _Comment; }
 			set { _Comment = value; OnPropertyChanged("Comment"); }
+		}
+
+		[DataMember]
+		public ObservableCollection<DeliveryItem> DeliveryItems
+		{
+			get { return _DeliveryItems; }
+			set { _DeliveryItems = value; OnPropertyChanged("DeliveryItems"); }
 		}
 
 		public static string TableName = "Delivery";

@@ -59,6 +59,18 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			set { _VirtualFolder = value; OnPropertyChanged("VirtualFolder"); }
 		}
 
+		private FileReference _FileReference;
+
+		/// <summary>
+		/// The stored file, when the reader loaded it with the document.
+		/// </summary>
+		[DataMember]
+		public FileReference FileReference
+		{
+			get { return _FileReference; }
+			set { _FileReference = value; OnPropertyChanged("FileReference"); }
+		}
+
 		public static string TableName = "Document";
 
 		public static List<string> Columns = new List<string>(new string[] {

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -30,6 +32,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_DeletedBy = e._DeletedBy;
 			_ModifiedAt = e._ModifiedAt;
 			_ModifiedBy = e._ModifiedBy;
+			_Attributes = e._Attributes == null ? null : new List<Attribute>(e._Attributes.Select(a => new Attribute(a)));
+			_Documents = e._Documents == null ? null : new ObservableCollection<Document>(e._Documents);
 		}
 
 		private string _ImportKey;
@@ -41,6 +45,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private long? _DeletedBy;
 		private DateTime _ModifiedAt;
 		private long _ModifiedBy;
+		private List<Attribute> _Attributes = new List<Attribute>();
+		private ObservableCollection<Document> _Documents = new ObservableCollection<Document>();
 
 		public abstract EntityBase Clone();
 
@@ -75,6 +81,49 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			return pi == null ? null : pi.GetValue(this, null);
 		}
 
+		/// <summary>
+		/// The entity's custom attribute of that type; null when it has none.
+		/// </summary>
+		public Attribute GetAttributeLow(long attributeTypeID)
+		{
+			return Attributes.FirstOrDefault(a => a.AttributeTypeID == attributeTypeID);
+		}
+
+		/// <summary>
+		/// Each attribute together with its type (resolved through the data helper), for display.
+		/// </summary>
+		public List<AttributeContainer> GetAttributeContainers()
+		{
+			return Attributes.Select(a => new AttributeContainer {
+				Attribute = a,
+				AttributeType = Common.DatabaseHelper == null ? null : Common.DatabaseHelper.GetAttributeType(a.AttributeTypeID)
+			}).ToList();
+		}
+
+		[DataMember]
+		public List<Attribute> Attributes
+		{
+			get { return _Attributes ?? (_Attributes = new List<Attribute>()); }
+			set { _Attributes = value; OnPropertyChanged("Attributes"); }
+		}
+
+		[DataMember]
+		public ObservableCollection<Document> Documents
+		{
+			get { return _Documents ?? (_Documents = new ObservableCollection<Document>()); }
+			set { _Documents = value; OnPropertyChanged("Documents"); }
+		}
+
+		public bool HasAttribute(long attributeID)
+		{
+			return Attributes.Any(a => a.AttributeID == attributeID);
+		}
+
+		public bool HasDocument(long documentID)
+		{
+			return Documents.Any(d => d.DocumentID == documentID);
+		}
+
 		[XmlIgnore]
 		[IgnoreDataMember]
 		public long EntityID { get { return GetEntityID(); } }
@@ -101,12 +150,12 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public int Status
 		{
 			get { return _Status; }
-			set { _Status = value; OnPropertyChanged("Status"); OnPropertyChanged("EntityStatus"); }
+			set { _Status = value; OnPropertyChanged("Status"); OnPropertyChanged("StatusEnum"); }
 		}
 
 		[XmlIgnore]
 		[IgnoreDataMember]
-		public StatusValues EntityStatus
+		public StatusValues StatusEnum
 		{
 			get { return (StatusValues)_Status; }
 			set { Status = (int)value; }
@@ -160,5 +209,15 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			get { return _ModifiedBy; }
 			set { _ModifiedBy = value; OnPropertyChanged("ModifiedBy"); }
 		}
+	}
+
+	/// <summary>
+	/// An attribute with its type.
+	/// </summary>
+	public class AttributeContainer
+	{
+		public Attribute Attribute { get; set; }
+
+		public AttributeType AttributeType { get; set; }
 	}
 }

@@ -44,5 +44,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		etWorkTimeShift = 33,
 		etCrew = 34,
 		etCrewLocationTimespan = 35,
+		etDocument = 36,
+		etConfigCategory = 37,
+		etInventoryReport = 38,
 	}
 }

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Location; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Location : EntityBase
 	{
@@ -31,6 +34,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_LocationType = o._LocationType;
 			_ContactPerson = o._ContactPerson;
 			_CostCenter = o._CostCenter;
+			_AddressObject = o._AddressObject;
 		}
 
 		private long _LocationID;
@@ -39,7 +43,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private double _Longitude;
 		private double _Latitude;
 		private string _Geofence;
-		private double _GeofenceRadius;
+		private double? _GeofenceRadius;
 		private string _MapOverlay;
 		private string _Address;
 		private DateTime? _StartDate;
@@ -47,6 +51,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private int _LocationType;
 		private string _ContactPerson;
 		private string _CostCenter;
+		private Address _AddressObject;
 
 		public override EntityBase Clone()
 		{
@@ -146,7 +151,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		}
 
 		[DataMember]
-		public double GeofenceRadius
+		public double? GeofenceRadius
 		{
 			get { return _GeofenceRadius; }
 			set { _GeofenceRadius = value; OnPropertyChanged("GeofenceRadius"); }
@@ -199,6 +204,13 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _CostCenter; }
 			set { _CostCenter = value; OnPropertyChanged("CostCenter"); }
+		}
+
+		[DataMember]
+		public Address AddressObject
+		{
+			get { return _AddressObject; }
+			set { _AddressObject = value; OnPropertyChanged("AddressObject"); }
 		}
 
 		public static string TableName = "Location";

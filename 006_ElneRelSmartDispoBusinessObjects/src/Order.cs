@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table Order; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class Order : EntityBase
 	{
@@ -30,6 +33,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_CancelledBy = o._CancelledBy;
 			_CompletedAt = o._CompletedAt;
 			_Immutable = o._Immutable;
+			_Address = o._Address;
+			_OrderItems = new ObservableCollection<OrderItem>(o._OrderItems);
 		}
 
 		private long _OrderID;
@@ -45,6 +50,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private long? _CancelledBy;
 		private DateTime? _CompletedAt;
 		private bool _Immutable;
+		private Address _Address;
+		private ObservableCollection<OrderItem> _OrderItems = new ObservableCollection<OrderItem>();
 
 		public override EntityBase Clone()
 		{
@@ -190,6 +197,20 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _Immutable; }
 			set { _Immutable = value; OnPropertyChanged("Immutable"); }
+		}
+
+		[DataMember]
+		public Address Address
+		{
+			get { return _Address; }
+			set { _Address = value; OnPropertyChanged("Address"); }
+		}
+
+		[DataMember]
+		public ObservableCollection<OrderItem> OrderItems
+		{
+			get { return _OrderItems; }
+			set { _OrderItems = value; OnPropertyChanged("OrderItems"); }
 		}
 
 		public static string TableName = "Order";

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table OrganizationalUnit; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class OrganizationalUnit : EntityBase
 	{
@@ -22,6 +25,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_Name = o._Name;
 			_OrgType = o._OrgType;
 			_Comment = o._Comment;
+			_Children = new List<OrganizationalUnit>(o._Children);
 		}
 
 		private long _OrganizationalUnitID;
@@ -29,7 +33,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		private string _Name;
 		private int _OrgType;
 		private string _Comment;
-		private ObservableCollection<OrganizationalUnit> _Children = new ObservableCollection<OrganizationalUnit>();
+		private List<OrganizationalUnit> _Children = new List<OrganizationalUnit>();
 
 		public override EntityBase Clone()
 		{
@@ -121,9 +125,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			set { _Comment = value; OnPropertyChanged("Comment"); }
 		}
 
-		[IgnoreDataMember]
-		[XmlIgnore()]
-		public ObservableCollection<OrganizationalUnit> Children
+		[DataMember]
+		public List<OrganizationalUnit> Children
 		{
 			get { return _Children; }
 			set { _Children = value; OnPropertyChanged("Children"); }

@@ -12,6 +12,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		tsLockAsset = 2,
 		//Asset can be scanned with mobile device
 		tsUnlockAsset = 3,
+		//Time stamp carries a report (damage or maintenance)
+		tsReport = 4,
 		tsExtendedData = 64
 	}
 }

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 
 namespace ElneRel.SmartDispo.BusinessObjects
 {
+	/// <summary>
+	/// Stored record of table TrackerTimestamp; its columns are read in the order of Columns.
+	/// </summary>
 	[DataContract()]
 	public class TrackerTimestamp : EntityBase
 	{
@@ -190,6 +193,14 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		{
 			get { return _StateBits; }
 			set { _StateBits = value; OnPropertyChanged("StateBits"); }
+		}
+
+		[IgnoreDataMember]
+		[XmlIgnore()]
+		public TrackerStatus TrackerStatusEnum
+		{
+			get { return (TrackerStatus)_TrackerStatus; }
+			set { TrackerStatus = (int)value; }
 		}
 
 		public static string TableName = "TrackerTimestamp";

@@ -120,7 +120,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
     public User GetUser(long userID)
     {
-      return (User)GetEntity(EntityTypes.User, userID);
+      return (User)GetEntity(EntityTypes.etUser, userID);
     }
 
     public OrderItem GetOrderItem(long orderItemID)
@@ -136,39 +136,39 @@ namespace ElneRel.SmartDispo.DBLogic
     {
       switch (type)
       {
-        case EntityTypes.Asset:
+        case EntityTypes.etAsset:
           return DataModel.Instance.AssetList.Get(id);
-        case EntityTypes.AssetType:
+        case EntityTypes.etAssetType:
           return DataModel.Instance.AssetTypes.Get(id);
-        case EntityTypes.Category:
+        case EntityTypes.etCategory:
           return DataModel.Instance.CategoryTree.Get(id);
-        case EntityTypes.OrganizationalUnit:
+        case EntityTypes.etOrganizationalUnit:
           return DataModel.Instance.OrganizationalUnitTree.Get(id);
-        case EntityTypes.Delivery:
+        case EntityTypes.etDelivery:
           return DataModel.Instance.DeliveryList.Get(id);
-        case EntityTypes.Location:
+        case EntityTypes.etLocation:
           return DataModel.Instance.LocationList.Get(id);
-        case EntityTypes.Order:
+        case EntityTypes.etOrder:
           return DataModel.Instance.FullOrderList.Get(id);
-        case EntityTypes.Tracker:
+        case EntityTypes.etTracker:
           return DataModel.Instance.TrackerList.Get(id);
-        case EntityTypes.TrackerType:
+        case EntityTypes.etTrackerType:
           return DataModel.Instance.TrackerTypes.Get(id);
-        case EntityTypes.User:
+        case EntityTypes.etUser:
           return DataModel.Instance.UserList.Get(id);
-        case EntityTypes.UserGroup:
+        case EntityTypes.etUserGroup:
           return DataModel.Instance.UserGroupList.Get(id);
-        case EntityTypes.ServiceType:
+        case EntityTypes.etServiceType:
           return DataModel.Instance.ServiceTypeList.Get(id);
-        case EntityTypes.File:
+        case EntityTypes.etFileReference:
           return _client.GetFileReference(id);
-        case EntityTypes.Form:
+        case EntityTypes.etForm:
           return DataModel.Instance.AllFormsList.Get(id);
-        case EntityTypes.Employee:
+        case EntityTypes.etEmployee:
           return DataModel.Instance.EmployeeList.Get(id);
-        case EntityTypes.Crew:
+        case EntityTypes.etCrew:
           return DataModel.Instance.CrewList.Get(id);
-        case EntityTypes.WorkTimeShift:
+        case EntityTypes.etWorkTimeShift:
           return DataModel.Instance.WorkTimeShiftList.Get(id);
       }
       return null;
@@ -182,41 +182,41 @@ namespace ElneRel.SmartDispo.DBLogic
     {
       switch (type)
       {
-        case EntityTypes.Asset:
+        case EntityTypes.etAsset:
           return DataModel.Instance.Client.GetAsset(id, false);
-        case EntityTypes.AssetType:
+        case EntityTypes.etAssetType:
           return DataModel.Instance.Client.GetAssetType(id);
-        case EntityTypes.Category:
+        case EntityTypes.etCategory:
           return DataModel.Instance.Client.GetCategory(id);
-        case EntityTypes.OrganizationalUnit:
+        case EntityTypes.etOrganizationalUnit:
           return DataModel.Instance.Client.GetOrganizationalUnit(id, false);
-        case EntityTypes.Delivery:
+        case EntityTypes.etDelivery:
           return DataModel.Instance.Client.GetDelivery(id);
-        case EntityTypes.Location:
+        case EntityTypes.etLocation:
           return DataModel.Instance.Client.GetLocation(id, false);
-        case EntityTypes.Order:
+        case EntityTypes.etOrder:
           return DataModel.Instance.Client.GetOrder(id);
-        case EntityTypes.Tracker:
+        case EntityTypes.etTracker:
           return DataModel.Instance.Client.GetTracker(id);
-        case EntityTypes.TrackerType:
+        case EntityTypes.etTrackerType:
           return DataModel.Instance.Client.GetTrackerType(id);
-        case EntityTypes.User:
+        case EntityTypes.etUser:
           // The user lookup passes null as its second argument, unlike the other calls, which pass
           // false or nothing.
           return DataModel.Instance.Client.GetUser(id, null);
-        case EntityTypes.UserGroup:
+        case EntityTypes.etUserGroup:
           return DataModel.Instance.Client.GetUserGroup(id);
-        case EntityTypes.ServiceType:
+        case EntityTypes.etServiceType:
           return DataModel.Instance.Client.GetServiceType(id, false);
-        case EntityTypes.File:
+        case EntityTypes.etFileReference:
           return DataModel.Instance.Client.GetFileReference(id);
-        case EntityTypes.Form:
+        case EntityTypes.etForm:
           return DataModel.Instance.Client.GetForm(id, false);
-        case EntityTypes.Employee:
+        case EntityTypes.etEmployee:
           return DataModel.Instance.Client.GetEmployee(id, false);
-        case EntityTypes.Crew:
+        case EntityTypes.etCrew:
           return DataModel.Instance.Client.GetCrew(id, false);
-        case EntityTypes.WorkTimeShift:
+        case EntityTypes.etWorkTimeShift:
           return DataModel.Instance.Client.GetWorkTimeShift(id, false);
       }
       return null;
@@ -231,16 +231,16 @@ namespace ElneRel.SmartDispo.DBLogic
       IEntityChangedNotifier notifier = null;
       switch (propertyEntityType)
       {
-        case EntityTypes.AttributeGroup:
+        case EntityTypes.etAttributeGroup:
           notifier = new EntityChangedNotifier<AttributeGroup>(DataModel.Instance.AttributeGroups, entity, idProperty, notifyProperty);
           break;
-        case EntityTypes.AssetType:
+        case EntityTypes.etAssetType:
           notifier = new EntityChangedNotifier<AssetType>(DataModel.Instance.AssetTypes, entity, idProperty, notifyProperty);
           break;
-        case EntityTypes.Employee:
+        case EntityTypes.etEmployee:
           notifier = new EntityChangedNotifier<Employee>(DataModel.Instance.EmployeeList, entity, idProperty, notifyProperty);
           break;
-        case EntityTypes.Location:
+        case EntityTypes.etLocation:
           notifier = new EntityChangedNotifier<Location>(DataModel.Instance.LocationList, entity, idProperty, notifyProperty);
           break;
       }
@@ -253,7 +253,7 @@ namespace ElneRel.SmartDispo.DBLogic
     public IEntityChangedNotifier RegisterListNotification(EntityBase entity, EntityTypes propertyEntityType, string idProperty, string notifyProperty)
     {
       IEntityChangedNotifier notifier = null;
-      if (propertyEntityType == EntityTypes.Tracker)
+      if (propertyEntityType == EntityTypes.etTracker)
       {
         notifier = new EntityChangedListNotifier<Tracker>(DataModel.Instance.TrackerList, entity, idProperty, notifyProperty);
       }

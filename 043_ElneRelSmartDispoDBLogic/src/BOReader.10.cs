@@ -33,7 +33,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
 			// Unless includeDeleted is set, rows marked deleted are left out. The status is
 			// compared as its numeric byte value written into the SQL text.
-			wc = !includeDeleted ? "Status <> " + ((byte)Status.Deleted).ToString() + " " : "";
+			wc = !includeDeleted ? "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " " : "";
 
 			// The filters are exclusive, in this priority: ID, then entity type without a key,
 			// then version, then key. Only the first one that is given applies. Parameters that
@@ -106,7 +106,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			AttributeType attrType = null;
 			DbCommand com = _db.CreateCommand("SELECT AttributeTypeID,Name,DataType,DataEntityType,EntityType,LinkedAttributeTypeID,ValueFormat,`Key`,IsAnonym,ConfidentialityLevel,IsReadOnly,ShowInInfo,ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM AttributeType ");
 			// Deleted rows are always excluded here, whatever the caller needs.
-			com.CommandText += " WHERE Status <> " + ((byte)Status.Deleted).ToString() + " AND EntityType = @entityType AND `Key` = @key";
+			com.CommandText += " WHERE Status <> " + ((byte)StatusValues.svDeleted).ToString() + " AND EntityType = @entityType AND `Key` = @key";
 			_db.AddParameter(com, "entityType", (int)entityType);
 			_db.AddParameter(com, "key", key);
 
@@ -304,7 +304,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
 				// The Version of the passed object is written along with the deletion mark, so the
 				// caller must set the new version before calling.
-				DbCommand com = _db.CreateCommand("UPDATE AttributeType SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)Status.Deleted).ToString() + " WHERE AttributeTypeID = @id");
+				DbCommand com = _db.CreateCommand("UPDATE AttributeType SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)StatusValues.svDeleted).ToString() + " WHERE AttributeTypeID = @id");
 				_db.AddParameter(com, "DeletedAt", dtNow);
 				_db.AddParameter(com, "DeletedBy", CurrentUserID);
 				_db.AddParameter(com, "Version", attr.Version);
@@ -505,7 +505,7 @@ namespace ElneRel.SmartDispo.DBLogic
 				com.CommandText += "JOIN CategoryExtend e ON c.CategoryID = e.CategoryID ";
 			string wc = "";
 
-			wc = !includeDeleted ? "c.Status <> " + ((byte)Status.Deleted).ToString() + " " : "";
+			wc = !includeDeleted ? "c.Status <> " + ((byte)StatusValues.svDeleted).ToString() + " " : "";
 
 			// As with attribute types, only the first given filter applies, in this priority: ID,
 			// parent, roots, version, import key, name.
@@ -525,7 +525,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			{
 				// Roots include categories whose parent is missing or deleted. This keeps their
 				// subtree reachable.
-				wc += (wc != "" ? " AND " : "") + "(c.ParentID IS NULL OR (NOT c.ParentID IN (SELECT CategoryID FROM Category WHERE Status <> " + ((byte)Status.Deleted).ToString() + ")))";
+				wc += (wc != "" ? " AND " : "") + "(c.ParentID IS NULL OR (NOT c.ParentID IN (SELECT CategoryID FROM Category WHERE Status <> " + ((byte)StatusValues.svDeleted).ToString() + ")))";
 			}
 			else if (version.HasValue)
 			{
@@ -709,13 +709,13 @@ namespace ElneRel.SmartDispo.DBLogic
 					com.ExecuteNonQuery();
 					com.CommandText = "DELETE FROM CategoryExtend";
 					com.ExecuteNonQuery();
-					com.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.Category).ToString();
+					com.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etCategory).ToString();
 					com.ExecuteNonQuery();
 					// File references must be deleted before the documents, because this subquery
 					// finds them through the Document table.
-					com.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.Category).ToString() + ")";
+					com.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etCategory).ToString() + ")";
 					com.ExecuteNonQuery();
-					com.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.Category).ToString();
+					com.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etCategory).ToString();
 					com.ExecuteNonQuery();
 				}
 				catch (Exception)

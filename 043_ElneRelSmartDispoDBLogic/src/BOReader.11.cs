@@ -33,18 +33,18 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // documents and attributes
-                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityType.Category} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.etCategory} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", cat.CategoryID);
                     cmd.ExecuteNonQuery();
                     // FileReference rows are removed before the Document rows. The subquery finds
                     // them through Document, so reversing the order would leave orphaned file
                     // references.
-                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityType.Category} AND EntityID = @id)";
+                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.etCategory} AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", cat.CategoryID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityType.Category} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.etCategory} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", cat.CategoryID);
                     cmd.ExecuteNonQuery();
@@ -61,7 +61,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // as given and not incremented here. The in-memory object is updated only when a row
             // was actually changed.
             DateTime now = DateTime.UtcNow;
-            DbCommand command = _db.CreateCommand($"UPDATE Category SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)Status.Deleted} WHERE CategoryID = @id");
+            DbCommand command = _db.CreateCommand($"UPDATE Category SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)StatusValues.svDeleted} WHERE CategoryID = @id");
             _db.AddParameter(command, "DeletedAt", now);
             _db.AddParameter(command, "DeletedBy", CurrentUserID);
             _db.AddParameter(command, "Version", cat.Version);
@@ -121,7 +121,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DbCommand command = _db.CreateCommand($"SELECT ConfigurationID,UserID,Name,Value,ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM Configuration ");
             // Deleted rows are excluded unless includeDeleted is set. The trailing space keeps the
             // SQL valid when further conditions are appended.
-            string whereCond = (!includeDeleted ? $"Status <> {(int)Status.Deleted} " : "");
+            string whereCond = (!includeDeleted ? $"Status <> {(int)StatusValues.svDeleted} " : "");
 
             // The filters are exclusive in priority order: id, then name/userID, then version. A
             // version passed together with an id or name is ignored.
@@ -263,13 +263,13 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // documents and attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityType.Configuration;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etConfiguration;
                     cmd.ExecuteNonQuery();
                     // The file references have to go before the documents, because they are found
                     // through the Document table.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityType.Configuration + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etConfiguration + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityType.Configuration;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etConfiguration;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -296,15 +296,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // documents and attributes
-                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityType.Configuration} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.etConfiguration} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", conf.ConfigurationID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityType.Configuration} AND EntityID = @id)";
+                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.etConfiguration} AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", conf.ConfigurationID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityType.Configuration} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.etConfiguration} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", conf.ConfigurationID);
                     cmd.ExecuteNonQuery();
@@ -318,7 +318,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
 
             DateTime now = DateTime.UtcNow;
-            DbCommand command = _db.CreateCommand($"UPDATE Configuration SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)Status.Deleted} WHERE ConfigurationID = @id");
+            DbCommand command = _db.CreateCommand($"UPDATE Configuration SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)StatusValues.svDeleted} WHERE ConfigurationID = @id");
             _db.AddParameter(command, "DeletedAt", now);
             _db.AddParameter(command, "DeletedBy", CurrentUserID);
             _db.AddParameter(command, "Version", conf.Version);
@@ -342,7 +342,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // 'KnownDeliveries' and 'TableEvalFilterSetList', which keep their status. All
             // affected rows get the same passed-in version, so a later "Version > x" query returns
             // them together.
-            DbCommand command = _db.CreateCommand($"UPDATE Configuration SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)Status.Deleted} WHERE UserID = @id AND NOT Name IN ('KnownOrders','KnownDeliveries','TableEvalFilterSetList')");
+            DbCommand command = _db.CreateCommand($"UPDATE Configuration SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)StatusValues.svDeleted} WHERE UserID = @id AND NOT Name IN ('KnownOrders','KnownDeliveries','TableEvalFilterSetList')");
             _db.AddParameter(command, "DeletedAt", now);
             _db.AddParameter(command, "DeletedBy", CurrentUserID);
             _db.AddParameter(command, "Version", version);
@@ -397,7 +397,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // The column list comes from Crew.Columns, so it stays in step with loadCrew only as
             // long as both keep the same order.
             DbCommand command = _db.CreateCommand("SELECT " + CombColumns(Crew.Columns) + " FROM " + Crew.TableName + " ");
-            string whereCond = (!includeDeleted ? $"Status <> {(int)Status.Deleted} " : "");
+            string whereCond = (!includeDeleted ? $"Status <> {(int)StatusValues.svDeleted} " : "");
 
             if (crewID != null)
             {
@@ -545,11 +545,11 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // documents and attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityType.Crew;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etCrew;
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityType.Crew + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etCrew + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityType.Crew;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etCrew;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -578,15 +578,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // documents and attributes
-                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityType.Crew} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.etCrew} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", crew.CrewID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityType.Crew} AND EntityID = @id)";
+                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.etCrew} AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", crew.CrewID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityType.Crew} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.etCrew} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", crew.CrewID);
                     cmd.ExecuteNonQuery();
@@ -600,7 +600,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
 
             DateTime now = DateTime.UtcNow;
-            DbCommand command = _db.CreateCommand($"UPDATE Crew SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)Status.Deleted} WHERE CrewID = @id");
+            DbCommand command = _db.CreateCommand($"UPDATE Crew SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)StatusValues.svDeleted} WHERE CrewID = @id");
             _db.AddParameter(command, "DeletedAt", now);
             _db.AddParameter(command, "DeletedBy", CurrentUserID);
             _db.AddParameter(command, "Version", crew.Version);

@@ -1,5 +1,4 @@
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.WCFClient;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -41,7 +40,7 @@ namespace ElneRel.SmartDispo.DBLogic
 $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.TableName} ");
 
             //where condition
-            string where = includeDeleted ? "" : $"{nameof(EntityBase.Status)} <> {(int)Status.Deleted} ";
+            string where = includeDeleted ? "" : $"{nameof(EntityBase.Status)} <> {(int)StatusValues.svDeleted} ";
             // Only one of ID, crew, import key or version filters applies, in that priority order;
             // for example, passing both an ID and a crew ID filters by ID alone. The date bounds
             // below are then added on top.
@@ -130,7 +129,7 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
             // its own row. Deleted rows are ignored.
             DbCommand cmd = _db.CreateCommand($"SELECT COUNT(*) FROM {nameof(CrewLocationTimespan)} WHERE " +
                 $"{(exclTimespanID != null ? $"{nameof(CrewLocationTimespan.CrewLocationTimespanID)} != @exclTimespanID AND" : "")} " +
-                $"{nameof(CrewLocationTimespan.CrewID)} = @crewID AND {nameof(EntityBase.Status)} <> {(int)Status.Deleted} AND\r\n " +
+                $"{nameof(CrewLocationTimespan.CrewID)} = @crewID AND {nameof(EntityBase.Status)} <> {(int)StatusValues.svDeleted} AND\r\n " +
                 $"(({nameof(CrewLocationTimespan.Start)} > @start AND {nameof(CrewLocationTimespan.Start)} < @end) OR ({nameof(CrewLocationTimespan.End)} > @start AND {nameof(CrewLocationTimespan.End)} < @end) OR ({nameof(CrewLocationTimespan.Start)} < @start AND {nameof(CrewLocationTimespan.End)} > @end))");
             // This parameter is only bound when the matching clause was put into the SQL text
             // above; the two must stay in step.
@@ -314,15 +313,15 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
 
                     command.ExecuteNonQuery();
 
-                    command.CommandText = $"DELETE FROM {nameof(Attribute)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan}";
+                    command.CommandText = $"DELETE FROM {nameof(Attribute)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan}";
                     command.ExecuteNonQuery();
 
                     // File references are found through the Document table, so this must run
                     // before the documents are deleted or the subquery finds nothing.
-                    command.CommandText = $"DELETE FROM {nameof(FileReference)} WHERE {nameof(FileReference.FileReferenceID)} IN (SELECT {nameof(FileReference.FileReferenceID)} FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan})";
+                    command.CommandText = $"DELETE FROM {nameof(FileReference)} WHERE {nameof(FileReference.FileReferenceID)} IN (SELECT {nameof(FileReference.FileReferenceID)} FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan})";
                     command.ExecuteNonQuery();
 
-                    command.CommandText = $"DELETE FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan}";
+                    command.CommandText = $"DELETE FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan}";
                     command.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -355,7 +354,7 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
                     _db.AddParameter(cmd, "id", crewLocationTimespan.CrewLocationTimespanID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM {nameof(Attribute)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id";
+                    cmd.CommandText = $"DELETE FROM {nameof(Attribute)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id";
                     // Parameters are cleared before each reuse of the command so "id" is never
                     // bound twice.
                     cmd.Parameters.Clear();
@@ -364,12 +363,12 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
 
                     // This must run before the Document delete below because it selects file
                     // references through those document rows.
-                    cmd.CommandText = $"DELETE FROM {nameof(FileReference)} WHERE {nameof(FileReference.FileReferenceID)} IN (SELECT {nameof(FileReference.FileReferenceID)} FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id)";
+                    cmd.CommandText = $"DELETE FROM {nameof(FileReference)} WHERE {nameof(FileReference.FileReferenceID)} IN (SELECT {nameof(FileReference.FileReferenceID)} FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", crewLocationTimespan.CrewLocationTimespanID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityType.CrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id";
+                    cmd.CommandText = $"DELETE FROM {nameof(Document)} WHERE {nameof(Attribute.EntityType)} = {(int)EntityTypes.etCrewLocationTimespan} AND {nameof(Attribute.EntityID)} = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", crewLocationTimespan.CrewLocationTimespanID);
                     cmd.ExecuteNonQuery();
@@ -386,7 +385,7 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
                 DateTime now = DateTime.UtcNow;
                 // Soft delete: the row stays and is hidden by the Status filter in the queries.
                 // The version comes from the object and is not incremented here.
-                DbCommand cmd = _db.CreateCommand($"UPDATE {nameof(CrewLocationTimespan)} SET {nameof(CrewLocationTimespan.DeletedAt)}=@{nameof(CrewLocationTimespan.DeletedAt)},{nameof(CrewLocationTimespan.DeletedBy)}=@{nameof(CrewLocationTimespan.DeletedBy)},{nameof(CrewLocationTimespan.Version)}=@{nameof(CrewLocationTimespan.Version)},{nameof(CrewLocationTimespan.Status)}={(int)Status.Deleted} WHERE {nameof(CrewLocationTimespan.CrewLocationTimespanID)} = @id");
+                DbCommand cmd = _db.CreateCommand($"UPDATE {nameof(CrewLocationTimespan)} SET {nameof(CrewLocationTimespan.DeletedAt)}=@{nameof(CrewLocationTimespan.DeletedAt)},{nameof(CrewLocationTimespan.DeletedBy)}=@{nameof(CrewLocationTimespan.DeletedBy)},{nameof(CrewLocationTimespan.Version)}=@{nameof(CrewLocationTimespan.Version)},{nameof(CrewLocationTimespan.Status)}={(int)StatusValues.svDeleted} WHERE {nameof(CrewLocationTimespan.CrewLocationTimespanID)} = @id");
                 _db.AddParameter(cmd, nameof(CrewLocationTimespan.DeletedAt), now);
                 _db.AddParameter(cmd, nameof(CrewLocationTimespan.DeletedBy), CurrentUserID);
                 _db.AddParameter(cmd, nameof(CrewLocationTimespan.Version), crewLocationTimespan.Version);

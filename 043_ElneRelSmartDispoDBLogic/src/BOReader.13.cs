@@ -81,7 +81,7 @@ namespace ElneRel.SmartDispo.DBLogic
       DbCommand command = _db.CreateCommand("SELECT " + CombColumns(Employee.Columns) + " FROM " + Employee.TableName + " ");
       // Soft-deleted rows are excluded unless the caller asks for them. Every later condition is
       // joined with " AND " only when strWhere is already non-empty.
-      string strWhere = (includeDeleted == false) ? "Status <> " + (byte)EntityStatus.Deleted + " " : "";
+      string strWhere = (includeDeleted == false) ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
 
       // Only the first of employeeID, importKey or version that is given is used, in that order,
       // and the rest are ignored. An empty importKey counts as not given. The version condition is
@@ -389,14 +389,14 @@ WHERE e.EmployeeID = @id";
           DbCommand command = _db.CreateCommand("DELETE FROM Employee");
           command.ExecuteNonQuery();
 
-          command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.Employee;
+          command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEmployee;
           command.ExecuteNonQuery();
 
           // FileReference must be cleared while the Document rows still exist, because they are
           // found through them.
-          command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.Employee + ")";
+          command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployee + ")";
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.Employee;
+          command.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployee;
           command.ExecuteNonQuery();
         }
         catch (Exception)
@@ -421,7 +421,7 @@ WHERE e.EmployeeID = @id";
           _db.AddParameter(command, "id", employee.EmployeeID);
           command.ExecuteNonQuery();
 
-          command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.Employee + " AND EntityID = @id";
+          command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEmployee + " AND EntityID = @id";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", employee.EmployeeID);
           command.ExecuteNonQuery();
@@ -429,11 +429,11 @@ WHERE e.EmployeeID = @id";
           // FileReference rows are removed before Document because they are found through a
           // subquery on Document. If the order were reversed, the subquery would find nothing and
           // the file references would remain.
-          command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.Employee + " AND EntityID = @id)";
+          command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployee + " AND EntityID = @id)";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", employee.EmployeeID);
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.Employee + " AND EntityID = @id";
+          command.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployee + " AND EntityID = @id";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", employee.EmployeeID);
           command.ExecuteNonQuery();
@@ -452,7 +452,7 @@ WHERE e.EmployeeID = @id";
       // includeDeleted or a Version query. The caller's Version is stored as given.
       DbCommand cmd = _db.CreateCommand(
 
-        @"UPDATE Employee SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)EntityStatus.Deleted) + " WHERE EmployeeID = @id"
+        @"UPDATE Employee SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)StatusValues.svDeleted) + " WHERE EmployeeID = @id"
         );
 
       _db.AddParameter(cmd, "DeletedAt", now);
@@ -518,7 +518,7 @@ WHERE e.EmployeeID = @id";
       List<EmployeeAbsenceTimespan> items = new List<EmployeeAbsenceTimespan>();
 
       DbCommand command = _db.CreateCommand("SELECT " + CombColumns(EmployeeAbsenceTimespan.Columns) + " FROM " + EmployeeAbsenceTimespan.TableName + " ");
-      string strWhere = (includeDeleted == false) ? "Status <> " + (byte)EntityStatus.Deleted + " " : "";
+      string strWhere = (includeDeleted == false) ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
 
       if (employeeAbsenceTimespanID != null)
       {

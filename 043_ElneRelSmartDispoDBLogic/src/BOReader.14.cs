@@ -6,7 +6,6 @@ namespace ElneRel.SmartDispo.DBLogic
   using System.Text;
   using System.Data;
   using System.Data.Common;
-  using System.Data.SQLite;
 
   /// <summary>
   /// Provides functions to select, insert, update, and delete business objects in the database.
@@ -141,7 +140,7 @@ namespace ElneRel.SmartDispo.DBLogic
         DateTime m = DateTime.UtcNow;
         // The deleted status is embedded as a literal. Version is written as the object carries it
         // and is not changed here.
-        DbCommand cmd = this._db.CreateCommand("UPDATE EmployeeAbsenceTimespan SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)Status.Deleted + " WHERE EmployeeAbsenceTimespanID = @id");
+        DbCommand cmd = this._db.CreateCommand("UPDATE EmployeeAbsenceTimespan SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE EmployeeAbsenceTimespanID = @id");
 
         _db.AddParameter(cmd, "DeletedAt", m);
         _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
@@ -212,7 +211,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
       // Unless deleted rows are requested, the clause starts with the status filter. Every later
       // condition is joined with AND.
-      String where = includeDeleted ? "" : Entity.StatusColumnName + " <> " + (byte)Status.Deleted + " ";
+      String where = includeDeleted ? "" : Entity.StatusColumnName + " <> " + (byte)StatusValues.svDeleted + " ";
       // Only the first selector that is set applies, in this order: ID, employee, import key, ID
       // list, version. The others are ignored. The date bounds below are added to whichever one
       // was chosen.
@@ -290,7 +289,7 @@ namespace ElneRel.SmartDispo.DBLogic
       // This index, unlike the list query, keeps open spans (End NULL) when filtering by start
       // date. Rows are sorted by employee and then start, so each employee's spans come out
       // consecutive and in chronological order.
-      DbCommand cmd = this._db.CreateCommand("SELECT EmployeeLocationTimespanID,Start,End,Version,EmployeeID,LocationID,CrewID FROM " + EmployeeLocationTimespan.TableName + " WHERE Status <> " + (byte)Status.Deleted +
+      DbCommand cmd = this._db.CreateCommand("SELECT EmployeeLocationTimespanID,Start,End,Version,EmployeeID,LocationID,CrewID FROM " + EmployeeLocationTimespan.TableName + " WHERE Status <> " + (byte)StatusValues.svDeleted +
         (startDate.HasValue ? " AND (End IS NULL OR End >= @startDate)" : "") + " ORDER BY EmployeeID,Start");
       if (startDate.HasValue)
         this._db.AddParameter(cmd, "startDate", startDate.Value);
@@ -319,7 +318,7 @@ namespace ElneRel.SmartDispo.DBLogic
       DbCommand cmd = _db.CreateCommand(
         "SELECT COUNT(*) FROM employeelocationtimespan" + 
         " WHERE " + (exclTimespanID.HasValue ? "EmployeeLocationTimespanID != @exclTimespanID AND" : "") + 
-        " EmployeeID = @empID AND Status <> " + (byte)Status.Deleted + " AND\r\n ((Start > @start AND Start < @end) OR (End > @start AND End < @end) OR (Start <= @start AND End >= @end))");
+        " EmployeeID = @empID AND Status <> " + (byte)StatusValues.svDeleted + " AND\r\n ((Start > @start AND Start < @end) OR (End > @start AND End < @end) OR (Start <= @start AND End >= @end))");
       if (exclTimespanID.HasValue)
         _db.AddParameter(cmd, "exclTimespanID", exclTimespanID.Value);
       _db.AddParameter(cmd, "empID", employeeID);
@@ -535,7 +534,7 @@ namespace ElneRel.SmartDispo.DBLogic
         DateTime m = DateTime.UtcNow;
         // Version is taken unchanged from the object, and the deleted status is embedded as a
         // literal.
-        DbCommand cmd = this._db.CreateCommand("UPDATE EmployeeLocationTimespan SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)Status.Deleted + " WHERE EmployeeLocationTimespanID = @id");
+        DbCommand cmd = this._db.CreateCommand("UPDATE EmployeeLocationTimespan SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE EmployeeLocationTimespanID = @id");
 
         _db.AddParameter(cmd, "DeletedAt", m);
         _db.AddParameter(cmd, "DeletedBy", CurrentUserID);

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.Web.Security;
 using System.Text;
 using System.Collections.Generic;
-using ElneRel.PELLERIX.Common.Wrapper;
 using ElneRel.SmartDispo.BusinessObjects;
 using System.Globalization;
 
@@ -66,7 +64,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             bool res = false;
             // Deleted rows are excluded from this lookup.
-            DbCommand cmd = _db.CreateCommand("SELECT FileReferenceID FROM FileReference WHERE Status <> " + (int)EntityStatus.Deleted + " AND FileReferenceID = @id");
+            DbCommand cmd = _db.CreateCommand("SELECT FileReferenceID FROM FileReference WHERE Status <> " + (int)StatusValues.svDeleted + " AND FileReferenceID = @id");
             _db.AddParameter(cmd, "id", id);
             _reader = cmd.ExecuteReader();
             if (_reader.Read())
@@ -84,7 +82,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             List<FileReference> refs = new List<FileReference>();
             DbCommand cmd = _db.CreateCommand("SELECT FileReferenceID,Name,ConfidentialityLevel,FullFilePath,FileName,FileExtension,FileLength,FileCreationTime,FileLastWriteTime,FileHash," +
-                                "ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM FileReference WHERE Status <> " + (int)EntityStatus.Deleted + " ");
+                                "ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM FileReference WHERE Status <> " + (int)StatusValues.svDeleted + " ");
             // Only one filter applies, checked in order: ID, hash, import key, version. Empty
             // strings count as absent. If nothing is given, every non-deleted reference is
             // returned.
@@ -233,7 +231,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // its attributes. Otherwise the row is only marked deleted.
             if (Database.IsCacheDB || forceDelete)
             {
-                DbCommand cmd = _db.CreateCommand("DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.FileReference + " AND EntityID = @id");
+                DbCommand cmd = _db.CreateCommand("DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etFileReference + " AND EntityID = @id");
                 cmd.Parameters.Clear();
                 _db.AddParameter(cmd, "id", fileReference.FileReferenceID);
                 cmd.ExecuteNonQuery();
@@ -253,7 +251,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // Soft delete writes the Version the caller put on the object. This lets readers
                 // using "Version > x" pick up the deletion.
                 DbCommand cmd = _db.CreateCommand("UPDATE FileReference SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" +
-                                (int)EntityStatus.Deleted + " WHERE FileReferenceID = @id");
+                                (int)StatusValues.svDeleted + " WHERE FileReferenceID = @id");
                 _db.AddParameter(cmd, "DeletedAt", now);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
                 _db.AddParameter(cmd, "Version", fileReference.Version);
@@ -312,7 +310,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // The filters are exclusive and checked in order: formID, then isTemplate and/or
             // entity type (these two may be combined), then version. With no filter and
             // includeDeleted set, no WHERE clause is added at all.
-            string where = (!includeDeleted) ? "Status <> " + (int)EntityStatus.Deleted + " " : "";
+            string where = (!includeDeleted) ? "Status <> " + (int)StatusValues.svDeleted + " " : "";
             if (formID.HasValue)
             {
                 where += (((where != "") ? " AND " : "") + "FormID = @id");
@@ -460,15 +458,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     DbCommand cmd = _db.CreateCommand("DELETE FROM Form");
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.Form;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etForm;
                     cmd.ExecuteNonQuery();
 
                     // Must run before the Document rows are deleted below, since the subquery
                     // finds the file references through them.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.Form + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etForm + ")";
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.Form;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etForm;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -597,17 +595,17 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(cmd, "id", form.FormID);
                     cmd.ExecuteNonQuery();
                 
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.Form + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etForm + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", form.FormID);
                     cmd.ExecuteNonQuery();
                     // Runs before the Document rows are removed, because the subquery finds the
                     // file references through those Document rows.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.Form + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etForm + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", form.FormID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.Form + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etForm + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", form.FormID);
                     cmd.ExecuteNonQuery();
@@ -624,7 +622,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 DateTime now = DateTime.UtcNow;
 
                 DbCommand cmd = _db.CreateCommand("UPDATE Form SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" +
-                                (int)EntityStatus.Deleted + " WHERE FormID = @id");
+                                (int)StatusValues.svDeleted + " WHERE FormID = @id");
                 _db.AddParameter(cmd, "DeletedAt", now);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
                 // Written as given, so the caller decides the version that marks the deletion.

@@ -339,7 +339,7 @@ namespace ElneRel.SmartDispo.DBLogic {
             DbCommand comm = _db.CreateCommand(BuildSelect(Inventory.TableName, Inventory.Columns));
             // The trailing space keeps "WHERE" and the following AND clause apart when the status
             // filter comes first.
-            string where = !includeDeleted ? "Status <> " + (int)StatusValues.Deleted + " " : "";
+            string where = !includeDeleted ? "Status <> " + (int)StatusValues.svDeleted + " " : "";
             if(invID != null) {
                 where += (where != "" ? " AND " : "") + Inventory.PrimaryKey + " = @id";
                 _db.AddParameter(comm, "id", invID);
@@ -376,7 +376,7 @@ namespace ElneRel.SmartDispo.DBLogic {
         /// </summary>
         public Inventory GetActiveInventory2() {
             // choose an inventory that is not deleted and not closed and the end date is after the current time
-            DbCommand comm = _db.CreateCommand(BuildSelect(Inventory.TableName, Inventory.Columns) + " WHERE Status <> " + (int)StatusValues.Deleted + " AND Status <> " + (int)StatusValues.Closed);
+            DbCommand comm = _db.CreateCommand(BuildSelect(Inventory.TableName, Inventory.Columns) + " WHERE Status <> " + (int)StatusValues.svDeleted + " AND Status <> " + (int)StatusValues.svClosed);
             _reader = comm.ExecuteReader();
 
             Inventory inv = null;
@@ -406,7 +406,7 @@ namespace ElneRel.SmartDispo.DBLogic {
         public Inventory GetActiveInventory() {
             var li = GetInventories(null, null, null, false, null, null);
             foreach(var curInv in li) {
-                if(curInv.StatusEnum != StatusValues.Closed) { //ignore closed invs
+                if(curInv.StatusEnum != StatusValues.svClosed) { //ignore closed invs
                     var startDate = curInv.StartDateLocal.Date;
                     var endDate = curInv.EndDateLocal.EndOfDay();
 
@@ -525,14 +525,14 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.CreateCommand("DELETE FROM " + Inventory_Users.TableName).ExecuteNonQuery();
                 DbCommand comm = _db.CreateCommand("DELETE FROM " + Inventory.TableName);
                 comm.ExecuteNonQuery();
-                comm.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)ObjectTypes.Inventory;
+                comm.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etInventory;
                 comm.ExecuteNonQuery();
                 // FileReference rows are deleted before Document rows because the subquery reads
                 // FileReferenceID from Document; deleting Documents first would leave the subquery
                 // empty and the file references behind.
-                comm.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)ObjectTypes.Inventory + ")";
+                comm.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etInventory + ")";
                 comm.ExecuteNonQuery();
-                comm.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)ObjectTypes.Inventory;
+                comm.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etInventory;
                 comm.ExecuteNonQuery();
             } catch(Exception) {
                 return false;
@@ -568,7 +568,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                     comm = _db.CreateCommand("DELETE FROM " + Inventory.TableName + " WHERE " + Inventory.PrimaryKey + " = @id");
                     _db.AddParameter(comm, "id", inv.InventoryID);
                     comm.ExecuteNonQuery();
-                    comm.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)ObjectTypes.Inventory + " AND EntityID = @id";
+                    comm.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etInventory + " AND EntityID = @id";
                     // The command object is reused with new text; clearing drops the earlier "id"
                     // parameter so it is not added twice.
                     comm.Parameters.Clear();
@@ -576,11 +576,11 @@ namespace ElneRel.SmartDispo.DBLogic {
                     comm.ExecuteNonQuery();
                     // Must run before the Document delete below, since the subquery needs the
                     // Document rows of this inventory to find their FileReferenceIDs.
-                    comm.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)ObjectTypes.Inventory + " AND EntityID = @id)";
+                    comm.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etInventory + " AND EntityID = @id)";
                     comm.Parameters.Clear();
                     _db.AddParameter(comm, "id", inv.InventoryID);
                     comm.ExecuteNonQuery();
-                    comm.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)ObjectTypes.Inventory + " AND EntityID = @id";
+                    comm.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etInventory + " AND EntityID = @id";
                     comm.Parameters.Clear();
                     _db.AddParameter(comm, "id", inv.InventoryID);
                     comm.ExecuteNonQuery();
@@ -593,7 +593,7 @@ namespace ElneRel.SmartDispo.DBLogic {
 
                 // Version is written back from the caller's object, so the caller decides the
                 // version that the deletion carries.
-                var comm = _db.CreateCommand("UPDATE " + Inventory.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.Deleted + " WHERE " + Inventory.PrimaryKey + " = @id");
+                var comm = _db.CreateCommand("UPDATE " + Inventory.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE " + Inventory.PrimaryKey + " = @id");
                 _db.AddParameter(comm, "DeletedAt", now);
                 _db.AddParameter(comm, "DeletedBy", CurrentUserID);
                 _db.AddParameter(comm, "Version", inv.Version);

@@ -55,7 +55,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public List<InventoryItem_Timestamp> GetInventoryItem_Timestamps(long inventoryItemID)
         {
             // AttributeType für Notiz
-            AttributeType typeNote = GetAttributeType(EntityTypes.TrackerTimestamp, "INVENTORYNOTE");
+            AttributeType typeNote = GetAttributeType(EntityTypes.etTrackerTimestamp, "INVENTORYNOTE");
 
             List<InventoryItem_Timestamp> bos = new List<InventoryItem_Timestamp>();
 
@@ -184,7 +184,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public List<InventoryItem> GetInventoryItems(long inventoryID)
         {
             // AttributeType für Notiz
-            AttributeType typeNote = GetAttributeType(EntityTypes.TrackerTimestamp, "INVENTORYNOTE");
+            AttributeType typeNote = GetAttributeType(EntityTypes.etTrackerTimestamp, "INVENTORYNOTE");
 
             List<InventoryItem> bos = new List<InventoryItem>();
 
@@ -300,7 +300,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public List<InventoryItem> GetInventoryItemsWithTimestamps(long inventoryID)
         {
             // AttributeType für Notiz
-            AttributeType typeNote = GetAttributeType(EntityTypes.TrackerTimestamp, "INVENTORYNOTE");
+            AttributeType typeNote = GetAttributeType(EntityTypes.etTrackerTimestamp, "INVENTORYNOTE");
 
             List<InventoryItem> bos = new List<InventoryItem>();
             DataTable tabII = null;
@@ -321,7 +321,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 tabIIT = GetTable(InventoryItem_Timestamp.TableName, InventoryItem_Timestamp.Columns, "InventoryItemID IN (SELECT InventoryItemID FROM InventoryItem WHERE InventoryID = " + inventoryID.ToString() + ")");
 
                 // TrackerTimestamps auslesen
-                string where = "Status <> " + (int)TrackerTimestampStatus.SimpleTakeOff +
+                string where = "Status <> " + (int)StatusValues.svDeleted +
                     " AND TrackerTimestampID IN (SELECT TrackerTimestampID FROM InventoryItem_Timestamp WHERE InventoryItemID IN (SELECT InventoryItemID FROM InventoryItem WHERE InventoryID = " + inventoryID.ToString() + ")) ";
                 tabTT = GetTable(TrackerTimestamp.TableName, TrackerTimestamp.Columns, where);
 
@@ -411,7 +411,7 @@ namespace ElneRel.SmartDispo.DBLogic
                                 }
                                 // Wenn es eine Datei als attribut ist
                                 if (at.EntityTypeAttribute.HasValue)
-                                    if (at.EntityTypeAttribute.Value == EntityTypes.FileReference)
+                                    if (at.EntityTypeAttribute.Value == EntityTypes.etFileReference)
                                         if (at.EntityIDAttribute.HasValue)
                                             at.FileReference = GetFileReference(at.EntityIDAttribute.Value);
                                 tsT.Attributes.Add(at);

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.Security;
 
 namespace ElneRel.SmartDispo.DBLogic
@@ -103,7 +102,7 @@ namespace ElneRel.SmartDispo.DBLogic
             List<Location> list = new List<Location>();
             // A site counts as fenced either by a circle, which needs non-zero coordinates and a
             // radius, or by a stored Geofence shape. Deleted sites are never returned.
-            DbCommand c = _db.CreateCommand("SELECT l.LocationID,l.Longitude,l.Latitude,l.Geofence,l.GeofenceRadius,l.StartDate,l.EndDate FROM Location l WHERE l.Status <> " + ((byte)EntityStatus.deleted).ToString()
+            DbCommand c = _db.CreateCommand("SELECT l.LocationID,l.Longitude,l.Latitude,l.Geofence,l.GeofenceRadius,l.StartDate,l.EndDate FROM Location l WHERE l.Status <> " + ((byte)StatusValues.svDeleted).ToString()
                 + " AND ((l.Longitude <> 0 AND l.Latitude <> 0 AND NOT l.GeofenceRadius IS NULL) OR " 
                 + " (NOT l.Geofence IS NULL))");
 
@@ -138,7 +137,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // Filters are exclusive in this order: locID, then a non-empty importKey, then
             // version. With locID given, importKey and version are ignored. Deleted rows are
             // excluded unless includeDeleted is set.
-            string where = (includeDeleted ? "" : "l.Status <> " + ((byte)EntityStatus.deleted).ToString() + " ");
+            string where = (includeDeleted ? "" : "l.Status <> " + ((byte)StatusValues.svDeleted).ToString() + " ");
             if (locID != null)
             {
                 where += (where != "" ? " AND " : "") + "l.LocationID = @id";
@@ -332,13 +331,13 @@ namespace ElneRel.SmartDispo.DBLogic
 
                     DbCommand c = _db.CreateCommand("DELETE FROM Location");
                     c.ExecuteNonQuery();
-                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Location).ToString();
+                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString();
                     c.ExecuteNonQuery();
                     // FileReference rows are found through Document, so they must be deleted
                     // before the Document rows for locations.
-                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Location).ToString() + ")";
+                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString() + ")";
                     c.ExecuteNonQuery();
-                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Location).ToString();
+                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString();
                     c.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -376,17 +375,17 @@ namespace ElneRel.SmartDispo.DBLogic
                     c = _db.CreateCommand("DELETE FROM Location WHERE LocationID = @id");
                     _db.AddParameter(c, "id", loc.LocationID);
                     c.ExecuteNonQuery();
-                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Location).ToString() + " AND EntityID = @id";
+                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString() + " AND EntityID = @id";
                     // The command is reused, and AddParameter adds another @id. The old parameter
                     // list is cleared so only one binding remains.
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", loc.LocationID);
                     c.ExecuteNonQuery();
-                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Location).ToString() + " AND EntityID = @id)";
+                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString() + " AND EntityID = @id)";
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", loc.LocationID);
                     c.ExecuteNonQuery();
-                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Location).ToString() + " AND EntityID = @id";
+                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etLocation).ToString() + " AND EntityID = @id";
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", loc.LocationID);
                     c.ExecuteNonQuery();
@@ -402,7 +401,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // plus a delete stamp, and takes the version from the caller's object so version-based
             // sync picks it up.
             DateTime now = DateTime.UtcNow;
-            DbCommand d = _db.CreateCommand("UPDATE Location SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)EntityStatus.deleted).ToString() + " WHERE LocationID = @id");
+            DbCommand d = _db.CreateCommand("UPDATE Location SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)StatusValues.svDeleted).ToString() + " WHERE LocationID = @id");
             _db.AddParameter(d, "DeletedAt", now);
             _db.AddParameter(d, "DeletedBy", CurrentUserID);
             _db.AddParameter(d, "Version", loc.Version);

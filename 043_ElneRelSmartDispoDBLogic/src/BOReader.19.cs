@@ -303,7 +303,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DbCommand cmd = _db.CreateCommand("SELECT o.OrderID,o.Name,o.Type,o.IsTemplate,o.LocationID,o.AddressID,o.OrdererID,o.StartDate,o.EndDate,o.Comment,o.CancelledAt,o.CancelledBy,o.CompletedAt,o.Immutable,o.ImportKey,o.Status,o.Version,o.CreatedAt,o.CreatedBy,o.DeletedAt,o.DeletedBy,o.ModifiedAt,o.ModifiedBy, a.AddressID,a.Company,a.Title,a.Salutation,a.FirstName,a.LastName,a.Street,a.ZIP,a.City,a.Country,a.Comment FROM " + EscapeName("Order") + " o LEFT JOIN Address a ON o.AddressID = a.AddressID ");
             // Unless includeDeleted is set, rows marked deleted in the central database are
             // filtered out. Every later condition is appended with AND onto this clause.
-            string whereClause = !includeDeleted ? "o.Status <> " + ((int)EntityStatus.Deleted).ToString() + " " : "";
+            string whereClause = !includeDeleted ? "o.Status <> " + ((int)StatusValues.svDeleted).ToString() + " " : "";
 
             // Only one of orderID, version or completed is applied, in that priority. For example,
             // passing both orderID and version filters by orderID alone.
@@ -526,16 +526,16 @@ namespace ElneRel.SmartDispo.DBLogic
 
                 // The command object is reused with a new CommandText; it has no parameters, so
                 // none need clearing.
-                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Order).ToString();
+                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString();
                 cmd.ExecuteNonQuery();
 
                 // FileReference rows are deleted before Document, because the subquery finds them
                 // through Document. Reversing the two statements would leave FileReference rows
                 // behind.
-                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Order).ToString() + ")";
+                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString() + ")";
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Order).ToString();
+                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString();
                 cmd.ExecuteNonQuery();
 
             }
@@ -582,7 +582,7 @@ namespace ElneRel.SmartDispo.DBLogic
                         this._db.AddParameter(cmd, "id", order.OrderID);
                         cmd.ExecuteNonQuery();
 
-                        cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Order).ToString() + " AND EntityID = @id";
+                        cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString() + " AND EntityID = @id";
                         // The parameters are cleared before each reuse so that @id is not added
                         // twice to the same command.
                         cmd.Parameters.Clear();
@@ -591,12 +591,12 @@ namespace ElneRel.SmartDispo.DBLogic
 
                         // FileReference must be deleted before Document, because its rows are
                         // found through Document.
-                        cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Order).ToString() + " AND EntityID = @id)";
+                        cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString() + " AND EntityID = @id)";
                         cmd.Parameters.Clear();
                         this._db.AddParameter(cmd, "id", order.OrderID);
                         cmd.ExecuteNonQuery();
 
-                        cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Order).ToString() + " AND EntityID = @id";
+                        cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etOrder).ToString() + " AND EntityID = @id";
                         cmd.Parameters.Clear();
                         this._db.AddParameter(cmd, "id", order.OrderID);
                         cmd.ExecuteNonQuery();
@@ -630,7 +630,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     DateTime version = DateTime.UtcNow;
                     // Soft delete: sets Status to Deleted and stamps DeletedAt and DeletedBy.
                     // Version keeps the order's current value.
-                    DbCommand cmd = this._db.CreateCommand("UPDATE " + EscapeName("Order") + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)EntityStatus.Deleted).ToString() + " WHERE OrderID = @id");
+                    DbCommand cmd = this._db.CreateCommand("UPDATE " + EscapeName("Order") + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)StatusValues.svDeleted).ToString() + " WHERE OrderID = @id");
                     this._db.AddParameter(cmd, "DeletedAt", version);
                     this._db.AddParameter(cmd, "DeletedBy", this.CurrentUserID);
                     this._db.AddParameter(cmd, "Version", order.Version);

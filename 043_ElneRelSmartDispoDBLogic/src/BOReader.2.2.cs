@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.WCFClient;
 
 namespace ElneRel.SmartDispo.DBLogic
 {
@@ -106,7 +105,7 @@ namespace ElneRel.SmartDispo.DBLogic
 "LEFT JOIN Address a1 ON d.SourceAddressID = a1.AddressID LEFT JOIN Address a2 ON d.DestinationAddressID = a2.AddressID ");
 
             //where condition
-            string where = includeDeleted ? "" : $"d.{nameof(EntityBase.Status)} <> {(int)Status.Deleted} ";
+            string where = includeDeleted ? "" : $"d.{nameof(EntityBase.Status)} <> {(int)StatusValues.svDeleted} ";
             // Only one of ID, version or start time filters applies, in that priority order; the
             // others are ignored when an earlier one is given.
             if (deliveryID != null)
@@ -156,7 +155,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             // A delivery counts as open while CompletedOn is NULL. Deleted deliveries and deleted
             // delivery items are ignored, so a soft-deleted link never blocks the asset.
-            DbCommand cmd = _db.CreateCommand($"SELECT COUNT(*) FROM deliveryitem di JOIN delivery d ON di.DeliveryID = d.DeliveryID WHERE di.{nameof(ItemRef.ItemID)} = @assetID AND d.CompletedON IS NULL AND d.{nameof(EntityBase.Status)} != {(byte)Status.Deleted} AND di.{nameof(EntityBase.Status)} != {(byte)Status.Deleted}");
+            DbCommand cmd = _db.CreateCommand($"SELECT COUNT(*) FROM deliveryitem di JOIN delivery d ON di.DeliveryID = d.DeliveryID WHERE di.{nameof(ItemRef.ItemID)} = @assetID AND d.CompletedON IS NULL AND d.{nameof(EntityBase.Status)} != {(byte)StatusValues.svDeleted} AND di.{nameof(EntityBase.Status)} != {(byte)StatusValues.svDeleted}");
             _db.AddParameter(cmd, "assetID", assetID);
             _reader = cmd.ExecuteReader();
 

@@ -5,7 +5,6 @@ using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.Client;
 using System.Data.Common;
 using System.ServiceModel;
-using System.Data.SQLite;
 using System.Runtime.Remoting.Contexts;
 
 namespace ElneRel.SmartDispo.DBLogic
@@ -28,7 +27,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(cmd, "id", organizationalUnit.OrganizationalUnitID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityType.OrgUnitEntityType + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit + " AND EntityID = @id";
                     // The parameter list is cleared before the same "id" is added again, so the
                     // reused command never holds two parameters with one name.
                     cmd.Parameters.Clear();
@@ -39,12 +38,12 @@ namespace ElneRel.SmartDispo.DBLogic
                     // finds their FileReferenceIDs through Document. If the two steps were
                     // swapped, the subquery would match nothing and the FileReference rows would
                     // be left behind.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityType.OrgUnitEntityType + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", organizationalUnit.OrganizationalUnitID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityType.OrgUnitEntityType + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", organizationalUnit.OrganizationalUnitID);
                     cmd.ExecuteNonQuery();
@@ -61,7 +60,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // The caller's Version is written as given, not incremented here. A return of false
             // means no row matched the ID.
-            DbCommand c = _db.CreateCommand("UPDATE OrganizationalUnit SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)MaintenanceStatus.Deleted + " WHERE OrganizationalUnitID = @id");
+            DbCommand c = _db.CreateCommand("UPDATE OrganizationalUnit SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE OrganizationalUnitID = @id");
             _db.AddParameter(c, "DeletedAt", deleteTime);
             _db.AddParameter(c, "DeletedBy", CurrentUserID);
             _db.AddParameter(c, "Version", organizationalUnit.Version);            
@@ -85,7 +84,7 @@ namespace ElneRel.SmartDispo.DBLogic
             ResourceRights r = new ResourceRights()
             {
                 ResourceRightsID = _reader.GetInt64(offset),
-                Resource = (SDCoreResources)_reader.GetInt32(offset + 1),
+                Resource = (ResourceTypes)_reader.GetInt32(offset + 1),
                 Access = (uint)_reader.GetInt32(offset + 2),
                 UserGroupID = _reader.GetInt64(offset + 3),
             };
@@ -97,7 +96,7 @@ namespace ElneRel.SmartDispo.DBLogic
             List<ResourceRights> ret = new List<ResourceRights>();
             // Rights are returned only while their user group is not marked deleted. A deleted or
             // unknown group yields an empty list.
-            DbCommand c = _db.CreateCommand("SELECT rr.ResourceRightsID, rr.Resource, rr.Access, rr.UserGroupID FROM ResourceRights rr JOIN UserGroup ug ON rr.UserGroupID = ug.UserGroupID WHERE rr.UserGroupID = @id AND ug.Status <> "+((int)MaintenanceStatus.Deleted).ToString());
+            DbCommand c = _db.CreateCommand("SELECT rr.ResourceRightsID, rr.Resource, rr.Access, rr.UserGroupID FROM ResourceRights rr JOIN UserGroup ug ON rr.UserGroupID = ug.UserGroupID WHERE rr.UserGroupID = @id AND ug.Status <> "+((int)StatusValues.svDeleted).ToString());
             _db.AddParameter(c, "id", userGroupID);
             // The reader is kept in the shared _reader field, because loadResourceRights reads
             // from it. It has to be closed before another query on this instance reuses the field.
@@ -346,7 +345,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 sr.Latitude = _reader.GetDouble(offset + 6);
             }
             sr.AssetID = _reader.GetInt64(offset + 7);
-            sr.ReportType = (ReportType)_reader.GetInt32(offset + 8);
+            sr.ReportType = (ReportTypes)_reader.GetInt32(offset + 8);
             if (!_reader.IsDBNull(offset + 9))
             {
                 sr.ServiceTaskID = _reader.GetInt64(offset + 9);
@@ -397,7 +396,7 @@ namespace ElneRel.SmartDispo.DBLogic
             List<ServiceReport> ret = new List<ServiceReport>();
             DbCommand c = _db.CreateCommand("SELECT " + CombColumns(ServiceReport.Columns, null) + " FROM " + ServiceReport.TableName +" ");
             // Deleted reports are left out unless includeDeleted is true.
-            string where = !includeDeleted ? "Status <> " + ((int)MaintenanceStatus.Deleted).ToString()+" " : "";
+            string where = !includeDeleted ? "Status <> " + ((int)StatusValues.svDeleted).ToString()+" " : "";
             // Only one of ID, import key and version is applied, in that order of precedence. For
             // example, an ID given together with a version ignores the version.
             if (serviceReportID.HasValue)
@@ -610,15 +609,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     var c = _db.CreateCommand("DELETE FROM ServiceReport");
                     c.ExecuteNonQuery();
 
-                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString();
+                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString();
                     c.ExecuteNonQuery();
 
                     // This runs before the Document rows are cleared, since the subquery reaches
                     // FileReference only through Document.
-                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString() + ")";
+                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString() + ")";
                     c.ExecuteNonQuery();
 
-                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString();
+                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString();
                     c.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -643,7 +642,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(c, "id", serviceReport.ServiceReportID);
                     c.ExecuteNonQuery();
 
-                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString() + " AND EntityID = @id";
+                    c.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString() + " AND EntityID = @id";
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", serviceReport.ServiceReportID);
                     c.ExecuteNonQuery();
@@ -651,12 +650,12 @@ namespace ElneRel.SmartDispo.DBLogic
                     // This must run before the Document delete below, because the subquery looks
                     // up FileReferenceIDs through Document rows. Those rows are gone once the next
                     // statement has run.
-                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString() + " AND EntityID = @id)";
+                    c.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString() + " AND EntityID = @id)";
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", serviceReport.ServiceReportID);
                     c.ExecuteNonQuery();
 
-                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.ServiceReportType).ToString() + " AND EntityID = @id";
+                    c.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceReport).ToString() + " AND EntityID = @id";
                     c.Parameters.Clear();
                     _db.AddParameter(c, "id", serviceReport.ServiceReportID);
                     c.ExecuteNonQuery();
@@ -673,7 +672,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // Version is written as the caller supplied it. A return of false means no report had
             // this ID.
-            DbCommand cmd = _db.CreateCommand("UPDATE ServiceReport SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)MaintenanceStatus.Deleted + " WHERE ServiceReportID = @id");
+            DbCommand cmd = _db.CreateCommand("UPDATE ServiceReport SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE ServiceReportID = @id");
             _db.AddParameter(cmd, "DeletedAt", deleteTime);
             _db.AddParameter(cmd, "DeletedBy", this.CurrentUserID);
             _db.AddParameter(cmd, "Version", serviceReport.Version);

@@ -94,7 +94,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DbCommand dbCommand = _db.CreateCommand("SELECT " + CombColumns(ServiceTask.Columns) + " FROM " + ServiceTask.TableName + " ");
             // Without includeDeleted, rows whose Status is Deleted are excluded. The trailing
             // space keeps the following " AND " separated.
-            string whereLogic = !includeDeleted ? "Status <> " + ((int)EntityState.Deleted).ToString() + " " : "";
+            string whereLogic = !includeDeleted ? "Status <> " + ((int)StatusValues.svDeleted).ToString() + " " : "";
             if (serviceTaskID.HasValue)
             {
                 whereLogic += (whereLogic != "" ? " AND " : "") + "ServiceTaskID = @id";
@@ -162,7 +162,7 @@ namespace ElneRel.SmartDispo.DBLogic
             int anz = 0;
             // Counts tasks that use the form and are finished (Result is set) and not deleted. The
             // scalar is read through GetDecimal and converted to int.
-            DbCommand dbCommand = _db.CreateCommand("SELECT COUNT(*) FROM ServiceTask WHERE Form = @formID AND NOT Result IS NULL AND Status != " + ((int)EntityState.Deleted).ToString());
+            DbCommand dbCommand = _db.CreateCommand("SELECT COUNT(*) FROM ServiceTask WHERE Form = @formID AND NOT Result IS NULL AND Status != " + ((int)StatusValues.svDeleted).ToString());
             _db.AddParameter(dbCommand, "formID", formID);
             _reader = dbCommand.ExecuteReader();
 
@@ -179,7 +179,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             int anz = 0;
             // Counts all non-deleted tasks of the service type, both open and closed.
-            DbCommand dbCommand = _db.CreateCommand("SELECT COUNT(*) FROM ServiceTask WHERE ServiceTypeID = @serviceTypeID AND Status != " + ((int)EntityState.Deleted).ToString());
+            DbCommand dbCommand = _db.CreateCommand("SELECT COUNT(*) FROM ServiceTask WHERE ServiceTypeID = @serviceTypeID AND Status != " + ((int)StatusValues.svDeleted).ToString());
             _db.AddParameter(dbCommand, "serviceTypeID", serviceTypeID);
             _reader = dbCommand.ExecuteReader();
 
@@ -201,9 +201,9 @@ namespace ElneRel.SmartDispo.DBLogic
             closedTasks = 0;
             string statement = "SELECT " +
                 "(SELECT COUNT(*) FROM " + ServiceTask.TableName + " WHERE ServiceTypeID = @serviceTypeID AND NOT Result IS NULL " +
-                    "AND Status != " + ((int)EntityState.Deleted).ToString() + ") as ClosedTasks, " +
+                    "AND Status != " + ((int)StatusValues.svDeleted).ToString() + ") as ClosedTasks, " +
                 "(SELECT COUNT(*) FROM " + ServiceTask.TableName + " WHERE ServiceTypeID = @serviceTypeID AND Result IS NULL " +
-                    "AND Status != " + ((int)EntityState.Deleted).ToString() + ") as OpenTasks";
+                    "AND Status != " + ((int)StatusValues.svDeleted).ToString() + ") as OpenTasks";
             DbCommand dbCommand = _db.CreateCommand(statement);
             _db.AddParameter(dbCommand, "serviceTypeID", serviceTypeID);
             _reader = dbCommand.ExecuteReader();
@@ -226,7 +226,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // only not finished and not deleted
             string statement = "UPDATE " + ServiceTask.TableName + " SET " +
                  "ServiceTypeID = @newServiceTypeID, Version = @version " +
-                "WHERE Result IS NULL AND Status != " + ((int)EntityState.Deleted).ToString() + " AND ServiceTypeID = @oldServiceTypeID";
+                "WHERE Result IS NULL AND Status != " + ((int)StatusValues.svDeleted).ToString() + " AND ServiceTypeID = @oldServiceTypeID";
             DbCommand dbCommand = _db.CreateCommand(statement);
             _db.AddParameter(dbCommand, "oldServiceTypeID", oldServiceTypeID);
             _db.AddParameter(dbCommand, "newServiceTypeID", newServiceTypeID);
@@ -257,7 +257,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             string statement = "UPDATE " + ServiceTask.TableName + " SET " +
                 "Form = @newFormID, Version = @version " +
-                "WHERE Result IS NULL AND ServiceStarted IS NULL AND Status != " + ((int)EntityState.Deleted).ToString() + " AND Form = @oldFormID";
+                "WHERE Result IS NULL AND ServiceStarted IS NULL AND Status != " + ((int)StatusValues.svDeleted).ToString() + " AND Form = @oldFormID";
             DbCommand dbCommand = _db.CreateCommand(statement);
             _db.AddParameter(dbCommand, "oldFormID", oldFormID);
             _db.AddParameter(dbCommand, "newFormID", newFormID);
@@ -361,7 +361,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             _db.AddParameter(dbCommand, "ImportKey", serviceTask.ImportKey == null ? "" : serviceTask.ImportKey);
             // Status is stored as a byte, and the Deleted filters compare it with the int value of
-            // EntityState.Deleted.
+            // StatusValues.svDeleted.
             _db.AddParameter(dbCommand, "Status", (byte)serviceTask.Status);
             _db.AddParameter(dbCommand, "Version", serviceTask.Version);
             _db.AddParameter(dbCommand, "CreatedAt", serviceTask.CreatedAt);
@@ -500,15 +500,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     dbCommand.ExecuteNonQuery();
 
                     //Attribute
-                    dbCommand.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString();
+                    dbCommand.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString();
                     dbCommand.ExecuteNonQuery();
 
                     //FileReference
-                    dbCommand.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString() + ")";
+                    dbCommand.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString() + ")";
                     dbCommand.ExecuteNonQuery();
 
                     //Document
-                    dbCommand.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString();
+                    dbCommand.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString();
                     dbCommand.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -548,19 +548,19 @@ namespace ElneRel.SmartDispo.DBLogic
                     dbCommand.ExecuteNonQuery();
 
                     //Attribute
-                    dbCommand.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString() + " AND EntityID = @id";
+                    dbCommand.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString() + " AND EntityID = @id";
                     dbCommand.Parameters.Clear();
                     _db.AddParameter(dbCommand, "id", serviceTask.ServiceTaskID);
                     dbCommand.ExecuteNonQuery();
 
                     //FileReference
-                    dbCommand.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString() + " AND EntityID = @id)";
+                    dbCommand.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString() + " AND EntityID = @id)";
                     dbCommand.Parameters.Clear();
                     _db.AddParameter(dbCommand, "id", serviceTask.ServiceTaskID);
                     dbCommand.ExecuteNonQuery();
 
                     //Document
-                    dbCommand.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.ServiceTask).ToString() + " AND EntityID = @id";
+                    dbCommand.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etServiceTask).ToString() + " AND EntityID = @id";
                     dbCommand.Parameters.Clear();
                     _db.AddParameter(dbCommand, "id", serviceTask.ServiceTaskID);
                     dbCommand.ExecuteNonQuery();
@@ -578,7 +578,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // On the server the row is only marked as deleted and stamped. Its conditions,
                 // attributes and documents are kept. The version comes from the object, so the
                 // caller must set it first.
-                DbCommand dbCommand = _db.CreateCommand("UPDATE ServiceTask SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)EntityState.Deleted).ToString() + " WHERE ServiceTaskID = @id");
+                DbCommand dbCommand = _db.CreateCommand("UPDATE ServiceTask SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)StatusValues.svDeleted).ToString() + " WHERE ServiceTaskID = @id");
                 _db.AddParameter(dbCommand, "DeletedAt", newDeletedAt);
                 _db.AddParameter(dbCommand, "DeletedBy", CurrentUserID);
                 _db.AddParameter(dbCommand, "Version", serviceTask.Version);

@@ -232,7 +232,7 @@ public partial class BOReader : IDisposable
 
         List<ServiceType> aacs = new List<ServiceType>();
 
-        string[] columns = ServiceType.Columns;
+        List<string> columns = ServiceType.Columns;
 
 #pragma warning disable CS0618 // Type or member is obsolete
         // The SELECT ends with a space so that the WHERE, ORDER BY and limit text appended below
@@ -242,7 +242,7 @@ public partial class BOReader : IDisposable
 
         // Soft-deleted rows are hidden unless includeDeleted is true. With includeDeleted and no
         // other filter, no WHERE clause is added and every row is returned.
-        string whereStr = !includeDeleted ? "Status <> " + ((byte)ElneRel.SmartDispo.BusinessObjects.EntityBase.EntityStatus.Deleted) + " " : "";
+        string whereStr = !includeDeleted ? "Status <> " + ((byte)StatusValues.svDeleted) + " " : "";
 
         if (serviceTypeID.HasValue)
         {
@@ -297,7 +297,7 @@ public partial class BOReader : IDisposable
         // The Status tests on s filter out rows with no matching ServiceType, because a NULL
         // status fails both comparisons. Only links of service types that are neither deleted nor
         // locked are touched.
-        DbCommand cmd = _db.CreateCommand("SELECT f.ServiceType_FormsID, f.ServiceTypeID FROM ServiceType_Forms f LEFT JOIN ServiceType s ON s.ServiceTypeID = f.ServiceTypeID WHERE f.FormID = @oldID AND s.Status <> " + (int)EntityBase.EntityStatus.Deleted + " AND s.Status <> "+ (int)EntityBase.EntityStatus.Locked);
+        DbCommand cmd = _db.CreateCommand("SELECT f.ServiceType_FormsID, f.ServiceTypeID FROM ServiceType_Forms f LEFT JOIN ServiceType s ON s.ServiceTypeID = f.ServiceTypeID WHERE f.FormID = @oldID AND s.Status <> " + (int)StatusValues.svDeleted + " AND s.Status <> "+ (int)StatusValues.svLocked);
 
         cmd.Parameters.Clear();
         _db.AddParameter(cmd, "oldID", oldFormID);
@@ -505,15 +505,15 @@ public partial class BOReader : IDisposable
                 cmd.CommandText = "DELETE FROM ServiceType_Forms";
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)Document.EntityTypes.ServiceType;
+                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etServiceType;
                 cmd.ExecuteNonQuery();
 
                 // This must run before the Document delete, because the subquery finds the file
                 // references through the Document rows.
-                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)Document.EntityTypes.ServiceType + ")";
+                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etServiceType + ")";
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)Document.EntityTypes.ServiceType;
+                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etServiceType;
                 cmd.ExecuteNonQuery();
             }
             catch (Exception)
@@ -551,19 +551,19 @@ public partial class BOReader : IDisposable
                 _db.AddParameter(cmd, "id", serviceType.ServiceTypeID);
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)Document.EntityTypes.ServiceType + " AND EntityID = @id";
+                cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etServiceType + " AND EntityID = @id";
                 cmd.Parameters.Clear();
                 _db.AddParameter(cmd, "id", serviceType.ServiceTypeID);
                 cmd.ExecuteNonQuery();
 
                 // This runs before the Document rows are deleted, because the subquery depends on
                 // them.
-                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)Document.EntityTypes.ServiceType + " AND EntityID = @id)";
+                cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etServiceType + " AND EntityID = @id)";
                 cmd.Parameters.Clear();
                 _db.AddParameter(cmd, "id", serviceType.ServiceTypeID);
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) Document.EntityTypes.ServiceType + " AND EntityID = @id";
+                cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) EntityTypes.etServiceType + " AND EntityID = @id";
                 cmd.Parameters.Clear();
                 _db.AddParameter(cmd, "id", serviceType.ServiceTypeID);
                 cmd.ExecuteNonQuery();
@@ -581,7 +581,7 @@ public partial class BOReader : IDisposable
             // version-based reads pick up the deletion. The audit fields are stamped with the
             // current UTC time and user.
             DbCommand cmd = _db.CreateCommand("UPDATE ServiceType" +
-                " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)EntityBase.EntityStatus.Deleted +
+                " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted +
                 " WHERE ServiceTypeID = @id");
 
             _db.AddParameter(cmd, "DeletedAt", newDate);

@@ -424,7 +424,7 @@ namespace ElneRel.SmartDispo.DBLogic
                             {
                                 // Attributes that point to a file reference get that file
                                 // reference loaded, which is one extra query per such attribute.
-                                if (atFtr.EntityTypeAttribute == BusinessObjects.EntityTypes.FileReference) //connect the attributes entity-object
+                                if (atFtr.EntityTypeAttribute == BusinessObjects.EntityTypes.etFileReference) //connect the attributes entity-object
                                 {
                                     if (atFtr.EntityIDAttribute != null)
                                     {

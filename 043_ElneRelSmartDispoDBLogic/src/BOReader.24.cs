@@ -21,7 +21,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // The status filter ends in a space and the later filters start with " AND ". A single
             // space therefore always separates the clauses, and an empty wc means no WHERE clause
             // is added at all.
-            var wc = !includeDeleted ? "Status <> " + (byte)GlobalItemStatus.Deleted + " " : "";
+            var wc = !includeDeleted ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
             
             // The filters are exclusive and checked in the order ID, type, version; only the first
             // one given is applied. For example, with an ID and a version both given, only the ID
@@ -177,16 +177,16 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // delete tracker attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) GlobalItemType.TrackerType;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) EntityTypes.etTrackerType;
                     cmd.ExecuteNonQuery();
 
                     // delete tracker files
                     cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN " +
-                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) GlobalItemType.TrackerType + ")";
+                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) EntityTypes.etTrackerType + ")";
                     cmd.ExecuteNonQuery();
 
                     // delete tracker documents
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) GlobalItemType.TrackerType;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) EntityTypes.etTrackerType;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -216,7 +216,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // delete tracker attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) GlobalItemType.TrackerType + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) EntityTypes.etTrackerType + " AND EntityID = @id";
                     // The same command object is reused for each step. The parameters are cleared
                     // before @id is bound again, so the name is never added twice.
                     cmd.Parameters.Clear();
@@ -225,14 +225,14 @@ namespace ElneRel.SmartDispo.DBLogic
 
                     // delete tracker files
                     cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN " +
-                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) GlobalItemType.TrackerType + 
+                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) EntityTypes.etTrackerType + 
                                       " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", trackerType.TrackerTypeID);
                     cmd.ExecuteNonQuery();
 
                     // delete tracker documents
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) GlobalItemType.TrackerType + 
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) EntityTypes.etTrackerType + 
                                       " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", trackerType.TrackerTypeID);
@@ -249,7 +249,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 var n = DateTime.UtcNow;
                 // The caller's Version is written as given. Any version increment must already
                 // have been made on the object before this call.
-                var cmd = _db.CreateCommand("UPDATE TrackerType SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte) GlobalItemStatus.Deleted + " WHERE TrackerTypeID = @id");
+                var cmd = _db.CreateCommand("UPDATE TrackerType SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte) StatusValues.svDeleted + " WHERE TrackerTypeID = @id");
 
                 _db.AddParameter(cmd, "DeletedAt", n);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
@@ -322,10 +322,10 @@ namespace ElneRel.SmartDispo.DBLogic
             var users = new List<User>();
             var cmd = _db.CreateCommand("SELECT UserID,Username,Password,Firstname,Surname,Salutation,EMail,Mobile,Title,Comments,AllowedClients,AllowExpertInventory,EmployeeID,ImportKey,Status,Version" +
                 ",CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM User ");
-            var wc = !includeDeleted ? "Status <> " + (byte) GlobalItemStatus.Deleted + " " : "";
+            var wc = !includeDeleted ? "Status <> " + (byte) StatusValues.svDeleted + " " : "";
             // The "AND " with no leading space relies on the status filter above ending in a
             // space.
-            wc += !includeArchived ? (wc != "" ? "AND " : "") + "Status <> " + (byte) GlobalItemStatus.Archived + " " : "";
+            wc += !includeArchived ? (wc != "" ? "AND " : "") + "Status <> " + (byte) StatusValues.svArchive + " " : "";
 
             // As with tracker types, only the first filter given is applied, in the order ID,
             // username, import key, version.
@@ -512,16 +512,16 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // delete user attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)GlobalItemType.User;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etUser;
                     cmd.ExecuteNonQuery();
 
                     // delete user files
                     cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN " +
-                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)GlobalItemType.User + ")";
+                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etUser + ")";
                     cmd.ExecuteNonQuery();
 
                     // delete user documents
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)GlobalItemType.User;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etUser;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -562,21 +562,21 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
 
                     // delete user attributes
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) GlobalItemType.User + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int) EntityTypes.etUser + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserID);
                     cmd.ExecuteNonQuery();
 
                     // delete user files
                     cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN " +
-                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) GlobalItemType.User + 
+                                      "(SELECT FileReferenceID FROM Document WHERE EntityType = " + (int) EntityTypes.etUser + 
                                       " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserID);
                     cmd.ExecuteNonQuery();
 
                     // delete user documents
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) GlobalItemType.User + 
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int) EntityTypes.etUser + 
                                       " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserID);
@@ -591,7 +591,7 @@ namespace ElneRel.SmartDispo.DBLogic
             else
             {
                 var n = DateTime.UtcNow;
-                var cmd = _db.CreateCommand("UPDATE User SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte) GlobalItemStatus.Deleted + " WHERE UserID = @id");
+                var cmd = _db.CreateCommand("UPDATE User SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte) StatusValues.svDeleted + " WHERE UserID = @id");
 
                 _db.AddParameter(cmd, "DeletedAt", n);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
@@ -643,7 +643,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var ugs = new List<UserGroup>();
             var cmd = _db.CreateCommand("SELECT UserGroupID,Name,IsAdmin,ImportKey,Status,Version" +
                 ",CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM UserGroup ");
-            var wc = !includeDeleted ? "Status <> " + (byte)GlobalItemStatus.Deleted + " " : "";
+            var wc = !includeDeleted ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
 
             if (id != null)
             {

@@ -390,7 +390,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (!includeArchived)
             {
-                where += (where != "" ? " AND " : "") + "Status != " + ((int)EntityStatus.ARCHIVED).ToString();
+                where += (where != "" ? " AND " : "") + "Status != " + ((int)StatusValues.svArchive).ToString();
             }
 
             // With no filters and includeArchived true, the whole table is returned.
@@ -542,7 +542,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (!includeArchived)
             {
-                where += (where != "" ? " AND " : "") + "Status != " + ((int)EntityStatus.ARCHIVED).ToString();
+                where += (where != "" ? " AND " : "") + "Status != " + ((int)StatusValues.svArchive).ToString();
             }
 
             if (where != "") cmd.CommandText += "WHERE " + where;

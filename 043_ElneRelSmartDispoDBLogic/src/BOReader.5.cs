@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.ServiceModel;
 using System.Text;
 using System.Linq;
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.PELLERIX.Trace;
 
 namespace ElneRel.SmartDispo.DBLogic
 {
@@ -119,57 +117,57 @@ namespace ElneRel.SmartDispo.DBLogic
                     string vname = "value" + nvalNumber;
                     switch (filter.Value.Type)
                     {
-                        case SelectFilterValueType.TypeBool:
+                        case SelectFilterValueType.Bool:
                             // Calling .Value on an empty nullable throws
                             // InvalidOperationException. The field that matches Value.Type must
                             // therefore be set.
                             _db.AddParameter(cmd, vname, filter.Value.BValue.Value);
                             break;
 
-                        case SelectFilterValueType.TypeDateTime:
+                        case SelectFilterValueType.DateTime:
                             _db.AddParameter(cmd, vname, filter.Value.DTValue.Value);
                             break;
 
-                        case SelectFilterValueType.TypeDouble:
+                        case SelectFilterValueType.Double:
                             _db.AddParameter(cmd, vname, filter.Value.DValue.Value);
                             break;
 
-                        case SelectFilterValueType.TypeInt64:
+                        case SelectFilterValueType.Integer:
                             _db.AddParameter(cmd, vname, filter.Value.IValue.Value);
                             break;
 
-                        case SelectFilterValueType.TypeString:
+                        case SelectFilterValueType.String:
                             _db.AddParameter(cmd, vname, filter.Value.SValue);
                             break;
                     }
                     return "@" + vname;
 
-                case SelectFilterOperator.ISNULL:
+                case SelectFilterOperator.IsNull:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " IS NULL";
 
-                case SelectFilterOperator.NOTISNULL:
+                case SelectFilterOperator.IsNotNull:
                     // This produces "NOT x IS NULL", which is the negation of the null check.
                     return "NOT " + AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " IS NULL";
 
-                case SelectFilterOperator.EQ:
+                case SelectFilterOperator.Equal:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " = " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.LIKE:
+                case SelectFilterOperator.Like:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " like " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.NEQ:
+                case SelectFilterOperator.Unequal:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " <> " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.GT:
+                case SelectFilterOperator.Greater:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " > " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.GET:
+                case SelectFilterOperator.GreaterOrEqual:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " >= " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.LT:
+                case SelectFilterOperator.Leaser:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " < " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
 
-                case SelectFilterOperator.LET:
+                case SelectFilterOperator.LeaserOrEqual:
                     return AddFilterToCommand(cmd, filter.Left, columns, ref nvalNumber) + " <= " + AddFilterToCommand(cmd, filter.Right, columns, ref nvalNumber);
             }
             return "";
@@ -324,198 +322,198 @@ namespace ElneRel.SmartDispo.DBLogic
             columns = null;
             switch (type)
             {
-                case EntityTypes.Asset:
+                case EntityTypes.etAsset:
                     pk = Asset.PrimaryKey;
                     table = Asset.TableName;
                     columns = Asset.Columns;
                     break;
 
-                case EntityTypes.AssetType:
+                case EntityTypes.etAssetType:
                     pk = AssetType.PrimaryKey;
                     table = AssetType.TableName;
                     columns = AssetType.Columns;
                     break;
 
-                case EntityTypes.AttributeGroup:
+                case EntityTypes.etAttributeGroup:
                     pk = AttributeGroup.PrimaryKey;
                     table = AttributeGroup.TableName;
                     columns = AttributeGroup.Columns;
                     break;
 
-                case EntityTypes.AttributeType:
+                case EntityTypes.etAttributeType:
                     pk = AttributeType.PrimaryKey;
                     table = AttributeType.TableName;
                     columns = AttributeType.Columns;
                     break;
 
-                case EntityTypes.Category:
+                case EntityTypes.etCategory:
                     pk = Category.PrimaryKey;
                     table = Category.TableName;
                     columns = Category.Columns;
                     break;
 
-                case EntityTypes.Configuration:
+                case EntityTypes.etConfiguration:
                     pk = Configuration.PrimaryKey;
                     table = Configuration.TableName;
                     columns = Configuration.Columns;
                     break;
 
-                case EntityTypes.Location:
+                case EntityTypes.etLocation:
                     pk = Location.PrimaryKey;
                     table = Location.TableName;
                     columns = Location.Columns;
                     break;
 
-                case EntityTypes.Tracker:
+                case EntityTypes.etTracker:
                     pk = Tracker.PrimaryKey;
                     table = Tracker.TableName;
                     columns = Tracker.Columns;
                     break;
 
-                case EntityTypes.TrackerType:
+                case EntityTypes.etTrackerType:
                     pk = TrackerType.PrimaryKey;
                     table = TrackerType.TableName;
                     columns = TrackerType.Columns;
                     break;
 
-                case EntityTypes.TrackerTimestamp:
+                case EntityTypes.etTrackerTimestamp:
                     pk = TrackerTimestamp.PrimaryKey;
                     table = TrackerTimestamp.TableName;
                     columns = TrackerTimestamp.Columns;
                     break;
 
-                case EntityTypes.User:
+                case EntityTypes.etUser:
                     pk = User.PrimaryKey;
                     table = User.TableName;
                     columns = User.Columns;
                     break;
 
-                case EntityTypes.UserGroup:
+                case EntityTypes.etUserGroup:
                     pk = UserGroup.PrimaryKey;
                     table = UserGroup.TableName;
                     columns = UserGroup.Columns;
                     break;
 
-                case EntityTypes.AssetTimestamp:
+                case EntityTypes.etAssetTimestamp:
                     pk = AssetTimestamp.PrimaryKey;
                     table = AssetTimestamp.TableName;
                     columns = AssetTimestamp.Columns;
                     break;
 
-                case EntityTypes.Order:
+                case EntityTypes.etOrder:
                     pk = Order.PrimaryKey;
                     table = Order.TableName;
                     columns = Order.Columns;
                     break;
 
-                case EntityTypes.OrderItem:
+                case EntityTypes.etOrderItem:
                     pk = OrderItem.PrimaryKey;
                     table = OrderItem.TableName;
                     columns = OrderItem.Columns;
                     break;
 
-                case EntityTypes.Delivery:
+                case EntityTypes.etDelivery:
                     pk = Delivery.PrimaryKey;
                     table = Delivery.TableName;
                     columns = Delivery.Columns;
                     break;
 
-                case EntityTypes.DeliveryItem:
+                case EntityTypes.etDeliveryItem:
                     pk = DeliveryItem.PrimaryKey;
                     table = DeliveryItem.TableName;
                     columns = DeliveryItem.Columns;
                     break;
 
-                case EntityTypes.Form:
+                case EntityTypes.etForm:
                     pk = Form.PrimaryKey;
                     table = Form.TableName;
                     columns = Form.Columns;
                     break;
 
-                case EntityTypes.ServiceType:
+                case EntityTypes.etServiceType:
                     pk = ServiceType.PrimaryKey;
                     table = ServiceType.TableName;
                     columns = ServiceType.Columns;
                     break;
 
-                case EntityTypes.FileReference:
+                case EntityTypes.etFileReference:
                     pk = FileReference.PrimaryKey;
                     table = FileReference.TableName;
                     columns = FileReference.Columns;
                     break;
 
-                case EntityTypes.AssetAvailability:
+                case EntityTypes.etAssetAvailability:
                     pk = AssetAvailability.PrimaryKey;
                     table = AssetAvailability.TableName;
                     columns = AssetAvailability.Columns;
                     break;
 
-                case EntityTypes.ServiceTask:
+                case EntityTypes.etServiceTask:
                     pk = ServiceTask.PrimaryKey;
                     table = ServiceTask.TableName;
                     columns = ServiceTask.Columns;
                     break;
 
-                case EntityTypes.Inventory:
+                case EntityTypes.etInventory:
                     pk = Inventory.PrimaryKey;
                     table = Inventory.TableName;
                     columns = Inventory.Columns;
                     break;
 
-                case EntityTypes.ServiceReport:
+                case EntityTypes.etServiceReport:
                     pk = ServiceReport.PrimaryKey;
                     table = ServiceReport.TableName;
                     columns = ServiceReport.Columns;
                     break;
 
-                case EntityTypes.OrganizationalUnit:
+                case EntityTypes.etOrganizationalUnit:
                     pk = OrganizationalUnit.PrimaryKey;
                     table = OrganizationalUnit.TableName;
                     columns = OrganizationalUnit.Columns;
                     break;
 
-                case EntityTypes.Employee:
+                case EntityTypes.etEmployee:
                     pk = Employee.PrimaryKey;
                     table = Employee.TableName;
                     columns = Employee.Columns;
                     break;
 
-                case EntityTypes.EmployeeAbsenceTimespan:
+                case EntityTypes.etEmployeeAbsenceTimespan:
                     pk = EmployeeAbsenceTimespan.PrimaryKey;
                     table = EmployeeAbsenceTimespan.TableName;
                     columns = EmployeeAbsenceTimespan.Columns;
                     break;
 
-                case EntityTypes.EmployeeLocationTimespan:
+                case EntityTypes.etEmployeeLocationTimespan:
                     pk = EmployeeLocationTimespan.PrimaryKey;
                     table = EmployeeLocationTimespan.TableName;
                     columns = EmployeeLocationTimespan.Columns;
                     break;
 
-                case EntityTypes.EmployeeTimestamp:
+                case EntityTypes.etEmployeeTimestamp:
                     pk = EmployeeTimestamp.PrimaryKey;
                     table = EmployeeTimestamp.TableName;
                     columns = EmployeeTimestamp.Columns;
                     break;
 
-                case EntityTypes.Enumeration:
+                case EntityTypes.etEnumerations:
                     pk = ElneRel.SmartDispo.BusinessObjects.Enumerations.PrimaryKey;
                     table = ElneRel.SmartDispo.BusinessObjects.Enumerations.TableName;
                     columns = ElneRel.SmartDispo.BusinessObjects.Enumerations.Columns;
                     break;
 
-                case EntityTypes.WorkTimeShift:
+                case EntityTypes.etWorkTimeShift:
                     pk = ElneRel.SmartDispo.BusinessObjects.WorkTimeShift.PrimaryKey;
                     table = ElneRel.SmartDispo.BusinessObjects.WorkTimeShift.TableName;
                     columns = ElneRel.SmartDispo.BusinessObjects.WorkTimeShift.Columns;
                     break;
 
-                case EntityTypes.Crew:
+                case EntityTypes.etCrew:
                     pk = ElneRel.SmartDispo.BusinessObjects.Crew.PrimaryKey;
                     table = ElneRel.SmartDispo.BusinessObjects.Crew.TableName;
                     columns = ElneRel.SmartDispo.BusinessObjects.Crew.Columns;
                     break;
-                case EntityTypes.CrewLocationTimespan:
+                case EntityTypes.etCrewLocationTimespan:
                     pk = ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.PrimaryKey;
                     table = ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName;
                     columns = ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.Columns;

@@ -3,10 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.Reflection;
-using static ElneRel.SmartDispo.BusinessObjects.EnumExtension;
 using Attribute = ElneRel.SmartDispo.BusinessObjects.Attribute;
 
 namespace ElneRel.SmartDispo.DBLogic
@@ -461,8 +459,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // The status filters, assetID and version are put straight into the SQL text. Only
             // importKey is bound as a parameter, through GetTable's importKey argument.
-            string whereClause = !includeDeleted ? "Status <> " + (int)EntityStates.Deleted + " " : "";
-            whereClause += !includeArchived ? ((whereClause != "" ? "AND " : "") + "Status <> " + (int)EntityStates.Archived + " ") : "";
+            string whereClause = !includeDeleted ? "Status <> " + (int)StatusValues.svDeleted + " " : "";
+            whereClause += !includeArchived ? ((whereClause != "" ? "AND " : "") + "Status <> " + (int)StatusValues.svArchive + " ") : "";
             string importKeyParameter = null;
             // assetID takes precedence over version, and version over importKey. Only one of the
             // three ever narrows the query.
@@ -529,7 +527,7 @@ LEFT JOIN TrackerTimestamp tt ON al.TrackerTimestampID = tt.TrackerTimestampID
                     cmd = _db.CreateCommand();
                     // The file reference columns are aliased with f and read from the same row as
                     // the document, one row per document.
-                    cmd.CommandText = "SELECT " + CombColumns(Document.Columns, "d") + "," + CombColumns(FileReference.Columns, "f") + " FROM " + Document.TableName + " d LEFT JOIN " + FileReference.TableName + " f ON d.FileReferenceID = f.FileReferenceID WHERE d.EntityType = " + (int)EntityTypes.Asset;
+                    cmd.CommandText = "SELECT " + CombColumns(Document.Columns, "d") + "," + CombColumns(FileReference.Columns, "f") + " FROM " + Document.TableName + " d LEFT JOIN " + FileReference.TableName + " f ON d.FileReferenceID = f.FileReferenceID WHERE d.EntityType = " + (int)EntityTypes.etAsset;
                     // The document filter is appended after d.EntityType with AND, so it always
                     // starts with a WHERE clause.
                     if (assetID.HasValue)
@@ -542,7 +540,7 @@ LEFT JOIN TrackerTimestamp tt ON al.TrackerTimestampID = tt.TrackerTimestampID
                     _reader.Close();
 
 
-                    dtAttributes = GetTable(Attribute.TableName, Attribute.Columns, "EntityType = " + (int)EntityTypes.Asset + (assetID.HasValue ? " AND EntityID = " + assetID.Value : assetIDs != "" ? " AND EntityID IN (" + assetIDs + ")" : ""));
+                    dtAttributes = GetTable(Attribute.TableName, Attribute.Columns, "EntityType = " + (int)EntityTypes.etAsset + (assetID.HasValue ? " AND EntityID = " + assetID.Value : assetIDs != "" ? " AND EntityID IN (" + assetIDs + ")" : ""));
                 }
 
                 foreach (DataRow dr in dtAssets.Rows)
@@ -637,7 +635,7 @@ LEFT JOIN TrackerTimestamp tt ON al.TrackerTimestampID = tt.TrackerTimestampID
                             // loaded separately, one query per such attribute.
                             if (attrReplication.EntityTypeAttribute.HasValue)
                             {
-                                if (attrReplication.EntityTypeAttribute.Value == EntityTypes.FileReference)
+                                if (attrReplication.EntityTypeAttribute.Value == EntityTypes.etFileReference)
                                 {
                                     if (attrReplication.EntityIDAttribute.HasValue)
                                         attrReplication.FileReference = GetFileReference(attrReplication.EntityIDAttribute.Value);
@@ -672,8 +670,8 @@ LEFT JOIN TrackerTimestamp tt ON al.TrackerTimestampID = tt.TrackerTimestampID
         {
             List<long> l = new List<long>();
 
-            string whereClause = !includeDeleted ? "Status <> " + (int)EntityStates.Deleted + " " : "";
-            whereClause += !includeArchived ? ((whereClause != "" ? "AND " : "") + "Status <> " + (int)EntityStates.Archived + " ") : "";
+            string whereClause = !includeDeleted ? "Status <> " + (int)StatusValues.svDeleted + " " : "";
+            whereClause += !includeArchived ? ((whereClause != "" ? "AND " : "") + "Status <> " + (int)StatusValues.svArchive + " ") : "";
 
             DbCommand cmd = _db.CreateCommand("SELECT AssetID FROM Asset " + (whereClause != "" ? "WHERE " + whereClause : "") + BuildOrderBy(orderBy));
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 
 using System.Linq;
 
@@ -31,11 +30,11 @@ namespace ElneRel.SmartDispo.DBLogic
 			
 			if(!includeDeleted)
 			{
-				where += "Status <> " + ((byte)EntityStatus.Deleted).ToString() + " ";
+				where += "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " ";
 			}
 			if(!includeArchived)
 			{
-				where += (where != "" ? "AND " : "") + "Status <> " + ((byte)EntityStatus.Archived).ToString() + " ";
+				where += (where != "" ? "AND " : "") + "Status <> " + ((byte)StatusValues.svArchive).ToString() + " ";
 			}
 			
 			// BuildOrderBy is appended after the WHERE clause, so the ORDER BY always comes last
@@ -151,13 +150,13 @@ namespace ElneRel.SmartDispo.DBLogic
         {
         	List<long> ret = new List<long>();
         	
-	    	AttributeType atMTEmpl = this.GetAttributeType(EntityTypes.Asset, "MTSLITECUSTOMER");
+	    	AttributeType atMTEmpl = this.GetAttributeType(EntityTypes.etAsset, "MTSLITECUSTOMER");
 	        
 	        if (atMTEmpl == null)
 	            return ret;
 	        
-	        string where = "Status <> " + ((byte)EntityStatus.Deleted).ToString() + " ";
-			where += "AND Status <> " + ((byte)EntityStatus.Archived).ToString() + " ";
+	        string where = "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " ";
+			where += "AND Status <> " + ((byte)StatusValues.svArchive).ToString() + " ";
 			where += "AND at.TextAttribute = @username";
     		
             // The join limits attributes to the MTSLITECUSTOMER type and to EntityType 1, the
@@ -187,15 +186,15 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         public List<Asset> GetAssetsForLite(string username, long? assetID, List<OrderByItem> orderBy, SelectLimit limit)
         {
-	    	AttributeType atMTEmpl = this.GetAttributeType(EntityTypes.Asset, "MTSLITECUSTOMER");
+	    	AttributeType atMTEmpl = this.GetAttributeType(EntityTypes.etAsset, "MTSLITECUSTOMER");
 	        
 	    	List<Asset> ret = new List<Asset>();
 	        
 	        if (atMTEmpl == null)
 	            return ret;
 
-            string where = "Status <> " + ((byte)EntityStatus.Deleted).ToString() + " ";
-			where += "AND Status <> " + ((byte)EntityStatus.Archived).ToString() + " ";
+            string where = "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " ";
+			where += "AND Status <> " + ((byte)StatusValues.svArchive).ToString() + " ";
 			if(assetID.HasValue)
 			{
 				where += (where != "" ? " AND " : "") + "AssetID = " + assetID.Value.ToString();
@@ -290,7 +289,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
 				        if (i.EntityTypeAttribute.HasValue)
 				        {
-				            if (i.EntityTypeAttribute.Value == EntityTypes.FileReference)
+				            if (i.EntityTypeAttribute.Value == EntityTypes.etFileReference)
 				            {
 				                if (i.EntityIDAttribute.HasValue)
 				                {

@@ -5,10 +5,8 @@ using System.Data;
 using System.Data.Common;
 using System.Net.NetworkInformation;
 using System.Windows;
-using ElneRel.SmartDispo.BackgroundJobs;
 using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.DBLogic;
-using ElneRel.SmartDispo.DBLogic.BackgroundJobs;
 using PELLERIX.Common;
 
 namespace ElneRel.SmartDispo.DBLogic
@@ -120,16 +118,16 @@ namespace ElneRel.SmartDispo.DBLogic
                     DbCommand command = _db.CreateCommand("DELETE FROM " + AssetAvailability.TableName);
                     command.ExecuteNonQuery();
 
-                    command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString();
+                    command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString();
                     command.ExecuteNonQuery();
 
                     // FileReference rows are found through Document, so they must be deleted
                     // before the Document rows; swapping the two statements would leave the file
                     // references behind with nothing pointing at them.
-                    command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString() + ")";
+                    command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString() + ")";
                     command.ExecuteNonQuery();
 
-                    command.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString();
+                    command.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString();
                     command.ExecuteNonQuery();
                 }
                 catch (Exception) {
@@ -158,19 +156,19 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(command, "id", assetAvailability.AssetAvailabilityID);
                     command.ExecuteNonQuery();
 
-                    command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString() + " AND EntityID = @id";
+                    command.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString() + " AND EntityID = @id";
                     command.Parameters.Clear();
                     _db.AddParameter(command, "id", assetAvailability.AssetAvailabilityID);
                     command.ExecuteNonQuery();
 
                     // Same order as in ClearAssetAvailability: file references first, while the
                     // Document rows that lead to them still exist.
-                    command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString() + " AND EntityID = @id)";
+                    command.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString() + " AND EntityID = @id)";
                     command.Parameters.Clear();
                     _db.AddParameter(command, "id", assetAvailability.AssetAvailabilityID);
                     command.ExecuteNonQuery();
 
-                    command.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.AssetAvailability).ToString() + " AND EntityID = @id";
+                    command.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etAssetAvailability).ToString() + " AND EntityID = @id";
                     command.Parameters.Clear();
                     _db.AddParameter(command, "id", assetAvailability.AssetAvailabilityID);
                     command.ExecuteNonQuery();
@@ -185,7 +183,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DateTime now = DateTime.UtcNow;
             // The status value is written into the SQL as a number; every other value is passed as
             // a parameter.
-            DbCommand cmd = _db.CreateCommand("UPDATE " + AssetAvailability.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " WHERE " + AssetAvailability.PrimaryKey + " = @id");
+            DbCommand cmd = _db.CreateCommand("UPDATE " + AssetAvailability.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)StatusValues.svDeleted).ToString() + " WHERE " + AssetAvailability.PrimaryKey + " = @id");
             _db.AddParameter(cmd, "DeletedAt", now);
             _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
             _db.AddParameter(cmd, "Version", assetAvailability.Version);
@@ -249,7 +247,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var timestamps = new List<AssetTimestamps>();
 
             var command = _db.CreateCommand("SELECT AssetTimestampID,AssetID,LocationID,Timestamp,Amount,State,OwnerID,ProcessingState,ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy,OrderItemID FROM AssetTimestamp ");
-            string where = (!includeDeleted ? "Status <> " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " " : "");
+            string where = (!includeDeleted ? "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " " : "");
             // The filters on ID, asset IDs and version exclude one another, checked in that order;
             // the time bounds below are added to whichever of them applies.
             if (assetTimestampID.HasValue) {
@@ -470,7 +468,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
 
             DateTime now = DateTime.UtcNow;
-            DbCommand cmd = _db.CreateCommand("UPDATE AssetTimestamp SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " WHERE AssetTimestampID = @id");
+            DbCommand cmd = _db.CreateCommand("UPDATE AssetTimestamp SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)StatusValues.svDeleted).ToString() + " WHERE AssetTimestampID = @id");
             _db.AddParameter(cmd, "DeletedAt", now);
             _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
             _db.AddParameter(cmd, "Version", assetTimestamp.Version);
@@ -528,7 +526,7 @@ namespace ElneRel.SmartDispo.DBLogic
             List<AssetTimestampRow> records = new List<AssetTimestampRow>();
 
             DbCommand command = _db.CreateCommand(BuildSelect(AssetTimestampRow.TableName, AssetTimestampRow.Columns));
-            string where = (!includeDeleted ? "Status <> " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " " : "");
+            string where = (!includeDeleted ? "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " " : "");
             if (assetTimestampRowID.HasValue) {
                 where += (where != "" ? "AND " : "") + "AssetTimestampRowID = @id ";
                 _db.AddParameter(command, "id", assetTimestampRowID.Value);
@@ -569,7 +567,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public int CreateMissingAssetTimestampRows(long nVersion)
         {
             List<long> missingAssetIDs = new List<long>();
-            DbCommand command = _db.CreateCommand("SELECT a.AssetID FROM Asset a WHERE a.Status <> " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " AND (NOT AssetID IN (SELECT AssetID FROM AssetTimestampRow WHERE Status <> " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + "))");
+            DbCommand command = _db.CreateCommand("SELECT a.AssetID FROM Asset a WHERE a.Status <> " + ((byte)StatusValues.svDeleted).ToString() + " AND (NOT AssetID IN (SELECT AssetID FROM AssetTimestampRow WHERE Status <> " + ((byte)StatusValues.svDeleted).ToString() + "))");
             _reader = command.ExecuteReader();
             while (_reader.Read()) {
                 missingAssetIDs.Add(_reader.GetInt64(0));
@@ -598,7 +596,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public int SetAssetTimestampRowsToDeleted(long nVersion)
         {
             List<AssetTimestampRow> assetsToBeDeleted = new List<AssetTimestampRow>();
-            DbCommand command = _db.CreateCommand("SELECT " + CombColumns(AssetTimestampRow.Columns, null) + " FROM AssetTimestampRow WHERE Status <> " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + " AND (AssetID IN (SELECT AssetID FROM Asset WHERE Status = " + ((byte)PELLERIX.Common.Database.EntityStatus.Deleted).ToString() + "))");
+            DbCommand command = _db.CreateCommand("SELECT " + CombColumns(AssetTimestampRow.Columns, null) + " FROM AssetTimestampRow WHERE Status <> " + ((byte)StatusValues.svDeleted).ToString() + " AND (AssetID IN (SELECT AssetID FROM Asset WHERE Status = " + ((byte)StatusValues.svDeleted).ToString() + "))");
             _reader = command.ExecuteReader();
             while (_reader.Read()) {
                 assetsToBeDeleted.Add(loadAssetTimestampRow(0));

@@ -7,7 +7,6 @@ using System.Web;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 
 using ElneRel.SmartDispo.BusinessObjects;
 using Attribute = ElneRel.SmartDispo.BusinessObjects.Attribute;
@@ -170,7 +169,7 @@ namespace ElneRel.SmartDispo.DBLogic
       #endregion
       // A soft delete also writes the caller's Version and sets Status to Deleted; it returns
       // false when no row matches the id.
-      var command2 = _db.CreateCommand("UPDATE " + AssetTimestampRow.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version" + ",Status=" + ((int)EntityStatus.Deleted) + " WHERE " + AssetTimestampRow.PrimaryKey + " = @id");
+      var command2 = _db.CreateCommand("UPDATE " + AssetTimestampRow.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version" + ",Status=" + ((int)StatusValues.svDeleted) + " WHERE " + AssetTimestampRow.PrimaryKey + " = @id");
       _db.AddParameter(command2, "DeletedAt", timestamp);
       _db.AddParameter(command2, "DeletedBy", CurrentUserID);
       _db.AddParameter(command2, "Version", assetTimestampRow.Version);
@@ -240,7 +239,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
       // Soft-deleted rows are excluded unless includeDeleted is set; the Status filter is always
       // combined with AND before any key filter.
-      string where = !includeDeleted ? "Status <> " + ((int)EntityStatus.Deleted).ToString() + " " : "";
+      string where = !includeDeleted ? "Status <> " + ((int)StatusValues.svDeleted).ToString() + " " : "";
 
       var command = _db.CreateCommand(strSQL);
 
@@ -391,11 +390,11 @@ namespace ElneRel.SmartDispo.DBLogic
         {
           IDbCommand command = _db.CreateCommand("DELETE FROM " + AssetType.TableName);
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + Attribute.TableName + " WHERE EntityType = " + ((int)EntityTypes.AssetType).ToString();
+          command.CommandText = "DELETE FROM " + Attribute.TableName + " WHERE EntityType = " + ((int)EntityTypes.etAssetType).ToString();
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + FileReference.TableName + " WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.AssetType + ")";
+          command.CommandText = "DELETE FROM " + FileReference.TableName + " WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etAssetType + ")";
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + Document.TableName + " WHERE EntityType = " + ((int)EntityTypes.AssetType).ToString();
+          command.CommandText = "DELETE FROM " + Document.TableName + " WHERE EntityType = " + ((int)EntityTypes.etAssetType).ToString();
           command.ExecuteNonQuery();
         }
         catch (Exception)
@@ -429,15 +428,15 @@ namespace ElneRel.SmartDispo.DBLogic
           command.Parameters.Clear();
           _db.AddParameter(command, "id", assetType.AssetTypeID);
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + Attribute.TableName + " WHERE EntityType = " + ((int)EntityTypes.AssetType).ToString() + " AND EntityID = @id";
+          command.CommandText = "DELETE FROM " + Attribute.TableName + " WHERE EntityType = " + ((int)EntityTypes.etAssetType).ToString() + " AND EntityID = @id";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", assetType.AssetTypeID);
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + FileReference.TableName + " WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.AssetType + " AND EntityID = @id)";
+          command.CommandText = "DELETE FROM " + FileReference.TableName + " WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etAssetType + " AND EntityID = @id)";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", assetType.AssetTypeID);
           command.ExecuteNonQuery();
-          command.CommandText = "DELETE FROM " + Document.TableName + " WHERE EntityType = " + ((int)EntityTypes.AssetType).ToString() + " AND EntityID = @id";
+          command.CommandText = "DELETE FROM " + Document.TableName + " WHERE EntityType = " + ((int)EntityTypes.etAssetType).ToString() + " AND EntityID = @id";
           command.Parameters.Clear();
           _db.AddParameter(command, "id", assetType.AssetTypeID);
           command.ExecuteNonQuery();
@@ -454,7 +453,7 @@ namespace ElneRel.SmartDispo.DBLogic
       DateTime timestamp = DateTime.UtcNow;
 
       #endregion
-      var command2 = _db.CreateCommand("UPDATE " + AssetType.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version" + ",Status=" + ((int)EntityStatus.Deleted) + " WHERE AssetTypeID = @id");
+      var command2 = _db.CreateCommand("UPDATE " + AssetType.TableName + " SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version" + ",Status=" + ((int)StatusValues.svDeleted) + " WHERE AssetTypeID = @id");
       _db.AddParameter(command2, "DeletedAt", timestamp);
       _db.AddParameter(command2, "DeletedBy", CurrentUserID);
       _db.AddParameter(command2, "Version", assetType.Version);
@@ -656,7 +655,7 @@ namespace ElneRel.SmartDispo.DBLogic
       {
         if (atttr.EntityTypeAttribute != null)
         {
-          if (atttr.EntityTypeAttribute.Value == EntityTypes.FileReference)
+          if (atttr.EntityTypeAttribute.Value == EntityTypes.etFileReference)
           {
             if (atttr.EntityIDAttribute != null)
             {

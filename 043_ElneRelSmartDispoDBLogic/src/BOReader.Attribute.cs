@@ -1,6 +1,5 @@
 using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.Client;
-using ElneRel.SmartDispo.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -18,7 +17,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // CryptedAttribute exists only in the cache database, so the column list, and with it
             // the columns loadAttribute reads, differs between the two databases.
-            var cmd = _db.CreateCommand($"SELECT AttributeID,EntityID,EntityType,AttributeTypeID,ModifiedAt,TextAttribute,DoubleAttribute,DateTimeAttribute,IntAttribute,EntityIDAttribute,EntityTypeAttribute{(Database.IsCacheDB ? ",CryptedAttribute" : "")} FROM Attribute WHERE EntityTypeAttribute = {(int)EntityTypes.File} AND EntityIDAttribute = @id");
+            var cmd = _db.CreateCommand($"SELECT AttributeID,EntityID,EntityType,AttributeTypeID,ModifiedAt,TextAttribute,DoubleAttribute,DateTimeAttribute,IntAttribute,EntityIDAttribute,EntityTypeAttribute{(Database.IsCacheDB ? ",CryptedAttribute" : "")} FROM Attribute WHERE EntityTypeAttribute = {(int)EntityTypes.etFileReference} AND EntityIDAttribute = @id");
             this._db.AddParameter(cmd, "id", fileRef);
 
             _reader = cmd.ExecuteReader();
@@ -34,7 +33,7 @@ namespace ElneRel.SmartDispo.DBLogic
         public int GetAttributeCount(AttributeType at, Boolean ignoreDeleted)
         {
             // Undefined has no backing table to join against, so the count is 0 without a query.
-            if (at.EntityType == EntityTypes.Undefined) return 0;
+            if (at.EntityType == EntityTypes.etInvalid) return 0;
 
             string id = null;
             string table = null;

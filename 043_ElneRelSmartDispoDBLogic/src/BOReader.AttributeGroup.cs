@@ -1,6 +1,5 @@
 using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.Client;
-using ElneRel.SmartDispo.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -50,7 +49,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // Unless includeDeleted is set, rows marked as deleted are filtered out, which makes
             // the WHERE clause non-empty.
-            string where = (includeDeleted ? "" : $"Status <> {(int)EntityStatus.Deleted} ");
+            string where = (includeDeleted ? "" : $"Status <> {(int)StatusValues.svDeleted} ");
 
             if (attrGroupID.HasValue)
             {
@@ -88,7 +87,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var cmd = _db.CreateCommand(@"
 SELECT ag.AttributeGroupID,ag.ParentGroupID,ag.Name,ag.ImportKey,ag.Status,ag.Version,ag.CreatedAt,ag.CreatedBy,ag.DeletedAt,ag.DeletedBy,ag.ModifiedAt,ag.ModifiedBy FROM attributegroup_attributetype agat 
 JOIN attributegroup ag ON agat.AttributeGroupID = ag.AttributeGroupID 
-WHERE agat.AttributeTypeID = @atID AND ag.Status <> " + (int)EntityStatus.Deleted);
+WHERE agat.AttributeTypeID = @atID AND ag.Status <> " + (int)StatusValues.svDeleted);
 
             _db.AddParameter(cmd, "atID", attrTypeID);
 
@@ -201,15 +200,15 @@ WHERE agat.AttributeTypeID = @atID AND ag.Status <> " + (int)EntityStatus.Delete
                     cmd.CommandText = $"DELETE FROM AttributeGroup_AttributeType";
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.AttributeGroup}";
+                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.etAttributeGroup}";
                     cmd.ExecuteNonQuery();
 
                     // The file references are deleted before the documents, because the subquery
                     // needs the Document rows to find them.
-                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.AttributeGroup})";
+                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.etAttributeGroup})";
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.AttributeGroup}";
+                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.etAttributeGroup}";
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -244,18 +243,18 @@ WHERE agat.AttributeTypeID = @atID AND ag.Status <> " + (int)EntityStatus.Delete
                     _db.AddParameter(cmd, "id", attrGroup.AttributeGroupID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.AttributeGroup} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Attribute WHERE EntityType = {(int)EntityTypes.etAttributeGroup} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", attrGroup.AttributeGroupID);
                     cmd.ExecuteNonQuery();
 
                     // This must run before the Document delete, because it selects from Document.
-                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.AttributeGroup} AND EntityID = @id)";
+                    cmd.CommandText = $"DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = {(int)EntityTypes.etAttributeGroup} AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", attrGroup.AttributeGroupID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.AttributeGroup} AND EntityID = @id";
+                    cmd.CommandText = $"DELETE FROM Document WHERE EntityType = {(int)EntityTypes.etAttributeGroup} AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", attrGroup.AttributeGroupID);
                     cmd.ExecuteNonQuery();
@@ -269,7 +268,7 @@ WHERE agat.AttributeTypeID = @atID AND ag.Status <> " + (int)EntityStatus.Delete
 
             var deletedAt = DateTime.UtcNow;
             // The caller's Version is written as given; it is not incremented here.
-            var cmd2 = _db.CreateCommand($"UPDATE AttributeGroup SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)EntityStatus.Deleted} WHERE AttributeGroupID = @id");
+            var cmd2 = _db.CreateCommand($"UPDATE AttributeGroup SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status={(int)StatusValues.svDeleted} WHERE AttributeGroupID = @id");
 
             _db.AddParameter(cmd2, "DeletedAt", deletedAt);
             _db.AddParameter(cmd2, "DeletedBy", this.CurrentUserID);

@@ -3,13 +3,10 @@ using System.Text;
 using System.Collections.Generic;
 using System.Data; 
 using System.Data.Common; 
-using System.Data.SQLite; 
 
-using ElneRel.SmartDispo.Common;
 using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.Client;
 
-using ElneRel.Trace;
 
 namespace ElneRel.SmartDispo.DBLogic
 {

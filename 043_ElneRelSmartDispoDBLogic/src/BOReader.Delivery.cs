@@ -106,14 +106,14 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.CreateCommand("DELETE FROM Address WHERE AddressID IN (SELECT DestinationAddressID FROM " + EscapeName("Delivery") + " WHERE DestinationAddressID IS NOT NULL)").ExecuteNonQuery();
                     DbCommand cmd = _db.CreateCommand("DELETE FROM Delivery");
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString();
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString();
                     cmd.ExecuteNonQuery();
                     // FileReference rows are deleted before Document rows, because the subquery
                     // finds the files through Document. Reversing the order would leave stray file
                     // references.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString() +")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString() +")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString();
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString();
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -164,17 +164,17 @@ namespace ElneRel.SmartDispo.DBLogic
                         }
                         // The command is reused from the address delete or the delivery delete, so
                         // its parameters are cleared and the id is added again for each statement.
-                        cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString() + " AND EntityID = @id";
+                        cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString() + " AND EntityID = @id";
                         cmd.Parameters.Clear();
                         _db.AddParameter(cmd, "id", delivery.DeliveryID);
                         cmd.ExecuteNonQuery();
                         // This must run before the Document delete below, since it finds the files
                         // through Document.
-                        cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString() + " AND EntityID = @id)";
+                        cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString() + " AND EntityID = @id)";
                         cmd.Parameters.Clear();
                         _db.AddParameter(cmd, "id", delivery.DeliveryID);
                         cmd.ExecuteNonQuery();
-                        cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.Delivery).ToString() + " AND EntityID = @id";
+                        cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etDelivery).ToString() + " AND EntityID = @id";
                         cmd.Parameters.Clear();
                         _db.AddParameter(cmd, "id", delivery.DeliveryID);
                         cmd.ExecuteNonQuery();
@@ -207,7 +207,7 @@ namespace ElneRel.SmartDispo.DBLogic
                         DateTime modifiedAt = DateTime.UtcNow;
                         // Status is written as the deleted value from the enum. Reads that leave
                         // out deleted rows filter on that same value.
-                        DbCommand cmd = _db.CreateCommand("UPDATE Delivery SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)EntityStatus.deleted).ToString() + " WHERE DeliveryID = @id");
+                        DbCommand cmd = _db.CreateCommand("UPDATE Delivery SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)StatusValues.svDeleted).ToString() + " WHERE DeliveryID = @id");
                         _db.AddParameter(cmd, "DeletedAt", modifiedAt);
                         _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
                         _db.AddParameter(cmd, "Version", delivery.Version);
@@ -296,7 +296,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 + "ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM DeliveryItem ");
 
             // When includeDeleted is false, deleted rows are left out of every query.
-            string where = (!includeDeleted ? "Status <> " + ((byte)EntityStatus.deleted).ToString() + " " : "");
+            string where = (!includeDeleted ? "Status <> " + ((byte)StatusValues.svDeleted).ToString() + " " : "");
              if (deliveryItemID != null)
             {
                 where += (where != "" ? " AND " : "") + "DeliveryItemID = @id";
@@ -461,13 +461,13 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     DbCommand cmd = _db.CreateCommand("DELETE FROM DeliveryItem");
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString();
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString();
                     cmd.ExecuteNonQuery();
                     // File references are removed before their Document rows, because the subquery
                     // reads Document.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString() + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString() + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString();
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString();
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -492,15 +492,15 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
                     // The command is reused, so the id parameter is cleared and added again before
                     // each statement.
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", deliveryItem.DeliveryItemID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString() + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString() + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", deliveryItem.DeliveryItemID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.DeliveryItem).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etDeliveryItem).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", deliveryItem.DeliveryItemID);
                     cmd.ExecuteNonQuery();
@@ -516,7 +516,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // No transaction is opened here. When called from DeleteDelivery, the caller's
                 // transaction covers this update.
                 DateTime now = DateTime.UtcNow;
-                DbCommand cmd = _db.CreateCommand("UPDATE DeliveryItem SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)EntityStatus.deleted).ToString() + " WHERE DeliveryItemID = @id");
+                DbCommand cmd = _db.CreateCommand("UPDATE DeliveryItem SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((byte)StatusValues.svDeleted).ToString() + " WHERE DeliveryItemID = @id");
                 _db.AddParameter(cmd, "DeletedAt", now);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
                 _db.AddParameter(cmd, "Version", deliveryItem.Version);

@@ -18,7 +18,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DbCommand cmd = _db.CreateCommand("SELECT OrderItemID,OrderID,Position,ItemID,ItemType,AssetID,SchedulerID,Amount,StartDate,EndDate,Comment,ScheduledAt,CompletedAt,CancelledAt,ScheduledBy,CancelledBy,CompletedBy,Immutable,ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM OrderItem ");
 			// Unless includeDeleted is set, soft-deleted rows with Status equal to Deleted are
 			// dropped. This clause leads the WHERE, so the filters after it are joined with AND.
-			string where = (!includeDeleted ? "Status <> " + (int)Status.Deleted + " " : "");
+			string where = (!includeDeleted ? "Status <> " + (int)StatusValues.svDeleted + " " : "");
 			
 			if (orderItemID != null)
 			{
@@ -380,13 +380,13 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     DbCommand cmd = _db.CreateCommand("DELETE FROM OrderItem");
                     cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.OrderItem;
+					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etOrderItem;
 					cmd.ExecuteNonQuery();
                     // FileReference rows are removed before Document, because the subquery finds
                     // them through Document rows that are deleted next.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.OrderItem + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etOrderItem + ")";
 					cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.OrderItem;
+					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etOrderItem;
 					cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -413,17 +413,17 @@ namespace ElneRel.SmartDispo.DBLogic
                     DbCommand cmd = _db.CreateCommand("DELETE FROM OrderItem WHERE OrderItemID = @id");
                     _db.AddParameter(cmd, "id", orderItem.OrderItemID);
 					cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.OrderItem + " AND EntityID = @id";
+					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etOrderItem + " AND EntityID = @id";
 					// Parameters are cleared before each reuse of cmd, so that the id parameter is
 					// never added twice to the command.
 					cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", orderItem.OrderItemID);
 					cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.OrderItem + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etOrderItem + " AND EntityID = @id)";
 					cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", orderItem.OrderItemID);
 					cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.OrderItem + " AND EntityID = @id";
+					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etOrderItem + " AND EntityID = @id";
 					cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", orderItem.OrderItemID);
 					cmd.ExecuteNonQuery();
@@ -440,7 +440,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			DateTime modifiedAt = DateTime.UtcNow;
             // Soft delete: only Status, Version and the Deleted stamps change, so the row stays
             // readable with includeDeleted. The Version value comes from the caller.
-            DbCommand cmdDelete = _db.CreateCommand("UPDATE OrderItem SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)Status.Deleted + " WHERE OrderItemID = @id");
+            DbCommand cmdDelete = _db.CreateCommand("UPDATE OrderItem SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (int)StatusValues.svDeleted + " WHERE OrderItemID = @id");
             _db.AddParameter(cmdDelete, "DeletedAt", modifiedAt);
             _db.AddParameter(cmdDelete, "DeletedBy", CurrentUserID);
 

@@ -44,7 +44,7 @@ namespace ElneRel.SmartDispo.DBLogic
 		{
 			List<OrganizationalUnit> orgUnits = new List<OrganizationalUnit>();
             DbCommand cmd = _db.CreateCommand("SELECT " + CombColumns(OrganizationalUnit.Columns) + " FROM " + OrganizationalUnit.TableName + " ");
-			string where = (!includeDeleted ? "Status <> " + (int)Status.Deleted + " " : "");
+			string where = (!includeDeleted ? "Status <> " + (int)StatusValues.svDeleted + " " : "");
 			
 			if (organizationalUnitID != null)
 			{
@@ -58,7 +58,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			}
 			else if (getRoots)
 			{
-				where += (where != "" ? " AND " : "") + "(ParentID IS NULL OR (NOT ParentID IN (SELECT OrganizationalUnitID FROM " + OrganizationalUnit.TableName + " WHERE Status <> " + (int)Status.Deleted + ")))";
+				where += (where != "" ? " AND " : "") + "(ParentID IS NULL OR (NOT ParentID IN (SELECT OrganizationalUnitID FROM " + OrganizationalUnit.TableName + " WHERE Status <> " + (int)StatusValues.svDeleted + ")))";
 			}
 			else if (!string.IsNullOrEmpty(importKey))
 			{
@@ -242,13 +242,13 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     DbCommand cmd = _db.CreateCommand("DELETE FROM OrganizationalUnit");
                     cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.OrganizationalUnit;
+					cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit;
 					cmd.ExecuteNonQuery();
                     // Must run before the Document delete, because the subquery locates the file
                     // references through Document rows.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.OrganizationalUnit + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit + ")";
 					cmd.ExecuteNonQuery();
-					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.OrganizationalUnit;
+					cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (int)EntityTypes.etOrganizationalUnit;
 					cmd.ExecuteNonQuery();
                 }
                 catch (Exception)

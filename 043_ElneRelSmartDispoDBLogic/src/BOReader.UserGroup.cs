@@ -57,13 +57,13 @@ namespace ElneRel.SmartDispo.DBLogic
                     // This removes every ResourceRights row, not only those tied to groups.
                     cmd.CommandText = "DELETE FROM ResourceRights";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString();
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString();
                     cmd.ExecuteNonQuery();
                     // File references are removed before their documents, because the subquery
                     // finds them through the Document rows that the next step deletes.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString() + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString() + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString();
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString();
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -96,17 +96,17 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserGroupID);  
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserGroupID);  
                     cmd.ExecuteNonQuery();
                     // As in the clear, file references go first while the Document rows that
                     // identify them still exist.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString() + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString() + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserGroupID);  
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.UserGroup).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etUserGroup).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", u.UserGroupID);  
                     cmd.ExecuteNonQuery();
@@ -124,7 +124,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // Soft delete: the status is set to Deleted and the deletion stamp recorded, so
                 // reads that exclude deleted rows no longer return the group while the row remains
                 // for synchronisation.
-                DbCommand cmd = _db.CreateCommand("UPDATE UserGroup SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)BusinessObjects.StatusType.Deleted).ToString() + " WHERE UserGroupID = @id");
+                DbCommand cmd = _db.CreateCommand("UPDATE UserGroup SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)BusinessObjects.StatusValues.svDeleted).ToString() + " WHERE UserGroupID = @id");
                 _db.AddParameter(cmd, "DeletedAt", now);  
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);  
                 _db.AddParameter(cmd, "Version", u.Version);

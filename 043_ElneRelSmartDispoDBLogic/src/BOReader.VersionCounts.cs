@@ -33,7 +33,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     // The deleted status is formatted into the text, while each version goes in as
                     // a parameter named after its table.
                     s += "(SELECT COUNT(*) FROM " + EscapeName(tv.Name) + " WHERE Version > @" + tv.Name + "Version) as " + tv.Name + "Count" +
-                        ", (SELECT COUNT(*) FROM " + EscapeName(tv.Name) + " WHERE Status <> " + ((int)BusinessObjects.StatusType.Deleted) + ") as " + tv.Name + "TotalCount";
+                        ", (SELECT COUNT(*) FROM " + EscapeName(tv.Name) + " WHERE Status <> " + ((int)BusinessObjects.StatusValues.svDeleted) + ") as " + tv.Name + "TotalCount";
                     _db.AddParameter(cmd, tv.Name + "Version", tv.Version);
                 }
             }

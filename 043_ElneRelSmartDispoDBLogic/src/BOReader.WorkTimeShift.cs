@@ -47,7 +47,7 @@ namespace ElneRel.SmartDispo.DBLogic
             List<BusinessObjects.WorkTimeShift> l = new List<BusinessObjects.WorkTimeShift>();
 
             DbCommand cmd = _db.CreateCommand("SELECT " + CombColumns(BusinessObjects.WorkTimeShift.Columns) + " FROM " + BusinessObjects.WorkTimeShift.TableName + " ");
-            string where = !includeDeleted ? "Status <> " + ((int)BusinessObjects.StatusType.Deleted).ToString() + " " : "";
+            string where = !includeDeleted ? "Status <> " + ((int)BusinessObjects.StatusValues.svDeleted).ToString() + " " : "";
             if (workTimeShiftID != null)
             {
                 where += (where != "" ? " AND " : "") + "WorkTimeShiftID = @id"; 
@@ -195,13 +195,13 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
                     cmd.CommandText = "DELETE FROM " + BusinessObjects.WorkTimeShift_Span.TableName;
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString();
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString();
                     cmd.ExecuteNonQuery();
                     // File references are removed before the documents through which the subquery
                     // finds them.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString() + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString() + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString();
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString();
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -233,17 +233,17 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", workTimeShift.WorkTimeShiftID);  
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", workTimeShift.WorkTimeShiftID);  
                     cmd.ExecuteNonQuery();
                     // This must run before the Document delete, which removes the rows the
                     // subquery relies on.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString() + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString() + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", workTimeShift.WorkTimeShiftID);  
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypeEnum.WorkTimeShift).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)BusinessObjects.EntityTypes.etWorkTimeShift).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", workTimeShift.WorkTimeShiftID);  
                     cmd.ExecuteNonQuery();
@@ -260,7 +260,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 DateTime now = DateTime.UtcNow;
                 // Soft delete: the status becomes Deleted and the version given by the caller is
                 // stored, so synchronisation can see the change.
-                DbCommand cmd = _db.CreateCommand("UPDATE WorkTimeShift SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)BusinessObjects.StatusType.Deleted).ToString() + " WHERE WorkTimeShiftID = @id");
+                DbCommand cmd = _db.CreateCommand("UPDATE WorkTimeShift SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)BusinessObjects.StatusValues.svDeleted).ToString() + " WHERE WorkTimeShiftID = @id");
                 _db.AddParameter(cmd, "DeletedAt", now);  
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);  
                 _db.AddParameter(cmd, "Version", workTimeShift.Version);

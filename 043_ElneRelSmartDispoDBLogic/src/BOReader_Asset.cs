@@ -156,13 +156,13 @@ namespace ElneRel.SmartDispo.DBLogic
 					dbcmd.ExecuteNonQuery();
 
 					// delete all custom attributes
-					dbcmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Asset).ToString();
+					dbcmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString();
 					dbcmd.ExecuteNonQuery();
 
 					// delete all documents
-					dbcmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Asset).ToString() + ")";
+					dbcmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString() + ")";
 					dbcmd.ExecuteNonQuery();
-					dbcmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Asset).ToString();
+					dbcmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString();
 					dbcmd.ExecuteNonQuery();
 				}
 				catch (Exception)
@@ -209,17 +209,17 @@ namespace ElneRel.SmartDispo.DBLogic
 					dbcmd.ExecuteNonQuery();
 
 					// delete all custom attributes
-					dbcmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Asset).ToString() + " AND EntityID = @id";
+					dbcmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString() + " AND EntityID = @id";
 					dbcmd.Parameters.Clear();
 					_db.AddParameter(dbcmd, "id", asset.AssetID);
 					dbcmd.ExecuteNonQuery();
 
 					// delete all documents
-					dbcmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Asset).ToString() + " AND EntityID = @id)";
+					dbcmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString() + " AND EntityID = @id)";
 					dbcmd.Parameters.Clear();
 					_db.AddParameter(dbcmd, "id", asset.AssetID);
 					dbcmd.ExecuteNonQuery();
-					dbcmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Asset).ToString() + " AND EntityID = @id";
+					dbcmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etAsset).ToString() + " AND EntityID = @id";
 					dbcmd.Parameters.Clear();
 					_db.AddParameter(dbcmd, "id", asset.AssetID);
 					dbcmd.ExecuteNonQuery();
@@ -238,7 +238,7 @@ namespace ElneRel.SmartDispo.DBLogic
 				// it.
 				DateTime curTime = DateTime.UtcNow;
 
-				DbCommand dbcmd = _db.CreateCommand("UPDATE Asset SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status="+((int)EntityStatus.Deleted).ToString()+" WHERE AssetID = @id");
+				DbCommand dbcmd = _db.CreateCommand("UPDATE Asset SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status="+((int)StatusValues.svDeleted).ToString()+" WHERE AssetID = @id");
 				_db.AddParameter(dbcmd, "DeletedAt", curTime);
 				_db.AddParameter(dbcmd, "DeletedBy", CurrentUserID);
 

@@ -91,7 +91,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			string where = "";
 			if (!includeDeleted)
 			{
-				where += "Status <> " + ((int)EntityStatus.Deleted).ToString() + " ";
+				where += "Status <> " + ((int)StatusValues.svDeleted).ToString() + " ";
 			}
 
 			// Only one of id, importKey or version is applied, in that order; e.g. passing both id

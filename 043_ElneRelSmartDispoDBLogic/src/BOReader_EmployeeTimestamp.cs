@@ -70,7 +70,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // By default, rows whose Status is Deleted are left out, so every later condition is
             // joined to this one with AND.
-            var where = !includeDeleted ? "Status <> " + (byte)SmartDispo.BusinessObjects.EntityStatus.Deleted + " " : "";
+            var where = !includeDeleted ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
 
             // Only one of the ID, employee, import key or version keys is applied, in that order
             // of precedence. For example, passing both an ID and an employee ID filters by the ID
@@ -346,13 +346,13 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     var cmd = _db.CreateCommand("DELETE FROM EmployeeTimestamp");
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp;
                     cmd.ExecuteNonQuery();
                     // File references have to be deleted before the Document rows, since they are
                     // found through Document.FileReferenceID.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -385,7 +385,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(cmd, "id", employeeTimestamp.EmployeeTimestampID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp + " AND EntityID = @id";
                     // The parameters are cleared before each new statement so that @id is not
                     // added to the command twice.
                     cmd.Parameters.Clear();
@@ -394,11 +394,11 @@ namespace ElneRel.SmartDispo.DBLogic
 
                     // This must run before the Document rows are deleted, because it selects the
                     // references through them.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", employeeTimestamp.EmployeeTimestampID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityType.EmployeeTimestamp + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEmployeeTimestamp + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", employeeTimestamp.EmployeeTimestampID);
                     cmd.ExecuteNonQuery();
@@ -415,7 +415,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // A soft delete sets the status to Deleted, which makes the default queries skip the
             // row. The Version value is taken from the object as it is, without being increased
             // here.
-            var cmdDelete = _db.CreateCommand("UPDATE EmployeeTimestamp SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte)SmartDispo.BusinessObjects.EntityStatus.Deleted + " WHERE EmployeeTimestampID = @id");
+            var cmdDelete = _db.CreateCommand("UPDATE EmployeeTimestamp SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte)StatusValues.svDeleted + " WHERE EmployeeTimestampID = @id");
 
             _db.AddParameter(cmdDelete, "DeletedAt", t);
             _db.AddParameter(cmdDelete, "DeletedBy", CurrentUserID);

@@ -88,7 +88,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             var cmd = _db.CreateCommand(@"SELECT " + CombColumns(Enumerations.Columns) + " FROM " + Enumerations.TableName + " ");
 
-            var where = !includeDeleted ? "Status <> " + (byte)SmartDispo.BusinessObjects.EntityStatus.Deleted + " " : "";
+            var where = !includeDeleted ? "Status <> " + (byte)StatusValues.svDeleted + " " : "";
 
             // Only one of the ID, type key, import key or version is applied, in that order of
             // precedence.
@@ -282,12 +282,12 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     var cmd = _db.CreateCommand("DELETE FROM Enumerations");
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityType.Enumerations;
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEnumerations;
                     cmd.ExecuteNonQuery();
                     // File references are removed before the Document rows that point to them.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityType.Enumerations + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEnumerations + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityType.Enumerations;
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEnumerations;
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception)
@@ -318,18 +318,18 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(cmd, "id", enumeration.EnumerationID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityType.Enumerations + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + (byte)EntityTypes.etEnumerations + " AND EntityID = @id";
                     // The parameters are cleared so that @id is added only once for each
                     // statement.
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", enumeration.EnumerationID);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityType.Enumerations + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + (byte)EntityTypes.etEnumerations + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", enumeration.EnumerationID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityType.Enumerations + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + (byte)EntityTypes.etEnumerations + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", enumeration.EnumerationID);
                     cmd.ExecuteNonQuery();
@@ -345,7 +345,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             // A soft delete sets the status to Deleted; the Version value is written exactly as it
             // is in the object.
-            var cmdDelete = _db.CreateCommand("UPDATE Enumerations SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte)SmartDispo.BusinessObjects.EntityStatus.Deleted + " WHERE EnumerationID = @id");
+            var cmdDelete = _db.CreateCommand("UPDATE Enumerations SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + (byte)StatusValues.svDeleted + " WHERE EnumerationID = @id");
 
             _db.AddParameter(cmdDelete, "DeletedAt", t);
             _db.AddParameter(cmdDelete, "DeletedBy", CurrentUserID);

@@ -2,7 +2,6 @@ using ElneRel.SmartDispo.BusinessObjects;
 using System;
 using System.Data.Common;
 using System.Linq;
-using PELLERIX.Common.Util;
 
 namespace ElneRel.SmartDispo.DBLogic
 {

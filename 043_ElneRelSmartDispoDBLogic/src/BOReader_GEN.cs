@@ -310,7 +310,7 @@ namespace ElneRel.SmartDispo.DBLogic
             DbCommand cmd = _db.CreateCommand("SELECT TrackerID,TrackerIdentifier,TrackerTypeID,Name,LastTimestamp,BatteryLevel,MacAddress,Serialnumber,IMEINumber,ImportKey,Status,Version,CreatedAt,CreatedBy,DeletedAt,DeletedBy,ModifiedAt,ModifiedBy FROM Tracker ");
             // Deleted trackers are left out unless includeDeleted is true. The condition string
             // then starts with this status test, and later filters are joined to it with AND.
-            string condition = (includeDeleted ? "" : "Status <> " + ((int)EntityStatus.Deleted).ToString() + " ");
+            string condition = (includeDeleted ? "" : "Status <> " + ((int)StatusValues.svDeleted).ToString() + " ");
             // The filters are exclusive and checked in the order trackerID, importKey, identifier,
             // version. A later argument is ignored when an earlier one is set, so
             // GetTracker(identifier, type) relies on trackerID and importKey being null.
@@ -470,14 +470,14 @@ namespace ElneRel.SmartDispo.DBLogic
                 {
                     DbCommand cmd = _db.CreateCommand("DELETE FROM Tracker");
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Tracker).ToString();
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString();
                     cmd.ExecuteNonQuery();
                     // File references must be deleted before the Document rows, because their IDs
                     // are found through Document. Reversing these two steps would leave the file
                     // references behind.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Tracker).ToString() + ")";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString() + ")";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Tracker).ToString();
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString();
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception) { return false; }
@@ -502,7 +502,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     DbCommand cmd = _db.CreateCommand("DELETE FROM Tracker WHERE TrackerID = @id");
                     _db.AddParameter(cmd, "id", tracker.TrackerID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityType.Tracker).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Attribute WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString() + " AND EntityID = @id";
                     // Parameters are cleared before each re-add so the command never carries two
                     // parameters named id.
                     cmd.Parameters.Clear();
@@ -510,11 +510,11 @@ namespace ElneRel.SmartDispo.DBLogic
                     cmd.ExecuteNonQuery();
                     // As in ClearTrackers, this must run before the Document delete that it reads
                     // from.
-                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityType.Tracker).ToString() + " AND EntityID = @id)";
+                    cmd.CommandText = "DELETE FROM FileReference WHERE FileReferenceID IN (SELECT FileReferenceID FROM Document WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString() + " AND EntityID = @id)";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", tracker.TrackerID);
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityType.Tracker).ToString() + " AND EntityID = @id";
+                    cmd.CommandText = "DELETE FROM Document WHERE EntityType = " + ((int)EntityTypes.etTracker).ToString() + " AND EntityID = @id";
                     cmd.Parameters.Clear();
                     _db.AddParameter(cmd, "id", tracker.TrackerID);
                     cmd.ExecuteNonQuery();
@@ -528,7 +528,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // A logical delete sets Status to Deleted along with the deletion stamp and the
                 // caller's Version. DeletedAt and DeletedBy on the object change only if a row
                 // matched.
-                DbCommand cmd = _db.CreateCommand("UPDATE Tracker SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)EntityStatus.Deleted).ToString() + " WHERE TrackerID = @id");
+                DbCommand cmd = _db.CreateCommand("UPDATE Tracker SET DeletedAt=@DeletedAt,DeletedBy=@DeletedBy,Version=@Version,Status=" + ((int)StatusValues.svDeleted).ToString() + " WHERE TrackerID = @id");
                 _db.AddParameter(cmd, "DeletedAt", serverTime);
                 _db.AddParameter(cmd, "DeletedBy", CurrentUserID);
                 _db.AddParameter(cmd, "Version", tracker.Version);
@@ -572,7 +572,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             List<TrackerAsset> list = new List<TrackerAsset>();
             // Only assignments whose tracker and asset both have a status other than 99 are
-            // returned. The tracker filter elsewhere compares Status against EntityStatus.Deleted,
+            // returned. The tracker filter elsewhere compares Status against StatusValues.svDeleted,
             // so changing either value means checking this literal too.
             DbCommand cmd = _db.CreateCommand("SELECT ta.TrackerAssetID,ta.TrackerID,ta.AssetID,ta.AssignmentTime FROM TrackerAsset ta JOIN Tracker t on ta.TrackerID = t.TrackerID AND t.Status != 99 JOIN Asset a ON ta.AssetID = a.AssetID AND a.Status != 99 ");
             // Only the first supplied filter is applied, in the order trackerAssetID, trackerID,

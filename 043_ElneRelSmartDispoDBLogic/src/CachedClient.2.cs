@@ -1,12 +1,9 @@
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.Client.ServiceClient;
-using ElneRel.SmartDispo.SmartDispoClient.ServiceReference;
-using ElneRel.Common;
+using static ElneRel.SmartDispo.Client.ServiceClient;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using PELLERIX.Common;
-using PELLERIX.Data;
 
 namespace ElneRel.SmartDispo.DBLogic
 {
@@ -172,6 +169,7 @@ namespace ElneRel.SmartDispo.DBLogic
             return this._cache.InternalClient.GetAttributeTypeUsage(attributeTypeID);
         }
 
+#if REPEATED_IN_PERSONNEL // DBLogicCachedClient.Personnel.cs holds the fuller versions
         /// <summary>
         /// Despite the async signature this runs synchronously on the calling thread and the server
         /// call blocks it; the task is already complete when returned.
@@ -185,6 +183,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             return this._cache.InternalClient.GetAttributeTypeUsage(attributeTypeID);
         }
+#endif
 
         #endregion
 

@@ -1,10 +1,6 @@
-using ElneRel.Common.DBLogic;
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispoClient;
-using ElneRel.Trace;
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Threading.Tasks;
 using PELLERIX.Common;
 

@@ -1,6 +1,6 @@
 using ElneRel.SmartDispo.BusinessObjects;
+using Report = ElneRel.SmartDispo.BusinessObjects.Report;
 using ElneRel.SmartDispo.Client;
-using ElneRel.SmartDispo.Utils2;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +13,7 @@ namespace ElneRel.SmartDispo.DBLogic
 {
     public partial class CachedClient : PropertyNotifyBase
     {
+#if REPEATED_IN_PERSONNEL // DBLogicCachedClient.Personnel.cs holds the fuller version
         /// <summary>
         /// The result is passed through without decryption, unlike the report and inventory
         /// methods.
@@ -25,6 +26,7 @@ namespace ElneRel.SmartDispo.DBLogic
             _cache.ServiceTaskChanged();
             return ret;
         }
+#endif
 
         public bool DeleteServiceTask(ServiceTask serviceTask)
         {
@@ -106,11 +108,13 @@ namespace ElneRel.SmartDispo.DBLogic
             var ret = _cache.InternalClient.GetServiceReportCounts();
             return ret;
         }
+#if REPEATED_IN_PERSONNEL // DBLogicCachedClient.Personnel.cs holds the fuller version
         public async Task<ServiceClient.ServiceReportCounts> GetServiceReportCountsAsync()
         {
             var ret = await _cache.InternalClient.GetServiceReportCountsAsync();
             return ret;
         }
+#endif
 
         /// <summary>
         /// Updates the <see cref="ServiceReport"/> and returns the updated ServicReport with decrypted attributes.

@@ -15,13 +15,13 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             switch (t)
             {
-                case ClientType.Desktop: return "Desktop";
-                case ClientType.Mobile: return "Mobile";
-                case ClientType.Worker: return "Worker";
-                case ClientType.Importer: return "Importer";
-                case ClientType.Service: return "Service";
-                case ClientType.Web: return "Web";
-                case ClientType.Lite: return "Lite";
+                case ClientType.stDesktop: return "Desktop";
+                case ClientType.stMobile: return "Mobile";
+                case ClientType.stWorker: return "Worker";
+                case ClientType.stImport: return "Importer";
+                case ClientType.stService: return "Service";
+                case ClientType.stWeb: return "Web";
+                case ClientType.stLite: return "Lite";
                 default: return "Unknown";
             }
         }
@@ -189,7 +189,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         public static Dictionary<ClientType, string> MinimumClientVersions = new Dictionary<ClientType, string>()
         {
-            { ClientType.Desktop, "2.0.0.0" }, { ClientType.Importer, "1.0.0.11" }, { ClientType.Mobile, "1.5.0" }
+            { ClientType.stDesktop, "2.0.0.0" }, { ClientType.stImport, "1.0.0.11" }, { ClientType.stMobile, "1.5.0" }
         };
     }
 }

@@ -283,7 +283,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                         _db.CommitTransaction();
                     }
                     return -1;
-                } else if (_reader.GetVersion(EntityTypes.FileReference, fr.FileReferenceID) != fr.Version) {
+                } else if (_reader.GetVersion(EntityTypes.etFileReference, fr.FileReferenceID) != fr.Version) {
                     if (_reader.DeleteFileReference(ref fr, true)) {
                         if (_reader.InsertFileReference(ref fr)) {
                             // Attributes go in inside the same transaction, so a failure here
@@ -652,7 +652,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                long v = _reader.GetVersion(EntityTypes.AssetTimestamp, a.AssetTimestampID);
+                long v = _reader.GetVersion(EntityTypes.etAssetTimestamp, a.AssetTimestampID);
                 if (a.Status == 99) {
                     if (v > -1) {
                         _reader.DeleteAssetTimestamp(ref a);

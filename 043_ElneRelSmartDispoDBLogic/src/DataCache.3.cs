@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SQLite;
 using System.Windows.Threading;
 using PELLERIX.Common;
 using ElneRel.SmartDispo.BusinessObjects;
@@ -1184,7 +1183,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 }
 
                 // Do not reload the asset timestamp row when the cached version is current.
-                if (_reader.GetVersion(EntityTypes.AssetTimestampRow, assetTimestampRow.AssetTimestampRowID) != assetTimestampRow.Version)
+                if (_reader.GetVersion(EntityTypes.etAssetTimestampRow, assetTimestampRow.AssetTimestampRowID) != assetTimestampRow.Version)
                 {
                     // Delete the existing asset timestamp row
                     if (_reader.DeleteAssetTimestampRow(ref assetTimestampRow))

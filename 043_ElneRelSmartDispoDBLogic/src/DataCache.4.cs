@@ -4,18 +4,8 @@ using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using DispoBusinessObjects;
-using ElneRel.QueryPlanner.Web.Sync;
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.Commands.RequestResponse;
-using ElneRel.SmartDispo.DBLogic.Commands;
-using ElneRel.SmartDispo.Queries.RequestResponse;
-using ElneRel.SmartDispo.SmartDispoClient;
-using ElneRel.SmartDispo.SmartDispoClient.Queries;
-using ElneRel.SmartDispo.SmartDispoClient.SmartDispoClientReference;
-using ElneRel.SmartDispo.WCFClasses.Tracking;
 using PELLERIX.Common;
-using PELLERIX.Common.Pellerix;
 using PELLERIX.Trace;
 
 namespace ElneRel.SmartDispo.DBLogic

@@ -310,7 +310,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void AssetTimestampChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName, this.CurrentAssetTimestampRowVersion)
             };
@@ -323,7 +323,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 this.UpdateCache(counts, (from et in entityCaches.OfType<AssetTimestampRowCache>()
                     select et).FirstOrDefault<AssetTimestampRowCache>());
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void ServiceReportChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName, this.CurrentServiceReportVersion)
             };
@@ -345,7 +345,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -353,7 +353,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void ServiceTaskChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion("ServiceTask", this.CurrentServiceTaskVersion)
             };
@@ -366,7 +366,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void InventoryChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName, this.CurrentInventoryVersion)
             };
@@ -387,7 +387,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void AssetAvailabilityChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion("AssetAvailability", this.CurrentAssetAvailabilityVersion)
             };
@@ -408,7 +408,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void EmployeeAbsenceTimespanChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName, this.CurrentEmployeeAbsenceTimespanVersion)
             };
@@ -429,7 +429,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void EmployeeLocationTimespanChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName, this.CurrentEmployeeLocationTimespanVersion)
             };
@@ -450,7 +450,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void EmployeeTimestampChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName, this.CurrentEmployeeTimestampVersion)
             };
@@ -471,7 +471,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// </summary>
         internal void CrewLocationTimespanChanged()
         {
-            base.Block();
+            this.Block();
             List<TableVersion> tableVersions = new List<TableVersion> {
                 new TableVersion(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName, this.CurrentCrewLocationTimespanVersion)
             };
@@ -492,7 +492,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
-            base.Unblock();
+            this.Unblock();
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.BusinessObjects.Communications;
-using ElneRel.SmartDispo.BusinessObjects.Db;
 using ElneRel.SmartDispo.Client;
 using System;
 using System.Collections.Concurrent;
@@ -87,7 +85,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetConfigurations(null, version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetConfigurations(null, version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -112,7 +110,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertConfigurationsToCache(obj.Cast<Configuration>().ToList()).ToList();
+                return _cache.InsertConfigurationsToCache(obj.Cast<Configuration>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -132,7 +130,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableConfiguration;
+                return EntityTypes.etConfiguration;
             }
             /// <summary>
             /// The count comes from "ConfigurationCache", not from Configuration.TableName, so the
@@ -161,7 +159,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetUserGroups(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetUserGroups(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -182,7 +180,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertUserGroupsToCache(obj.Cast<UserGroup>().ToList()).ToList();
+                return _cache.InsertUserGroupsToCache(obj.Cast<UserGroup>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -197,7 +195,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableUserGroup;
+                return EntityTypes.etUserGroup;
             }
             /// <summary>
             /// Counts under "UserGroupCache" rather than UserGroup.TableName.
@@ -224,7 +222,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetUsers(version, inlcDeleted, true, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetUsers(version, inlcDeleted, true, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             /// <summary>
             /// The second argument is null for both the synchronous and asynchronous user fetch.
@@ -248,7 +246,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertUsersToCache(obj.Cast<User>().ToList()).ToList();
+                return _cache.InsertUsersToCache(obj.Cast<User>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -263,7 +261,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableUser;
+                return EntityTypes.etUser;
             }
             /// <summary>
             /// Counts under "UserCache" rather than User.TableName.
@@ -289,7 +287,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetAssetTypes(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetAssetTypes(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -310,7 +308,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertAssetTypesToCache(obj.Cast<AssetType>().ToList()).ToList();
+                return _cache.InsertAssetTypesToCache(obj.Cast<AssetType>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -325,7 +323,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableAssetType;
+                return EntityTypes.etAssetType;
             }
             /// <summary>
             /// Counts under "AssetTypeCache" rather than AssetType.TableName.
@@ -353,7 +351,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetAttributeTypes(version, inlcDeleted, OrderByItem.GetDefault("AttributeTypeID"), new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetAttributeTypes(version, inlcDeleted, OrderByItem.GetDefault("AttributeTypeID"), new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -374,7 +372,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertAttributeTypesToCache(obj.Cast<AttributeType>().ToList()).ToList();
+                return _cache.InsertAttributeTypesToCache(obj.Cast<AttributeType>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -389,7 +387,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableAttributeType;
+                return EntityTypes.etAttributeType;
             }
             /// <summary>
             /// Counts under "AttributeTypeCache" rather than AttributeType.TableName.
@@ -415,7 +413,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetAttributeGroups(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetAttributeGroups(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -436,7 +434,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertAttributeGroupsToCache(obj.Cast<AttributeGroup>().ToList()).ToList();
+                return _cache.InsertAttributeGroupsToCache(obj.Cast<AttributeGroup>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -451,7 +449,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableAttributeGroup;
+                return EntityTypes.etAttributeGroup;
             }
             /// <summary>
             /// Counts under "AttributeGroupCache" rather than AttributeGroup.TableName.
@@ -477,7 +475,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetTrackerTypes(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetTrackerTypes(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -498,7 +496,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertTrackerTypesToCache(obj.Cast<TrackerType>().ToList()).ToList();
+                return _cache.InsertTrackerTypesToCache(obj.Cast<TrackerType>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -513,7 +511,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableTrackerType;
+                return EntityTypes.etTrackerType;
             }
             /// <summary>
             /// Counts under "TrackerTypeCache" rather than TrackerType.TableName.
@@ -539,7 +537,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetCategories(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetCategories(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -560,7 +558,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertCategoriesToCache(obj.Cast<Category>().ToList()).ToList();
+                return _cache.InsertCategoriesToCache(obj.Cast<Category>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -575,7 +573,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableCategory;
+                return EntityTypes.etCategory;
             }
             /// <summary>
             /// Counts under "CategoryCache" rather than Category.TableName.
@@ -601,7 +599,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetOrganizationalUnits(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetOrganizationalUnits(version, inlcDeleted, null, new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -626,7 +624,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertOrganizationalUnitsToCache(obj.Cast<OrganizationalUnit>().ToList()).ToList();
+                return _cache.InsertOrganizationalUnitsToCache(obj.Cast<OrganizationalUnit>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -641,7 +639,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableOrganizationalUnit;
+                return EntityTypes.etOrganizationalUnit;
             }
             /// <summary>
             /// Counts under "OrganizationalUnitCache" rather than OrganizationalUnit.TableName.
@@ -667,7 +665,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override System.Collections.Generic.List<EntityBase> Get(long version, bool inlcDeleted, int offset, int limit)
             {
-                return _cache.InternalClient.GetAssets(version, inlcDeleted, true, OrderByItem.GetDefault("AssetID"), new SelectLimit(offset, limit)).ToList();
+                return _cache.InternalClient.GetAssets(version, inlcDeleted, true, OrderByItem.GetDefault("AssetID"), new SelectLimit(offset, limit)).ToList<EntityBase>();
             }
             public override EntityBase Get(long id)
             {
@@ -688,7 +686,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override System.Collections.Generic.List<EntityBase> Insert(System.Collections.Generic.List<EntityBase> obj)
             {
-                return _cache.InsertAssetsToCache(obj.Cast<Asset>().ToList()).ToList();
+                return _cache.InsertAssetsToCache(obj.Cast<Asset>().ToList()).ToList<EntityBase>();
             }
             public override void Trigger(System.Collections.Generic.List<EntityBase> objs)
             {
@@ -703,7 +701,7 @@ namespace ElneRel.SmartDispo.DBLogic
             }
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TableAsset;
+                return EntityTypes.etAsset;
             }
             /// <summary>
             /// Counts under "AssetCache" rather than Asset.TableName.

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Linq;
 using ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.LocalDatabase;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
 using System.Threading.Tasks;
-using ElneRel.SmartDispo.BusinessObjects.Devices.ERF;
 
-using TraceCS;
 
 namespace ElneRel.SmartDispo.DBLogic
 {
@@ -43,7 +39,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.Enumerations;
+                return EntityTypes.etEnumerations;
             }
 
             public override int GetCount()
@@ -124,7 +120,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.Crew;
+                return EntityTypes.etCrew;
             }
 
             public override int GetCount()
@@ -204,7 +200,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.WorkTimeShift;
+                return EntityTypes.etWorkTimeShift;
             }
 
             public override int GetCount()

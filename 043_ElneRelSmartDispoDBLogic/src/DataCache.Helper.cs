@@ -86,7 +86,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.LOCATION;
+                return EntityTypes.etLocation;
             }
 
             /// <summary>
@@ -164,7 +164,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.TRACKER;
+                return EntityTypes.etTracker;
             }
 
             public override int GetCount()
@@ -237,7 +237,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.ORDER;
+                return EntityTypes.etOrder;
             }
 
             public override int GetCount()
@@ -306,7 +306,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.DELIVERY;
+                return EntityTypes.etDelivery;
             }
 
             public override int GetCount()
@@ -371,7 +371,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.ORDERITEM;
+                return EntityTypes.etOrderItem;
             }
 
             /// <summary>
@@ -440,7 +440,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.DELIVERYITEM;
+                return EntityTypes.etDeliveryItem;
             }
 
             public override int GetCount()
@@ -505,7 +505,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.FORM;
+                return EntityTypes.etForm;
             }
 
             public override int GetCount()
@@ -572,7 +572,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.SERVICETYPE;
+                return EntityTypes.etServiceType;
             }
 
             public override int GetCount()
@@ -643,7 +643,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.ASSETTIMESTAMPROW;
+                return EntityTypes.etAssetTimestampRow;
             }
         }
 
@@ -709,7 +709,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             public override EntityTypes EntityType()
             {
-                return EntityTypes.EMPLOYEE;
+                return EntityTypes.etEmployee;
             }
 
             public override int GetCount()

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Data.Common;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.Text;
 using System.Diagnostics;
 using System.Threading;

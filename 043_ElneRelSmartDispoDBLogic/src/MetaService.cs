@@ -42,7 +42,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.AttributeGroup> GetAttributeGroups(long? groupID, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.AttributeGroup> GetAttributeGroups(long? groupID, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             List<AttributeGroup> lst = null;
 
@@ -87,7 +87,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns>List of <see cref="AttributeType"/> </returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.AttributeType> GetAttributeTypes(long? typeID, string key, ElneRel.SmartDispo.BusinessObjects.EntityTypes? entityType, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.AttributeType> GetAttributeTypes(long? typeID, string key, ElneRel.SmartDispo.BusinessObjects.EntityTypes? entityType, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             // Same pattern as the other readers: the lock covers only the reader call, and the
             // list is returned after the unlock.
@@ -145,7 +145,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns>List of <see cref="AssetType"/></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.AssetType> GetAssetTypes(long? typeID, long? version, string importKey, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.AssetType> GetAssetTypes(long? typeID, long? version, string importKey, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             // Here the lock is acquired before the result variable is declared. It is still
             // outside the try, so the unlock pairing is the same as in the other readers.
@@ -252,7 +252,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns>Reads <see cref="Enumerations"/></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.Enumerations> GetEnumerations(long? id, string enumTypeKey, string languageKey, string importKey, long? version, bool includeDeleted, SelectFilter filter, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.Enumerations> GetEnumerations(long? id, string enumTypeKey, string languageKey, string importKey, long? version, bool includeDeleted, SelectFilter filter, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<ElneRel.SmartDispo.BusinessObjects.Enumerations> lst = null;
@@ -309,7 +309,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns>List  of<see cref="ElneRel.SmartDispo.BusinessObjects.Form"/></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.Form> GetForms(long? formID, bool? isTemplate, ElneRel.SmartDispo.BusinessObjects.EntityTypes? formEntityType, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.Form> GetForms(long? formID, bool? isTemplate, ElneRel.SmartDispo.BusinessObjects.EntityTypes? formEntityType, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<ElneRel.SmartDispo.BusinessObjects.Form> lst = null;
@@ -367,7 +367,7 @@ namespace ElneRel.SmartDispo.DBLogic
             // Entries whose StatusEnum is not Default are skipped. The first Default entry wins,
             // and the result is null if there is none.
             foreach (var r in GetServiceTypes(null, null, name, null, false, null, null))
-                if (r.StatusEnum == StatusValues.Default)
+                if (r.StatusEnum == StatusValues.svNormal)
                     return r;
             return null;
         }
@@ -382,7 +382,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Order of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.ServiceType> GetServiceTypes(long? typeID, string importKey, string name, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.ServiceType> GetServiceTypes(long? typeID, string importKey, string name, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<ElneRel.SmartDispo.BusinessObjects.ServiceType> lst = null;
@@ -438,7 +438,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Ordery of column/directon list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.TrackerType> GetTrackerTypes(long? typeID, string type, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.TrackerType> GetTrackerTypes(long? typeID, string type, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<ElneRel.SmartDispo.BusinessObjects.TrackerType> lst = null;
@@ -497,7 +497,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">order of column/direction list</param>
         /// <param name="limit">Limit offset/count</param>
         /// <returns></returns>
-        public List<ElneRel.SmartDispo.BusinessObjects.Configuration> GetConfigurations(long? id, string name, bool exclAttrAndDocs, long? userID, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<ElneRel.SmartDispo.BusinessObjects.Configuration> GetConfigurations(long? id, string name, bool exclAttrAndDocs, long? userID, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<ElneRel.SmartDispo.BusinessObjects.Configuration> lst = null;
@@ -568,8 +568,8 @@ namespace ElneRel.SmartDispo.DBLogic
                     // Documents and attributes are read inside the same lock as the category, so
                     // all three come from one locked section. Both are keyed by CategoryID with
                     // ConfigCategory passed as its integer value.
-                    cat.Documents = Reader.GetDocuments(null, cat.CategoryID, (int)EntityTypes.ConfigCategory).ToObservableCollection();
-                    cat.Attributes = Reader.GetAttributes(cat.CategoryID, (int)EntityTypes.ConfigCategory);
+                    cat.Documents = Reader.GetDocuments(null, cat.CategoryID, (int)EntityTypes.etConfigCategory).ToObservableCollection();
+                    cat.Attributes = Reader.GetAttributes(cat.CategoryID, (int)EntityTypes.etConfigCategory);
                 }
             }
             finally
@@ -581,7 +581,7 @@ namespace ElneRel.SmartDispo.DBLogic
         }
 
 
-        public List<Category> GetCategories(long? id, long? parentID, string importKey, long? version, bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<Category> GetCategories(long? id, long? parentID, string importKey, long? version, bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<Category> lst = null;
@@ -708,7 +708,7 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <param name="orderBy">Orderby of column/direction list</param>
         /// <param name="limit">Offset/Limit pagination</param>
         /// <returns>List of <see cref="OrganizationalUnit"/> </returns>
-        public List<OrganizationalUnit> GetOrganizationalUnits(long? id, long? parentID, string importKey, long? version, bool includeDeleted, SelectFilter filter, List<OrderByItem> orderBy, SelectLimit limit)
+        public List<OrganizationalUnit> GetOrganizationalUnits(long? id, long? parentID, string importKey, long? version, bool includeDeleted, SelectFilter filter, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             DB.Lock();
             List<OrganizationalUnit> lst = null;

@@ -4,7 +4,6 @@ using System.Linq;
 using PELLERIX.Common;
 using PELLERIX.Trace;
 using BO = ElneRel.SmartDispo.BusinessObjects;
-using ElneRel.SmartDispo.DBLogic.Log;
 
 namespace ElneRel.SmartDispo.DBLogic {
 	#region PersonnelService
@@ -205,10 +204,10 @@ namespace ElneRel.SmartDispo.DBLogic {
 					// The id alone does not name the owner. Paired with the table code, it tells
 					// GetDocuments which table the id belongs to. Changing either value attaches
 					// another entity's documents.
-					employeeAbsenceTimespan.Documents = Reader.GetDocuments(null, employeeAbsenceTimespan.EmployeeAbsenceTimespanID, (int)Schema.Tables.EmployeeAbsenceTimespan).ToObservableCollection();
+					employeeAbsenceTimespan.Documents = Reader.GetDocuments(null, employeeAbsenceTimespan.EmployeeAbsenceTimespanID, (int)BO.EntityTypes.etEmployeeAbsenceTimespan).ToObservableCollection();
 					// Attributes are keyed by the same id and table-code pair as the documents and
 					// are assigned as returned, without conversion.
-					employeeAbsenceTimespan.Attributes = Reader.GetAttributes(employeeAbsenceTimespan.EmployeeAbsenceTimespanID, (int)Schema.Tables.EmployeeAbsenceTimespan);
+					employeeAbsenceTimespan.Attributes = Reader.GetAttributes(employeeAbsenceTimespan.EmployeeAbsenceTimespanID, (int)BO.EntityTypes.etEmployeeAbsenceTimespan);
 				}
 
 			}
@@ -275,8 +274,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 					// The table code tells GetDocuments which table the id refers to. The id and
 					// code must match the entity type or documents of another type would be
 					// attached.
-					employeeLocationTimespan.Documents = Reader.GetDocuments(null, employeeLocationTimespan.EmployeeLocationTimespanID, (int)Schema.Tables.EmployeeLocationTimespan).ToObservableCollection();
-					employeeLocationTimespan.Attributes = Reader.GetAttributes(employeeLocationTimespan.EmployeeLocationTimespanID, (int)Schema.Tables.EmployeeLocationTimespan);
+					employeeLocationTimespan.Documents = Reader.GetDocuments(null, employeeLocationTimespan.EmployeeLocationTimespanID, (int)BO.EntityTypes.etEmployeeLocationTimespan).ToObservableCollection();
+					employeeLocationTimespan.Attributes = Reader.GetAttributes(employeeLocationTimespan.EmployeeLocationTimespanID, (int)BO.EntityTypes.etEmployeeLocationTimespan);
 				}
 
 			}
@@ -348,8 +347,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 				foreach (BO.EmployeeTimestamp employeeTimestamp in column) {
 					// The id and the EmployeeTimestamp table code together select the documents.
 					// The list is converted to an observable collection before it is assigned.
-					employeeTimestamp.Documents = Reader.GetDocuments(null, employeeTimestamp.EmployeeTimestampID, (int)Schema.Tables.EmployeeTimestamp).ToObservableCollection();
-					employeeTimestamp.Attributes = Reader.GetAttributes(employeeTimestamp.EmployeeTimestampID, (int)Schema.Tables.EmployeeTimestamp);
+					employeeTimestamp.Documents = Reader.GetDocuments(null, employeeTimestamp.EmployeeTimestampID, (int)BO.EntityTypes.etEmployeeTimestamp).ToObservableCollection();
+					employeeTimestamp.Attributes = Reader.GetAttributes(employeeTimestamp.EmployeeTimestampID, (int)BO.EntityTypes.etEmployeeTimestamp);
 				}
 
 			}
@@ -474,8 +473,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 				foreach (BO.CrewLocationTimespan crewLocationTimespan in column) {
 					// Documents are looked up by the crew location period id together with its
 					// table code. Both must refer to CrewLocationTimespan.
-					crewLocationTimespan.Documents = Reader.GetDocuments(null, crewLocationTimespan.CrewLocationTimespanID, (int)Schema.Tables.CrewLocationTimespan).ToObservableCollection();
-					crewLocationTimespan.Attributes = Reader.GetAttributes(crewLocationTimespan.CrewLocationTimespanID, (int)Schema.Tables.CrewLocationTimespan);
+					crewLocationTimespan.Documents = Reader.GetDocuments(null, crewLocationTimespan.CrewLocationTimespanID, (int)BO.EntityTypes.etCrewLocationTimespan).ToObservableCollection();
+					crewLocationTimespan.Attributes = Reader.GetAttributes(crewLocationTimespan.CrewLocationTimespanID, (int)BO.EntityTypes.etCrewLocationTimespan);
 				}
 
 			}

@@ -43,7 +43,7 @@ namespace ElneRel.SmartDispo.DBLogic
         }        
         public List<User> GetUsers(long? userID, string username, string importKey, long? version,
                                    bool includeDeleted, bool includeArchived,
-                                   List<OrderByItem> orderBy, SelectLimit limit)
+                                   List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             // Lock is taken before the try and released in finally, so the database lock is freed
             // even when a cache read throws.
@@ -96,7 +96,7 @@ namespace ElneRel.SmartDispo.DBLogic
             return null;
         }        
         public List<UserGroup> GetUserGroups(long? userGroupID, string importKey, long? version,
-                                   bool includeDeleted, List<OrderByItem> orderBy, SelectLimit limit)
+                                   bool includeDeleted, List<OrderByItem> orderBy = null, SelectLimit limit = null)
         {
             // Same lock pattern as GetUsers: unlock in finally so a failing cache read still
             // releases it.

@@ -49,9 +49,9 @@ namespace OBMENO.SMART.ServerFunctions
                             {
                                 switch (at.DataType)
                                 {
-                                    case AttributeDataTypes.IntegerArray:
-                                    case AttributeDataTypes.Integer:
-                                        if (at.ValueFormat == AttributeValueFormats.Boolean)
+                                    case AttributeDataTypes.adtIntegerArray:
+                                    case AttributeDataTypes.adtInteger:
+                                        if (at.ValueFormat == AttributeValueFormats.avfBoolean)
                                         {
                                             res = a.IntAttribute.HasValue ? a.IntAttribute.Value == 1 ? "Ja" : "Nein" : "";
                                         }
@@ -60,15 +60,15 @@ namespace OBMENO.SMART.ServerFunctions
                                             res = a.IntAttribute.HasValue ? a.IntAttribute.Value.ToString() : "";
                                         }
                                         break;
-                                    case AttributeDataTypes.Text:
-                                    case AttributeDataTypes.StringList:
+                                    case AttributeDataTypes.adtText:
+                                    case AttributeDataTypes.adtStringList:
                                         res = a.TextAttribute;
                                         break;
-                                    case AttributeDataTypes.DateTime:
-                                    case AttributeDataTypes.TimestampOffsetList:
+                                    case AttributeDataTypes.adtDateTime:
+                                    case AttributeDataTypes.adtTimestampOffsetList:
                                         if (a.DateTimeAttribute.HasValue)
                                         {
-                                            if (at.ValueFormat == AttributeValueFormats.Date)
+                                            if (at.ValueFormat == AttributeValueFormats.avfDate)
                                             {
                                                 res = a.DateTimeAttributeLocal.Value.ToString("dd.MM.yyyy");
                                             }
@@ -78,8 +78,8 @@ namespace OBMENO.SMART.ServerFunctions
                                             }
                                         }
                                         break;
-                                    case AttributeDataTypes.Double:
-                                    case AttributeDataTypes.IntegerList:
+                                    case AttributeDataTypes.adtDouble:
+                                    case AttributeDataTypes.adtIntegerList:
                                         res = a.DoubleAttribute.HasValue ? a.DoubleAttribute.ToString() : "";
                                         break;
                                     default:

@@ -26,7 +26,7 @@ namespace OBMENO.SMART.ServerFunctions
                 if (inlineFunction != null)
                 {
                     FormField ff = _parentTemplate.ResolveInline(inlineFunction) as FormField;
-                    if (ff != null && ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.EditPicture && ff.EditPictureDocument != null && ff.EditPictureDocument.FileReference != null)
+                    if (ff != null && ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smEditPicture && ff.EditPictureDocument != null && ff.EditPictureDocument.FileReference != null)
                     {
                         FileReference picture = ff.EditPictureDocument.FileReference;
                         FileReference overlay = null;

@@ -50,22 +50,22 @@ namespace OBMENO.SMART.ServerFunctions
             string entityName = _entity.EntityName;
             switch (_entity.InheritEntityType)
             {
-                case EntityTypes.ServiceTask:
+                case EntityTypes.etServiceTask:
                     content = new Template2(GetTemplate("ServiceTask"), tmpl);
                     break;
-                case EntityTypes.Asset:
+                case EntityTypes.etAsset:
                     content = new Template2(GetTemplate("Asset"), tmpl);
                     break;
-                case EntityTypes.Delivery:
+                case EntityTypes.etDelivery:
                     content = new Template2(GetTemplate("Delivery"), tmpl);
                     break;
-                case EntityTypes.TrackerTimestamp:
+                case EntityTypes.etTrackerTimestamp:
                     var tts = _entity as TrackerTimestamp;
-                    if (tts.TrackerStatusEnum == TrackerStatus.Report)
+                    if (tts.TrackerStatusEnum == TrackerStatus.tsReport)
                     {
-                        var attrExType = DataModel.Instance.GetFixAttributeType("EXTENDEDTYPE", EntityTypes.TrackerTimestamp);
-                        var attrReportType = DataModel.Instance.GetFixAttributeType("REPORTTYPE", EntityTypes.TrackerTimestamp);
-                        var attrReportText = DataModel.Instance.GetFixAttributeType("REPORTTEXT", EntityTypes.TrackerTimestamp);
+                        var attrExType = DataModel.Instance.GetFixAttributeType("EXTENDEDTYPE", EntityTypes.etTrackerTimestamp);
+                        var attrReportType = DataModel.Instance.GetFixAttributeType("REPORTTYPE", EntityTypes.etTrackerTimestamp);
+                        var attrReportText = DataModel.Instance.GetFixAttributeType("REPORTTEXT", EntityTypes.etTrackerTimestamp);
 
                         if (attrExType != null && attrReportType != null && attrReportText != null)
                         {
@@ -118,7 +118,7 @@ namespace OBMENO.SMART.ServerFunctions
                         }
                     }
                     break;
-                case EntityTypes.InventoryReport:
+                case EntityTypes.etInventoryReport:
                     content = new Template2(GetTemplate("InventoryReport"), tmpl);
                     break;
             }

@@ -26,7 +26,7 @@ namespace OBMENO.SMART.ServerFunctions
                         {
                             return "FormViewerFieldSet";
                         }
-                        else if (ff.ConfigObject.ContainerType == FormFieldConfigContainerType.StaticText)
+                        else if (ff.ConfigObject.ContainerType == FormFieldConfigContainerType.ctStaticText)
                         {
                             return "FormViewerField_StaticText";
                         }
@@ -34,12 +34,12 @@ namespace OBMENO.SMART.ServerFunctions
                         if (ff.AttributeType != null)
                         {
                             AttributeType a = ff.AttributeType;
-                            AttributeValueFormats vf = a.IsAnonym ? (ff.ConfigObject.ValueFormatOverride.HasValue ? ff.ConfigObject.ValueFormatOverride.Value : AttributeValueFormats.None) : a.ValueFormat;
+                            AttributeValueFormats vf = a.IsAnonym ? (ff.ConfigObject.ValueFormatOverride.HasValue ? ff.ConfigObject.ValueFormatOverride.Value : AttributeValueFormats.avfNotSet) : a.ValueFormat;
                             EntityTypes? det = a.IsAnonym ? ff.ConfigObject.DataEntityTypeOverride : a.DataEntityType;
                             switch (a.DataType)
                             {
-                                case AttributeDataTypes.DateTime:
-                                    if (vf == AttributeValueFormats.Date)
+                                case AttributeDataTypes.adtDateTime:
+                                    if (vf == AttributeValueFormats.avfDate)
                                     {
                                         return "FormViewerField_DateTime_Date";
                                     }
@@ -47,8 +47,8 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_DateTime_DateTime";
                                     }
-                                case AttributeDataTypes.Double:
-                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.Select)
+                                case AttributeDataTypes.adtDouble:
+                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smSelect)
                                     {
                                         return "FormViewerField_SelectRadioMulti_Select";
                                     }
@@ -56,10 +56,10 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_Double";
                                     }
-                                case AttributeDataTypes.Entity:
-                                    if (det != null && det == EntityTypes.Document)
+                                case AttributeDataTypes.adtEntity:
+                                    if (det != null && det == EntityTypes.etDocument)
                                     {
-                                        if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.Signature)
+                                        if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.emSignature)
                                         {
                                             return "FormViewerField_Signature";
                                         }
@@ -72,20 +72,20 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_Entity";
                                     }
-                                case AttributeDataTypes.Integer:
-                                    if (vf == AttributeValueFormats.Boolean)
+                                case AttributeDataTypes.adtInteger:
+                                    if (vf == AttributeValueFormats.avfBoolean)
                                     {
                                         return "FormViewerField_Boolean";
                                     }
-                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.Select)
+                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smSelect)
                                     {
                                         return "FormViewerField_SelectRadioMulti_Select";
                                     }
-                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.Radio)
+                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smRadio)
                                     {
                                         return "FormViewerField_SelectRadioMulti_Radio";
                                     }
-                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.TriState)
+                                    else if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smTristate)
                                     {
                                         return "FormViewerField_SelectRadioMulti_Tristate";
                                     }
@@ -93,8 +93,8 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_Integer";
                                     }
-                                case AttributeDataTypes.Text:
-                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.Select)
+                                case AttributeDataTypes.adtText:
+                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smSelect)
                                     {
                                         return "FormViewerField_SelectRadioMulti_Select";
                                     }
@@ -102,8 +102,8 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_Text";
                                     }
-                                case AttributeDataTypes.IntegerArray:
-                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.CheckBox)
+                                case AttributeDataTypes.adtIntegerArray:
+                                    if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smMultiSelect)
                                     {
                                         return "FormViewerField_SelectRadioMulti_MultiSelect";
                                     }
@@ -111,14 +111,14 @@ namespace OBMENO.SMART.ServerFunctions
                                     {
                                         return "FormViewerField_List";
                                     }
-                                case AttributeDataTypes.IntegerList:
-                                case AttributeDataTypes.StringList:
-                                case AttributeDataTypes.TimestampOffsetList:
+                                case AttributeDataTypes.adtIntegerList:
+                                case AttributeDataTypes.adtStringList:
+                                case AttributeDataTypes.adtTimestampOffsetList:
                                     return "FormViewerField_List";
-                                case AttributeDataTypes.StringListReferences:
-                                    if (det != null && det == EntityTypes.Document)
+                                case AttributeDataTypes.adtStringListReferences:
+                                    if (det != null && det == EntityTypes.etDocument)
                                     {
-                                        if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.EditPicture)
+                                        if (ff.ConfigObject.SelectMode == FormFieldConfigSelectMode.smEditPicture)
                                         {
                                             return "FormViewerField_EditPicture";
                                         }

@@ -82,7 +82,7 @@ namespace OBMENO.SMART.ServerFunctions
                                 case ColumnType.DateTime:
                                     if (cell.DateTimeValue.HasValue)
                                     {
-                                        if (col.FormatType == ColumnFormatType.Date)
+                                        if (col.FormatType == ColumnFormatType.DateTimeDate)
                                         {
                                             res = cell.DateTimeValue.Value.ToString("dd.MM.yyyy");
                                         }
@@ -100,13 +100,13 @@ namespace OBMENO.SMART.ServerFunctions
                                         switch (col.FormatType)
                                         {
                                             case ColumnFormatType.Currency: inlineFormat = "C"; break;
-                                            case ColumnFormatType.Double0Decimals: inlineFormat = "F0"; break;
-                                            case ColumnFormatType.Double1Decimals:  inlineFormat = "F1"; break;
-                                            case ColumnFormatType.Double2Decimals: inlineFormat = "F2"; break;
-                                            case ColumnFormatType.Double3Decimals: inlineFormat = "F3"; break;
-                                            case ColumnFormatType.Double4Decimals: inlineFormat = "F4"; break;
-                                            case ColumnFormatType.Double5Decimals: inlineFormat = "F5"; break;
-                                            case ColumnFormatType.Double6Decimals: inlineFormat = "F6"; break;
+                                            case ColumnFormatType.DoubleF0: inlineFormat = "F0"; break;
+                                            case ColumnFormatType.DoubleF1:  inlineFormat = "F1"; break;
+                                            case ColumnFormatType.DoubleF2: inlineFormat = "F2"; break;
+                                            case ColumnFormatType.DoubleF3: inlineFormat = "F3"; break;
+                                            case ColumnFormatType.DoubleF4: inlineFormat = "F4"; break;
+                                            case ColumnFormatType.DoubleF5: inlineFormat = "F5"; break;
+                                            case ColumnFormatType.DoubleF6: inlineFormat = "F6"; break;
                                         }
 
                                         res = cell.DoubleValue.Value.ToString(inlineFormat);
