@@ -89,7 +89,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"AssetID",
 			"Date",
 			"CostPerHour",
-			"CalculationMethodInt"
+			"CalculationMethod"
 		});
 
 		public static string PrimaryKey = "AssetCostsID";

@@ -178,7 +178,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"DeletedAt",
 			"DeletedBy",
 			"ModifiedAt",
-			"ModifiedBy"
+			"ModifiedBy",
+			"OrderItemID"
 		});
 
 		public static string PrimaryKey = "AssetTimestampID";

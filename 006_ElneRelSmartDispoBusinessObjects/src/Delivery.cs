@@ -213,6 +213,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"Name",
 			"SourceLocationID",
 			"DestinationLocationID",
+			"SourceAddressID",
+			"DestinationAddressID",
 			"CompletedOn",
 			"CompletedBy",
 			"ConfirmedOn",

@@ -238,7 +238,8 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"DeletedAt",
 			"DeletedBy",
 			"ModifiedAt",
-			"ModifiedBy"
+			"ModifiedBy",
+			"AddressID"
 		});
 
 		public static string PrimaryKey = "LocationID";

@@ -221,6 +221,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"Type",
 			"IsTemplate",
 			"LocationID",
+			"AddressID",
 			"OrdererID",
 			"StartDate",
 			"EndDate",

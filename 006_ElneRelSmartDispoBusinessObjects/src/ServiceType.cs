@@ -157,6 +157,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			"Name",
 			"Description",
 			"ServiceKind",
+			"FormTemplateID",
 			"SuccessorID",
 			"CreatePDF",
 			"DocumentVirtualPath",

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace ElneRel.SmartDispo.BusinessObjects
 {
 	/// <summary>
-	/// Stored record of table Thumbnail; its columns are read in the order of Columns.
+	/// Stored record of table Thumbnails; its columns are read in the order of Columns.
 	/// </summary>
 	[DataContract()]
 	public class Thumbnail : NotifyBase
@@ -82,7 +82,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			set { _Height = value; OnPropertyChanged("Height"); }
 		}
 
-		public static string TableName = "Thumbnail";
+		public static string TableName = "Thumbnails";
 
 		public static List<string> Columns = new List<string>(new string[] {
 			"ThumbnailID",

@@ -123,14 +123,14 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
         /// <returns></returns>
         public bool CheckCrewLocationTimespanCollition(long crewID, DateTime start, DateTime end, long? exclTimespanID = null)
         {
-            // Spans of the same crew that touch only at a boundary do not count as overlapping,
-            // because all comparisons are strict. For example, 08:00–10:00 and 10:00–12:00 give a
-            // count of zero. The excluded ID lets an update check a span without colliding with
+            // Spans of the same crew that touch only at a boundary do not count as overlapping;
+            // for example, 08:00–10:00 and 10:00–12:00 give a count of zero. A stored span that
+            // covers the new one, edges included, does count, as for employees. The excluded ID lets an update check a span without colliding with
             // its own row. Deleted rows are ignored.
             DbCommand cmd = _db.CreateCommand($"SELECT COUNT(*) FROM {nameof(CrewLocationTimespan)} WHERE " +
                 $"{(exclTimespanID != null ? $"{nameof(CrewLocationTimespan.CrewLocationTimespanID)} != @exclTimespanID AND" : "")} " +
                 $"{nameof(CrewLocationTimespan.CrewID)} = @crewID AND {nameof(EntityBase.Status)} <> {(int)StatusValues.svDeleted} AND\r\n " +
-                $"(({nameof(CrewLocationTimespan.Start)} > @start AND {nameof(CrewLocationTimespan.Start)} < @end) OR ({nameof(CrewLocationTimespan.End)} > @start AND {nameof(CrewLocationTimespan.End)} < @end) OR ({nameof(CrewLocationTimespan.Start)} < @start AND {nameof(CrewLocationTimespan.End)} > @end))");
+                $"(({nameof(CrewLocationTimespan.Start)} > @start AND {nameof(CrewLocationTimespan.Start)} < @end) OR ({nameof(CrewLocationTimespan.End)} > @start AND {nameof(CrewLocationTimespan.End)} < @end) OR ({nameof(CrewLocationTimespan.Start)} <= @start AND {nameof(CrewLocationTimespan.End)} >= @end))");
             // This parameter is only bound when the matching clause was put into the SQL text
             // above; the two must stay in step.
             if (exclTimespanID != null)

@@ -77,7 +77,7 @@ namespace ElneRel.SmartDispo.DBLogic
             /// </summary>
             public override bool Clear()
             {
-                return _cache.Reader.ClearConfigurations();
+                return _cache.Reader.ClearConfigurationCaches();
             }
             /// <summary>
             /// The first argument is null and the ordering is null, so page order is whatever the

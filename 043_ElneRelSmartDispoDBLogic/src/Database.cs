@@ -80,6 +80,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 }
                 else if (connectionType == "SQLite")
                 {
+                    UtcTimestampFunction.Register();
                     SQLiteConnectionStringBuilder scb = new SQLiteConnectionStringBuilder(connectionString);
                     DbConnection con = new SQLiteConnection(scb.ConnectionString);
                     con.Open();

@@ -79,7 +79,7 @@ namespace ElneRel.SmartDispo.DBLogic
 						//*** when these control objects go out of scope. Therefore
 						//*** weak events are not an option!
 
-						DispatcherOperation op = PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { this, args });
+						DispatcherOperation op = PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args });
 						// A null operation means nothing was queued, so the slot keeps its earlier
 						// value and the next notice will try again.
 						if (op != null)
@@ -165,7 +165,7 @@ namespace ElneRel.SmartDispo.DBLogic
 						//*** when these control objects go out of scope. Therefore
 						//*** weak events are not an option!
 
-						DispatcherOperation op= PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { this, args }, DispatcherPriority.Input);
+						DispatcherOperation op= PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args }, DispatcherPriority.Input);
 						if (op != null)
 						{
 							op.Completed += new EventHandler(Op_Completed1);

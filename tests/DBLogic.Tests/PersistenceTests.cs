@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using ElneRel.SmartDispo.BusinessObjects;
+using ElneRel.SmartDispo.DBLogic;
+using Xunit;
+using Attribute = ElneRel.SmartDispo.BusinessObjects.Attribute;
+
+namespace DBLogic.Tests
+{
+	public class PersistenceTests
+	{
+		private static Asset NewAsset(string name) => new Asset { ErpID = "E", Name = name, Amount = 1, State = "", Identifier = name, Origin = "", Version = 3 };
+
+		[Fact]
+		public void AssetIsInsertedReadUpdatedAndSoftDeleted()
+		{
+			using (var t = new TestDatabase()) {
+				var asset = NewAsset("Crane");
+				Assert.True(t.Reader.InsertAsset(ref asset));
+				Assert.True(asset.AssetID > 0);
+
+				var read = t.Reader.GetAsset(asset.AssetID);
+				Assert.Equal("Crane", read.Name);
+				Assert.Equal(7, read.CreatedBy);
+				Assert.Equal(3, read.Version);
+
+				read.Name = "Big crane";
+				read.Version = 4;
+				Assert.True(t.Reader.UpdateAsset(ref read));
+				Assert.Equal("Big crane", t.Reader.GetAsset(asset.AssetID).Name);
+				Assert.Equal(4, t.Reader.GetVersion(EntityTypes.etAsset, asset.AssetID));
+
+				Assert.True(t.Reader.DeleteAsset(ref read));
+				Assert.Null(t.Reader.GetAsset(asset.AssetID));
+				Assert.Equal(99L, Convert.ToInt64(t.Scalar("SELECT Status FROM Asset WHERE AssetID = " + asset.AssetID)));
+				Assert.Single(t.Reader.GetAssets(null, null, null, true, true, null, null));
+			}
+		}
+
+		[Fact]
+		public void LocationKeepsItsAttributes()
+		{
+			using (var t = new TestDatabase()) {
+				var loc = new Location { Name = "Yard", Description = "", Geofence = "", MapOverlay = "", Address = "", ContactPerson = "", CostCenter = "K1", Longitude = 8.5, Latitude = 47.3 };
+				Assert.True(t.Reader.InsertLocation(ref loc));
+				var attr = new Attribute { EntityID = loc.LocationID, EntityType = EntityTypes.etLocation, AttributeTypeID = 5, TextAttribute = "gate 3" };
+				Assert.True(t.Reader.InsertAttribute(ref attr));
+
+				Location read = t.Reader.GetLocation(loc.LocationID);
+				Assert.Equal("K1", read.CostCenter);
+				Assert.Equal(47.3, read.Latitude);
+				Assert.Equal("gate 3", t.Reader.GetAttributes(loc.LocationID, EntityTypes.etLocation).Single().TextAttribute);
+				Assert.Empty(t.Reader.GetAttributes(loc.LocationID, EntityTypes.etAsset));
+			}
+		}
+
+		[Fact]
+		public void EmployeeSpansCollideUnlessTheyOnlyTouch()
+		{
+			using (var t = new TestDatabase()) {
+				var day = new DateTime(2024, 3, 4, 8, 0, 0, DateTimeKind.Utc);
+				var span = new EmployeeLocationTimespan { EmployeeID = 1, Start = day, End = day.AddHours(8), Version = 1 };
+				Assert.True(t.Reader.InsertEmployeeLocationTimespan(ref span));
+
+				Assert.True(t.Reader.CheckEmployeeLocationTimespanCollition(1, day.AddHours(2), day.AddHours(4)));
+				Assert.True(t.Reader.CheckEmployeeLocationTimespanCollition(1, day, day.AddHours(8)));
+				Assert.False(t.Reader.CheckEmployeeLocationTimespanCollition(1, day.AddHours(8), day.AddHours(10)));
+				Assert.False(t.Reader.CheckEmployeeLocationTimespanCollition(2, day, day.AddHours(8)));
+				Assert.False(t.Reader.CheckEmployeeLocationTimespanCollition(1, day, day.AddHours(8), span.EmployeeLocationTimespanID));
+			}
+		}
+
+		[Fact]
+		public void CrewSpanCollidesWithAnIdenticalOrCoveringSpan()
+		{
+			using (var t = new TestDatabase()) {
+				var day = new DateTime(2024, 3, 4, 8, 0, 0, DateTimeKind.Utc);
+				var span = new CrewLocationTimespan { CrewID = 3, Start = day, End = day.AddHours(8), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertCrewLocationTimespan(ref span));
+
+				Assert.True(t.Reader.CheckCrewLocationTimespanCollition(3, day, day.AddHours(8)));
+				Assert.True(t.Reader.CheckCrewLocationTimespanCollition(3, day.AddHours(1), day.AddHours(8)));
+				Assert.False(t.Reader.CheckCrewLocationTimespanCollition(3, day.AddHours(-2), day));
+
+				Assert.True(t.Reader.DeleteCrewLocationTimespan(ref span));
+				Assert.False(t.Reader.CheckCrewLocationTimespanCollition(3, day, day.AddHours(8)));
+			}
+		}
+	}
+}
