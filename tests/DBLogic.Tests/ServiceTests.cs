@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using ElneRel.SmartDispo.BusinessObjects;
+using ElneRel.SmartDispo.DBLogic;
+using Xunit;
+
+namespace DBLogic.Tests
+{
+	/// <summary>
+	/// The read services over the cache (assets, meta data, users, personnel) and over the server
+	/// database (reports, files).
+	/// </summary>
+	public class ServiceTests
+	{
+		[Fact]
+		public void CacheServicesReadAssetsCategoriesUsersAndEmployees()
+		{
+			using (var t = new TestDatabase(cache: true)) {
+				t.Reader.InsertAssetCache(new Asset { AssetID = 1, Name = "Crane", Version = 1 });
+				t.Reader.InsertAssetCache(new Asset { AssetID = 2, Name = "Old", Version = 1, Status = (int)StatusValues.svArchive });
+				t.Reader.InsertCategoryCache(new Category { CategoryID = 1, Name = "Machines", Version = 1 });
+				t.Reader.InsertCategoryCache(new Category { CategoryID = 2, ParentID = 1, Name = "Cranes", Version = 1 });
+				t.Reader.InsertUserCache(new User { UserID = 5, Username = "jo", Surname = "Berg", Version = 1 });
+				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 6, LastName = "Berg", Version = 1 });
+
+				var assets = new AssetService(t.DB, t.Reader);
+				Assert.Equal("Crane", assets.GetAsset(1).Name);
+				Assert.Equal(new long[] { 1 }, assets.GetAssets(null, null, null, false, false, null, null).Select(a => a.AssetID));
+				Assert.Equal(2, assets.GetAssets(null, null, null, false, true, null, null).Count);
+
+				var meta = new MetaService(t.DB, t.Reader);
+				Category root = meta.GetCategoryTree(null).Single();
+				Assert.Equal("Cranes", root.Children.Single().Name);
+
+				var users = new UserService(t.DB, t.Reader);
+				Assert.Equal(5, users.GetUsers(null, "jo", null, null, false, true).Single().UserID);
+				Assert.Empty(users.GetUsers(null, "nobody", null, null, false, true));
+
+				Assert.Equal("Berg", new PersonnelService(meta).GetEmployees(null, null, null, false, null, null, null).Single().LastName);
+			}
+		}
+
+		[Fact]
+		public void ReportServiceFindsAssetsWithPositionsOutsideEveryLocation()
+		{
+			using (var t = new TestDatabase()) {
+				var asset = new Asset { ErpID = "", Name = "Crane", State = "", Identifier = "", Origin = "" };
+				t.Reader.InsertAsset(ref asset);
+				var other = new Asset { ErpID = "", Name = "Truck", State = "", Identifier = "", Origin = "" };
+				t.Reader.InsertAsset(ref other);
+				t.Run("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (" + asset.AssetID + ", 8.5, 47.3, NULL, 0, 1, 1, 0, '2024-01-02 10:00:00')");
+				t.Run("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (" + other.AssetID + ", 8.5, 47.3, 4, 0, 1, 1, 0, '2024-01-02 10:00:00')");
+
+				var reports = new ReportService(t.DB, t.Reader);
+				Assert.Equal(new[] { asset.AssetID }, reports.SearchAssetsWithNullLocations(null, null, null));
+				Assert.Empty(reports.SearchAssetsWithNullLocations(null, new DateTime(2024, 2, 1), null));
+			}
+		}
+
+		[Fact]
+		public void FileServiceDeletesTheStoredFileAndItsReference()
+		{
+			using (var t = new TestDatabase()) {
+				string storage = Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings["FileStorage"]);
+				Directory.CreateDirectory(storage);
+				File.WriteAllText(Path.Combine(storage, "a.txt"), "x");
+				var fr = new FileReference { Name = "a", FullFilePath = "a.txt", FileName = "a.txt", FileExtension = ".txt", FileHash = "h" };
+				Assert.True(t.Reader.InsertFileReference(ref fr));
+
+				var files = new FileService(new AssetService(t.DB, t.Reader));
+				Assert.True(files.DeleteFileReferenceIntern(fr.FileReferenceID));
+				Assert.False(File.Exists(Path.Combine(storage, "a.txt")));
+				Assert.Null(t.Reader.GetFileReference(fr.FileReferenceID));
+			}
+		}
+	}
+}
