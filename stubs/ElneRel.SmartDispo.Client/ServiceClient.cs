@@ -536,152 +536,152 @@ namespace ElneRel.SmartDispo.Client
 			Call("Dispose");
 		}
 
-		public event ElneRel.SmartDispo.Client.ActionNotificationHandler EntityActionNotification;
+		public event ActionNotificationHandler EntityActionNotification;
 
-		public event ElneRel.SmartDispo.Client.NotificationHandler EntityCreatedNotification;
+		public event NotificationHandler EntityCreatedNotification;
 
-		public event ElneRel.SmartDispo.Client.NotificationHandler EntityDeletedNotification;
+		public event NotificationHandler EntityDeletedNotification;
 
-		public event ElneRel.SmartDispo.Client.NotificationHandler EntityLockedNotification;
+		public event NotificationHandler EntityLockedNotification;
 
-		public event ElneRel.SmartDispo.Client.NotificationHandler EntityUnlockedNotification;
+		public event NotificationHandler EntityUnlockedNotification;
 
-		public event ElneRel.SmartDispo.Client.NotificationHandler EntityUpdatedNotification;
+		public event NotificationHandler EntityUpdatedNotification;
 
-		public event System.Action<Asset> OnCreateAsset;
+		public event Action<Asset> OnCreateAsset;
 
-		public event System.Action<AssetAvailability> OnCreateAssetAvailability;
+		public event Action<AssetAvailability> OnCreateAssetAvailability;
 
-		public event System.Action<AssetTimestamp> OnCreateAssetTimestamp;
+		public event Action<AssetTimestamp> OnCreateAssetTimestamp;
 
-		public event System.Action<AssetType> OnCreateAssetType;
+		public event Action<AssetType> OnCreateAssetType;
 
-		public event System.Action<AttributeGroup> OnCreateAttributeGroup;
+		public event Action<AttributeGroup> OnCreateAttributeGroup;
 
-		public event System.Action<AttributeType> OnCreateAttributeType;
+		public event Action<AttributeType> OnCreateAttributeType;
 
-		public event System.Action<Category> OnCreateCategory;
+		public event Action<Category> OnCreateCategory;
 
-		public event System.Action<Configuration> OnCreateConfiguration;
+		public event Action<Configuration> OnCreateConfiguration;
 
-		public event System.Action<Delivery> OnCreateDelivery;
+		public event Action<Delivery> OnCreateDelivery;
 
-		public event System.Action<DeliveryItem> OnCreateDeliveryItem;
+		public event Action<DeliveryItem> OnCreateDeliveryItem;
 
-		public event System.Action<Form> OnCreateForm;
+		public event Action<Form> OnCreateForm;
 
-		public event System.Action<Location> OnCreateLocation;
+		public event Action<Location> OnCreateLocation;
 
-		public event System.Action<Order> OnCreateOrder;
+		public event Action<Order> OnCreateOrder;
 
-		public event System.Action<OrderItem> OnCreateOrderItem;
+		public event Action<OrderItem> OnCreateOrderItem;
 
-		public event System.Action<ServiceTask> OnCreateServiceTask;
+		public event Action<ServiceTask> OnCreateServiceTask;
 
-		public event System.Action<ServiceType> OnCreateServiceType;
+		public event Action<ServiceType> OnCreateServiceType;
 
-		public event System.Action<Tracker> OnCreateTracker;
+		public event Action<Tracker> OnCreateTracker;
 
-		public event System.Action<TrackerType> OnCreateTrackerType;
+		public event Action<TrackerType> OnCreateTrackerType;
 
-		public event System.Action<User> OnCreateUser;
+		public event Action<User> OnCreateUser;
 
-		public event System.Action<UserGroup> OnCreateUserGroup;
+		public event Action<UserGroup> OnCreateUserGroup;
 
-		public event ElneRel.SmartDispo.Client.ServiceClient.ServiceErrorHandler OnDatabaseError;
+		public event ServiceErrorHandler OnDatabaseError;
 
-		public event System.Action<Asset> OnDeleteAsset;
+		public event Action<Asset> OnDeleteAsset;
 
-		public event System.Action<AssetAvailability> OnDeleteAssetAvailability;
+		public event Action<AssetAvailability> OnDeleteAssetAvailability;
 
-		public event System.Action<AssetType> OnDeleteAssetType;
+		public event Action<AssetType> OnDeleteAssetType;
 
-		public event System.Action<AttributeGroup> OnDeleteAttributeGroup;
+		public event Action<AttributeGroup> OnDeleteAttributeGroup;
 
-		public event System.Action<AttributeType> OnDeleteAttributeType;
+		public event Action<AttributeType> OnDeleteAttributeType;
 
-		public event System.Action<Category> OnDeleteCategory;
+		public event Action<Category> OnDeleteCategory;
 
-		public event System.Action<Configuration> OnDeleteConfiguration;
+		public event Action<Configuration> OnDeleteConfiguration;
 
-		public event System.Action<Delivery> OnDeleteDelivery;
+		public event Action<Delivery> OnDeleteDelivery;
 
-		public event System.Action<DeliveryItem> OnDeleteDeliveryItem;
+		public event Action<DeliveryItem> OnDeleteDeliveryItem;
 
-		public event System.Action<Form> OnDeleteForm;
+		public event Action<Form> OnDeleteForm;
 
-		public event System.Action<Location> OnDeleteLocation;
+		public event Action<Location> OnDeleteLocation;
 
-		public event System.Action<Order> OnDeleteOrder;
+		public event Action<Order> OnDeleteOrder;
 
-		public event System.Action<OrderItem> OnDeleteOrderItem;
+		public event Action<OrderItem> OnDeleteOrderItem;
 
-		public event System.Action<ServiceTask> OnDeleteServiceTask;
+		public event Action<ServiceTask> OnDeleteServiceTask;
 
-		public event System.Action<ServiceType> OnDeleteServiceType;
+		public event Action<ServiceType> OnDeleteServiceType;
 
-		public event System.Action<Tracker> OnDeleteTracker;
+		public event Action<Tracker> OnDeleteTracker;
 
-		public event System.Action<TrackerType> OnDeleteTrackerType;
+		public event Action<TrackerType> OnDeleteTrackerType;
 
-		public event System.Action<User> OnDeleteUser;
+		public event Action<User> OnDeleteUser;
 
-		public event System.Action<UserGroup> OnDeleteUserGroup;
+		public event Action<UserGroup> OnDeleteUserGroup;
 
-		public event ElneRel.SmartDispo.Client.ServiceClient.ServiceErrorHandler OnPermissionError;
+		public event ServiceErrorHandler OnPermissionError;
 
-		public event ElneRel.SmartDispo.Client.ServiceClient.ServiceErrorHandler OnServiceError;
+		public event ServiceErrorHandler OnServiceError;
 
-		public event ElneRel.SmartDispo.Client.ServiceClient.ServiceErrorHandler OnSessionError;
+		public event ServiceErrorHandler OnSessionError;
 
-		public event System.Action<Asset> OnUpdateAsset;
+		public event Action<Asset> OnUpdateAsset;
 
-		public event System.Action<AssetAvailability> OnUpdateAssetAvailability;
+		public event Action<AssetAvailability> OnUpdateAssetAvailability;
 
-		public event System.Action<AssetTimestamp> OnUpdateAssetTimestamp;
+		public event Action<AssetTimestamp> OnUpdateAssetTimestamp;
 
-		public event System.Action<AssetType> OnUpdateAssetType;
+		public event Action<AssetType> OnUpdateAssetType;
 
-		public event System.Action<AttributeGroup> OnUpdateAttributeGroup;
+		public event Action<AttributeGroup> OnUpdateAttributeGroup;
 
-		public event System.Action<AttributeType> OnUpdateAttributeType;
+		public event Action<AttributeType> OnUpdateAttributeType;
 
-		public event System.Action<Category> OnUpdateCategory;
+		public event Action<Category> OnUpdateCategory;
 
-		public event System.Action<Configuration> OnUpdateConfiguration;
+		public event Action<Configuration> OnUpdateConfiguration;
 
-		public event System.Action<Delivery> OnUpdateDelivery;
+		public event Action<Delivery> OnUpdateDelivery;
 
-		public event System.Action<DeliveryItem> OnUpdateDeliveryItem;
+		public event Action<DeliveryItem> OnUpdateDeliveryItem;
 
-		public event System.Action<Form> OnUpdateForm;
+		public event Action<Form> OnUpdateForm;
 
-		public event System.Action<Location> OnUpdateLocation;
+		public event Action<Location> OnUpdateLocation;
 
-		public event System.Action<Order> OnUpdateOrder;
+		public event Action<Order> OnUpdateOrder;
 
-		public event System.Action<OrderItem> OnUpdateOrderItem;
+		public event Action<OrderItem> OnUpdateOrderItem;
 
-		public event System.Action<ElneRel.SmartDispo.Client.ServiceClient.UpdateServiceTaskResult> OnUpdateServiceTask;
+		public event Action<UpdateServiceTaskResult> OnUpdateServiceTask;
 
-		public event System.Action<ServiceType> OnUpdateServiceType;
+		public event Action<ServiceType> OnUpdateServiceType;
 
-		public event System.Action<Tracker> OnUpdateTracker;
+		public event Action<Tracker> OnUpdateTracker;
 
-		public event System.Action<TrackerType> OnUpdateTrackerType;
+		public event Action<TrackerType> OnUpdateTrackerType;
 
-		public event System.Action<User> OnUpdateUser;
+		public event Action<User> OnUpdateUser;
 
-		public event System.Action<UserGroup> OnUpdateUserGroup;
+		public event Action<UserGroup> OnUpdateUserGroup;
 
-		public event ElneRel.SmartDispo.Client.ServiceClient.ServiceErrorHandler OnUserAlreadyExistsError;
+		public event ServiceErrorHandler OnUserAlreadyExistsError;
 
-		public event ElneRel.SmartDispo.Client.PingHandler PingNotification;
+		public event PingHandler PingNotification;
 
 
-		public event ElneRel.SmartDispo.Client.SubscriptionHandler SubscribedNotification;
+		public event SubscriptionHandler SubscribedNotification;
 
-		public event ElneRel.SmartDispo.Client.SubscriptionHandler UnsubscribedNotification;
+		public event SubscriptionHandler UnsubscribedNotification;
 
 		public AssetTimestampRow GetAssetTimestampRowByAssetID(long assetID)
 		{
@@ -778,19 +778,19 @@ namespace ElneRel.SmartDispo.Client
 			return Call<List<AttributeType>>("GetAttributeTypes");
 		}
 
-		public ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult GetAttributeTypeUsage(long attributeTypeID)
+		public AttributeTypeUsageResult GetAttributeTypeUsage(long attributeTypeID)
 		{
-			return Call<ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult>("GetAttributeTypeUsage");
+			return Call<AttributeTypeUsageResult>("GetAttributeTypeUsage");
 		}
 
-		public Task<ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult> GetAttributeTypeUsageAsync(AttributeType attributeType)
+		public Task<AttributeTypeUsageResult> GetAttributeTypeUsageAsync(AttributeType attributeType)
 		{
-			return CallAsync<ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult>("GetAttributeTypeUsageAsync");
+			return CallAsync<AttributeTypeUsageResult>("GetAttributeTypeUsageAsync");
 		}
 
-		public Task<ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult> GetAttributeTypeUsageAsync(long attributeTypeID)
+		public Task<AttributeTypeUsageResult> GetAttributeTypeUsageAsync(long attributeTypeID)
 		{
-			return CallAsync<ElneRel.SmartDispo.Client.ServiceClient.AttributeTypeUsageResult>("GetAttributeTypeUsageAsync");
+			return CallAsync<AttributeTypeUsageResult>("GetAttributeTypeUsageAsync");
 		}
 
 		public List<Category> GetCategories(long version, bool inlcDeleted, List<OrderByItem> orderBy, SelectLimit limit)
@@ -1188,9 +1188,9 @@ namespace ElneRel.SmartDispo.Client
 			return Call<ServiceReportCounts>("GetServiceReportCounts");
 		}
 
-		public Task<ElneRel.SmartDispo.Client.ServiceClient.ServiceReportCounts> GetServiceReportCountsAsync()
+		public Task<ServiceReportCounts> GetServiceReportCountsAsync()
 		{
-			return CallAsync<ElneRel.SmartDispo.Client.ServiceClient.ServiceReportCounts>("GetServiceReportCountsAsync");
+			return CallAsync<ServiceReportCounts>("GetServiceReportCountsAsync");
 		}
 
 		public List<ServiceReport> GetServiceReports(bool? onlyOpen, long? version, bool p2, List<OrderByItem> orderBy, SelectLimit limit, SelectFilter filter)
@@ -1278,14 +1278,14 @@ namespace ElneRel.SmartDispo.Client
 			return Call<List<User>>("GetUsers");
 		}
 
-		public ElneRel.SmartDispo.Client.Description GetVersion()
+		public Description GetVersion()
 		{
-			return Call<ElneRel.SmartDispo.Client.Description>("GetVersion");
+			return Call<Description>("GetVersion");
 		}
 
-		public Task<ElneRel.SmartDispo.Client.Description> GetVersionAsync2()
+		public Task<Description> GetVersionAsync2()
 		{
-			return CallAsync<ElneRel.SmartDispo.Client.Description>("GetVersionAsync2");
+			return CallAsync<Description>("GetVersionAsync2");
 		}
 
 		public VersionCounts2 GetVersionCounts2(List<TableVersion> tableVersions)
@@ -1350,7 +1350,7 @@ namespace ElneRel.SmartDispo.Client
 
 		public int LastError_Status { get; set; }
 
-		public ElneRel.SmartDispo.Client.LicenseInfo License { get; set; }
+		public LicenseInfo License { get; set; }
 
 		public bool? ServiceUpdateAvailable { get; set; }
 
@@ -1586,9 +1586,9 @@ namespace ElneRel.SmartDispo.Client
 			return CallAsync<ServiceReport>("UpdateServiceReportAsync2");
 		}
 
-		public Task<ElneRel.SmartDispo.Client.ServiceClient.UpdateServiceTaskResult> UpdateServiceTaskAsync2(ServiceTask serviceTask)
+		public Task<UpdateServiceTaskResult> UpdateServiceTaskAsync2(ServiceTask serviceTask)
 		{
-			return CallAsync<ElneRel.SmartDispo.Client.ServiceClient.UpdateServiceTaskResult>("UpdateServiceTaskAsync2");
+			return CallAsync<UpdateServiceTaskResult>("UpdateServiceTaskAsync2");
 		}
 
 		public ServiceType UpdateServiceType(ServiceType serviceType)
@@ -1646,12 +1646,12 @@ namespace ElneRel.SmartDispo.Client
 			return Call<FileReference>("UploadFile");
 		}
 
-		public FileReference UploadFile2(string filename, long? fileRefID, string filenameOverride, ElneRel.SmartDispo.Client.UploadFileProgress progress)
+		public FileReference UploadFile2(string filename, long? fileRefID, string filenameOverride, UploadFileProgress progress)
 		{
 			return Call<FileReference>("UploadFile2");
 		}
 
-		public Task<FileReference> UploadFile2Async(string filename, long? fileRefID, string filenameOverride, ElneRel.SmartDispo.Client.UploadFileProgress progress)
+		public Task<FileReference> UploadFile2Async(string filename, long? fileRefID, string filenameOverride, UploadFileProgress progress)
 		{
 			return CallAsync<FileReference>("UploadFile2Async");
 		}
