@@ -19,6 +19,7 @@ namespace DBLogic.Tests
 			Assert.Equal(-1, Common.VersionFromString("2.x.1"));
 			Assert.Equal(-1, Common.VersionFromString(""));
 			Assert.True(Common.VersionFromString(Common.MinimumClientVersions[ClientType.stMobile]) < Common.VersionFromString("1.5.0.1"));
+			Assert.Equal("Importer", Common.ClientTypeToString(ClientType.stImport));
 		}
 
 		[Fact]
