@@ -1,4 +1,4 @@
-namespace ElneRel.SmartDispo.BusinessObjects
+namespace ElneRel.SmartDispo.DBLogic
 {
 	/// <summary>
 	/// Column names that every entity table shares.
