@@ -8,7 +8,7 @@ using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Logging
 {
-    public static class Logger
+    public static partial class Logger
     {
         /// <summary>Logging is on when at least one trace listener is configured.</summary>
         public static bool IsLoggingEnabled()

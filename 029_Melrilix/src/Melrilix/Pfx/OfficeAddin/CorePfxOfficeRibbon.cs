@@ -15,7 +15,6 @@ using Melrilix.Pfx.OfficeAddin.Common;
 using Melrilix.Pfx.OfficeAddin.ConfigurationHelp;
 using Melrilix.Pfx.OfficeAddin.Ribbon;
 using Melrilix.Pfx.OfficeAddin.Types;
-using Infrastructure.Module.Logging;
 using Microsoft.Office.Core;
 using Melrilix.ProSystemFx.Security.Sso.Session;
 using Melrilix.Document.Ui.Resources;

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Melrilix.Document.Ui.Resources;
 using Melrilix.Pfx.OfficeAddin.ConfigurationHelp;
+using Melrilix.Pfx.OfficeAddin.Core.Library.Authentication;
 using MELRILIX.CommonUIFramework.Controls;
 using TPISMC = MELRILIX.Pfx.TPI.SDK.ServerSide.Common;
 
@@ -12,9 +13,9 @@ namespace Melrilix.Pfx.OfficeAddin
     /// <summary>
     /// Interaction logic for Credentials.xaml
     /// </summary>
-    [Types.SupportedOfficeVersions(Types.OfficeVersion.Office2007)]
-    [Types.SupportedOfficeVersions(Types.OfficeVersion.Office2010)]
-    [Types.SupportedOfficeVersions(Types.OfficeVersion.Office2013)]
+    [SupportedOfficeVersions(Types.OfficeVersion.Office2007)]
+    [SupportedOfficeVersions(Types.OfficeVersion.Office2010)]
+    [SupportedOfficeVersions(Types.OfficeVersion.Office2013)]
     public partial class Credentials : IAddInConfigurator
     {
         ValidateCallBack _valueProvided;
@@ -52,7 +53,7 @@ namespace Melrilix.Pfx.OfficeAddin
             {
                 // Only the user ID is trimmed. The account number and password are stored exactly
                 // as typed. Any failure makes Save return false.
-                TPISMC.NamePasswordCredential creds = new TPISMC.NamePasswordCredential(txtUserID.Text.Trim(), pwdbxPassword.Password, txtAccountNumber.Text);
+                TPISMC.NamePasswordCredential creds = new TPISMC.NamePasswordCredential { UserName = txtUserID.Text.Trim(), Password = pwdbxPassword.Password, AccountNumber = txtAccountNumber.Text };
                 OfficeAddinCredentialCache.SaveCredentials(creds);
 
                 return true;

@@ -57,8 +57,10 @@ namespace Melrilix.Pfx.OfficeAddin
         {
             // Matches against a comma list with spaces trimmed and case ignored. For example,
             // "Office2010, office2013" supports Office2013. Enum names must be spelled exactly,
-            // and an empty string matches nothing.
-            return versionToCheck.Split(',').Any(c => string.Compare(c.Trim(), source.ToString(), StringComparison.OrdinalIgnoreCase) == 0);
+            // and an empty string matches nothing. Names are compared by value, since one version
+            // has several names.
+            return versionToCheck.Split(',').Any(c => Enum.GetNames(typeof(OfficeVersion)).Any(n => string.Compare(c.Trim(), n, StringComparison.OrdinalIgnoreCase) == 0
+                && (OfficeVersion)Enum.Parse(typeof(OfficeVersion), n) == source));
         }
 
         /// <summary>
@@ -142,7 +144,7 @@ namespace Melrilix.Pfx.OfficeAddin
         /// <param name="version">The version string.</param>
         /// <returns>Major version</returns>
         /// <exception cref="PfxOfficeAddinException"></exception>
-        public static OfficeVersion GetMarjorVersion(string version)
+        public static OfficeVersion GetMarjorVersion(this string version)
         {
             OfficeVersion office2007 = OfficeVersion.Office2007;
             OfficeVersion office2010 = OfficeVersion.Office2010;

@@ -78,5 +78,45 @@ namespace Melrilix.Pfx.OfficeAddin
         {
             
         }
+
+        #region Ribbon callbacks
+
+        // The callbacks that the ribbon markup names. The core ribbon forwards each one to the module whose AddinGuid
+        // is the control's tag; a module overrides those its markup uses. The defaults leave Office's own values.
+
+        public virtual string GetContent(IRibbonControl control) { return null; }
+        public virtual string GetDescription(IRibbonControl control) { return null; }
+        public virtual bool GetEnabled(IRibbonControl control) { return true; }
+        public virtual Bitmap GetImage(IRibbonControl control) { return null; }
+        public virtual string GetImageMso(IRibbonControl control) { return null; }
+        public virtual int GetItemCount(IRibbonControl control) { return 0; }
+        public virtual int GetItemHeight(IRibbonControl control) { return 0; }
+        public virtual string GetItemID(IRibbonControl control, int index) { return null; }
+        public virtual Bitmap GetItemImage(IRibbonControl control, int index) { return null; }
+        public virtual string GetItemLabel(IRibbonControl control, int index) { return null; }
+        public virtual string GetItemScreenTip(IRibbonControl control, int index) { return null; }
+        public virtual string GetItemSuperTip(IRibbonControl control, int index) { return null; }
+        public virtual int GetItemWidth(IRibbonControl control) { return 0; }
+        public virtual string GetKeytip(IRibbonControl control) { return null; }
+        public virtual string GetLabel(IRibbonControl control) { return null; }
+        public virtual bool GetPressed(IRibbonControl control) { return false; }
+        public virtual string GetScreentip(IRibbonControl control) { return null; }
+        public virtual int GetSelectedItemID(IRibbonControl control) { return 0; }
+        public virtual int GetSelectedItemIndex(IRibbonControl control) { return 0; }
+        public virtual bool GetShowImage(IRibbonControl control) { return true; }
+        public virtual bool GetShowLabel(IRibbonControl control) { return true; }
+        public virtual RibbonControlSize GetSize(IRibbonControl control) { return RibbonControlSize.RibbonControlSizeRegular; }
+        public virtual string GetSupertip(IRibbonControl control) { return null; }
+        public virtual string GetText(IRibbonControl control) { return null; }
+        public virtual string GetTitle(IRibbonControl control) { return null; }
+        public virtual bool GetVisible(IRibbonControl control) { return true; }
+        public virtual void OnAction(IRibbonControl control) { }
+        public virtual void OnActionRepurposed(IRibbonControl control, ref bool cancelDefault) { }
+        public virtual void OnActionWithPressedState(IRibbonControl control, bool pressed) { }
+        public virtual void OnActionWithPressedStateRepurposed(IRibbonControl control, bool pressed, ref bool cancelDefault) { }
+        public virtual void OnActionWithSelection(IRibbonControl control, string selectedId, int selectedIndex) { }
+        public virtual void OnChange(IRibbonControl control, string text) { }
+
+        #endregion
     }
 }

@@ -240,9 +240,7 @@ namespace Melrilix.Pfx.OfficeAddin.ConfigurationHelp
                     {
                         foreach (object attribute in customAttrs)
                         {
-                            // Always reads the first attribute, so each iteration handles the same
-                            // type and more than one attribute adds duplicates.
-                            var type = ((PfxAddinConfigurationAttribute)customAttrs[0]).AddinImplementationType;
+                            var type = ((PfxAddinConfigurationAttribute)attribute).AddinImplementationType;
 
                             //check if type impelements IAddInConfigurator
                             if (typeof (IAddInConfigurator).IsAssignableFrom(type))

@@ -7,6 +7,7 @@ using MELRILIX.Pfx.MDS.Service.Client;
 using WK.Synelio.Document.Common.Models;
 using MELRILIX.Pfx.Document.Services.AdminService;
 using System.Configuration;
+using PSI = MELRILIX.Pfx.PSI;
 
 namespace Melrilix.Pfx.OfficeAddin.Library
 {

@@ -12,6 +12,8 @@ using Melrilix.Pfx.OfficeAddin.Types;
 
 namespace Melrilix.Pfx.OfficeAddin.Ribbon
 {
+    using OfficeAddin = Melrilix.Document.Ui.Resources.OfficeAddin;
+
     class Office2007RibbonMerger : IRibbonMerger
     {
         const string ribbonxNamespace = "http://schemas.microsoft.com/office/2006/01/customui";

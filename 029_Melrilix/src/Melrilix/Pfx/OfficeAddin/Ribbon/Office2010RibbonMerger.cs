@@ -21,6 +21,12 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
     {
         private const String ribbonxNamespace = "http://schemas.microsoft.com/office/2009/07/customui";
 
+        /// <summary>The module ribbon version this merger takes.</summary>
+        protected virtual OfficeVersion Version
+        {
+            get { return OfficeVersion.Office2010; }
+        }
+
         #region XElement names
 
         private static readonly XName xNameBackstage = String.Format(CultureInfo.InvariantCulture, "{{{0}}}backstage", ribbonxNamespace);
@@ -84,7 +90,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                     var ribbons = addinRibbon.GetRibbons();
                     // Only the first Office 2010 ribbon of the requested type is used; any others
                     // the module returns are ignored.
-                    var ribbonDetail = ribbons.Where(ribbon => ribbon.Version == OfficeVersion.Office2010 && ribbon.Type == ribbonType).FirstOrDefault();
+                    var ribbonDetail = ribbons.Where(ribbon => ribbon.Version == Version && ribbon.Type == ribbonType).FirstOrDefault();
                     if (ribbonDetail == null)
                     {
                         Logger.WriteFormat("The addin [{0}] does not implement the ribbon version supported by the Office addin framework.", addinRibbon.GetType().Assembly.FullName);

@@ -215,6 +215,18 @@ namespace Melrilix.Pfx.OfficeAddin.Tracker
         /// To add tracking exception
         /// </summary>
         /// <param name="exception">Exception to be tracked</param>
+        /// <summary>
+        /// Tracks the message; when logMessage is set it is also written to the add-in log.
+        /// </summary>
+        public static void AddTrackingInfo(string message, bool logMessage)
+        {
+            AddTrackingInfo(message);
+            if (logMessage)
+            {
+                Logger.Write(message);
+            }
+        }
+
         public static void AddTrackingException(Exception exception)
         {
             if (_isTracking)

@@ -33,9 +33,21 @@ namespace Melrilix.Pfx.OfficeAddin.Types
         /// <summary>
         /// Ordered from oldest to newest, so integer comparisons follow release order.
         /// </summary>
-        Office2007,
-        Office2010,
-        Office2013
+        Office2003 = -1,
+        Office2007 = 0,
+        Office2010 = 1,
+        Office2013 = 2,
+
+        /// <summary>
+        /// Other names the modules give the same versions: the base ribbon (no year in its resource name) is the
+        /// Office 2007 one, which the 2007 merger picks by the value 0; version 1 is 2010's, 2 is 2013's.
+        /// </summary>
+        None = Office2007,
+        OfficeBase = Office2007,
+        OfficeXp2003 = Office2007,
+        OfficeCommonVersion0 = Office2007,
+        OfficeCommonVersion1 = Office2010,
+        OfficeCommonVersion2 = Office2013
     }
 
     /// <summary>

@@ -137,12 +137,16 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
 
         private void LogOffInternal()
         {
+            // The request is carried out now, so a later RemoveRef does not log off again.
+            logoffTriggered = false;
             // When not authenticated there is nothing to sign off, and LogOffCompleted is not
             // raised.
             if (!IsAuthenticated)
             {
                 return;
             }
+            // Signed out from here on: the next action that needs sign-in prompts again.
+            _isAuthenticated = false;
 
             // Each logoff step has its own try, so a failure in the direct logoff still lets the
             // PSI logoff and the LogOffCompleted event run.
@@ -225,6 +229,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                         Branding.Common_MessageBoxTitle,
                         string.Format(
                             CultureInfo.CurrentCulture, OfficeAddin.Common_UnableToConnect, Branding.Common_UnableToConnectParam1),
+                        null,
                         image: PFXMessageBoxImage.Information);
                     return;
                 }
@@ -267,7 +272,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                                 return;
                             }
                         }
-                        sessionGuid = psiAuthenticationManager.PfxLogin(TPIAM.PfxPlatformID.WebSite, creds.UserName, creds.AccountNumber, creds.Password);
+                        sessionGuid = psiAuthenticationManager.PfxLogin(TPIAM.PfxPlatformID.SaaS, creds.UserName, creds.AccountNumber, creds.Password);
                         break;
                     }
                     catch (Exception ex)
@@ -321,7 +326,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                     var identity = new Melrilix.ProSystemFx.Security.Sso.PfxIdentity(SecurityTokenHelper
                         .DeserializeToGenericXmlSecurityToken(tpiDirectAuthenticationManager.AuthenticationTicket.Token));
                     {
-                        var pricipal = new RealPfxPrincipal(identity);
+                        var pricipal = new RealPfxPrincipal(identity, new string[0]);
                         pricipal.LicenseChecker = AccountLicensedProductsDetailsProcessor.GetInstance();
                         // Sets the principal for this thread. SetThreadPrincipal below sets the
                         // default for threads created later in the app domain.

@@ -1,5 +1,3 @@
-using Microsoft.Practices.EnterpriseLibrary.Caching.Expirations;
-
 namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
 {
     /// <summary>

@@ -76,7 +76,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
             if (_forSaveCredentials)
             {
                 // The user ID is trimmed here, while the account number is stored as typed.
-                NamePasswordCredential cre = new NamePasswordCredential(this.txtUserID.Text.Trim(), this.pwdbxPassword.Password, this.txtAccountNumber.Text);
+                NamePasswordCredential cre = new NamePasswordCredential { UserName = this.txtUserID.Text.Trim(), Password = this.pwdbxPassword.Password, AccountNumber = this.txtAccountNumber.Text };
                 OfficeAddinCredentialCache.SaveCredentials(cre);
             }
 
@@ -96,7 +96,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
         /// </summary>
         internal NamePasswordCredential GetCredentials()
         {
-            return new NamePasswordCredential(this.txtUserID.Text.Trim(), this.pwdbxPassword.Password, this.txtAccountNumber.Text.Trim());
+            return new NamePasswordCredential { UserName = this.txtUserID.Text.Trim(), Password = this.pwdbxPassword.Password, AccountNumber = this.txtAccountNumber.Text.Trim() };
         }
     }
 }

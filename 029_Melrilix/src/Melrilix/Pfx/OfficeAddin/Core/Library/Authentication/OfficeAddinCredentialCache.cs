@@ -105,7 +105,7 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                                 doc = XDocument.Parse(content);
                             }
 
-                            return new NamePasswordCredential(doc.Root.Element("UserId").Value, doc.Root.Element("Password").Value, doc.Root.Element("AccountId").Value);
+                            return new NamePasswordCredential { UserName = doc.Root.Element("UserId").Value, Password = doc.Root.Element("Password").Value, AccountNumber = doc.Root.Element("AccountId").Value };
                         }
                     }
                 }

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace MELRILIX.Pfx.Document.Services.FileService
+{
+    /// <summary>A file held by the document server: its name, where it is filed and its check-out state.</summary>
+    [DataContract]
+    public class Metadata
+    {
+        [DataMember] public Guid FileGuid { get; set; }
+        [DataMember] public string Name { get; set; }
+        [DataMember] public string FileStatus { get; set; }
+        [DataMember] public string StrgCategory { get; set; }
+    }
+
+    [CollectionDataContract]
+    public class MetadataList : List<Metadata>
+    {
+    }
+
+    /// <summary>The files of an Office document session whose state is to be checked in or cancelled.</summary>
+    [DataContract]
+    public class StateInfo
+    {
+        [DataMember] public MetadataList MetadataList { get; set; }
+        [DataMember] public string LocalFilePath { get; set; }
+    }
+
+    [DataContract]
+    public class FileUploadResponse
+    {
+        [DataMember] public bool IsSuccess { get; set; }
+        [DataMember] public string Message { get; set; }
+    }
+
+    [DataContract]
+    public class EncryptedFileDetail
+    {
+        [DataMember] public string FileName { get; set; }
+        [DataMember] public string EncryptionKey { get; set; }
+    }
+
+    [CollectionDataContract]
+    public class EncryptedFileDetailList : List<EncryptedFileDetail>
+    {
+    }
+}
