@@ -35,13 +35,11 @@ namespace OfficeAddinFrameworkInstaller
                 throw new InstallException("You have insufficient privileges to register a trust relationship. Start Office applications and confirm the trust dialog to run the addin.");
             }
 
-            // Joined without a separator, so PFXTargetDir must end with a backslash, e.g.
-            // "C:\Apps\" + "Melrilix.Pfx.OfficeAddin.Core.Excel.vsto".
             string installDirectory = Context.Parameters["PFXTargetDir"];
             Uri excelEntryAddress;
             // RelativeOrAbsolute fails only on a malformed string; an existing manifest file is
             // not checked.
-            Boolean excelResult = Uri.TryCreate((installDirectory + @"Melrilix.Pfx.OfficeAddin.Core.Excel.vsto"), UriKind.RelativeOrAbsolute, out excelEntryAddress);
+            Boolean excelResult = Uri.TryCreate(System.IO.Path.Combine(installDirectory, "Melrilix.Pfx.OfficeAddin.Core.Excel.vsto"), UriKind.RelativeOrAbsolute, out excelEntryAddress);
             if (!excelResult)
             {
                 throw new InstallException("The location of the deployment manifest for Excel Addin Framework is missing or invalid.");
@@ -56,7 +54,7 @@ namespace OfficeAddinFrameworkInstaller
 
 
             Uri wordEntryAddress;
-            Boolean wordResult = Uri.TryCreate((installDirectory + @"Melrilix.Pfx.OfficeAddin.Core.Word.vsto"), UriKind.RelativeOrAbsolute, out wordEntryAddress);
+            Boolean wordResult = Uri.TryCreate(System.IO.Path.Combine(installDirectory, "Melrilix.Pfx.OfficeAddin.Core.Word.vsto"), UriKind.RelativeOrAbsolute, out wordEntryAddress);
             if (!wordResult)
             {
                 throw new InstallException("The location of the deployment manifest for Word Addin Framework is missing or invalid.");
@@ -68,7 +66,7 @@ namespace OfficeAddinFrameworkInstaller
 
 
             Uri powerPointEntryAddress;
-            Boolean powerPointResult = Uri.TryCreate((installDirectory + @"Melrilix.Pfx.OfficeAddin.Core.PowerPoint.vsto"), UriKind.RelativeOrAbsolute, out powerPointEntryAddress);
+            Boolean powerPointResult = Uri.TryCreate(System.IO.Path.Combine(installDirectory, "Melrilix.Pfx.OfficeAddin.Core.PowerPoint.vsto"), UriKind.RelativeOrAbsolute, out powerPointEntryAddress);
             if (!powerPointResult)
             {
                 throw new InstallException("The location of the deployment manifest for PowerPoint Addin Framework is missing or invalid.");
@@ -79,7 +77,7 @@ namespace OfficeAddinFrameworkInstaller
             stateSaver.Add("entryKeyPowerPoint", powerPointEntryAddress);
 
             Uri outlookEntryAddress;
-            Boolean outlookResult = Uri.TryCreate((installDirectory + @"Melrilix.Pfx.OfficeAddin.Core.Outlook.vsto"), UriKind.RelativeOrAbsolute, out outlookEntryAddress);
+            Boolean outlookResult = Uri.TryCreate(System.IO.Path.Combine(installDirectory, "Melrilix.Pfx.OfficeAddin.Core.Outlook.vsto"), UriKind.RelativeOrAbsolute, out outlookEntryAddress);
             if (!outlookResult)
             {
                 throw new InstallException("The location of the deployment manifest for Outlook Addin Framework is missing or invalid.");

@@ -17,7 +17,7 @@ namespace Melrilix.Pfx.OfficeAddin
 
         public static UiService FrameworkUiService;
 
-        static Application currentApplication;
+        static object currentApplication;
 
         /// <summary>
         /// Sets the UI culture first so that the UI created afterwards loads resources in the
