@@ -1,0 +1,63 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using Melrilix.Pfx.OfficeAddin.Core.Library;
+using Melrilix.Pfx.OfficeAddin.Core.Library.Config;
+using Melrilix.Pfx.OfficeAddin.Tracker;
+using Melrilix.Pfx.OfficeAddin.Types;
+using Xunit;
+
+namespace Melrilix.Pfx.OfficeAddin.Tests
+{
+    [Collection("Add-in framework")]
+    public class HostTests
+    {
+        [Fact]
+        public void ModulesLoadFromTheConfigForTheirOfficeVersionsOnly()
+        {
+            // Intialize reads this file beside the host, then starts WPF (not under Mono): the test reads it the same way.
+            var map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrilix.Pfx.OfficeAddin.config") };
+            AddinServices.AddinConfig = (AddinConfig)ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).Sections["addinconfig"];
+
+            var modules = AddinServices.LoadAddins(AppType.Excel, OfficeVersion.Office2013);
+            Assert.Equal(new[] { "Document" }, modules.Keys);
+            Assert.IsType<ModuleRibbon>(modules["Document"].GetRibbon());
+            // Configured for 2007, but the module's assembly supports 2010 and 2013 only.
+            Assert.Empty(AddinServices.LoadAddins(AppType.Excel, OfficeVersion.Office2007));
+            Assert.Empty(AddinServices.LoadAddins(AppType.Outlook, OfficeVersion.Office2013));
+        }
+
+        [Fact]
+        public void TrackedStepsGoToALogFileWhileTrackingIsOn()
+        {
+            Main.TrackerTempFolder = Path.Combine(Path.GetTempPath(), "tracker-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Main.TrackerTempFolder);
+            try
+            {
+                // A session with no steps leaves nothing to send. (Sending the steps reads WMI and drives Outlook: Windows only.)
+                UserActivityTracker<HostTests>.AddTrackingInfo("before");
+                UserActivityTracker<HostTests>.StartTracking(new TrackDetail { ApplicationType = AppType.Excel, ApplicationVersion = "15.0", AddinDisplayName = "Document" });
+                UserActivityTracker<HostTests>.StopTracking("support@example.com", "Steps", "<p>steps</p>", true);
+                Assert.False(UserActivityTracker<HostTests>.IsTracking);
+                Assert.Empty(Directory.GetFiles(Main.TrackerTempFolder));
+
+                UserActivityTracker<HostTests>.StartTracking(new TrackDetail { ApplicationType = AppType.Excel, ApplicationVersion = "15.0", AddinDisplayName = "Document" });
+                UserActivityTracker<HostTests>.AddTrackingInfo("Open from Document");
+                UserActivityTracker<HostTests>.AddTrackingInfo("Save failed", false);
+                UserActivityTracker<HostTests>.AddTrackingException(new InvalidOperationException("no session"));
+                string log = Directory.GetFiles(Main.TrackerTempFolder).Single();
+                Assert.Contains("Tracked Steps - Excel - Document", log);
+                string[] lines = File.ReadAllLines(log);
+                Assert.StartsWith("Application : [Excel]", lines[0]);
+                Assert.EndsWith(" : Open from Document", lines[lines.Length - 3]);
+                Assert.EndsWith(" : Save failed", lines[lines.Length - 2]);
+                Assert.EndsWith(" : no session", lines[lines.Length - 1]);
+            }
+            finally
+            {
+                Directory.Delete(Main.TrackerTempFolder, true);
+            }
+        }
+    }
+}
