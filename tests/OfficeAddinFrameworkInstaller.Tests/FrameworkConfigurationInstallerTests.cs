@@ -1,0 +1,81 @@
+using System;
+using System.Collections;
+using System.Configuration.Install;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace OfficeAddinFrameworkInstaller.Tests
+{
+    public class FrameworkConfigurationInstallerTests
+    {
+        static readonly string[] AddinConfigs =
+        {
+            "Melrilix.Pfx.OfficeAddin.Core.Excel.dll.config", "Melrilix.Pfx.OfficeAddin.Core.Outlook.dll.config",
+            "Melrilix.Pfx.OfficeAddin.Core.PowerPoint.dll.config", "Melrilix.Pfx.OfficeAddin.Core.Word.dll.config",
+        };
+
+        /// <summary>
+        /// Windows Installer's InstallUtil step: Install and Uninstall raise these two events, which Mono's
+        /// Installer base class does not, so the host's part calls them.
+        /// </summary>
+        class Host : FrameworkConfigurationInstaller
+        {
+            public Host(string folder) { Context = new InstallContext(null, new[] { "PFXTargetDir=" + folder }); }
+            public void Install(IDictionary state) { OnAfterInstall(state); }
+            public void Uninstall(IDictionary state) { OnBeforeUninstall(state); }
+        }
+
+        static Host Installer(string folder)
+        {
+            return new Host(folder);
+        }
+
+        [Fact]
+        public void InstallWritesTheAddinAndServiceConfigsAndUninstallRemovesThem()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "addinframework-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                new XDocument(new XElement("configuration",
+                    new XElement("appSettings", new XElement("add", new XAttribute("key", "PfxOfficeAddInUpdateServerUrl"), new XAttribute("value", "http://127.0.0.1:8080/OfficePlugIn.asmx"))),
+                    new XElement("system.serviceModel", new XElement("client",
+                        new XElement("endpoint", new XAttribute("name", "FirmService"), new XAttribute("address", "http://127.0.0.1:81/firm")),
+                        new XElement("endpoint", new XAttribute("name", "SSOClient"), new XAttribute("address", "https://127.0.0.1:8443/sso/login.svc?x=1"))))))
+                    .Save(Path.Combine(folder, "MELRILIX.CommonUIFramework.Shell.exe.config"));
+                string serviceConfig = Path.Combine(folder, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config"), serviceConfig);
+
+                var state = new Hashtable();
+                Installer(folder).Install(state);
+
+                foreach (string name in AddinConfigs)
+                {
+                    var settings = XDocument.Load(Path.Combine(folder, name)).Root.Element("appSettings").Elements("add").ToDictionary(e => (string)e.Attribute("key"), e => (string)e.Attribute("value"));
+                    Assert.Equal("https://127.0.0.1:8443", settings["TpiAuthenticationServer"]);
+                    Assert.Equal("1", settings["InstalationType"]);
+                }
+                var service = XDocument.Load(serviceConfig).Root;
+                Assert.Equal(folder, (string)service.Element("appSettings").Elements("add").Single(e => (string)e.Attribute("key") == "7zLocation").Attribute("value"));
+                Assert.Equal("http://127.0.0.1:8080/OfficePlugIn.asmx", service.Descendants("value").Single().Value);
+
+                Installer(folder).Uninstall(state);
+                Assert.DoesNotContain(AddinConfigs, name => File.Exists(Path.Combine(folder, name)));
+                Assert.True(File.Exists(serviceConfig));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void InstallStopsWhenTheShellIsNotInTheTargetFolder()
+        {
+            Assert.Throws<InstallException>(() => Installer(Path.GetTempPath()).Install(new Hashtable()));
+            Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "Melrilix.Pfx.OfficeAddin.Core.*.dll.config"));
+        }
+    }
+}
