@@ -57,8 +57,6 @@ namespace Microsoft.Office.Interop.Word
         [DispId(0)]
         bool Visible
         {
-            // InternalCall on every accessor and method means no managed body is allowed; calls go
-            // through the COM interface.
             [DispId(0)]
             get;
             [DispId(0)]
@@ -77,8 +75,7 @@ namespace Microsoft.Office.Interop.Word
         }
     }
     /// <summary>
-    /// The Guid must be the Word interface id for this type; TypeIdentifier with ComImport makes it
-    /// equivalent to the interop type it stands for.
+    /// The Guid must be the Word interface id for this type, so that the interface binds to Word's.
     /// </summary>
     [Guid("0002093C-0000-0000-C000-000000000046")]
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
