@@ -799,9 +799,8 @@ namespace Melrilix.Pfx.OfficeAddin
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         protected virtual string GetMainRibbonXml(OfficeVersion ribbonVersionType)
         {
-            // Only None, 2010 and 2013 have markup here. GetSupportedMainRibbonVersion returns
-            // Office2007 by default, which reaches the throw unless a derived class overrides one
-            // of the two methods.
+            // Only None, 2010 and 2013 have markup here. None is another name of Office2007, which
+            // GetSupportedMainRibbonVersion returns by default, so that takes the base markup.
             if (ribbonVersionType == OfficeVersion.None)
             {
                 return typeof (CorePfxOfficeRibbon).Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.CorePfxOfficeRibbon.xml");

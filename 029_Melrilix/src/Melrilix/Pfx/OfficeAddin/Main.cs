@@ -17,6 +17,7 @@ namespace Melrilix.Pfx.OfficeAddin
 
         public static UiService FrameworkUiService;
 
+        // Only kept alive here; held as object so that Main loads where WPF is absent (Mono).
         static object currentApplication;
 
         /// <summary>

@@ -88,8 +88,8 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                                                               .Select(a => a.taskFormGroup).Single();
 
                     var ribbons = addinRibbon.GetRibbons();
-                    // Only the first Office 2010 ribbon of the requested type is used; any others
-                    // the module returns are ignored.
+                    // Only the first ribbon of this merger's version and the requested type is
+                    // used; any others the module returns are ignored.
                     var ribbonDetail = ribbons.Where(ribbon => ribbon.Version == Version && ribbon.Type == ribbonType).FirstOrDefault();
                     if (ribbonDetail == null)
                     {
