@@ -11,6 +11,14 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
         /// </summary>
         SaaS = 0,
         OnPremise = 1,
-        DLM = 2
+        DLM = 2,
+        // Names the callers use; they are persisted by name (XML, service messages, ToString).
+        Cloud = 3,
+        CloudSaas = 4,
+        DLMDownload = 5,
+        OP = 6,
+        Online = 7,
+        SAAS = 8,
+        Standard = 9,
     }
 }

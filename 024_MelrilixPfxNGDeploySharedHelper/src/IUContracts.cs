@@ -333,6 +333,14 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
         public string ErrorMessage { get; set; }
     }
 
+    /// <summary>
+    /// A release component of the repository service's data (no member is read here).
+    /// </summary>
+    [DataContract()]
+    public class ReleaseComponentInfo
+    {
+    }
+
     [DataContract()]
     public class OfficePendingMaintenanceTaskInfo
     {

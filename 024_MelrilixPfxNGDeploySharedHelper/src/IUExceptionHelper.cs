@@ -517,7 +517,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
             /// InvalidPageSize follows as 71423.
             /// </summary>
             UnableToDeleteFolderFromRepository = 71422,
-            InvalidPageSize
+            InvalidPageSize,
+            ServiceUserAccessFault
 
         }
 

@@ -4,5 +4,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 	{
 		Client = 0,
 		Server = 1,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		IUManageClient = 2,
+		IUManageServer = 3,
 	}
 }

@@ -9,5 +9,10 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 		DTL = 1,
 		IIP = 2,
 		INS = 3,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		Installed = 4,
+		InstalledInSameVersion = 5,
+		ServerInstallComplete = 6,
+		Success = 7,
 	}
 }

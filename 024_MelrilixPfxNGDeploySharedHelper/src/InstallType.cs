@@ -6,5 +6,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 		Setup = 1,
 		Msiexec = 2,
 		ExecuteSql = 3,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		Base = 4,
 	}
 }

@@ -12,5 +12,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 		InProgress = 4,
 		Completed = 5,
 		Failed = 6,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		UnderAdminMaintenance = 7,
+		UnderNormalMaintenance = 8,
 	}
 }

@@ -7,5 +7,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 		ServerProduct = 2,
 		ClientSDK = 3,
 		ServerDB = 4,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		IU = 5,
+		NgDeploy = 6,
+		Prod = 7,
+		Solution = 8,
+		UpdatesAndFeatures = 9,
 	}
 }

@@ -11,5 +11,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 		Finalizing = 3,
 		Completed = 4,
 		Failed = 5,
+		// Names the callers use; they are persisted by name (XML, service messages, ToString).
+		Error = 6,
+		Iis_Reset = 7,
+		StaticSiteVerification = 8,
 	}
 }

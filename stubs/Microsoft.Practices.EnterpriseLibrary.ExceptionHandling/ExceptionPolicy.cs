@@ -2,7 +2,10 @@
 // which no served package provides. Policies come from the "exceptionHandling" section of the application's .config:
 //   <section name="exceptionHandling" type="Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration.ExceptionHandlingSettings, Microsoft.Practices.EnterpriseLibrary.ExceptionHandling"/>
 //   <exceptionHandling><exceptionPolicies><add name="Policy" postHandlingAction="NotifyRethrow" logCategory="General"/></exceptionPolicies></exceptionHandling>
+// A policy may list custom handlers (<exceptionHandlers><add name="..." type="Type, Assembly"/></exceptionHandlers>):
+// each gets the exception the previous one returned; with postHandlingAction="ThrowNewException" the last result is thrown.
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration;
@@ -11,7 +14,13 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling
 {
     /// <summary>What the caller is told to do after a policy has handled an exception.</summary>
-    public enum PostHandlingAction { None, NotifyRethrow }
+    public enum PostHandlingAction { None, NotifyRethrow, ThrowNewException }
+
+    /// <summary>A handler of a policy's chain: returns the exception handed to the next handler.</summary>
+    public interface IExceptionHandler
+    {
+        Exception HandleException(Exception exception, Guid handlingInstanceId);
+    }
 
     /// <summary>Thrown when the named policy is not configured.</summary>
     [Serializable]
@@ -46,6 +55,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling
                 entry.Categories.Add(policy.LogCategory);
                 if (Logger.ShouldLog(entry)) Logger.Write(entry);
             }
+            Exception handled = exceptionToHandle;
+            Guid handlingInstanceId = Guid.NewGuid();
+            foreach (CustomHandlerData handlerData in policy.ExceptionHandlers)
+                handled = handlerData.CreateHandler().HandleException(handled, handlingInstanceId);
+            if (policy.PostHandlingAction == PostHandlingAction.ThrowNewException)
+                throw handled;
             return policy.PostHandlingAction == PostHandlingAction.NotifyRethrow;
         }
     }
@@ -74,6 +89,41 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration
 
         [ConfigurationProperty("logCategory", DefaultValue = "")]
         public string LogCategory { get { return (string)this["logCategory"]; } }
+
+        [ConfigurationProperty("exceptionHandlers")]
+        public CustomHandlerDataCollection ExceptionHandlers { get { return (CustomHandlerDataCollection)this["exceptionHandlers"]; } }
+    }
+
+    /// <summary>A custom handler: its type is built with the element's other attributes as a NameValueCollection.</summary>
+    public class CustomHandlerData : ConfigurationElement
+    {
+        private readonly NameValueCollection attributes = new NameValueCollection();
+
+        [ConfigurationProperty("name", IsRequired = true, IsKey = true)]
+        public string Name { get { return (string)this["name"]; } }
+
+        [ConfigurationProperty("type", IsRequired = true)]
+        public string TypeName { get { return (string)this["type"]; } }
+
+        public NameValueCollection Attributes { get { return attributes; } }
+
+        protected override bool OnDeserializeUnrecognizedAttribute(string name, string value)
+        {
+            attributes[name] = value;
+            return true;
+        }
+
+        public IExceptionHandler CreateHandler()
+        {
+            return (IExceptionHandler)Activator.CreateInstance(Type.GetType(TypeName, true), attributes);
+        }
+    }
+
+    [ConfigurationCollection(typeof(CustomHandlerData))]
+    public class CustomHandlerDataCollection : ConfigurationElementCollection
+    {
+        protected override ConfigurationElement CreateNewElement() { return new CustomHandlerData(); }
+        protected override object GetElementKey(ConfigurationElement element) { return ((CustomHandlerData)element).Name; }
     }
 
     [ConfigurationCollection(typeof(ExceptionPolicyData))]

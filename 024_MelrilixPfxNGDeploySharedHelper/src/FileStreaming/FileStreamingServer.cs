@@ -168,11 +168,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         /// Create a empty file with given size at destination 
         /// </summary>
         //***************************************************************
-        public void CreateFile(string relativeFilePath, long fileSize, bool overwrite)
+        public void CreateFile(string relativeFilePath, long fileSize, bool forceTruncate)
         {
             // CreateFile logs failures and does not rethrow, so the caller gets no error if the
             // file could not be created.
-            FileStreamingUtility.CreateFile(this.GetFullPath(relativeFilePath), fileSize, overwrite);
+            FileStreamingUtility.CreateFile(this.GetFullPath(relativeFilePath), fileSize, forceTruncate);
         }
 
         //***************************************************************

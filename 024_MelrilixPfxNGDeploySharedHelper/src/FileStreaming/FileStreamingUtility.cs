@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 
 namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
 {
@@ -67,7 +68,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         public static List<FileStreamingObjectInfo> ListFiles(string rootFolderPath,
                                                               string relativeFolderPath,
                                                               bool recursive,
-                                                              string httpFolderDownloadUrl)
+                                                              string httpFolderDownloadUrl = null,
+                                                              Dictionary<string, List<string>> expectedHashes = null)
         {
             // Throws if relativeFolderPath escapes rootFolderPath. A missing folder gives an empty
             // list rather than an error.
@@ -88,6 +90,16 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
                 // File paths are made relative to the listed folder, so the url below adds
                 // relativeFolderPath back in.
                 string folderRelativePath = FileStreamingUtility.GetRelativePath(fileInfo.FullName, Path.Combine(rootFolderPath, relativeFolderPath));
+
+                // A file whose page hashes are already the expected ones (keyed by relative path)
+                // is left out of the list.
+                List<string> expected;
+                long size;
+                if (expectedHashes != null && expectedHashes.TryGetValue(folderRelativePath, out expected) && expected != null &&
+                    expected.SequenceEqual(ComputeFilePageHashList(filePath, GetPageSize(), out size, true)))
+                {
+                    continue;
+                }
 
                 objectInfoList.Add(new FileStreamingObjectInfo(FileStreamingObjectTypeEnum.File,
                                                                fileInfo.Name,
@@ -195,7 +207,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         /// <summary>
         /// Server side function : Create a file with given size at server local folder
         /// </summary>
-        public static void CreateFile(string filePath, long fileSize, bool overwrite)
+        public static void CreateFile(string filePath, long fileSize, bool forceTruncate)
         {
             // The parent folder is created on demand, so an upload can target a folder that does
             // not exist yet.
@@ -205,9 +217,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
                 Directory.CreateDirectory(localFolder);
             }
 
-            // With overwrite false, CreateNew fails if the file exists. That failure is logged
+            // With forceTruncate false, CreateNew fails if the file exists. That failure is logged
             // below, not thrown.
-            FileMode fileMode = overwrite ? FileMode.Create : FileMode.CreateNew;
+            FileMode fileMode = forceTruncate ? FileMode.Create : FileMode.CreateNew;
 
             FileStream fs = null;
 
@@ -246,7 +258,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         /// <summary>
         /// Server side function: Read file and returns a list of Hash for each Page
         /// </summary>
-        public static List<string> ComputeFilePageHashList(string filePath, int pageSize, out long fileSize, bool isenable)
+        public static List<string> ComputeFilePageHashList(string filePath, int pageSize, out long fileSize, bool computeMd5ForDataIntegrity)
         {
             List<string> pageHashList = new List<string>();
             if (!File.Exists(filePath))
@@ -273,7 +285,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
                 {
                     byte[] bytes = ReadFilePage(fs, pageIndex, pageSize);
                     // If the page read fails, bytes is null and ComputeHash will throw.
-                    pageHashList.Add(FileStreamingUtility.ComputeHash(bytes, isenable));
+                    pageHashList.Add(FileStreamingUtility.ComputeHash(bytes, computeMd5ForDataIntegrity));
                    
                     totalPages++;
                     pageIndex++;

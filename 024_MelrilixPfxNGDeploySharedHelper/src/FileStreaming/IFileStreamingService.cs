@@ -100,11 +100,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
 		/// <param name="fileSize">
 		/// The file size in bytes.
 		/// </param>
-		/// <param name="overwrite">
-		/// Indicates whether or not to overwrite existing file.
+		/// <param name="forceTruncate">
+		/// Indicates whether or not to truncate (overwrite) an existing file.
 		/// </param>
 		[OperationContract]
-		void FileStreaming_CreateFile(string relativeFilePath, long fileSize, bool overwrite);
+		void FileStreaming_CreateFile(string relativeFilePath, long fileSize, bool forceTruncate);
 
 		/// <summary>
 		/// Uploads a file page.

@@ -57,7 +57,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.UpdateWcfService {
         bool RestartService(string serviceName, string machineName);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateWcfService/DeleteFileWithPrivilege", ReplyAction="http://tempuri.org/IUpdateWcfService/DeleteFileWithPrivilegeResponse")]
-        bool DeleteFileWithPrivilege(string fileType, string fileNameorPath, global::Melrilix.Pfx.NGDeploy.Shared.Helper.UpdateWcfService.EnvironmentContext context);
+        bool DeleteFileWithPrivilege(string fileType, string fileNameorPath, global::Melrilix.Pfx.NGDeploy.Shared.Helper.EnvironmentContext context);
     }
 }
 
