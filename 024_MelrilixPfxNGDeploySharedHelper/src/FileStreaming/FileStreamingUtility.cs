@@ -578,8 +578,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         public static string GetRelativePath(string objectFullName, string folderPath)
         {
             // Assumes objectFullName starts with folderPath. Path.Combine with "" adds no
-            // separator, so the leading backslash is trimmed off afterward.
-            return objectFullName.Substring(Path.Combine(folderPath, "").Length).TrimStart(new char[] { '\\' });
+            // separator, so the leading separator (a backslash on Windows) is trimmed off afterward.
+            return objectFullName.Substring(Path.Combine(folderPath, "").Length).TrimStart(new char[] { '\\', Path.DirectorySeparatorChar });
         }
 
         /// <summary>
