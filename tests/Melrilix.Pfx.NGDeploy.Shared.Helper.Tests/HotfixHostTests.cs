@@ -15,7 +15,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
     // plug-in assemblies, and gives the plug-ins a system drive for their logs.
     public sealed class HotfixHostTests : IDisposable
     {
-        static readonly string Seed = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"IsolatedStorage\ELDETEC\Hotfix"), "HotfixInfo.xml");
+        static readonly string Seed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "IsolatedStorage", "ELDETEC", "Hotfix", "HotfixInfo.xml");
         readonly string _drive = Path.Combine(Path.GetTempPath(), "hotfixhost-" + Guid.NewGuid().ToString("N"));
 
         static Hotfix Fix(string name, Type plugin, params string[] products) => new Hotfix
