@@ -49,6 +49,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             var docPia = Fix("DocPIA", typeof(DocPIAHotfix.DocPIAHotfix), "Tax");
             docPia.InputArguments.SystemComponentInfo.SystemComponents.Add(new OfficeSystemInfo { OfficeType = "Word2010" });
             info.MandatoryHotfixes.Add(docPia);
+            // Not for Tax, so never loaded (its IsInstalled would share PIAHotfixInfo.xml in machine
+            // isolated storage with the plug-in tests).
             info.MandatoryHotfixes.Add(Fix("PIA", typeof(PIAHotfix.PIAHotfix), "Document"));
             info.MandatoryHotfixes.Add(Fix("MS", typeof(Melrilix.Pfx.NGDeploy.Shared.MSHotfix.MSHotfix)));
             info.MandatoryHotfixes.Add(Fix("VSTO", typeof(VSTOHotfix.VSTOHotfix)));
@@ -64,7 +66,6 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
         public void Dispose()
         {
             Forget("HotfixInfo.xml");
-            Forget("PIAHotfixInfo.xml");
             File.Delete(Seed);
             Directory.Delete(_drive, true);
         }
@@ -84,11 +85,16 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             var manager = HotFixManager.GetHotFixManager();
             manager.SetHotfixInfoValidity(false);
 
-            // New install of Tax: the Document hotfix is not for it; MS (unsupported OS) and VSTO
-            // (no Excel) report themselves installed; DocPIA (no PIA here) and Binary remain.
+            // New install of Tax: the Document hotfix is not for it and is never loaded; the plug-ins
+            // of the others are loaded and asked: MS (unsupported OS) and VSTO (no Excel) report
+            // themselves installed; DocPIA (no PIA here) and Binary remain.
             var eligible = manager.InitiateHotfixExecutionFlow(Context(CurrentActivity.NEWINSTALL, "Tax")).ToList();
 
             Assert.Equal(new[] { "Binary", "DocPIA" }, eligible.Select(h => h.Name).OrderBy(n => n));
+            var all = manager.HotFixInfo.MandatoryHotfixes;
+            Assert.IsType<Melrilix.Pfx.NGDeploy.Shared.MSHotfix.MSHotfix>(all.Single(h => h.Name == "MS").HotfixProcess);
+            Assert.IsType<VSTOHotfix.VSTOHotfix>(all.Single(h => h.Name == "VSTO").HotfixProcess);
+            Assert.Null(all.Single(h => h.Name == "PIA").HotfixProcess);
             Assert.IsType<DocPIAHotfix.DocPIAHotfix>(eligible.Single(h => h.Name == "DocPIA").HotfixProcess);
             var binary = eligible.Single(h => h.Name == "Binary");
             Assert.Same(binary, binary.HotfixProcess.HotfixMetaData);
