@@ -732,8 +732,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
             // _allHotfixes is the same List instance as HotFixInfo.MandatoryHotfixes, not a copy.
             // The AddRange below therefore also puts the release-specific hotfixes into
             // MandatoryHotfixes. Name lookups against MandatoryHotfixes then see both groups.
+            // Once saved, they are read back among the mandatory ones, so they are not added twice.
             _allHotfixes = HotFixInfo.MandatoryHotfixes;
-            _allHotfixes.AddRange(HotFixInfo.ReleaseSpecificHotFixes);
+            _allHotfixes.AddRange(HotFixInfo.ReleaseSpecificHotFixes.Where(release => !_allHotfixes.Any(hotfix => hotfix.Name == release.Name)).ToList());
             IsHotfixInfoValid = true;
         }
 

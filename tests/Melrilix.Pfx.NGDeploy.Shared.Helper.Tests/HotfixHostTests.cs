@@ -59,6 +59,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             binary.InputArguments.SystemComponentInfo.SystemComponents.Add(new ProcessorInfo { ProcessorArchitecture = "64", FileName = "binary64.exe" });
             binary.InputArguments.SystemComponentInfo.SystemComponents.Add(new ProcessorInfo { ProcessorArchitecture = "32", FileName = "binary32.exe" });
             info.MandatoryHotfixes.Add(binary);
+            info.ReleaseSpecificHotFixes.Add(Fix("Release", typeof(BinaryHotfix.BinaryHotfix)));
             Directory.CreateDirectory(Path.GetDirectoryName(Seed));
             using (var file = File.Create(Seed)) new XmlSerializer(typeof(HotfixInfo)).Serialize(file, info);
         }
@@ -87,10 +88,10 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
 
             // New install of Tax: the Document hotfix is not for it and is never loaded; the plug-ins
             // of the others are loaded and asked: MS (unsupported OS) and VSTO (no Excel) report
-            // themselves installed; DocPIA (no PIA here) and Binary remain.
+            // themselves installed; DocPIA (no PIA here), Binary and the release's own hotfix remain.
             var eligible = manager.InitiateHotfixExecutionFlow(Context(CurrentActivity.NEWINSTALL, "Tax")).ToList();
 
-            Assert.Equal(new[] { "Binary", "DocPIA" }, eligible.Select(h => h.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Binary", "DocPIA", "Release" }, eligible.Select(h => h.Name).OrderBy(n => n));
             var all = manager.HotFixInfo.MandatoryHotfixes;
             Assert.IsType<Melrilix.Pfx.NGDeploy.Shared.MSHotfix.MSHotfix>(all.Single(h => h.Name == "MS").HotfixProcess);
             Assert.IsType<VSTOHotfix.VSTOHotfix>(all.Single(h => h.Name == "VSTO").HotfixProcess);
@@ -111,11 +112,15 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
                 new SaveHotfixInfo { EligibleHotfixName = "Nope", PropertyToBeSaved = "IsEligible", ValueToBeSaved = "true" }
             }));
 
-            // Saved to isolated storage and read back.
+            // Saved to isolated storage and read back (the flow's own eligibility is not kept).
             var saved = manager.HotFixInfo.MandatoryHotfixes.Single(h => h.Name == "Binary");
             Assert.Equal(ExecutionStatus.Complete, saved.CurrentExecutionStatus);
             Assert.False(saved.IsEligible);
             Assert.DoesNotContain("Binary", manager.GetEligibleHotfixes().Select(h => h.Name));
+
+            // A release-specific hotfix is saved and read back once, so it can be saved again.
+            Assert.True(manager.SaveHotfixInfo(new List<SaveHotfixInfo> { new SaveHotfixInfo { EligibleHotfixName = "Release", PropertyToBeSaved = "CurrentExecutionStatus", ValueToBeSaved = "Complete" } }));
+            Assert.Equal(ExecutionStatus.Complete, Assert.Single(manager.HotFixInfo.MandatoryHotfixes, h => h.Name == "Release").CurrentExecutionStatus);
 
             // Activities that take no hotfix end the flow with no list.
             Assert.Null(manager.InitiateHotfixExecutionFlow(Context(CurrentActivity.REPAIR, "Tax")));

@@ -256,7 +256,9 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         }
 
         /// <summary>
-        /// Server side function: Read file and returns a list of Hash for each Page
+        /// Server side function: Read file and returns a list of Hash for each Page. With
+        /// computeMd5ForDataIntegrity true the pages are hashed as ComputeHash does by default, so
+        /// the list compares with the server's; false always gives MD5.
         /// </summary>
         public static List<string> ComputeFilePageHashList(string filePath, int pageSize, out long fileSize, bool computeMd5ForDataIntegrity)
         {
