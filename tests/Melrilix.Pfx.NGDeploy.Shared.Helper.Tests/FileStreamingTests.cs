@@ -151,6 +151,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
 
             Assert.Equal(FileStreamingClientStatusEnum.Error, client.Status);
             Assert.Equal(FileStreamingClientStatusEnum.Error, _statuses.Last());
+            Assert.Contains("Hash mismatch!", client.RuntimeInfo.ErrorMessage);
             // It gives up once the page has failed three times in a row.
             Assert.True(_service.DownloadedPages.Count(page => page == 0) >= 3);
         }
@@ -172,6 +173,24 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
 
             Assert.Equal(single, File.ReadAllBytes(target));
             Assert.Equal(folderFile, File.ReadAllBytes(Path.Combine(_local, "prereq", "x.dll")));
+        }
+
+        [Fact]
+        public void AFolderWithMissingFilesPutsEachMissingFileWhereItIsExpected()
+        {
+            var setup = Content(1100, 13);
+            var missing = Content(300, 14);
+            Write(Path.Combine(_repository, "Setup", "setup.exe"), setup);
+            Write(Path.Combine(_repository, "Patches", "p1.msp"), missing);
+            var target = Path.Combine(_local, "cache", "p1.msp");
+            var client = Client();
+
+            client.QueueFolderDownloadWithMissingFiles(Path.Combine(_local, "setup"), "Setup",
+                new Dictionary<string, string> { { target, Path.Combine("Patches", "p1.msp") } }, resetProgress: true);
+            WaitUntilDone(client);
+
+            Assert.Equal(setup, File.ReadAllBytes(Path.Combine(_local, "setup", "setup.exe")));
+            Assert.Equal(missing, File.ReadAllBytes(target));
         }
 
         [Fact]

@@ -1347,13 +1347,13 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
                 _queueTimer.Stop();
                 _queueTimer.Enabled = false;
                 _status = status;
+                _errorMessage = errorMessage;
 
                 // An error keeps the queues, paths and message for reporting. Any other status
                 // clears the page queue and per-file state but leaves the file queue.
                 if (!perserveState)
                 {
                     _pageQueue.Clear();
-                    _errorMessage = errorMessage;
                     _localAbsoluteFilePath = null;
                     _remoteRelativeFilePath = null;
                     _transferBytesCurrentCompleted = 0;
