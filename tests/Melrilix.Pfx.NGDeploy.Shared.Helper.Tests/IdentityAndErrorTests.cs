@@ -9,13 +9,12 @@ using Melrilix.Pfx.NGDeploy.Shared.Helper.Exceptions;
 using Melrilix.Pfx.NGDeploy.Shared.Helper.NamedPipe;
 using Xunit;
 
+// One test at a time: the plug-in and handler assemblies that the tests load while others run
+// have been seen to stop Mono's loader.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
 {
-    // Alone, so no other test's log lines are written while the listener is added or removed.
-    [CollectionDefinition("logging", DisableParallelization = true)]
-    public class LoggingCollection { }
-
-    [Collection("logging")]
     public class LoggingAndErrorTests
     {
         [Fact]
