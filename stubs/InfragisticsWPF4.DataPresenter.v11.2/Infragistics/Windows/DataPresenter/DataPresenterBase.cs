@@ -12,7 +12,7 @@ using System.Windows.Controls;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public class DataPresenterBase : Control
+    public partial class DataPresenterBase : Control
     {
         public static readonly DependencyProperty DataSourceProperty = DependencyProperty.Register(
             "DataSource", typeof(IEnumerable), typeof(DataPresenterBase), new PropertyMetadata(null, (d, e) => ((DataPresenterBase)d)._records = null));
@@ -134,7 +134,7 @@ namespace Infragistics.Windows.DataPresenter
         }
     }
 
-    public class XamDataGrid : DataPresenterBase
+    public partial class XamDataGrid : DataPresenterBase
     {
     }
 }

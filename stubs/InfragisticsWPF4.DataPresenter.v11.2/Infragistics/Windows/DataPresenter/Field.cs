@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public class Field : DependencyObject
+    public partial class Field : DependencyObject
     {
         public Field()
         {

@@ -7,7 +7,7 @@ using System.ComponentModel;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public class FieldLayout
+    public partial class FieldLayout
     {
         private readonly FieldCollection _fields;
         private readonly FieldSortDescriptionCollection _sortedFields = new FieldSortDescriptionCollection();

@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public abstract class Record
+    public abstract partial class Record
     {
         public FieldLayout FieldLayout { get; internal set; }
 
@@ -24,7 +24,7 @@ namespace Infragistics.Windows.DataPresenter
         public abstract bool HasChildren { get; }
     }
 
-    public class DataRecord : Record
+    public partial class DataRecord : Record
     {
         private readonly CellCollection _cells = new CellCollection();
         private readonly ExpandableFieldRecordCollection _childRecords = new ExpandableFieldRecordCollection();
@@ -80,7 +80,7 @@ namespace Infragistics.Windows.DataPresenter
         }
     }
 
-    public class Cell
+    public partial class Cell
     {
         internal Cell(DataRecord record, Field field, object value)
         {
@@ -96,7 +96,7 @@ namespace Infragistics.Windows.DataPresenter
         public object Value { get; set; }
     }
 
-    public class CellCollection : Collection<Cell>
+    public partial class CellCollection : Collection<Cell>
     {
     }
 
@@ -104,7 +104,7 @@ namespace Infragistics.Windows.DataPresenter
     {
     }
 
-    public abstract class RecordCollectionBase : IEnumerable
+    public abstract partial class RecordCollectionBase : IEnumerable
     {
         private readonly List<Record> _records = new List<Record>();
 

@@ -1,0 +1,79 @@
+// Stand-in for the Infragistics WPF v11.2 DataPresenter (Infragistics.Windows.DataPresenter), which no served
+// package provides. Field and layout settings, as set from XAML or code; the grid that reads them draws nothing.
+using System;
+using System.Collections;
+using System.Windows;
+
+namespace Infragistics.Windows.DataPresenter
+{
+    public class FieldSettings : DependencyObject
+    {
+        public bool? AllowEdit { get; set; }
+
+        public Style CellValuePresenterStyle { get; set; }
+
+        public Style LabelPresenterStyle { get; set; }
+
+        public Style EditorStyle { get; set; }
+
+        public Type EditorType { get; set; }
+
+        public Type EditAsType { get; set; }
+
+        public IComparer SortComparer { get; set; }
+
+        public CellClickAction CellClickAction { get; set; }
+    }
+
+    public class FieldLayoutSettings : DependencyObject
+    {
+        public bool? AllowAddNew { get; set; }
+
+        public bool? AllowDelete { get; set; }
+
+        public bool? AutoGenerateFields { get; set; }
+
+        public SelectionType SelectionTypeRecord { get; set; }
+    }
+
+    public enum CellClickAction
+    {
+        Default,
+        EnterEditModeIfAllowed,
+        SelectCell,
+        SelectRecord
+    }
+
+    public enum SelectionType
+    {
+        Default,
+        None,
+        Single,
+        Extended,
+        Range
+    }
+
+    public enum BindingType
+    {
+        Unset,
+        UseAlternateBinding,
+        UseNameBinding,
+        Unbound
+    }
+
+    public enum FixedFieldLocation
+    {
+        Scrollable,
+        NotFixed = Scrollable,
+        FixedToNearSide,
+        FixedToFarSide
+    }
+
+    public enum FieldLengthUnitType
+    {
+        Auto,
+        InitialAuto,
+        Pixel,
+        Star
+    }
+}

@@ -1,0 +1,192 @@
+// Stand-in for the Infragistics WPF v11.2 dock manager (Infragistics.Windows.DockManager), which no served package
+// provides. XamDockManager holds split panes (Panes) and a document host (Content); its content panes close
+// through ContentPaneCommands. Nothing is drawn and nothing docks or floats.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+using Infragistics.Windows.DockManager.Events;
+
+namespace Infragistics.Windows.DockManager
+{
+    public enum PaneNavigationOrder
+    {
+        ActivationOrder,
+        VisibleOrder
+    }
+
+    public enum PaneCloseAction
+    {
+        ClosePane,
+        RemovePane
+    }
+
+    public enum PaneLocation
+    {
+        Unknown,
+        DockedLeft,
+        DockedTop,
+        DockedRight,
+        DockedBottom,
+        Document,
+        Floating,
+        FloatingOnly
+    }
+
+    public enum InitialPaneLocation
+    {
+        DockedLeft,
+        DockedTop,
+        DockedRight,
+        DockedBottom,
+        DockableFloating,
+        FloatingOnly
+    }
+
+    public class XamDockManager : ContentControl
+    {
+        public static readonly DependencyProperty InitialLocationProperty = DependencyProperty.RegisterAttached(
+            "InitialLocation", typeof(InitialPaneLocation), typeof(XamDockManager), new PropertyMetadata(InitialPaneLocation.DockedLeft));
+
+        public static readonly ResourceKey MenuItemStyleKey = new ComponentResourceKey(typeof(XamDockManager), "MenuItemStyleKey");
+
+        public static readonly ResourceKey MenuItemSeparatorStyleKey = new ComponentResourceKey(typeof(XamDockManager), "MenuItemSeparatorStyleKey");
+
+        private readonly ObservableCollection<SplitPane> _panes = new ObservableCollection<SplitPane>();
+
+        public ObservableCollection<SplitPane> Panes
+        {
+            get { return _panes; }
+        }
+
+        public event EventHandler<PaneDragOverEventArgs> PaneDragOver;
+
+        public static InitialPaneLocation GetInitialLocation(DependencyObject element)
+        {
+            return (InitialPaneLocation)element.GetValue(InitialLocationProperty);
+        }
+
+        public static void SetInitialLocation(DependencyObject element, InitialPaneLocation value)
+        {
+            element.SetValue(InitialLocationProperty, value);
+        }
+
+        /// <summary>The content panes in the split panes and the document host, in the order they stand.</summary>
+        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order)
+        {
+            List<ContentPane> panes = new List<ContentPane>();
+            foreach (SplitPane split in _panes) Collect(split, panes);
+            Collect(Content, panes);
+            return panes;
+        }
+
+        private static void Collect(object element, List<ContentPane> panes)
+        {
+            ContentPane pane = element as ContentPane;
+            if (pane != null)
+            {
+                panes.Add(pane);
+                return;
+            }
+            DependencyObject d = element as DependencyObject;
+            if (d == null) return;
+            foreach (object child in LogicalTreeHelper.GetChildren(d).Cast<object>().ToList())
+            {
+                Collect(child, panes);
+            }
+        }
+
+        protected internal void OnPaneDragOver(PaneDragOverEventArgs e)
+        {
+            PaneDragOver?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>Panes side by side; its items are content panes, tab groups or other split panes.</summary>
+    public class SplitPane : ItemsControl
+    {
+    }
+
+    /// <summary>Content panes shown as tabs.</summary>
+    public class TabGroupPane : TabControl
+    {
+        public event EventHandler<FilesMenuOpeningEventArgs> FilesMenuOpening;
+
+        protected void OnFilesMenuOpening(FilesMenuOpeningEventArgs e)
+        {
+            FilesMenuOpening?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>The area of the dock manager that holds the document panes.</summary>
+    public class DocumentContentHost : ContentControl
+    {
+    }
+
+    public static class ContentPaneCommands
+    {
+        public static readonly RoutedCommand Close = new RoutedCommand("Close", typeof(ContentPaneCommands));
+
+        public static readonly RoutedCommand ChangeToDocument = new RoutedCommand("ChangeToDocument", typeof(ContentPaneCommands));
+    }
+
+    [ContentProperty("Content")]
+    public class ContentPane : HeaderedContentControl
+    {
+        public PaneCloseAction CloseAction { get; set; }
+
+        public PaneLocation PaneLocation { get; internal set; }
+
+        public event EventHandler<PaneClosingEventArgs> Closing;
+
+        public event EventHandler<PaneClosedEventArgs> Closed;
+
+        public event EventHandler<PaneOptionsMenuOpeningEventArgs> OptionsMenuOpening;
+
+        public bool Activate()
+        {
+            return Focus();
+        }
+
+        /// <summary>Close: raises Closing (a handler may cancel), then hides the pane, or with RemovePane takes it
+        /// out of its parent, and raises Closed. ChangeToDocument moves it to the document area.</summary>
+        public bool ExecuteCommand(RoutedCommand command)
+        {
+            if (command == ContentPaneCommands.Close)
+            {
+                PaneClosingEventArgs closing = new PaneClosingEventArgs();
+                Closing?.Invoke(this, closing);
+                if (closing.Cancel) return false;
+                if (CloseAction == PaneCloseAction.RemovePane)
+                {
+                    ItemsControl items = Parent as ItemsControl;
+                    if (items != null) items.Items.Remove(this);
+                    ContentControl host = Parent as ContentControl;
+                    if (host != null && ReferenceEquals(host.Content, this)) host.Content = null;
+                }
+                else
+                {
+                    Visibility = Visibility.Collapsed;
+                }
+                Closed?.Invoke(this, new PaneClosedEventArgs());
+                return true;
+            }
+            if (command == ContentPaneCommands.ChangeToDocument)
+            {
+                PaneLocation = PaneLocation.Document;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>Raises OptionsMenuOpening over the given menu's items, as the pane's options menu opens.</summary>
+        protected void OnOptionsMenuOpening(ContextMenu menu)
+        {
+            OptionsMenuOpening?.Invoke(this, new PaneOptionsMenuOpeningEventArgs(menu) { Source = this });
+        }
+    }
+}
