@@ -23,6 +23,36 @@ namespace Infragistics.Windows
             return null;
         }
 
+        /// <summary>The first element of the given type below the start element (or the start itself, with
+        /// includeAncestor), depth first through the visual tree; null when there is none.</summary>
+        public static DependencyObject GetDescendantFromType(DependencyObject ancestor, Type type, bool includeAncestor)
+        {
+            if (ancestor == null) return null;
+            if (includeAncestor && type.IsInstanceOfType(ancestor)) return ancestor;
+            int count = ancestor is Visual || ancestor is Visual3D ? VisualTreeHelper.GetChildrenCount(ancestor) : 0;
+            for (int i = 0; i < count; i++)
+            {
+                DependencyObject found = GetDescendantFromType(VisualTreeHelper.GetChild(ancestor, i), type, true);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>The first element below the start element whose Name is the given one, depth first.</summary>
+        public static DependencyObject GetDescendantFromName(DependencyObject ancestor, string name)
+        {
+            int count = ancestor is Visual || ancestor is Visual3D ? VisualTreeHelper.GetChildrenCount(ancestor) : 0;
+            for (int i = 0; i < count; i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(ancestor, i);
+                FrameworkElement element = child as FrameworkElement;
+                if (element != null && element.Name == name) return child;
+                DependencyObject found = GetDescendantFromName(child, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         private static DependencyObject ParentOf(DependencyObject element)
         {
             DependencyObject parent = element is Visual || element is Visual3D ? VisualTreeHelper.GetParent(element) : null;

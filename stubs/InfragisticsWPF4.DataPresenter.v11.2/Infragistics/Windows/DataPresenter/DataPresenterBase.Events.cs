@@ -3,6 +3,7 @@
 // so the events are raised by the members that change what they report.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using Infragistics.Windows.DataPresenter.Events;
 
@@ -63,6 +64,12 @@ namespace Infragistics.Windows.DataPresenter
             set { ActiveRecord = FindRecord(value); }
         }
 
+        /// <summary>The data items of the selected data records, in selection order.</summary>
+        public object[] SelectedDataItems
+        {
+            get { return _selectedItems.Records.OfType<DataRecord>().Select(r => r.DataItem).ToArray(); }
+        }
+
         public event EventHandler<AssigningFieldLayoutToItemEventArgs> AssigningFieldLayoutToItem;
 
         public event EventHandler<CellActivatedEventArgs> CellActivated;
@@ -98,6 +105,88 @@ namespace Infragistics.Windows.DataPresenter
         public event EventHandler<RecordsInViewChangedEventArgs> RecordsInViewChanged;
 
         public event EventHandler<SelectedItemsChangedEventArgs> SelectedItemsChanged;
+
+        partial void OnFieldLayoutInitializing(FieldLayout layout)
+        {
+            FieldLayoutInitializing?.Invoke(this, new FieldLayoutInitializingEventArgs(layout));
+        }
+
+        partial void OnFieldLayoutInitialized(FieldLayout layout)
+        {
+            FieldLayoutInitialized?.Invoke(this, new FieldLayoutInitializedEventArgs(layout));
+        }
+
+        /// <summary>A handler may give the items another layout (one of FieldLayouts).</summary>
+        partial void OnAssigningFieldLayout(object item, ExpandableFieldRecord parent, ref FieldLayout layout)
+        {
+            AssigningFieldLayoutToItemEventArgs e = new AssigningFieldLayoutToItemEventArgs(item, layout) { ParentExpandableFieldRecord = parent };
+            AssigningFieldLayoutToItem?.Invoke(this, e);
+            if (e.FieldLayout != null) layout = e.FieldLayout;
+        }
+
+        partial void OnRecordInitialized(Record record)
+        {
+            InitializeRecord?.Invoke(this, new InitializeRecordEventArgs(record));
+        }
+
+        /// <summary>The name of the theme the grid would draw with.</summary>
+        public string Theme { get; set; }
+
+        /// <summary>Runs a grid command on the records held: ClearAllSelected, RecordFirstOverall (activates
+        /// the first record), StartEditMode and EndEditModeAndAcceptChanges (raise the edit events for the active
+        /// cell), CellBelow and CellLastInRecord (move the active cell). Returns whether it ran.</summary>
+        public bool ExecuteCommand(System.Windows.Input.RoutedCommand command)
+        {
+            if (command == DataPresenterCommands.ClearAllSelected)
+            {
+                _selectedItems.Records.Clear();
+                _selectedItems.Cells.Clear();
+                _selectedItems.Fields.Clear();
+                SelectedItemsChanged?.Invoke(this, new SelectedItemsChangedEventArgs(typeof(Record)));
+                return true;
+            }
+            if (command == DataPresenterCommands.RecordFirstOverall)
+            {
+                ActiveRecord = Records.Count > 0 ? Records[0] : null;
+                return ActiveRecord != null;
+            }
+            Cell cell = _activeCell;
+            if (cell == null) return false;
+            if (command == DataPresenterCommands.StartEditMode)
+            {
+                EditModeStartingEventArgs starting = new EditModeStartingEventArgs(cell);
+                EditModeStarting?.Invoke(this, starting);
+                return !starting.Cancel;
+            }
+            if (command == DataPresenterCommands.EndEditModeAndAcceptChanges)
+            {
+                EditModeEndingEventArgs ending = new EditModeEndingEventArgs(cell, true);
+                EditModeEnding?.Invoke(this, ending);
+                if (ending.Cancel) return false;
+                EditModeEnded?.Invoke(this, new EditModeEndedEventArgs(cell, ending.AcceptChanges));
+                return true;
+            }
+            if (command == DataPresenterCommands.CellLastInRecord)
+            {
+                ActiveCell = cell.Record.Cells.Count > 0 ? cell.Record.Cells[cell.Record.Cells.Count - 1] : cell;
+                return true;
+            }
+            if (command == DataPresenterCommands.CellBelow)
+            {
+                RecordCollectionBase siblings = cell.Record.ParentRecord == null ? Records : Record.ChildrenOf(cell.Record.ParentRecord);
+                int next = cell.Record.Index + 1;
+                DataRecord below = siblings != null && next < siblings.Count ? siblings[next] as DataRecord : null;
+                if (below == null) return false;
+                ActiveCell = below.Cells[cell.Field];
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>Would scroll the record into view; nothing is drawn.</summary>
+        public void BringRecordIntoView(Record record)
+        {
+        }
 
         /// <summary>The data record that shows the given item, or null.</summary>
         public DataRecord GetRecordFromDataItem(object dataItem, bool recursive)

@@ -63,7 +63,9 @@ namespace Infragistics.Windows.DataPresenter
             if (layout == null)
             {
                 layout = FieldLayout.For(itemType);
+                OnFieldLayoutInitializing(layout);
                 _fieldLayouts.Add(layout);
+                OnFieldLayoutInitialized(layout);
             }
             // Fields declared without a type or a place take the item's property type and the next column.
             foreach (Field field in layout.Fields)
@@ -83,6 +85,7 @@ namespace Infragistics.Windows.DataPresenter
                 return result;
             }
             FieldLayout layout = LayoutFor(items[0].GetType());
+            OnAssigningFieldLayout(items[0], parent as ExpandableFieldRecord, ref layout);
             IEnumerable<object> ordered = items;
             foreach (FieldSortDescription sort in layout.SortedFields)
             {
@@ -104,6 +107,7 @@ namespace Infragistics.Windows.DataPresenter
                     GroupByRecord record = new GroupByRecord { FieldLayout = layout, ParentRecord = parent, ParentDataRecord = parentData, Value = group.Key, Description = Convert.ToString(group.Key) };
                     record.ChildRecords = Group(group.ToList(), layout, groupBy.Skip(1).ToList(), record, parentData);
                     groups.Add(record);
+                    OnRecordInitialized(record);
                 }
                 return groups;
             }
@@ -123,9 +127,19 @@ namespace Infragistics.Windows.DataPresenter
                     }
                 }
                 records.Add(record);
+                OnRecordInitialized(record);
             }
             return records;
         }
+
+        // Hooks for the grid's events (raised where the events are declared).
+        partial void OnFieldLayoutInitializing(FieldLayout layout);
+
+        partial void OnFieldLayoutInitialized(FieldLayout layout);
+
+        partial void OnAssigningFieldLayout(object item, ExpandableFieldRecord parent, ref FieldLayout layout);
+
+        partial void OnRecordInitialized(Record record);
 
         private static object ValueOf(object item, Field field)
         {

@@ -7,21 +7,116 @@ using System.Windows;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public partial class Field : DependencyObject
+    /// <summary>What a field and a field group share: name, label, visibility and width (the last three
+    /// bindable), and the group the item stands in.</summary>
+    public abstract partial class FieldItem : DependencyObject
     {
-        public Field()
-        {
-            Visibility = Visibility.Visible;
-            DataType = typeof(object);
-        }
+        public static readonly DependencyProperty LabelProperty = DependencyProperty.Register(
+            "Label", typeof(object), typeof(FieldItem), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty VisibilityProperty = DependencyProperty.Register(
+            "Visibility", typeof(Visibility), typeof(FieldItem), new PropertyMetadata(Visibility.Visible));
+
+        public static readonly DependencyProperty WidthProperty = DependencyProperty.Register(
+            "Width", typeof(FieldLength?), typeof(FieldItem), new PropertyMetadata(null));
 
         public string Name { get; set; }
 
-        public object Label { get; set; }
+        public object Label
+        {
+            get { return GetValue(LabelProperty); }
+            set { SetValue(LabelProperty, value); }
+        }
+
+        public Visibility Visibility
+        {
+            get { return (Visibility)GetValue(VisibilityProperty); }
+            set { SetValue(VisibilityProperty, value); }
+        }
+
+        public FieldLength? Width
+        {
+            get { return (FieldLength?)GetValue(WidthProperty); }
+            set { SetValue(WidthProperty, value); }
+        }
+
+        /// <summary>The group whose Children hold this item, or null.</summary>
+        public FieldGroup ParentFieldGroup { get; internal set; }
+
+        /// <summary>Visible only when the item and every group above it are.</summary>
+        public Visibility VisibilityResolved
+        {
+            get { return Visibility != Visibility.Visible || ParentFieldGroup == null ? Visibility : ParentFieldGroup.VisibilityResolved; }
+        }
+    }
+
+    /// <summary>Fields shown under one header.</summary>
+    public class FieldGroup : FieldItem
+    {
+        private readonly FieldItemCollection _children;
+
+        public FieldGroup()
+        {
+            _children = new FieldItemCollection(this);
+        }
+
+        public FieldItemCollection Children
+        {
+            get { return _children; }
+        }
+    }
+
+    public class FieldItemCollection : System.Collections.ObjectModel.ObservableCollection<FieldItem>
+    {
+        private readonly FieldGroup _owner;
+
+        internal FieldItemCollection(FieldGroup owner)
+        {
+            _owner = owner;
+        }
+
+        protected override void InsertItem(int index, FieldItem item)
+        {
+            item.ParentFieldGroup = _owner;
+            base.InsertItem(index, item);
+        }
+    }
+
+    public enum FieldLengthUnitType
+    {
+        Auto,
+        InitialAuto,
+        Pixel,
+        Star
+    }
+
+    public struct FieldLength
+    {
+        public FieldLength(double pixels)
+            : this(pixels, FieldLengthUnitType.Pixel)
+        {
+        }
+
+        public FieldLength(double value, FieldLengthUnitType unitType)
+            : this()
+        {
+            Value = value;
+            UnitType = unitType;
+        }
+
+        public double Value { get; private set; }
+
+        public FieldLengthUnitType UnitType { get; private set; }
+    }
+
+    public partial class Field : FieldItem
+    {
+        public Field()
+        {
+            DataType = typeof(object);
+        }
 
         public Type DataType { get; set; }
-
-        public Visibility Visibility { get; set; }
 
         public FieldPosition ActualPosition { get; set; }
 

@@ -17,6 +17,16 @@ namespace Infragistics.Windows.DataPresenter
     public static class DataPresenterCommands
     {
         public static readonly RoutedCommand ClearAllSelected = new RoutedCommand("ClearAllSelected", typeof(DataPresenterCommands));
+
+        public static readonly RoutedCommand RecordFirstOverall = new RoutedCommand("RecordFirstOverall", typeof(DataPresenterCommands));
+
+        public static readonly RoutedCommand StartEditMode = new RoutedCommand("StartEditMode", typeof(DataPresenterCommands));
+
+        public static readonly RoutedCommand EndEditModeAndAcceptChanges = new RoutedCommand("EndEditModeAndAcceptChanges", typeof(DataPresenterCommands));
+
+        public static readonly RoutedCommand CellBelow = new RoutedCommand("CellBelow", typeof(DataPresenterCommands));
+
+        public static readonly RoutedCommand CellLastInRecord = new RoutedCommand("CellLastInRecord", typeof(DataPresenterCommands));
     }
 }
 

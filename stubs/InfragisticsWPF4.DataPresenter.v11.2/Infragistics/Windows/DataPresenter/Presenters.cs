@@ -7,7 +7,7 @@ using Infragistics.Windows.Editors;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public class CellValuePresenter : ContentControl
+    public class CellValuePresenter : ValuePresenter
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             "Value", typeof(object), typeof(CellValuePresenter), new PropertyMetadata(null));
@@ -27,9 +27,7 @@ namespace Infragistics.Windows.DataPresenter
             get { return Record == null || Field == null ? null : Record.Cells[Field]; }
         }
 
-        public ValueEditor Editor { get; internal set; }
-
-        public bool IsActive { get; internal set; }
+        public bool IsActive { get; set; }
 
         public bool IsSelected { get; set; }
 

@@ -100,8 +100,13 @@ namespace Infragistics.Windows.DataPresenter
     {
     }
 
-    public class ExpandableFieldRecordCollection : Collection<ExpandableFieldRecord>
+    /// <summary>The expandable-field records under a data record.</summary>
+    public class ExpandableFieldRecordCollection : RecordCollectionBase
     {
+        public new ExpandableFieldRecord this[int index]
+        {
+            get { return (ExpandableFieldRecord)base[index]; }
+        }
     }
 
     public abstract partial class RecordCollectionBase : IEnumerable

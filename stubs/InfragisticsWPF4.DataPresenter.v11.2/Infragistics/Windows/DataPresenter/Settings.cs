@@ -23,6 +23,53 @@ namespace Infragistics.Windows.DataPresenter
         public IComparer SortComparer { get; set; }
 
         public CellClickAction CellClickAction { get; set; }
+
+        public static readonly DependencyProperty LabelWidthProperty = DependencyProperty.Register(
+            "LabelWidth", typeof(double), typeof(FieldSettings), new PropertyMetadata(double.NaN));
+
+        public double LabelWidth
+        {
+            get { return (double)GetValue(LabelWidthProperty); }
+            set { SetValue(LabelWidthProperty, value); }
+        }
+
+        public bool? AllowResize { get; set; }
+
+        public FieldAutoSizeOptions? AutoSizeOptions { get; set; }
+
+        public LabelClickAction LabelClickAction { get; set; }
+
+        public TextAlignment? LabelTextAlignment { get; set; }
+
+        public FieldLength? Width { get; set; }
+
+        public double LabelMinWidth { get; set; }
+    }
+
+    public enum LabelClickAction
+    {
+        Default,
+        Nothing,
+        SelectField,
+        SortByOneFieldOnly,
+        SortByMultipleFields
+    }
+
+    public enum RecordSelectorLocation
+    {
+        Default,
+        None,
+        LeftOfCellArea,
+        RightOfCellArea
+    }
+
+    public enum ExpansionIndicatorDisplayMode
+    {
+        Default,
+        Always,
+        Never,
+        CheckOnExpand,
+        CheckOnDisplay
     }
 
     public class FieldLayoutSettings : DependencyObject
@@ -34,6 +81,10 @@ namespace Infragistics.Windows.DataPresenter
         public bool? AutoGenerateFields { get; set; }
 
         public SelectionType SelectionTypeRecord { get; set; }
+
+        public RecordSelectorLocation RecordSelectorLocation { get; set; }
+
+        public ExpansionIndicatorDisplayMode ExpansionIndicatorDisplayMode { get; set; }
     }
 
     public enum CellClickAction
@@ -58,7 +109,8 @@ namespace Infragistics.Windows.DataPresenter
         Unset,
         UseAlternateBinding,
         UseNameBinding,
-        Unbound
+        Unbound,
+        Virtual
     }
 
     public enum FixedFieldLocation
@@ -67,13 +119,5 @@ namespace Infragistics.Windows.DataPresenter
         NotFixed = Scrollable,
         FixedToNearSide,
         FixedToFarSide
-    }
-
-    public enum FieldLengthUnitType
-    {
-        Auto,
-        InitialAuto,
-        Pixel,
-        Star
     }
 }

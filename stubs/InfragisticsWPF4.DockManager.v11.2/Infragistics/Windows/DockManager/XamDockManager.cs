@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
+using System.Xml.Linq;
 using Infragistics.Windows.DockManager.Events;
 
 namespace Infragistics.Windows.DockManager
@@ -92,11 +93,43 @@ namespace Infragistics.Windows.DockManager
                 panes.Add(pane);
                 return;
             }
+            SplitPane split = element as SplitPane;
+            if (split != null)
+            {
+                foreach (FrameworkElement child in split.Panes.ToList()) Collect(child, panes);
+                return;
+            }
             DependencyObject d = element as DependencyObject;
             if (d == null) return;
             foreach (object child in LogicalTreeHelper.GetChildren(d).Cast<object>().ToList())
             {
                 Collect(child, panes);
+            }
+        }
+
+        /// <summary>The layout as XML: a pane element per content pane, with its name, location and visibility.</summary>
+        public string SaveLayout()
+        {
+            XElement layout = new XElement("xamDockManager");
+            foreach (ContentPane pane in GetPanes(PaneNavigationOrder.VisibleOrder))
+            {
+                layout.Add(new XElement("contentPane", new XAttribute("name", pane.Name ?? string.Empty),
+                    new XAttribute("location", pane.PaneLocation), new XAttribute("visibility", pane.Visibility)));
+            }
+            return layout.ToString();
+        }
+
+        /// <summary>Restores the location and visibility that SaveLayout wrote to the panes of the same name.</summary>
+        public void LoadLayout(string layout)
+        {
+            XElement root = XElement.Parse(layout);
+            List<ContentPane> panes = GetPanes(PaneNavigationOrder.VisibleOrder).ToList();
+            foreach (XElement element in root.Elements("contentPane"))
+            {
+                ContentPane pane = panes.FirstOrDefault(p => p.Name == (string)element.Attribute("name"));
+                if (pane == null) continue;
+                pane.PaneLocation = (PaneLocation)Enum.Parse(typeof(PaneLocation), (string)element.Attribute("location"));
+                pane.Visibility = (Visibility)Enum.Parse(typeof(Visibility), (string)element.Attribute("visibility"));
             }
         }
 
@@ -106,9 +139,31 @@ namespace Infragistics.Windows.DockManager
         }
     }
 
-    /// <summary>Panes side by side; its items are content panes, tab groups or other split panes.</summary>
-    public class SplitPane : ItemsControl
+    /// <summary>Panes side by side: content panes, tab groups or other split panes.</summary>
+    [ContentProperty("Panes")]
+    public class SplitPane : FrameworkElement
     {
+        private readonly ObservableCollection<FrameworkElement> _panes = new ObservableCollection<FrameworkElement>();
+
+        public SplitPane()
+        {
+            // The panes are this element's logical children, so a pane's Parent is its split pane.
+            _panes.CollectionChanged += (s, e) =>
+            {
+                if (e.OldItems != null) foreach (FrameworkElement pane in e.OldItems) RemoveLogicalChild(pane);
+                if (e.NewItems != null) foreach (FrameworkElement pane in e.NewItems) AddLogicalChild(pane);
+            };
+        }
+
+        public ObservableCollection<FrameworkElement> Panes
+        {
+            get { return _panes; }
+        }
+
+        protected override System.Collections.IEnumerator LogicalChildren
+        {
+            get { return _panes.ToList().GetEnumerator(); }
+        }
     }
 
     /// <summary>Content panes shown as tabs.</summary>
@@ -165,6 +220,8 @@ namespace Infragistics.Windows.DockManager
                 {
                     ItemsControl items = Parent as ItemsControl;
                     if (items != null) items.Items.Remove(this);
+                    SplitPane split = Parent as SplitPane;
+                    if (split != null) split.Panes.Remove(this);
                     ContentControl host = Parent as ContentControl;
                     if (host != null && ReferenceEquals(host.Content, this)) host.Content = null;
                 }

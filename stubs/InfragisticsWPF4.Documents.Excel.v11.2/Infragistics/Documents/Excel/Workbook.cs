@@ -17,10 +17,24 @@ namespace Infragistics.Documents.Excel
         Excel2007
     }
 
-    public class Workbook
+    public partial class Workbook
     {
-        private readonly WorksheetCollection _worksheets = new WorksheetCollection();
+        private readonly WorksheetCollection _worksheets;
         private WorkbookFormat _currentFormat = WorkbookFormat.Excel97To2003;
+
+        public Workbook()
+        {
+            _worksheets = new WorksheetCollection(this);
+        }
+
+        public Workbook(WorkbookFormat format)
+            : this()
+        {
+            _currentFormat = format;
+        }
+
+        /// <summary>The culture values are written in.</summary>
+        public System.Globalization.CultureInfo Culture { get; set; }
 
         public WorkbookFormat CurrentFormat
         {
@@ -61,6 +75,12 @@ namespace Infragistics.Documents.Excel
     public class WorksheetCollection : IEnumerable<Worksheet>
     {
         private readonly List<Worksheet> _items = new List<Worksheet>();
+        private readonly Workbook _owner;
+
+        internal WorksheetCollection(Workbook owner)
+        {
+            _owner = owner;
+        }
 
         public int Count
         {
@@ -72,9 +92,29 @@ namespace Infragistics.Documents.Excel
             get { return _items[index]; }
         }
 
+        public Worksheet this[string name]
+        {
+            get { return _items.Find(w => string.Equals(w.Name, name, StringComparison.OrdinalIgnoreCase)); }
+        }
+
+        public bool Exists(string name)
+        {
+            return this[name] != null;
+        }
+
+        public int IndexOf(Worksheet worksheet)
+        {
+            return _items.IndexOf(worksheet);
+        }
+
+        public void Remove(Worksheet worksheet)
+        {
+            _items.Remove(worksheet);
+        }
+
         public Worksheet Add(string name)
         {
-            Worksheet worksheet = new Worksheet(name);
+            Worksheet worksheet = new Worksheet(name) { Workbook = _owner };
             _items.Add(worksheet);
             return worksheet;
         }

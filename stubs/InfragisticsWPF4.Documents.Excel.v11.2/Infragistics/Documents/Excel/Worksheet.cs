@@ -8,9 +8,13 @@ using NPOI.SS.UserModel;
 
 namespace Infragistics.Documents.Excel
 {
-    public class Worksheet
+    public partial class Worksheet
     {
         private readonly WorksheetRowCollection _rows = new WorksheetRowCollection();
+        private readonly WorksheetColumnCollection _columns = new WorksheetColumnCollection();
+        private readonly WorksheetMergedCellsRegionCollection _merged = new WorksheetMergedCellsRegionCollection();
+        private readonly PrintOptions _printOptions = new PrintOptions();
+        private readonly DisplayOptions _displayOptions = new DisplayOptions();
 
         internal Worksheet(string name)
         {
@@ -19,9 +23,32 @@ namespace Infragistics.Documents.Excel
 
         public string Name { get; set; }
 
+        /// <summary>The workbook whose Worksheets hold this sheet.</summary>
+        public Workbook Workbook { get; internal set; }
+
         public WorksheetRowCollection Rows
         {
             get { return _rows; }
+        }
+
+        public WorksheetColumnCollection Columns
+        {
+            get { return _columns; }
+        }
+
+        public WorksheetMergedCellsRegionCollection MergedCellsRegions
+        {
+            get { return _merged; }
+        }
+
+        public PrintOptions PrintOptions
+        {
+            get { return _printOptions; }
+        }
+
+        public DisplayOptions DisplayOptions
+        {
+            get { return _displayOptions; }
         }
 
         internal void WriteTo(IWorkbook book, ISheet sheet, Dictionary<string, ICellStyle> styles)
@@ -40,10 +67,11 @@ namespace Infragistics.Documents.Excel
                 }
                 row.ZeroHeight = source.Hidden;
             }
+            WriteLayoutTo(book, sheet, styles);
         }
     }
 
-    public class WorksheetRowCollection
+    public class WorksheetRowCollection : IEnumerable<WorksheetRow>
     {
         private readonly SortedDictionary<int, WorksheetRow> _rows = new SortedDictionary<int, WorksheetRow>();
 
@@ -64,6 +92,22 @@ namespace Infragistics.Documents.Excel
         internal IEnumerable<WorksheetRow> InOrder()
         {
             return _rows.Values;
+        }
+
+        /// <summary>The number of rows in use.</summary>
+        public int Count
+        {
+            get { return _rows.Count; }
+        }
+
+        public IEnumerator<WorksheetRow> GetEnumerator()
+        {
+            return _rows.Values.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
     }
 
@@ -86,9 +130,14 @@ namespace Infragistics.Documents.Excel
         {
             get { return _cells; }
         }
+
+        public void SetCellValue(int columnIndex, object value)
+        {
+            _cells[columnIndex].Value = value;
+        }
     }
 
-    public class WorksheetCellCollection
+    public class WorksheetCellCollection : IEnumerable<WorksheetCell>
     {
         private readonly SortedDictionary<int, WorksheetCell> _cells = new SortedDictionary<int, WorksheetCell>();
 
@@ -110,6 +159,22 @@ namespace Infragistics.Documents.Excel
         {
             return _cells.Values;
         }
+
+        /// <summary>The number of cells in use.</summary>
+        public int Count
+        {
+            get { return _cells.Count; }
+        }
+
+        public IEnumerator<WorksheetCell> GetEnumerator()
+        {
+            return _cells.Values.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public class WorksheetCell
@@ -128,6 +193,12 @@ namespace Infragistics.Documents.Excel
         public IWorksheetCellFormat CellFormat
         {
             get { return _format; }
+        }
+
+        /// <summary>The cell's value as text (empty when there is none).</summary>
+        public string GetText()
+        {
+            return Value == null ? string.Empty : Convert.ToString(Value, System.Globalization.CultureInfo.CurrentCulture);
         }
 
         internal void WriteTo(IWorkbook book, ICell cell, Dictionary<string, ICellStyle> styles)

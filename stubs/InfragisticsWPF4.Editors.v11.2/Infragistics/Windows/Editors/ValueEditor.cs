@@ -56,6 +56,9 @@ namespace Infragistics.Windows.Editors
 
         public bool IsInEditMode { get; private set; }
 
+        /// <summary>The presenter (a grid cell) that hosts this editor, or null.</summary>
+        public ValuePresenter Host { get; internal set; }
+
         public event RoutedPropertyChangedEventHandler<object> ValueChanged
         {
             add { AddHandler(ValueChangedEvent, value); }

@@ -10,6 +10,14 @@ using System.Windows.Media;
 
 [assembly: XmlnsDefinition("http://infragistics.com/Reporting", "Infragistics.Windows.Reporting")]
 
+namespace Infragistics.Windows.Reporting.Events
+{
+    /// <summary>Imported by 065; nothing of it is called.</summary>
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Infragistics.Windows.Reporting
 {
     public enum PageOrientation
@@ -40,6 +48,10 @@ namespace Infragistics.Windows.Reporting
         public HorizontalPaginationMode HorizontalPaginationMode { get; set; }
 
         public Thickness Margin { get; set; }
+
+        public System.Printing.PrintQueue PrintQueue { get; set; }
+
+        public System.Printing.PageMediaSize PageMediaSize { get; set; }
     }
 
     public abstract class ReportSection
@@ -65,6 +77,13 @@ namespace Infragistics.Windows.Reporting
 
     public class EmbeddedVisualPaginationEventArgs : EventArgs
     {
+        public EmbeddedVisualPaginationEventArgs(object visualPaginator)
+        {
+            VisualPaginator = visualPaginator;
+        }
+
+        /// <summary>The visual being paginated (a data presenter, for one).</summary>
+        public object VisualPaginator { get; private set; }
     }
 
     public class Report

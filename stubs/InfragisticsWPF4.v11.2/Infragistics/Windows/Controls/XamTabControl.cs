@@ -41,6 +41,12 @@ namespace Infragistics.Windows.Controls
         }
     }
 
+    /// <summary>The arrow a column header shows for its sort direction.</summary>
+    public class SortIndicator : Control
+    {
+        public System.ComponentModel.ListSortDirection SortStatus { get; set; }
+    }
+
     public delegate void TabClosingEventHandler(object sender, TabClosingEventArgs e);
 }
 

@@ -18,6 +18,9 @@ namespace Infragistics.Windows.DataPresenter.Events
 
         /// <summary>The layout the item gets; a handler may set another.</summary>
         public FieldLayout FieldLayout { get; set; }
+
+        /// <summary>The expandable-field record the item is a child of, or null at the top level.</summary>
+        public ExpandableFieldRecord ParentExpandableFieldRecord { get; internal set; }
     }
 
     public class CellActivatedEventArgs : RoutedEventArgs
@@ -60,6 +63,9 @@ namespace Infragistics.Windows.DataPresenter.Events
 
         public Cell Cell { get; private set; }
 
+        /// <summary>The editor of the cell, when one is shown.</summary>
+        public Infragistics.Windows.Editors.ValueEditor Editor { get; internal set; }
+
         public bool Cancel { get; set; }
     }
 
@@ -72,6 +78,9 @@ namespace Infragistics.Windows.DataPresenter.Events
         }
 
         public Cell Cell { get; private set; }
+
+        /// <summary>The editor of the cell, when one is shown.</summary>
+        public Infragistics.Windows.Editors.ValueEditor Editor { get; internal set; }
 
         public bool Cancel { get; set; }
 
@@ -87,6 +96,9 @@ namespace Infragistics.Windows.DataPresenter.Events
         }
 
         public Cell Cell { get; private set; }
+
+        /// <summary>The editor of the cell, when one is shown.</summary>
+        public Infragistics.Windows.Editors.ValueEditor Editor { get; internal set; }
 
         public bool ChangesAccepted { get; private set; }
     }
