@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics WPF v11.2 editors (Infragistics.Windows.Editors), which no served package
 // provides. ValueEditor: a control (it draws nothing) that holds a Value and its Text, raises ValueChanged when
-// the value changes, and goes in and out of edit mode with the cancellable EditMode* events.
+// the value changes, and goes in and out of edit mode with the cancellable EditMode* events (all routed, so
+// styles can set handlers for them).
 using System;
 using System.Globalization;
 using System.Windows;
@@ -28,7 +29,20 @@ namespace Infragistics.Windows.Editors
         public static readonly RoutedEvent ValueChangedEvent = EventManager.RegisterRoutedEvent(
             "ValueChanged", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<object>), typeof(ValueEditor));
 
+        public static readonly RoutedEvent EditModeStartingEvent = EventManager.RegisterRoutedEvent(
+            "EditModeStarting", RoutingStrategy.Bubble, typeof(EventHandler<EditModeStartingEventArgs>), typeof(ValueEditor));
+
+        public static readonly RoutedEvent EditModeStartedEvent = EventManager.RegisterRoutedEvent(
+            "EditModeStarted", RoutingStrategy.Bubble, typeof(EventHandler<EditModeStartedEventArgs>), typeof(ValueEditor));
+
+        public static readonly RoutedEvent EditModeEndingEvent = EventManager.RegisterRoutedEvent(
+            "EditModeEnding", RoutingStrategy.Bubble, typeof(EventHandler<EditModeEndingEventArgs>), typeof(ValueEditor));
+
+        public static readonly RoutedEvent EditModeEndedEvent = EventManager.RegisterRoutedEvent(
+            "EditModeEnded", RoutingStrategy.Bubble, typeof(EventHandler<EditModeEndedEventArgs>), typeof(ValueEditor));
+
         private bool _syncing;
+        private object _valueAtStart;
 
         public object Value
         {
@@ -65,23 +79,40 @@ namespace Infragistics.Windows.Editors
             remove { RemoveHandler(ValueChangedEvent, value); }
         }
 
-        public event EventHandler<EditModeStartingEventArgs> EditModeStarting;
+        public event EventHandler<EditModeStartingEventArgs> EditModeStarting
+        {
+            add { AddHandler(EditModeStartingEvent, value); }
+            remove { RemoveHandler(EditModeStartingEvent, value); }
+        }
 
-        public event EventHandler<EditModeStartedEventArgs> EditModeStarted;
+        public event EventHandler<EditModeStartedEventArgs> EditModeStarted
+        {
+            add { AddHandler(EditModeStartedEvent, value); }
+            remove { RemoveHandler(EditModeStartedEvent, value); }
+        }
 
-        public event EventHandler<EditModeEndingEventArgs> EditModeEnding;
+        public event EventHandler<EditModeEndingEventArgs> EditModeEnding
+        {
+            add { AddHandler(EditModeEndingEvent, value); }
+            remove { RemoveHandler(EditModeEndingEvent, value); }
+        }
 
-        public event EventHandler<EditModeEndedEventArgs> EditModeEnded;
+        public event EventHandler<EditModeEndedEventArgs> EditModeEnded
+        {
+            add { AddHandler(EditModeEndedEvent, value); }
+            remove { RemoveHandler(EditModeEndedEvent, value); }
+        }
 
         /// <summary>Enters edit mode unless an EditModeStarting handler cancels; true when in edit mode.</summary>
         public bool StartEditMode()
         {
             if (IsInEditMode) return true;
-            EditModeStartingEventArgs starting = new EditModeStartingEventArgs(this);
-            EditModeStarting?.Invoke(this, starting);
+            EditModeStartingEventArgs starting = new EditModeStartingEventArgs(this) { RoutedEvent = EditModeStartingEvent };
+            RaiseEvent(starting);
             if (starting.Cancel) return false;
             IsInEditMode = true;
-            EditModeStarted?.Invoke(this, new EditModeStartedEventArgs(this));
+            _valueAtStart = Value;
+            RaiseEvent(new EditModeStartedEventArgs(this) { RoutedEvent = EditModeStartedEvent });
             return true;
         }
 
@@ -90,11 +121,12 @@ namespace Infragistics.Windows.Editors
         public bool EndEditMode(bool acceptChanges, bool force)
         {
             if (!IsInEditMode) return true;
-            EditModeEndingEventArgs ending = new EditModeEndingEventArgs(this) { AcceptChanges = acceptChanges };
-            EditModeEnding?.Invoke(this, ending);
+            EditModeEndingEventArgs ending = new EditModeEndingEventArgs(this) { AcceptChanges = acceptChanges, RoutedEvent = EditModeEndingEvent };
+            RaiseEvent(ending);
             if (ending.Cancel && !force) return false;
             IsInEditMode = false;
-            EditModeEnded?.Invoke(this, new EditModeEndedEventArgs(this) { ChangesAccepted = ending.AcceptChanges });
+            if (!ending.AcceptChanges) Value = _valueAtStart;
+            RaiseEvent(new EditModeEndedEventArgs(this) { ChangesAccepted = ending.AcceptChanges, RoutedEvent = EditModeEndedEvent });
             return true;
         }
 
