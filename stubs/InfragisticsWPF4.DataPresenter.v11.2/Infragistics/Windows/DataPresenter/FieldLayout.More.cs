@@ -2,9 +2,11 @@
 // package provides: a layout's own field and layout settings, and its field items (the fields, in order).
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Markup;
 
 namespace Infragistics.Windows.DataPresenter
 {
+    [ContentProperty("Fields")]
     public partial class FieldLayout
     {
         private FieldSettings _fieldSettings;
