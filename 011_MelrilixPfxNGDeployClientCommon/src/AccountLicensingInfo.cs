@@ -9,6 +9,7 @@ using Melrilix.Pfx.NGDeploy.Client.Common.Helper;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
 using Melrilix.ProSystemFx.Security.Licensing.Common;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using ProductCategory = Melrilix.ProSystemFx.Security.Licensing.Common.ProductCategory;
 
 namespace Melrilix.Pfx.NGDeploy.Client.Common
 {

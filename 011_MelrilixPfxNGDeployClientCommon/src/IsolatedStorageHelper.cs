@@ -69,7 +69,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
             FileSystem = 0,
             IsolatedStorage = 1,
             Registry = 2,
-            Other = 3
+            Other = 3,
+            // The client's name for the update files (HotfixInfo.xml) kept in isolated storage.
+            Updates = IsolatedStorage
         }
 
         /// <summary>

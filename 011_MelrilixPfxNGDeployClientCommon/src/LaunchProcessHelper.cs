@@ -44,7 +44,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 }
 
                 //// ReSharper disable once InconsistentNaming
-                if (osInfo.Version.Major != 5 && osInfo.Version.Minor != 1 && osInfo.Version.Minor != 2)
+                if (!(osInfo.Version.Major == 5 && (osInfo.Version.Minor == 1 || osInfo.Version.Minor == 2)))
                 {
                     // The "runas" verb asks the shell for elevation. It only applies because
                     // UseShellExecute keeps its .NET Framework default of true here.

@@ -33,7 +33,19 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.ClientService
         [EnumMember]
         Error,
         [EnumMember]
-        Warning
+        Warning,
+        [EnumMember]
+        ClaimNotStarted,
+        [EnumMember]
+        ClaimError,
+        [EnumMember]
+        DownloadInProgress,
+        [EnumMember]
+        MsiInstallationInProgress,
+        [EnumMember]
+        MsiInstalled,
+        [EnumMember]
+        MsiInstallError
     }
 
     [DataContract]
@@ -44,7 +56,11 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.ClientService
         [EnumMember]
         PatchInstallSuccess,
         [EnumMember]
-        PatchInstallError
+        PatchInstallError,
+        [EnumMember]
+        Completed,
+        [EnumMember]
+        Error
     }
 
     [DataContract]
@@ -59,6 +75,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.ClientService
         [EnumMember]
         Error,
         [EnumMember]
-        Success
+        Success,
+        [EnumMember]
+        InProgress
     }
 }
