@@ -22,7 +22,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Enitities
         private string _maintenanceAlertDate;
         private string _maintenanceBeginDate;
         /// <summary>
-        /// Enum members take values in declared order: Scheduled 0, UnScheduled 1, InProgress 2,
+        /// Enum members take values in declared order: Scheduled 0, Unscheduled 1, InProgress 2,
         /// Completed 3. Reordering them changes any stored or compared numbers.
         /// </summary>
         private MaintenanceScheduleStatus _maintenanceStatus;
@@ -210,7 +210,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Enitities
             /// <summary>
             /// UnScheduled 
             /// </summary>
-            UnScheduled,
+            Unscheduled,
 
             /// <summary>
             /// InProgress 

@@ -652,8 +652,12 @@ namespace Melrilix.Pfx.NGDeploy.Client.Enitities
                         }
                     }
                 }
-                //Add Parent product download folder
-                downloadDictionary.Add(Path.Combine(_installCacheLocation, productInfo.SetupFolderUri), productInfo.SetupFolderUri);
+                //Add Parent product download folder, unless a component shares it
+                string parentKey = Path.Combine(_installCacheLocation, productInfo.SetupFolderUri);
+                if (!downloadDictionary.ContainsKey(parentKey))
+                {
+                    downloadDictionary.Add(parentKey, productInfo.SetupFolderUri);
+                }
 
                 //Add IUIntegration Directory
                 string downloadValue = Melrilix.Pfx.NGDeploy.Client.Common.Helper.IUInfo.IUComponentType.ToString() + "\\" + Melrilix.Pfx.NGDeploy.Client.Common.Helper.IUInfo.IUComponentVersion?.ToString() + "\\IUIntegration";
