@@ -123,9 +123,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 }
 
                 // Reads the private field m_FullPath through reflection to get the physical file
-                // path. If that field is missing from the running framework, GetField returns null
-                // and this line throws NullReferenceException.
-                string path = userStream.GetType().GetField("m_FullPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(userStream).ToString();
+                // path. Mono has no such field; there the stream's Name holds the path.
+                string path = (userStream.GetType().GetField("m_FullPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(userStream) ?? userStream.Name).ToString();
                 
                 // Copy the generated file at required location.
                 if (!string.IsNullOrEmpty(path))

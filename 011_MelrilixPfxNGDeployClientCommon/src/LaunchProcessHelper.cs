@@ -79,7 +79,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                     // On an "upgrade" launch that fails to start, the whole WPF application is
                     // shut down.
                     LogHelper.LogHelperInstance.WriteErrorLog("LaunchProcessHelper.LaunchProcessUsingShell", "Shutting down the IU-Manager");
-                    Application.Current.Shutdown();
+                    ShutdownApplication();
                 }
             }
             catch (Exception e)
@@ -90,6 +90,15 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
 
             // Any other exception leaves returnCode at 0, so the caller sees success.
             return returnCode;
+        }
+
+        /// <summary>
+        /// Kept apart so that only this call needs WPF (Mono has none) when it is compiled.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShutdownApplication()
+        {
+            Application.Current.Shutdown();
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ namespace Melrilix.Pfx.NGDeploy.UpgradeXMLManager
 {
     using Melrilix.Pfx.NGDeploy.Client.Common;
     using Shared.Helper;
+    using Product = Melrilix.Pfx.NGDeploy.Client.Common.Product;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -385,7 +386,8 @@ namespace Melrilix.Pfx.NGDeploy.UpgradeXMLManager
                 xmlSerializer.Serialize(userWriter, newProductXML);
             }
             // FIND IFOLATED STORAGE PATH BY REFLECTION SINCE m_FullPath IS NONPUBLIC FIELD        
-            string strUploadPath = userStream.GetType().GetField("m_FullPath", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(userStream).ToString();
+            // Mono has no such field; there the stream's Name holds the path.
+            string strUploadPath = (userStream.GetType().GetField("m_FullPath", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(userStream) ?? userStream.Name).ToString();
             LogHelper.LogHelperInstance.WriteTraceLog("SaveUpgradedProductXML", "Isolated Storage Path: " + strUploadPath);
             // The stream's path on disk is read from its non-public m_FullPath field by
             // reflection. If that path comes back empty, no copy is made, yet the method still
