@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Data.Common;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.Text;
 using System.Diagnostics;
 using System.Threading;
@@ -81,6 +80,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 }
                 else if (connectionType == "SQLite")
                 {
+                    UtcTimestampFunction.Register();
                     SQLiteConnectionStringBuilder scb = new SQLiteConnectionStringBuilder(connectionString);
                     DbConnection con = new SQLiteConnection(scb.ConnectionString);
                     con.Open();

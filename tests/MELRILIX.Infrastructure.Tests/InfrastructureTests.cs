@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Threading.Tasks;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -60,6 +63,51 @@ namespace MELRILIX.Infrastructure.Tests
         }
     }
 
+    public class CompressionTests
+    {
+        [Fact]
+        public void A_compressing_endpoint_sends_its_messages_gzipped_and_its_service_reads_them()
+        {
+            var endpoint = EnvironmentManager.GetEndpointInfo("IEcho", "zip");
+            var address = EnvironmentManager.GetEndpointAddress(endpoint).Uri;
+            string text = string.Concat(Enumerable.Repeat("compress me ", 500));
+            Func<string> call = () => ServiceClientWrapper.UseService<IEcho, string>("zip", e => e.Echo(text), "echo", ServiceClientWrapper.ActionBehavior.NoRetry);
+
+            // What goes on the wire, caught before any service listens there.
+            byte[] sent;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(address + "/");
+                listener.Start();
+                var request = listener.GetContextAsync();
+                var failed = Task.Run(() => Record.Exception(() => call()));
+                var context = request.Result;
+                var body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                context.Response.StatusCode = 500;
+                context.Response.Close();
+                Assert.NotNull(failed.Result);
+                sent = body.ToArray();
+            }
+            Assert.True(sent.Length < text.Length / 10);
+            using (var unzip = new GZipStream(new MemoryStream(sent), CompressionMode.Decompress))
+            using (var plain = new StreamReader(unzip))
+                Assert.Contains("compress me compress me", plain.ReadToEnd());
+
+            var host = new ServiceHost(new FlakyEcho());
+            host.AddServiceEndpoint(typeof(IEcho), EnvironmentManager.GetBinding(endpoint), address);
+            host.Open();
+            try
+            {
+                Assert.Equal(text, call());
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+    }
+
     public class RetryTests
     {
         [Fact]
@@ -74,6 +122,38 @@ namespace MELRILIX.Infrastructure.Tests
                 string reply = ServiceClientWrapper.UseService<IEcho, string>(e => e.Echo("hello"), "echo", ServiceClientWrapper.ActionBehavior.SilentRetry, 3, 0, 0);
                 Assert.Equal("hello", reply);
                 Assert.Equal(2, service.Calls);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void ReconfigureChannelRetryOnce_calls_again_on_a_fresh_channel_after_a_communication_failure_but_not_after_a_fault()
+        {
+            var service = new FlakyEcho { Failures = 1 };
+            var host = new ServiceHost(service);
+            host.AddServiceEndpoint(typeof(IEcho), new BasicHttpBinding(), new Uri("http://127.0.0.1:18731/echo"));
+            host.Open();
+            try
+            {
+                // The service's own fault goes to the caller after one call.
+                Assert.Throws<FaultException<PfxTransientServerFault>>(() => ServiceClientWrapper.UseService<IEcho, string>("", e => e.Echo("x"), "echo",
+                    ServiceClientWrapper.ActionBehavior.ReconfigureChannelRetryOnce));
+                Assert.Equal(1, service.Calls);
+
+                var channels = new System.Collections.Generic.List<IEcho>();
+                string reply = ServiceClientWrapper.UseService<IEcho, string>("", e =>
+                {
+                    channels.Add(e);
+                    if (channels.Count == 1) throw new EndpointNotFoundException("no endpoint");
+                    return e.Echo("hello");
+                }, "echo", ServiceClientWrapper.ActionBehavior.ReconfigureChannelRetryOnce);
+                Assert.Equal("hello", reply);
+                Assert.Equal(2, channels.Count);
+                Assert.NotSame(channels[0], channels[1]);
+                Assert.All(channels, c => Assert.Equal(CommunicationState.Closed, ((IClientChannel)c).State));
             }
             finally
             {

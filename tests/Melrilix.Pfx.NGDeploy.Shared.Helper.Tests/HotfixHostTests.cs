@@ -15,7 +15,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
     // plug-in assemblies, and gives the plug-ins a system drive for their logs.
     public sealed class HotfixHostTests : IDisposable
     {
-        static readonly string Seed = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"IsolatedStorage\ELDETEC\Hotfix"), "HotfixInfo.xml");
+        static readonly string Seed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "IsolatedStorage", "ELDETEC", "Hotfix", "HotfixInfo.xml");
         readonly string _drive = Path.Combine(Path.GetTempPath(), "hotfixhost-" + Guid.NewGuid().ToString("N"));
 
         static Hotfix Fix(string name, Type plugin, params string[] products) => new Hotfix
@@ -49,6 +49,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             var docPia = Fix("DocPIA", typeof(DocPIAHotfix.DocPIAHotfix), "Tax");
             docPia.InputArguments.SystemComponentInfo.SystemComponents.Add(new OfficeSystemInfo { OfficeType = "Word2010" });
             info.MandatoryHotfixes.Add(docPia);
+            // Not for Tax, so never loaded (its IsInstalled would share PIAHotfixInfo.xml in machine
+            // isolated storage with the plug-in tests).
             info.MandatoryHotfixes.Add(Fix("PIA", typeof(PIAHotfix.PIAHotfix), "Document"));
             info.MandatoryHotfixes.Add(Fix("MS", typeof(Melrilix.Pfx.NGDeploy.Shared.MSHotfix.MSHotfix)));
             info.MandatoryHotfixes.Add(Fix("VSTO", typeof(VSTOHotfix.VSTOHotfix)));
@@ -57,6 +59,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             binary.InputArguments.SystemComponentInfo.SystemComponents.Add(new ProcessorInfo { ProcessorArchitecture = "64", FileName = "binary64.exe" });
             binary.InputArguments.SystemComponentInfo.SystemComponents.Add(new ProcessorInfo { ProcessorArchitecture = "32", FileName = "binary32.exe" });
             info.MandatoryHotfixes.Add(binary);
+            info.ReleaseSpecificHotFixes.Add(Fix("Release", typeof(BinaryHotfix.BinaryHotfix)));
             Directory.CreateDirectory(Path.GetDirectoryName(Seed));
             using (var file = File.Create(Seed)) new XmlSerializer(typeof(HotfixInfo)).Serialize(file, info);
         }
@@ -64,7 +67,6 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
         public void Dispose()
         {
             Forget("HotfixInfo.xml");
-            Forget("PIAHotfixInfo.xml");
             File.Delete(Seed);
             Directory.Delete(_drive, true);
         }
@@ -84,11 +86,16 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
             var manager = HotFixManager.GetHotFixManager();
             manager.SetHotfixInfoValidity(false);
 
-            // New install of Tax: the Document hotfix is not for it; MS (unsupported OS) and VSTO
-            // (no Excel) report themselves installed; DocPIA (no PIA here) and Binary remain.
+            // New install of Tax: the Document hotfix is not for it and is never loaded; the plug-ins
+            // of the others are loaded and asked: MS (unsupported OS) and VSTO (no Excel) report
+            // themselves installed; DocPIA (no PIA here), Binary and the release's own hotfix remain.
             var eligible = manager.InitiateHotfixExecutionFlow(Context(CurrentActivity.NEWINSTALL, "Tax")).ToList();
 
-            Assert.Equal(new[] { "Binary", "DocPIA" }, eligible.Select(h => h.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Binary", "DocPIA", "Release" }, eligible.Select(h => h.Name).OrderBy(n => n));
+            var all = manager.HotFixInfo.MandatoryHotfixes;
+            Assert.IsType<Melrilix.Pfx.NGDeploy.Shared.MSHotfix.MSHotfix>(all.Single(h => h.Name == "MS").HotfixProcess);
+            Assert.IsType<VSTOHotfix.VSTOHotfix>(all.Single(h => h.Name == "VSTO").HotfixProcess);
+            Assert.Null(all.Single(h => h.Name == "PIA").HotfixProcess);
             Assert.IsType<DocPIAHotfix.DocPIAHotfix>(eligible.Single(h => h.Name == "DocPIA").HotfixProcess);
             var binary = eligible.Single(h => h.Name == "Binary");
             Assert.Same(binary, binary.HotfixProcess.HotfixMetaData);
@@ -105,11 +112,15 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
                 new SaveHotfixInfo { EligibleHotfixName = "Nope", PropertyToBeSaved = "IsEligible", ValueToBeSaved = "true" }
             }));
 
-            // Saved to isolated storage and read back.
+            // Saved to isolated storage and read back (the flow's own eligibility is not kept).
             var saved = manager.HotFixInfo.MandatoryHotfixes.Single(h => h.Name == "Binary");
             Assert.Equal(ExecutionStatus.Complete, saved.CurrentExecutionStatus);
             Assert.False(saved.IsEligible);
             Assert.DoesNotContain("Binary", manager.GetEligibleHotfixes().Select(h => h.Name));
+
+            // A release-specific hotfix is saved and read back once, so it can be saved again.
+            Assert.True(manager.SaveHotfixInfo(new List<SaveHotfixInfo> { new SaveHotfixInfo { EligibleHotfixName = "Release", PropertyToBeSaved = "CurrentExecutionStatus", ValueToBeSaved = "Complete" } }));
+            Assert.Equal(ExecutionStatus.Complete, Assert.Single(manager.HotFixInfo.MandatoryHotfixes, h => h.Name == "Release").CurrentExecutionStatus);
 
             // Activities that take no hotfix end the flow with no list.
             Assert.Null(manager.InitiateHotfixExecutionFlow(Context(CurrentActivity.REPAIR, "Tax")));

@@ -79,11 +79,11 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <param name="firmCustomFieldGuid">Firm Custom Field Guid</param>
         /// <returns>ClientCustomField object</returns>
-        public ClientCustomField GetClientAssociateCustomFieldDetails(Guid firmCustomFieldGuid)
+        public ClientAssociateCustomField.ClientCustomField GetClientAssociateCustomFieldDetails(Guid firmCustomFieldGuid)
         {
             try
             {
-                ClientCustomField clientCustomField = Channel.GetClientAssociateCustomFieldDetails(firmCustomFieldGuid);
+                ClientAssociateCustomField.ClientCustomField clientCustomField = Channel.GetClientAssociateCustomFieldDetails(firmCustomFieldGuid);
                 // As with create and update, only FirmCustomField is replaced with its localized
                 // form before returning.
                 clientCustomField.FirmCustomField = ClientLocalizationHelper.LocalizeFirmCustomField(clientCustomField.FirmCustomField);

@@ -17,7 +17,8 @@ namespace Melrilix.Pfx.OfficeAddin
 
         public static UiService FrameworkUiService;
 
-        static Application currentApplication;
+        // Only kept alive here; held as object so that Main loads where WPF is absent (Mono).
+        static object currentApplication;
 
         /// <summary>
         /// Sets the UI culture first so that the UI created afterwards loads resources in the
