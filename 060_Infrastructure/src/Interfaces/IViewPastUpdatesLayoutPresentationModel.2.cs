@@ -7,10 +7,8 @@ namespace Infrastructure.Interfaces
     /// Presentation-model contract for the past-updates screen; the view, install type and
     /// localization service are exposed so the layout can bind to them.
     /// </summary>
-    public interface IViewPastUpdatesLayoutPresentationModel
+    public partial interface IViewPastUpdatesLayoutPresentationModel
     {
-        IViewPastUpdatesLayout View { get; }
-        IUType IUInstallType { get; set; }
         /// <summary>
         /// Removes records from the given list for the given product install type.
         /// </summary>

@@ -9,7 +9,7 @@ namespace Infrastructure.Interfaces
     /// Release history for the view, with the per-product detail and a collection view over the
     /// releases.
     /// </summary>
-    public interface IViewPastUpdatesLayoutPresentationModel
+    public partial interface IViewPastUpdatesLayoutPresentationModel
     {
         IViewPastUpdatesLayout View { get; }
 

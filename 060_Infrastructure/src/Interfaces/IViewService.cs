@@ -33,6 +33,6 @@ namespace Infrastructure.Interfaces
         /// <summary>
         /// Release type of the current configuration.
         /// </summary>
-        Melrilix.Pfx.NGDeploy.Client.Common.ConfigurationEnum.ReleaseType GetReleaseType();
+        Melrilix.Prosystemfx.Osd.DataContracts.ReleaseType GetReleaseType();
     }
 }
