@@ -100,8 +100,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
         }
 
         /// <summary>
-        /// Maps only Monday to Friday. Any other name, including "Everyday" and "Saturday", yields
-        /// Sunday.
+        /// Maps Monday to Saturday. Any other name, including "Everyday", yields Sunday.
         /// </summary>
         private static DayOfWeek GetModeOfDay(string scheduleMode)
         {
@@ -122,6 +121,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
                     break;
                 case "Friday":
                     day = DayOfWeek.Friday;
+                    break;
+                case "Saturday":
+                    day = DayOfWeek.Saturday;
                     break;
             }
             return day;
@@ -157,11 +159,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
                             {
                                 // Time elapsed since the scheduled time
                                 var currentTime = DateTime.Now - ipreferences.ScheduleTime;
-                                // Fires only 1 to 29 seconds after the scheduled time of day. For
-                                // example, 09:00:00 scheduled and a tick at 09:00:12 fires, but
-                                // 09:00:45 does not. TimeSpan.Hours ignores whole days, so an
-                                // older date in ScheduleTime still matches daily.
-                                if (currentTime.Hours == 0 && currentTime.Minutes == 0 && currentTime.Seconds > 0 && currentTime.Seconds < 30)
+                                // The same window as the client branch below, since the timer
+                                // ticks every ten minutes. TimeSpan.Hours ignores whole days, so
+                                // an older date in ScheduleTime still matches daily.
+                                if (currentTime.Hours == 0 && currentTime.Minutes > 0 && currentTime.Minutes <= 10)
                                 {
                                     _startTimer = true;
                                     LogHelper.LogHelperInstance.WriteAuditLog("IUUpdateService", "Scheduled time reached for auto download.");
