@@ -11,7 +11,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.LauncherUtility
     {
         private static NamedPipeServerService _pipeServer;
         private static bool _isProcessRunning = false;
-        private static string _processName = "Melrilix.Pfx.NGDeploy.Client.ClientAgent.exe";
+        private static string _processName = "Melrilix.Pfx.NGDeploy.Client.ClientAgent";
         /// <summary>
         /// Application.StartupPath has no trailing separator, so the backslash is part of the name.
         /// </summary>
