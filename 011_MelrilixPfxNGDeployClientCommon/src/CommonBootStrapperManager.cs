@@ -123,8 +123,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 }
 
                 // Reads the private field m_FullPath through reflection to get the physical file
-                // path. Mono has no such field; there the stream's Name holds the path.
-                string path = (userStream.GetType().GetField("m_FullPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(userStream) ?? userStream.Name).ToString();
+                // path. Mono has no such field; there the file lies in the store's Root folder.
+                string path = (userStream.GetType().GetField("m_FullPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(userStream)
+                    ?? System.IO.Path.Combine((string)typeof(IsolatedStorageFile).GetProperty("Root", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(userStore), fileName)).ToString();
                 
                 // Copy the generated file at required location.
                 if (!string.IsNullOrEmpty(path))

@@ -386,8 +386,9 @@ namespace Melrilix.Pfx.NGDeploy.UpgradeXMLManager
                 xmlSerializer.Serialize(userWriter, newProductXML);
             }
             // FIND IFOLATED STORAGE PATH BY REFLECTION SINCE m_FullPath IS NONPUBLIC FIELD        
-            // Mono has no such field; there the stream's Name holds the path.
-            string strUploadPath = (userStream.GetType().GetField("m_FullPath", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(userStream) ?? userStream.Name).ToString();
+            // Mono has no such field; there the file lies in the store's Root folder.
+            string strUploadPath = (userStream.GetType().GetField("m_FullPath", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(userStream)
+                ?? Path.Combine((string)typeof(IsolatedStorageFile).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(store), productShortName)).ToString();
             LogHelper.LogHelperInstance.WriteTraceLog("SaveUpgradedProductXML", "Isolated Storage Path: " + strUploadPath);
             // The stream's path on disk is read from its non-public m_FullPath field by
             // reflection. If that path comes back empty, no copy is made, yet the method still

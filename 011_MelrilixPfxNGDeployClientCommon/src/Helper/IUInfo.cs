@@ -130,17 +130,17 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Helper
             switch (LogonType)
             {
                 case "SAASClient":
-                    _deploymentPlatform = DeploymentPlatform.SAAS;
+                    _deploymentPlatform = DeploymentPlatform.SaaS;
                     _iuComponentType = IUComponentType.IUAddin;
                     _iuComponentGuid = "940D9CB1-5EEC-4D0C-B472-98BEAD67AB34";
                     break;
                 case "OpClient":
-                    _deploymentPlatform = DeploymentPlatform.OP;
+                    _deploymentPlatform = DeploymentPlatform.OnPremise;
                     _iuComponentType = IUComponentType.IUAddin;
                     _iuComponentGuid = "E0BF9989-9060-48CB-815E-77729BE09F7F";
                     break;
                 case "OpServer":
-                    _deploymentPlatform = DeploymentPlatform.OP;
+                    _deploymentPlatform = DeploymentPlatform.OnPremise;
                     _iuComponentType = IUComponentType.IUServer;
                     _iuComponentGuid = "BBF3650E-D3A8-4376-A6AF-BCCD73ADCA5E";
                     break;
