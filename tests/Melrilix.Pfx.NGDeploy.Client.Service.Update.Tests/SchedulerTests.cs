@@ -11,24 +11,35 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
 {
     // The service's ten-minute tick, run in this process against the preferences that the client
     // agent saves, with a listener on the IU manager's pipe.
-    public sealed class SchedulerTests : IDisposable
+    public sealed class ManagerPipe : IDisposable
+    {
+        readonly NamedPipeServerService manager = new NamedPipeServerService();
+        public readonly BlockingCollection<string> Received = new BlockingCollection<string>();
+
+        public ManagerPipe()
+        {
+            manager.MessageReceived += message => Received.Add(Encoding.ASCII.GetString(message));
+            manager.Start(NamedPipeHelper.IUMANAGER_PIPE_NAME);
+        }
+
+        public void Dispose() => manager.CleanUp();
+    }
+
+    public sealed class SchedulerTests : IClassFixture<ManagerPipe>, IDisposable
     {
         readonly IUUpdateService service = new IUUpdateService();
-        readonly NamedPipeServerService manager = new NamedPipeServerService();
-        readonly BlockingCollection<string> received = new BlockingCollection<string>();
+        readonly BlockingCollection<string> received;
 
-        public SchedulerTests()
+        public SchedulerTests(ManagerPipe pipe)
         {
+            received = pipe.Received;
             Forget();
-            manager.MessageReceived += message => received.Add(Encoding.ASCII.GetString(message));
-            manager.Start(NamedPipeHelper.IUMANAGER_PIPE_NAME);
             Call("InitializeAutoUpdateTimer");
         }
 
         public void Dispose()
         {
             Call("DisposeAutoUpdateTimer");
-            manager.CleanUp();
             Forget();
         }
 
@@ -43,6 +54,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
 
         string Tick()
         {
+            // The manager's listener opens its pipe again after each client has gone.
+            System.Threading.Thread.Sleep(500);
             Call("_autoUpdateTimer_Elapsed", null, null);
             return received.TryTake(out var message, 2000) ? message : null;
         }
