@@ -68,6 +68,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
             Assert.True(Client.UpdatePod(new List<string> { config, config + ".missing" }, "{Env_ID}", "z002", false, pods, RunningUpdateService.Agent()));
             Assert.Equal("<add key=\"Env_ID\" value=\"z002\" /><add key=\"Url\" value=\"https://z002.example/api\" />", File.ReadAllText(config));
 
+            // The pods offered are kept for the client.
+            Assert.True(Client.SaveAvailablePodsData(pods));
+            Assert.Equal(new[] { "z001", "z002" }, AvailablePodHelper.ReadAvailablePodsData().AvailablePodList.Select(p => p.PodName));
+
             // A repaired install holds only the token; other pod names stay.
             var repaired = NewFile("Repaired.config", "{Env_ID} z001");
             Assert.True(Client.UpdatePod(new List<string> { repaired }, "{Env_ID}", "z002", true, pods, RunningUpdateService.Agent("MELRILIX.CommonUIFramework.Shell")));
