@@ -25,6 +25,7 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
         ZoneAssignmentPool = 0x006C,
         EmailReporting = 0x006D,
         CrossZone = 0x006E,
+        TimerZone = 0x006F,
         EmailReminder = 0x0070,
         SmokeControl = 0x0071,
         VoiceZoneOptions = 0x0072,
