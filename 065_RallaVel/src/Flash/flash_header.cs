@@ -97,6 +97,23 @@ namespace RallaVel
             PLINK_NCF_1000_DEV_TYPE = PLinkDeviceType.Ncf1000,
         }
 
+        /// <summary>The IP dialer bit of a reporting device's flags (067's Fcb1000HeaderFlags).</summary>
+        public enum Enum_IP_DIALER_ENABLED_FLAG : ushort
+        {
+            NONE = 0,
+            IP_DIALER_ENABLED_FLAG = Fcb1000HeaderFlags.IPDialerEnabled,
+        }
+
+        /// <summary>
+        /// The reporting technology bit of a reporting device's flags: clear is the primary
+        /// technology (067's PrimaryReportingTechnology), set the secondary.
+        /// </summary>
+        public enum Enum_REPORTING_TECHNOLOGY_FLAG : ushort
+        {
+            MASK_REPORTING_TECHNOLOGY_FLAG = Fcb1000HeaderFlags.PrimaryReportingTechnology,
+            SECONDARY_REPORTING_TECHNOLOGY_FLAG = 0x0002,
+        }
+
         public const int NameLength = PDeviceFlashHeader.NameLength;
 
         public flash_header flash_hdr;
@@ -105,5 +122,17 @@ namespace RallaVel
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NameLength)]
         public string name;
         public ushort flags;
+
+        public Enum_IP_DIALER_ENABLED_FLAG IP_DIALER_ENABLED_FLAG
+        {
+            get { return (Enum_IP_DIALER_ENABLED_FLAG)(flags & (ushort)Enum_IP_DIALER_ENABLED_FLAG.IP_DIALER_ENABLED_FLAG); }
+            set { flags = (ushort)((flags & ~(ushort)Enum_IP_DIALER_ENABLED_FLAG.IP_DIALER_ENABLED_FLAG) | (ushort)value); }
+        }
+
+        public Enum_REPORTING_TECHNOLOGY_FLAG REPORTING_TECHNOLOGY_FLAG
+        {
+            get { return (Enum_REPORTING_TECHNOLOGY_FLAG)(flags & (ushort)Enum_REPORTING_TECHNOLOGY_FLAG.SECONDARY_REPORTING_TECHNOLOGY_FLAG); }
+            set { flags = (ushort)((flags & ~(ushort)Enum_REPORTING_TECHNOLOGY_FLAG.SECONDARY_REPORTING_TECHNOLOGY_FLAG) | (ushort)value); }
+        }
     }
 }

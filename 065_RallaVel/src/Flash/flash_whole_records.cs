@@ -1,0 +1,194 @@
+using System.Runtime.InteropServices;
+
+namespace RallaVel
+{
+    // Records that RallaVel reads, keeps and writes back whole: the header, then the rest of the
+    // record's bytes as 067's record class of the same name lays them out (067 gives their
+    // fields). The keypad, Class A card and IDC-6 records hold their device header only.
+
+    /// <summary>Laid out as 067's Email (178 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_email
+    {
+        public const int BodyLength = 172;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's EmailReporting (830 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_email_reporting
+    {
+        public const int BodyLength = 824;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's EmailReminders (4198 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_email_reminders
+    {
+        public const int BodyLength = 4192;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's JobDetails (375 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_job_details
+    {
+        public const int BodyLength = 369;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's NetworkDefinition (19888 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_network_definition
+    {
+        public const int BodyLength = 19882;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's NetworkAnnunciator (3654 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_network_annunciator
+    {
+        public const int BodyLength = 3648;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's UserBuildingAccess (326 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_user_building_access
+    {
+        public const int BodyLength = 320;
+
+        public flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Dialer (2193 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_dialer
+    {
+        public const int BodyLength = 2162;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's IPDialer (13985 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_ip_dialer
+    {
+        public const int BodyLength = 13954;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Drv50 (1651 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_drv_50
+    {
+        public const int BodyLength = 1620;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Rly5 (181 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_rly_5
+    {
+        public const int BodyLength = 150;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Led16 (1471 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_led_16
+    {
+        public const int BodyLength = 1440;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Fib1000 (51 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_fib_1000
+    {
+        public const int BodyLength = 20;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Mc1000Host (125 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_mc_1000_host
+    {
+        public const int BodyLength = 94;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>Laid out as 067's Mc1000Client (48 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_mc_1000_client
+    {
+        public const int BodyLength = 17;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    /// <summary>The device header only (31 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_keypad
+    {
+        public pdevice_flash_header pdevice_flash_hdr;
+    }
+
+    /// <summary>The device header only (31 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_class_a_card
+    {
+        public pdevice_flash_header pdevice_flash_hdr;
+    }
+
+    /// <summary>The device header only (31 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_conv_idc_6
+    {
+        public pdevice_flash_header pdevice_flash_hdr;
+    }
+}
