@@ -48,6 +48,39 @@ namespace RallaVel
         public point_data[] point;
     }
 
+    /// <summary>The DRV-50 driver module record, laid out as 067's Drv50: the device header and its 54 points.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_drv_50
+    {
+        public const int PointCount = Drv50.MaxPointCount;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_data[] point;
+    }
+
+    /// <summary>The RLY-5 relay module record, laid out as 067's Rly5: the device header and its 5 points.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_rly_5
+    {
+        public const int PointCount = Rly5.MaxPointCount;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_data[] point;
+    }
+
+    /// <summary>The LED-16 annunciator record, laid out as 067's Led16: the device header and its 48 points.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_led_16
+    {
+        public const int PointCount = Led16.MaxPointCount;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_data[] point;
+    }
+
     /// <summary>
     /// The PSN-1000 power supply record: the device header, whose flags carry the Class A pairing
     /// of its NAC circuits (067's Psn1000HeaderFlags), and its 8 points (NAC 1 to 6, then the two

@@ -46,14 +46,15 @@ namespace RallaVel
     /// <summary>
     /// The system options record. It begins as 067's SystemOptions (header, 41-byte panel name,
     /// panel id, the SystemOptionFlags word), which is what 067 and the DACR report read; the
-    /// panel-wide settings that RallaVel edits follow.
+    /// panel-wide settings that RallaVel edits follow, with the text lengths of 067's Gen1
+    /// SystemOptions.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
     public struct flash_system_options
     {
         public const int HolidayCount = 50;
-        public const int TextLength = 21;
-        public const int LongTextLength = 41;
+        public const int TextLength = 41;
+        public const int IdleMessageLength = 17;
 
         [Flags]
         public enum Enum_sys_flags : ushort
@@ -83,11 +84,11 @@ namespace RallaVel
         public time_of_day night_end;
         public dst_date dst_start;
         public dst_date dst_end;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TextLength)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = IdleMessageLength)]
         public string system_idle_msg_line_1;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LongTextLength)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TextLength)]
         public string simple_network_time_protocol_server_A;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LongTextLength)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TextLength)]
         public string default_outgoing_email_addr;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TextLength)]
         public string default_outgoing_phone_number;

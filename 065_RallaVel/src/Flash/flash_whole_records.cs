@@ -105,38 +105,8 @@ namespace RallaVel
         public byte[] body;
     }
 
-    /// <summary>Laid out as 067's Drv50 (1651 bytes).</summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct flash_drv_50
-    {
-        public const int BodyLength = 1620;
 
-        public pdevice_flash_header pdevice_flash_hdr;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
-        public byte[] body;
-    }
 
-    /// <summary>Laid out as 067's Rly5 (181 bytes).</summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct flash_rly_5
-    {
-        public const int BodyLength = 150;
-
-        public pdevice_flash_header pdevice_flash_hdr;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
-        public byte[] body;
-    }
-
-    /// <summary>Laid out as 067's Led16 (1471 bytes).</summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct flash_led_16
-    {
-        public const int BodyLength = 1440;
-
-        public pdevice_flash_header pdevice_flash_hdr;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
-        public byte[] body;
-    }
 
     /// <summary>Laid out as 067's Fib1000 (51 bytes).</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -180,7 +150,7 @@ namespace RallaVel
 
     /// <summary>The device header only (31 bytes).</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct flash_class_a_card
+    public struct flash_class_A_card
     {
         public pdevice_flash_header pdevice_flash_hdr;
     }

@@ -1,0 +1,285 @@
+using System.Linq;
+using System.Runtime.InteropServices;
+using Fenrevel.Panels.Configuration.PanelFlash;
+
+namespace RallaVel.Version1Flash
+{
+    /// <summary>
+    /// A point of an older-generation (Gen1) panel, laid out as 067's Gen1 PointData (27 bytes):
+    /// no address, sub-address or point type.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct point_dataV1
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = point_data.NameLength)]
+        public string name;
+        public point_data.EnumPointFunction function;
+        public byte flags;
+        public ushort zone_assignment_count;
+        public ushort zone_assignment_index;
+
+        /// <summary>The point in the current layout; Gen1 points are addressed by position, from 1.</summary>
+        public static point_data ConvertToGen2(int index, point_dataV1 point)
+        {
+            return new point_data
+            {
+                address = (byte)(index + 1),
+                name = point.name,
+                function = point.function,
+                flags = point.flags,
+                zone_assignment_count = point.zone_assignment_count,
+                zone_assignment_index = point.zone_assignment_index,
+            };
+        }
+    }
+
+    /// <summary>A zone of a Gen1 panel, laid out as 067's Gen1 ZoneData (40 bytes): shorter timers.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct zoneV1
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = zone.NameLength)]
+        public string name;
+        public zone.EnumStyle style;
+        public AbortSwitchStyle abort_switch_style;
+        public ZoneFlags flags;
+        public byte alarm_count;
+        public byte day_sensitivity;
+        public byte night_sensitivity;
+        public byte heat_sensitivity;
+        public byte combo_heat_sensitivity;
+        public byte predischarge_sec_timer;
+        public byte man_rel_predischarge_sec_timer;
+        public byte soak_time;
+        public ushort auto_silence_timer;
+        public byte auto_unsilence_timer;
+        public byte silence_inhibit_timer;
+        public ushort restore_delay_timer;
+        public ZoneOutputPattern predischarge_output_pattern;
+        public ZoneOutputPattern output_pattern;
+
+        public zone ToGen2Zone()
+        {
+            return new zone
+            {
+                name = name,
+                style = style,
+                abort_switch_style = abort_switch_style,
+                flags = flags,
+                alarm_count = alarm_count,
+                day_sensitivity = day_sensitivity,
+                night_sensitivity = night_sensitivity,
+                heat_sensitivity = heat_sensitivity,
+                combo_heat_sensitivity = combo_heat_sensitivity,
+                predischarge_sec_timer = predischarge_sec_timer,
+                man_rel_predischarge_sec_timer = man_rel_predischarge_sec_timer,
+                soak_time = soak_time,
+                auto_silence_timer = auto_silence_timer,
+                auto_unsilence_timer = auto_unsilence_timer,
+                silence_inhibit_timer = silence_inhibit_timer,
+                restore_delay_timer = restore_delay_timer,
+                predischarge_output_pattern = predischarge_output_pattern,
+                output_pattern = output_pattern,
+            };
+        }
+    }
+
+    /// <summary>A Gen1 device record with 4 points, as 067's Gen1 PowerSupply.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_pwr_supplyV1
+    {
+        public const int PointCount = 4;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 8 points, as 067's Gen1 Pfc6006SmpPowerSupply.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_pfc_6006_smpV1
+    {
+        public const int PointCount = 8;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 10 points, as 067's Gen1 Pfc6500PowerSupply.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_pfc_6500_pwr_supplyV1
+    {
+        public const int PointCount = 10;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 8 points, as 067's Gen1 Psn1000PowerSupply.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_psn_1000_pwr_supplyV1
+    {
+        public const int PointCount = 8;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 127 points, as 067's Gen1 SlcLoop.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_slc_loopV1
+    {
+        public const int PointCount = 127;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 54 points, as 067's Gen1 Drv50.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_drv_50V1
+    {
+        public const int PointCount = 54;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 48 points, as 067's Gen1 Led16.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_led_16V1
+    {
+        public const int PointCount = 48;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>A Gen1 device record with 5 points, as 067's Gen1 Rly5.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_rly_5V1
+    {
+        public const int PointCount = 5;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
+        public point_dataV1[] point;
+    }
+
+    /// <summary>The Gen1 system options record, laid out as 067's Gen1 SystemOptions (354 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct flash_system_options
+    {
+        public RallaVel.flash_header flash_header;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 41)]
+        public string remote_access_user_name;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 41)]
+        public string remote_access_password;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 41)]
+        public string panel_name;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 41)]
+        public string default_outgoing_email_addr;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 41)]
+        public string default_outgoing_phone_number;
+        public ushort flags;
+        public byte system_display_options;
+        public byte slc_blink_options;
+        public byte time_zone;
+        public byte alarm_verification_time;
+        public byte water_flow_delay;
+        public ushort ac_report_delay;
+        public ushort low_ac_dh_delay;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = RallaVel.flash_system_options.HolidayCount)]
+        public date[] holiday_schedule;
+        public byte work_week;
+        public time_of_day night_start;
+        public time_of_day night_end;
+        public time_of_day autotest_time;
+        public dst_date dst_start;
+        public dst_date dst_end;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RallaVel.flash_system_options.IdleMessageLength)]
+        public string system_idle_msg_line_1;
+    }
+
+    internal static class PDOflash_system_options
+    {
+        /// <summary>The options in the current layout; what Gen1 does not have stays zero.</summary>
+        public static RallaVel.flash_system_options ConvertToGen2(flash_system_options v1)
+        {
+            var header = v1.flash_header;
+            header.length = (ushort)Marshal.SizeOf(typeof(RallaVel.flash_system_options));
+            return new RallaVel.flash_system_options
+            {
+                flash_header = header,
+                panel_name = v1.panel_name,
+                flags = v1.flags,
+                system_display_options = v1.system_display_options,
+                slc_blink_options = v1.slc_blink_options,
+                time_zone = v1.time_zone,
+                alarm_verification_time = v1.alarm_verification_time,
+                water_flow_delay = v1.water_flow_delay,
+                ac_report_delay = v1.ac_report_delay,
+                low_ac_dh_delay = v1.low_ac_dh_delay,
+                autotest_time = v1.autotest_time,
+                work_week = v1.work_week,
+                holiday_schedule = v1.holiday_schedule,
+                night_start = v1.night_start,
+                night_end = v1.night_end,
+                dst_start = v1.dst_start,
+                dst_end = v1.dst_end,
+                system_idle_msg_line_1 = v1.system_idle_msg_line_1,
+                default_outgoing_email_addr = v1.default_outgoing_email_addr,
+                default_outgoing_phone_number = v1.default_outgoing_phone_number,
+                remote_access_user_name = v1.remote_access_user_name,
+                remote_access_password = v1.remote_access_password,
+            };
+        }
+    }
+
+    /// <summary>The Gen1 dialer record, laid out as 067's Gen1 Dialer, the same size as the current one.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_dialer
+    {
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = RallaVel.flash_dialer.BodyLength)]
+        public byte[] body;
+    }
+
+    internal static class PDOflash_dialer
+    {
+        public static RallaVel.flash_dialer ConvertToGen2(flash_dialer v1)
+        {
+            return new RallaVel.flash_dialer { pdevice_flash_hdr = v1.pdevice_flash_hdr, body = v1.body };
+        }
+    }
+
+    /// <summary>The Gen1 IP dialer record, laid out as 067's Gen1 IPDialer (1493 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct flash_ip_dialer
+    {
+        public const int BodyLength = 1493 - 31;
+
+        public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
+        public byte[] body;
+    }
+
+    internal static class PDOflash_ip_dialer
+    {
+        /// <summary>
+        /// The Gen1 IP reporting table has another layout than the current one: only the device
+        /// header is kept, and the record starts with an empty table of the current size.
+        /// </summary>
+        public static RallaVel.flash_ip_dialer ConvertToGen2(flash_ip_dialer v1)
+        {
+            var header = v1.pdevice_flash_hdr;
+            header.flash_hdr.length = (ushort)Marshal.SizeOf(typeof(RallaVel.flash_ip_dialer));
+            return new RallaVel.flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[RallaVel.flash_ip_dialer.BodyLength] };
+        }
+    }
+}
