@@ -4,8 +4,8 @@ using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Editors;
 using RallaVel.Gui;
 
-using static PDOmicrolynx_idnet_panel;
-using static PDOPanel;
+using static RallaVel.PDOmicrolynx_idnet_panel;
+using static RallaVel.PDOPanel;
 
 namespace RallaVel
 {

@@ -1,6 +1,6 @@
 using Fenrevel.Core.Extensions;
 using Fenrevel.DacrReportTool;
-using RallaVel.MC1000Wrapper;
+using static RallaVel.MC1000Wrapper;
 using RallaVel.PanelConvert;
 using RallaVel.Version1Flash;
 using System;

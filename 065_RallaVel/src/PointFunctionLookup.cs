@@ -1,4 +1,4 @@
-using point_data;
+using static RallaVel.point_data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

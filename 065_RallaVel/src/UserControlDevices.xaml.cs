@@ -10,7 +10,7 @@ using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Editors;
 using Infragistics.Windows.Selection;
 using Fenrevel.DacrReportTool.WPF;
-using pdevice_flash_header = Fenrevel.DacrReportTool.pdevice_flash_header;
+using pdevice_flash_header = RallaVel.pdevice_flash_header;
 
 namespace RallaVel
 {

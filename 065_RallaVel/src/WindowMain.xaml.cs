@@ -53,8 +53,7 @@ namespace RallaVel
                 if (LicenseTimer != null)
                 {
                     // Remaining time = start + 24 h − now. For example, starting at 08:00 and
-                    // checking at 20:00 gives 12:00:00. The start time is never reset on later
-                    // ticks, so after the first day the value goes negative.
+                    // checking at 20:00 gives 12:00:00. Each tick restarts the count.
                     t = (_LicenseTimerStarted + LicenseTimer.Interval) - DateTime.Now;
                     strRemaining += t.ToString();
                 }
@@ -77,6 +76,7 @@ namespace RallaVel
 
         void LicenseTimer_Tick(object sender, EventArgs e)
         {
+            _LicenseTimerStarted = DateTime.Now;
             try
             {
                 // Errors are swallowed so that a failing daily refresh never surfaces from a timer
