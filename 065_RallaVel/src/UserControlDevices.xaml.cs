@@ -11,6 +11,7 @@ using Infragistics.Windows.Editors;
 using Infragistics.Windows.Selection;
 using Fenrevel.DacrReportTool.WPF;
 using pdevice_flash_header = RallaVel.pdevice_flash_header;
+using PDO = RallaVel;
 
 namespace RallaVel
 {

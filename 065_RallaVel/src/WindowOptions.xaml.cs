@@ -1,7 +1,7 @@
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DockManager.Events;
-using Infragistics.Windows.Utilities;
+using static Infragistics.Windows.Utilities;
 using RallaVel.FormOptions;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.ExcelExporter;
 using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Editors;
-using Infragistics.Windows.Utilities;
+using static Infragistics.Windows.Utilities;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,9 @@ namespace RallaVel
 {
     /// <summary>
     /// One 43-byte zone entry of the zone record, laid out as 067's ZoneData. Style codes are
-    /// 067's ZoneStyle; several names of one code are aliases.
+    /// 067's ZoneStyle in the order of RallaVel's zone style table (ZoneStyleLookup), so
+    /// ZTYPE_CO_ALARM holds code 3; several names of one code are aliases, and 0x22 is a code
+    /// that 067 does not name.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
     public struct zone
@@ -20,7 +22,7 @@ namespace RallaVel
             ZTYPE_CO_SUPERVISORY = (byte)ZoneStyle.CoSupervisory,
             ZTYPE_DRILL = (byte)ZoneStyle.Firedrill,
             ZTYPE_MANUAL_ALARM = (byte)ZoneStyle.AlarmSignal,
-            ZTYPE_POS_ALARM_SEQ = (byte)ZoneStyle.PositiveAlarmSequence,
+            ZTYPE_POS_ALARM_SEQ = 0x22,
             ZTYPE_RELEASING = (byte)ZoneStyle.Releasing,
             ZTYPE_SMK_CTRL_ZONE = (byte)ZoneStyle.SmokeControl,
             ZTYPE_SMOKE_CONTROL = (byte)ZoneStyle.SmokeControl,
