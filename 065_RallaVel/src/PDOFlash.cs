@@ -855,6 +855,16 @@ namespace RallaVel
     }
     class PDOflash_zone : PDOflash_item<flash_zone>
     {
+        public override void ReadStruct(MemoryStream stream)
+        {
+            it.flash_header = (flash_header)PDOPanel.ReadStruct(stream, typeof(flash_header));
+            it.zone = new zone[(it.flash_header.length - Marshal.SizeOf(typeof(flash_header))) / Marshal.SizeOf(typeof(zone))];
+            for (int i = 0; i < it.zone.Length; i++)
+            {
+                it.zone[i] = (zone)PDOPanel.ReadStruct(stream, typeof(zone));
+            }
+        }
+
         public override void WriteStruct(MemoryStream stream)
         {
             // The header length covers the header plus every zone record and is set before the
