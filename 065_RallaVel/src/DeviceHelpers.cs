@@ -31,5 +31,11 @@ namespace RallaVel
             name = (name ?? string.Empty).Trim();
             return name.Length > pdevice_flash_header.NameLength - 1 ? name.Substring(0, pdevice_flash_header.NameLength - 1) : name;
         }
+
+        /// <summary>After a device moved to another P-Link address, its panel's device lists are told to refresh.</summary>
+        public static void HandleDeviceAddressChange(IPDODevice device, byte oldAddress)
+        {
+            device.Panel?.NotifyPropertyChanged("PDOFlashItems");
+        }
     }
 }

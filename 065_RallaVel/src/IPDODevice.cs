@@ -11,6 +11,7 @@ namespace RallaVel
         byte Address { get; set; }
         ushort Flags { get; set; }
         ushort FlagsClassABit { get; set; }
+        PDOPanel Panel { get; set; }
     }
 
     /// <summary>A device record that holds points.</summary>

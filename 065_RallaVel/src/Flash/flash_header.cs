@@ -95,6 +95,9 @@ namespace RallaVel
             PLINK_PSEUDO_POINT_DEV_TYPE = PLinkDeviceType.PseudoPoint,
             PLINK_NCE_1000_DEV_TYPE = PLinkDeviceType.Nce1000,
             PLINK_NCF_1000_DEV_TYPE = PLinkDeviceType.Ncf1000,
+            PLINK_DIALER_DEV_TYPE = PLinkDeviceType.FenrevelDact,
+            PLINK_IP_DIALER_DEV_TYPE = PLinkDeviceType.IPDialer,
+            PLINK_FIB_1000_DEV_TYPE = PLinkDeviceType.Fib1000,
         }
 
         /// <summary>The IP dialer bit of a reporting device's flags (067's Fcb1000HeaderFlags).</summary>
