@@ -7,7 +7,7 @@ namespace RallaVel
         private const ushort ClassABit = 0x0001;
 
         /// <summary>The panel's own built-in device sits at P-Link address 255.</summary>
-        public static bool IsInternalDevice(IPDODevice device)
+        public static bool IsInternalDevice(this IPDODevice device)
         {
             return device.Address == 255;
         }
