@@ -7,7 +7,7 @@ namespace RallaVel
     /// whose layout is not a single fixed struct (variable-length arrays) overrides the read and
     /// the write.
     /// </summary>
-    public class PDOflash_item<T> where T : struct
+    public class PDOflash_item<T> : IPDOFlashItem where T : struct
     {
         public T it;
 
