@@ -68,7 +68,7 @@ namespace Aml.Editor.ViewModels
 
             using var wc = new HttpClient();
 
-            var f = await wc.GetByteArrayAsync(downloadLink, ct);
+            var f = await (await wc.GetAsync(downloadLink, ct)).Content.ReadAsByteArrayAsync();
 
             // Throws if cancellation was requested after the download finished, so a cancelled
             // search adds nothing.
@@ -263,9 +263,7 @@ namespace Aml.Editor.ViewModels
                 return;
             }
 
-            // The extension check is case-sensitive, so a name ending in ".AMLX" is loaded as a
-            // plain AML file.
-            if (fileOpen.FileName.EndsWith(".amlx"))
+            if (fileOpen.FileName.EndsWith(".amlx", StringComparison.OrdinalIgnoreCase))
             {
                 LoadContainer(fileOpen.FileName, false);
             }

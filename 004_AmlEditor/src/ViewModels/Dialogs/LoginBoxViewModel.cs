@@ -33,7 +33,7 @@ namespace Aml.Editor.ViewModels.Dialogs
 						return;
 
 					var decrypted = Unprotect(encryptedPassword);
-					Password = Encoding.ASCII.GetString(decrypted);
+					Password = Encoding.UTF8.GetString(decrypted);
 				}
 			}
 		}
@@ -70,7 +70,7 @@ namespace Aml.Editor.ViewModels.Dialogs
 			if (!PWDSave)
 				return;
 
-			var byteData = Encoding.ASCII.GetBytes(_password);
+			var byteData = Encoding.UTF8.GetBytes(_password);
 			var encrypted = Protect(byteData);
 			AMLUtils.SaveCredentials(UserName, encrypted);
 		}

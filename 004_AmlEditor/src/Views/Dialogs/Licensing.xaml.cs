@@ -241,6 +241,7 @@ namespace Aml.Editor.Views.Dialogs
                 else
                 {
                     ((LicensingViewModel)DataContext).Information = getFileResponse.Description;
+                    return false;
                 }
             }
             catch (Exception e)
@@ -249,8 +250,6 @@ namespace Aml.Editor.Views.Dialogs
                 return false;
             }
 
-            // A failed download still returns true, so the caller does not try the previous year;
-            // the reason is already in Information.
             return true;
         }
     }

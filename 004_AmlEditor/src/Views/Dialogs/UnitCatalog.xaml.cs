@@ -72,7 +72,10 @@ namespace Aml.Editor.Views.Dialogs
                 }
 
                 _commonCodeTable = new Dictionary<string, string>();
-                _workbook = Workbook.Load(File.OpenRead(Catalog), null);
+                using (var stream = File.OpenRead(Catalog))
+                {
+                    _workbook = Workbook.Load(stream, null);
+                }
 
                 // The first worksheet is skipped. Sheets without all three headers are ignored.
                 foreach (var worksheet in _workbook.Worksheets.Skip(1))
@@ -88,12 +91,12 @@ namespace Aml.Editor.Views.Dialogs
                         continue;
                     }
 
-                    foreach (var row in worksheet.Rows)
+                    foreach (var row in worksheet.Rows.Skip(1))
                     {
                         string code = row.Cells[codeHeader.ColumnIndex].GetText();
 
-                        // When a code appears more than once, the first entry wins. Header rows
-                        // are read like data rows, so a header text can become a key.
+                        // When a code appears more than once, the first entry wins. The header
+                        // row is skipped.
                         if (!_commonCodeTable.ContainsKey(code))
                         {
                             // The value is name and symbol joined by a space, e.g. "metre m".
@@ -143,13 +146,14 @@ namespace Aml.Editor.Views.Dialogs
         {
             try
             {
-                var stream = File.OpenRead(Catalog);
-
                 // A workbook already loaded through CommonCodeTable or an earlier dialog is
                 // reused.
                 if (_workbook == null)
                 {
-                    _workbook = Workbook.Load(stream, null);
+                    using (var stream = File.OpenRead(Catalog))
+                    {
+                        _workbook = Workbook.Load(stream, null);
+                    }
                 }
 
                 if (_workbook == null)

@@ -1,0 +1,38 @@
+using System;
+using System.Configuration;
+
+namespace Aml.Editor.Properties
+{
+    /// <summary>
+    /// The editor's user settings.
+    /// </summary>
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        public static Settings Default { get; } = (Settings)Synchronized(new Settings());
+
+        /// <summary>
+        /// News and updates published after this date are shown as new.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("2000-01-01")]
+        public DateTime RemindUpdateDate
+        {
+            get => (DateTime)this[nameof(RemindUpdateDate)];
+            set => this[nameof(RemindUpdateDate)] = value;
+        }
+
+        /// <summary>
+        /// The file of the library signature key in the AML repository.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("LibraryKey.xml")]
+        public string LibraryKey => (string)this[nameof(LibraryKey)];
+
+        /// <summary>
+        /// The folder of the yearly licence files in the AML repository.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("AmlLicense")]
+        public string AmlLicense => (string)this[nameof(AmlLicense)];
+    }
+}
