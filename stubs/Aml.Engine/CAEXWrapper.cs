@@ -1,0 +1,191 @@
+// Stand-in for the Aml.Engine library (the CAEX object model, not served): a plain object model over
+// the CAEX XML (IEC 62714) in System.Xml.Linq. Each wrapper holds its XML element; one wrapper is kept
+// per element, so two lookups of the same element give the same object. Only the members that the
+// editor's code calls, and the class hierarchy its casts and generic constraints rely on.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Aml.Engine.CAEX
+{
+    /// <summary>Anything that wraps a CAEX XML element.</summary>
+    public interface ICAEXWrapper
+    {
+        XElement Node { get; }
+        string TagName { get; }
+    }
+
+    /// <summary>Wraps one CAEX XML element.</summary>
+    public abstract class CAEXWrapper : ICAEXWrapper
+    {
+        protected CAEXWrapper(XElement node)
+        {
+            Node = node;
+            node.AddAnnotation(this);
+        }
+
+        /// <summary>The wrapped element.</summary>
+        public XElement Node { get; }
+
+        /// <summary>The element's tag (local name).</summary>
+        public string TagName => Node.Name.LocalName;
+
+        /// <summary>The document that holds the element, if any.</summary>
+        public CAEXDocument CAEXDocument => Node.Document?.Annotation<CAEXDocument>();
+
+        /// <summary>The wrapper of the nearest CAEX parent element.</summary>
+        public CAEXWrapper CAEXParent => Node.Parent == null ? null : CAEXFactory.Wrap(Node.Parent);
+
+        /// <summary>The first ancestor of the given wrapper type.</summary>
+        public T FirstAncestor<T>() where T : CAEXWrapper =>
+            Node.Ancestors().Select(CAEXFactory.Wrap).OfType<T>().FirstOrDefault();
+
+        /// <summary>Removes the element from its parent.</summary>
+        public virtual void Remove() => Node.Remove();
+
+        /// <summary>A detached deep copy of the element.</summary>
+        public CAEXWrapper Copy() => CAEXFactory.Wrap(new XElement(Node));
+
+        protected string Attr(string name) => (string)Node.Attribute(name);
+
+        protected void SetAttr(string name, string value) => Node.SetAttributeValue(name, value);
+
+        protected string Child(string tag) => (string)Node.Element(Node.Name.Namespace + tag);
+
+        protected void SetChild(string tag, string value)
+        {
+            var name = Node.Name.Namespace + tag;
+            var e = Node.Element(name);
+            if (value == null)
+            {
+                e?.Remove();
+                return;
+            }
+            if (e == null)
+                Node.Add(e = new XElement(name));
+            e.Value = value;
+        }
+
+        protected CAEXSequence<T> Sequence<T>(string tag) where T : CAEXWrapper => new CAEXSequence<T>(this, tag);
+
+        public override string ToString() => $"{TagName} {(string)Node.Attribute("Name")}";
+    }
+
+    /// <summary>The children of one tag under a CAEX element.</summary>
+    public class CAEXSequence<T> : IEnumerable<T> where T : CAEXWrapper
+    {
+        private readonly CAEXWrapper _owner;
+
+        internal CAEXSequence(CAEXWrapper owner, string tag)
+        {
+            _owner = owner;
+            TagName = tag;
+        }
+
+        /// <summary>The tag of the elements in the sequence.</summary>
+        public string TagName { get; }
+
+        private XName Name => _owner.Node.Name.Namespace + TagName;
+
+        public int Count => _owner.Node.Elements(Name).Count();
+
+        public T this[int index] => this.ElementAt(index);
+
+        public T this[string name] => this.FirstOrDefault(e => (string)e.Node.Attribute("Name") == name);
+
+        public T First => this.FirstOrDefault();
+
+        public bool Exists => Count > 0;
+
+        /// <summary>Appends a new element with the given name.</summary>
+        public T Append(string name = null)
+        {
+            var e = new XElement(Name);
+            if (name != null)
+                e.SetAttributeValue("Name", name);
+            if (_owner.CAEXDocument?.Schema == CAEXDocument.CAEXSchema.CAEX3_0 && CAEXFactory.HasId(TagName))
+                e.SetAttributeValue("ID", Guid.NewGuid().ToString());
+            Place(e);
+            return (T)CAEXFactory.Wrap(e);
+        }
+
+        /// <summary>Appends the given element (a new or a detached one).</summary>
+        public void Insert(T element)
+        {
+            element.Node.Remove();
+            Place(element.Node);
+        }
+
+        /// <summary>Removes the given element.</summary>
+        public bool Remove(T element)
+        {
+            if (element.Node.Parent != _owner.Node)
+                return false;
+            element.Node.Remove();
+            return true;
+        }
+
+        private void Place(XElement e)
+        {
+            var last = _owner.Node.Elements(Name).LastOrDefault();
+            if (last != null)
+                last.AddAfterSelf(e);
+            else
+                _owner.Node.Add(e);
+        }
+
+        public IEnumerator<T> GetEnumerator() =>
+            _owner.Node.Elements(Name).Select(CAEXFactory.Wrap).OfType<T>().ToList().GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>Makes the wrapper of an element from its tag.</summary>
+    public static class CAEXFactory
+    {
+        private static readonly Dictionary<string, Func<XElement, CAEXWrapper>> Makers = new Dictionary<string, Func<XElement, CAEXWrapper>>
+        {
+            ["CAEXFile"] = e => new CAEXFileType(e),
+            ["InstanceHierarchy"] = e => new InstanceHierarchyType(e),
+            ["InternalElement"] = e => InternalElementType.Make(e),
+            ["ExternalInterface"] = e => new ExternalInterfaceType(e),
+            ["Attribute"] = e => e.Attribute("RefURI") != null ? new RefURIAttributeType(e) : new AttributeType(e),
+            ["InternalLink"] = e => new InternalLinkType(e),
+            ["RoleRequirements"] = e => new RoleRequirementsType(e),
+            ["SupportedRoleClass"] = e => new SupportedRoleClassType(e),
+            ["RoleClassLib"] = e => new RoleClassLibType(e),
+            ["RoleClass"] = e => new RoleFamilyType(e),
+            ["InterfaceClassLib"] = e => new InterfaceClassLibType(e),
+            ["InterfaceClass"] = e => new InterfaceFamilyType(e),
+            ["SystemUnitClassLib"] = e => new SystemUnitClassLibType(e),
+            ["SystemUnitClass"] = e => new SystemUnitFamilyType(e),
+            ["AttributeTypeLib"] = e => new AttributeTypeLibType(e),
+            ["AttributeType"] = e => new AttributeFamilyType(e),
+            ["ExternalReference"] = e => new ExternalReferenceType(e),
+            ["SourceDocumentInformation"] = e => new SourceDocumentInformationType(e),
+            ["Revision"] = e => new RevisionType(e),
+            ["MappingObject"] = e => new MappingType(e),
+            ["AttributeNameMapping"] = e => new AttributeNameMappingType(e),
+            ["InterfaceNameMapping"] = e => new InterfaceNameMappingType(e),
+            ["Constraint"] = e => new AttributeValueRequirementType(e),
+            ["NominalScaledType"] = e => new NominalScaledTypeType(e),
+            ["OrdinalScaledType"] = e => new OrdinalScaledTypeType(e),
+            ["UnknownType"] = e => new UnknownTypeType(e),
+        };
+
+        internal static bool HasId(string tag) =>
+            tag == "InternalElement" || tag == "ExternalInterface" || tag == "InternalLink" || tag == "SystemUnitClass" || tag == "InterfaceClass" || tag == "RoleClass" || tag == "AttributeType" || tag == "RoleRequirements";
+
+        /// <summary>The wrapper of the element (the same object on each call).</summary>
+        public static CAEXWrapper Wrap(XElement e)
+        {
+            if (e == null)
+                return null;
+            var known = e.Annotation<CAEXWrapper>();
+            if (known != null)
+                return known;
+            return Makers.TryGetValue(e.Name.LocalName, out var make) ? make(e) : new CAEXBasicObject(e);
+        }
+    }
+}

@@ -1,0 +1,204 @@
+// Stand-in for the tree view models of the Aml.Toolkit library (not served): a tree of node view
+// models over the CAEX XML elements of the given tag names, with selection, expansion, node commands
+// and change events.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Input;
+using System.Xml.Linq;
+using Aml.Engine.CAEX;
+
+namespace Aml.Toolkit.ViewModel
+{
+    /// <summary>Tells of a node.</summary>
+    public class AmlNodeEventArgs : EventArgs
+    {
+        public AmlNodeEventArgs(AMLNodeViewModel node) => Node = node;
+        public AMLNodeViewModel Node { get; }
+    }
+
+    /// <summary>Tells of a changed CAEX element.</summary>
+    public class CAEXElementChangeEventArgs : EventArgs
+    {
+        public CAEXElementChangeEventArgs(XElement element) => Element = element;
+        public XElement Element { get; }
+    }
+
+    /// <summary>A command offered on a tree node; a group command holds sub-commands.</summary>
+    public class AMLNodeCommand : INotifyPropertyChanged
+    {
+        private bool _isEnabled = true;
+
+        public AMLNodeCommand() { }
+
+        public AMLNodeCommand(ICommand command) => Command = command;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Name { get; set; }
+        public ICommand Command { get; set; }
+        public object Parameter { get; set; }
+        public int Identifier { get; set; }
+        public string Info { get; set; }
+        public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
+
+        public bool IsEnabled
+        {
+            get => _isEnabled;
+            set
+            {
+                _isEnabled = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsEnabled)));
+            }
+        }
+    }
+
+    /// <summary>A node of the tree: one CAEX element.</summary>
+    public class AMLNodeViewModel : INotifyPropertyChanged
+    {
+        private bool _isExpanded;
+        private bool _isSelected;
+        private ObservableCollection<AMLNodeViewModel> _children;
+
+        public AMLNodeViewModel(AMLNodeViewModel parent, XElement node, AMLTreeViewModel tree)
+        {
+            Parent = parent;
+            CAEXNode = node;
+            Tree = tree;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public AMLNodeViewModel Parent { get; }
+        public XElement CAEXNode { get; }
+        public AMLTreeViewModel Tree { get; }
+        public CAEXWrapper CAEXObject => CAEXFactory.Wrap(CAEXNode);
+        public string Name => (string)CAEXNode.Attribute("Name") ?? CAEXNode.Name.LocalName;
+        public List<AMLNodeCommand> Commands => Tree?.Commands;
+
+        /// <summary>True for nodes shown as inherited from a base class.</summary>
+        public bool IsDerived { get; set; }
+        public bool ShowInheritance { get; set; }
+        public bool ShowMirrorData { get; set; }
+
+        public ObservableCollection<AMLNodeViewModel> Children =>
+            _children ?? (_children = new ObservableCollection<AMLNodeViewModel>(Tree.ModelChilds(this).Select(e => Tree.CreateNode(this, e))));
+
+        public bool IsExpanded { get => _isExpanded; set => Set(ref _isExpanded, value); }
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set
+            {
+                if (Set(ref _isSelected, value) && value && Tree != null)
+                    Tree.SelectedNode = this;
+            }
+        }
+
+        /// <summary>Rebuilds the children from the XML.</summary>
+        public void RefreshTree()
+        {
+            _children = null;
+            OnPropertyChanged(nameof(Children));
+        }
+
+        protected bool Set<T>(ref T field, T value, [CallerMemberName] string name = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+            field = value;
+            OnPropertyChanged(name);
+            return true;
+        }
+
+        protected void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+    }
+
+    /// <summary>A node of an inherited element, shown under the class that inherits it.</summary>
+    public class AMLNodeInheritable : AMLNodeViewModel
+    {
+        public AMLNodeInheritable(AMLNodeViewModel parent, XElement node, AMLTreeViewModel tree) : base(parent, node, tree)
+        {
+            IsDerived = true;
+        }
+    }
+
+    /// <summary>The tree of the CAEX elements with the given tag names under a root element.</summary>
+    public class AMLTreeViewModel : INotifyPropertyChanged
+    {
+        private AMLNodeViewModel _selectedNode;
+        private bool _isExpanded;
+
+        public AMLTreeViewModel(XElement rootNode, HashSet<string> caexTagNames)
+        {
+            CAEXTagNames = caexTagNames;
+            Root = new AMLNodeViewModel(null, rootNode, this);
+            rootNode.Changed += (s, e) => OnCAEXElementChanged(s, new CAEXElementChangeEventArgs(s as XElement ?? (s as XObject)?.Parent));
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler<AmlNodeEventArgs> SelectionChanged;
+        public event EventHandler<AmlNodeEventArgs> TreeUpdated;
+
+        public HashSet<string> CAEXTagNames { get; }
+        public AMLNodeViewModel Root { get; }
+        public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
+        public string DisplayName { get; set; }
+        public object View { get; set; }
+
+        public bool IsExpanded
+        {
+            get => _isExpanded;
+            set
+            {
+                _isExpanded = value;
+                Root.IsExpanded = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsExpanded)));
+            }
+        }
+
+        public AMLNodeViewModel SelectedNode
+        {
+            get => _selectedNode;
+            set
+            {
+                if (_selectedNode == value)
+                    return;
+                _selectedNode = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(SelectedNode)));
+                SelectionChanged?.Invoke(this, new AmlNodeEventArgs(value));
+            }
+        }
+
+        /// <summary>The child elements shown under a node: those with one of the tree's tag names.</summary>
+        public virtual IEnumerable<XElement> ModelChilds(AMLNodeViewModel node) =>
+            node.CAEXNode.Elements().Where(e => CAEXTagNames.Contains(e.Name.LocalName));
+
+        internal AMLNodeViewModel CreateNode(AMLNodeViewModel parent, XElement element) => new AMLNodeViewModel(parent, element, this);
+
+        /// <summary>Refreshes the node of the changed element and tells the listeners.</summary>
+        protected virtual void OnCAEXElementChanged(object sender, CAEXElementChangeEventArgs e)
+        {
+            var node = Find(Root, e.Element) ?? Root;
+            node.RefreshTree();
+            TreeUpdated?.Invoke(this, new AmlNodeEventArgs(node));
+        }
+
+        private static AMLNodeViewModel Find(AMLNodeViewModel node, XElement element)
+        {
+            if (element == null)
+                return null;
+            if (node.CAEXNode == element)
+                return node;
+            return node.Children.Select(c => Find(c, element)).FirstOrDefault(n => n != null);
+        }
+
+        public virtual bool PasteCommandCanExecute(object parameter) => false;
+
+        public virtual void PasteCommandExecute(object parameter) { }
+    }
+}
