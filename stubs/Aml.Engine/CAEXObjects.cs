@@ -427,8 +427,17 @@ namespace Aml.Engine.CAEX
         public CAEXSequence<InterfaceNameMappingType> InterfaceNameMapping => Sequence<InterfaceNameMappingType>("InterfaceNameMapping");
     }
 
+    /// <summary>A mapping between a name on the element side and one on the role side.</summary>
+    public abstract class MappingElementType<T> : CAEXBasicObject where T : CAEXObject
+    {
+        protected MappingElementType(XElement node) : base(node) { }
+
+        /// <summary>The element's side of the mapping: the element that holds the mapping object.</summary>
+        public SystemUnitClassType SystemUnitClass => Node.Ancestors().Select(CAEXFactory.Wrap).OfType<SystemUnitClassType>().FirstOrDefault();
+    }
+
     /// <summary>Maps an element's attribute to a role's attribute.</summary>
-    public class AttributeNameMappingType : CAEXBasicObject
+    public class AttributeNameMappingType : MappingElementType<AttributeType>
     {
         public AttributeNameMappingType(XElement node) : base(node) { }
         public string SystemUnitAttributeName { get => Attr("SystemUnitAttributeName"); set => SetAttr("SystemUnitAttributeName", value); }
@@ -436,7 +445,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Maps an element's interface to a role's interface.</summary>
-    public class InterfaceNameMappingType : CAEXBasicObject
+    public class InterfaceNameMappingType : MappingElementType<ExternalInterfaceType>
     {
         public InterfaceNameMappingType(XElement node) : base(node) { }
         public string SystemUnitInterfaceName { get => Attr("SystemUnitInterfaceName"); set => SetAttr("SystemUnitInterfaceName", value); }

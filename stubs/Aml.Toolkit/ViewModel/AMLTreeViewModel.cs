@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using System.Xml.Linq;
 using Aml.Engine.CAEX;
+using Aml.Engine.CAEX.Commands;
 
 namespace Aml.Toolkit.ViewModel
 {
@@ -18,13 +19,6 @@ namespace Aml.Toolkit.ViewModel
     {
         public AmlNodeEventArgs(AMLNodeViewModel node) => Node = node;
         public AMLNodeViewModel Node { get; }
-    }
-
-    /// <summary>Tells of a changed CAEX element.</summary>
-    public class CAEXElementChangeEventArgs : EventArgs
-    {
-        public CAEXElementChangeEventArgs(XElement element) => Element = element;
-        public XElement Element { get; }
     }
 
     /// <summary>A command offered on a tree node; a group command holds sub-commands.</summary>
@@ -137,7 +131,8 @@ namespace Aml.Toolkit.ViewModel
         {
             CAEXTagNames = caexTagNames;
             Root = new AMLNodeViewModel(null, rootNode, this);
-            rootNode.Changed += (s, e) => OnCAEXElementChanged(s, new CAEXElementChangeEventArgs(s as XElement ?? (s as XObject)?.Parent));
+            rootNode.Changed += (s, e) => OnCAEXElementChanged(s, new CAEXElementChangeEventArgs(s as XElement ?? (s as XObject)?.Parent,
+                e.ObjectChange == XObjectChange.Add ? ChangeModes.Appended : e.ObjectChange == XObjectChange.Remove ? ChangeModes.Deleted : ChangeModes.VariableChange));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -183,7 +178,7 @@ namespace Aml.Toolkit.ViewModel
         /// <summary>Refreshes the node of the changed element and tells the listeners.</summary>
         protected virtual void OnCAEXElementChanged(object sender, CAEXElementChangeEventArgs e)
         {
-            var node = Find(Root, e.Element) ?? Root;
+            var node = Find(Root, e.CAEXElement) ?? Root;
             node.RefreshTree();
             TreeUpdated?.Invoke(this, new AmlNodeEventArgs(node));
         }

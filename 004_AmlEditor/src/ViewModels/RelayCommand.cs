@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-namespace Aml.Editor.MVVMBase
+namespace Aml.Editor.ViewModels
 {
     /// <summary>
     /// A command that calls the given delegates; without a can-execute delegate it is always enabled.
