@@ -30,6 +30,9 @@ namespace Aml.Engine.CAEX
         /// <summary>The XML of the document.</summary>
         public XDocument XDocument { get; }
 
+        /// <summary>The file the document was read from or last written to.</summary>
+        public string FilePath { get; private set; }
+
         /// <summary>The CAEX version of the document.</summary>
         public CAEXSchema Schema { get; }
 
@@ -50,7 +53,11 @@ namespace Aml.Engine.CAEX
         public static CAEXDocument LoadFromFile(string path)
         {
             using (var stream = File.OpenRead(path))
-                return LoadFromStream(stream);
+            {
+                var document = LoadFromStream(stream);
+                document.FilePath = path;
+                return document;
+            }
         }
 
         /// <summary>Reads a CAEX document from a stream; the root must be a CAEXFile.</summary>
@@ -67,6 +74,7 @@ namespace Aml.Engine.CAEX
         {
             CAEXFile.FileName = Path.GetFileName(path);
             XDocument.Save(path, prettyPrint ? SaveOptions.None : SaveOptions.DisableFormatting);
+            FilePath = path;
         }
 
         /// <summary>Writes the document to a new stream, positioned at its start.</summary>

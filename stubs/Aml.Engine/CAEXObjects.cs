@@ -73,7 +73,7 @@ namespace Aml.Engine.CAEX
             return string.Join("/", names);
         }
 
-        protected T Resolve<T>(string path) where T : CAEXObject => CAEXDocument?.FindByPath(path) as T;
+        protected T Resolve<T>(string path) where T : CAEXObject => Document?.FindByPath(path) as T;
     }
 
     /// <summary>The root element of a CAEX file.</summary>
@@ -361,7 +361,7 @@ namespace Aml.Engine.CAEX
 
         /// <summary>A mirror names its master's ID as RefBaseSystemUnitPath.</summary>
         public bool IsMirror => Guid.TryParse(RefBaseSystemUnitPath, out _);
-        public CAEXObject Master => IsMirror ? CAEXDocument?.FindByID(RefBaseSystemUnitPath) : null;
+        public CAEXObject Master => IsMirror ? Document?.FindByID(RefBaseSystemUnitPath) : null;
     }
 
     /// <summary>An internal element that plays the Group role.</summary>
@@ -388,13 +388,13 @@ namespace Aml.Engine.CAEX
 
         private ExternalInterfaceType Partner(string reference)
         {
-            if (reference == null || CAEXDocument == null)
+            if (reference == null || Document == null)
                 return null;
             var i = reference.IndexOf(':');
-            var owner = i < 0 ? null : CAEXDocument.FindByID(reference.Substring(0, i)) as CAEXObject;
+            var owner = i < 0 ? null : Document.FindByID(reference.Substring(0, i)) as CAEXObject;
             var name = i < 0 ? reference : reference.Substring(i + 1);
             return owner?.Node.Elements(owner.Node.Name.Namespace + "ExternalInterface").Select(CAEXFactory.Wrap).OfType<ExternalInterfaceType>().FirstOrDefault(e => e.Name == name)
-                ?? CAEXDocument.FindByID(reference) as ExternalInterfaceType;
+                ?? Document.FindByID(reference) as ExternalInterfaceType;
         }
     }
 
@@ -404,7 +404,7 @@ namespace Aml.Engine.CAEX
         public RoleRequirementsType(XElement node) : base(node) { }
 
         public string RefBaseRoleClassPath { get => Attr("RefBaseRoleClassPath"); set => SetAttr("RefBaseRoleClassPath", value); }
-        public RoleFamilyType RoleClass => CAEXDocument?.FindByPath(RefBaseRoleClassPath) as RoleFamilyType;
+        public RoleFamilyType RoleClass => Document?.FindByPath(RefBaseRoleClassPath) as RoleFamilyType;
         public CAEXSequence<AttributeType> Attribute => Sequence<AttributeType>("Attribute");
         public CAEXSequence<ExternalInterfaceType> ExternalInterface => Sequence<ExternalInterfaceType>("ExternalInterface");
     }
@@ -415,7 +415,7 @@ namespace Aml.Engine.CAEX
         public SupportedRoleClassType(XElement node) : base(node) { }
 
         public string RefRoleClassPath { get => Attr("RefRoleClassPath"); set => SetAttr("RefRoleClassPath", value); }
-        public RoleFamilyType RoleClass => CAEXDocument?.FindByPath(RefRoleClassPath) as RoleFamilyType;
+        public RoleFamilyType RoleClass => Document?.FindByPath(RefRoleClassPath) as RoleFamilyType;
         public MappingType MappingObject => (MappingType)CAEXFactory.Wrap(Node.Element(Node.Name.Namespace + "MappingObject"));
     }
 

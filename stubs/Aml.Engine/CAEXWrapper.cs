@@ -32,7 +32,10 @@ namespace Aml.Engine.CAEX
         public string TagName => Node.Name.LocalName;
 
         /// <summary>The document that holds the element, if any.</summary>
-        public CAEXDocument CAEXDocument => Node.Document?.Annotation<CAEXDocument>();
+        internal CAEXDocument Document => Node.Document?.Annotation<CAEXDocument>();
+
+        /// <summary>The wrapper of the element that holds this one.</summary>
+        public CAEXWrapper Owner => CAEXParent;
 
         /// <summary>The wrapper of the nearest CAEX parent element.</summary>
         public CAEXWrapper CAEXParent => Node.Parent == null ? null : CAEXFactory.Wrap(Node.Parent);
@@ -104,7 +107,7 @@ namespace Aml.Engine.CAEX
             var e = new XElement(Name);
             if (name != null)
                 e.SetAttributeValue("Name", name);
-            if (_owner.CAEXDocument?.Schema == CAEXDocument.CAEXSchema.CAEX3_0 && CAEXFactory.HasId(TagName))
+            if (_owner.Document?.Schema == CAEXDocument.CAEXSchema.CAEX3_0 && CAEXFactory.HasId(TagName))
                 e.SetAttributeValue("ID", Guid.NewGuid().ToString());
             Place(e);
             return (T)CAEXFactory.Wrap(e);
@@ -139,6 +142,13 @@ namespace Aml.Engine.CAEX
             _owner.Node.Elements(Name).Select(CAEXFactory.Wrap).OfType<T>().ToList().GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>The document of a CAEX element.</summary>
+    public static class CAEXDocumentExtensions
+    {
+        /// <summary>The document that holds the element, or null for a detached element.</summary>
+        public static CAEXDocument CAEXDocument(this ICAEXWrapper wrapper) => wrapper?.Node.Document?.Annotation<CAEXDocument>();
     }
 
     /// <summary>Makes the wrapper of an element from its tag.</summary>

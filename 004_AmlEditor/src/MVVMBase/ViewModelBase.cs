@@ -14,7 +14,7 @@ namespace Aml.Editor.MVVMBase
         /// <summary>
         /// Raises PropertyChanged for the named property.
         /// </summary>
-        public void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        public virtual void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

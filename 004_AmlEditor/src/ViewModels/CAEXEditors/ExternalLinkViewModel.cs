@@ -184,7 +184,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
         {
             var documentPath = File.Exists(MainViewModel.Instance.FilePath)
                 ? Path.GetDirectoryName(MainViewModel.Instance.FilePath)
-                : CAEXObject!.CAEXDocument.FilePath;
+                : CAEXObject!.CAEXDocument().FilePath;
             var possibleFile = Path.GetFullPath(FilePath.TrimStart('/'));
             if (!File.Exists(possibleFile))
             {

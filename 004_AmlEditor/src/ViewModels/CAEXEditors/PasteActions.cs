@@ -723,9 +723,9 @@ namespace Aml.Editor.ViewModels.CAEXEditors
                             SystemUnitClassType suc => new PasteRoleClassDialogViewModel(allowedAction.Option, rfx1, suc,
                                 false),
                             InstanceHierarchyType hiera => new PasteRoleClassDialogViewModel(allowedAction.Option, rfx1,
-                                CAEXElementFactory.Create<InternalElementType>(hiera.CAEXDocument), false),
+                                CAEXElementFactory.Create<InternalElementType>(hiera.CAEXDocument()), false),
                             SystemUnitClassLibType lib => new PasteRoleClassDialogViewModel(allowedAction.Option, rfx1,
-                                CAEXElementFactory.Create<SystemUnitFamilyType>(lib.CAEXDocument), false),
+                                CAEXElementFactory.Create<SystemUnitFamilyType>(lib.CAEXDocument()), false),
                             _ => allowedAction.Option.OptionalDialog
                         };
                     }
@@ -1006,7 +1006,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
             {
                 var originalPathNames = CAEXPathBuilder.PathNameArray(
                     grouping.Key, originalObject.CAEXSchema(), false);
-                var originalElement = ((CAEXWrapper)originalObject).CAEXDocument.FindByPath(grouping.Key);
+                var originalElement = ((CAEXWrapper)originalObject).CAEXDocument().FindByPath(grouping.Key);
 
                 foreach (var reference in grouping)
                 {
