@@ -34,5 +34,27 @@ namespace Aml.Editor.Properties
         [ApplicationScopedSetting]
         [DefaultSettingValue("AmlLicense")]
         public string AmlLicense => (string)this[nameof(AmlLicense)];
+        /// <summary>
+        /// The page of the AutomationML downloads.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string AutomationMLDownloadPage => (string)this[nameof(AutomationMLDownloadPage)];
+
+        /// <summary>
+        /// The locations of the start page's data (JSON): editor version and news, the model
+        /// catalog, and the model categories. Empty: the editor works offline.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string StartPageAbout => (string)this[nameof(StartPageAbout)];
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string StartPageCatalog => (string)this[nameof(StartPageCatalog)];
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string StartPageCategories => (string)this[nameof(StartPageCategories)];
     }
 }

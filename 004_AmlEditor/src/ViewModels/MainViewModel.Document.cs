@@ -41,6 +41,16 @@ namespace Aml.Editor.ViewModels
         public static MainViewModel Instance { get; private set; }
 
         /// <summary>
+        /// True when the editor's web data could not be read.
+        /// </summary>
+        public static bool IsOffline { get; internal set; }
+
+        /// <summary>
+        /// The editor's name and version.
+        /// </summary>
+        public static string Title => $"AutomationML Editor {typeof(MainViewModel).Assembly.GetName().Version}";
+
+        /// <summary>
         /// The undo and redo service of the documents.
         /// </summary>
         internal static UndoRedoService UndoRedoService { get; private set; }

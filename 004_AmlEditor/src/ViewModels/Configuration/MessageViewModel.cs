@@ -74,7 +74,7 @@ namespace Aml.Editor.ViewModels.Configuration
 		{
 			get
 			{
-				return StartPageViewModel.IsUpdateAvailable && UpdateModel.CheckUpdate();
+				return StartPageViewModel.IsUpdateAvailable && UpdateModel?.CheckUpdate() == true;
 			}
 		}
 		
