@@ -32,6 +32,9 @@ namespace Aml.Editor.ViewModels
         {
             Instance = this;
             UndoRedoService = UndoRedoService.Register();
+            UniqueNameService = UniqueNameService.Register();
+            LookupService = LookupService.Register();
+            ValidatorService.Register();
             InitializeEditorApi();
         }
 
@@ -49,6 +52,16 @@ namespace Aml.Editor.ViewModels
         /// The editor's name and version.
         /// </summary>
         public static string Title => $"AutomationML Editor {typeof(MainViewModel).Assembly.GetName().Version}";
+
+        /// <summary>
+        /// Keeps new names unique; suspended while objects are pasted.
+        /// </summary>
+        internal static UniqueNameService UniqueNameService { get; private set; }
+
+        /// <summary>
+        /// The registered query service of the documents.
+        /// </summary>
+        internal static LookupService LookupService { get; private set; }
 
         /// <summary>
         /// The undo and redo service of the documents.
