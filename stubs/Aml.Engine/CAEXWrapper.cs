@@ -50,6 +50,51 @@ namespace Aml.Engine.CAEX
         /// <summary>A detached deep copy of the element.</summary>
         public CAEXWrapper Copy() => CAEXFactory.Wrap(new XElement(Node));
 
+        /// <summary>A deep copy of the element as it is (marks and references kept).</summary>
+        public CAEXWrapper Copy(bool bIgnoreMarkedChanges, bool bAvoidChangeMarks, bool bAvoidURIResolvingOnCopy) => Copy();
+
+        /// <summary>
+        /// A deep copy with new IDs; without sub classes it leaves out the children of the element's
+        /// own tag; renamed, it gets a name that no sibling has; added, it is placed after the element.
+        /// </summary>
+        public CAEXWrapper Copy(bool add = false, bool rename = false, bool includeSubClasses = true, bool assignNewIDs = true)
+        {
+            var copy = new XElement(Node);
+            if (!includeSubClasses)
+                copy.Elements(Node.Name).Remove();
+            if (assignNewIDs)
+                foreach (var id in copy.DescendantsAndSelf().Attributes("ID"))
+                    id.Value = Guid.NewGuid().ToString();
+            var name = (string)copy.Attribute("Name");
+            if (rename && name != null && Node.Parent != null)
+            {
+                var used = new HashSet<string>(Node.Parent.Elements(Node.Name).Select(e => (string)e.Attribute("Name")));
+                var i = 1;
+                while (used.Contains($"{name}_{i}"))
+                    i++;
+                copy.SetAttributeValue("Name", $"{name}_{i}");
+            }
+            if (add)
+                Node.AddAfterSelf(copy);
+            return CAEXFactory.Wrap(copy);
+        }
+
+        /// <summary>
+        /// Inserts the element (moved, or a copy) as a child, after the children of its tag; returns
+        /// the inserted element.
+        /// </summary>
+        public CAEXWrapper Insert(CAEXWrapper child, bool asCopy = false)
+        {
+            var element = asCopy ? new XElement(child.Node) : child.Node;
+            element.Remove();
+            var last = Node.Elements(element.Name).LastOrDefault();
+            if (last != null)
+                last.AddAfterSelf(element);
+            else
+                Node.Add(element);
+            return CAEXFactory.Wrap(element);
+        }
+
         protected string Attr(string name) => (string)Node.Attribute(name);
 
         protected void SetAttr(string name, string value) => Node.SetAttributeValue(name, value);
@@ -113,11 +158,13 @@ namespace Aml.Engine.CAEX
             return (T)CAEXFactory.Wrap(e);
         }
 
-        /// <summary>Appends the given element (a new or a detached one).</summary>
-        public void Insert(T element)
+        /// <summary>Appends the element (moved, or a copy); returns the appended element.</summary>
+        public T Insert(T element, bool asCopy = false)
         {
-            element.Node.Remove();
-            Place(element.Node);
+            var node = asCopy ? new XElement(element.Node) : element.Node;
+            node.Remove();
+            Place(node);
+            return (T)CAEXFactory.Wrap(node);
         }
 
         /// <summary>Removes the given element.</summary>
