@@ -348,9 +348,9 @@ namespace Aml.Engine.CAEX
             var roles = e.Elements(e.Name.Namespace + "RoleRequirements").Concat(e.Elements(e.Name.Namespace + "SupportedRoleClass"))
                 .Select(r => (string)r.Attribute("RefBaseRoleClassPath") ?? (string)r.Attribute("RefRoleClassPath") ?? "").ToList();
             if (roles.Any(r => r.EndsWith("/Facet")))
-                return new AMLFacet(e);
+                return new AmlObjects.AMLFacet(e);
             if (roles.Any(r => r.EndsWith("/Group")))
-                return new AMLGroup(e);
+                return new AmlObjects.AMLGroup(e);
             return new InternalElementType(e);
         }
 
@@ -359,21 +359,12 @@ namespace Aml.Engine.CAEX
         public CAEXSequence<RoleRequirementsType> RoleRequirements => Sequence<RoleRequirementsType>("RoleRequirements");
         public MappingType MappingObject => (MappingType)CAEXFactory.Wrap(Node.Element(Node.Name.Namespace + "MappingObject"));
 
+        /// <summary>The ID of the master when the element is a mirror.</summary>
+        public string MasterID => IsMirror ? RefBaseSystemUnitPath : null;
+
         /// <summary>A mirror names its master's ID as RefBaseSystemUnitPath.</summary>
         public bool IsMirror => Guid.TryParse(RefBaseSystemUnitPath, out _);
         public CAEXObject Master => IsMirror ? Document?.FindByID(RefBaseSystemUnitPath) : null;
-    }
-
-    /// <summary>An internal element that plays the Group role.</summary>
-    public class AMLGroup : InternalElementType
-    {
-        public AMLGroup(XElement node) : base(node) { }
-    }
-
-    /// <summary>An internal element that plays the Facet role.</summary>
-    public class AMLFacet : InternalElementType
-    {
-        public AMLFacet(XElement node) : base(node) { }
     }
 
     /// <summary>A link between two interfaces, named "element-ID:interface-name".</summary>

@@ -47,6 +47,18 @@ namespace Aml.Engine.CAEX
         /// <summary>Removes the element from its parent.</summary>
         public virtual void Remove() => Node.Remove();
 
+        /// <summary>Removes the element; with the references, also the internal links to it or its interfaces.</summary>
+        public void Remove(bool removeReferences)
+        {
+            if (removeReferences && Node.Document != null)
+            {
+                var ids = Node.DescendantsAndSelf().Select(e => (string)e.Attribute("ID")).Where(id => id != null).ToList();
+                Node.Document.Descendants().Where(e => e.Name.LocalName == "InternalLink" &&
+                    ids.Any(id => ((string)e.Attribute("RefPartnerSideA") ?? "").StartsWith(id) || ((string)e.Attribute("RefPartnerSideB") ?? "").StartsWith(id))).Remove();
+            }
+            Node.Remove();
+        }
+
         /// <summary>A detached deep copy of the element.</summary>
         public CAEXWrapper Copy() => CAEXFactory.Wrap(new XElement(Node));
 
@@ -206,7 +218,7 @@ namespace Aml.Engine.CAEX
             ["CAEXFile"] = e => new CAEXFileType(e),
             ["InstanceHierarchy"] = e => new InstanceHierarchyType(e),
             ["InternalElement"] = e => InternalElementType.Make(e),
-            ["ExternalInterface"] = e => new ExternalInterfaceType(e),
+            ["ExternalInterface"] = e => ((string)e.Attribute("RefBaseClassPath") ?? "").EndsWith("/Port") ? new AmlObjects.AMLPort(e) : new ExternalInterfaceType(e),
             ["Attribute"] = e => e.Attribute("RefURI") != null ? new RefURIAttributeType(e) : new AttributeType(e),
             ["InternalLink"] = e => new InternalLinkType(e),
             ["RoleRequirements"] = e => new RoleRequirementsType(e),
