@@ -1,4 +1,3 @@
-using IFN;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -17,22 +17,20 @@ namespace DataExplorer.DAL
     /// <summary>nh dng ngy gi</summary>
     internal static string GetFormatString(this ResultDateTimeFormat format)
     {
-      // Here lowercase mm means minutes and MM months in .NET format strings, and hh is a 12-hour
-      // clock, so these patterns yield the listed text as written.
       switch (format)
       {
         case ResultDateTimeFormat.Iso:
-          return "yyyy-mm-dd hh:mm:ss";
+          return "yyyy-MM-dd HH:mm:ss";
         case ResultDateTimeFormat.ShortIso:
-          return "yy-MM-dd hh:mm:ss";
+          return "yy-MM-dd HH:mm:ss";
         case ResultDateTimeFormat.MonthSlash:
-          return "mm/dd hh:mm:ss";
+          return "MM/dd HH:mm:ss";
         case ResultDateTimeFormat.DaySlash:
-          return "dd/mm hh:mm:ss";
+          return "dd/MM HH:mm:ss";
         case ResultDateTimeFormat.DayPoint:
-          return "mm.dd hh:mm:ss";
+          return "MM.dd HH:mm:ss";
         case ResultDateTimeFormat.TimeOnly:
-          return "hh:mm:ss";
+          return "HH:mm:ss";
         default:
           // Any enum value without a case here throws instead of formatting.
           throw new ArgumentOutOfRangeException("resultDateTimeFormat", format, null);

@@ -1,0 +1,13 @@
+using System;
+
+namespace TordeZo
+{
+	public static class DateTimeCalculations
+	{
+		/// <summary>A span's length in seconds, from its ticks.</summary>
+		public static double FromTicks(TimeSpan span)
+		{
+			return span.Ticks / (double)TimeSpan.TicksPerSecond;
+		}
+	}
+}
