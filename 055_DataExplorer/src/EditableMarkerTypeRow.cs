@@ -83,7 +83,7 @@ namespace DataExplorer
         /// Computed on every read and never stored, so it always reflects the current Description
         /// and Exclude.
         /// </summary>
-        public string ExtendedDescription => MarkerTypeRow.FormatExtendedDescription(Description, Exclude);
+        public string ExtendedDescription => MarkerTypeRow.ExtendDescription(Description, Exclude);
 
         public MarkerTypeRow ToMarkerTypeRow()
         {

@@ -185,7 +185,7 @@ namespace DataExplorer
 
                     }
                 }
-                var connectionString = string.Format(Const.SQLITEConnectionString, item.FileSystemInfo.FullName);
+                var connectionString = string.Format(Const.SQLITE_STRING, item.FileSystemInfo.FullName);
 
                 item.SetXldbInfo(DataExplorer.DAL.Xldb.GetXldbInfo(connectionString));
             }

@@ -604,7 +604,7 @@ public class MainViewDataContext : ObservableModel
 		RtaParents = _midsList.Parents.Where(RtaStatsMatchesShowOneOctave).ToList();
 		if (RtaParents.Count > 0)
 		{
-			RecordedRtaWeighting = Const.RtaWeighting(RtaParents[0].NamePrefix[1]);
+			RecordedRtaWeighting = Const.ToIndex(RtaParents[0].NamePrefix[1]);
 			OnPropertyChanged("RecordedRtaWeighting");
 			RtaPrefixList = RtaParents.Select((MidRow x) => x.NamePrefix).Distinct().ToList();
 			OnPropertyChanged("RtaPrefixList");
@@ -649,7 +649,7 @@ public class MainViewDataContext : ObservableModel
 		EndDate = ToRange;
 		Duration = ToRange.Subtract(FromRange);
 		ResultDateTimeFormat = _dbManager.Header.ResultDateTimeFormat;
-		ResultsDateTimeValueConverter.Format = DateTimeFormatHelper.GetFormat(ResultDateTimeFormat);
+		ResultsDateTimeValueConverter.Format = ResultDateTimeFormat.GetFormatString();
 		CalculateStartWidth();
 		CalculateDurationWidth();
 		Count = _dbManager.GetTableInfo(DataExplorer.DAL.Resolution.Raw).Count;
@@ -1522,10 +1522,10 @@ public class MainViewDataContext : ObservableModel
 		foreach (MidsValuesOnDbRow item in MidsValuesOnDb)
 		{
 			MidRow midRow = resultEnabledMids.First((MidRow x) => x.Dt && x.CanBeRecalculated && x.Name.StartsWith(item.Name));
-			if (!item.IsValidOnDb(midRow, RtaWeighting))
+			if (!item.IsSame(midRow, RtaWeighting))
 			{
 				list.Add(midRow);
-				item.ResetIsValidOnDbArray();
+				item.MarkAsImported();
 				midRow.UpdateFormulaItems(_midsList);
 				// One SQL parameter is added per mid that needs rewriting, in the same order as
 				// the values later added to list3. The UPDATE statements rely on that order.
@@ -1668,7 +1668,7 @@ public class MainViewDataContext : ObservableModel
 		}
 		foreach (MidRow item6 in list)
 		{
-			MidsValuesOnDb.First((MidsValuesOnDbRow x) => item6.Name.StartsWith(x.Name)).UpdateIsValidOnDb(item6, RtaWeighting);
+			MidsValuesOnDb.First((MidsValuesOnDbRow x) => item6.Name.StartsWith(x.Name)).Update(item6, RtaWeighting);
 		}
 		_dbManager.UpdateMidsValuesOnDb(MidsValuesOnDb);
 		RefreshMarkerSummaryAndDataChart(redrawMarkers: true, MarkerTypes);
@@ -1707,7 +1707,7 @@ public class MainViewDataContext : ObservableModel
 			foreach (MidRow item in mids.Where((MidRow x) => x.Name.StartsWith(item2.Name)))
 			{
 				item.MustBeRecalculated = false;
-				if ((item.Visible || item.Result || item.Order == StatsMid.Order || (AutomaticMarkersOptions.SelectedMethod == 0 && item.Order == AutomaticMarkersOptions.LevelMidOrder)) && (item.Type != MidType.RTA || ShowOneOctave == item.OneOctave) && !item2.IsValidOnDb(item, RtaWeighting))
+				if ((item.Visible || item.Result || item.Order == StatsMid.Order || (AutomaticMarkersOptions.SelectedMethod == 0 && item.Order == AutomaticMarkersOptions.LevelMidOrder)) && (item.Type != MidType.RTA || ShowOneOctave == item.OneOctave) && !item2.IsSame(item, RtaWeighting))
 				{
 					item.MustBeRecalculated = true;
 					result = false;
@@ -1725,7 +1725,7 @@ public class MainViewDataContext : ObservableModel
 	{
 		foreach (MidsValuesOnDbRow item in MidsValuesOnDb.Where((MidsValuesOnDbRow x) => x.IsGliding()))
 		{
-			item.ResetIsValidOnDbArray();
+			item.MarkAsImported();
 		}
 		_dbManager.UpdateMidsValuesOnDb(MidsValuesOnDb);
 		ValidMidsValuesOnDb = AreMidsValuesOnDbValid(_midsList.All);
@@ -1805,7 +1805,7 @@ public class MainViewDataContext : ObservableModel
 		}
 		if (mid.RtaNotMath && RecordedRtaWeighting != RtaWeighting)
 		{
-			num += Const.EquivalentLevelOffset(RecordedRtaWeighting, RtaWeighting, mid.Frequency);
+			num += Const.FrequencyDifference(RecordedRtaWeighting, RtaWeighting, mid.Frequency);
 		}
 		return num;
 	}
@@ -2928,7 +2928,7 @@ public class MainViewDataContext : ObservableModel
 		default:
 			// Other methods run on a mid made up from the method name, with no offsets, exclusions
 			// or audits.
-			mid = new MidRow("#" + ImpulseMethodHelper.GetName(method), ImpulseMethodHelper.GetName(method), false, 0, false, 0, false, false, false);
+			mid = new MidRow("#" + method.GetDescription(), method.GetDescription(), false, 0, false, 0, false, false, false);
 			return _processor.GenerateLevelMarkers(mid, (float)threshold, 0.0, (float)threshold, 0.0, 0.0, 0.0, 0, 0, progress, token, null, null, Audit.None, null);
 		}
 	}
@@ -3213,9 +3213,9 @@ public class MainViewDataContext : ObservableModel
 			Dictionary<int, MarkerTypeRow> markerTypes = new Dictionary<int, MarkerTypeRow>(MarkerTypesById);
 			if (CalculatedStatsAuditInterval != Audit.None)
 			{
-				markerTypes[1001] = MarkerTypeRow.ForAudit(CalculatedStatsAuditInterval);
+				markerTypes[1001] = MarkerTypeRow.CreateNoOneAsking(CalculatedStatsAuditInterval);
 			}
-			Dictionary<DateTime, MarkerTypeRow> fileMarkerTypes = _dbManager.GetFileMarkers().ToDictionary((MarkerRow fm) => fm.StartDate, (MarkerRow fm) => MarkerTypeRow.ForFileMarker(fm.Notes));
+			Dictionary<DateTime, MarkerTypeRow> fileMarkerTypes = _dbManager.GetFileMarkers().ToDictionary((MarkerRow fm) => fm.StartDate, (MarkerRow fm) => MarkerTypeRow.CreateFreeText(fm.Notes));
 			Dictionary<int, Dictionary<int, Dictionary<DateTime, StatisticalDistribution>>> stats = new Dictionary<int, Dictionary<int, Dictionary<DateTime, StatisticalDistribution>>>();
 			IDataReader dataReader = _dbManager.GetStatsReader();
 			while (dataReader.Read())
@@ -3712,7 +3712,7 @@ public class MainViewDataContext : ObservableModel
 			OnPropertyChanged("AuditInterval");
 			foreach (MidRow mid in _midsList.All)
 			{
-				mid.AuditIntervalString = AuditHelper.ToDisplayString(_auditInterval);
+				mid.AuditIntervalString = Extensions.AuditExtensions.ToSuffix(_auditInterval);
 			}
 		}
 	}
@@ -3777,9 +3777,9 @@ public class MainViewDataContext : ObservableModel
 		OnPropertyChanged("RtaStatsCalculationRequired");
 		foreach (MidRow mid in _midsList.All)
 		{
-			mid.AuditIntervalString = AuditHelper.ToDisplayString(_auditInterval);
+			mid.AuditIntervalString = Extensions.AuditExtensions.ToSuffix(_auditInterval);
 		}
-		MarkerTypeRow auditType = MarkerTypeRow.ForAudit(AuditInterval);
+		MarkerTypeRow auditType = MarkerTypeRow.CreateNoOneAsking(AuditInterval);
 		IList<MarkerRow> auditIntervals = _dbManager.GetAuditIntervals();
 		if (auditIntervals.Count > 0)
 		{
@@ -3852,7 +3852,7 @@ public class MainViewDataContext : ObservableModel
 		FileMarkers = _dbManager.GetFileMarkers();
 		foreach (MarkerRow fileMarker in FileMarkers)
 		{
-			fileMarker.Type = MarkerTypeRow.ForFileMarker(fileMarker.Notes);
+			fileMarker.Type = MarkerTypeRow.CreateFreeText(fileMarker.Notes);
 			AddCalculatedValues(fileMarker.Values, fileMarker.Duration, 1002, fileMarker.StartDate);
 		}
 		OnPropertyChanged("FileMarkers");
@@ -3862,7 +3862,7 @@ public class MainViewDataContext : ObservableModel
 	{
 		foreach (MarkerRow fileMarker in FileMarkers)
 		{
-			ProcessedData processedData = _processor.Calculate(Markers, fileMarker.StartDate, fileMarker.EndDate, MarkerTypeRow.ForFileMarker(fileMarker.Notes), false);
+			ProcessedData processedData = _processor.Calculate(Markers, fileMarker.StartDate, fileMarker.EndDate, MarkerTypeRow.CreateFreeText(fileMarker.Notes), false);
 			TimeSpan duration = processedData.GetDuration();
 			List<float?> values = processedData.GetResultValues();
 			_dbManager.UpdateFileMarker(fileMarker.StartDate, duration, values);

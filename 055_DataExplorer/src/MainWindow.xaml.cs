@@ -103,7 +103,7 @@ namespace DataExplorer
             loadingWindow.Owner = this;
             loadingWindow.Show();
 
-            string concatFilename = string.Format(Const.ConnectionString, e.FileName.FullName);
+            string concatFilename = string.Format(Const.SQLITE_STRING, e.FileName.FullName);
 
             // Runs on the UI thread through the dispatcher, not on a worker thread, so it may
             // touch controls directly.

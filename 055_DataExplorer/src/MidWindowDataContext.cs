@@ -100,7 +100,7 @@ namespace DataExplorer
             // Each row gets the RTA weighting and a change handler. T_PropertyChanged keeps the
             // tri-state "All..." properties and the Valid*OnDb flags current as rows change.
             var mids = new ObservableCollection<MidRow>(
-                MainViewDataContext.MidsList.All.Select(x => x.sof()).ToList());
+                MainViewDataContext.MidsList.All.Select(x => x.Clone()).ToList());
             foreach(var t in mids)
             {
                 t.SetWeighting(MainViewDataContext.RtaWeighting);
@@ -1033,7 +1033,7 @@ namespace DataExplorer
                 OnPropertyChanged("AuditInterval");
                 foreach (var m in Mids)
                 {
-                    m.AuditIntervalString = AuditInterval.PrefixString();
+                    m.AuditIntervalString = Extensions.AuditExtensions.ToSuffix(AuditInterval);
                 }
             }
         }

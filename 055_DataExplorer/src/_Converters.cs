@@ -192,15 +192,14 @@ namespace DataExplorer
             if( value is SpectralLayout )
             {
                 var spectralLayout = (SpectralLayout)value;
-                // Spectrum goes to column 0, and both PowerDensity and OneThird share column 1. An
-                // enum member not listed here throws.
+                // Spectrum goes to column 0, the spectrogram with spectrum to column 1. An enum
+                // member not listed here throws.
                 switch( spectralLayout )
                 {
                     case SpectralLayout.Spectrum:
                         return 0;
 
                     case SpectralLayout.PowerDensity:
-                    case SpectralLayout.OneThird:
                         return 1;
 
                     default:

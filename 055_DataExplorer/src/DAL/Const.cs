@@ -8,7 +8,7 @@ namespace DataExplorer.DAL
     /// <summary>
     /// Collection of constants used in data explorer.
     /// </summary>
-    public static class Const
+    public static partial class Const
     {
         /// <summary>
         /// Database version required.

@@ -18,17 +18,18 @@ namespace DataExplorer.DAL
 		private readonly object _lock = new object();
 		private bool _readOnly;
 
-		public DbManager(string filename)
+		/// <param name="connectionString">Const.SQLITE_STRING with the project file.</param>
+		public DbManager(string connectionString)
 		{
 			try
 			{
-				_connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = filename, Mode = SqliteOpenMode.ReadWrite }.ToString());
+				_connection = new SqliteConnection(new SqliteConnectionStringBuilder(connectionString) { Mode = SqliteOpenMode.ReadWrite }.ToString());
 				_connection.Open();
 			}
 			catch (SqliteException)
 			{
 				// A file that cannot be written is viewed read-only.
-				_connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = filename, Mode = SqliteOpenMode.ReadOnly }.ToString());
+				_connection = new SqliteConnection(new SqliteConnectionStringBuilder(connectionString) { Mode = SqliteOpenMode.ReadOnly }.ToString());
 				_connection.Open();
 				_readOnly = true;
 			}
@@ -189,8 +190,8 @@ namespace DataExplorer.DAL
 				mid.Visible, mid.Color, mid.Result, mid.Order, mid.Father, mid.MinValue, mid.MaxValue, mid.Name);
 		}
 
-		/// <summary>The value columns of the markers table, in the order of the mids.</summary>
-		private IList<string> ValueColumns => MidsList.All.Select(m => m.Name).ToList();
+		/// <summary>The value columns of markers and totals: one per result mid, in their order.</summary>
+		private IList<string> ResultColumns => MidsList.ResultEnabledMids.Select(m => m.Name).ToList();
 
 		#endregion
 
@@ -198,7 +199,7 @@ namespace DataExplorer.DAL
 
 		private List<MarkerRow> GetMarkerRows(string table)
 		{
-			IList<string> columns = ValueColumns;
+			IList<string> columns = ResultColumns;
 			return Query("SELECT * FROM [" + table + "] ORDER BY [StartDate]", r => new MarkerRow(Int(r, "ID"), Date(r, "StartDate"), Date(r, "EndDate"),
 				new TimeSpan(Long(r, "Duration")), Int(r, "Type"), Text(r, "Notes"), columns.Select(c => NullableFloat(r[c]))));
 		}
@@ -207,7 +208,7 @@ namespace DataExplorer.DAL
 
 		public void InsertMarker(DateTime start, DateTime end, TimeSpan duration, int typeId, string notes, IList<float?> values)
 		{
-			IList<string> columns = ValueColumns;
+			IList<string> columns = ResultColumns;
 			var names = new[] { "StartDate", "EndDate", "Duration", "Type", "Notes" }.Concat(columns).ToList();
 			var parameters = new object[] { start.Ticks, end.Ticks, duration.Ticks, typeId, notes }.Concat(columns.Select((c, i) => values != null && i < values.Count ? (object)values[i] : null)).ToArray();
 			Execute("INSERT INTO [MarkersTable] (" + string.Join(", ", names.Select(n => "[" + n + "]")) + ") VALUES (" +
@@ -216,7 +217,7 @@ namespace DataExplorer.DAL
 
 		public void UpdateMarker(int id, DateTime start, DateTime end, TimeSpan duration, int typeId, string notes, IList<float?> values)
 		{
-			IList<string> columns = ValueColumns;
+			IList<string> columns = ResultColumns;
 			var names = new[] { "StartDate", "EndDate", "Duration", "Type", "Notes" }.Concat(columns).ToList();
 			var parameters = new object[] { start.Ticks, end.Ticks, duration.Ticks, typeId, notes }.Concat(columns.Select((c, i) => values != null && i < values.Count ? (object)values[i] : null)).Concat(new object[] { id }).ToArray();
 			Execute("UPDATE [MarkersTable] SET " + string.Join(", ", names.Select((n, i) => "[" + n + "]=@p" + (i + 1))) + " WHERE [ID]=@p" + parameters.Length, parameters);
@@ -318,11 +319,13 @@ namespace DataExplorer.DAL
 		#endregion
 
 		/// <summary>
-		/// Creates the tables of an empty project; the markers table gets one value column per mid.
+		/// Creates the tables of an empty project: a data table per resolution with a column per
+		/// parent (logged) mid, and markers and totals with a column per result mid.
 		/// </summary>
-		internal static void CreateSchema(SqliteConnection connection, IEnumerable<string> midNames)
+		internal static void CreateSchema(SqliteConnection connection, MidsList mids, IEnumerable<Resolution> resolutions)
 		{
-			string values = string.Concat(midNames.Select(n => ", [" + n.Replace("]", "]]") + "] REAL NULL"));
+			string values = string.Concat(mids.ResultEnabledMids.Select(m => ", [" + m.Name.Replace("]", "]]") + "] REAL NULL"));
+			string data = string.Concat(mids.Parents.Select(m => ", [" + m.Name.Replace("]", "]]") + "] REAL NULL"));
 			string sql = @"
 CREATE TABLE [HeaderTable] ([DeviceType] TEXT NOT NULL, [DeviceSN] TEXT NOT NULL, [DeviceFirmware] TEXT NOT NULL, [Interval] INTEGER NOT NULL, [HasSpectral] INTEGER NOT NULL,
  [SpectralLayout] INTEGER NOT NULL DEFAULT 0, [ShowAudio] INTEGER NOT NULL DEFAULT 0, [k1] REAL NOT NULL DEFAULT 0, [k2] REAL NOT NULL DEFAULT 0, [k3] REAL NOT NULL DEFAULT 0,
@@ -343,7 +346,26 @@ CREATE TABLE [DenOptionsTable] ([SplitNight] INTEGER NOT NULL);
 CREATE TABLE [RatingPeriodsTable] ([Name] TEXT NOT NULL, [FromDay] INTEGER NOT NULL, [ToDay] INTEGER NOT NULL, [FromTime] INTEGER NOT NULL, [Duration] INTEGER NOT NULL, [Subperiod] INTEGER NOT NULL);
 CREATE TABLE [RatingPenaltiesTable] ([MarkerTypeId] INTEGER NOT NULL, [Penalty] REAL NOT NULL);
 CREATE TABLE [RatingOptionsTable] ([ImpulsePenalty] INTEGER NOT NULL, [MarkersFeature] INTEGER NULL);
-CREATE TABLE [AuditOptionsTable] ([AuditInterval] INTEGER NOT NULL);";
+CREATE TABLE [AuditOptionsTable] ([AuditInterval] INTEGER NOT NULL);
+CREATE TABLE [FileMarkersTable] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [StartDate] INTEGER NOT NULL, [EndDate] INTEGER NOT NULL, [Duration] INTEGER NOT NULL,
+ [Type] INTEGER NOT NULL, [Notes] TEXT NULL" + values + @");
+CREATE TABLE [AuditIntervalsTable] ([StartDate] INTEGER NOT NULL PRIMARY KEY, [IntervalDuration] INTEGER NOT NULL, [Duration] INTEGER NOT NULL" + values + @");
+CREATE TABLE [MarkerTypeTotalsTable] ([ID] INTEGER NOT NULL PRIMARY KEY, [Duration] INTEGER NOT NULL, [IsExpanded] INTEGER NOT NULL" + values + @");
+CREATE TABLE [RtaMathOnDbTable] ([Name] TEXT NOT NULL PRIMARY KEY, [RtaWeighting] INTEGER NULL, [FromFrequency] REAL NULL, [ToFrequency] REAL NULL);
+CREATE TABLE [StatsTable] ([MidOrder] INTEGER NOT NULL, [Auto] INTEGER NULL, [XManualMin] REAL NULL, [XManualMax] REAL NULL, [YManualMax] REAL NULL, [SingleMarker] INTEGER NULL,
+ [ShowStatsInChart] INTEGER NULL, [ShowStatsInResult] INTEGER NULL, [ShowRtaStatsInResult] INTEGER NULL, [FromFrequency] REAL NULL, [ToFrequency] REAL NULL);
+CREATE TABLE [StatsLnTable] ([Value] REAL NOT NULL PRIMARY KEY);
+CREATE TABLE [CalculatedStatsTable] ([AuditInterval] INTEGER NOT NULL, [SingleMarker] INTEGER NULL);
+CREATE TABLE [StatisticalDistributionsTable] ([MidOrder] INTEGER NOT NULL, [MarkerTypeID] INTEGER NOT NULL, [StartDate] INTEGER NULL, [Value] REAL NOT NULL, [Counter] INTEGER NOT NULL);
+CREATE TABLE [AudioTable] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [StartDate] INTEGER NOT NULL, [EndDate] INTEGER NOT NULL, [Channels] INTEGER NOT NULL, [SampleRate] INTEGER NOT NULL,
+ [BitRate] INTEGER NOT NULL, [BlockAlign] INTEGER NOT NULL, [AverageBytesPerSecond] INTEGER NOT NULL, [WaveFormat] INTEGER NOT NULL, [FullScalePeakLevel] TEXT NULL,
+ [Originator] TEXT NULL, [Version] INTEGER NOT NULL, [CodingHistory] TEXT NULL, [DataPosition] INTEGER NOT NULL);
+CREATE TABLE [PropertiesTable] ([ReportTitleVisible] INTEGER NOT NULL, [ReportTitle] TEXT NOT NULL, [StartEndDateVisible] INTEGER NOT NULL, [ReportFirstPageCommentVisible] INTEGER NOT NULL,
+ [ReportFirstPageComment] TEXT NULL, [ConfigurationVisible] INTEGER NOT NULL, [ReportBodyCommentVisible] INTEGER NOT NULL, [ReportBodyComment] TEXT NULL, [ReportResultsVisible] INTEGER NOT NULL,
+ [ReportLastPageCommentVisible] INTEGER NOT NULL, [ReportLastPageComment] TEXT NULL, [LogoVisible] INTEGER NOT NULL, [Logo] BLOB NULL, [SignatureVisible] INTEGER NOT NULL,
+ [Signature] BLOB NULL, [ReportImageVisible] INTEGER NOT NULL, [ReportImage] BLOB NULL);
+CREATE TABLE [AutomaticMarkersTable] ([Name] TEXT NOT NULL PRIMARY KEY, [Value] TEXT NULL);" +
+				string.Concat(resolutions.Select(r => "\nCREATE TABLE [" + TimeHelper.TableName(r) + "] ([DateTime] INTEGER NOT NULL PRIMARY KEY" + data + ");"));
 			using (SqliteCommand command = connection.CreateCommand())
 			{
 				command.CommandText = sql;

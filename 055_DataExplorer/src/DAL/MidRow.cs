@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace DataExplorer.DAL
 {
-    public class MidRow : ObservableModel
+    public partial class MidRow : ObservableModel
     {
         private string name;
         private string namePrefix;
@@ -80,7 +80,7 @@ namespace DataExplorer.DAL
         public void SetWeighting(int wmode)
         {
             if (Type != MidType.RTA) return;
-            var c = Const.schp(wmode);
+            var c = Const.ToChar(wmode);
             // Only the second character of the prefix and suffix is replaced by the weighting
             // letter; both strings must be at least two characters long, or Substring(2) throws.
             NamePrefix = NamePrefix[0] + c.ToString() + NamePrefix.Substring(2);
@@ -693,7 +693,7 @@ namespace DataExplorer.DAL
             Dt = Name.EndsWith("_dt");
             Math = Name.StartsWith("#");
             Stat = Name.StartsWith("%");
-            Impulse = Const.Impulse.Contains(Name);
+            Impulse = Const.ElaborationMathChannel.Contains(Name);
             Hidden = Const.Hidden.Contains(Name) || (Name.Contains("_sin")) || (Name.Contains("_cos"));
             Father = queryParam2;
             Func = GetFunc(Name);
@@ -771,7 +771,7 @@ namespace DataExplorer.DAL
 
             // These checks rely on Hidden, Dt and Type set above, so the classification has to run
             // first.
-            VisibleEnabled = !Const.HLME.Contains(Name);
+            VisibleEnabled = !Const.Hidden.Contains(Name);
             Visible = visible && !Hidden;
 
             Color = color;

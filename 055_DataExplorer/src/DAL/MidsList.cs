@@ -340,7 +340,7 @@ namespace DataExplorer.DAL
                                 //freq mids, but not current rta mids
                                 if (mid.Visible) rtn.Add(mid);
                             }
-                            else if (!showOverviewMid && mid.Dt && mid.RtaNotMath && mvdc.SpectralLayout == DataAccess.SpectralLayoutEnum.Spectrum)
+                            else if (!showOverviewMid && mid.Dt && mid.RtaNotMath && mvdc.SpectralLayout == SpectralLayout.Spectrum)
                             {
                                 //also add parents for column chart even if they aren't visible
                                 rtn.Add(mid);
@@ -367,12 +367,12 @@ namespace DataExplorer.DAL
         /// </summary>
         public List<MidRow> RtaStatsSubset(bool oneOctave, double f1, double f2)
         {
-            return Parents.Where(mid => mid.RtaNotMath && oneOctave == mid.OneOctave && mid.Roc() == PROCESS_FUNCTION.Eq && mid.Frequency >= Math.Min(f1, f2) && mid.Frequency <= Math.Max(f1, f2)).ToList();
+            return Parents.Where(mid => mid.RtaNotMath && oneOctave == mid.OneOctave && mid.Func == MidCalculation.FunctionType.Eq && mid.Frequency >= Math.Min(f1, f2) && mid.Frequency <= Math.Max(f1, f2)).ToList();
         }
 
         public List<double> Frequencies(bool showOneOctave)
         {
-            return Parents.Where(mid => mid.RtaNotMath && showOneOctave == mid.OneOctave && mid.Roc() == PROCESS_FUNCTION.Eq).Select(x => x.Frequency).ToList();
+            return Parents.Where(mid => mid.RtaNotMath && showOneOctave == mid.OneOctave && mid.Func == MidCalculation.FunctionType.Eq).Select(x => x.Frequency).ToList();
         }
 
     }

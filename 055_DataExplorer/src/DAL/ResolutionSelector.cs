@@ -9,12 +9,12 @@ namespace DataExplorer.DAL
   /// Picks table resolutions for a data source whose raw logging period is given, so chart queries
   /// stay within a point budget.
   /// </summary>
-  internal class ResolutionSelector
+  internal partial class ResolutionTable
   {
     private readonly List<global::DataExplorer.DAL.Resolution> availableResolutions;   // SelectAvailableResolutions
     private readonly TimeSpan rawResolution; // RawResolution
 
-    internal ResolutionSelector(TimeSpan rawResolution) { this.rawResolution = rawResolution; availableResolutions = ResolutionMath.SelectAvailableResolutions(this.rawResolution); }
+    internal ResolutionTable(TimeSpan rawResolution) { this.rawResolution = rawResolution; availableResolutions = ResolutionMath.SelectAvailableResolutions(this.rawResolution); }
 
     internal List<global::DataExplorer.DAL.Resolution> GetAvailableResolutions() => new List<global::DataExplorer.DAL.Resolution>(availableResolutions);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DataExplorer;
 using DataExplorer.DAL;
-using pZ.ObservableObjects;
 
 namespace DataExplorer.Markers
 {
@@ -97,7 +96,7 @@ namespace DataExplorer.Markers
                     // Bands are limited to Dt, non-math RTA rows whose octave kind matches
                     // ShowOneOctave. The second filter also drops rows whose RtaType is Math.
                     Bands = MainViewDataContext.MidsList.All.Where(x => x.Dt && x.RtaNotMath && MainViewDataContext.ShowOneOctave == x.OneOctave).ToList();
-                    Bands = Bands.Where(x => x.RtaType != RtaType.Math).ToList();
+                    Bands = Bands.Where(x => !x.Math).ToList();
                     OnPropertyChanged(nameof(Bands));
 
                     // The stored band can be of the other octave kind. In that case it is mapped
@@ -141,7 +140,7 @@ namespace DataExplorer.Markers
             {
                 // A method is offered only when its description has exactly two names separated by
                 // '-' and both names exist as rows.
-                var ss = UtilsFrequency.GetDescription(method).Split('-');
+                var ss = method.GetDescription().Split('-');
                 if (ss.Length == 2)
                 {
                     if (MainViewDataContext.MidsList.All.Any(x => x.Name == ss[0])

@@ -1,5 +1,3 @@
-using AudioVideoCore.Extensions;
-using AudioVideoCore.Models;
 using DataExplorer.DAL;
 using DataExplorer.Properties;
 using System;
@@ -281,7 +279,7 @@ namespace DataExplorer.Markers
         private double toValue;
         private string sourceProjectName;
         private string workingDirectory;
-        private DAL.MainViewDataContext mainViewDataContext;
+        private MainViewDataContext mainViewDataContext;
 
         public string Name
         {
@@ -348,6 +346,8 @@ namespace DataExplorer.Markers
             get { return toValue; }
             set { toValue = value; this.OnPropertyChanged(nameof(ToValue)); }
         }
+
+        public string Error => null;
 
         public string this[string columnName]
         {

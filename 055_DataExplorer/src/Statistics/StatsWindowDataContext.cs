@@ -1,19 +1,9 @@
-using Accessibility;
-using AmbientShared;
-using CSCore.CoreAudioAPI;
 using DataExplorer.DAL;
-using DataExplorer.Settings;
-using Infragistics.Controls.Grids;
 using Infragistics.Documents.Excel;
-using Infragistics.Documents.Word;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.Events;
-using LightningChart.Types;
 using Microsoft.Win32;
 using TordeZo;
-using ParallelProgress;
-using SQLiteTools;
-using Syroot.Windows.IO;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
@@ -22,9 +12,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using WPFShared.CustomExceptions;
-using WPFShared.RestorableWindow;
-using static TordeZo.Sequences.ChirpGenerator;
 
 
 namespace DataExplorer.Statistics

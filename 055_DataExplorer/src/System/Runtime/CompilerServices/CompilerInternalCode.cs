@@ -118,7 +118,10 @@ namespace DataExplorer
         SpectrogramAndSpectrum,
 
         [ResourceName("Text_Spectrum")]
-        Spectrum
+        Spectrum,
+
+        Hidden = None,
+        PowerDensity = SpectrogramAndSpectrum
     }
 
     public enum NoisePauseState
@@ -242,6 +245,8 @@ namespace DataExplorer.DAL
         [ResourceName("Text_FromLogFile")]
         None = 0,
 
+        Default = None,
+
         [Description("1\"")]
         OneSec = 1,
 
@@ -326,7 +331,10 @@ namespace DataExplorer.DAL
         Night,
         Lden,
         Ldn,
-        Ld
+        Ld,
+        FullDay,
+        FullSplittedEveningDay,
+        FullSplittedNightDay
     }
 
     public enum ImpulsePenalty
@@ -444,6 +452,10 @@ namespace DataExplorer.DAL
         BB = 0,
 
         RTA = 1,
+
+        Time = 2,
+
+        LOG = BB,
     }
 
     public interface IDexErrorInfo
