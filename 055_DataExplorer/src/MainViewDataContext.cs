@@ -10,7 +10,7 @@ using DataExplorer.DAL;
 
 namespace DataExplorer;
 
-public class MainViewDataContext : ObservableModel
+public partial class MainViewDataContext : ObservableModel
 {
 	private DbManager _dbManager;
 

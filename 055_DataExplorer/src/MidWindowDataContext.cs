@@ -109,9 +109,9 @@ namespace DataExplorer
             Mids = mids;
             // Computed once here so the flags are right before any row changes. They are
             // recomputed on later edits and after a recalculation.
-            ValidRtaMathOnDb = MainViewDataContext.AsJ(
+            ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                 Mids.Where(x => x.RtaMathOnDb).ToList());
-            ValidGlidingOnDb = MainViewDataContext.AsJ(
+            ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                 Mids.Where(x => x.IsGliding).ToList());
 
             AvailableAuditInterval = MainViewDataContext.AvailableAuditInterval.Select(x => new TextProvider<Audit>(x, EnumTextProvider.GetDescription(x))).ToList();
@@ -565,9 +565,9 @@ namespace DataExplorer
                 OnPropertyChanged("AllStatsChartVisible");
                 OnPropertyChanged("AllNlChartVisible");
 
-                ValidRtaMathOnDb = MainViewDataContext.AsJ(
+                ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x => x.RtaMathOnDb).ToList());
-                ValidGlidingOnDb = MainViewDataContext.AsJ(
+                ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x => x.IsGliding).ToList());
             }
 
@@ -580,17 +580,17 @@ namespace DataExplorer
                 OnPropertyChanged("AllStatsResultVisible");
                 OnPropertyChanged("AllNlResultVisible");
 
-                ValidRtaMathOnDb = MainViewDataContext.AsJ(
+                ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x => x.RtaMathOnDb).ToList());
-                ValidGlidingOnDb = MainViewDataContext.AsJ(
+                ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x => x.IsGliding).ToList());
             }
             if (e.PropertyName == "FromFrequency" || e.PropertyName == "ToFrequency" ||
                 e.PropertyName == "GlidingInterval")
             { 
-                ValidRtaMathOnDb = MainViewDataContext.AsJ(
+                ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x=> x.RtaMathOnDb).ToList());
-                ValidGlidingOnDb = MainViewDataContext.AsJ(
+                ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                     Mids.Where(x=> x.IsGliding).ToList());
             }
         }
@@ -1078,9 +1078,9 @@ namespace DataExplorer
         {
             Calculating = true;
             MainViewDataContext.RecalculateMidsValuesOnDb(Mids, progress, cancellationToken);
-            ValidRtaMathOnDb = MainViewDataContext.AsJ(
+            ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                 Mids.Where(x => x.RtaMathOnDb).ToList());
-            ValidGlidingOnDb = MainViewDataContext.AsJ(
+            ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
                 Mids.Where(x => x.IsGliding).ToList());
             Calculating = false;
         }

@@ -25,7 +25,7 @@ public static class ZipFileWithProgress
                 // Appending a separator makes the prefix check below match whole folder names
                 // only, so a root of "data" cannot accept a path under "data2".
                 string destinationRoot = Path.GetFullPath(Path.Combine(destinationDirectoryName, "."));
-                if (!Path.EndsInDirectorySeparator(destinationRoot))
+                if (!destinationRoot.EndsWith(Path.DirectorySeparatorChar.ToString()) && !destinationRoot.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
                 {
                     destinationRoot += Path.DirectorySeparatorChar;
                 }
@@ -53,11 +53,11 @@ public static class ZipFileWithProgress
                     // so there is nothing to copy.
                     if (entry.Name == string.Empty) continue;
 
-                    await using (Stream archiveStream = entry.Open(), fileStream = File.Create(fileDestinationPath), p1_1 = new ProgressStreamReport(fileStream, p2))
+                    using (Stream archiveStream = entry.Open(), fileStream = File.Create(fileDestinationPath), p1_1 = new IO.ProgressStream(fileStream, p2))
                     {
                         try
                         {
-                            await archiveStream.CopyToAsync(p1_1, tokenSource.Token);
+                            await archiveStream.CopyToAsync(p1_1, 81920, tokenSource.Token);
                             File.SetLastWriteTime(fileDestinationPath, entry.LastWriteTime.LocalDateTime);
                         }
                         catch (TaskCanceledException)
@@ -92,16 +92,16 @@ public static class ZipFileWithProgress
 
                     // Strips the source path and one separator: "C:\data" with "C:\data\a\b.txt"
                     // gives "a\b.txt".
-                    string fileName = file.FullName[(sourceDirectoryName.Length + 1)..];
+                    string fileName = file.FullName.Substring(sourceDirectoryName.Length + 1);
 
                     ZipArchiveEntry entry = archive.CreateEntry(fileName);
                     entry.LastWriteTime = file.LastWriteTime;
 
-                    await using (Stream fileStream = File.OpenRead(file.FullName), entryStream = entry.Open(), p1_1 = new ProgressStreamReport(fileStream, p2))
+                    using (Stream fileStream = File.OpenRead(file.FullName), entryStream = entry.Open(), p1_1 = new IO.ProgressStream(fileStream, p2))
                     {
                         try
                         {
-                            await p1_1.CopyToAsync(entryStream, tokenSource.Token);
+                            await p1_1.CopyToAsync(entryStream, 81920, tokenSource.Token);
                         }
                         catch (TaskCanceledException)
                         {

@@ -5,6 +5,9 @@ using DataExplorer.Properties;
 
 namespace DataExplorer
 {
+    // TordeZo holds a namespace named Resources; inside this namespace the name means the texts.
+    using Resources = DataExplorer.Properties.Resources;
+
     public sealed class DoubleValidationRule : ValidationRule
     {
         public override ValidationResult Validate( object value, CultureInfo cultureInfo )

@@ -10,6 +10,9 @@ using DataExplorer.Properties;
 
 namespace DataExplorer.DAL
 {
+    // TordeZo holds a namespace named Resources; inside this namespace the name means the texts.
+    using Resources = DataExplorer.Properties.Resources;
+
     /// <summary>
     /// Writes logged rows to CSV at a chosen export interval. Finer log rows are merged into one
     /// row per interval, and each marker type gets a column with the share of the interval it
@@ -35,7 +38,7 @@ namespace DataExplorer.DAL
         private readonly IProgress<int> progressEvent;
         private readonly CancellationToken cancellationToken;
         private DateTime currentExportTime;
-        private LAeqMerger markerFeatures;
+        private ProcessedData markerFeatures;
 
         internal LogToCsvExporter(StreamWriter streamWriter, IProgress<int> progressEvent, CancellationToken cancellationToken)
         {
@@ -48,7 +51,7 @@ namespace DataExplorer.DAL
             this.cancellationToken = cancellationToken;
         }
 
-        internal void Export(LogDataTable logTable, MidsList mids, DateTime minDate, DateTime maxDate,
+        internal void Export(DbManager logTable, MidsList mids, DateTime minDate, DateTime maxDate,
             TimeResolutionForExport resolution, IList<MarkerRow> markers, bool includeMarkers)
         {
             // Hidden NL channels are left out; visible ones and all other channels are kept.
@@ -60,8 +63,8 @@ namespace DataExplorer.DAL
 
             // Picks the coarsest log resolution that divides the export interval evenly, so every
             // export row covers whole log rows.
-            Resolution logResolution = findBestResolution(logTable.GetResolutionRange(), (long) resolution);
-            logInterval = logTable.GetResolutionRange().Interval(logResolution);
+            Resolution logResolution = findBestResolution(logTable.GetResolutions(), (long) resolution);
+            logInterval = logTable.GetResolutions().Interval(logResolution);
 
             this.includeMarkers = includeMarkers;
             if (this.includeMarkers)
@@ -70,7 +73,7 @@ namespace DataExplorer.DAL
                 int counter = 0;
                 // Each marker type gets a fixed column index, in ascending type id order, starting
                 // at 0.
-                foreach (MarkerRow marker in this.markers.DistinctBy(m => m.TypeId).OrderBy(m => m.TypeId))
+                foreach (MarkerRow marker in this.markers.GroupBy(m => m.TypeId).Select(g => g.First()).OrderBy(m => m.TypeId))
                     this.markerTypes[marker.TypeId] = new Tuple<int, MarkerTypeRow>(counter++, marker.Type);
                 activeMarkers = new MarkerRow[this.markerTypes.Count];
                 markerDurations = new long[this.markerTypes.Count];
@@ -115,10 +118,10 @@ namespace DataExplorer.DAL
                 // Rows are grouped by the export interval containing them. The first group starts
                 // at minDate rounded down to that interval.
                 currentExportTime = DateTimeCalculations.RoundDown(this.minDate, exportInterval);
-                markerFeatures = new LAeqMerger(this.parents);
+                markerFeatures = new ProcessedData(this.parents);
             }
 
-            IDataReader reader = logTable.GetReads(this.minDate, this.maxDate, logResolution);
+            IDataReader reader = logTable.GetDataReader(this.minDate, this.maxDate, logResolution);
             int midsCount = this.parents.Count;
             while (reader.Read() && !this.cancellationToken.IsCancellationRequested)
             {
@@ -146,10 +149,10 @@ namespace DataExplorer.DAL
         /// match wins; otherwise the last one dividing the export interval is used, or Raw if none
         /// does.
         /// </summary>
-        private static Resolution findBestResolution(ResolutionRange range, long resolution)
+        private static Resolution findBestResolution(ResolutionTable range, long resolution)
         {
             Resolution bestResolution = Resolution.Raw;
-            foreach (Resolution current in range.GetResolutions())
+            foreach (Resolution current in range.GetAvailable())
             {
                 long ticks = range.Interval(current).Ticks;
                 if (ticks == resolution)
@@ -179,13 +182,13 @@ namespace DataExplorer.DAL
             // with its own start time. The last group is never flushed after the loop.
             if (currentExportTime != exportTime)
             {
-                List<float?> data = markerFeatures.GetData();
+                List<float?> data = markerFeatures.GetValues();
                 if (this.includeMarkers)
                     handleMarkers(currentExportTime, data);
                 writeRow(currentExportTime, data, valuesColumnCount);
 
                 currentExportTime = exportTime;
-                markerFeatures.Next();
+                markerFeatures.Reset();
             }
 
             markerFeatures.Add(values, 1d);

@@ -39,6 +39,9 @@ namespace DataExplorer.DAL
 
 		public HeaderRow Header { get; private set; }
 
+		/// <summary>The project file.</summary>
+		internal string FileName => new SqliteConnectionStringBuilder(_connection.ConnectionString).DataSource;
+
 		public MidsList MidsList { get; private set; }
 
 		public bool IsReadOnly()

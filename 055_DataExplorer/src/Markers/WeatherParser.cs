@@ -11,6 +11,9 @@ using System.Threading;
 
 namespace DataExplorer.Markers
 {
+    // TordeZo holds a namespace named Resources; inside this namespace the name means the texts.
+    using Resources = DataExplorer.Properties.Resources;
+
     /// <summary>
     /// Reads a tab-separated weather log: a header section ended by a "# weather log" line, then
     /// column headings, units and sensor rows, then one data row per logging interval.

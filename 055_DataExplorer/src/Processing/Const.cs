@@ -7,7 +7,7 @@ namespace DataExplorer.DAL
 	public static partial class Const
 	{
 		/// <summary>Connection string of a project (.xldb, SQLite); {0} is the file.</summary>
-		internal const string SQLITE_STRING = "Data Source={0}";
+		internal const string SQLITE_STRING = "Data Source={0};Pooling=False";
 
 		/// <summary>The TA Lärm clock-maximum (Taktmaximal) levels, energy-averaged like Eq.</summary>
 		internal static readonly List<string> TmpMids = new List<string> { "LAFT5eq_dt", "LAFT5eq" };

@@ -30,7 +30,7 @@ namespace DataExplorer.RatingLevel
             {
                 // A penalty is offered only when its minimal sector for the current measurements
                 // is nonzero.
-                if ((int)ImpulsePenaltySectors.GetMinimalSectorByMinimalImpulsePenalty(item, MainViewDataContext.MidsList) != 0)
+                if ((int)DataExplorer.DAL.ImpulsePenaltyExtensions.GetAvailable(item, MainViewDataContext.MidsList) != 0)
                 {
                     ImpulsePenalties.Add(new TextProvider<DataExplorer.DAL.ImpulsePenalty>(item, EnumTextProvider.GetDescription(item)));
                 }

@@ -35,7 +35,7 @@ namespace TordeZo
 					continue;
 				DateTime a = start > from ? start : from;
 				DateTime b = end < to ? end : to;
-				merger.Merge(_levels[i].Value, DateTimeCalculations.FromTicks(b - a));
+				merger.Merge(_levels[i].Value, (b - a).TotalSeconds);
 			}
 			return merger.LAeq;
 		}
