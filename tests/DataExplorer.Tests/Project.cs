@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using DataExplorer;
+using DataExplorer.DAL;
+using Microsoft.Data.Sqlite;
+
+/// <summary>
+/// A project file (.xldb) in a temp folder: one hour of one-second LAeq and LAFmax rows from
+/// 2024-03-04 10:00, at 60 dB but 70 dB (LAFmax 75) from 10:20 to 10:30; one marker type.
+/// </summary>
+sealed class Project : IDisposable
+{
+	public static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0);
+	public readonly string Folder = Path.Combine(Path.GetTempPath(), "dex-" + Guid.NewGuid().ToString("N"));
+	public readonly string File;
+	public readonly MainViewDataContext Context = new MainViewDataContext();
+
+	public Project()
+	{
+		Directory.CreateDirectory(Folder);
+		File = Path.Combine(Folder, "site.xldb");
+		var mids = new MidsList(new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Select((n, i) => new MidRow(n, null, true, 0, true, i)));
+		var interval = TimeSpan.FromSeconds(1);
+		using (var connection = new SqliteConnection(string.Format(Const.SQLITE_STRING, File)))
+		{
+			connection.Open();
+			DbManager.CreateSchema(connection, mids, new ResolutionTable(interval).GetAvailable());
+			Run(connection, "INSERT INTO [HeaderTable] ([DeviceType], [DeviceSN], [DeviceFirmware], [Interval], [HasSpectral], [Properties]) VALUES ('XL2', 'A2A-00000-E0', '4.21', @p1, 0, '<Properties/>')", interval.Ticks);
+			foreach (MidRow mid in mids.All)
+				Run(connection, "INSERT INTO [MidsTable] ([Name], [Visible], [Color], [Result], [Order]) VALUES (@p1, 1, 0, 1, @p2)", mid.Name, mid.Order);
+			Run(connection, "INSERT INTO [MarkerTypesTable] ([ID], [Description], [Exclude], [Color]) VALUES (1, 'Traffic', 0, 255)");
+			// Lden periods: day from 7:00, evening from 19:00 (+5 dB), night from 23:00 (+10 dB).
+			Run(connection, "INSERT INTO [DenTable] ([Period], [Enabled], [From], [Penalty]) VALUES (0, 1, @p1, 0), (1, 1, @p2, 5), (2, 1, @p3, 10)",
+				TimeSpan.FromHours(7).Ticks, TimeSpan.FromHours(19).Ticks, TimeSpan.FromHours(23).Ticks);
+			using (SqliteTransaction transaction = connection.BeginTransaction())
+			{
+				for (int s = 1; s <= 3600; s++)
+				{
+					bool loud = s > 1200 && s <= 1800;
+					Run(connection, "INSERT INTO [Log_Raw] ([DateTime], [LAeq_dt], [LAFmax_dt]) VALUES (@p1, @p2, @p3)", Start.AddSeconds(s).Ticks, loud ? 70.0 : 60.0, loud ? 75.0 : 65.0);
+				}
+				transaction.Commit();
+			}
+		}
+		Context.LoadStaticData(string.Format(Const.SQLITE_STRING, File), new FileInfo(File));
+	}
+
+	public static void Run(SqliteConnection connection, string sql, params object[] values)
+	{
+		using (SqliteCommand command = connection.CreateCommand())
+		{
+			command.CommandText = sql;
+			for (int i = 0; i < values.Length; i++)
+				command.Parameters.AddWithValue("@p" + (i + 1), values[i]);
+			command.ExecuteNonQuery();
+		}
+	}
+
+	public MidRow Mid(string name) => Context.MidsList.All.First(m => m.Name == name);
+
+	public float? Value(System.Collections.Generic.IList<float?> resultValues, string name) => resultValues[Context.MidsList.GetResultEnabledIndex(Mid(name))];
+
+	public void Dispose()
+	{
+		try
+		{
+			Context.Close();
+		}
+		catch (Exception)
+		{
+		}
+		try
+		{
+			Directory.Delete(Folder, true);
+		}
+		catch (IOException)
+		{
+		}
+	}
+}
