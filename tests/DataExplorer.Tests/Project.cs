@@ -35,16 +35,26 @@ sealed class Project : IDisposable
 				TimeSpan.FromHours(7).Ticks, TimeSpan.FromHours(19).Ticks, TimeSpan.FromHours(23).Ticks);
 			using (SqliteTransaction transaction = connection.BeginTransaction())
 			{
-				for (int s = 1; s <= 3600; s++)
+				foreach (Resolution resolution in new ResolutionTable(interval).GetAvailable())
 				{
-					bool loud = s > 1200 && s <= 1800;
-					Run(connection, "INSERT INTO [Log_Raw] ([DateTime], [LAeq_dt], [LAFmax_dt]) VALUES (@p1, @p2, @p3)", Start.AddSeconds(s).Ticks, loud ? 70.0 : 60.0, loud ? 75.0 : 65.0);
+					// Each table row holds the energy average of LAeq and the maximum of LAFmax over its interval.
+					long step = resolution == Resolution.Raw ? TimeSpan.TicksPerSecond : (long)resolution;
+					foreach (var row in Enumerable.Range(1, 3600).GroupBy(s => (Start.AddSeconds(s).Ticks + step - 1) / step * step))
+					{
+						double energy = row.Average(s => Math.Pow(10, Level(s) / 10));
+						Run(connection, "INSERT INTO [" + TimeHelper.TableName(resolution) + "] ([DateTime], [LAeq_dt], [LAFmax_dt]) VALUES (@p1, @p2, @p3)",
+							row.Key, 10 * Math.Log10(energy), row.Max(s => Level(s) + 5));
+					}
 				}
 				transaction.Commit();
 			}
 		}
 		Context.LoadStaticData(string.Format(Const.SQLITE_STRING, File), new FileInfo(File));
+		Context.LoadData(1000);
 	}
+
+	/// <summary>LAeq of the second that ends s seconds after the start.</summary>
+	static double Level(int s) => s > 1200 && s <= 1800 ? 70 : 60;
 
 	public static void Run(SqliteConnection connection, string sql, params object[] values)
 	{

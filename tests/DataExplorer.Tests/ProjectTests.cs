@@ -1,10 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using DataExplorer;
 using DataExplorer.DAL;
 using Xunit;
 
 public class ProjectTests
 {
+	// 50 minutes at 60 dB and 10 at 70 dB: 10·log10((3000·10^6 + 600·10^7) / 3600).
+	const double HourLAeq = 63.98;
+
 	[Fact]
 	public void OpeningAProjectLoadsItsRangeAndData()
 	{
@@ -13,6 +20,162 @@ public class ProjectTests
 			Assert.Equal(Project.Start, project.Context.FromRange);
 			Assert.Equal(Project.Start.AddHours(1), project.Context.ToRange);
 			Assert.Equal(3600, project.Context.Count);
+			// A wide chart shows the rows of one-minute resolution.
+			project.Context.LoadData(100);
+			Assert.Equal(TimeSpan.FromMinutes(1), project.Context.SelectedInterval);
+			Assert.Equal(70f, project.Context.Data.Single(r => r.Date == Project.Start.AddMinutes(25)).Values[0]);
 		}
+	}
+
+	[Fact]
+	public void AManualMarkerGetsTheLevelsOfItsTimeAndIsKept()
+	{
+		using (var project = new Project())
+		{
+			project.Context.AddMarker(Project.Start.AddMinutes(15), Project.Start.AddMinutes(25), 1);
+			MarkerRow marker = project.Context.Markers.Single();
+			// The recorded total holds the LAeq of the hour.
+			Assert.Equal(HourLAeq, project.Value(project.Context.MarkerTypeTotals.Single(t => t.ID == 0).Values, "LAeq").Value, 2);
+			// Five minutes at 60 dB and five at 70 dB.
+			Assert.Equal(67.40, project.Value(marker.Values, "LAeq").Value, 2);
+			Assert.Equal(75f, project.Value(marker.Values, "LAFmax"));
+			Assert.Equal(TimeSpan.FromMinutes(10), marker.Duration);
+
+			project.Context.Close();
+			var reopened = new MainViewDataContext();
+			reopened.LoadStaticData(string.Format(Const.SQLITE_STRING, project.File), new FileInfo(project.File));
+			reopened.LoadData(1000);
+			Assert.Equal(Project.Start.AddMinutes(15), reopened.Markers.Single().StartDate);
+			reopened.DeleteMarker(reopened.Markers.Single());
+			Assert.Empty(reopened.Markers);
+			reopened.Close();
+		}
+	}
+
+	[Fact]
+	public void AnExcludedMarkerLeavesItsTimeOutOfTheResult()
+	{
+		using (var project = new Project())
+		{
+			project.Context.SaveMarkerTypes(new List<MarkerTypeRow> { new MarkerTypeRow(1, "Traffic", true, 255) });
+			project.Context.AddMarker(Project.Start.AddMinutes(20), Project.Start.AddMinutes(30), 1);
+			MarkerTypeTotalRow result = project.Context.MarkerTypeTotals.Single(t => t.ID == 1000);
+			Assert.Equal(60f, project.Value(result.Values, "LAeq").Value, 2);
+			Assert.Equal(TimeSpan.FromMinutes(50), result.Duration);
+		}
+	}
+
+	[Fact]
+	public void LevelMarkersSpanTheTimeAboveTheThreshold()
+	{
+		using (var project = new Project())
+		{
+			List<RangeWithTones> ranges = project.Context.GenerateLevelMarkers(project.Mid("LAeq"), 65, 0, 65, 0, 0, 0, null, CancellationToken.None);
+			Range range = Assert.Single(ranges);
+			Assert.Equal(Project.Start.AddMinutes(20), range.From);
+			Assert.Equal(Project.Start.AddMinutes(30), range.To);
+			// Shorter than the minimum duration: no marker.
+			Assert.Empty(project.Context.GenerateLevelMarkers(project.Mid("LAeq"), 65, 0, 65, 0, 601, 0, null, CancellationToken.None));
+		}
+	}
+
+	[Fact]
+	public void PercentilesOfTheRecordingComeFromItsLevelDistribution()
+	{
+		using (var project = new Project())
+		{
+			MidRow mid = project.Mid("LAeq_dt");
+			project.Context.AddMarker(Project.Start.AddMinutes(20), Project.Start.AddMinutes(30), 1);
+			project.Context.CalculatePercentiles(mid, null, CancellationToken.None);
+			Dictionary<float, float> percentiles = project.Context.Stats[mid.Order][0][DateTime.MinValue].PercentilesTable;
+			Assert.Equal(70f, percentiles[5f]);
+			Assert.Equal(60f, percentiles[50f]);
+			Assert.Equal(60f, percentiles[95f]);
+			// The marker type's distribution holds only its ten minutes at 70 dB.
+			Assert.Equal(70f, project.Context.Stats[mid.Order][1][DateTime.MinValue].PercentilesTable[95f]);
+		}
+	}
+
+	[Fact]
+	public void TheRatingLevelAddsThePenaltyOfTheMarkerTypesInThePeriod()
+	{
+		using (var project = new Project())
+		{
+			project.Context.RatingPeriods = new List<RatingPeriod> { new RatingPeriod("Day", DayOfWeek.Monday, DayOfWeek.Friday, TimeSpan.FromHours(6), TimeSpan.FromHours(16), Audit.None) };
+			project.Context.RatingPenalties = new List<RatingPenalty> { new RatingPenalty { MarkerType = 1, Penalty = 3 } };
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			RatingResult rating = project.Context.Rating.Single();
+			Assert.Equal(HourLAeq, rating.Value, 2);
+			Assert.Equal(0, rating.Penalty);
+
+			project.Context.AddMarker(Project.Start.AddMinutes(20), Project.Start.AddMinutes(30), 1);
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			Assert.Equal(HourLAeq + 3, project.Context.Rating.Single().Result, 2);
+		}
+	}
+
+	[Fact]
+	public void LdenWeighsTheDayPeriodAndLeavesAnIncompleteDayOpen()
+	{
+		using (var project = new Project())
+		{
+			project.Context.CalculateDen(CancellationToken.None);
+			List<DenItem> items = project.Context.Den.DenList;
+			DenItem day = items.Single(i => i.Period == Period.Day);
+			Assert.Equal(HourLAeq, day.LAeq.Value, 2);
+			Assert.True(double.IsNaN(items.Single(i => i.Period == Period.FullSplittedEveningDay).Lden.Value));
+		}
+	}
+
+	[Fact]
+	public void CsvExportWritesARowPerIntervalWithTheLoggedLevels()
+	{
+		using (var project = new Project())
+		{
+			var export = new ExportToCsvDataContext();
+			export.Init(project.Context, "site");
+			export.StartDate = Project.Start.AddMinutes(19);
+			export.EndDate = Project.Start.AddMinutes(21);
+			export.TimeResolution = TimeResolutionForExport.OneMinute;
+			string file = Path.Combine(project.Folder, "site.csv");
+			export.ExportData(file, new Progress<int>(), CancellationToken.None);
+			string[] lines = File.ReadAllLines(file);
+			Assert.StartsWith("Text_DateAndTime", lines[0]);
+			// Rows are stamped at the end of their minute: the first loud minute ends at 10:21.
+			Assert.Equal(new[] { "2024-03-04 10:20:00,60,65,", "2024-03-04 10:21:00,70,75," }, lines.Skip(1));
+		}
+	}
+
+	[Fact]
+	public void ARegionIsExportedAsANewProjectMovedByTheShift()
+	{
+		using (var project = new Project())
+		{
+			project.Context.AddMarker(Project.Start.AddMinutes(15), Project.Start.AddMinutes(25), 1);
+			var export = new ExportRegionDataContext { MainViewDataContext = project.Context, WorkingDirectory = project.Folder };
+			export.SetMinMax(project.Context.FromRange, project.Context.ToRange, project.Context.Interval);
+			export.StartDate = Project.Start.AddMinutes(20);
+			export.EndDate = Project.Start.AddMinutes(40);
+			export.MsShift = 60000;
+			string target = Path.Combine(project.Folder, "region.xldb");
+			export.ExportRegion(target, Path.Combine(project.Folder, "region.tmp"), Path.Combine(project.Folder, "region"), null, CancellationToken.None);
+
+			var region = new MainViewDataContext();
+			region.LoadStaticData(string.Format(Const.SQLITE_STRING, target), new FileInfo(target));
+			Assert.Equal(Project.Start.AddMinutes(21), region.FromRange);
+			Assert.Equal(Project.Start.AddMinutes(41), region.ToRange);
+			MarkerRow marker = region.Markers.Single();
+			Assert.Equal(Project.Start.AddMinutes(21), marker.StartDate);
+			Assert.Equal(Project.Start.AddMinutes(26), marker.EndDate);
+			region.Close();
+		}
+	}
+
+	[Theory]
+	[InlineData(ResultDateTimeFormat.Iso, "2024-03-04 14:05:09")]
+	[InlineData(ResultDateTimeFormat.DaySlash, "04/03 14:05:09")]
+	public void ResultDatesShowMonthsAndTwentyFourHours(ResultDateTimeFormat format, string expected)
+	{
+		Assert.Equal(expected, new DateTime(2024, 3, 4, 14, 5, 9).ToString(format.GetFormatString(), System.Globalization.CultureInfo.InvariantCulture));
 	}
 }

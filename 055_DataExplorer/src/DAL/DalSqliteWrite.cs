@@ -112,7 +112,9 @@ namespace DataExplorer.DAL
 					else if (table.StartsWith("Log_"))
 					{
 						_info.Run("INSERT INTO [main].[" + table + "] SELECT * FROM [src].[" + table + "] WHERE [DateTime] > @p1 AND [DateTime] <= @p2", start.Ticks, end.Ticks);
-						_info.Run("UPDATE [main].[" + table + "] SET [DateTime] = [DateTime] + @p1", shift);
+						// Moved through negative keys, so that no moved row meets a row not yet moved.
+						_info.Run("UPDATE [main].[" + table + "] SET [DateTime] = -([DateTime] + @p1)", shift);
+						_info.Run("UPDATE [main].[" + table + "] SET [DateTime] = -[DateTime]");
 					}
 					else if (table == "MarkersTable" || table == "AudioTable")
 					{

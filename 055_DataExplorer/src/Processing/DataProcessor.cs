@@ -26,7 +26,8 @@ namespace DataExplorer.DAL
 			_db = db;
 			_children = children;
 			_resolutions = resolutions;
-			_from = from;
+			// The first row, stamped at from, covers the interval before it.
+			_from = from - db.Header.Interval;
 			_to = to;
 			// A child (e.g. LAeq) is aggregated from its logged parent (LAeq_dt).
 			_childParent = children.Select(c => _db.MidsList.GetParentIndex(c.Name + "_dt")).ToArray();
@@ -38,7 +39,7 @@ namespace DataExplorer.DAL
 
 		#region Rows and cache
 
-		private List<LogDataRow> Rows => _rows ?? (_rows = _db.GetData(_from - Interval, _to, Resolution.Raw).ToList());
+		private List<LogDataRow> Rows => _rows ?? (_rows = _db.GetData(_from, _to, Resolution.Raw).ToList());
 
 		public void ResetCache() => _rows = null;
 
@@ -381,20 +382,38 @@ namespace DataExplorer.DAL
 			return distribution;
 		}
 
-		/// <summary>Per marker type (or, with singleMarker, per marker) and for the whole project (type 0).</summary>
+		/// <summary>
+		/// Per marker type total: the whole recording (0), the project result without excluded time
+		/// (1000), the unmarked time (1003), and each marker type's markers (with singleMarker, each
+		/// marker on its own).
+		/// </summary>
 		public List<StatisticalDistribution> CalculateMarkerTypeStats(MidRow mid, bool singleMarker, IList<MarkerRow> markers, IList<MarkerTypeTotalRow> totals,
 			Dictionary<int, MarkerTypeRow> typesById, double progressStart, double progressRange, int recordedRtaWeighting, int rtaWeighting, IProgress<int> progress, CancellationToken token)
 		{
-			var result = new List<StatisticalDistribution> { Distribution(mid, null, null, Included(markers, _from, _to)) };
+			var result = new List<StatisticalDistribution>();
 			foreach (MarkerTypeTotalRow total in totals.Where(t => typesById.ContainsKey(t.ID)))
 			{
 				if (token.IsCancellationRequested) break;
 				MarkerTypeRow type = typesById[total.ID];
-				List<MarkerRow> ofType = markers.Where(m => m.TypeId == type.ID).ToList();
-				if (singleMarker)
-					result.AddRange(ofType.Select(m => Distribution(mid, type, m.StartDate, new[] { new Range(m.StartDate, m.EndDate) })));
-				else
-					result.Add(Distribution(mid, type, null, ofType.Select(m => new Range(m.StartDate, m.EndDate))));
+				switch (total.ID)
+				{
+					case Const.RECORDED_TOTAL:
+						result.Add(Distribution(mid, type, null, new[] { new Range(_from, _to) }));
+						break;
+					case Const.RESULT_TOTAL:
+						result.Add(Distribution(mid, type, null, Included(markers, _from, _to)));
+						break;
+					case Const.UNMARKED:
+						result.Add(Distribution(mid, type, null, Gaps(markers, _from, _to)));
+						break;
+					default:
+						List<MarkerRow> ofType = markers.Where(m => m.TypeId == type.ID).ToList();
+						if (singleMarker)
+							result.AddRange(ofType.Select(m => Distribution(mid, type, m.StartDate, new[] { new Range(m.StartDate, m.EndDate) })));
+						else
+							result.Add(Distribution(mid, type, null, ofType.Select(m => new Range(m.StartDate, m.EndDate))));
+						break;
+				}
 			}
 			progress?.Report((int)(progressStart + progressRange));
 			return result;

@@ -12,9 +12,9 @@ public partial class MainViewDataContext
 		new LogToCsvExporter(writer.Writer, writer.Progress, writer.Token).Export(_dbManager, _midsList, start, end, resolution, Markers, includeMarkers);
 	}
 
-	/// <summary>Writes the range (from one interval before start) as a new project through the writer.</summary>
+	/// <summary>Writes the range as a new project through the writer.</summary>
 	internal void InternalExportData(DalSqliteWrite writer, DateTime start, DateTime end, long msShift)
 	{
-		writer.Write(_dbManager.FileName, start - Interval, end, msShift);
+		writer.Write(_dbManager.FileName, start, end, msShift);
 	}
 }
