@@ -179,3 +179,31 @@ public class ProjectTests
 		Assert.Equal(expected, new DateTime(2024, 3, 4, 14, 5, 9).ToString(format.GetFormatString(), System.Globalization.CultureInfo.InvariantCulture));
 	}
 }
+
+public class ToneAnalysisTests
+{
+	/// <summary>A flat 30 dB spectrum with 1 Hz lines and one 60 dB line at 1 kHz.</summary>
+	static void Spectrum(out double[] frequencies, out double[] levels)
+	{
+		frequencies = Enumerable.Range(0, 5001).Select(i => (double)i).ToArray();
+		levels = frequencies.Select(f => f == 1000 ? 60.0 : 30.0).ToArray();
+	}
+
+	[Fact]
+	public void Din45681FindsTheToneThatStandsOutOfItsCriticalBand()
+	{
+		Spectrum(out double[] frequencies, out double[] levels);
+		TonesData data = ToneAnalysisWindowDataContext.Auswerten_2015_04_engl(frequencies, levels);
+		Tone tone = data.Tones.Single(t => t.IsMax);
+		Assert.Equal(1000, tone.Frequency);
+		Assert.True(tone.Kt > 0);
+	}
+
+	[Fact]
+	public void Din45681FindsNoToneInFlatNoise()
+	{
+		double[] frequencies = Enumerable.Range(0, 5001).Select(i => (double)i).ToArray();
+		TonesData data = ToneAnalysisWindowDataContext.Auswerten_din45681_Berichtigung2(frequencies, frequencies.Select(f => 30.0).ToArray());
+		Assert.DoesNotContain(data.Tones ?? new List<Tone>(), t => t.Kt > 0);
+	}
+}
