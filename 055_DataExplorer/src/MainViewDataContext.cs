@@ -1584,7 +1584,7 @@ public partial class MainViewDataContext : ObservableModel
 						// Gliding averages are fed from LAeq for mids whose second name character
 						// is 'A', and from LCeq_dt otherwise. The +1 skips the DateTime column in
 						// the reader.
-						int num6 = _midsList.GetParentIndex((item4.Name[1] == 'A') ? "LAeq" : "LCeq_dt") + 1;
+						int num6 = _midsList.GetParentIndex((item4.Name[1] == 'A') ? "LAeq_dt" : "LCeq_dt") + 1;
 						float? num7 = (float?)(dataReader[num6] is DBNull ? null : dataReader[num6]);
 						dictionary[item4].Add(num7);
 					}
@@ -3160,7 +3160,7 @@ public partial class MainViewDataContext : ObservableModel
 	public void ApplyStats()
 	{
 		_dbManager.UpdateStats(new StatsRow(StatsMid.Order, Ln, StatsAuto, StatsXManualMin, StatsXManualMax, StatsYManualMax, StatsSingleMarker, ShowStatsInChart, ShowStatsInResult, ShowRtaStatsInResult, RtaStatsFromFrequency, RtaStatsToFrequency));
-		List<MidRow> previousStatMids = _midsList.StatMids.Where((MidRow x) => x.Father != null).Select((MidRow mid) => mid.Clone()).ToList();
+		List<MidRow> previousStatMids = _midsList.StatMids.Where((MidRow x) => x.Father != null).Select((MidRow mid) => mid.GetCopy()).ToList();
 		for (int i = 0; i < 7; i++)
 		{
 			MidRow statMid = _midsList.AllDictionary["%Stat" + (i + 1)];

@@ -100,7 +100,7 @@ namespace DataExplorer
             // Each row gets the RTA weighting and a change handler. T_PropertyChanged keeps the
             // tri-state "All..." properties and the Valid*OnDb flags current as rows change.
             var mids = new ObservableCollection<MidRow>(
-                MainViewDataContext.MidsList.All.Select(x => x.Clone()).ToList());
+                MainViewDataContext.MidsList.All.Select(x => x.GetCopy()).ToList());
             foreach(var t in mids)
             {
                 t.SetWeighting(MainViewDataContext.RtaWeighting);

@@ -16,11 +16,13 @@ sealed class Project : IDisposable
 	public readonly string File;
 	public readonly MainViewDataContext Context = new MainViewDataContext();
 
-	public Project()
+	/// <param name="gliding">Adds the logged mid LAeq_g_dt, a one-minute gliding LAeq, whose stored values are the imported ones.</param>
+	public Project(bool gliding = false)
 	{
 		Directory.CreateDirectory(Folder);
 		File = Path.Combine(Folder, "site.xldb");
-		var mids = new MidsList(new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Select((n, i) => new MidRow(n, null, true, 0, true, i)));
+		var names = new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Concat(gliding ? new[] { "LAeq_g_dt" } : new string[0]);
+		var mids = new MidsList(names.Select((n, i) => new MidRow(n, n.Contains("_g") ? "1'" : null, true, 0, true, i)));
 		var interval = TimeSpan.FromSeconds(1);
 		using (var connection = new SqliteConnection(string.Format(Const.SQLITE_STRING, File)))
 		{
@@ -28,7 +30,9 @@ sealed class Project : IDisposable
 			DbManager.CreateSchema(connection, mids, new ResolutionTable(interval).GetAvailable());
 			Run(connection, "INSERT INTO [HeaderTable] ([DeviceType], [DeviceSN], [DeviceFirmware], [Interval], [HasSpectral], [Properties]) VALUES ('XL2', 'A2A-00000-E0', '4.21', @p1, 0, '<Properties/>')", interval.Ticks);
 			foreach (MidRow mid in mids.All)
-				Run(connection, "INSERT INTO [MidsTable] ([Name], [Visible], [Color], [Result], [Order]) VALUES (@p1, 1, 0, 1, @p2)", mid.Name, mid.Order);
+				Run(connection, "INSERT INTO [MidsTable] ([Name], [Visible], [Color], [Result], [Order], [Father]) VALUES (@p1, 1, 0, 1, @p2, @p3)", mid.Name, mid.Order, (object)mid.Father ?? DBNull.Value);
+			if (gliding)
+				Run(connection, "INSERT INTO [RtaMathOnDbTable] ([Name], [RtaWeighting], [FromFrequency], [ToFrequency]) VALUES ('LAeq_g_dt', -1, 60, 0)");
 			Run(connection, "INSERT INTO [MarkerTypesTable] ([ID], [Description], [Exclude], [Color]) VALUES (1, 'Traffic', 0, 255)");
 			// Lden periods: day from 7:00, evening from 19:00 (+5 dB), night from 23:00 (+10 dB).
 			Run(connection, "INSERT INTO [DenTable] ([Period], [Enabled], [From], [Penalty]) VALUES (0, 1, @p1, 0), (1, 1, @p2, 5), (2, 1, @p3, 10)",

@@ -171,6 +171,22 @@ public class ProjectTests
 		}
 	}
 
+	[Fact]
+	public void RecalculatingAGlidingMidStoresTheLAeqOfItsWindow()
+	{
+		using (var project = new Project(gliding: true))
+		{
+			Assert.False(project.Context.ValidMidsValuesOnDb);
+			project.Context.RecalculateMidsValuesOnDb(project.Context.MidsList.All, new Progress<int>(), CancellationToken.None);
+			Assert.True(project.Context.AreMidsValuesOnDbValid(project.Context.MidsList.All));
+			project.Context.LoadData(10000);
+			int column = project.Context.MidsList.GetParentIndex("LAeq_g_dt");
+			// 30 s at 70 dB and 30 s at 60 dB in the minute up to 10:20:30.
+			Assert.Equal(67.40, project.Context.Data.Single(r => r.Date == Project.Start.AddSeconds(1230)).Values[column].Value, 2);
+			Assert.Equal(60, project.Context.Data.Single(r => r.Date == Project.Start.AddMinutes(10)).Values[column].Value, 2);
+		}
+	}
+
 	[Theory]
 	[InlineData(ResultDateTimeFormat.Iso, "2024-03-04 14:05:09")]
 	[InlineData(ResultDateTimeFormat.DaySlash, "04/03 14:05:09")]

@@ -33,6 +33,9 @@ namespace DataExplorer.DAL
 				_connection.Open();
 				_readOnly = true;
 			}
+			if (!_readOnly)
+				// Many single-row updates (mids recalculation): the write-ahead log spares a disk sync per update.
+				Execute("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL;");
 			Header = GetHeader();
 			MidsList = new MidsList(GetMids());
 		}

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace DataExplorer.DAL
 {
-    public partial class MidRow : ObservableModel
+    public class MidRow : ObservableModel
     {
         private string name;
         private string namePrefix;

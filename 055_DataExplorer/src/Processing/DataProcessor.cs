@@ -30,10 +30,13 @@ namespace DataExplorer.DAL
 			_from = from - db.Header.Interval;
 			_to = to;
 			// A child (e.g. LAeq) is aggregated from its logged parent (LAeq_dt).
-			_childParent = children.Select(c => _db.MidsList.GetParentIndex(c.Name + "_dt")).ToArray();
+			_childParent = children.Select(c => ParentIndex(c.Name + "_dt")).ToArray();
 		}
 
 		private TimeSpan Interval => _db.Header.Interval;
+
+		/// <summary>The data column of a logged mid; -1 where there is no such mid.</summary>
+		private int ParentIndex(string name) => _db.MidsList.AllDictionary.ContainsKey(name) ? _db.MidsList.GetParentIndex(name) : -1;
 
 		private double IntervalSeconds => TimeHelper.TotalSeconds(Interval);
 
@@ -190,13 +193,12 @@ namespace DataExplorer.DAL
 		/// <summary>The level of a mid in a row: its parent's value, or for a math mid its formula.</summary>
 		private Func<LogDataRow, float?> Level(MidRow mid)
 		{
-			MidsList mids = _db.MidsList;
-			int index = mids.GetParentIndex(mid.Name.EndsWith("_dt") ? mid.Name : mid.Name + "_dt");
-			if (index < 0) index = mids.GetParentIndex(mid.Name);
+			int index = ParentIndex(mid.Name.EndsWith("_dt") ? mid.Name : mid.Name + "_dt");
+			if (index < 0) index = ParentIndex(mid.Name);
 			if (index >= 0)
 				return row => row.Values[index];
 			string[] names = mid.Name.TrimStart('#').Split('-');
-			int[] items = names.Select(n => mids.GetParentIndex(n)).ToArray();
+			int[] items = names.Select(ParentIndex).ToArray();
 			if (items.Length == 2 && items.All(i => i >= 0))
 				return row => row.Values[items[0]] - row.Values[items[1]];
 			return row => null;
@@ -314,7 +316,7 @@ namespace DataExplorer.DAL
 		/// <summary>Impulsive events after DM 16/03/1998: LAImax exceeds LASmax by more than 6 dB.</summary>
 		public List<RangeWithTones> GenerateDmImpulseMarkers(IProgress<ProgressWithCounter> progress, CancellationToken token)
 		{
-			int impulse = _db.MidsList.GetParentIndex("LAImax_dt"), slow = _db.MidsList.GetParentIndex("LASmax_dt");
+			int impulse = ParentIndex("LAImax_dt"), slow = ParentIndex("LASmax_dt");
 			if (impulse < 0 || slow < 0)
 				return new List<RangeWithTones>();
 			Func<LogDataRow, bool> hit = row => row.Values[impulse] - row.Values[slow] > 6;
@@ -499,16 +501,24 @@ namespace DataExplorer.DAL
 			return results;
 		}
 
-		/// <summary>TA Lärm: LAFTeq - LAeq over the period, when that penalty is chosen.</summary>
+		/// <summary>
+		/// The impulse penalty of a period: the difference of the two levels the penalty names
+		/// (e.g. LAFT5eq-LAeq), or the largest logged impulse penalty (ImpPen_max) for BS 4142; 0
+		/// without one or where the levels are missing.
+		/// </summary>
 		private double ImpulsePenaltyOf(ImpulsePenalty impulsePenalty, ProcessedData data)
 		{
-			if (impulsePenalty == default(ImpulsePenalty))
+			if (impulsePenalty == ImpulsePenalty.None)
 				return 0;
-			int taktmax = _children.ToList().FindIndex(m => m.Name == "LAFT5eq"), laeq = _children.IndexOf(LAeq);
 			List<float?> values = data.GetValues();
-			if (taktmax < 0 || laeq < 0 || !values[taktmax].HasValue || !values[laeq].HasValue)
-				return 0;
-			return Math.Max(0, Math.Round(values[taktmax].Value - values[laeq].Value, 1));
+			Func<string, float?> value = name =>
+			{
+				int index = _children.ToList().FindIndex(m => m.Name == name);
+				return index < 0 ? null : values[index];
+			};
+			string[] names = impulsePenalty.GetDescription().Split('-');
+			float? penalty = names.Length == 2 ? value(names[0]) - value(names[1]) : value("ImpPen_max");
+			return penalty.HasValue ? Math.Max(0, Math.Round(penalty.Value, 1)) : 0;
 		}
 
 		#endregion

@@ -6,7 +6,7 @@ namespace DataExplorer.DAL
 {
 	/// <summary>
 	/// Aggregates logged values over time into one value per mid, each by its mid's function:
-	/// energy average (Eq), arithmetic average, circular average of degrees, maximum, minimum or the
+	/// energy average (Eq, and the clock-maximum levels), arithmetic average, circular average of degrees, maximum, minimum or the
 	/// last value. Each added row carries its duration in seconds.
 	/// </summary>
 	public class ProcessedData
@@ -77,6 +77,7 @@ namespace DataExplorer.DAL
 			{
 				case MidCalculation.FunctionType.Eq:
 				case MidCalculation.FunctionType.Gliding:
+				case MidCalculation.FunctionType.Tmp:
 					_sum[i] += Math.Pow(10, value / 10) * seconds;
 					break;
 				case MidCalculation.FunctionType.CircAvg:
@@ -90,7 +91,6 @@ namespace DataExplorer.DAL
 					_extreme[i] = _extreme[i].HasValue ? Math.Min(_extreme[i].Value, value) : value;
 					break;
 				case MidCalculation.FunctionType.Inst:
-				case MidCalculation.FunctionType.Tmp:
 					_extreme[i] = value;
 					break;
 				default:
@@ -115,6 +115,7 @@ namespace DataExplorer.DAL
 				{
 					case MidCalculation.FunctionType.Eq:
 					case MidCalculation.FunctionType.Gliding:
+					case MidCalculation.FunctionType.Tmp:
 						values.Add((float)(10 * Math.Log10(_sum[i] / _weight[i])));
 						break;
 					case MidCalculation.FunctionType.CircAvg:
@@ -124,7 +125,6 @@ namespace DataExplorer.DAL
 					case MidCalculation.FunctionType.Max:
 					case MidCalculation.FunctionType.Min:
 					case MidCalculation.FunctionType.Inst:
-					case MidCalculation.FunctionType.Tmp:
 						values.Add((float?)_extreme[i]);
 						break;
 					default:

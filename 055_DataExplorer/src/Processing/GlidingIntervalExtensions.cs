@@ -4,19 +4,6 @@ using System.Linq;
 
 namespace DataExplorer.DAL
 {
-	public partial class MidRow
-	{
-		/// <summary>A copy with the same name, father, settings and range.</summary>
-		public MidRow Clone()
-		{
-			return new MidRow(Name, Father, Visible, Color, Result, Order, K1, K2, K3)
-			{
-				MinValue = MinValue,
-				MaxValue = MaxValue,
-			};
-		}
-	}
-
 	internal static class GlidingIntervalExtensions
 	{
 		/// <summary>The interval's description (e.g. 5'), the form in which a gliding mid keeps it as its father.</summary>
