@@ -172,6 +172,23 @@ public class ProjectTests
 	}
 
 	[Fact]
+	public void WeatherMarkersSpanTheLoggedMinutesWithinTheValueRange()
+	{
+		using (var project = new Project())
+		{
+			// A weather log with one-minute rows stamped at their end; the wind is 8 m/s from 10:10 to 10:15.
+			var lines = new List<string> { "Weather station", "\tLog-Interval: 00:01:00", "# Weather log", "\tDate\tTime\tWind", "\t\t\t[m/s]" };
+			lines.AddRange(Enumerable.Range(1, 60).Select(m => "\t2024-03-04\t" + Project.Start.AddMinutes(m).ToString("HH:mm:ss") + "\t" + (m > 10 && m <= 15 ? "8.0" : "2.0")));
+			string file = Path.Combine(project.Folder, "weather.txt");
+			File.WriteAllLines(file, lines);
+			List<RangeWithTones> ranges = new DataExplorer.Markers.WeatherParser().GenerateMarkers(file, 3, 5, 100, false, project.Context, new Progress<ProgressWithCounter>(), CancellationToken.None);
+			Range range = Assert.Single(ranges);
+			Assert.Equal(Project.Start.AddMinutes(10), range.From);
+			Assert.Equal(Project.Start.AddMinutes(15), range.To);
+		}
+	}
+
+	[Fact]
 	public void RecalculatingAGlidingMidStoresTheLAeqOfItsWindow()
 	{
 		using (var project = new Project(gliding: true))
