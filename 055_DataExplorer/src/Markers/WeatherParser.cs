@@ -1,5 +1,3 @@
-using AudioVideoCore.Extensions;
-using AudioVideoCore.Models;
 using DataExplorer.DAL;
 using DataExplorer.Properties;
 using System;
@@ -13,6 +11,9 @@ using System.Threading;
 
 namespace DataExplorer.Markers
 {
+    // TordeZo holds a namespace named Resources; inside this namespace the name means the texts.
+    using Resources = DataExplorer.Properties.Resources;
+
     /// <summary>
     /// Reads a tab-separated weather log: a header section ended by a "# weather log" line, then
     /// column headings, units and sensor rows, then one data row per logging interval.
@@ -281,7 +282,7 @@ namespace DataExplorer.Markers
         private double toValue;
         private string sourceProjectName;
         private string workingDirectory;
-        private DAL.MainViewDataContext mainViewDataContext;
+        private MainViewDataContext mainViewDataContext;
 
         public string Name
         {
@@ -348,6 +349,8 @@ namespace DataExplorer.Markers
             get { return toValue; }
             set { toValue = value; this.OnPropertyChanged(nameof(ToValue)); }
         }
+
+        public string Error => null;
 
         public string this[string columnName]
         {
