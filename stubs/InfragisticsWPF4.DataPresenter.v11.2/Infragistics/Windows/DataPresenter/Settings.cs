@@ -27,6 +27,8 @@ namespace Infragistics.Windows.DataPresenter
         public static readonly DependencyProperty LabelWidthProperty = DependencyProperty.Register(
             "LabelWidth", typeof(double), typeof(FieldSettings), new PropertyMetadata(double.NaN));
 
+        public double CellWidth { get; set; } = double.NaN;
+
         public double LabelWidth
         {
             get { return (double)GetValue(LabelWidthProperty); }
