@@ -280,7 +280,7 @@ namespace MELRILIX.Pfx.MDS.DataContracts {
     public partial class DeletedClient {
     }
 
-    [System.Runtime.Serialization.DataContractAttribute(Name="FeatureCollection", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="FeatureCollection", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/DataContracts")]
     public partial class FeatureCollection {
     }
 

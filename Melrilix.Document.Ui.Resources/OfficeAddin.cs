@@ -77,5 +77,9 @@ namespace Melrilix.Document.Ui.Resources
 
         /// <summary>The suite's menu image: a blank placeholder.</summary>
         public static Bitmap Image_PfxSuite => new Bitmap(32, 32);
+
+        public static string Security_NoPermissionSendAsAttachmentEdit => ResourceManager.GetString("Security_NoPermissionSendAsAttachmentEdit");
+
+        public static string Common_ProductShortName => ResourceManager.GetString("Common_ProductShortName");
     }
 }

@@ -1332,18 +1332,11 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Library
                     result = FileAttachmentHelper.ShowConfirmation(resultFiles);
                 }
 
-                // No keeps the dialog open and clears SelectedFiles. Cancel closes the dialog with
-                // DialogResult false.
+                // No keeps the dialog open and clears SelectedFiles. Cancel goes on without the
+                // files at the prompt level.
                 if (result == PFXMessageBoxResult.No)
                 {
                     this.SelectedFiles.Clear();
-                    return;
-                }
-
-                if (result == PFXMessageBoxResult.Cancel)
-                {
-                    this.DialogResult = false;
-                    this.Close();
                     return;
                 }
 

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 namespace MELRILIX.Document.UI.Common.UIClasses
 {
     /// <summary>JSON form of the arguments and answers of the document server's generic calls.</summary>
-    public static class CommonHelper
+    public static partial class CommonHelper
     {
         public static string Serialize(object value)
         {
@@ -23,7 +23,7 @@ namespace MELRILIX.Document.UI.Common.UIClasses
     }
 
     /// <summary>Folders of the Document add-ins on this machine.</summary>
-    public static class LocalCacheManager
+    public static partial class LocalCacheManager
     {
         /// <summary>The add-ins' local cache: %LOCALAPPDATA%\Document\Cache.</summary>
         public static string CacheFolderPath
@@ -36,7 +36,7 @@ namespace MELRILIX.Document.UI.Common.UIClasses
     /// The firm's entities on this machine. The document server's sync writes them to the local cache as
     /// Entities_{firm}.json (an EntityList); they are read from there and held per firm.
     /// </summary>
-    public static class EntityHelper
+    public static partial class EntityHelper
     {
         private static readonly ConcurrentDictionary<long, EntityList> entities = new ConcurrentDictionary<long, EntityList>();
 

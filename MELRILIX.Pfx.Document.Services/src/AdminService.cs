@@ -12,13 +12,16 @@ namespace MELRILIX.Pfx.Document.Services.AdminService
         [DataMember] public Guid UserGuid { get; set; }
         [DataMember] public long FirmIntID { get; set; }
         [DataMember] public string Name { get; set; }
+        [DataMember] public string UserName { get; set; }
+        [DataMember] public string AccountNumber { get; set; }
     }
 
     public enum EntityType
     {
         Client,
         Staff,
-        Firm
+        Firm,
+        Nonclient, Shareholder, Project, BusinessUnit, Office, Distribution, Incoming, Collaboration, Library, Personal
     }
 
     /// <summary>A client, staff member or the firm, to which documents are filed.</summary>
@@ -29,14 +32,13 @@ namespace MELRILIX.Pfx.Document.Services.AdminService
         [DataMember] public Guid EntityGuid { get; set; }
         [DataMember] public EntityType EntityType { get; set; }
         [DataMember] public string Name { get; set; }
-    }
+        [DataMember] public string DisplayName { get; set; }
+        [DataMember] public string EntityID { get; set; }
+        [DataMember] public long FirmIntID { get; set; }
+        [DataMember] public Guid BusinessUnitGuid { get; set; }
+        [DataMember] public Guid OfficeGuid { get; set; }
+        [DataMember] public string EmailId { get; set; }
 
-    /// <summary>The firm's contact details.</summary>
-    [DataContract]
-    public class FirmContact
-    {
-        [DataMember] public string FirmName { get; set; }
-        [DataMember] public string Email { get; set; }
-        [DataMember] public string Phone { get; set; }
+        public string DisplayNameWithID { get { return string.IsNullOrEmpty(EntityID) ? Name : Name + " (" + EntityID + ")"; } }
     }
 }

@@ -9,7 +9,12 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     public class Metadata
     {
         [DataMember] public Guid FileGuid { get; set; }
+        /// <summary>The same Guid under the name the add-in modules read.</summary>
+        public Guid FileGUID { get { return FileGuid; } set { FileGuid = value; } }
         [DataMember] public string Name { get; set; }
+        [DataMember] public string SourceFileName { get; set; }
+        /// <summary>0 none, 1 prompt, 2 deny.</summary>
+        [DataMember] public int SensitivityLevel { get; set; }
         [DataMember] public string FileStatus { get; set; }
         [DataMember] public string StrgCategory { get; set; }
     }
@@ -25,6 +30,9 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     {
         [DataMember] public MetadataList MetadataList { get; set; }
         [DataMember] public string LocalFilePath { get; set; }
+        [DataMember] public AdminService.User CurrentUser { get; set; }
+        /// <summary>The same list under the name the add-in modules set.</summary>
+        public MetadataList Documents { get { return MetadataList; } set { MetadataList = value; } }
     }
 
     [DataContract]
@@ -39,6 +47,8 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     {
         [DataMember] public string FileName { get; set; }
         [DataMember] public string EncryptionKey { get; set; }
+        [DataMember] public string FilePath { get; set; }
+        [DataMember] public string DisplayName { get; set; }
     }
 
     [CollectionDataContract]

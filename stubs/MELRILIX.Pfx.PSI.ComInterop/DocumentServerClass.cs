@@ -9,7 +9,7 @@ using System.Text;
 
 namespace MELRILIX.Pfx.PSI.ComInterop
 {
-    public class DocumentServerClass
+    public partial class DocumentServerClass
     {
         public string DocumentGenericAPI(int platformID, int partnerID, string jsonArgument, string methodName, string sessionGuid)
         {

@@ -27,7 +27,7 @@ namespace MELRILIX.CommonUIFramework.Controls
     /// detail text follows the message after a blank line. showCancel adds a Cancel button, and
     /// defaultButton is the position (from 0) of the default button, or -1 for the usual one.
     /// </summary>
-    public static class PFXMessageBox
+    public static partial class PFXMessageBox
     {
         private static readonly Dictionary<PFXMessageBoxButtons, PFXMessageBoxDefaultButton[]> ButtonOrder = new Dictionary<PFXMessageBoxButtons, PFXMessageBoxDefaultButton[]>
         {

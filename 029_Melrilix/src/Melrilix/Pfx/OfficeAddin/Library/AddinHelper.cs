@@ -6,6 +6,7 @@ using MELRILIX.Pfx.Document.Services.FileService;
 using MELRILIX.Pfx.MDS.Service.Client;
 using WK.Synelio.Document.Common.Models;
 using MELRILIX.Pfx.Document.Services.AdminService;
+using EntityType = MELRILIX.Pfx.Document.Services.AdminService.EntityType;
 using System.Configuration;
 using PSI = MELRILIX.Pfx.PSI;
 
