@@ -332,8 +332,9 @@ namespace MELRILIX.Document.UI.Common.UIClasses
             return new MemoryStream(Call(c => c.DownloadDocument(fileGuid, version, downloadType)));
         }
 
-        public static void CheckInFiles(StateInfo stateInfo, string fileName, bool keepCheckedOut) { Call(c => { c.CheckInFiles(stateInfo, fileName, keepCheckedOut); return 0; }); }
-        public static void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo) { Call(c => { c.CheckInExtendedFileAfterDirectEditing(stateInfo); return 0; }); }
+        /// <summary>Checks the files in from their local copies; true when the server took them.</summary>
+        public static bool CheckInFiles(StateInfo stateInfo, string comment, object owner, long userIntID, bool keepCheckedOut, bool deleteLocal) { return Call(c => c.CheckInFiles(stateInfo, comment, userIntID, keepCheckedOut, deleteLocal)); }
+        public static void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo, bool keepCheckedOut) { Call(c => { c.CheckInExtendedFileAfterDirectEditing(stateInfo, keepCheckedOut); return 0; }); }
         public static void CancelCheckOutDocuments(StateInfo stateInfo) { Call(c => { c.CancelCheckOutDocuments(stateInfo); return 0; }); }
         public static void WriteSuccessAudits(string transaction, MetadataList metadataList, string generalMessage, string detailMessage, long userIntId) { Call(c => { c.WriteSuccessAudits(transaction, metadataList, generalMessage, detailMessage, userIntId); return 0; }); }
 
@@ -391,6 +392,20 @@ namespace MELRILIX.Document.UI.Common.UIClasses
         public static bool ContainsAIText(this string text, string search)
         {
             return text != null && text.IndexOf(search ?? string.Empty, StringComparison.CurrentCultureIgnoreCase) >= 0;
+        }
+    }
+}
+
+namespace MELRILIX.Document.UI.Common.UIClasses
+{
+    /// <summary>Licence checks of the signed-in user.</summary>
+    public static class SecurityHelper
+    {
+        /// <summary>Whether the signed-in user holds a Document licence; false when no one is signed in.</summary>
+        public static bool IsDocumentLicensed()
+        {
+            var principal = System.Threading.Thread.CurrentPrincipal as Melrilix.ProSystemFx.Security.PfxPrincipal;
+            return principal != null && principal.IsUserLicensed(Melrilix.ProSystemFx.Security.Authorization.License.WorkProduct.Document);
         }
     }
 }

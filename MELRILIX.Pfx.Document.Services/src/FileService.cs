@@ -15,8 +15,10 @@ namespace MELRILIX.Pfx.Document.Services.FileService
         [DataMember] public string SourceFileName { get; set; }
         /// <summary>0 none, 1 prompt, 2 deny.</summary>
         [DataMember] public int SensitivityLevel { get; set; }
-        [DataMember] public string FileStatus { get; set; }
-        [DataMember] public string StrgCategory { get; set; }
+        /// <summary>I checked in, O checked out, E being edited, L locked.</summary>
+        [DataMember] public char FileStatus { get; set; }
+        /// <summary>E for a file edited in place.</summary>
+        [DataMember] public char StrgCategory { get; set; }
     }
 
     [CollectionDataContract]

@@ -87,8 +87,8 @@ namespace MELRILIX.Pfx.Document.Services.FileService
         [OperationContract] EntityFolderList GetFolders(AdminService.EntityType entityType, long entityIntID);
         [OperationContract] string CheckOutFiles(StateInfo stateInfo, DateTime expectedCheckinDate, string comment, long userIntID, bool download, bool isEditing);
         [OperationContract] byte[] DownloadDocument(Guid fileGuid, int? version, FileDownloadType downloadType);
-        [OperationContract] void CheckInFiles(StateInfo stateInfo, string fileName, bool keepCheckedOut);
-        [OperationContract] void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo);
+        [OperationContract] bool CheckInFiles(StateInfo stateInfo, string comment, long userIntID, bool keepCheckedOut, bool deleteLocal);
+        [OperationContract] void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo, bool keepCheckedOut);
         [OperationContract] void CancelCheckOutDocuments(StateInfo stateInfo);
         [OperationContract] void WriteSuccessAudits(string transaction, MetadataList metadataList, string generalMessage, string detailMessage, long userIntId);
         [OperationContract] AdminService.User GetUser();
@@ -109,8 +109,8 @@ namespace MELRILIX.Pfx.Document.Services.FileService
         public EntityFolderList GetFolders(AdminService.EntityType entityType, long entityIntID) { return Channel.GetFolders(entityType, entityIntID); }
         public string CheckOutFiles(StateInfo stateInfo, DateTime expectedCheckinDate, string comment, long userIntID, bool download, bool isEditing) { return Channel.CheckOutFiles(stateInfo, expectedCheckinDate, comment, userIntID, download, isEditing); }
         public byte[] DownloadDocument(Guid fileGuid, int? version, FileDownloadType downloadType) { return Channel.DownloadDocument(fileGuid, version, downloadType); }
-        public void CheckInFiles(StateInfo stateInfo, string fileName, bool keepCheckedOut) { Channel.CheckInFiles(stateInfo, fileName, keepCheckedOut); }
-        public void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo) { Channel.CheckInExtendedFileAfterDirectEditing(stateInfo); }
+        public bool CheckInFiles(StateInfo stateInfo, string comment, long userIntID, bool keepCheckedOut, bool deleteLocal) { return Channel.CheckInFiles(stateInfo, comment, userIntID, keepCheckedOut, deleteLocal); }
+        public void CheckInExtendedFileAfterDirectEditing(StateInfo stateInfo, bool keepCheckedOut) { Channel.CheckInExtendedFileAfterDirectEditing(stateInfo, keepCheckedOut); }
         public void CancelCheckOutDocuments(StateInfo stateInfo) { Channel.CancelCheckOutDocuments(stateInfo); }
         public void WriteSuccessAudits(string transaction, MetadataList metadataList, string generalMessage, string detailMessage, long userIntId) { Channel.WriteSuccessAudits(transaction, metadataList, generalMessage, detailMessage, userIntId); }
         public AdminService.User GetUser() { return Channel.GetUser(); }
@@ -150,7 +150,7 @@ namespace MELRILIX.Pfx.Document.Services.SearchService
         /// <summary>The file as the file service describes it.</summary>
         public FileService.Metadata ToMetadata()
         {
-            return new FileService.Metadata { FileGuid = FileGuid, Name = FileName, SourceFileName = FileName, FileStatus = Status, StrgCategory = StorageCategory };
+            return new FileService.Metadata { FileGuid = FileGuid, Name = FileName, SourceFileName = FileName, FileStatus = string.IsNullOrEmpty(Status) ? '\0' : Status[0], StrgCategory = string.IsNullOrEmpty(StorageCategory) ? '\0' : StorageCategory[0] };
         }
     }
 

@@ -1,6 +1,5 @@
 // Stand-in for the Excel primary interop assembly (Microsoft.Office.Interop.Excel): the NoPIA copy of 030 (Workbooks.Open
-// and the application event handlers), with the Workbook and Window types it names. Excel itself is not here; later
-// parts add the members they call.
+// and the application event handlers), with the Workbook, Window and Application types it names and the members 030 calls. Excel itself is not here.
 using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -10,6 +9,45 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport, Guid("000208DA-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Workbook
     {
+        [DispId(0x6e)] string Name { get; }
+        [DispId(0x121)] string FullName { get; }
+        [DispId(0x123)] string Path { get; }
+        [DispId(0x11b)] void Save();
+        [DispId(0x785)] void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode, object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local);
+        [DispId(0x130)] void Activate();
+        [DispId(0x115)] void Close(object SaveChanges, object Filename, object RouteWorkbook);
+    }
+
+    /// <summary>The Excel application with the events the add-ins subscribe (AppEvents).</summary>
+    [Guid("000208D5-0000-0000-C000-000000000046")]
+    public interface Application
+    {
+        Workbook ActiveWorkbook { get; }
+        Workbooks Workbooks { get; }
+        string Version { get; }
+        event AppEvents_WindowActivateEventHandler WindowActivate;
+        event AppEvents_WorkbookActivateEventHandler WorkbookActivate;
+        event AppEvents_WorkbookDeactivateEventHandler WorkbookDeactivate;
+        event AppEvents_WorkbookBeforeCloseEventHandler WorkbookBeforeClose;
+    }
+
+    public enum XlFileFormat
+    {
+        xlCSV = 6,
+        xlTemplate = 17,
+        xlTextWindows = 20,
+        xlXMLSpreadsheet = 46,
+        xlOpenXMLWorkbook = 51,
+        xlOpenXMLWorkbookMacroEnabled = 52,
+        xlOpenXMLTemplate = 54,
+        xlExcel8 = 56
+    }
+
+    public enum XlSaveAsAccessMode
+    {
+        xlNoChange = 1,
+        xlShared = 2,
+        xlExclusive = 3
     }
 
     [ComImport, Guid("00020893-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

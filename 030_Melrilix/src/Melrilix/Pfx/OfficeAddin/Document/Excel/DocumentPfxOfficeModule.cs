@@ -89,6 +89,28 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
         /// returns the ribbon object
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// Takes the Excel application the add-in host hands over, wires the document library and subscribes the
+        /// workbook events.
+        /// </summary>
+        public override void OnAddinStartUp()
+        {
+            _application = (Microsoft.Office.Interop.Excel.Application)ApplicationObject;
+            _uiService = CreateUiService();
+            Library.Main.Intialize(DocumentAuthenticationService.Instance);
+            _application.WorkbookBeforeClose += Application_WorkbookBeforeClose;
+            _application.WindowActivate += Application_WindowActivate;
+            _application.WorkbookActivate += Application_WorkbookActivate;
+            _application.WorkbookDeactivate += Application_WorkbookDeactivate;
+        }
+
+        /// <summary>Once signed in: the user's cache folders and the user as the document service knows them.</summary>
+        public override void OnLogonCompleted()
+        {
+            Library.Main.InitializeCacheManager();
+            _currentUser = DocumentHelper.GetUser();
+        }
+
         public override PfxOfficeRibbon GetRibbon()
         {
             // A fresh ribbon replaces the field on each call. The event handlers always use the
@@ -176,7 +198,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                         // check-in or upload prompt applies to whichever workbook is active when
                         // the close event fires. A workbook opened outside OpenDocument has no
                         // entry and falls through to the else branch without prompting.
-                        if (Application.ActiveWorkbook != null && _stateInfo.TryGetValue(Application.ActiveWorkbook, out currentDocumentInfo))
+                        if (Wb != null && _stateInfo.TryGetValue(Wb, out currentDocumentInfo))
                         {
                             if (currentDocumentInfo.FromDocument)
                             {
@@ -197,7 +219,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                                         // plain Save to the current location. The path and name
                                         // are still used to build the file path for the check-in
                                         // below.
-                                        SaveActiveDocument(currentDocumentInfo.SavedFilePath, currentDocumentInfo.SavedFileName, true, false);
+                                        // closeInstance is false because Excel is already closing this workbook.
+                                        SaveDocument(Wb, currentDocumentInfo.SavedFilePath, currentDocumentInfo.SavedFileName, false, false);
                                         // Check-in runs on a pool thread after the handler
                                         // returns, so Excel can finish closing and release the
                                         // file first. The two-second sleep gives it that time. Any
@@ -259,7 +282,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                                 UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - DocumentName:" + Wb.Name + " - Start Upload");
                                 // The workbook is saved before the upload starts, so the upload
                                 // picks up the latest contents on disk.
-                                Application.ActiveWorkbook.Save();
+                                Wb.Save();
                                 SaveToDocument.StartUploadDocument(currentDocumentInfo.FileGuid);
                                 UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - End Upload");
                             }
@@ -381,6 +404,15 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
         /// <param name="fileName"></param>
         public void SaveActiveDocument(string filePath, string fileName, bool closeInstance, bool saveNew)
         {
+            SaveDocument(Application.ActiveWorkbook, filePath, fileName, closeInstance, saveNew);
+        }
+
+        /// <summary>
+        /// Saves the workbook as filePath\fileName in the format of its extension (saveNew, or another name than its
+        /// own), else in place; closeInstance then closes it without saving again.
+        /// </summary>
+        private void SaveDocument(Microsoft.Office.Interop.Excel.Workbook workbook, string filePath, string fileName, bool closeInstance, bool saveNew)
+        {
             UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.SaveActiveDocument - Start");
             object oMissing = System.Reflection.Missing.Value;
             // CreateDirectory is needed because SaveAs fails when the target folder is missing. It
@@ -442,9 +474,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
             UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.SaveActiveDocument - Start - Save document to:" + fullPath);
             // Only saveNew writes to fullPath with the chosen format. Otherwise the workbook is
             // saved in place and the format and path computed above go unused.
-            if (saveNew)
+            if (saveNew || !string.Equals(workbook.FullName, (string)fullPath, StringComparison.OrdinalIgnoreCase))
             {
-                Application.ActiveWorkbook.SaveAs(fullPath,
+                workbook.SaveAs(fullPath,
                                                             fileFormat,
                                                             oMissing,
                                                             oMissing,
@@ -459,7 +491,12 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
             }
             else
             {
-                Application.ActiveWorkbook.Save();
+                workbook.Save();
+            }
+
+            if (closeInstance)
+            {
+                workbook.Close(false, oMissing, oMissing);
             }
             UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.SaveActiveDocument - Save document End");
 
