@@ -1,7 +1,7 @@
 // Stand-in for the Word primary interop assembly (Microsoft.Office.Interop.Word): the union of the NoPIA copies of 032
 // (mail-body formatting: borders, find, HTML divisions, hyperlinks, paragraphs) and 033 (Documents, application event
-// handlers), with the Document, Window, Range and Hyperlink types and the enums they name. Word itself is not here;
-// later parts add the members they call.
+// handlers), with the Document, Window, Range, Hyperlink and Application types, the enums they name and the members
+// 033 calls. Word itself is not here.
 using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -11,6 +11,44 @@ namespace Microsoft.Office.Interop.Word
     [ComImport, Guid("0002096B-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Document
     {
+        [DispId(0)] string Name { get; }
+        [DispId(0x15)] string Path { get; }
+        [DispId(0x1)] string FullName { get; }
+        [DispId(0x68)] void Save();
+        [DispId(0x64)] void Activate();
+        [DispId(0x451)] void Close([In, Optional] ref object SaveChanges, [In, Optional] ref object OriginalFormat, [In, Optional] ref object RouteDocument);
+        [DispId(0x178)] void SaveAs([In, Optional] ref object FileName, [In, Optional] ref object FileFormat, [In, Optional] ref object LockComments, [In, Optional] ref object Password, [In, Optional] ref object AddToRecentFiles, [In, Optional] ref object WritePassword, [In, Optional] ref object ReadOnlyRecommended, [In, Optional] ref object EmbedTrueTypeFonts, [In, Optional] ref object SaveNativePictureFormat, [In, Optional] ref object SaveFormsData, [In, Optional] ref object SaveAsAOCELetter, [In, Optional] ref object Encoding, [In, Optional] ref object InsertLineBreaks, [In, Optional] ref object AllowSubstitutions, [In, Optional] ref object LineEnding, [In, Optional] ref object AddBiDiMarks);
+    }
+
+    /// <summary>The Word application with the events the add-ins subscribe (ApplicationEvents4).</summary>
+    [Guid("00020970-0000-0000-C000-000000000046")]
+    public interface Application
+    {
+        Document ActiveDocument { get; }
+        Window ActiveWindow { get; }
+        Documents Documents { get; }
+        string Version { get; }
+        event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
+    }
+
+    public enum WdSaveFormat
+    {
+        wdFormatDocument = 0,
+        wdFormatTemplate = 1,
+        wdFormatText = 2,
+        wdFormatRTF = 6,
+        wdFormatHTML = 8,
+        wdFormatXML = 11,
+        wdFormatXMLDocumentMacroEnabled = 13,
+        wdFormatDocumentDefault = 16
+    }
+
+    public enum WdSaveOptions
+    {
+        wdPromptToSaveChanges = -2,
+        wdSaveChanges = -1,
+        wdDoNotSaveChanges = 0
     }
 
     [ComImport, Guid("00020962-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

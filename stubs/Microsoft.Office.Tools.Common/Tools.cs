@@ -38,8 +38,16 @@ namespace Microsoft.Office.Tools.Ribbon
 
 namespace Microsoft.Office.Tools.Word
 {
-    /// <summary>The VSTO host item of a Word document.</summary>
+    /// <summary>The VSTO host item of a Word document; Shutdown is raised when Word has closed the document.</summary>
     public interface Document
     {
+        string Name { get; }
+        event System.EventHandler Shutdown;
+    }
+
+    /// <summary>The host's factory of Word host items.</summary>
+    public interface Factory : Microsoft.Office.Tools.Factory
+    {
+        Document GetVstoObject(Microsoft.Office.Interop.Word.Document document);
     }
 }

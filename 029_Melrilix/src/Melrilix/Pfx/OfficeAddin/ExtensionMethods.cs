@@ -172,7 +172,7 @@ namespace Melrilix.Pfx.OfficeAddin
         /// </summary>
         /// <param name="packUriOfImage">The application relative pack uri.</param>
         /// <returns>An instance of the <see cref="System.Drawing.Image"/> class</returns>
-        public static System.Drawing.Bitmap GetImageFromWpfResource(string packUriOfImage)
+        public static System.Drawing.Bitmap GetImageFromWpfResource(this string packUriOfImage)
         {
             // GetResourceStream needs a valid pack URI, and it returns null for a missing
             // resource. Image.FromStream requires the stream to stay open for the life of the

@@ -5,7 +5,6 @@ using MELRILIX.Pfx.Document.Services.FileService;
 using Melrilix.Document.Ui.Resources;
 using MELRILIX.Pfx.Document.Services.AdminService;
 using MELRILIX.Document.UI.Common.UIClasses;
-using Melrilix.Enterprise.Exceptions;
 using MELRILIX.CommonUIFramework.Controls;
 using Melrilix.Pfx.OfficeAddin.Tracker;
 using System.Threading;
@@ -13,7 +12,6 @@ using System.Windows;
 using Melrilix.Pfx.OfficeAddin.Document.Library;
 using MELRILIX.Document.UI.DocumentCentral.Interface.Entities;
 using Microsoft.Office.Interop.Word;
-using CommonTask = Melrilix.Pfx.OfficeAddin.Headless.Main.Tasks.CommonTask;
 using System.Runtime.InteropServices;
 using Application = Microsoft.Office.Interop.Word.Application;
 using System.Globalization;
@@ -161,7 +159,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
                 FileStateInfo documentInfo = null;
                 // The lookup uses the active document, not Doc. The dictionary is keyed by the
                 // document object that OpenDocument registered.
-                if (_stateInfo.TryGetValue(this.Application.ActiveDocument, out documentInfo))
+                if (_stateInfo.TryGetValue(Doc, out documentInfo))
                 {
                     if (documentInfo.FromDocument)
                     {

@@ -83,9 +83,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
 		{
 			return new List<RibbonDetail>
 			{
-				new RibbonDetail { Type = RibbonType.Office2007, Version = OfficeVersion.OfficeXp2003, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon.xml") },
-				new RibbonDetail { Type = RibbonType.Office2007, Version = OfficeVersion.Office2010, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon2010.xml") },
-				new RibbonDetail { Type = RibbonType.Office2007, Version = OfficeVersion.Office2013, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon2013.xml") }
+				new RibbonDetail { Type = RibbonType.Word, Version = OfficeVersion.OfficeXp2003, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon.xml") },
+				new RibbonDetail { Type = RibbonType.Word, Version = OfficeVersion.Office2010, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon2010.xml") },
+				new RibbonDetail { Type = RibbonType.Word, Version = OfficeVersion.Office2013, Xml = GetType().Assembly.GetManifestResourceText("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon2013.xml") }
 			};
 		}
 
