@@ -31,5 +31,9 @@ namespace Melrilix.Document.Ui.Resources
         public static string Const_Entity_RecentEntities => ResourceManager.GetString("Const_Entity_RecentEntities");
 
         public static string Const_Entity_Staff => ResourceManager.GetString("Const_Entity_Staff");
+
+        public static string General_BtnCancel => ResourceManager.GetString("General_BtnCancel");
+
+        public static string General_BtnHelp => ResourceManager.GetString("General_BtnHelp");
     }
 }

@@ -65,6 +65,11 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// PFX message box type image for due diligence error icon
         /// </summary>
-        TaxCaution
+        TaxCaution,
+
+        /// <summary>
+        /// PFX message box type image for an alert
+        /// </summary>
+        Alert
     }
 }

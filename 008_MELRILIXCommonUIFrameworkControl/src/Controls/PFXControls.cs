@@ -11,7 +11,7 @@ namespace MELRILIX.CommonUIFramework.Controls
     /// The PFX controls are the WPF controls with the product's look; they are disposed by the
     /// dialogs that create them, which only lets go of their content.
     /// </summary>
-    public class PFXButton : Button, IDisposable
+    public partial class PFXButton : Button, IDisposable
     {
         public void Dispose()
         {
