@@ -12,6 +12,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
     // the client agent does.
     public sealed class RunningUpdateService : IDisposable
     {
+        // The test classes that start the service share its port, so they run one after another.
+        public const string Port = "8765";
         public const string Address = "http://127.0.0.1:8765/IUUpdateService/UpdateWcfService";
         public readonly string Root = Path.Combine(Path.GetTempPath(), "iuupdate-" + Guid.NewGuid().ToString("N"));
         readonly Process service;

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
 {
+    [Collection(RunningUpdateService.Port)]
     public sealed class UpdateWcfServiceTests : IClassFixture<RunningUpdateService>
     {
         readonly RunningUpdateService running;
