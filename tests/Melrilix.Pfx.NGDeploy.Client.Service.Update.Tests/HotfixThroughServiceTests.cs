@@ -47,6 +47,12 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
                 return (HotfixInfo)new XmlSerializer(typeof(HotfixInfo)).Deserialize(file);
         }
 
+        bool Executed(string name)
+        {
+            try { return Stored().MandatoryHotfixes.Single(h => h.Name == name).IsExecuted; }
+            catch (InvalidOperationException) { return false; }
+        }
+
         [Fact]
         public void AHotfixMadeEligibleThroughTheServiceIsLoadedAndRunByIt()
         {
@@ -61,8 +67,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
                 Assert.True(running.Client.SaveHotfixInfo(new List<SaveHotfixInfo> { new SaveHotfixInfo { EligibleHotfixName = "Binary", PropertyToBeSaved = "IsEligible", ValueToBeSaved = "true" } }));
                 running.Client.ExecuteHotfix();
 
-                // The service runs it on a timer after the call returns.
-                for (int i = 0; i < 100 && !Stored().MandatoryHotfixes.Single(h => h.Name == "Binary").IsExecuted; i++)
+                // The service runs it on a timer after the call returns, rewriting the file as it goes.
+                for (int i = 0; i < 100 && !Executed("Binary"); i++)
                     Thread.Sleep(200);
                 var stored = Stored().MandatoryHotfixes;
                 Assert.True(stored.Single(h => h.Name == "Binary").IsExecuted);
