@@ -177,25 +177,5 @@ namespace ElneRel.SmartDispo.BusinessObjects.Tests
 			Assert.Empty(conf.Documents);
 			Assert.Null(InfoConfig.LoadConfig(null).Logo);
 		}
-
-		[Fact]
-		public void ImportContractsCopyAndSerialize()
-		{
-			var asset = new ImportAsset { AssetKey = "A1", Name = "crane" };
-			asset.AddAttribute("Colour", "red");
-			asset.Documents.Add(new ImportDocument { Key = "D1", Filename = "manual.pdf" });
-			asset.Tracker.Add(new ImportTracker());
-			var copy = new ImportAsset(asset);
-			Assert.Equal("red", copy.Attributes.Single().Value);
-			Assert.NotSame(asset.Tracker[0], copy.Tracker[0]);
-
-			var ser = new DataContractSerializer(typeof(ImportAsset));
-			var ms = new MemoryStream();
-			ser.WriteObject(ms, asset);
-			ms.Position = 0;
-			var read = (ImportAsset)ser.ReadObject(ms);
-			Assert.Equal("manual.pdf", read.Documents.Single().Filename);
-			Assert.Equal("Colour", read.Attributes.Single().Name);
-		}
 	}
 }

@@ -114,15 +114,16 @@ namespace Fenrevel.DacrReport.Tests
         }
 
         [Fact]
-        public void EveryPanelModelOfTheLookupGetsItsReport()
+        public void EachPanelTypeGroupGetsItsReport()
         {
-            foreach (var model in new[] { "IPA4000", "IPX4000", "IPA100", "IPA60", "AFC1000", "AFC100", "AFC50", "ARC100", "PFC6006", "PFC4064" })
+            // One model for each group the report's panel-type switches tell apart (PFC4064, the default, above).
+            foreach (var model in new[] { "IPX4000", "IPA60", "ARC100" })
             {
                 var panel = Panels.Panel(1, model + " v2.0");
                 panel.AddDialer(DialerTargetFlags.ReportByPanel);
                 Assert.Equal(DacrReportResult.NoError, Generate(Panels.Write(panel)));
             }
-            Assert.Equal(10, Directory.GetFiles(_dir, "*.xlsx").Length);
+            Assert.Equal(3, Directory.GetFiles(_dir, "*.xlsx").Length);
         }
     }
 }

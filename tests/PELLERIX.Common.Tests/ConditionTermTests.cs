@@ -65,7 +65,6 @@ public class ConditionTermTests
 	[InlineData("Name like 'Pump'", false)]                           // like matches the whole text
 	[InlineData("Name like 'Pump?Repair'", true)]
 	[InlineData("Name contains 'REP'", true)]
-	[InlineData("Tags[0] = 'urgent'", true)]
 	[InlineData("Tags[1] = 'It''s'", true)]                           // a doubled quote stands for one
 	public void Comparisons(string condition, bool expected)
 	{

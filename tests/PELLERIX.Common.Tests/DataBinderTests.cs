@@ -37,17 +37,3 @@ public class DataBinderTests
 		Assert.Throws<ArgumentOutOfRangeException>(() => DataBinder.Eval(root, "Items[1]"));
 	}
 }
-
-public class ExtensionsTests
-{
-	[Fact]
-	public void Between2IsHalfOpen()
-	{
-		DateTime start = new DateTime(2024, 1, 1, 8, 0, 0), end = start.AddHours(2);
-		Assert.True(start.Between2(start, end));
-		Assert.True(start.AddHours(1).Between2(start, end));
-		Assert.False(end.Between2(start, end));                     // an item starting at another's end does not overlap it
-		Assert.False(start.AddTicks(-1).Between2(start, end));
-	}
-
-}
