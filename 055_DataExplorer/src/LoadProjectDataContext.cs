@@ -8,7 +8,8 @@ namespace DataExplorer
     using System.IO;
     using System.Threading;
     using System.Windows;
-    using Cfs;
+    using DataExplorer.Licensing;
+    using DataExplorer.SlmImport;
     using DataExplorer.DAL;
     
 
@@ -249,6 +250,32 @@ namespace DataExplorer
         }
 
         StereoWavWriter _stereoWavWriter;
+
+        /// <summary>
+        /// Reads the file and the licence held for its instrument; sets SlmFile.CurrentFileInformation.
+        /// </summary>
+        public SlmFile.LicenseStatus CheckLicense(string fileName, bool isXl2)
+        {
+            return SlmFile.Check(fileName, isXl2);
+        }
+
+        public void ReadFileInformation(string fileName)
+        {
+            SlmFile.CurrentFileInformation = FileInformation.Read(fileName, SlmFile.GetLogFileName(fileName.Remove(fileName.LastIndexOf('.')), true));
+        }
+
+        /// <summary>
+        /// Asks the MyTordeZo licence server for the instrument of the current file.
+        /// </summary>
+        public Task<SlmFile.LicenseStatus> CheckLicenseOnlineAsync()
+        {
+            return LicenseServer.CheckAsync(SlmFile.CurrentFileInformation);
+        }
+
+        public string GetInstrumentName()
+        {
+            return SlmFile.CurrentFileInformation?.InstrumentName ?? string.Empty;
+        }
 
 	
 

@@ -1,6 +1,5 @@
 using DataExplorer.Properties;
 using System;
-using System.Data.SqlServerCe;
 
 namespace DataExplorer.DAL
 {
