@@ -63,11 +63,11 @@ namespace DataExplorer
 
                     var httpClient = new HttpClient(progressMessageHandler);
 
-                    await using (var sourceStream = await httpClient.GetStreamAsync(cloudDataUrl, _cancellationTokenSource.Token))
+                    using (var sourceStream = await (await httpClient.GetAsync(cloudDataUrl, HttpCompletionOption.ResponseHeadersRead, _cancellationTokenSource.Token)).Content.ReadAsStreamAsync())
                     {
-                        await using (var targetStream = new FileStream(tempZipPath, FileMode.CreateNew))
+                        using (var targetStream = new FileStream(tempZipPath, FileMode.CreateNew))
                         {
-                            await sourceStream.CopyToAsync(targetStream, _cancellationTokenSource.Token);
+                            await sourceStream.CopyToAsync(targetStream, 81920, _cancellationTokenSource.Token);
                         }
                     }
 

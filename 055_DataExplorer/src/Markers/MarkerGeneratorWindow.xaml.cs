@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
 using DataExplorer.DAL;
-using DataExplorer.Helper;
 using DataExplorer.Properties;
 
 namespace DataExplorer.Markers

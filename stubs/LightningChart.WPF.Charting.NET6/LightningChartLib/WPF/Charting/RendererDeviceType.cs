@@ -3,6 +3,7 @@ namespace LightningChartLib.WPF.Charting
 {
     public enum RendererDeviceType
     {
+        Auto,
         AutoPreferD9,
         AutoPreferD11,
         Direct3D9,

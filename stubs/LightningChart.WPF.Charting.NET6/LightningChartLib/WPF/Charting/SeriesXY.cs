@@ -1,0 +1,117 @@
+// Stand-in for the LightningChart WPF charting library (a renderer, not served): the series, which
+// keep their points and styles.
+namespace LightningChartLib.WPF.Charting.SeriesXY
+{
+    using System;
+    using System.Linq;
+    using LightningChartLib.WPF.Charting.Axes;
+    using LightningChartLib.WPF.Charting.Views.ViewXY;
+
+    public struct SeriesPoint
+    {
+        public SeriesPoint(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+
+    public struct AreaSeriesPoint
+    {
+        public AreaSeriesPoint(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+
+    public class BarSeriesValue
+    {
+        public double Location { get; set; }
+        public double Value { get; set; }
+        public string Text { get; set; }
+    }
+
+    public class SeriesShadow
+    {
+        public bool Visible { get; set; }
+    }
+
+    public abstract class SeriesBaseXY : IDisposable
+    {
+        protected SeriesBaseXY(ViewXY owner, AxisX axisX, AxisY axisY)
+        {
+            AxisX = axisX;
+            AxisY = axisY;
+        }
+
+        public AxisX AxisX { get; }
+        public AxisY AxisY { get; }
+        public bool AllowUserInteraction { get; set; }
+        public Highlight Highlight { get; set; }
+        public LineStyle LineStyle { get; } = new LineStyle();
+        public Fill Fill { get; } = new Fill();
+        public ChartTitle Title { get; } = new ChartTitle();
+        public bool Visible { get; set; } = true;
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class PointLineSeries : SeriesBaseXY
+    {
+        public PointLineSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public SeriesPoint[] Points { get; set; } = new SeriesPoint[0];
+        public bool PointsVisible { get; set; }
+
+        public void AddPoints(SeriesPoint[] points, bool invalidateChart)
+        {
+            Points = Points.Concat(points).ToArray();
+        }
+
+        public void AddPoints(double[] xValues, double[] yValues, bool invalidateChart)
+        {
+            AddPoints(xValues.Zip(yValues, (x, y) => new SeriesPoint(x, y)).ToArray(), invalidateChart);
+        }
+
+        public void Clear()
+        {
+            Points = new SeriesPoint[0];
+        }
+    }
+
+    public class BarSeries : SeriesBaseXY
+    {
+        public BarSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public BarSeriesValue[] Values { get; set; }
+        public int BarThickness { get; set; }
+        public SeriesShadow Shadow { get; } = new SeriesShadow();
+
+        public void Clear()
+        {
+            Values = null;
+        }
+    }
+
+    public class AreaSeries : SeriesBaseXY
+    {
+        public AreaSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public AreaSeriesPoint[] Points { get; set; } = new AreaSeriesPoint[0];
+    }
+}
