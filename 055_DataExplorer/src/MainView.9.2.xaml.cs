@@ -21,7 +21,6 @@ using LightningChartLib.WPF.Charting.ToolTips;
 using LightningChartLib.WPF.Charting.Views.ViewXY;
 using Microsoft.Win32;
 using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Taskbar;
 using TordeZo;
 using System.Net.Http;
 using System.Windows;

@@ -22,7 +22,6 @@ using System.Windows.Threading;
 using Infragistics.Documents.Excel;
 using LightningChartLib.WPF.Charting;
 using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Taskbar;
 using DataExplorer.CdaManagement;
 using System.IO.Compression;
 using System.Security.Cryptography;
