@@ -939,7 +939,7 @@ namespace DataExplorer
                     // and the startup code above refills them. The new process starts before the
                     // current one shuts down.
                     File.Delete(configException.Filename);
-                    string processPath = Environment.ProcessPath;
+                    string processPath = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName;
                     if(processPath is not null)
                     {
                         Process.Start(processPath);

@@ -113,7 +113,7 @@ namespace DataExplorer
                     txtStatus.Text = string.Empty;
                     if (TaskDialog.ShowYesNoQuestion(string.Format(Properties.Resources.Text_OpenAnotherInstance, stem) + "\n", Properties.Resources.Text_ExportCompleted) == MessageBoxResult.Yes)
                     {
-                        string exePath = Environment.ProcessPath;
+                        string exePath = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName;
                         if (exePath != null)
                         {
                             // Quoted so a path containing spaces arrives as one argument.

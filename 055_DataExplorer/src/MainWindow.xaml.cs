@@ -222,9 +222,9 @@ namespace DataExplorer
 
                     if (response == MessageBoxResult.Yes)
                     {
-                        // ProcessPath can be null. The application shuts down even if no new
+                        // The path can be null. The application shuts down even if no new
                         // instance could be started.
-                        var restartPath = Environment.ProcessPath;
+                        var restartPath = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName;
                         if(restartPath != null)
                             Process.Start(restartPath);
                         Application.Current.Shutdown();

@@ -36,7 +36,7 @@ namespace DataExplorer.Miscellaneous
             // the configuration header.
             if (projectName.Length > 31)
             {
-                projectName = projectName[..31];
+                projectName = projectName.Substring(0, 31);
             }
 
             Worksheet worksheet = workbook.Worksheets.Add(projectName);

@@ -757,7 +757,7 @@ namespace DataExplorer.Reporting
                                         // same position, which keeps the columns aligned. This
                                         // relies on both rows listing the same visible fields in
                                         // the same order.
-                                        cells1[^1].Width = headerCells1[cells1.Count - 1].Width;
+                                        cells1[cells1.Count - 1].Width = headerCells1[cells1.Count - 1].Width;
                                     }
                                     continue;
                                 }
@@ -811,7 +811,7 @@ namespace DataExplorer.Reporting
                                             FontSize = 12,
                                             TextAlignment = TextAlignment.Right
                                         });
-                                        cells1[^1].Width = headerCells1[cells1.Count - 1].Width;
+                                        cells1[cells1.Count - 1].Width = headerCells1[cells1.Count - 1].Width;
                                         break;
                                 }
                             }
@@ -941,7 +941,7 @@ namespace DataExplorer.Reporting
                                                             ColumnSpan = columnsWithChildrenToAdd.Count, // number of children columns 
                                                             TextAlignment = TextAlignment.Right
                                                         });
-                                                        cells2[^1].Width = cellsParent1[cells2.Count - 1].Width;
+                                                        cells2[cells2.Count - 1].Width = cellsParent1[cells2.Count - 1].Width;
                                                     }
                                                     continue;
                                                 }
@@ -988,7 +988,7 @@ namespace DataExplorer.Reporting
                                                         {
                                                             TextAlignment = TextAlignment.Right,
                                                         });
-                                                        cells2[^1].Width = cellsParent1[cells2.Count - 1].Width;
+                                                        cells2[cells2.Count - 1].Width = cellsParent1[cells2.Count - 1].Width;
                                                         break;
                                                 }
                                             }
@@ -1070,7 +1070,7 @@ namespace DataExplorer.Reporting
                     {
                         // Relies on the last page comment being the most recently added child of
                         // the current page.
-                        textBox = page.Children[^1] as TextBox;
+                        textBox = page.Children[page.Children.Count - 1] as TextBox;
                         if (textBox != null)
                         {
                             textBox.SizeChanged += (sender, e) =>

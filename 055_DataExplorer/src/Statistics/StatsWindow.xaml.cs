@@ -356,7 +356,7 @@ namespace DataExplorer.Statistics
                 // One unit of padding on each side. For example, data from 35.2 to 88.7 gives an
                 // axis from 34.2 to 89.7. This assumes Probability is sorted by Value.
                 m_MinX = list.Min(x => x.Probability[0].Value) - 1;
-                m_MaxX = list.Max(x => x.Probability[^1].Value) + 1;
+                m_MaxX = list.Max(x => x.Probability[x.Probability.Count - 1].Value) + 1;
 
                 // Rows with 10 samples or fewer are left out of the Y maximum when possible,
                 // because a handful of samples can give a tall spike. If every row is that small,
@@ -935,7 +935,7 @@ namespace DataExplorer.Statistics
             // Excel limits worksheet names to 31 characters.
             if (sheetName.Length > 31)
             {
-                sheetName = sheetName[..31];
+                sheetName = sheetName.Substring(0, 31);
             }
 
             var workbookSheet = workbook.Worksheets.Add(sheetName);
