@@ -46,6 +46,8 @@ namespace LightningChartLib.WPF.Charting.Axes
         public bool AutoFormatLabels { get; set; }
         public string LabelsNumberFormat { get; set; }
         public AxisValueType ValueType { get; set; }
+        public bool CustomTicksEnabled { get; set; }
+        public bool AllowUserInteraction { get; set; }
         public TickStyle MajorDivTickStyle { get; } = new TickStyle();
         public TickStyle MinorDivTickStyle { get; } = new TickStyle();
 

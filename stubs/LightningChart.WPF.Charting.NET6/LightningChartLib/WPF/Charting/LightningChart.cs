@@ -69,6 +69,7 @@ namespace LightningChartLib.WPF.Charting
         public bool AllowUserInteraction { get; set; }
         public PointXY Offset { get; } = new PointXY();
         public YAxisTitleAlignmentHorizontal HorizontalAlign { get; set; }
+        public double AlignToValue { get; set; }
     }
 
     public class LineStyle
@@ -82,6 +83,7 @@ namespace LightningChartLib.WPF.Charting
     {
         public Color Color { get; set; }
         public GradientFill GradientFill { get; set; }
+        public Color GradientColor { get; set; }
     }
 
     public enum TextShadowStyle { Off, None, DropShadow, HighContrast }
@@ -98,4 +100,5 @@ namespace LightningChartLib.WPF.Charting
     public enum YAxisTitleAlignmentHorizontal { Left, Center, Right }
     public enum BarsGrouping { ByIndex, ByLocation, Overlay }
     public enum AxisBinding { XAxis, YAxis }
+    public enum WheelZooming { Off, Horizontal, Vertical, HorizontalAndVertical }
 }

@@ -4,6 +4,8 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 {
     using System;
     using System.Linq;
+    using System.Windows.Input;
+    using System.Windows.Media;
     using LightningChartLib.WPF.Charting.Axes;
     using LightningChartLib.WPF.Charting.Views.ViewXY;
 
@@ -59,6 +61,10 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public Fill Fill { get; } = new Fill();
         public ChartTitle Title { get; } = new ChartTitle();
         public bool Visible { get; set; } = true;
+        public bool CursorTrackEnabled { get; set; } = true;
+
+        public event MouseEventHandler MouseOverOn;
+        public event MouseEventHandler MouseOverOff;
 
         public void Dispose()
         {
@@ -88,6 +94,16 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         {
             Points = new SeriesPoint[0];
         }
+
+        public double[] GetXValues()
+        {
+            return Points.Select(p => p.X).ToArray();
+        }
+
+        public double[] GetYValues()
+        {
+            return Points.Select(p => p.Y).ToArray();
+        }
     }
 
     public class BarSeries : SeriesBaseXY
@@ -99,6 +115,17 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public BarSeriesValue[] Values { get; set; }
         public int BarThickness { get; set; }
         public SeriesShadow Shadow { get; } = new SeriesShadow();
+        public Color BorderColor { get; set; }
+
+        public void AddValue(double location, double value, string text, bool invalidateChart)
+        {
+            Values = (Values ?? new BarSeriesValue[0]).Concat(new[] { new BarSeriesValue { Location = location, Value = value, Text = text } }).ToArray();
+        }
+
+        public double GetYValue(int index)
+        {
+            return Values[index].Value;
+        }
 
         public void Clear()
         {
@@ -113,5 +140,6 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         }
 
         public AreaSeriesPoint[] Points { get; set; } = new AreaSeriesPoint[0];
+        public double BaseValue { get; set; }
     }
 }

@@ -41,7 +41,7 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public bool AltEnabled { get; set; }
         public bool CtrlEnabled { get; set; }
         public bool ShiftEnabled { get; set; }
-        public bool WheelZooming { get; set; }
+        public WheelZooming WheelZooming { get; set; }
         public Fill ZoomRectFill { get; } = new Fill();
         public RightToLeftZoomActionXY RightToLeftZoomAction { get; set; }
         public UserInteractiveDeviceButtonAction DevicePrimaryButtonAction { get; set; }
@@ -54,7 +54,7 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public BarsGrouping Grouping { get; set; }
         public int BarSpacing { get; set; }
         public bool KeepBaseLevelAtAxisMinimum { get; set; }
-        public bool IndexGroupingFitSideMargins { get; set; }
+        public double IndexGroupingFitSideMargins { get; set; }
     }
 
     public class TrackPoint
