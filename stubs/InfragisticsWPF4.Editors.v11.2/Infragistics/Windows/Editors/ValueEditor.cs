@@ -10,7 +10,7 @@ using Infragistics.Windows.Editors.Events;
 
 namespace Infragistics.Windows.Editors
 {
-    public class ValueEditor : Control
+    public partial class ValueEditor : Control
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             "Value", typeof(object), typeof(ValueEditor),
