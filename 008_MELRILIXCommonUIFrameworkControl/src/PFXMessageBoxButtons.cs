@@ -86,6 +86,7 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// Recover and Cancel Buttons
         /// </summary>
-        RecoverCancel = 19
+        RecoverCancel = 19,
+        Ok = OK
     }
 }

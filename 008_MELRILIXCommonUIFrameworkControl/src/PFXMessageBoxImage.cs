@@ -65,6 +65,8 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// PFX message box type image for due diligence error icon
         /// </summary>
-        TaxCaution
+        TaxCaution,
+
+        Critical = Error
     }
 }

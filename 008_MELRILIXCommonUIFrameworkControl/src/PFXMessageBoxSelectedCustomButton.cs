@@ -22,6 +22,15 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// Third ResultType of Custom button is clicked
         /// </summary>
-        Third
+        Third,
+
+        // The names that the NGDeploy client (012) gives the same buttons.
+        Button1 = First,
+        Button2 = Second,
+        button2 = Second,
+        custombtn2 = Second,
+        btnOption1 = First,
+        btnOption2 = Second,
+        btnOption3 = Third
     }
 }

@@ -667,7 +667,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // on.
             try
             {
-                if (_installBatchList[0].UpdateOperationType == ProductUpdateOperationTypeEnum.Product)
+                if (_installBatchList[0].UpdateOperationType == ProductUpdateOperationTypeEnum.Install)
                 {
                     // Operation count minus remaining count is the head's position in the batch;
                     // with 5 operations and 3 left, it is index 2.
@@ -681,7 +681,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     {
                         try
                         {
-                            IUManagerHelper.UpdatePOD(new List<string> { dbMigrationUtilConfigList }, restartIIS: false, setFlagRestartOverride: false);
+                            IUManagerHelper.UpdatePOD(new List<string> { dbMigrationUtilConfigList }, false);
 
                             UpdateWcfServiceClient client = new UpdateWcfServiceClient();
                             client.InstallUpdateOperation(installerFolder, _selectedInstallBatch.ProductCode, _isLastPatch, IUManagerHelper.ProductInstallLocation, UpdateService.ISOfficeFrameworkPlugInUpdateRequired);
@@ -1439,7 +1439,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // Server patches always become Product operations. IsLastPatch is decided later, at
             // install time.
             productUpdateOperationInfo.IsLastPatch = false;
-            productUpdateOperationInfo.UpdateOperationType = ProductUpdateOperationTypeEnum.Product;
+            productUpdateOperationInfo.UpdateOperationType = ProductUpdateOperationTypeEnum.Install;
 
             return productUpdateOperationInfo;
         }

@@ -8,6 +8,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         Cancel,
         Completed,
         Downloading,
-        Error
+        Error,
+
+        // Other names that the callers (012, 013) give the same results.
+        Failed = Error,
+        DOWNLOADFAILED = Error,
+        DOWNLOADSUCCESS = Completed
     }    
 }

@@ -27,6 +27,7 @@ using Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper;
 using Melrilix.Pfx.NgDeploy.Client.CommonServices.UpdateWcfServiceProxy;
 using Melrilix.ProSystemFx.Security.Licensing.Proxy;
 using System.ServiceModel.Configuration;
+using Utility = Melrilix.Pfx.NGDeploy.Shared.HotfixInterface.Utility;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 {

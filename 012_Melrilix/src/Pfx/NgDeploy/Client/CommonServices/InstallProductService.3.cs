@@ -31,6 +31,7 @@ using LaunchDarkly.Sdk;
 using LaunchDarkly.Sdk.Client;
 using System.ServiceModel.Description;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using Utility = Melrilix.Pfx.NGDeploy.Shared.HotfixInterface.Utility;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 {

@@ -236,7 +236,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 inlineCollection.Add(inline1);
                 inlineCollection.Add(inline2);
 
-                PFXMessageBoxResults customSelectedButton = PFXMessageBoxN.Show(inlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Warning);
+                IPFXMessageBoxResult customSelectedButton = PFXMessageBoxN.Show(inlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Warning);
                 // Button2 leads to a refresh and a false return, meaning the caller should not
                 // treat this as a shown error. Any other choice sets IsErrorDisplayed and returns
                 // true.
@@ -275,7 +275,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             inlineCollection.Add(inline1);
             inlineCollection.Add(inline2);
 
-            PFXMessageBoxResults customSelectedButton = PFXMessageBoxN.Show(inlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Warning);
+            IPFXMessageBoxResult customSelectedButton = PFXMessageBoxN.Show(inlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Warning);
             if (customSelectedButton.customSelectedButton == PFXMessageBoxSelectedCustomButton.Button2)
             {
                 // Single throws if InstallData has no entry, or more than one entry, with this
@@ -394,7 +394,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // prompt.
             HotFixCheckProgressWindow.CloseInProgressWindow();
 
-            PFXMessageBoxResults customSelectedButton = PFXMessageBoxN.Show(hotFixInlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Asterisk);
+            IPFXMessageBoxResult customSelectedButton = PFXMessageBoxN.Show(hotFixInlineCollection, IUManagerFields.IUM_ApplicationTitle, customButtons, PFXMessageBoxImage.Asterisk);
             // Button2 opens the hotfix window. The other choice only closes the box.
             if (customSelectedButton.customSelectedButton == PFXMessageBoxSelectedCustomButton.Button2)
             {

@@ -31,6 +31,7 @@ using System.Net.NetworkInformation;
 using MELRILIX.Pfx.MDS.Proxies;
 using Melrilix.Pfx.NGDeploy.Shared;
 using DesktopSSOLib;
+using Application = System.Windows.Application;
 #endregion
 
 
@@ -442,7 +443,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     }
 
                     //If framwork plugin is not installed - check if Ms Office is installed on machine - Installs only in the MsOffice is installed on the computer 
-                    string isOfficeInstalled = HotfixInterface.Utility.GetInstalledMsOfficeString();
+                    string isOfficeInstalled = Melrilix.Pfx.NGDeploy.Shared.HotfixInterface.Utility.GetInstalledMsOfficeString();
 
                     // Without the plug-in installed, an update is required only when some Office
                     // is detected; an empty result counts as no Office.

@@ -19,7 +19,7 @@ using Melrilix.Pfx.NGDeploy.Shared.HotfixInterface;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.Common.Helper;
 using Melrilix.Pfx.NGDeploy.Client.Common.Enums;
-using Melrilix.Pfx.NGDeploy.Client.Common.Constants;
+using static Melrilix.Pfx.NGDeploy.Client.Common.Constants;
 using Melrilix.Pfx.NGDeploy.Client.Services.Helper;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
 using Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper;
@@ -30,13 +30,14 @@ using Melrilix.Pfx.NGDeploy.Client.Enitities.OSDStateModels;
 using Melrilix.Pfx.NGDeploy.Client.ExceptionHandler;
 using Microsoft.Deployment.WindowsInstaller;
 using Melrilix.Prosystemfx.Osd.Proxy.O365APIEndpointService;
-using Melrilix.Pfx.NGDeploy.Client.Common.Constants.PerfLogging;
 using Melrilix.Pfx.Common.Proxy.PerfLogging;
 using Melrilix.Pfx.NGDeploy.Client.Common.PerfLogging;
 using Infrastructure.Interfaces;
 using Melrilix.Pfx.Common.Proxy.SystemNotificationServiceProxy;
 using Melrilix.Pfx.MDS.Proxies;
 using Melrilix.Pfx.Common.Proxy.ClientHealthServicesProxy;
+using Application = System.Windows.Application;
+using Product = Melrilix.Pfx.NGDeploy.Shared.Helper.Product;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 {
@@ -208,7 +209,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         // queued item.
                         if (_selectedrecord.DownloadStatus == DownloadStatus.Initializing.ToString())
                         {
-                            var fullPath = Path.Combine(_installCacheLocation, ((ProductInfo)this._selectedrecord).SetupFolderUri);
+                            var fullPath = Path.Combine(_installCacheLocation, ((ProductInfo)_selectedrecord).SetupFolderUri);
                             if (_IUClientType != "DLMDownLoadClient")
                             {
                                 // The old AllProductsXML.xml is deleted first, so UpdateProductXML
@@ -229,12 +230,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             if (!SystemTrayHelper.SystemTrayHelperInstance.DownloadMode) { Thread.Sleep(6000); }
 
                             UpdateVariableListPOD(_selectedrecord);
-                            string exeFileName = Path.Combine(DownloadFolderPath, ((Product)this._selectedrecord).ShortName + ".exe");
+                            string exeFileName = Path.Combine(DownloadFolderPath, ((Product)_selectedrecord).ShortName + ".exe");
 
                             // Copy downloaded folder to staging folder 
                             Console.WriteLine("Copying downloaded product to staging");
                             LogHelper.LogHelperInstance.WriteAuditLog("Timer_Tick() in InstallProductService.cs", "Copying downloaded product to staging");
-                            CopyDownloadedFoldertoStaging(_selectedrecord.LocalTargetFolderMapping, ((ProductInfo)this._selectedrecord).PrerequsiteProductList);
+                            CopyDownloadedFoldertoStaging(_selectedrecord.LocalTargetFolderMapping, ((ProductInfo)_selectedrecord).PrerequsiteProductList);
 
                             Console.WriteLine("Repackaging and creating single media");
                             LogHelper.LogHelperInstance.WriteAuditLog("Timer_Tick() in InstallProductService.cs", "Repackaging and creating single media");
@@ -244,7 +245,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             // release.
                             if (_IUClientType != "DLMDownLoadClient")
                             {
-                                SingleMediaHelper.CreateSingleMedia(stagingDirectory, ((ProductInfo)this._selectedrecord).SetupFolderUri, exeFileName);
+                                SingleMediaHelper.CreateSingleMedia(stagingDirectory, ((ProductInfo)_selectedrecord).SetupFolderUri, exeFileName);
                             }
                             else
                             {

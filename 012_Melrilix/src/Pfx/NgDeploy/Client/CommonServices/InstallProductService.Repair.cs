@@ -248,7 +248,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     // built.
                     if (_installDataCol != null && _installDataCol.Count > 0)
                     {
-                        this.GetReleaseGroupInfo();
+                        GetReleaseGroupInfo();
                     }
 
                     // InstallData receives only products visible for installation, while
@@ -347,7 +347,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     throw;
                 }
 
-                this.UpdateError("InstallProductService.Refresh", null, null, false, 0, ex.ToString());
+                UpdateError("InstallProductService.Refresh", null, null, false, 0, ex.ToString());
             }
 
             return isRefreshed;
@@ -455,7 +455,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                         if (doDownload == DownloadResultEnum.Completed)
                                         {
                                             string options = "/r AllProductsXML.xml";
-                                            setupExitCode = this.LaunchSetupForRepair(selectedProducts[0], options);
+                                            setupExitCode = LaunchSetupForRepair(selectedProducts[0], options);
                                         }
                                     }
                                 }
@@ -469,7 +469,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                         options = "/q" + options;
                                     }
 
-                                    setupExitCode = this.LaunchSetupForRepair(selectedProducts[0], options);
+                                    setupExitCode = LaunchSetupForRepair(selectedProducts[0], options);
                                 }
                             }
                             else
@@ -480,14 +480,14 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                     options = "/q" + options;
                                 }
 
-                                setupExitCode = this.LaunchSetupForRepair(selectedProducts[0], options);
+                                setupExitCode = LaunchSetupForRepair(selectedProducts[0], options);
                             }
 
                             // A non-zero setup exit code is recorded as an error for the first
                             // selected product. Zero clears the product install environment key.
                             if (setupExitCode != 0)
                             {
-                                this.UpdateError(calledFrom, selectedProducts[0], null, true, setupExitCode, null);
+                                UpdateError(calledFrom, selectedProducts[0], null, true, setupExitCode, null);
                             }
                             else
                             {
@@ -497,7 +497,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         else
                         {
                             PFXMessageBoxN.Show(localizationService.GetString("PFXIUM_INSTALLED_LOCATION_MISSING"), IUManagerFields.IUM_ApplicationTitle, PFXMessageBoxButtons.OK, PFXMessageBoxImage.Warning);
-                            this.UpdateError(calledFrom, selectedProducts[0], null, false, 0, localizationService.GetString("PFXIUM_INSTALLED_LOCATION_MISSING"));
+                            UpdateError(calledFrom, selectedProducts[0], null, false, 0, localizationService.GetString("PFXIUM_INSTALLED_LOCATION_MISSING"));
                         }
                     }
 
@@ -546,7 +546,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 if (selectedProducts != null && selectedProducts.Count > 0)
                 {
                     LogHelper.LogHelperInstance.WriteErrorLog("InstallProductService.Repair." + selectedProducts[0].Title, ex.ToString());
-                    this.UpdateError(calledFrom, selectedProducts[0], null, false, 0, ex.ToString());
+                    UpdateError(calledFrom, selectedProducts[0], null, false, 0, ex.ToString());
                 }
             }
 

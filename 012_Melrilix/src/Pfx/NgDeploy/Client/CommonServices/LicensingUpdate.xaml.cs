@@ -13,7 +13,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Controls.Primitives;
-using Melrilix.Pfx.NGDeploy.Client.Common.Constants;
+using static Melrilix.Pfx.NGDeploy.Client.Common.Constants;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 {
@@ -204,7 +204,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             buttonsList.Add(retryButton);
             buttonsList.Add(cancelButton);
 
-            PFXMessageBoxResult pfxMessageResult = PFXMessageBoxN.Show(inlineList,
+            IPFXMessageBoxResult pfxMessageResult = PFXMessageBoxN.Show(inlineList,
                                                                                IUManagerFields.IUM_ApplicationTitle, buttonsList, PFXMessageBoxImage.Information);
 
             // button2 is taken here as the Retry choice, although Retry is the first entry in

@@ -35,7 +35,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // The layout model is resolved before its type and product list are set, and it must
             // be ready before its view is placed in the window.
             IUpdateUILayoutPresentationModel updateUILayoutPresentationModel = container.Resolve<IUpdateUILayoutPresentationModel>();
-            updateUILayoutPresentationModel.IUInstallType = IUType.Server;
+            updateUILayoutPresentationModel.IUInstallType = IUType.OPServer;
             updateUILayoutPresentationModel.UpdateProductList = container.Resolve<UpdateService>().GetAllClientUpdateProductList();
             this.cntUpdate.Content = updateUILayoutPresentationModel.View;
         }

@@ -294,6 +294,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         /// Each read runs Refresh again and queries the machine, so cache the result instead of
         /// reading it repeatedly.
         /// </summary>
+        /// <summary>
+        /// The office services that can be monitored on ComputerName: those that Refresh finds.
+        /// </summary>
+        public ObservableCollection<ServiceMonitorInfo> GetAvailableOffices() => Refresh();
+
         public ObservableCollection<ServiceMonitorInfo> ServiceData => Refresh();
 
         /// <summary>

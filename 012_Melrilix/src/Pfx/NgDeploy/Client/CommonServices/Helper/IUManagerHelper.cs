@@ -17,6 +17,7 @@ using Melrilix.Pfx.NGDeploy.Shared.Helper.Msi;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
 {
+    using ClientCoreServiceClient = Melrilix.Pfx.NgDeploy.Client.CommonServices.ClientCoreServiceProxy.ClientCoreServiceClient;
     public class IUManagerHelper
     {
 

@@ -24,8 +24,10 @@ using Melrilix.Prosystemfx.Osd.DataContracts;
 using Melrilix.Pfx.NGDeploy.Shared.Helper.AutoUpdate;
 using Melrilix.Pfx.NgDeploy.Client.CommonServices.ServerMaintenanceServiceProxy;
 using Melrilix.Pfx.NgDeploy.Client.CommonServices.SMNotificationServiceProxy;
+using Application = System.Windows.Application;
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
 {
+    using ClientCoreServiceClient = Melrilix.Pfx.NgDeploy.Client.CommonServices.ClientCoreServiceProxy.ClientCoreServiceClient;
     public class IUManagerUpdateHelper
     {
 

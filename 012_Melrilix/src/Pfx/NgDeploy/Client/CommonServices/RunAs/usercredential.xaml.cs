@@ -229,7 +229,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
       bool isValid = false;
       try
       {
-        List<string> lstDomains = UNCValidator.GetDomainList();
+        System.Collections.Specialized.StringCollection lstDomains = UNCValidator.GetDomainList();
         foreach (string strDomain in lstDomains)
         {
           if (strDomain.Equals(domain, StringComparison.InvariantCultureIgnoreCase))

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using Infrastructure.Interfaces;
+using Melrilix.Pfx.NGDeploy.Client.Common;
+using Melrilix.Pfx.NGDeploy.Client.Enitities;
+using Melrilix.Pfx.NGDeploy.Shared.Helper;
+using Melrilix.Pfx.NgDeploy.Client.CommonServices.UpdateWcfServiceProxy;
+
+namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
+{
+    /// <summary>
+    /// Forced upgrade: the products that must be removed before the new release are kept in the
+    /// update service's isolated storage (ForceUpgradeList.xml); StartUninstall removes them one by one
+    /// through the update service, with progress, and ShowUpgradeWindow shows the FourceUpgrade dialog.
+    /// </summary>
+    public class ForceUpgradeManager : IForceUpgrade
+    {
+        public const string UpgradeListFileName = "ForceUpgradeList.xml";
+
+        public bool UpgradesFailed { get; set; }
+
+        public bool UpgradesRunning { get; set; }
+
+        public bool UpgradesCompleted { get; set; }
+
+        public double UpgradeProgress { get; set; }
+
+        public string UpgradeStatusText { get; set; }
+
+        public static void SetRunAppMessage(string message)
+        {
+            RunAppMessage.Write("ForceUpgradeManager", message);
+        }
+
+        public ProductDataList GetUpgradeList()
+        {
+            using (var client = new UpdateWcfServiceClient())
+            {
+                return client.GetProductDataFromIsolatedStorage(UpgradeListFileName);
+            }
+        }
+
+        public bool SaveUpgradeList(List<ProductDataInfo> upgradeList)
+        {
+            using (var client = new UpdateWcfServiceClient())
+            {
+                return client.SaveProductDataInfoIsolatedStorage(UpgradeListFileName, new ProductDataList { ProductDataInfoList = upgradeList });
+            }
+        }
+
+        /// <summary>Removes the installed products of the saved list, then marks the upgrade completed or failed.</summary>
+        public void ApplyUpgrade()
+        {
+            UpgradesRunning = true;
+            UpgradesFailed = false;
+            UpgradesCompleted = false;
+            try
+            {
+                ProductDataList list = GetUpgradeList();
+                List<ProductDataInfo> products = list == null || list.ProductDataInfoList == null
+                    ? new List<ProductDataInfo>()
+                    : list.ProductDataInfoList.Where(p => p.IsInstalled).ToList();
+                int done = 0;
+                foreach (ProductDataInfo product in products)
+                {
+                    UpgradeStatusText = product.ProductName;
+                    using (var client = new UpdateWcfServiceClient())
+                    {
+                        client.UnInstallMSI(product.ProductCode);
+                    }
+                    product.IsInstalled = false;
+                    UpgradeProgress = 100.0 * ++done / products.Count;
+                }
+                SaveUpgradeList(list == null ? new List<ProductDataInfo>() : list.ProductDataInfoList);
+                UpgradesCompleted = true;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogHelperInstance.WriteErrorLog("ForceUpgradeManager.ApplyUpgrade", ex);
+                UpgradesFailed = true;
+                SetRunAppMessage("ForceUpgradeRunApp: -2");
+            }
+            finally
+            {
+                UpgradesRunning = false;
+            }
+        }
+
+        /// <summary>Starts ApplyUpgrade in the background; the dialog refuses to close while it runs.</summary>
+        public void StartUninstall()
+        {
+            UpgradesRunning = true;
+            Task.Run(() => ApplyUpgrade());
+        }
+
+        public void ShowUpgradeWindow(ObservableCollection<SystemProductInfo> productList)
+        {
+            SaveUpgradeList(productList.Select(p => new ProductDataInfo
+            {
+                ProductCode = p.ProductCode.ToString("B"),
+                ProductName = p.Title,
+                ProductToken = p.ShortName,
+                IsInstalled = true
+            }).ToList());
+            new FourceUpgrade(this).ShowDialog();
+        }
+    }
+}
