@@ -310,7 +310,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
                     try
                     {
                         sqlConn.Open();
-                        SqlCommand backupCmd = new SqlCommand("SELECT CONVERT(CHAR(100), SERVERPROPERTY('Servername')) AS Server, msdb.dbo.backupset.database_name, MAX(msdb.dbo.backupset.backup_finish_date) AS last_db_backup_date, DATEDIFF(MI, MAX(msdb.dbo.backupset.backup_finish_date), GETDATE()) AS [Backup Age (Hours)] FROM msdb.dbo.backupmediafamily INNER JOIN msdb.dbo.backupset ON msdb.dbo.backupmediafamily.media_set_id = msdb.dbo.backupset.media_set_id WHERE msdb..backupset.type = 'D' AND msdb.dbo.backupset.database_name = @dbName GROUP BY msdb.dbo.backupset.database_name ORDER BY msdb.dbo.backupset.database_name", sqlConn);
+                        SqlCommand backupCmd = new SqlCommand("SELECT CONVERT(CHAR(100), SERVERPROPERTY('Servername')) AS Server, msdb.dbo.backupset.database_name, MAX(msdb.dbo.backupset.backup_finish_date) AS last_db_backup_date, DATEDIFF(HH, MAX(msdb.dbo.backupset.backup_finish_date), GETDATE()) AS [Backup Age (Hours)] FROM msdb.dbo.backupmediafamily INNER JOIN msdb.dbo.backupset ON msdb.dbo.backupmediafamily.media_set_id = msdb.dbo.backupset.media_set_id WHERE msdb..backupset.type = 'D' AND msdb.dbo.backupset.database_name = @dbName GROUP BY msdb.dbo.backupset.database_name ORDER BY msdb.dbo.backupset.database_name", sqlConn);
                         // The database name is passed as a parameter rather than concatenated, so
                         // catalog names with quotes cannot change the query.
                         backupCmd.Parameters.AddWithValue("@dbName", database);
