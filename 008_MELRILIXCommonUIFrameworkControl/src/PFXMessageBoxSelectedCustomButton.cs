@@ -24,8 +24,9 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// </summary>
         Third,
 
-        // The names that the NGDeploy client (012) gives the same buttons.
+        // The names that the NGDeploy client (012, 063) gives the same buttons.
         Button1 = First,
+        Ok = First,
         Button2 = Second,
         button2 = Second,
         custombtn2 = Second,

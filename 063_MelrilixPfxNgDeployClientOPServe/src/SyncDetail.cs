@@ -119,7 +119,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
                 if (_iuComponentInfoList != value)
                 {
                     _iuComponentInfoList = value;
-                    this.OnPropertyChanged("IUManagerProductList");
+                    this.OnPropertyChanged("IUComponentInfoList");
                 }
             }
 

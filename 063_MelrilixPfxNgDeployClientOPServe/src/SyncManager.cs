@@ -39,7 +39,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
     /// polled by DispatcherTimers. It registers release metadata with the repository service and
     /// keeps sync history in machine-wide isolated storage.
     /// </summary>
-    public class SyncManager : ISyncService, INotifyPropertyChanged
+    public class SyncManager : Infrastructure.Interfaces.ISyncService, INotifyPropertyChanged
     {
         #region File Name declaration
 
@@ -1082,7 +1082,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             messageInlines.Add(inline1);
             messageInlines.Add(inline2);
 
-            PFXMessageBoxCustomResult pfxMessageBoxResultCustom = PFXMessageBoxN.Show(messageInlines, IUManagerFields.IUM_ApplicationTitle, buttons, PFXMessageBoxImage.Error);
+            IPFXMessageBoxResult pfxMessageBoxResultCustom = PFXMessageBoxN.Show(messageInlines, IUManagerFields.IUM_ApplicationTitle, buttons, PFXMessageBoxImage.Error);
 
             if (pfxMessageBoxResultCustom.customSelectedButton == PFXMessageBoxSelectedCustomButton.Ok)
             {

@@ -19,7 +19,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon.SyncServiceProxy {
         /// See the ServiceHealth definition for the resulting values. 
         /// </summary>    
         [OperationContractAttribute(Action="http://tempuri.org/IPfxServiceHealth/GetServiceHealth", ReplyAction="http://tempuri.org/IPfxServiceHealth/GetServiceHealthResponse")]
-        MELRILIX.ProSystemFx.Security.Sso.ServiceHealth GetServiceHealth();
+        Melrilix.ProSystemFx.Security.Sso.ServiceHealth GetServiceHealth();
         
         /// <summary>
         /// Gets a list of all of the latest available product versions from the update service with level information filtered out.
