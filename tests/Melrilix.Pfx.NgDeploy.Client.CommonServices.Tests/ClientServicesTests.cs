@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Melrilix.Pfx.NGDeploy.Client.Common;
+using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
+using Melrilix.Pfx.NGDeploy.Client.Enitities;
+using Melrilix.Pfx.NgDeploy.Client.OPServerCommon;
+using Melrilix.Prosystemfx.Osd.DataContracts;
+using Xunit;
+
+namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
+{
+    public class ClientServicesTests
+    {
+        [Fact]
+        public void Applied_update_batches_are_kept_in_the_past_updates_history_in_order()
+        {
+            int before = ViewPastUpdatesController.ReadUpdateStatusFile(IUProductInstallType.OpServer).Count;
+
+            ViewPastUpdatesController.WriteIntoUpdateStatusFile(new ProductUpdateOperationBatchInfo { Title = "Tax 2024" }, "User", IUProductInstallType.OpServer);
+            ViewPastUpdatesController.WriteIntoUpdateStatusFile(new ProductUpdateOperationBatchInfo { Title = "Engagement" }, "AutoUpdate", IUProductInstallType.OpServer);
+            ViewPastUpdatesController.WriteIntoUpdateStatusFile(null, "User", IUProductInstallType.OpServer);
+
+            List<PastUpdateEntry> history = ViewPastUpdatesController.ReadUpdateStatusFile(IUProductInstallType.OpServer);
+            Assert.Equal(before + 2, history.Count);
+            Assert.Equal(new[] { "Tax 2024", "Engagement" }, history.Skip(before).Select(e => e.BatchInfo.Title));
+            Assert.Equal(new[] { "User", "AutoUpdate" }, history.Skip(before).Select(e => e.Source));
+        }
+
+        [Fact]
+        public void A_tax_product_is_eligible_only_for_the_licensed_years_of_its_application()
+        {
+            var gfx = new GFXService();
+            var tax = new SystemProductInfo { ShortName = "Tax", Year = "2024", LicenseCodes = new List<string> { "12" } };
+            var engagement = new SystemProductInfo { ShortName = "Engagement", Year = "2024", LicenseCodes = new List<string> { "31" } };
+
+            gfx.GFXProductList = null;
+            Assert.False(gfx.IsEligible(tax));
+            Assert.False(gfx.IsLicensed("12"));
+
+            gfx.GFXProductList = new List<Application> { new Application { AppID = "12", LicenseYears = new List<int> { 2022, 2023 } }, new Application { AppID = "31", LicenseYears = new List<int>() } };
+            Assert.False(gfx.IsEligible(tax));
+            Assert.True(gfx.IsEligible(engagement));
+            Assert.True(gfx.IsLicensed("31"));
+            Assert.False(gfx.IsLicensed("99"));
+
+            gfx.GFXProductList[0].LicenseYears.Add(2024);
+            Assert.True(gfx.IsEligible(tax));
+        }
+
+        [Fact]
+        public void A_sync_detail_reports_a_change_of_its_component_list_under_the_property_name()
+        {
+            var detail = new SyncDetail();
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)detail).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            detail.IUComponentInfoList = new List<Melrilix.Pfx.NGDeploy.Shared.Helper.IUComponentInfo>();
+
+            Assert.Equal(new[] { "IUComponentInfoList" }, changed);
+        }
+    }
+}
