@@ -70,6 +70,8 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// PFX message box type image for an alert
         /// </summary>
-        Alert
+        Alert,
+
+        Critical = Error
     }
 }

@@ -22,6 +22,16 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// <summary>
         /// Third ResultType of Custom button is clicked
         /// </summary>
-        Third
+        Third,
+
+        // The names that the NGDeploy client (012, 063) gives the same buttons.
+        Button1 = First,
+        Ok = First,
+        Button2 = Second,
+        button2 = Second,
+        custombtn2 = Second,
+        btnOption1 = First,
+        btnOption2 = Second,
+        btnOption3 = Third
     }
 }
