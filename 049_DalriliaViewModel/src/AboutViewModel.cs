@@ -1,7 +1,5 @@
 using System;
 
-using Dalrilia.Entities;
-using Dalrilia.Common.Interfaces;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Common;
 using Dalrilia.Model;

@@ -51,7 +51,7 @@ namespace Dalrilia.ViewModel {
         {
             get
             {
-                return Localization.GetLocalizedLabel(this.EnglishName, null);
+                return DataAccessLayer.Localization.GetLocalizedLabel(this.EnglishName, null);
             }
         }
 

@@ -1,6 +1,4 @@
 using System.Data.OleDb;
-using Dalrilia.Entities;
-using Dalrilia.Common.Interfaces;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Common;
 using Dalrilia.Model;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using MediatorLib;
-using Dalrilia.Entities;
-using Dalrilia.Common.Interfaces;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Common;
 using Dalrilia.Model;

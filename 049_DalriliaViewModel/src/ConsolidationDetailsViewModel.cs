@@ -83,9 +83,9 @@ namespace Dalrilia.ViewModel
         /// Interest only applies when the selected tree item points at a forecast node, not at a
         /// folder or other category.
         /// </summary>
-        public bool EnableInterest => _selectedItemVM != null && _selectedItemVM.ModelObject.TargetNode.NodeTypeCategory == NodeType.Category.Forecast;
+        public bool EnableInterest => _selectedItemVM != null && _selectedItemVM.ModelObject.TargetNode.NodeTypeCategory == NodeTypeCategory.Forecast;
         
-        public ForecastPropertiesViewModel SelectedForecast => _selectedItemVM == null || _selectedItemVM.ModelObject.TargetNode.NodeTypeCategory != NodeType.Category.Forecast ? null : ViewModelFactory.GetViewModel<ForecastPropertiesViewModel, Node>(_selectedItemVM.ModelObject.TargetNode);
+        public ForecastPropertiesViewModel SelectedForecast => _selectedItemVM == null || _selectedItemVM.ModelObject.TargetNode.NodeTypeCategory != NodeTypeCategory.Forecast ? null : ViewModelFactory.GetViewModel<ForecastPropertiesViewModel, Node>(_selectedItemVM.ModelObject.TargetNode);
 
         public bool ViewByForecast { get => _viewByForecast; set => _viewByForecast = value; }
 

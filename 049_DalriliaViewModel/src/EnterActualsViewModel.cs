@@ -199,7 +199,7 @@ namespace Dalrilia.ViewModel
             this.Refresh();
         }
         public bool CanShowGL() => true;
-        public string ShowGLLabel => Localization.GetLocalizedLabel(_isVisibileGL ? "Hide" : "Show GL Code");
+        public string ShowGLLabel => DataAccessLayer.Localization.GetLocalizedLabel(_isVisibileGL ? "Hide" : "Show GL Code");
 
         public int IndexRoundings
         {

@@ -1,5 +1,3 @@
-using Dalrilia.Entities;
-using Dalrilia.Common.Interfaces;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Common;
 using Dalrilia.Model;

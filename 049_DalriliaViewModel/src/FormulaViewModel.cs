@@ -1,7 +1,6 @@
 using Dalrilia.Common;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Model;
-using Dalrilia.ViewModel.Toolkit.ViewModel;
 using System.Collections.ObjectModel;
 
 namespace Dalrilia.ViewModel

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Windows;
-using Dalrilia.DAL.SoftwareIntegration;
 using MediatorLib;
 using MYOB.AccountRight.SDK;
 using MYOB.AccountRight.SDK.Contracts;
@@ -16,7 +15,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Dalrilia.Model.SoftwareIntegration;
 using System.Linq;
 using Dalrilia.ViewModel;
 

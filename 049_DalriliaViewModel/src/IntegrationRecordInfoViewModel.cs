@@ -63,7 +63,7 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                return EntityFactory.GetCategory(NodeType) == NodeCategory.Record;
+                return EntityFactory.GetCategory(NodeType) == NodeTypeCategory.Record;
             }
         }
 

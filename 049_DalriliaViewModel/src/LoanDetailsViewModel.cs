@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 
 using Dalrilia.Common;
-using Dalrilia.Entities;
 using Dalrilia.Model;
 
 namespace Dalrilia.ViewModel

@@ -1,7 +1,5 @@
 using System.Linq.Expressions;
 
-using Dalrilia.Entities;
-using Dalrilia.Common.Interfaces;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Common;
 using Dalrilia.Model;

@@ -29,7 +29,7 @@ namespace Dalrilia.ViewModel
         /// Combined reports add the budget type label, with the word "Budget" taken out, to the tab
         /// title.
         /// </summary>
-        public override string Label => Report.BudgetType == BudgetType.Combined ? $"{ base.Label } - { Localization.GetLocalizedLabel(Report.BudgetType).Replace("Budget","") }" : base.Label;
+        public override string Label => Report.BudgetType == BudgetType.Combined ? $"{ base.Label } - { DataAccessLayer.Localization.GetLocalizedLabel(Report.BudgetType).Replace("Budget","") }" : base.Label;
 
         public IEnumerable<Frequency> ValidFrequencies => Report.ValidFrequencies;
 

@@ -79,7 +79,7 @@ namespace Dalrilia.ViewModel
             foreach (Range<int> section in db.GetSections(false))
             {
                 IntegrationActualsTreeViewModel sectionNode = new IntegrationActualsTreeViewModel(this, section.Name, section, section.NodeType);
-                ObjectViewModel<NodeType> supportedInstTypeVM = GetViewModel<ObjectViewModel<NodeType>, NodeType>(section.NodeType);
+                ObjectViewModel<NodeType> supportedInstTypeVM = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(section.NodeType);
                 sectionNode.ValidSectionFolderTypeVM.Add(supportedInstTypeVM);
                 sectionNode.SelectedSectionFolderType = supportedInstTypeVM;
 
@@ -92,7 +92,7 @@ namespace Dalrilia.ViewModel
                     MainBankAccountRecord record = MainWindowViewModel.MainWindowVM.SelectedForecastVM.Forecast.MainBankAccount;
                     IntegrationActualsTreeViewModel recordNode = new IntegrationActualsTreeViewModel(sectionNode,
                         record.Name, record, record.NodeType);
-                    ObjectViewModel<NodeType> supportedInstTypeVM2 = GetViewModel<ObjectViewModel<NodeType>, NodeType>(record.NodeType);
+                    ObjectViewModel<NodeType> supportedInstTypeVM2 = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(record.NodeType);
                     recordNode.ValidSectionFolderTypeVM.Add(supportedInstTypeVM2);
                     recordNode.SelectedSectionFolderType = supportedInstTypeVM2;
 
@@ -121,10 +121,10 @@ namespace Dalrilia.ViewModel
                         {
                             IntegrationActualsTreeViewModel recordNodeBank = new IntegrationActualsTreeViewModel(sectionNode,
                                 info.Name, info, NodeType.BankRecord);
-                            ObjectViewModel<NodeType> supportedInstTypeVM3 = GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.BankRecord);
+                            ObjectViewModel<NodeType> supportedInstTypeVM3 = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.BankRecord);
                             recordNodeBank.ValidSectionFolderTypeVM.Add(supportedInstTypeVM3);
                             recordNodeBank.SelectedSectionFolderType = supportedInstTypeVM3;
-                            recordNodeBank.ValidSectionFolderTypeVM.Add(GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.NotSupported));
+                            recordNodeBank.ValidSectionFolderTypeVM.Add(ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.NotSupported));
                             sectionNode.Children.Add(recordNodeBank);
                         }
                     }
@@ -139,7 +139,7 @@ namespace Dalrilia.ViewModel
                     {
                         IntegrationActualsTreeViewModel recordNode = new IntegrationActualsTreeViewModel(sectionNode,
                             systemRecord.Name, systemRecord, systemRecord.NodeType);
-                        ObjectViewModel<NodeType> supportedInstTypeVM2 = GetViewModel<ObjectViewModel<NodeType>, NodeType>(systemRecord.NodeType);
+                        ObjectViewModel<NodeType> supportedInstTypeVM2 = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(systemRecord.NodeType);
                         recordNode.ValidSectionFolderTypeVM.Add(supportedInstTypeVM2);
                         recordNode.SelectedSectionFolderType = supportedInstTypeVM2;
 
@@ -681,7 +681,7 @@ namespace Dalrilia.ViewModel
         {
             IntegrationActualsTreeViewModel si = new IntegrationActualsTreeViewModel(currentParentNode
              , segment.SegmentCode + " - " + segment.SegmentDescription, new Range<int>(0, 0, segment.SegmentCode + " - " + segment.SegmentDescription, "", NodeType.FolderSegment), NodeType.FolderSegment);
-            ObjectViewModel<NodeType> supportedInstTypeVM2 = GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.FolderSegment);
+            ObjectViewModel<NodeType> supportedInstTypeVM2 = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.FolderSegment);
             si.ValidSectionFolderTypeVM.Add(supportedInstTypeVM2);
             si.SelectedSectionFolderType = supportedInstTypeVM2;
             return si;
@@ -750,7 +750,7 @@ namespace Dalrilia.ViewModel
 
                     foreach (NodeType ValidType in ValidRecordTypes(sectionNode.NodeType))
                     {
-                        ObjectViewModel<NodeType> VMType = GetViewModel<ObjectViewModel<NodeType>, NodeType>(ValidType);
+                        ObjectViewModel<NodeType> VMType = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(ValidType);
                         recordNode.ValidSectionFolderTypeVM.Add(VMType);
 
                         if (ValidType == ValidRecordTypes(sectionNode.NodeType).FirstOrDefault())

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Collections.Generic;
 using Dalrilia.Common;
-using Dalrilia.Entities;
 using Dalrilia.Model;
 
 namespace Dalrilia.ViewModel

@@ -36,7 +36,7 @@ namespace Dalrilia.ViewModel
 				// A wrong name or password reopens a fresh copy of this dialog for a retry. An
 				// invalid operation only shows the message.
 				DialogFactory.ShowMessageBoxOk(e.Message);
-				DialogFactory.ShowDialog<UserCloseSessionViewModel>(new UserCloseSessionViewModel());
+				DialogFactory.ShowDialog(new UserCloseSessionViewModel());
 			}
 			catch (InvalidOperationException e)
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 
 using Dalrilia.Common;
-using Dalrilia.Model.MYOB;
 using Dalrilia.Model;
 using Dalrilia.DataAccessLayer;
 
@@ -31,7 +30,7 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                return Localization.GetLocalizedLabel("Change SQL");
+                return DataAccessLayer.Localization.GetLocalizedLabel("Change SQL");
             }
         }
 

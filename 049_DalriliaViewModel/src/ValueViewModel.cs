@@ -35,14 +35,14 @@ namespace Dalrilia.ViewModel
 
 				// In a forecast, a period after the current actuals index also writes the value
 				// into the matching budget's series for the same currency.
-				if (Forecast.CurrentBudget.NodeType == NodeTypes.Forecast && Index > Forecast.CurrentActualsIndex && ValueList is Result)
+				if (Forecast.CurrentBudget.NodeType == NodeType.Forecast && Index > Forecast.CurrentActualsIndex && ValueList is Result)
 				{
 					((ValueList)ValueList.BudgetData[((Result)ValueList).Currency, Forecast.Budget]).SetValueFromDisplay(Index, value);
 				}
 
 				// A period up to the current actuals index updates the linked actual instead; a
 				// cleared cell (null) is stored as the list's default value.
-				if (Forecast.CurrentBudget.NodeType == NodeTypes.Forecast && Index <= Forecast.CurrentActualsIndex && ValueList is Result)
+				if (Forecast.CurrentBudget.NodeType == NodeType.Forecast && Index <= Forecast.CurrentActualsIndex && ValueList is Result)
 				{
 					ValueList.BudgetData.SetActualFromDialog(((Result)ValueList).Currency, Index, value ?? ValueList.DefaultValue, false);
 				}

@@ -1,0 +1,11 @@
+namespace Dalrilia.DataAccessLayer
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial interface IDbTable
+    {
+
+    }
+}

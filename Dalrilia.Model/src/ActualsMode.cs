@@ -1,0 +1,14 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public enum ActualsMode
+    {
+        Actual,
+        Budget,
+        CurrentActuals,
+        EditableActuals
+    }
+}

@@ -1,0 +1,21 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class AssetSoldDetails : ForecastEntity
+    {
+        public AssetSoldDetails(params object[] args)
+        {
+        }
+
+        public dynamic AssetSoldAmount { get; set; }
+
+        public dynamic AssetSoldDaysCredit { get; set; }
+
+        public dynamic AssetSoldPeriodIndex { get; set; }
+
+        public dynamic AssetSoldType { get; set; }
+    }
+}

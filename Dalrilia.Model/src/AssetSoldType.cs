@@ -1,0 +1,12 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public enum AssetSoldType
+    {
+        FORFIXEDAMOUNT,
+        NOTSOLD
+    }
+}

@@ -1,0 +1,26 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>A record's value lists, one for each currency and budget.</summary>
+    public partial class BudgetData
+    {
+        private readonly Dictionary<Tuple<object, object>, ValueList> lists = new Dictionary<Tuple<object, object>, ValueList>();
+
+        public ValueList this[Currency currency, Budget budget]
+        {
+            get
+            {
+                Tuple<object, object> key = Tuple.Create<object, object>(currency, budget);
+                ValueList list;
+                if (!lists.TryGetValue(key, out list))
+                {
+                    lists[key] = list = new ValueList();
+                }
+
+                return list;
+            }
+        }
+    }
+}

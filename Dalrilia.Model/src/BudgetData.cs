@@ -1,0 +1,38 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class BudgetData : ValueList
+    {
+        public BudgetData(params object[] args)
+        {
+        }
+
+        public dynamic Derivation { get; set; }
+
+        public dynamic DerivationType { get; set; }
+
+        public dynamic GetDerivation(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetReferencedResult(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic Result { get; set; }
+
+        public dynamic SetActualFromDialog(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ValidDerivationTypes { get; set; }
+
+        public dynamic WhatIfResult { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Derivation : ForecastEntity
+    {
+        public Derivation(params object[] args)
+        {
+        }
+
+        public dynamic BudgetData { get; set; }
+
+        public dynamic Calculate(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic DerivationOptions { get; set; }
+
+        public dynamic DisplayResultFirst { get; set; }
+
+        public dynamic Inputs { get; set; }
+
+        public dynamic allowMultiSelect { get; set; }
+    }
+}

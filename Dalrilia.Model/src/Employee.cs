@@ -1,0 +1,62 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Employee : ForecastEntity
+    {
+        public Employee(params object[] args)
+        {
+        }
+
+        public dynamic Allowance { get; set; }
+
+        public dynamic AmendedWages { get; set; }
+
+        public dynamic Bonuses { get; set; }
+
+        public dynamic CalculateBonuses(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic Commission { get; set; }
+
+        public dynamic CumulativeBonuses { get; set; }
+
+        public dynamic DisplayedValueLists { get; set; }
+
+        public dynamic FromPeriodIndex { get; set; }
+
+        public dynamic GetDisplayedGrossWagesRate(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GrossWagesRateFrequency { get; set; }
+
+        public dynamic HoursPerWeek { get; set; }
+
+        public dynamic NIScheme { get; set; }
+
+        public dynamic NISchemeNodeId { get; set; }
+
+        public dynamic Name { get; set; }
+
+        public dynamic NumberOfEmployees { get; set; }
+
+        public dynamic PensionScheme { get; set; }
+
+        public dynamic PensionSchemeNodeId { get; set; }
+
+        public dynamic SetCycleRateFromDisplay(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ToPeriodIndex { get; set; }
+
+        public dynamic ValidFrequencies { get; set; }
+    }
+}

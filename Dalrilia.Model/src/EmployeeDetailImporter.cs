@@ -1,0 +1,28 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class EmployeeDetailImporter
+    {
+        public EmployeeDetailImporter(params object[] args)
+        {
+        }
+
+        public static dynamic CanImportFromClipboard(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic ImportFromClipboard(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic UpdateEmployeeMemo(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace Dalrilia.Model
+{
+    using System.Collections;
+    using System.Collections.Generic;
+
+    /// <summary>A forecast entity that holds a list of child entities.</summary>
+    public partial class EntityCollection<T> : ForecastEntity, IEnumerable<T>
+        where T : ForecastEntity
+    {
+        protected readonly List<T> items = new List<T>();
+
+        public EntityCollection(params object[] args)
+        {
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public T this[int index]
+        {
+            get { return items[index]; }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}

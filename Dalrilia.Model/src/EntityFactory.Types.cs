@@ -1,0 +1,21 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using Dalrilia.Common;
+
+    /// <summary>Maps node types to the entity classes that hold them.</summary>
+    public static partial class EntityFactory
+    {
+        /// <summary>The entity class of a node type: the Model class of the same name, or null.</summary>
+        public static Type GetType(NodeType nodeType)
+        {
+            return typeof(ForecastEntity).Assembly.GetType(typeof(ForecastEntity).Namespace + "." + nodeType);
+        }
+
+        /// <summary>The entity class for a node type, or null for anything else.</summary>
+        public static Type GetType(object nodeType)
+        {
+            return nodeType is NodeType ? GetType((NodeType)nodeType) : null;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public static partial class EntityFactory
+    {
+        public static dynamic ClearCache(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic CreateEntity(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic GetCategory(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

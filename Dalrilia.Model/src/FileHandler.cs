@@ -1,0 +1,24 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public static partial class FileHandler
+    {
+        public static dynamic GetFileName(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic GetLoadPath(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic GetSavePath(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,247 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Forecast : ForecastEntity
+    {
+        public Forecast(params object[] args)
+        {
+        }
+
+        public dynamic ActualPeriods { get; set; }
+
+        public dynamic ActualsStarted { get; set; }
+
+        public dynamic AddSampleData(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic AdditionalTag { get; set; }
+
+        public dynamic AllRecordCode02 { get; set; }
+
+        public dynamic AllRecordCode03 { get; set; }
+
+        public dynamic BankAccounts { get; set; }
+
+        public dynamic Budget { get; set; }
+
+        public dynamic BudgetPeriods { get; set; }
+
+        public List<Budget> Budgets { get; set; }
+
+        public dynamic CapitalRecord { get; set; }
+
+        public dynamic Close(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic CompanyName { get; set; }
+
+        public dynamic CurrentActualsDate { get; set; }
+
+        public int CurrentActualsIndex { get; set; }
+
+        public dynamic CurrentBudget { get; set; }
+
+        public dynamic CurrentWhatIfBudget { get; set; }
+
+        public dynamic CycleFrequency { get; set; }
+
+        public IIndex<Period> CyclePeriods { get; set; }
+
+        public dynamic CyclesPerYear { get; set; }
+
+        public dynamic DailyCashFlowStartDate { get; set; }
+
+        public dynamic DailyPeriods { get; set; }
+
+        public dynamic DefaultReportCollection { get; set; }
+
+        public dynamic EliminationsSelected { get; set; }
+
+        public dynamic ExceptionsOnLoading { get; set; }
+
+        public dynamic ExecuteDeleteDuplicateScript(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic FirstDCPeriodIndex { get; set; }
+
+        public dynamic FirstDataDate { get; set; }
+
+        public dynamic FirstDataPeriodIndex { get; set; }
+
+        public dynamic ForecastStartDate { get; set; }
+
+        public dynamic ForecastStatus { get; set; }
+
+        public dynamic Format { get; set; }
+
+        public dynamic GetDateOf(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetDepreciationDestinations(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetIntegrationStatus(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetMappedNode(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetProvisionsDestinations(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool HasAssumptionsSection { get; set; }
+
+        public bool HasDepreciationSection { get; set; }
+
+        public bool HasFactoringSection { get; set; }
+
+        public dynamic HotLinkDataSourceCollection { get; set; }
+
+        public dynamic Id { get; set; }
+
+        public dynamic InitOpenings(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public InputDataBase InputDataBase { get; set; }
+
+        public dynamic IntegrationSettings { get; set; }
+
+        public bool IsBackgroundTasking { get; set; }
+
+        public bool IsRecalcNeeded { get; set; }
+
+        public dynamic LastUpdated { get; set; }
+
+        public dynamic LoanPaymentFormat { get; set; }
+
+        public dynamic LoanPaymentMask { get; set; }
+
+        public dynamic LocalCurrency { get; set; }
+
+        public dynamic MainBankAccount { get; set; }
+
+        public dynamic Mask { get; set; }
+
+        public dynamic Name { get; set; }
+
+        public dynamic NumberOfDailyCashFlowMonths { get; set; }
+
+        public dynamic NumberOfPeriods { get; set; }
+
+        public dynamic NumberOfPeriodsInDays { get; set; }
+
+        public dynamic NumberOfYears { get; set; }
+
+        public static dynamic Open(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic Owner { get; set; }
+
+        public dynamic PAYERecord { get; set; }
+
+        public dynamic Password { get; set; }
+
+        public dynamic PeriodFrequency { get; set; }
+
+        public dynamic Periods { get; set; }
+
+        public dynamic PeriodsPerCycle { get; set; }
+
+        public dynamic PeriodsPerYear { get; set; }
+
+        public dynamic PrecentageFormat { get; set; }
+
+        public dynamic PrecentageMask { get; set; }
+
+        public dynamic PreviousImport { get; set; }
+
+        public dynamic RecalcAllowed { get; set; }
+
+        public List<Node> Records { get; set; }
+
+        public dynamic ResetActuals(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ResetWhatIfMultiplier(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ResetWhatIfs(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ResetWhatIfsKeepChanges(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic RetainedEarningsRecord { get; set; }
+
+        public dynamic RunBackgroundTask(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic SalesTaxRecord { get; set; }
+
+        public dynamic SelectedActualsIndex { get; set; }
+
+        public dynamic Settings { get; set; }
+
+        public dynamic SoftwareIntegrationType { get; set; }
+
+        public dynamic StartActuals(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic SubHeading { get; set; }
+
+        public dynamic SystemRecords { get; set; }
+
+        public dynamic Tag { get; set; }
+
+        public dynamic TermFormat { get; set; }
+
+        public dynamic TermMask { get; set; }
+
+        public dynamic TotalCycles { get; set; }
+
+        public dynamic TradeCreditorsRecord { get; set; }
+
+        public dynamic TradeDebtorsRecord { get; set; }
+
+        public bool UseMonthNumbersOnReports { get; set; }
+
+        public dynamic UserGroup { get; set; }
+
+        public dynamic WhatIfsSelected { get; set; }
+    }
+}

@@ -1,0 +1,63 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ForecastEntity : INode
+    {
+        public ForecastEntity(params object[] args)
+        {
+        }
+
+        public dynamic CalculateAllBudgetRecords(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic CalculateAllSystemRecords(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool CanChangeName { get; set; }
+
+        public bool CanDelete { get; set; }
+
+        public dynamic Delete(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic Forecast { get; set; }
+
+        public bool IsConsolidation { get; set; }
+
+        public bool IsDailyCashflowable { get; set; }
+
+        public bool IsEliminated { get; set; }
+
+        public bool IsWhatIfable { get; set; }
+
+        public dynamic LocalizedLabel { get; set; }
+
+        public Node Node { get; set; }
+
+        public dynamic NodeId { get; set; }
+
+        public NodeType NodeType { get; set; }
+
+        public dynamic ParentEntity { get; set; }
+
+        public dynamic Record { get; set; }
+
+        public dynamic RefreshAllHotlinks(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ValidNodeTypes { get; set; }
+
+        public bool IsDeleted { get; set; }
+    }
+}

@@ -1,0 +1,95 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ForecastIntegrationSettings : ForecastEntity
+    {
+        public ForecastIntegrationSettings(params object[] args)
+        {
+        }
+
+        public dynamic AccountCodeAsFolderChecked { get; set; }
+
+        public dynamic ApplicationVersion { get; set; }
+
+        public dynamic DataFieldMap { get; set; }
+
+        public dynamic DataFileLocation { get; set; }
+
+        public dynamic DatabaseName { get; set; }
+
+        public dynamic DbConnectionString { get; set; }
+
+        public dynamic Dimension1AsFolder { get; set; }
+
+        public dynamic Dimension1SelectedSegments { get; set; }
+
+        public IEnumerable<string> Dimension1SelectedSegmentsEnumerable { get; set; }
+
+        public dynamic Dimension2AsFolder { get; set; }
+
+        public dynamic Dimension2SelectedSegments { get; set; }
+
+        public IEnumerable<string> Dimension2SelectedSegmentsEnumerable { get; set; }
+
+        public dynamic Dimension3AsFolder { get; set; }
+
+        public dynamic Dimension3SelectedSegments { get; set; }
+
+        public IEnumerable<string> Dimension3SelectedSegmentsEnumerable { get; set; }
+
+        public dynamic Dimension4AsFolder { get; set; }
+
+        public dynamic Dimension4SelectedSegments { get; set; }
+
+        public IEnumerable<string> Dimension4SelectedSegmentsEnumerable { get; set; }
+
+        public dynamic Dimension5AsFolder { get; set; }
+
+        public dynamic Dimension5SelectedSegments { get; set; }
+
+        public IEnumerable<string> Dimension5SelectedSegmentsEnumerable { get; set; }
+
+        public dynamic FinancialYear { get; set; }
+
+        public dynamic FinancialYearsYear { get; set; }
+
+        public dynamic ForecastNodeId { get; set; }
+
+        public dynamic GLCodeSegments0 { get; set; }
+
+        public dynamic GLCodeSegments1 { get; set; }
+
+        public dynamic GLCodeSegments2 { get; set; }
+
+        public dynamic GLCodeSegments3 { get; set; }
+
+        public dynamic GLCodeSegments4 { get; set; }
+
+        public dynamic GLCodeSegments5 { get; set; }
+
+        public dynamic IncludeAllAccounts { get; set; }
+
+        public dynamic IntegrationDB { get; set; }
+
+        public IntegrationMapping Mapping { get; set; }
+
+        public dynamic Password { get; set; }
+
+        public dynamic SegmentFilter { get; set; }
+
+        public dynamic SelectedChartOfAccounts { get; set; }
+
+        public dynamic SelectedDimensions { get; set; }
+
+        public bool UseSegmentSubAccounts { get; set; }
+
+        public bool UseSegments { get; set; }
+
+        public bool UseSubAccounts { get; set; }
+
+        public dynamic Username { get; set; }
+    }
+}

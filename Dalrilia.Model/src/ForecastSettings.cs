@@ -1,0 +1,134 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ForecastSettings : ForecastEntity
+    {
+        public ForecastSettings(params object[] args)
+        {
+        }
+
+        public dynamic AccountCodeAsFolderChecked { get; set; }
+
+        public dynamic AccountCodeAsRecordChecked { get; set; }
+
+        public dynamic AllocateGainsLossesToDepreciationDest { get; set; }
+
+        public bool AllowNegativeStockBalances { get; set; }
+
+        public dynamic B1_BudgetScenarioName { get; set; }
+
+        public dynamic B1_DatabaseName { get; set; }
+
+        public dynamic Bonuses { get; set; }
+
+        public dynamic Calculate(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic CalculateTaxAndDividendsOnNegativeProfits { get; set; }
+
+        public dynamic ContractRetentionSchemeCollection { get; set; }
+
+        public dynamic CourtesyMessageSource { get; set; }
+
+        public dynamic CreditorInvoicesAllocationMethod { get; set; }
+
+        public dynamic CurrencyCollection { get; set; }
+
+        public dynamic DebtorInvoicesAllocationMethod { get; set; }
+
+        public dynamic DefaultAddToStockMethod { get; set; }
+
+        public dynamic DefaultAllowanceDeminishingRate { get; set; }
+
+        public dynamic DefaultDepreciationDestinationNodeId { get; set; }
+
+        public dynamic DefaultDepreciationMethod { get; set; }
+
+        public dynamic DefaultDepreciationPercent { get; set; }
+
+        public dynamic DefaultPaymentsMethod { get; set; }
+
+        public dynamic DefaultPersonalAllowanceLimit { get; set; }
+
+        public dynamic DefaultReceiptsMethod { get; set; }
+
+        public dynamic DisableActualsProfileCalculation { get; set; }
+
+        public dynamic DisableForecastRecordCalculation { get; set; }
+
+        public dynamic ExcludeExtraOrdinaryTaxCalculation { get; set; }
+
+        public dynamic ExportDescriptionWithPnl { get; set; }
+
+        public dynamic ForecastInterestMethod { get; set; }
+
+        public dynamic HideZeroRows { get; set; }
+
+        public dynamic HolidayInterestPaymentsForCompoundInterest { get; set; }
+
+        public dynamic IncludeAllowanceInTaxCalculations { get; set; }
+
+        public dynamic IncomeTaxRateBanding { get; set; }
+
+        public bool IsFactoringDebtorsBalance { get; set; }
+
+        public dynamic Message { get; set; }
+
+        public dynamic MessageHorizontalPlacement { get; set; }
+
+        public dynamic NationalInsuranceSchemeCollection { get; set; }
+
+        public dynamic PAYEPaymentMethod { get; set; }
+
+        public dynamic PageNumberHorizontalPlacement { get; set; }
+
+        public dynamic ParameterDefaultsDaysOnHand { get; set; }
+
+        public dynamic ParameterDefaultsPaymentsDaysCredit { get; set; }
+
+        public dynamic ParameterDefaultsPaymentsProfile { get; set; }
+
+        public dynamic ParameterDefaultsReceiptsDaysCredit { get; set; }
+
+        public dynamic ParameterDefaultsReceiptsProfile { get; set; }
+
+        public dynamic PasswordProtectNewFiles { get; set; }
+
+        public dynamic PensionSchemeCollection { get; set; }
+
+        public dynamic ProfileCollection { get; set; }
+
+        public dynamic ProvisionsDestinationNodeId { get; set; }
+
+        public dynamic SalesTaxRateCollection { get; set; }
+
+        public dynamic SelectAllDimension1 { get; set; }
+
+        public dynamic SelectAllDimension2 { get; set; }
+
+        public dynamic SelectAllDimension3 { get; set; }
+
+        public dynamic SelectAllDimension4 { get; set; }
+
+        public dynamic SelectAllDimension5 { get; set; }
+
+        public dynamic SeparateCashReceiptsBySections { get; set; }
+
+        public bool ShowDate { get; set; }
+
+        public ShowLoanBalances ShowLoanBalances { get; set; }
+
+        public dynamic StockOnHandCostPerUnitMonthTiming { get; set; }
+
+        public bool UseBackwardsDaysOnHand { get; set; }
+
+        public dynamic ValidPAYEPaymentMethods { get; set; }
+
+        public dynamic WeekendPaymentDay { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public static partial class ForecastTreeRoot
+    {
+        public static dynamic ClearCache(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic DefaultForecastTemplate { get; set; }
+
+        public static dynamic RegionCollection { get; set; }
+
+        public static dynamic UserCollection { get; set; }
+
+        public static dynamic UserGroupCollection { get; set; }
+    }
+}

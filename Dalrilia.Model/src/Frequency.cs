@@ -1,0 +1,33 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Frequency
+    {
+        public Frequency(params object[] args)
+        {
+        }
+
+        public static Frequency Annually { get; set; }
+
+        public int Id { get; set; }
+
+        public dynamic IsLessFrequentThan(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static Frequency Monthly { get; set; }
+
+        public static dynamic ToObject(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static Frequency ValidCycleFrequencies { get; set; }
+
+        public static Frequency ValidPeriodFrequencies { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class GoodwillParameter : ForecastEntity
+    {
+        public GoodwillParameter(params object[] args)
+        {
+        }
+
+        public dynamic ChildAssetValue { get; set; }
+
+        public dynamic ChildCapitalValue { get; set; }
+
+        public dynamic ChildRetainedEarningsValue { get; set; }
+
+        public dynamic GoodwillMonth { get; set; }
+
+        public dynamic GoodwillValue { get; set; }
+
+        public bool IsIncluded { get; set; }
+
+        public dynamic ParentAssetValue { get; set; }
+
+        public dynamic ParentNode { get; set; }
+
+        public dynamic SourceForecastNodeID { get; set; }
+    }
+}

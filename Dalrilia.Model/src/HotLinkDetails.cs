@@ -1,0 +1,29 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class HotLinkDetails : ForecastEntity
+    {
+        public HotLinkDetails(params object[] args)
+        {
+        }
+
+        public dynamic ColumnIndex { get; set; }
+
+        public dynamic HotLink { get; set; }
+
+        public dynamic HotLinkDataSource { get; set; }
+
+        public dynamic NegateData { get; set; }
+
+        public dynamic RowIndex { get; set; }
+
+        public dynamic SelectionDirection { get; set; }
+
+        public dynamic TableName { get; set; }
+
+        public dynamic TargetNodeId { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial interface IIntegrationDatabase
+    {
+        dynamic DatabaseName { get; set; }
+
+        dynamic Dimensions { get; set; }
+
+        dynamic GetBankAccounts(params object[] args);
+
+        dynamic GetBrachList(params object[] args);
+
+        dynamic GetGLAccounts(params object[] args);
+
+        dynamic GetGLAccountsBalance(params object[] args);
+
+        dynamic GetGLBankAccounts(params object[] args);
+
+        dynamic GetGLChildAccounts(params object[] args);
+
+        dynamic GetIntegrationPeriods(params object[] args);
+
+        dynamic GetSections(params object[] args);
+
+        dynamic GetSegments(params object[] args);
+
+        bool IsHanaDatabase { get; set; }
+
+        dynamic SaveIntegrationSegements(params object[] args);
+    }
+}

@@ -1,0 +1,37 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ImportForecastDataExcel
+    {
+        public ImportForecastDataExcel(params object[] args)
+        {
+        }
+
+        public dynamic ForecastCount { get; set; }
+
+        public dynamic ImportCostDataFromExcel(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ImportEmployeeDetailFromExcel(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ImportForecastDataFromExcel(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic ImportSalesDataFromExcel(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic TotalForecastCount { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class IntegrationRecordInfo
+    {
+        public IntegrationRecordInfo(params object[] args)
+        {
+        }
+
+        public dynamic AccountType { get; set; }
+
+        public dynamic Active { get; set; }
+
+        public dynamic Balance { get; set; }
+
+        public dynamic Budget { get; set; }
+
+        public string Code { get; set; }
+
+        public dynamic DebugName { get; set; }
+
+        public string IntegrationGlCodeId { get; set; }
+
+        public dynamic IntegrationNodeType { get; set; }
+
+        public dynamic Name { get; set; }
+
+        public dynamic NodeType { get; set; }
+
+        public dynamic Postable { get; set; }
+
+        public dynamic RecordCode2 { get; set; }
+
+        public dynamic RecordCode3 { get; set; }
+
+        public dynamic SectionName { get; set; }
+
+        public dynamic SectionType { get; set; }
+
+        public dynamic StringIntegrationNodeType { get; set; }
+
+        public dynamic costcenter { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class IntegrationSegment
+    {
+        public IntegrationSegment(params object[] args)
+        {
+        }
+
+        public dynamic DimentionCode { get; set; }
+
+        public bool IsSelected { get; set; }
+
+        public string SegmentCode { get; set; }
+
+        public dynamic SegmentDescription { get; set; }
+
+        public dynamic Selected { get; set; }
+
+        public dynamic Settings { get; set; }
+    }
+}

@@ -1,0 +1,65 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class LoanDetails : ForecastEntity
+    {
+        public LoanDetails(params object[] args)
+        {
+        }
+
+        public dynamic BalloonPayment { get; set; }
+
+        public dynamic BulletPayment { get; set; }
+
+        public bool CanHaveBalloonPayment { get; set; }
+
+        public bool CanHaveBulletPayment { get; set; }
+
+        public bool CanHaveDepositPayment { get; set; }
+
+        public bool CanHaveHolidayPeriod { get; set; }
+
+        public dynamic DepositPayment { get; set; }
+
+        public bool HasBalloonPayment { get; set; }
+
+        public bool HasBulletPayment { get; set; }
+
+        public bool HasDepositPayment { get; set; }
+
+        public bool HasHolidayPeriod { get; set; }
+
+        public dynamic InterestRate { get; set; }
+
+        public dynamic InterestType { get; set; }
+
+        public dynamic InterestTypes { get; set; }
+
+        public bool IsNewLoan { get; set; }
+
+        public dynamic LoanBalance { get; set; }
+
+        public dynamic LoanBalanceLabel { get; set; }
+
+        public dynamic LoanDrawdownPeriodIndex { get; set; }
+
+        public dynamic MonthsBulletDelay { get; set; }
+
+        public dynamic MonthsHoliday { get; set; }
+
+        public dynamic Payment { get; set; }
+
+        public dynamic PaymentFrequencies { get; set; }
+
+        public dynamic PaymentFrequency { get; set; }
+
+        public dynamic PaymentTiming { get; set; }
+
+        public dynamic PaymentTimings { get; set; }
+
+        public dynamic Term { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Range<T>
+    {
+        public Range(params object[] args)
+        {
+        }
+
+        public dynamic AccountRightAccountTypes { get; set; }
+
+        public dynamic AccountTypes { get; set; }
+
+        public string IntegrationAccountType { get; set; }
+
+        public dynamic Maximum { get; set; }
+
+        public dynamic Minimum { get; set; }
+
+        public dynamic Name { get; set; }
+
+        public dynamic NodeType { get; set; }
+    }
+}

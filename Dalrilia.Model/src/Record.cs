@@ -1,0 +1,83 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Record : ForecastEntity
+    {
+        public Record(params object[] args)
+        {
+        }
+
+        public dynamic AccumDepnGLCode { get; set; }
+
+        public dynamic BankAccount { get; set; }
+
+        public dynamic BankNodeId { get; set; }
+
+        public dynamic Calculate(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic CalculateInclDependants(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool CanChangeBankAccount { get; set; }
+
+        public bool CanChangeCurrency { get; set; }
+
+        public bool CanChangeSalesTax { get; set; }
+
+        public bool CanEliminate { get; set; }
+
+        public dynamic CostCenter { get; set; }
+
+        public dynamic Currency { get; set; }
+
+        public dynamic CurrencyNodeId { get; set; }
+
+        public dynamic DCFrequencyId { get; set; }
+
+        public dynamic DayIndex { get; set; }
+
+        public dynamic DepartmentTag { get; set; }
+
+        public dynamic DisplayRecordDetailsFirst { get; set; }
+
+        public List<BudgetData> DisplayedBudgetData { get; set; }
+
+        public dynamic FullGLCode { get; set; }
+
+        public dynamic Id { get; set; }
+
+        public List<BudgetData> MoreDisplayedBudgetData { get; set; }
+
+        public dynamic Name { get; set; }
+
+        public dynamic PLDepnGLCode { get; set; }
+
+        public dynamic PLInterestGLCode { get; set; }
+
+        public dynamic RecalOnConsolidation { get; set; }
+
+        public dynamic RecordCode01 { get; set; }
+
+        public dynamic RecordCode02 { get; set; }
+
+        public dynamic RecordCode03 { get; set; }
+
+        public dynamic RecordDetails { get; set; }
+
+        public dynamic RecordOptions { get; set; }
+
+        public dynamic SalesTaxRate { get; set; }
+
+        public dynamic SalesTaxRateNodeId { get; set; }
+
+        public dynamic Section { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Referenceable : ForecastEntity
+    {
+        public Referenceable(params object[] args)
+        {
+        }
+
+        public bool IsSelected { get; set; }
+
+        public dynamic PendingForCalculation { get; set; }
+
+        public dynamic Selection { get; set; }
+
+        public dynamic SourceNode { get; set; }
+
+        public dynamic TargetNode { get; set; }
+
+        public dynamic TargetNodeId { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Report : ForecastEntity
+    {
+        public Report(params object[] args)
+        {
+        }
+
+        public dynamic BudgetType { get; set; }
+
+        public dynamic ReportType { get; set; }
+
+        public dynamic ValidFrequencies { get; set; }
+    }
+}

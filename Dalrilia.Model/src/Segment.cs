@@ -1,0 +1,19 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class Segment
+    {
+        public Segment(params object[] args)
+        {
+        }
+
+        public string Description { get; set; }
+
+        public bool IsSelected { get; set; }
+
+        public string SegmentID { get; set; }
+    }
+}

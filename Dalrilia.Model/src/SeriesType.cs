@@ -1,0 +1,11 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public enum SeriesType
+    {
+
+    }
+}

@@ -1,0 +1,28 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class StandardForecast : Forecast
+    {
+        public StandardForecast(params object[] args)
+        {
+        }
+
+        public dynamic AddAssumptionsSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic AddDepreciationSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic AddFactoringSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class SubAccount
+    {
+        public SubAccount(params object[] args)
+        {
+        }
+
+        public dynamic Active { get; set; }
+
+        public string Description { get; set; }
+
+        public bool Selected { get; set; }
+
+        public string SubAccountCD { get; set; }
+    }
+}

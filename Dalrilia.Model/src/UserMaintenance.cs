@@ -1,0 +1,31 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public static partial class UserMaintenance
+    {
+        public static dynamic ComputePassword(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic CurrentUser { get; set; }
+
+        public static dynamic UserCloseSession(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic UserLogIn(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static dynamic UserLogOut(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

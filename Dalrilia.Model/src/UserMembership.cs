@@ -1,0 +1,17 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class UserMembership : ForecastEntity
+    {
+        public UserMembership(params object[] args)
+        {
+        }
+
+        public int UserGroupNodeId { get; set; }
+
+        public dynamic UserNodeId { get; set; }
+    }
+}

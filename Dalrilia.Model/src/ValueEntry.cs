@@ -1,0 +1,19 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ValueEntry : Option
+    {
+        public ValueEntry(params object[] args)
+        {
+        }
+
+        public dynamic Format { get; set; }
+
+        public dynamic Mask { get; set; }
+
+        public dynamic Value { get; set; }
+    }
+}

@@ -1,0 +1,95 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    public partial class ValueList : ForecastEntity
+    {
+        public ValueList(params object[] args)
+        {
+        }
+
+        public dynamic ActualsMode { get; set; }
+
+        public bool AllowOpeningEntry { get; set; }
+
+        public bool AllowSetAllEntry { get; set; }
+
+        public bool AllowTotalEntry { get; set; }
+
+        public bool AllowValueEntry { get; set; }
+
+        public bool AllowValueEntryInSettings { get; set; }
+
+        public dynamic BudgetData { get; set; }
+
+        public dynamic CurrentActualsIndex { get; set; }
+
+        public dynamic DefaultValue { get; set; }
+
+        public dynamic DerivationSubType { get; set; }
+
+        public dynamic DerivationSubTypeDisplayFor { get; set; }
+
+        public dynamic DerivationSubTypeDisplayForValueList { get; set; }
+
+        public dynamic EndIndex { get; set; }
+
+        public dynamic Format { get; set; }
+
+        public dynamic GetDisplayValue(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetDisplayedTotal(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetPeriodLabel(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic GetSubDerivation(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool HasOpening { get; set; }
+
+        public bool HasTotal { get; set; }
+
+        public bool IsBalance { get; set; }
+
+        public dynamic Mask { get; set; }
+
+        public dynamic OpeningLabel { get; set; }
+
+        public dynamic SetAllFromDisplay(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic SetDailyCashflowValueFromDisplay(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic SetTotalFromDisplay(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic SetValueFromDisplay(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic StartIndex { get; set; }
+
+        public dynamic ValidDerivationSubTypes { get; set; }
+    }
+}
