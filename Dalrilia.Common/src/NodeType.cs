@@ -5,11 +5,8 @@ namespace Dalrilia.Common
 
     public enum NodeType
     {
-        Forecast,
-        Group,
-        Grouper,
-        Unknown,
         ACCUM_DEPRECIATION,
+        ASSUMPTION,
         Account,
         AccountDimension,
         AccountType,
@@ -87,6 +84,7 @@ namespace Dalrilia.Common
         Creditor,
         CurPay,
         Currency,
+        DEPARTMENT,
         DIVIDEDBYFIXEDPERCENT,
         DailyCashFlow,
         DailyCashFlowReport,
@@ -142,6 +140,7 @@ namespace Dalrilia.Common
         FolderSegment,
         ForExForecastExchangeRate,
         ForExIncomeStatementExchangeRate,
+        Forecast,
         ForecastBaseline,
         ForecastRecordCostPrice,
         ForecastRecordDividend,
@@ -188,6 +187,8 @@ namespace Dalrilia.Common
         General,
         GoodwillRecord,
         GoodwillRecordType,
+        Group,
+        Grouper,
         HistoryProRataDerivations,
         IRFSRecord,
         Income,
@@ -319,6 +320,7 @@ namespace Dalrilia.Common
         TurnoverRecord,
         UNKNOWN,
         UnAssigned,
+        Unknown,
         VALUE,
         Variable_Function,
         Variable_Function_Transient,
@@ -345,8 +347,6 @@ namespace Dalrilia.Common
         cashflowstatementRecordPayablesSection,
         cashflowstatementRecordSalesSection,
         cashflowstatementRecordStandSection,
-        cashflowstatementSection,
-        ASSUMPTION,
-        DEPARTMENT
+        cashflowstatementSection
     }
 }

@@ -151,7 +151,7 @@ namespace Dalrilia.Model
 
         public dynamic NumberOfPeriodsInDays { get; set; }
 
-        public dynamic NumberOfYears { get; set; }
+        public int NumberOfYears { get; set; }
 
         public static dynamic Open(params object[] args)
         {
@@ -243,5 +243,10 @@ namespace Dalrilia.Model
         public dynamic UserGroup { get; set; }
 
         public dynamic WhatIfsSelected { get; set; }
+
+        public dynamic Save(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -29,11 +29,13 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic Forecast { get; set; }
+        public Forecast Forecast { get; set; }
 
         public bool IsConsolidation { get; set; }
 
         public bool IsDailyCashflowable { get; set; }
+
+        public bool IsDeleted { get; set; }
 
         public bool IsEliminated { get; set; }
 
@@ -41,15 +43,17 @@ namespace Dalrilia.Model
 
         public dynamic LocalizedLabel { get; set; }
 
+        public string Name { get; set; }
+
         public Node Node { get; set; }
 
-        public dynamic NodeId { get; set; }
+        public int? NodeId { get; set; }
 
         public NodeType NodeType { get; set; }
 
         public dynamic ParentEntity { get; set; }
 
-        public dynamic Record { get; set; }
+        public Record Record { get; set; }
 
         public dynamic RefreshAllHotlinks(params object[] args)
         {
@@ -57,7 +61,5 @@ namespace Dalrilia.Model
         }
 
         public dynamic ValidNodeTypes { get; set; }
-
-        public bool IsDeleted { get; set; }
     }
 }

@@ -14,14 +14,14 @@ namespace Dalrilia.Model
 
         public int Id { get; set; }
 
-        public dynamic IsLessFrequentThan(params object[] args)
+        public bool IsLessFrequentThan(params object[] args)
         {
             throw new NotImplementedException();
         }
 
         public static Frequency Monthly { get; set; }
 
-        public static dynamic ToObject(params object[] args)
+        public static Frequency ToObject(params object[] args)
         {
             throw new NotImplementedException();
         }

@@ -26,7 +26,7 @@ namespace Dalrilia.Model
 
         dynamic GetSections(params object[] args);
 
-        dynamic GetSegments(params object[] args);
+        List<IntegrationSegment> GetSegments(params object[] args);
 
         bool IsHanaDatabase { get; set; }
 

@@ -1,6 +1,7 @@
 namespace Dalrilia.Model
 {
     using System.Collections.Generic;
+    using Dalrilia.Common;
 
     /// <summary>A node's place in the forecast tree.</summary>
     public partial class Node
@@ -24,6 +25,30 @@ namespace Dalrilia.Model
 
             child.Parent = this;
             children.Add(child);
+        }
+
+        /// <summary>The nodes below this one, at any depth, whose type is one of the given types.</summary>
+        public List<Node> GetNodesOfType(params NodeType[] types)
+        {
+            List<Node> found = new List<Node>();
+            foreach (Node child in children)
+            {
+                if (System.Array.IndexOf(types, child.NodeType) >= 0)
+                {
+                    found.Add(child);
+                }
+
+                found.AddRange(child.GetNodesOfType(types));
+            }
+
+            return found;
+        }
+
+        /// <summary>The nodes of the given types below the node with that id; none if it is not loaded.</summary>
+        public static List<Node> GetNodesOfType(int? nodeId, params NodeType[] types)
+        {
+            Node node = GetNode(nodeId);
+            return node == null ? new List<Node>() : node.GetNodesOfType(types);
         }
     }
 }

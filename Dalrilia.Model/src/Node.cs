@@ -46,19 +46,9 @@ namespace Dalrilia.Model
 
         public dynamic Description { get; set; }
 
-        public dynamic Entity { get; set; }
+        public ForecastEntity Entity { get; set; }
 
         public ForecastEntity ForecastEntity { get; set; }
-
-        public static dynamic GetNode(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public static dynamic GetNodesOfType(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic GetParentNodeOfType(params object[] args)
         {
@@ -116,9 +106,9 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
 
-        public dynamic NodeId { get; set; }
+        public int? NodeId { get; set; }
 
         public NodeType NodeType { get; set; }
 
@@ -127,6 +117,8 @@ namespace Dalrilia.Model
         public dynamic OrderIndex { get; set; }
 
         public dynamic ParentNode { get; set; }
+
+        public dynamic ParentNodes { get; set; }
 
         public static dynamic ROOT { get; set; }
     }

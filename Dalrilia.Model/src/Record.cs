@@ -54,6 +54,14 @@ namespace Dalrilia.Model
 
         public dynamic Id { get; set; }
 
+        public dynamic IntegrationGlCodeId { get; set; }
+
+        public dynamic IntegrationIntGlCodes { get; set; }
+
+        public dynamic IntegrationOtherGlCodes { get; set; }
+
+        public dynamic IntegrationPLGlCodes { get; set; }
+
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
         public dynamic Name { get; set; }

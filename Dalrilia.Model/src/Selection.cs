@@ -19,6 +19,8 @@ namespace Dalrilia.Model
 
         public dynamic SelectableNodeType { get; set; }
 
+        public dynamic SelectedNodes { get; set; }
+
         public dynamic SelectionTreeRootNode { get; set; }
     }
 }

@@ -13,6 +13,11 @@ namespace Dalrilia.Model
 
         public static dynamic CurrentUser { get; set; }
 
+        public static void SaveUser(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
         public static dynamic UserCloseSession(params object[] args)
         {
             throw new NotImplementedException();

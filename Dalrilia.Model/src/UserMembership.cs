@@ -10,7 +10,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public int UserGroupNodeId { get; set; }
+        public int? UserGroupNodeId { get; set; }
 
         public dynamic UserNodeId { get; set; }
     }
