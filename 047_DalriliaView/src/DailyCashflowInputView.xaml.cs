@@ -7,8 +7,6 @@ using Dalrilia.ViewModel;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Editors;
-using Dalrilia.ViewModel.Dialogs;
-using Dalrilia.View.AttachedProperties;
 using Dalrilia.Common;
 
 namespace Dalrilia.View

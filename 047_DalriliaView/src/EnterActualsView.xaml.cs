@@ -12,4 +12,14 @@ public partial class EnterActualsView : UserControl
     {
         InitializeComponent();
     }
+
+    /// <summary>Prints through the view model's PrintCommand, when printing is enabled.</summary>
+    private void btnPrint_Click(object sender, RoutedEventArgs e)
+    {
+        var viewModel = DataContext as EnterActualsViewModel;
+        if (viewModel != null && viewModel.PrintCommand.CanExecute(null))
+        {
+            viewModel.PrintCommand.Execute(null);
+        }
+    }
 }

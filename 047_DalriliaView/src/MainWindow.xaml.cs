@@ -5,7 +5,6 @@ using System.Windows;
 using Dalrilia.ViewModel;
 using Dalrilia.Model;
 using Dalrilia.Common;
-using Dalrilia.ViewModel.ViewSynchro;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter;

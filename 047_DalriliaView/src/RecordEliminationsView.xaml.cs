@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Dalrilia.Model;
 using Dalrilia.ViewModel;
-using Dalrilia.ViewModel.Dialogs;
 
 namespace Dalrilia.View
 {

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Dalrilia.ViewModel;
-using Dalrilia.ViewModel.Commands;
-using Dalrilia.ViewModel.Dialogs;
 using Infragistics.Windows.DataPresenter.Events;
 using Dalrilia.Model;
 using Dalrilia.DataAccessLayer;

@@ -10,7 +10,6 @@ using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Editors;
 using Infragistics.Windows.Editors.Events;
 using Dalrilia.Common;
-using Dalrilia.Model.Interfaces;
 using Dalrilia.ViewModel;
 using Dalrilia.Model;
 

@@ -1,8 +1,5 @@
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Model;
-using Dalrilia.Model.Abstracts;
-using Dalrilia.Model.Business;
-using Dalrilia.Model.Models;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -10,6 +10,11 @@ namespace Dalrilia.Common
             throw new NotImplementedException();
         }
 
+        public static dynamic GetErrorMessage(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
         public static dynamic ShowException(params object[] args)
         {
             throw new NotImplementedException();

@@ -58,12 +58,12 @@ namespace Dalrilia.DataAccessLayer
             throw new NotImplementedException();
         }
 
-        public static dynamic GetExportForecastList(params object[] args)
+        public static System.Data.DataView GetExportForecastList(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public static dynamic GetForecastList(params object[] args)
+        public static System.Data.DataView GetForecastList(params object[] args)
         {
             throw new NotImplementedException();
         }
@@ -118,6 +118,11 @@ namespace Dalrilia.DataAccessLayer
         }
 
         public static dynamic Save(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static void Seed(params object[] args)
         {
             throw new NotImplementedException();
         }

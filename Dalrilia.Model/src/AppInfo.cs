@@ -9,5 +9,7 @@ namespace Dalrilia.Model
         public AppInfo(params object[] args)
         {
         }
+
+        public static dynamic Local { get; set; }
     }
 }

@@ -15,5 +15,7 @@ namespace Dalrilia.Model
         {
             throw new NotImplementedException();
         }
+
+        public static dynamic TerminateBackground { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace Dalrilia.Model
 
     public enum CourtesyMessageSource
     {
+        BuiltIn,
+        CurrentWatermark,
         UseLowestLevelEntityReportHeaderMessage,
         UseRecordEditDialogMessage
     }

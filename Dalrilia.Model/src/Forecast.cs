@@ -211,6 +211,11 @@ namespace Dalrilia.Model
 
         public dynamic SalesTaxRecord { get; set; }
 
+        public dynamic Save(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
         public dynamic SelectedActualsIndex { get; set; }
 
         public dynamic Settings { get; set; }
@@ -243,10 +248,5 @@ namespace Dalrilia.Model
         public dynamic UserGroup { get; set; }
 
         public dynamic WhatIfsSelected { get; set; }
-
-        public dynamic Save(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

@@ -15,8 +15,8 @@ namespace Dalrilia.Model
 
         public static dynamic RegionCollection { get; set; }
 
-        public static dynamic UserCollection { get; set; }
+        public static UserCollection UserCollection { get; set; }
 
-        public static dynamic UserGroupCollection { get; set; }
+        public static UserGroupCollection UserGroupCollection { get; set; }
     }
 }

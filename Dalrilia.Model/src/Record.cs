@@ -87,5 +87,7 @@ namespace Dalrilia.Model
         public dynamic SalesTaxRateNodeId { get; set; }
 
         public dynamic Section { get; set; }
+
+        public dynamic ViewableChildRecords { get; set; }
     }
 }

@@ -12,6 +12,8 @@ namespace Dalrilia.Model
 
         public dynamic BudgetType { get; set; }
 
+        public dynamic OtrLabel { get; set; }
+
         public dynamic ReportType { get; set; }
 
         public dynamic ValidFrequencies { get; set; }

@@ -6,6 +6,6 @@ namespace Dalrilia.Model
 
     public enum SeriesType
     {
-
+        Line
     }
 }

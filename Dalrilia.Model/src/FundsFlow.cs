@@ -4,8 +4,10 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    public enum SelectionDirection
+    public partial class FundsFlow : Report
     {
-        Vertical
+        public FundsFlow(params object[] args)
+        {
+        }
     }
 }
