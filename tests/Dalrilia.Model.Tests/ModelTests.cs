@@ -1,0 +1,84 @@
+using System;
+using Dalrilia.Common;
+using Dalrilia.Model;
+using Xunit;
+
+namespace Dalrilia.Model.Tests
+{
+    public class ModelTests
+    {
+        private static Node NewNode(int id, NodeType type, ForecastEntity entity)
+        {
+            Node node = new Node { NodeId = id, NodeType = type, ForecastEntity = entity };
+            entity.Node = node;
+            Node.Register(node);
+            return node;
+        }
+
+        [Fact]
+        public void Tree_FindsNodesAndEntitiesByTypeAtAnyDepth()
+        {
+            Node forecast = NewNode(9001, NodeType.StandardForecast, new StandardForecast());
+            Node section = NewNode(9002, NodeType.Section, new Section());
+            Node folder = NewNode(9003, NodeType.Folder, new Folder());
+            Node record = NewNode(9004, NodeType.Record, new Record());
+            forecast.AddChild(section);
+            section.AddChild(folder);
+            folder.AddChild(record);
+
+            Assert.Equal(new[] { record }, Node.GetNodesOfType(9001, NodeType.Record));
+            Assert.Same(forecast.ForecastEntity, record.ForecastEntity.GetParent<Forecast>());
+            Assert.Same(folder.ForecastEntity, section.ForecastEntity.GetChild<Folder>());
+
+            // Moving a node takes it from its former parent.
+            forecast.AddChild(record);
+            Assert.Empty(folder.Children);
+            Assert.Null(record.ForecastEntity.GetParent<Folder>());
+        }
+
+        [Fact]
+        public void ValueList_SumAddsPeriodByPeriodAndBudgetDataKeepsOneListPerCurrencyAndBudget()
+        {
+            ValueList total = new ValueList();
+            total[-1] = 10m;
+            total[0] = 1m;
+            ValueList other = new ValueList();
+            other[0] = 2m;
+            other[3] = 5m;
+            total.Sum(other);
+            Assert.Equal(new[] { 10m, 3m, 0m, 5m }, new[] { total[-1], total[0], total[1], total[3] });
+
+            BudgetData data = new BudgetData();
+            Currency pound = new Currency();
+            Budget budget = new Budget();
+            data[pound, budget][0] = 7m;
+            Assert.Equal(7m, data[pound, budget][0]);
+            Assert.Equal(0m, data[new Currency(), budget][0]);
+        }
+
+        [Fact]
+        public void EntityCollection_KeepsUndeletableItemsAndFollowsTheDefault()
+        {
+            CurrencyCollection currencies = new CurrencyCollection();
+            Currency locked = currencies.AddItem(new Currency { CanDelete = false });
+            Currency first = currencies.AddItem(new Currency { CanDelete = true });
+            Currency second = currencies.AddItem(new Currency { CanDelete = true });
+            currencies.DefaultIndex = 2;
+
+            Assert.False(currencies.RemoveItemAt(0));
+            Assert.True(currencies.RemoveItemAt(1));
+            Assert.Same(second, currencies.DefaultItem);
+            Assert.True(currencies.RemoveItemAt(1));
+            Assert.Null(currencies.DefaultItem);
+            Assert.Same(locked, currencies[0]);
+        }
+
+        [Fact]
+        public void EntityFactory_GetType_NamesTheEntityClassOfANodeType()
+        {
+            Assert.Equal(typeof(StandardForecast), EntityFactory.GetType(NodeType.StandardForecast));
+            Assert.Null(EntityFactory.GetType(NodeType.Unknown));
+            Assert.Null(EntityFactory.GetType("StandardForecast"));
+        }
+    }
+}
