@@ -57,9 +57,9 @@ namespace Dalrilia.View
 			if (i < 0)
 			{
 				MessageBox.Show("The Forecast 5 Client you are running has an older version than the database you are connecting to, please update your client and try again.", "Version Control", MessageBoxButton.OK);
-				// Shutdown only queues the exit. The constructor keeps running and still calls
-				// InitializeComponent.
+				// Shutdown only queues the exit, so the constructor stops here.
 				Application.Current.Shutdown(0);
+				return;
 
 			}
 
@@ -67,6 +67,7 @@ namespace Dalrilia.View
 			{
 				MessageBox.Show("The Forecast 5 Client you are running has a newer version than the database you are connecting to." + Environment.NewLine + "Ensure that the db user you are connecting with has db_owner permissions on the database.", "Version Control", MessageBoxButton.OK);
 				Application.Current.Shutdown(0);
+				return;
 			}
 
 
@@ -246,8 +247,7 @@ namespace Dalrilia.View
 				cancel.SetBinding(Button.IsEnabledProperty, new Binding("CanCancel"));
 
 				next.SetBinding(Button.ContentProperty, new Binding("NextButtonName"));
-				// The Next button's enabled state follows CanCancel, not a Next-specific property.
-				next.SetBinding(Button.IsEnabledProperty, new Binding("CanCancel"));
+				next.SetBinding(Button.IsEnabledProperty, new Binding("ShowNext"));
 
 				/// NOTE: can't set visibility with binding so must do it in code
 				if (!viewModel.ShowCancel)

@@ -82,9 +82,7 @@ namespace Dalrilia.View
             try
             {
                 Model.UserMaintenance.UserLogOut();
-                // The hh format is the 12-hour clock with no AM/PM marker, so 09:00 and 21:00 give
-                // the same file name.
-                dt = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+                dt = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
                 message = Utilities.GetErrorMessage(e.Exception, true, 15);
                 Console.WriteLine(message);

@@ -164,8 +164,7 @@ namespace Dalrilia.ViewModel
         }
 
         /// <summary>
-        /// Every change also raises CanCancel, and re-enables Ok if it was off. The name raised for
-        /// Ok is "CanOK", which differs in case from the CanOk property.
+        /// Every change also raises CanCancel, and re-enables Ok if it was off.
         /// </summary>
         internal override void OnPropertyChanged(string propertyName) {
             if (_canCancel) {
@@ -173,7 +172,7 @@ namespace Dalrilia.ViewModel
             }
             if (!_canOk) {
                 _canOk = true;
-                base.OnPropertyChanged("CanOK");
+                base.OnPropertyChanged("CanOk");
             }
             base.OnPropertyChanged(propertyName);
         }

@@ -44,11 +44,24 @@ namespace Dalrilia.ViewModel
     public DataExportFormat DataExportFormat { get { return _dataExportFormat; } set { _dataExportFormat = value; } }
     public DataExportBudgetType DataExportBudgetType { get { return _dataExportBudgetType; } set { _dataExportBudgetType = value; } }
 
+    private string _workBookPath;
+
     /// <summary>
-    /// Built again on each read from four digits of the current tick count, so two reads can give
-    /// different paths; the same file name can also recur between exports.
+    /// Named on first read from the four fastest-changing digits of the tick count, then kept, so
+    /// loading, saving and opening use one file and each export gets a new one.
     /// </summary>
-    public string WorkBookPath { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), string.Format("{0}{1}{2}", "Export", DateTime.Now.Ticks.ToString().Substring(1, 4), ".xlsx")); } }
+    public string WorkBookPath
+    {
+      get
+      {
+        if (_workBookPath == null)
+        {
+          string ticks = DateTime.Now.Ticks.ToString();
+          _workBookPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), string.Format("{0}{1}{2}", "Export", ticks.Substring(ticks.Length - 4, 4), ".xlsx"));
+        }
+        return _workBookPath;
+      }
+    }
 
     public bool IsExportAllYears { get; set; }
 
@@ -160,8 +173,6 @@ namespace Dalrilia.ViewModel
       }
 
       var exportUtil = new ExcelUtil();
-      // WorkBookPath is read again here, so the path used to save can differ from the one used
-      // when the workbook was loaded.
       exportUtil.Export(Workbook, WorkBookPath, dv, dv2);
 
       if (DialogFactory.ShowMessageBoxYesNo("Export Completed\r\nDo you want to open the workbook?", "Export Completed"))

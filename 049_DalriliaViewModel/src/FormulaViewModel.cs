@@ -67,9 +67,7 @@ namespace Dalrilia.ViewModel
             {
                 if (FormulaDetails.AccumulateValues == value) return;
                 FormulaDetails.AccumulateValues = value;
-                // The notified name is "AccumulateValues" while the property is AccumulateValue,
-                // so bindings on AccumulateValue get no change notice from here.
-                OnPropertyChanged("AccumulateValues");
+                OnPropertyChanged("AccumulateValue");
                 RefreshResult();
             }
         }
