@@ -177,8 +177,6 @@ namespace Dalrilia.ViewModel
 
       if (DialogFactory.ShowMessageBoxYesNo("Export Completed\r\nDo you want to open the workbook?", "Export Completed"))
       {
-        // The path is computed once more here, so the check may look at a different name from the
-        // one just saved.
         if (new FileInfo(WorkBookPath).Exists)
           Process.Start(WorkBookPath);
       }
