@@ -16,8 +16,6 @@ namespace Dalrilia.DataAccessLayer
             throw new NotImplementedException();
         }
 
-        public static dynamic DatabaseDetails { get; set; }
-
         public static dynamic GetBalanceSheetDifference(params object[] args)
         {
             throw new NotImplementedException();
@@ -97,13 +95,6 @@ namespace Dalrilia.DataAccessLayer
         {
             throw new NotImplementedException();
         }
-
-        public static dynamic Init(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public static bool IsValid { get; set; }
 
         public static dynamic ProgramVersion { get; set; }
 

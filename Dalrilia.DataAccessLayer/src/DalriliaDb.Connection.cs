@@ -1,0 +1,62 @@
+namespace Dalrilia.DataAccessLayer
+{
+    using System;
+    using System.Data.SqlClient;
+
+    /// <summary>Which store Dalrilia uses and whether its database can be reached.</summary>
+    public static partial class DalriliaDb
+    {
+        private static Type providerType = typeof(DalriliaDb_SQL2008);
+
+        private static DalriliaDb_SQL2008 provider;
+
+        /// <summary>The database in use; null until one is chosen.</summary>
+        public static DatabaseDetails DatabaseDetails { get; private set; }
+
+        /// <summary>Whether the last Init reached the database.</summary>
+        public static bool IsValid { get; private set; }
+
+        /// <summary>Chooses the store class.</summary>
+        public static void Init(Type storeType)
+        {
+            providerType = storeType;
+            provider = null;
+        }
+
+        /// <summary>Connects again to the database in use, if any.</summary>
+        public static void Init()
+        {
+            if (DatabaseDetails != null)
+            {
+                Init(DatabaseDetails, false);
+            }
+        }
+
+        /// <summary>Switches to the database, creating it first when asked; IsValid tells whether it was reached.</summary>
+        public static void Init(DatabaseDetails details, bool createDatabase)
+        {
+            DatabaseDetails = details;
+            provider = provider ?? (DalriliaDb_SQL2008)Activator.CreateInstance(providerType);
+            try
+            {
+                if (createDatabase)
+                {
+                    provider.Create(details);
+                }
+
+                using (SqlConnection connection = provider.Open(details))
+                {
+                    IsValid = true;
+                }
+            }
+            catch (SqlException)
+            {
+                IsValid = false;
+            }
+            catch (InvalidOperationException)
+            {
+                IsValid = false;
+            }
+        }
+    }
+}
