@@ -14,10 +14,6 @@ namespace Dalrilia.Model
 
         public bool IsInUse { get; set; }
 
-        public List<UserMembership> Membership { get; set; }
-
-        public dynamic Name { get; set; }
-
         public dynamic UserType { get; set; }
     }
 }

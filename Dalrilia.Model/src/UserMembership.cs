@@ -10,6 +10,8 @@ namespace Dalrilia.Model
         {
         }
 
+        public dynamic UserGroup { get; set; }
+
         public int? UserGroupNodeId { get; set; }
 
         public dynamic UserNodeId { get; set; }
