@@ -1,21 +1,35 @@
 namespace Dalrilia.Model
 {
     using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
+    using System.Text;
 
-    public static partial class Calculator
+    /// <summary>Number helpers of the forecast calculation.</summary>
+    public static class Calculator
     {
-        public static dynamic GetColumnName(params object[] args)
+        /// <summary>Set when the application exits, so background calculation stops.</summary>
+        public static bool TerminateBackground { get; set; }
+
+        /// <summary>Rounds to the nearest multiple of rounding (1, 10, 100, 1000), halves away from zero.</summary>
+        public static decimal RoundOff(decimal value, int rounding)
         {
-            throw new NotImplementedException();
+            if (rounding <= 0)
+            {
+                return value;
+            }
+
+            return Math.Round(value / rounding, MidpointRounding.AwayFromZero) * rounding;
         }
 
-        public static dynamic RoundOff(params object[] args)
+        /// <summary>The Excel column name of a zero-based column index: 0 is A, 26 is AA.</summary>
+        public static string GetColumnName(int columnIndex)
         {
-            throw new NotImplementedException();
-        }
+            StringBuilder name = new StringBuilder();
+            for (int index = columnIndex + 1; index > 0; index = (index - 1) / 26)
+            {
+                name.Insert(0, (char)('A' + (index - 1) % 26));
+            }
 
-        public static dynamic TerminateBackground { get; set; }
+            return name.ToString();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Dalrilia.Common;
 using Dalrilia.Model;
 using Xunit;
@@ -79,6 +80,21 @@ namespace Dalrilia.Model.Tests
             Assert.Equal(typeof(StandardForecast), EntityFactory.GetType(NodeType.StandardForecast));
             Assert.Null(EntityFactory.GetType(NodeType.Unknown));
             Assert.Null(EntityFactory.GetType("StandardForecast"));
+        }
+    
+        [Fact]
+        public void Calculator_RoundsToTheChosenMultipleAndNamesExcelColumns()
+        {
+            Assert.Equal(new[] { 1235m, 1230m, 1200m, -2000m, 12.5m }, new[] { Calculator.RoundOff(1234.5m, 1), Calculator.RoundOff(1234.5m, 10), Calculator.RoundOff(1249m, 100), Calculator.RoundOff(-1500m, 1000), Calculator.RoundOff(12.5m, 0) });
+            Assert.Equal(new[] { "A", "Z", "AA", "AZ", "BA", "ZZ", "AAA" }, new[] { 0, 25, 26, 51, 52, 701, 702 }.Select(Calculator.GetColumnName).ToArray());
+        }
+
+        [Fact]
+        public void CompareVersion_ComparesPartByPart()
+        {
+            Assert.True(Utilities.CompareVersion("5.9.1", "5.10.0") < 0);
+            Assert.Equal(0, Utilities.CompareVersion("5.10.0", "5.10.0"));
+            Assert.True(Utilities.CompareVersion("6.0", "5.10.3") > 0);
         }
     }
 }
