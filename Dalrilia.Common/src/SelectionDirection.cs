@@ -3,6 +3,7 @@ namespace Dalrilia.Common
     using System;
     using System.Collections.Generic;
 
+    /// <summary>SelectionDirection values, as the Dalrilia client uses them.</summary>
     public enum SelectionDirection
     {
         SelectionDown,

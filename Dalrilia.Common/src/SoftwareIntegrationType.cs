@@ -3,6 +3,7 @@ namespace Dalrilia.Common
     using System;
     using System.Collections.Generic;
 
+    /// <summary>SoftwareIntegrationType values, as the Dalrilia client uses them.</summary>
     public enum SoftwareIntegrationType
     {
         ACCOUNTING_ONLINE,
