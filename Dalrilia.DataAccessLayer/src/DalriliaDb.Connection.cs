@@ -16,6 +16,26 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>Whether the last Init reached the database.</summary>
         public static bool IsValid { get; private set; }
 
+        /// <summary>The version of the running client.</summary>
+        public static string ProgramVersion
+        {
+            get { return (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(DalriliaDb).Assembly).GetName().Version.ToString(); }
+        }
+
+        /// <summary>
+        /// The version the database was made for; null while no database is reached. Where the
+        /// schema keeps it is not known here, so a reached database has no answer yet.
+        /// </summary>
+        public static string GetDatabaseVersion()
+        {
+            if (!IsValid)
+            {
+                return null;
+            }
+
+            throw new NotImplementedException("The Dalrilia database schema is not known here.");
+        }
+
         /// <summary>Chooses the store class.</summary>
         public static void Init(Type storeType)
         {

@@ -37,11 +37,6 @@ namespace Dalrilia.DataAccessLayer
             throw new NotImplementedException();
         }
 
-        public static dynamic GetDatabaseVersion(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public static dynamic GetDerivationType(params object[] args)
         {
             throw new NotImplementedException();
@@ -96,8 +91,6 @@ namespace Dalrilia.DataAccessLayer
         {
             throw new NotImplementedException();
         }
-
-        public static dynamic ProgramVersion { get; set; }
 
         public static dynamic ReindexDB(params object[] args)
         {
