@@ -12,6 +12,24 @@ namespace Dalrilia.Model
             return typeof(ForecastEntity).Assembly.GetType(typeof(ForecastEntity).Namespace + "." + nodeType);
         }
 
+        /// <summary>
+        /// The category of a node type, from the class that holds it: a forecast (consolidations
+        /// too), department, section, folder, record or budget data; Unknown for anything else.
+        /// </summary>
+        public static NodeType GetCategory(NodeType nodeType)
+        {
+            Type type = GetType(nodeType);
+            foreach (NodeType category in new[] { NodeType.Forecast, NodeType.Department, NodeType.Section, NodeType.Folder, NodeType.Record, NodeType.BudgetData })
+            {
+                if (type != null && GetType(category).IsAssignableFrom(type))
+                {
+                    return category;
+                }
+            }
+
+            return NodeType.Unknown;
+        }
+
         /// <summary>The entity class for a node type, or null for anything else.</summary>
         public static Type GetType(object nodeType)
         {

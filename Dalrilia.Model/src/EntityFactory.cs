@@ -16,10 +16,5 @@ namespace Dalrilia.Model
         {
             throw new NotImplementedException();
         }
-
-        public static dynamic GetCategory(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

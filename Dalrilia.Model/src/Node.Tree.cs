@@ -10,6 +10,12 @@ namespace Dalrilia.Model
 
         public Node Parent { get; private set; }
 
+        /// <summary>The node's category (EntityFactory.GetCategory).</summary>
+        public NodeType NodeTypeCategory
+        {
+            get { return EntityFactory.GetCategory(NodeType); }
+        }
+
         public List<Node> Children
         {
             get { return children; }

@@ -113,8 +113,6 @@ namespace Dalrilia.Model
 
         public NodeType NodeType { get; set; }
 
-        public NodeType NodeTypeCategory { get; set; }
-
         public dynamic OrderIndex { get; set; }
 
         public dynamic ParentNode { get; set; }

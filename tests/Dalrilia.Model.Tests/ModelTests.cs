@@ -75,11 +75,16 @@ namespace Dalrilia.Model.Tests
         }
 
         [Fact]
-        public void EntityFactory_GetType_NamesTheEntityClassOfANodeType()
+        public void EntityFactory_NamesTheEntityClassAndCategoryOfANodeType()
         {
             Assert.Equal(typeof(StandardForecast), EntityFactory.GetType(NodeType.StandardForecast));
             Assert.Null(EntityFactory.GetType(NodeType.Unknown));
             Assert.Null(EntityFactory.GetType("StandardForecast"));
+
+            // A node type's category comes from its class's place in the entity hierarchy.
+            Assert.Equal(new[] { NodeType.Forecast, NodeType.Forecast, NodeType.Record, NodeType.BudgetData, NodeType.Unknown },
+                new[] { NodeType.StandardForecast, NodeType.Consolidation, NodeType.BankAccountRecord, NodeType.BudgetData, NodeType.Assumptions }.Select(EntityFactory.GetCategory).ToArray());
+            Assert.Equal(NodeTypeCategory.Record, new Node { NodeType = NodeType.GoodwillRecord }.NodeTypeCategory);
         }
     
         [Fact]
