@@ -7,11 +7,6 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
     public static partial class ForecastTreeRoot
     {
-        public static dynamic ClearCache(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public static dynamic DefaultForecastTemplate { get; set; }
 
         public static dynamic RegionCollection { get; set; }

@@ -14,6 +14,12 @@ namespace Dalrilia.Model
             return nodeId.HasValue && nodes.TryGetValue(nodeId.Value, out node) ? node : null;
         }
 
+        /// <summary>Forgets every loaded node, as when another database is chosen.</summary>
+        public static void ClearCache()
+        {
+            nodes.Clear();
+        }
+
         /// <summary>Makes the node known to GetNode under its id.</summary>
         public static void Register(Node node)
         {

@@ -27,11 +27,6 @@ namespace Dalrilia.Model
 
         public bool CanMoveUp { get; set; }
 
-        public static dynamic ClearCache(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public string Custom1 { get; set; }
 
         public string Custom2 { get; set; }

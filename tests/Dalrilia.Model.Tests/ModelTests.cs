@@ -35,6 +35,10 @@ namespace Dalrilia.Model.Tests
             forecast.AddChild(record);
             Assert.Empty(folder.Children);
             Assert.Null(record.ForecastEntity.GetParent<Folder>());
+
+            // Choosing another database forgets the loaded nodes.
+            Node.ClearCache();
+            Assert.Null(Node.GetNode(9001));
         }
 
         [Fact]
