@@ -1,7 +1,6 @@
 using Dalrilia.Common;
 using Dalrilia.DataAccessLayer;
 using Dalrilia.Model;
-using Dalrilia.ViewModel.Toolkit.ViewModel;
 using System.Collections.ObjectModel;
 
 namespace Dalrilia.ViewModel
@@ -68,9 +67,7 @@ namespace Dalrilia.ViewModel
             {
                 if (FormulaDetails.AccumulateValues == value) return;
                 FormulaDetails.AccumulateValues = value;
-                // The notified name is "AccumulateValues" while the property is AccumulateValue,
-                // so bindings on AccumulateValue get no change notice from here.
-                OnPropertyChanged("AccumulateValues");
+                OnPropertyChanged("AccumulateValue");
                 RefreshResult();
             }
         }

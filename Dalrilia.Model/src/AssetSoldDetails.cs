@@ -1,0 +1,22 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class AssetSoldDetails : ForecastEntity
+    {
+        public AssetSoldDetails(params object[] args)
+        {
+        }
+
+        public dynamic AssetSoldAmount { get; set; }
+
+        public dynamic AssetSoldDaysCredit { get; set; }
+
+        public dynamic AssetSoldPeriodIndex { get; set; }
+
+        public dynamic AssetSoldType { get; set; }
+    }
+}

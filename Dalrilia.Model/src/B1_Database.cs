@@ -1,0 +1,21 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class B1_Database
+    {
+        public B1_Database(params object[] args)
+        {
+        }
+
+        public dynamic DatabaseName { get; set; }
+
+        public static dynamic IsValidStartMonth(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

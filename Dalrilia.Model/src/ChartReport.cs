@@ -1,0 +1,20 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class ChartReport : Report
+    {
+        public ChartReport(params object[] args)
+        {
+        }
+
+        public dynamic ChartFilters { get; set; }
+
+        public dynamic ChartTitle { get; set; }
+
+        public dynamic SeriesType { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class Derivation : ForecastEntity
+    {
+        public Derivation(params object[] args)
+        {
+        }
+
+        public dynamic BudgetData { get; set; }
+
+        public dynamic Calculate(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic DerivationOptions { get; set; }
+
+        public dynamic DisplayResultFirst { get; set; }
+
+        public dynamic Inputs { get; set; }
+
+        public dynamic allowMultiSelect { get; set; }
+    }
+}

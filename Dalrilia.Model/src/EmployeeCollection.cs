@@ -1,0 +1,21 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class EmployeeCollection : EntityCollection<Employee>
+    {
+        public EmployeeCollection(params object[] args)
+        {
+        }
+
+        public dynamic AddItemAt(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic Children { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class FileFilter
+    {
+        public FileFilter(params object[] args)
+        {
+        }
+
+        public static dynamic EXCEL { get; set; }
+
+        public static dynamic XML { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>InterestMethod values, as the Dalrilia client uses them.</summary>
+    public enum InterestMethod
+    {
+        Compound,
+        Simple
+    }
+}

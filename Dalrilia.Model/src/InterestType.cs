@@ -1,0 +1,12 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>InterestType values, as the Dalrilia client uses them.</summary>
+    public enum InterestType
+    {
+
+    }
+}

@@ -1,0 +1,22 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class Report : ForecastEntity
+    {
+        public Report(params object[] args)
+        {
+        }
+
+        public dynamic BudgetType { get; set; }
+
+        public dynamic OtrLabel { get; set; }
+
+        public dynamic ReportType { get; set; }
+
+        public dynamic ValidFrequencies { get; set; }
+    }
+}

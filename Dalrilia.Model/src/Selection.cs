@@ -1,0 +1,27 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class Selection : ForecastEntity
+    {
+        public Selection(params object[] args)
+        {
+        }
+
+        public dynamic GetReferenceTo(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Referenceable> References { get; set; }
+
+        public dynamic SelectableNodeType { get; set; }
+
+        public dynamic SelectedNodes { get; set; }
+
+        public dynamic SelectionTreeRootNode { get; set; }
+    }
+}

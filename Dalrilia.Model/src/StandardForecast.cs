@@ -1,0 +1,29 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class StandardForecast : Forecast
+    {
+        public StandardForecast(params object[] args)
+        {
+        }
+
+        public dynamic AddAssumptionsSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic AddDepreciationSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+
+        public dynamic AddFactoringSection(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class User : ForecastEntity
+    {
+        public User(params object[] args)
+        {
+        }
+
+        public dynamic Guid { get; set; }
+
+        public bool IsInUse { get; set; }
+
+        public dynamic UserType { get; set; }
+    }
+}

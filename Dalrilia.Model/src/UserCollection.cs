@@ -1,0 +1,19 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class UserCollection : EntityCollection<User>
+    {
+        public UserCollection(params object[] args)
+        {
+        }
+
+        public dynamic Remove(params object[] args)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class UserGroup : ForecastEntity
+    {
+        public UserGroup(params object[] args)
+        {
+        }
+
+        public dynamic Guid { get; set; }
+
+        public bool IsActive { get; set; }
+
+        public dynamic Name { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class UserMembership : ForecastEntity
+    {
+        public UserMembership(params object[] args)
+        {
+        }
+
+        public dynamic UserGroup { get; set; }
+
+        public int? UserGroupNodeId { get; set; }
+
+        public dynamic UserNodeId { get; set; }
+    }
+}

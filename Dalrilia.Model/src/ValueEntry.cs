@@ -1,0 +1,20 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    public partial class ValueEntry : Option
+    {
+        public ValueEntry(params object[] args)
+        {
+        }
+
+        public dynamic Format { get; set; }
+
+        public dynamic Mask { get; set; }
+
+        public dynamic Value { get; set; }
+    }
+}
