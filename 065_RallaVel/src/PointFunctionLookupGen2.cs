@@ -1,4 +1,5 @@
 using System;
+using FunctionType = RallaVel.point_data.EnumPointFunction;
 using System.Collections.Generic;
 using System.Linq;
 
