@@ -1,0 +1,93 @@
+using System.IO;
+using System.Linq;
+
+namespace RallaVel
+{
+    internal sealed partial class PDOPanel
+    {
+        /// <summary>The panel's software part number, from its software/version record.</summary>
+        public string ModelNumber =>
+            PDOFlashItems.OfType<PDOflash_sw_and_version>().FirstOrDefault()?.SoftwarePartNumber ?? string.Empty;
+
+        internal PDOflash_zone PDOflash_zone => _PDOflash_zone;
+
+        public bool IsGen2Panel => App.Current.PanelModels.IsGen2(ModelNumber);
+        public bool Is6006 => ModelNumber == ModelNumbers.PFC6006;
+        public bool Is4064 => ModelNumber == ModelNumbers.PFC4064;
+        public bool IsIPA => ModelNumber == ModelNumbers.IPA60 || ModelNumber == ModelNumbers.IPA100 || ModelNumber == ModelNumbers.IPA4000;
+        public bool IsAFC => ModelNumber == ModelNumbers.AFC50 || ModelNumber == ModelNumbers.AFC100 || ModelNumber == ModelNumbers.AFC1000;
+
+        /// <summary>Reads a saved configuration file (see ReadFromStream).</summary>
+        public void ReadFromFile(string filename)
+        {
+            using (var ms = new MemoryStream(File.ReadAllBytes(filename)))
+            {
+                ReadFromStream(ms);
+            }
+        }
+
+        /// <summary>
+        /// Writes the configuration image that ReadFromStream reads: a 32-bit length that counts
+        /// itself, then the panel's records and the network records. The panel is audited first:
+        /// audit errors throw an AuditException unless saveInvalid is set.
+        /// </summary>
+        public void WriteToStream(MemoryStream ms, bool saveInvalid)
+        {
+            if (!saveInvalid)
+            {
+                AuditPanel(null);
+            }
+            long start = ms.Position;
+            var bw = new BinaryWriter(ms);
+            bw.Write(0u);
+            foreach (var item in PDOFlashItems.Concat(PDONetworkFlashItems))
+            {
+                item.WriteStruct(ms);
+            }
+            long end = ms.Position;
+            ms.Position = start;
+            bw.Write((uint)(end - start));
+            ms.Position = end;
+        }
+
+        public void WriteToFile(string filename, bool saveInvalid)
+        {
+            using (var ms = new MemoryStream())
+            {
+                WriteToStream(ms, saveInvalid);
+                File.WriteAllBytes(filename, ms.ToArray());
+            }
+        }
+
+        /// <summary>The configuration image as it would be saved, audit errors or not.</summary>
+        public byte[] DeepCopyToByteArray()
+        {
+            using (var ms = new MemoryStream())
+            {
+                WriteToStream(ms, true);
+                return ms.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Runs every audit of the configuration and throws an AuditException that holds all the
+        /// errors found, if any. The network, where one is given, is the panel's network setup.
+        /// </summary>
+        public void AuditPanel(NetworkSetupViewModel network)
+        {
+            var errors = new AuditErrors();
+            CheckSmokeControlAudits(errors);
+            CheckMaxPseudoPoints(errors);
+            CheckNetworkKeypads(errors);
+            CheckGen2InternalSLCMustBeGen2(errors);
+            CheckGen2AtLeastOneSLCIsDefined(errors);
+            CheckZoneAlertAllPointsOfSameAlertType(errors, PointData);
+            CheckZoneReleasingReferencePoints(errors);
+            CheckMC1000ReferencedClientsDefined(errors);
+            if (errors.Any())
+            {
+                throw new AuditException(errors);
+            }
+        }
+    }
+}
