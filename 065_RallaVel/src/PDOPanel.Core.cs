@@ -37,6 +37,7 @@ namespace RallaVel
             {
                 AuditPanel(null);
             }
+            StoreZoneAssignments();
             long start = ms.Position;
             var bw = new BinaryWriter(ms);
             bw.Write(0u);
