@@ -280,7 +280,7 @@ namespace RallaVel
         {
             // Client validation only runs when this panel acts as the MC1000 host and at least one
             // host device is listed in the view.
-            if (MC1000Wrapper.HostOrClient == EnumHostClient.Host)
+            if (MC1000Wrapper.HostOrClient == MC1000Wrapper.Enum_HostOrClient.Host)
             {
                 var hosts = CollectionViewSourceDeviceMC1000Host.View.OfType<PDOflash_mc_1000_host>();
                 if (hosts.Any())

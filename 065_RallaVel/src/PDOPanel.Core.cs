@@ -17,6 +17,36 @@ namespace RallaVel
         public bool IsIPA => ModelNumber == ModelNumbers.IPA60 || ModelNumber == ModelNumbers.IPA100 || ModelNumber == ModelNumbers.IPA4000;
         public bool IsAFC => ModelNumber == ModelNumbers.AFC50 || ModelNumber == ModelNumbers.AFC100 || ModelNumber == ModelNumbers.AFC1000;
 
+        MC1000Wrapper _mc1000Wrapper;
+        public MC1000Wrapper MC1000Wrapper => _mc1000Wrapper ?? (_mc1000Wrapper = new MC1000Wrapper(this));
+
+        /// <summary>The panel reports through its dialer when the dialer is one of its records; clearing this removes it.</summary>
+        public bool DialerEnabled
+        {
+            get { return PDOflash_dialer != null && PDOFlashItems.Contains(PDOflash_dialer); }
+            set { SetItemPresent(PDOflash_dialer ?? (PDOflash_dialer = new PDOflash_dialer()), value, nameof(DialerEnabled)); }
+        }
+
+        /// <summary>The panel reports over IP when the IP dialer is one of its records; clearing this removes it.</summary>
+        public bool IPReportingEnabled
+        {
+            get { return PDOflash_ip_dialer != null && PDOFlashItems.Contains(PDOflash_ip_dialer); }
+            set { SetItemPresent(PDOflash_ip_dialer ?? (PDOflash_ip_dialer = new PDOflash_ip_dialer()), value, nameof(IPReportingEnabled)); }
+        }
+
+        void SetItemPresent(IPDOFlashItem item, bool present, string propertyName)
+        {
+            if (present && !PDOFlashItems.Contains(item))
+            {
+                PDOFlashItems.Add(item);
+            }
+            else if (!present)
+            {
+                PDOFlashItems.Remove(item);
+            }
+            NotifyPropertyChanged(propertyName);
+        }
+
         /// <summary>Reads a saved configuration file (see ReadFromStream).</summary>
         public void ReadFromFile(string filename)
         {

@@ -47,6 +47,9 @@ namespace RallaVel
             set { PDevice.point[Index].sub_address = value; NotifyPropertyChanged(nameof(SubAddress)); }
         }
 
+        /// <summary>The point's address as messages show it: address, then the sub address of a sub point.</summary>
+        public string Addr => SubAddress == 0 ? Address.ToString() : $"{Address}.{SubAddress}";
+
         public string Name
         {
             get { return PDevice.point[Index].name; }
