@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 
+using Infragistics.Windows;
 using Infragistics.Windows.DataPresenter;
 
 namespace RallaVel
@@ -47,7 +48,7 @@ namespace RallaVel
                 PDOPanel panel = DataContext as PDOPanel;
                 // The host/client mode decides which list gets the new entry; any exception from
                 // the add is shown to the user instead of escaping the command.
-                if (panel.MC1000Wrapper.HostOrClient == PDOMC1000.EnumMC1000HostOrClient.HOST)
+                if (panel.MC1000Wrapper.HostOrClient == MC1000Wrapper.Enum_HostOrClient.Host)
                 {
                     panel.MC1000Wrapper.AddHost();
                 }
@@ -68,7 +69,7 @@ namespace RallaVel
         void cmdDeleteDeviceExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             PDOPanel panel = (PDOPanel)this.DataContext;
-            if (panel.MC1000Wrapper.HostOrClient == PDOMC1000.EnumMC1000HostOrClient.HOST)
+            if (panel.MC1000Wrapper.HostOrClient == MC1000Wrapper.Enum_HostOrClient.Host)
             {
                 UserControlDevices.CommoncmdDeleteDeviceExecuted(xamDataGrid1, panel, false);
             }
@@ -90,7 +91,7 @@ namespace RallaVel
             }
             else
             {
-                if (panel1.MC1000Wrapper.HostOrClient == PDOMC1000.EnumMC1000HostOrClient.HOST)
+                if (panel1.MC1000Wrapper.HostOrClient == MC1000Wrapper.Enum_HostOrClient.Host)
                 {
                     e.CanExecute = (xamDataGrid1.SelectedItems.Count() > 0);
                 }
