@@ -11,6 +11,15 @@ namespace RallaVel
 
         internal PDOflash_zone PDOflash_zone => _PDOflash_zone;
 
+        /// <summary>The model's name as the windows show it.</summary>
+        public string ModelToDisplay =>
+            App.Current.PanelModels.Where(m => m.SoftwarePartNumber == ModelNumber).Select(m => m.ModelToDisplay).FirstOrDefault() ?? ModelNumber;
+
+        /// <summary>The panel's place in the network it is edited in; null for a panel on its own.</summary>
+        internal NetworkedPanelViewModel _NetworkedPanelViewModel;
+
+        public bool IsNetworkingEnabled => _NetworkedPanelViewModel != null;
+
         public bool IsGen2Panel => App.Current.PanelModels.IsGen2(ModelNumber);
         public bool Is6006 => ModelNumber == ModelNumbers.PFC6006;
         public bool Is4064 => ModelNumber == ModelNumbers.PFC4064;

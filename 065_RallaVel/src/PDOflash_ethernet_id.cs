@@ -11,6 +11,12 @@ namespace RallaVel
             it.flash_header.length = (ushort)Marshal.SizeOf(it);
         }
 
+        /// <summary>The panel has a fixed address: DHCP is off.</summary>
+        public bool StaticIP => (it.ethernet_options.flags & (ushort)Fenrevel.Panels.Configuration.PanelFlash.EthernetConfigurationFlags.DhcpEnabled) == 0;
+
+        /// <summary>The panel's own IP address in dotted form (empty when none is set).</summary>
+        public string local_ip => it.ethernet_options.local_ip_address == 0 ? string.Empty : Utils.IPPanelToString(it.ethernet_options.local_ip_address);
+
         public string NetBIOS_name
         {
             get { return it.NetBIOS_name; }

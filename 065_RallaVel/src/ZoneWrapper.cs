@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 
 namespace RallaVel
 {
@@ -75,12 +76,21 @@ namespace RallaVel
 
         public SmokeControlOptionsWrapper SmokeControlOptionsWrapper { get; set; } = new SmokeControlOptionsWrapper();
 
-        /// <summary>Clears the zone: its points leave it and its record returns to the panel's default zone.</summary>
-        public void DeleteZone()
+        /// <summary>
+        /// Clears the zone: its points leave it and its record returns to the panel's default zone.
+        /// A zone that a cross zone uses is kept; the text returned says so (empty when deleted).
+        /// </summary>
+        public string DeleteZone(PDOflash_cross_zone crossZones)
         {
+            if (crossZones != null && crossZones.it.cross_zone_list != null
+                && crossZones.it.cross_zone_list.Any(c => c.first_zone == Number || c.second_zone == Number))
+            {
+                return $"Zone {Number} is used by a Cross Zone and cannot be deleted.{System.Environment.NewLine}";
+            }
             ZonePointAssignmentHelper.RemovePointsFromZones(new[] { this }, new List<PointWrapper>(Points));
             Zones[Index] = _panel.DefaultZone != null && _panel.DefaultZone.it.zone.Length > 0 ? _panel.DefaultZone.it.zone[0] : new zone();
             NotifyPropertyChanged(null);
+            return string.Empty;
         }
     }
 
