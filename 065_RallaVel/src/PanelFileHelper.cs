@@ -10,7 +10,7 @@ namespace RallaVel
 {
     internal class FlashRecord
     {
-        public flash_header FlashHeader = null;
+        public flash_header FlashHeader;
         public byte[] Bytes = null;
     }
 

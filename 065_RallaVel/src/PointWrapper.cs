@@ -100,8 +100,12 @@ namespace RallaVel
             NotifyPropertyChanged(nameof(PointType));
         }
 
-        public string FunctionAsString =>
-            PointFunctionLookup.FunctionDict.TryGetValue(Function, out var name) ? name : Function.ToString();
+        /// <summary>The function by its display name; setting a name sets that function (through Function).</summary>
+        public string FunctionAsString
+        {
+            get { return PointFunctionLookup.FunctionDict.TryGetValue(Function, out var name) ? name : Function.ToString(); }
+            set { Function = PointFunctionLookup.FunctionDictReverse[value]; }
+        }
 
         string _pointFunctionAltText, _pointTypeAltText;
         List<string> _altItemsProviderForFunction;

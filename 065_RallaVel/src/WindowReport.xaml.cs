@@ -85,7 +85,7 @@ namespace RallaVel
             {
                 // The saved setting stores the enum name, for example "Landscape". Any other
                 // value, including an empty one, falls back to portrait.
-                _orientationLandscape = Properties.Settings.Default.PageOrientation == PageOrientation.Landscape.ToString();
+                _orientationLandscape = Properties.Settings.Default.PageOrientation == Infragistics.Windows.Reporting.PageOrientation.Landscape.ToString();
                 _orientationPortrait = !_orientationLandscape;
 
                 InitializeComponent();
@@ -140,7 +140,7 @@ namespace RallaVel
                 // work, so each toggle regenerates once rather than twice.
                 if (_orientationPortrait && (xamReportPreview1 != null))
                 {
-                    Properties.Settings.Default.PageOrientation = PageOrientation.Portrait.ToString();
+                    Properties.Settings.Default.PageOrientation = Infragistics.Windows.Reporting.PageOrientation.Portrait.ToString();
                     xamReportPreview1.Report.ReportSettings.PageOrientation = Infragistics.Windows.Reporting.PageOrientation.Portrait;
                     xamReportPreview1.GeneratePreview(xamReportPreview1.Report, false, false);
                 }
@@ -156,7 +156,7 @@ namespace RallaVel
                 _orientationLandscape = value;
                 if (_orientationLandscape && (xamReportPreview1 != null))
                 {
-                    Properties.Settings.Default.PageOrientation = PageOrientation.Landscape.ToString();
+                    Properties.Settings.Default.PageOrientation = Infragistics.Windows.Reporting.PageOrientation.Landscape.ToString();
                     SetPageOrientationLandscape();
                 }
             }
