@@ -1,3 +1,4 @@
+using System.Linq;
 using System.ComponentModel;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -75,6 +76,26 @@ namespace RallaVel
         {
             get { return it.point; }
             set { it.point = value; }
+        }
+
+        /// <summary>The loop speaks the Gen2 (PAD) protocol: its device and record types are the Gen2 loop's.</summary>
+        public bool IsGen2
+        {
+            get { return it.pdevice_flash_hdr.type == pdevice_flash_header.EnumDeviceTypes.PLINK_GEN2_SLC_LOOP_DEV_TYPE; }
+            set
+            {
+                it.pdevice_flash_hdr.type = value ? pdevice_flash_header.EnumDeviceTypes.PLINK_GEN2_SLC_LOOP_DEV_TYPE : pdevice_flash_header.EnumDeviceTypes.PLINK_SLC_LOOP_DEV_TYPE;
+                it.pdevice_flash_hdr.flash_hdr.data_type = value ? flash_header.EnumFlashDataTypes.FLASH_GEN2_SLC_LOOP_TYPE : flash_header.EnumFlashDataTypes.FLASH_SLC_LOOP_TYPE;
+                NotifyPropertyChanged(nameof(IsGen2));
+            }
+        }
+
+        /// <summary>The protocol may change only while no point of the loop is in use; otherwise the reason is returned.</summary>
+        public string CanSLCModelBeChanged()
+        {
+            return it.point != null && it.point.Any(p => p.type != point_data.EnumPointType.FLASH_PTYPE_UNUSED)
+                ? $"The protocol of SLC Loop {Address} cannot be changed while it has points. Delete its points first."
+                : string.Empty;
         }
 
         /// <summary>The device header, then as many points as its length holds.</summary>
