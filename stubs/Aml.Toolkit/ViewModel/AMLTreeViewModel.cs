@@ -142,7 +142,7 @@ namespace Aml.Toolkit.ViewModel
         public HashSet<string> CAEXTagNames { get; }
         public AMLNodeViewModel Root { get; }
         public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
-        public string DisplayName { get; set; }
+        public virtual string DisplayName { get; set; }
         public object View { get; set; }
 
         public bool IsExpanded
@@ -192,8 +192,8 @@ namespace Aml.Toolkit.ViewModel
             return node.Children.Select(c => Find(c, element)).FirstOrDefault(n => n != null);
         }
 
-        public virtual bool PasteCommandCanExecute(object parameter) => false;
+        protected virtual bool PasteCommandCanExecute(object parameter) => false;
 
-        public virtual void PasteCommandExecute(object parameter) { }
+        protected virtual void PasteCommandExecute(object parameter) { }
     }
 }

@@ -11,7 +11,7 @@ namespace Aml.Editor.ViewModels.PropertyEditor
     /// The base of the property grid's editors of a CAEX object: it follows the changes of the
     /// object's XML and reports input errors per property.
     /// </summary>
-    public abstract class CAEXPropertyEditor : ExpandableViewModel, IDataErrorInfo
+    public abstract class CAEXPropertyEditor : ExpandableViewModel, IDataErrorInfo, IDisposable
     {
         private ICAEXWrapper _caexObject;
 
@@ -91,6 +91,14 @@ namespace Aml.Editor.ViewModels.PropertyEditor
 
             var siblings = caex.Node.Parent?.Elements(caex.Node.Name).Where(e => e != caex.Node && (string)e.Attribute("Name") == name);
             return siblings?.Any() == true ? $"The name '{name}' is already used by another {caex.TagName}." : "";
+        }
+
+        /// <summary>
+        /// Stops following the object's changes.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            CAEXObject = null;
         }
 
         private void CaexNodeChanged(object sender, XObjectChangeEventArgs e)
