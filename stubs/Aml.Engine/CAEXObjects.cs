@@ -237,12 +237,22 @@ namespace Aml.Engine.CAEX
     {
         public NominalScaledTypeType(XElement node) : base(node) { }
         public List<string> RequiredValue => Node.Elements(Node.Name.Namespace + "RequiredValue").Select(e => e.Value).ToList();
+        public AttributeTypeType AttributeTypeDefiningAttribute => CAEXFactory.Wrap(Node.Parent?.Parent) as AttributeTypeType;
+        public string AttributeDataType => AttributeTypeDefiningAttribute?.AttributeDataType;
+        public List<Extensions.CaexValue> ValueAttributes =>
+            Node.Elements(Node.Name.Namespace + "RequiredValue").Select(e => new Extensions.CaexValue(Node, e, AttributeTypeDefiningAttribute?.Node)).ToList();
     }
 
     /// <summary>A value range.</summary>
     public class OrdinalScaledTypeType : CAEXBasicObject
     {
         public OrdinalScaledTypeType(XElement node) : base(node) { }
+        public AttributeTypeType AttributeTypeDefiningAttribute => CAEXFactory.Wrap(Node.Parent?.Parent) as AttributeTypeType;
+        public List<Extensions.CaexValue> ValueAttributes =>
+            new[] { "RequiredMaxValue", "RequiredValue", "RequiredMinValue" }.Select(GetCaexValue).Where(v => v.ValueElement != null).ToList();
+        /// <summary>The value of the named value element (RequiredMaxValue, RequiredValue, RequiredMinValue).</summary>
+        public Extensions.CaexValue GetCaexValue(string elementName) =>
+            new Extensions.CaexValue(Node, Node.Element(Node.Name.Namespace + elementName), AttributeTypeDefiningAttribute?.Node);
         public string RequiredMaxValue { get => Child("RequiredMaxValue"); set => SetChild("RequiredMaxValue", value); }
         public string RequiredValue { get => Child("RequiredValue"); set => SetChild("RequiredValue", value); }
         public string RequiredMinValue { get => Child("RequiredMinValue"); set => SetChild("RequiredMinValue", value); }

@@ -1,7 +1,6 @@
 using System.Windows;
 
 using Microsoft.Xaml.Behaviors;
-using Microsoft.Xaml.Behaviors.Core;
 
 using Infragistics.Windows.Data;
 
