@@ -250,6 +250,8 @@ namespace Aml.Engine.CAEX
         public AttributeTypeType AttributeTypeDefiningAttribute => CAEXFactory.Wrap(Node.Parent?.Parent) as AttributeTypeType;
         public List<Extensions.CaexValue> ValueAttributes =>
             new[] { "RequiredMaxValue", "RequiredValue", "RequiredMinValue" }.Select(GetCaexValue).Where(v => v.ValueElement != null).ToList();
+        /// <summary>The decoded value of the named value element; null where it is missing.</summary>
+        public object this[string elementName] => GetCaexValue(elementName).Value;
         /// <summary>The value of the named value element (RequiredMaxValue, RequiredValue, RequiredMinValue).</summary>
         public Extensions.CaexValue GetCaexValue(string elementName) =>
             new Extensions.CaexValue(Node, Node.Element(Node.Name.Namespace + elementName), AttributeTypeDefiningAttribute?.Node);
