@@ -73,6 +73,13 @@ namespace Aml.Editor.ViewModels
         /// </summary>
         public Window View { get; set; }
 
+        private CAEXInternalLinkEditorViewModel _internalLinksViewModel;
+
+        /// <summary>
+        /// The view model of the internal links pane.
+        /// </summary>
+        public CAEXInternalLinkEditorViewModel InternalLinksViewModel => _internalLinksViewModel ??= new CAEXInternalLinkEditorViewModel(this);
+
         /// <summary>
         /// Raised when another document (or none) becomes the editor's document.
         /// </summary>
