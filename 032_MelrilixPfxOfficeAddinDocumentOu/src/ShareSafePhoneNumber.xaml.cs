@@ -17,16 +17,8 @@ using MELRILIX.Pfx.Document.Services.FileService;
 using MfaProperties = Melrilix.Pfx.OfficeAddin.Document.Library.Properties.Resources;
 using MELRILIX.CommonUIFramework.Controls;
 using System.Globalization;
-using MELRILIX.Document.UI.DocumentCentral.Interface.DisplayTools;
-using MELRILIX.Document.UI.Common.ToolWindow;
-using MELRILIX.Document.UI.Common.Ribbon;
-using MELRILIX.Document.UI.DocumentCentral.Module;
-using MELRILIX.Document.UI.DocumentCentral.Module.Services;
 using MELRILIX.Pfx.Document.Services.SearchService;
-using MELRILIX.Document.UI.Common.SetTempPath;
-using MELRILIX.Document.UI.DocumentCentral.Module.Commands;
 using MELRILIX.Document.UI.Common.UIClasses;
-using MELRILIX.Document.UI.Common.Localization;
 using MELRILIX.Document.UI.Common;
 using MELRILIX.Document.Ui.Resources;
 

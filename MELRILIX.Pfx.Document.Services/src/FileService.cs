@@ -6,7 +6,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
 {
     /// <summary>A file held by the document server: its name, where it is filed and its check-out state.</summary>
     [DataContract]
-    public class Metadata
+    public partial class Metadata
     {
         [DataMember] public Guid FileGuid { get; set; }
         /// <summary>The same Guid under the name the add-in modules read.</summary>

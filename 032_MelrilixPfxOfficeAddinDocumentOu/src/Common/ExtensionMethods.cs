@@ -7,10 +7,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
     using System.Linq;
     using System.Runtime.InteropServices;
     using System.Text;
-    using MELRILIX.Document.Common;
     using MELRILIX.Pfx.Document.Services.AdminService;
     using MELRILIX.Pfx.Document.Services.FileService;
-    using MELRILIX.Pfx.Document.UI.DocumentCentral.Interface;
+    using MELRILIX.Document.UI.DocumentCentral.Interface;
     using Melrilix.Pfx.OfficeAddin.Document.Outlook.FileTypeProcessor;
     using Melrilix.Pfx.OfficeAddin.Types;
     using MELRILIX.Pfx.TPI.SDK.Client;

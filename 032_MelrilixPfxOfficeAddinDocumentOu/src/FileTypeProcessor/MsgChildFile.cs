@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using MELRILIX.Pfx.Document.Services.FileService;
+using MELRILIX.Document.UI.DocumentCentral.Interface;
 using Melrilix.Pfx.OfficeAddin.Document.Outlook.Common;
 
 namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.FileTypeProcessor

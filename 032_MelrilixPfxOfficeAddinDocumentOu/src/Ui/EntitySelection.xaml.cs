@@ -15,6 +15,7 @@ using Melrilix.Pfx.OfficeAddin.Document.Outlook.Common;
 using Melrilix.Pfx.OfficeAddin.Document.Outlook.Controls;
 using MELRILIX.Pfx.TPI.SDK.Client;
 using MELRILIX.Pfx.TPI.SDK.Client.Exception;
+using MELRILIX.Pfx.TPI.SDK.Exceptions;
 using Melrilix.Pfx.OfficeAddin;
 using Melrilix.Pfx.OfficeAddin.Document;
 using Melrilix.Pfx.OfficeAddin.Document.Library;

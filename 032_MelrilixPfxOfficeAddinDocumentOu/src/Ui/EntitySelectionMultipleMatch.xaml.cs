@@ -10,8 +10,6 @@ using Melrilix.Pfx.OfficeAddin.Document.Library;
 using Melrilix.Pfx.OfficeAddin.Tracker;
 using Melrilix.Document.Ui.Resources;
 using Melrilix.Pfx.OfficeAddin.Document.Outlook.Common;
-using MELRILIX.Pfx.TPI.SDK.Client.Trackers;
-using Melrilix.Pfx.OfficeAddin.Document.Outlook.TPIEnhancements;
 
 namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Ui
 {

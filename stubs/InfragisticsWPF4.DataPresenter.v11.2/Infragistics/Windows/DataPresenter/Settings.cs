@@ -74,7 +74,7 @@ namespace Infragistics.Windows.DataPresenter
         CheckOnDisplay
     }
 
-    public class FieldLayoutSettings : DependencyObject
+    public partial class FieldLayoutSettings : DependencyObject
     {
         public bool? AllowAddNew { get; set; }
 
