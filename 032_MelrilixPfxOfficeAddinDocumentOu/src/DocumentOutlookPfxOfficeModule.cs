@@ -100,7 +100,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
         /// </summary>
         public override void OnAddinShutDown()
         {
-            if (UserActivityTracker<Melrilix.Pfx.OfficeAddin.Document.Library.IDocumentActivityTracker>.IsTracking)
+            if (UserActivityTracker<Melrilix.Pfx.OfficeAddin.Tracker.IDocumentActivityTracker>.IsTracking)
                 TrackMySteps.EndTracking(true);
         }
 
@@ -414,8 +414,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
             }
             #endregion
 
-            if (Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Document.Library.IDocumentActivityTracker>.IsTracking)
-                Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Document.Library.IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Outlook.DocumentOutlookPfxOfficeModule._cbarButtonSaveToDocument_Click - Start");
+            if (Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Tracker.IDocumentActivityTracker>.IsTracking)
+                Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Tracker.IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Outlook.DocumentOutlookPfxOfficeModule._cbarButtonSaveToDocument_Click - Start");
 
             List<ExtendedMailItem> selectedEmails = Instance.Application.GetSelectedEmails();
 
@@ -429,8 +429,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
 
             _ribbon.AddDocument(selectedEmails);
 
-            if (Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Document.Library.IDocumentActivityTracker>.IsTracking)
-                Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Document.Library.IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Outlook.DocumentOutlookPfxOfficeModule._cbarButtonSaveToDocument_Click - End");
+            if (Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Tracker.IDocumentActivityTracker>.IsTracking)
+                Melrilix.Pfx.OfficeAddin.Tracker.UserActivityTracker<Melrilix.Pfx.OfficeAddin.Tracker.IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Outlook.DocumentOutlookPfxOfficeModule._cbarButtonSaveToDocument_Click - End");
         }
 
         #endregion

@@ -21,6 +21,7 @@ using Melrilix.Pfx.OfficeAddin.Types;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Outlook;
 using MailItem = Microsoft.Office.Interop.Outlook.MailItem;
+using EntityType = MELRILIX.Pfx.Document.Services.AdminService.EntityType;
 
 namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
 {

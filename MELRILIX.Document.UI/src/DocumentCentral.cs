@@ -6,6 +6,7 @@ using System.Windows;
 using MELRILIX.Pfx.Document.Services.AdminService;
 using MELRILIX.Pfx.Document.Services.FileService;
 using MELRILIX.Document.UI.DocumentCentral.Interface.Entities;
+using EntityType = MELRILIX.Pfx.Document.Services.AdminService.EntityType;
 
 namespace MELRILIX.Document.UI.DocumentCentral.Interface
 {
@@ -129,6 +130,45 @@ namespace MELRILIX.Document.UI.Common.UIClasses
         public static byte[] DeserializeAndDecryptForOutlook(byte[] content)
         {
             return ProtectedData.Unprotect(content, null, DataProtectionScope.CurrentUser);
+        }
+    }
+}
+
+namespace MELRILIX.Document.UI.Common.UIClasses
+{
+    /// <summary>The char codes of the admin entity types, as the file metadata carries them.</summary>
+    public static class AdminEntityTypeExtensions
+    {
+        public static char ToChar(this EntityType type)
+        {
+            return type == EntityType.Shareholder ? 'H' : type == EntityType.Collaboration ? 'A' : type == EntityType.Personal ? 'E' : type.ToString()[0];
+        }
+
+        public static EntityType ToEntityType(this char type)
+        {
+            return CommonHelper.ConvertCharToAdminEntityType(type);
+        }
+    }
+
+    /// <summary>
+    /// The file-type processors by file extension (".msg"): a module registers its own when it starts, and a
+    /// file whose extension has none is handled as a plain file.
+    /// </summary>
+    public static class FileTypeProcessorRegistry
+    {
+        private static readonly Dictionary<string, DocumentCentral.Interface.FileTypeProcessor.IFileTypeProcessor> Processors =
+            new Dictionary<string, DocumentCentral.Interface.FileTypeProcessor.IFileTypeProcessor>(StringComparer.OrdinalIgnoreCase);
+
+        public static void Register(string extension, DocumentCentral.Interface.FileTypeProcessor.IFileTypeProcessor processor)
+        {
+            Processors[extension] = processor;
+        }
+
+        public static DocumentCentral.Interface.FileTypeProcessor.IFileTypeProcessor GetFileTypeProcessor(this Metadata metadata)
+        {
+            DocumentCentral.Interface.FileTypeProcessor.IFileTypeProcessor processor;
+            var extension = System.IO.Path.GetExtension(metadata.FileName ?? metadata.Name ?? string.Empty);
+            return Processors.TryGetValue(extension, out processor) ? processor : null;
         }
     }
 }

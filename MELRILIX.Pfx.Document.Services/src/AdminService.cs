@@ -6,7 +6,7 @@ namespace MELRILIX.Pfx.Document.Services.AdminService
 {
     /// <summary>The signed-in user as the document server knows them.</summary>
     [DataContract]
-    public class User
+    public partial class User
     {
         [DataMember] public long UserIntID { get; set; }
         [DataMember] public Guid UserGuid { get; set; }
@@ -26,7 +26,7 @@ namespace MELRILIX.Pfx.Document.Services.AdminService
 
     /// <summary>A client, staff member or the firm, to which documents are filed.</summary>
     [DataContract]
-    public class Entity
+    public partial class Entity
     {
         [DataMember] public long EntityIntID { get; set; }
         [DataMember] public Guid EntityGuid { get; set; }
@@ -39,6 +39,13 @@ namespace MELRILIX.Pfx.Document.Services.AdminService
         [DataMember] public Guid OfficeGuid { get; set; }
         [DataMember] public string EmailId { get; set; }
 
-        public string DisplayNameWithID { get { return string.IsNullOrEmpty(EntityID) ? Name : Name + " (" + EntityID + ")"; } }
+        private string _displayNameWithID;
+
+        /// <summary>The name with the entity's id, unless one was set.</summary>
+        public string DisplayNameWithID
+        {
+            get { return _displayNameWithID ?? (string.IsNullOrEmpty(EntityID) ? Name : Name + " (" + EntityID + ")"); }
+            set { _displayNameWithID = value; }
+        }
     }
 }

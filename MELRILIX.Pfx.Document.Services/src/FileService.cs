@@ -45,7 +45,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     }
 
     [DataContract]
-    public class EncryptedFileDetail
+    public partial class EncryptedFileDetail
     {
         [DataMember] public string FileName { get; set; }
         [DataMember] public string EncryptionKey { get; set; }

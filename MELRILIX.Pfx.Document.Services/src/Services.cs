@@ -76,7 +76,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
 
     /// <summary>The document service: files, their state and their content.</summary>
     [ServiceContract(Namespace = "http://melrilix.com/Document/DocumentService")]
-    public interface IDocumentService
+    public partial interface IDocumentService
     {
         [OperationContract] List<RecentResult> GetRecentFiles();
         [OperationContract] CompressionData CompressFiles(BindingList<Guid> fileGuids);
@@ -95,7 +95,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     }
 
     /// <summary>The WCF client of the document service (endpoint names "DocumentServiceEndpoint" and "DocumentFileTransferServiceEndpoint").</summary>
-    public class DocumentServiceClient : ClientBase<IDocumentService>, IDocumentService
+    public partial class DocumentServiceClient : ClientBase<IDocumentService>, IDocumentService
     {
         public DocumentServiceClient(string endpointConfigurationName) : base(endpointConfigurationName) { }
 

@@ -6,6 +6,13 @@ namespace Microsoft.Office.Core
 
     public interface CommandBarButton : CommandBarControl
     {
+        string Caption { get; set; }
+        bool BeginGroup { get; set; }
+        bool Visible { get; set; }
+        bool Enabled { get; set; }
+        MsoButtonState State { get; set; }
+
+        event _CommandBarButtonEvents_ClickEventHandler Click;
     }
 
     public enum MsoButtonState { msoButtonUp = 0, msoButtonDown = -1, msoButtonMixed = 2 }

@@ -65,6 +65,9 @@ namespace Microsoft.Office.Core
 
         [DispId(1610940417)]
         CommandBarControls Controls { [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispId(1610874894)]
+        bool Enabled { get; [param: In] set; }
     }
 
     /// <summary>Values are the type library's constants: they go to Office as integers.</summary>
