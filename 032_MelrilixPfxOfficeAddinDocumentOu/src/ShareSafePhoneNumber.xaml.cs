@@ -188,7 +188,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
         {
             List<MELRILIX.CommonUIFramework.Controls.FaultRecords> msgList = new List<MELRILIX.CommonUIFramework.Controls.FaultRecords>();
 
-            foreach (var dataRecord in this.grdRecipientList.Records)
+            foreach (Record dataRecord in this.grdRecipientList.Records)
             {
                 SFERecipient recipient = ((DataRecord)dataRecord).DataItem as SFERecipient;
                 // Rows set to "Use Email" skip every check below, including the empty, length and

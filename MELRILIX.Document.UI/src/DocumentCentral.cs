@@ -63,6 +63,15 @@ namespace MELRILIX.Document.UI.DocumentCentral.Module.UIClasses
         public Guid CurrentUserGUID { get; set; }
         public long CurrentUserIntID { get; set; }
     }
+
+    /// <summary>Creates the Add Files window of the e-mail modules.</summary>
+    public static class AddFilesManager
+    {
+        public static Views.AddFiles GetInstanceForEmailManagement()
+        {
+            return new Views.AddFiles();
+        }
+    }
 }
 
 namespace MELRILIX.Document.UI.DocumentCentral.Module.Views
@@ -97,15 +106,6 @@ namespace MELRILIX.Document.UI.DocumentCentral.Module.Views
         {
             EntityList clients;
             return _linkedClients.TryGetValue(metadata, out clients) ? clients : null;
-        }
-    }
-
-    /// <summary>Creates the Add Files window of the e-mail modules.</summary>
-    public static class AddFilesManager
-    {
-        public static AddFiles GetInstanceForEmailManagement()
-        {
-            return new AddFiles();
         }
     }
 }
@@ -170,5 +170,27 @@ namespace MELRILIX.Document.UI.Common.UIClasses
             var extension = System.IO.Path.GetExtension(metadata.FileName ?? metadata.Name ?? string.Empty);
             return Processors.TryGetValue(extension, out processor) ? processor : null;
         }
+    }
+}
+
+namespace MELRILIX.Document.UI.Common.UIClasses
+{
+    public static partial class CommonHelper
+    {
+        /// <summary>Opens a help topic of the Document help ("DOCUMENT" subsystem).</summary>
+        public static void ShowPfxHelp(string contextId)
+        {
+            ShowPfxHelp("DOCUMENT", contextId);
+        }
+    }
+}
+
+namespace MELRILIX.Document.UI.Common
+{
+    /// <summary>An error of the Document UI whose message is shown to the user as it is.</summary>
+    [Serializable]
+    public class DocumentApplicationException : ApplicationException
+    {
+        public DocumentApplicationException(string message) : base(message) { }
     }
 }

@@ -23,7 +23,9 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
     /// <summary>What an export takes; sent as its number.</summary>
     public enum ExportType
     {
-        ClientBasic = 0
+        ClientBasic = 0,
+        Clients = 1,
+        Core = 2
     }
 
     /// <summary>
@@ -42,7 +44,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
     }
 
     [DataContract(Namespace = NS.Namespace)]
-    public class ClientBase : IClientBase
+    public partial class ClientBase : IClientBase
     {
         [DataMember]
         public string ClientId { get; set; }
@@ -81,7 +83,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
         public string OutputFilePath { get; set; }
     }
 
-    public class Expression : IExpression
+    public partial class Expression : IExpression
     {
         public string PropertyName { get; set; }
         public string Value { get; set; }

@@ -12,7 +12,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Client
         public string Name { get; set; }
     }
 
-    public class FirmEmailType : FirmLookup, IFirmEmailType { }
+    public partial class FirmEmailType : FirmLookup, IFirmEmailType { }
     public class FirmAddressType : FirmLookup, IFirmAddressType { }
     public class FirmPhoneType : FirmLookup, IFirmPhoneType { }
     public class FirmInstantMessengerType : FirmLookup, IFirmInstantMessengerType { }

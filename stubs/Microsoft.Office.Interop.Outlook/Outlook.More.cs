@@ -118,7 +118,7 @@ namespace Microsoft.Office.Interop.Outlook
     public interface Recipients : IEnumerable
     {
         int Count { get; }
-        Recipient this[object Index] { get; }
+        Recipient Item(object Index);
     }
 
     public interface AddressEntry

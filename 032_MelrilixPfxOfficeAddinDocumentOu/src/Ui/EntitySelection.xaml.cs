@@ -16,6 +16,7 @@ using Melrilix.Pfx.OfficeAddin.Document.Outlook.Controls;
 using MELRILIX.Pfx.TPI.SDK.Client;
 using MELRILIX.Pfx.TPI.SDK.Client.Exception;
 using MELRILIX.Pfx.TPI.SDK.Exceptions;
+using Expression = MELRILIX.Pfx.TPI.SDK.Client.Expression;
 using Melrilix.Pfx.OfficeAddin;
 using Melrilix.Pfx.OfficeAddin.Document;
 using Melrilix.Pfx.OfficeAddin.Document.Library;
@@ -911,9 +912,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Ui
             /// Update the data for provider
             /// </summary>
             /// <param name="clients">Collection of clients</param>
-            public void UpdateProvider(Collection<Entity> clients)
+            public void UpdateProvider(IList<Entity> clients)
             {
-                _clients = clients;
+                _clients = new Collection<Entity>(clients);
             }
 
             /// <summary>

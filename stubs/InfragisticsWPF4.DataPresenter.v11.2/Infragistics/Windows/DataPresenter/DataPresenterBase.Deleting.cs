@@ -30,7 +30,7 @@ namespace Infragistics.Windows.DataPresenter
 
 namespace Infragistics.Windows.DataPresenter.Events
 {
-    public class CellChangedEventArgs : RoutedEventArgs
+    public partial class CellChangedEventArgs : RoutedEventArgs
     {
         public CellChangedEventArgs(Cell cell) { Cell = cell; }
 
@@ -46,5 +46,50 @@ namespace Infragistics.Windows.DataPresenter.Events
         public bool Cancel { get; set; }
 
         public bool DisplayPromptMessage { get; set; }
+    }
+}
+
+namespace Infragistics.Windows.DataPresenter
+{
+    public partial class DataPresenterBase
+    {
+        private readonly RecordManager _recordManager = new RecordManager();
+
+        /// <summary>The grid's record manager: the template add-record, when the grid offers one.</summary>
+        public RecordManager RecordManager
+        {
+            get { return _recordManager; }
+        }
+    }
+
+    public class RecordManager
+    {
+        public DataRecord CurrentAddRecord { get; set; }
+    }
+
+    public static partial class DataPresenterCommands
+    {
+        public static readonly System.Windows.Input.RoutedCommand DeleteSelectedDataRecords = new System.Windows.Input.RoutedCommand("DeleteSelectedDataRecords", typeof(DataPresenterCommands));
+
+        public static readonly System.Windows.Input.RoutedCommand EndEditModeAndCommitRecord = new System.Windows.Input.RoutedCommand("EndEditModeAndCommitRecord", typeof(DataPresenterCommands));
+    }
+}
+
+namespace Infragistics.Windows.DataPresenter.Events
+{
+    public partial class CellChangedEventArgs
+    {
+        /// <summary>The editor of the changed cell.</summary>
+        public Infragistics.Windows.Editors.ValueEditor Editor { get; set; }
+    }
+}
+
+namespace Infragistics.Windows.DataPresenter
+{
+    public partial class DataRecord
+    {
+        public bool IsActive { get; set; }
+
+        public bool IsSelected { get; set; }
     }
 }

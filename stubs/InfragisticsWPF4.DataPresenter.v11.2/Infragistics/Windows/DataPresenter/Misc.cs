@@ -14,7 +14,7 @@ namespace Infragistics.Windows.DataPresenter
     {
     }
 
-    public static class DataPresenterCommands
+    public static partial class DataPresenterCommands
     {
         public static readonly RoutedCommand ClearAllSelected = new RoutedCommand("ClearAllSelected", typeof(DataPresenterCommands));
 
