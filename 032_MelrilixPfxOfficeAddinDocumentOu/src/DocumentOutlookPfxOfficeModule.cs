@@ -22,7 +22,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
 {
     using Outlook = Microsoft.Office.Interop.Outlook;
 
-    public class DocumentOutlookPfxOfficeModule : PfxOfficeModule
+    public partial class DocumentOutlookPfxOfficeModule : PfxOfficeModule
     {
         private DocumentOutlookRibbon _ribbon = null;
         private IUiService _uiService;

@@ -42,6 +42,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Explorer
     {
+        Microsoft.Office.Core.CommandBars CommandBars { get; }
         MAPIFolder CurrentFolder { get; }
         Selection Selection { get; }
     }

@@ -15,5 +15,10 @@ namespace Microsoft.Office.Core
         event _CommandBarButtonEvents_ClickEventHandler Click;
     }
 
+    public interface CommandBars : System.Collections.IEnumerable
+    {
+        CommandBar ActiveMenuBar { get; }
+    }
+
     public enum MsoButtonState { msoButtonUp = 0, msoButtonDown = -1, msoButtonMixed = 2 }
 }
