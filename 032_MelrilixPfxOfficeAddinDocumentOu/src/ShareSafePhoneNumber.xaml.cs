@@ -17,16 +17,8 @@ using MELRILIX.Pfx.Document.Services.FileService;
 using MfaProperties = Melrilix.Pfx.OfficeAddin.Document.Library.Properties.Resources;
 using MELRILIX.CommonUIFramework.Controls;
 using System.Globalization;
-using MELRILIX.Document.UI.DocumentCentral.Interface.DisplayTools;
-using MELRILIX.Document.UI.Common.ToolWindow;
-using MELRILIX.Document.UI.Common.Ribbon;
-using MELRILIX.Document.UI.DocumentCentral.Module;
-using MELRILIX.Document.UI.DocumentCentral.Module.Services;
 using MELRILIX.Pfx.Document.Services.SearchService;
-using MELRILIX.Document.UI.Common.SetTempPath;
-using MELRILIX.Document.UI.DocumentCentral.Module.Commands;
 using MELRILIX.Document.UI.Common.UIClasses;
-using MELRILIX.Document.UI.Common.Localization;
 using MELRILIX.Document.UI.Common;
 using MELRILIX.Document.Ui.Resources;
 
@@ -196,7 +188,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
         {
             List<MELRILIX.CommonUIFramework.Controls.FaultRecords> msgList = new List<MELRILIX.CommonUIFramework.Controls.FaultRecords>();
 
-            foreach (var dataRecord in this.grdRecipientList.Records)
+            foreach (Record dataRecord in this.grdRecipientList.Records)
             {
                 SFERecipient recipient = ((DataRecord)dataRecord).DataItem as SFERecipient;
                 // Rows set to "Use Email" skip every check below, including the empty, length and

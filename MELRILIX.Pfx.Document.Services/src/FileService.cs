@@ -6,7 +6,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
 {
     /// <summary>A file held by the document server: its name, where it is filed and its check-out state.</summary>
     [DataContract]
-    public class Metadata
+    public partial class Metadata
     {
         [DataMember] public Guid FileGuid { get; set; }
         /// <summary>The same Guid under the name the add-in modules read.</summary>
@@ -45,7 +45,7 @@ namespace MELRILIX.Pfx.Document.Services.FileService
     }
 
     [DataContract]
-    public class EncryptedFileDetail
+    public partial class EncryptedFileDetail
     {
         [DataMember] public string FileName { get; set; }
         [DataMember] public string EncryptionKey { get; set; }
