@@ -51,22 +51,6 @@ namespace Infragistics.Windows.DataPresenter.Events
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public partial class DataPresenterBase
-    {
-        private readonly RecordManager _recordManager = new RecordManager();
-
-        /// <summary>The grid's record manager: the template add-record, when the grid offers one.</summary>
-        public RecordManager RecordManager
-        {
-            get { return _recordManager; }
-        }
-    }
-
-    public class RecordManager
-    {
-        public DataRecord CurrentAddRecord { get; set; }
-    }
-
     public static partial class DataPresenterCommands
     {
         public static readonly System.Windows.Input.RoutedCommand DeleteSelectedDataRecords = new System.Windows.Input.RoutedCommand("DeleteSelectedDataRecords", typeof(DataPresenterCommands));
