@@ -32,7 +32,20 @@ namespace Melrilix.PFX.NGDeploy.Client.UpdateUILayout.Views
         }
         public IUpdateUILayout View { get; set; }
 
-        public IUType IUInstallType { get; set; }
+        private IUType _iuInstallType;
+
+        /// <summary>
+        /// Set after construction by whoever opens the view; handed on to the view each time.
+        /// </summary>
+        public IUType IUInstallType
+        {
+            get { return _iuInstallType; }
+            set
+            {
+                _iuInstallType = value;
+                View.IUInstallType = value;
+            }
+        }
         private bool isDspUpdateAvailable;
         public bool ISDSPUpdateAvailable
         {
@@ -98,7 +111,7 @@ namespace Melrilix.PFX.NGDeploy.Client.UpdateUILayout.Views
         {
 
 
-            _productList = updateProductService.GetAllClientUpdateProductList();
+            UpdateProductList = updateProductService.GetAllClientUpdateProductList();
             // Goes through the property, so bound views are notified only when the value changes.
             ISDSPUpdateAvailable = updateProductService.ISDSPProductUpdateAvailable();
         }

@@ -19,5 +19,15 @@ namespace Infrastructure
         /// This indicates its a OP Client IU operation
         /// </summary>
         OPClient,
+
+        /// <summary>
+        /// The upgrade wizard's client run (022)
+        /// </summary>
+        AsClient,
+
+        /// <summary>
+        /// The upgrade wizard's and the shell auto-update's server run (022, 012)
+        /// </summary>
+        Server,
     }
 }
