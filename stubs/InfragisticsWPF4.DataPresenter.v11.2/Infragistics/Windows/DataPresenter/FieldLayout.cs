@@ -81,7 +81,7 @@ namespace Infragistics.Windows.DataPresenter
         }
     }
 
-    public class FieldLayoutCollection : Collection<FieldLayout>
+    public partial class FieldLayoutCollection : Collection<FieldLayout>
     {
         private readonly DataPresenterBase _owner;
 

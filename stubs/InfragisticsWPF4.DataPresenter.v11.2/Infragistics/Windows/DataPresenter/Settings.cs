@@ -6,7 +6,7 @@ using System.Windows;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public class FieldSettings : DependencyObject
+    public partial class FieldSettings : DependencyObject
     {
         public bool? AllowEdit { get; set; }
 
@@ -72,7 +72,7 @@ namespace Infragistics.Windows.DataPresenter
         CheckOnDisplay
     }
 
-    public class FieldLayoutSettings : DependencyObject
+    public partial class FieldLayoutSettings : DependencyObject
     {
         public bool? AllowAddNew { get; set; }
 

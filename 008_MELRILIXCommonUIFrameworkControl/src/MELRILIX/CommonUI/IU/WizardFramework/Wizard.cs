@@ -8,7 +8,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
     /// selected one is shown; its template (Themes/Generic.xaml) puts the Back, Next, Finish,
     /// Cancel and Help buttons under the page, bound to WizardCommands.
     /// </summary>
-    public class Wizard : ItemsControl
+    public partial class Wizard : ItemsControl
     {
         public static readonly RoutedEvent BackEvent = Register("Back");
         public static readonly RoutedEvent SelectedPageChangingEvent = Register("SelectedPageChanging");
@@ -60,6 +60,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
         public int SelectedIndex
         {
             get { return SelectedPage == null ? -1 : Items.IndexOf(SelectedPage); }
+            set { WizardCommands.SelectPage(this, GetWizardPage(value)); }
         }
 
         public WizardPage GetWizardPage(int index)
@@ -116,7 +117,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
     /// A page of a Wizard. NextPage, PreviousPage and LastPage name the page to go to: a
     /// WizardPage, an index in the wizard's items, or a page name.
     /// </summary>
-    public class WizardPage : ContentControl
+    public partial class WizardPage : ContentControl
     {
         public object NextPage { get; set; }
 
