@@ -14,7 +14,6 @@ using Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
 using Infrastructure;
 using Infrastructure.Interfaces;
-using Infrastructure.Shared;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 
@@ -532,28 +531,28 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
 
         }
         /// <summary>
-        /// Monday maps to 0 through Sunday to 6, then EVERYDAY to 7. Any other value falls back to
+        /// Monday maps to 0 through Sunday to 6, then Everyday to 7. Any other value falls back to
         /// Monday's index.
         /// </summary>
         private int GetSheduleDayIndex(Weekdays weekdays)
         {
             switch (weekdays)
             {
-                case Weekdays.MONDAY:
+                case Weekdays.Monday:
                     return 0;
-                case Weekdays.TUESDAY:
+                case Weekdays.Tuesday:
                     return 1;
-                case Weekdays.WEDNESDAY:
+                case Weekdays.Wednesday:
                     return 2;
-                case Weekdays.THURSDAY:
+                case Weekdays.Thursday:
                     return 3;
-                case Weekdays.FRIDAY:
+                case Weekdays.Friday:
                     return 4;
-                case Weekdays.SATURDAY:
+                case Weekdays.Saturday:
                     return 5;
-                case Weekdays.SUNDAY:
+                case Weekdays.Sunday:
                     return 6;
-                case Weekdays.EVERYDAY:
+                case Weekdays.Everyday:
                     return 7;
                 default:
                     return 0;
