@@ -33,8 +33,7 @@ namespace Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views
             // The view gets this model before the service fields below are set, so the view must
             // not call service-backed methods while these setters run.
             View.Model = this;
-            // IUInstallType has not been assigned yet at this point, so the view gets its default
-            // value, and a later assignment to the property is not passed on to the view.
+            // IUInstallType is assigned after construction; its setter passes it on to the view.
             View.IUInstallType = IUInstallType;
             View.Container = container;
 
@@ -104,7 +103,26 @@ namespace Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views
 
         public IInstallUILayout View { get; set; }
 
-        public IUType IUInstallType { get; set; }
+        private IUType _iuInstallType;
+
+
+        public IUType IUInstallType
+
+        {
+
+            get { return _iuInstallType; }
+
+            set
+
+            {
+
+                _iuInstallType = value;
+
+                View.IUInstallType = value;
+
+            }
+
+        }
 
         public bool ShowRepair
         {
