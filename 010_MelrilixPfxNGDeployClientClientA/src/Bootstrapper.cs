@@ -36,7 +36,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
             Container.RegisterType<IUpgradeService, UpgradeManager>();
             Container.RegisterType<IViewPastDownloadsService, ViewPastDownloadsService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IInstallProductService, InstallProductService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<ISyncService, SyncManager>();
+            Container.RegisterType<Infrastructure.Interfaces.ISyncService, SyncManager>();
             Container.RegisterType<IShell, Shell>();
             Container.RegisterType<IUpdateService, UpdateService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IReConfigureService, ReConfigureService>(new ContainerControlledLifetimeManager());

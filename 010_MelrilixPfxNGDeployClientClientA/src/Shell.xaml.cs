@@ -208,7 +208,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
 
 
                 WindowState = WindowState.Maximized;
-                ISyncService _isyncService = null;
+                Infrastructure.Interfaces.ISyncService _isyncService = null;
                 OPPreferencesData preferenceData = OPServerPreferenceManger.GetPreferencesData();
                 // The preferences are read now but used inside the deferred callback. A null
                 // result skips the endpoint setup and the first-sync branch.
@@ -227,7 +227,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                         {
                             if (preferenceData != null && preferenceData.ISPrimaryServer && preferenceData.ISFirstTimeSync)
                             {
-                                _isyncService = _container.Resolve<ISyncService>();
+                                _isyncService = _container.Resolve<Infrastructure.Interfaces.ISyncService>();
                                 //show the splash screen until the download activity is completed.
                                 if (_isyncService != null)
                                 {
@@ -282,7 +282,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                         }
 
 
-                        _isyncService = _container.Resolve<ISyncService>();
+                        _isyncService = _container.Resolve<Infrastructure.Interfaces.ISyncService>();
                         if (_isyncService != null)
                         {
                             // Rule: skip the upgrade check only when an update is in progress and
@@ -641,7 +641,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                 if (_preferenceData.ISPrimaryServer)
                 {
 
-                    ISyncService isyncService = _container.Resolve<ISyncService>();
+                    Infrastructure.Interfaces.ISyncService isyncService = _container.Resolve<Infrastructure.Interfaces.ISyncService>();
                     if (isyncService != null && isyncService.CheckUpdateIsinProgress() == true)
                     {
 
@@ -680,7 +680,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                         InstallProductService _iInstallProductService = _container.Resolve<InstallProductService>();
                         if (_iInstallProductService != null)
                         {
-                            _iInstallProductService.UpdateLicensingInfo();
+                            _iInstallProductService.UpdateLicensingInfo(false);
                         }
                     }
                 }
@@ -717,7 +717,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
 
                             }
                             SelectUpdateorSyncTab();
-                            _container.Resolve<InstallProductService>().UpdateLicensingInfo();
+                            _container.Resolve<InstallProductService>().UpdateLicensingInfo(false);
                            
 
                         }
@@ -725,7 +725,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                         {
 
                             SelectInstallTab();
-                            _container.Resolve<InstallProductService>().UpdateLicensingInfo();
+                            _container.Resolve<InstallProductService>().UpdateLicensingInfo(false);
                            
                         }
 
