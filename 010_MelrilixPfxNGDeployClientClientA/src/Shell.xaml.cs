@@ -793,7 +793,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                             accountValidationSuccess, AccountLicensingInfo.DocumentPortalLicenseType.ToString()));
                         if (accountValidationSuccess && AccountLicensingInfo.DocumentPortalLicenseType == DocumentPortalLicenseType.NotLicensed)
                         {
-                            ClientCoreServiceClient.ClientCoreServiceClientSingleton.CreateClient().Close();
+                            Melrilix.Pfx.NgDeploy.Client.CommonServices.ClientCoreServiceClient.ClientCoreServiceClientSingleton.CreateClient().Close();
                         }
                         isDcsMaintenanceOn = false;
                     }
@@ -2109,7 +2109,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                             else
                             {
                                 LogHelper.LogHelperInstance.WriteTraceLog("pipeServer_MessageReceived for :", "ForceUpgradeRunApp");
-                                ForceUpgradeManager.SetRunAppMessage(strMesssage);
+                                ForceUpgradeManager.SetUnInstallTier3Status(strMesssage);
                             }
                         }
                         else
