@@ -67,6 +67,11 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// </summary>
         TaxCaution,
 
+        /// <summary>
+        /// PFX message box type image for the hotfix prompt of the NGDeploy client agent
+        /// </summary>
+        Hotfix,
+
         Critical = Error
     }
 }
