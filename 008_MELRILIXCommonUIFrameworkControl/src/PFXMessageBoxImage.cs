@@ -72,6 +72,11 @@ namespace MELRILIX.CommonUIFramework.Controls
         /// </summary>
         Alert,
 
+        /// <summary>
+        /// PFX message box type image for the hotfix prompt of the NGDeploy client agent
+        /// </summary>
+        Hotfix,
+
         Critical = Error
     }
 }
