@@ -134,6 +134,11 @@ namespace Infragistics.Controls.Menus
             get { return _nodes; }
         }
 
+        public bool HasChildren
+        {
+            get { return _nodes.Count > 0; }
+        }
+
         public bool IsExpanded { get; set; }
 
         public bool IsActive

@@ -32,6 +32,11 @@ namespace Infragistics.Windows.DataPresenter
 
         public abstract bool CanProcessDataType(Type dataType);
 
+        public virtual bool IsCalculationAffectedBySort
+        {
+            get { return false; }
+        }
+
         public static void Register(SummaryCalculator calculator)
         {
             Registered[calculator.Name] = calculator;
