@@ -38,7 +38,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
             Container.RegisterType<IInstallProductService, InstallProductService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<Infrastructure.Interfaces.ISyncService, SyncManager>();
             Container.RegisterType<IShell, Shell>();
-            Container.RegisterType<IUpdateService, UpdateService>(new ContainerControlledLifetimeManager());
+            // One UpdateService for both names: the shell reads UpdateData from the class after refreshing through the interface.
+            Container.RegisterType<UpdateService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IUpdateService, UpdateService>();
             Container.RegisterType<IReConfigureService, ReConfigureService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ITreeViewItemRegistry, TreeViewRegistry>();
             Container.RegisterType<IApplicationCommands, ApplicationCommands>();

@@ -35,6 +35,15 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             RunAppMessage.Write("ForceUpgradeManager", message);
         }
 
+        /// <summary>The service's last uninstall answer ("FourceUpgradeMSI:True"/"False", or a run-app code).</summary>
+        public static string UnInstallTier3Status { get; private set; }
+
+        public static void SetUnInstallTier3Status(string message)
+        {
+            UnInstallTier3Status = message.Substring(message.IndexOf(':') + 1).Trim();
+            SetRunAppMessage(message);
+        }
+
         public ProductDataList GetUpgradeList()
         {
             using (var client = new UpdateWcfServiceClient())

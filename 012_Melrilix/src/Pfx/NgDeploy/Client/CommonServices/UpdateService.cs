@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
+using Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper;
+using Infrastructure.Interfaces;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 {
@@ -14,10 +17,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
     /// Patch updates of the installed products: which products have updates (ClientUpdateManager
     /// computes their batches from the patch list), and the state that the screens read while updates run.
     /// </summary>
-    public class UpdateService
+    public class UpdateService : IUpdateService
     {
         /// <summary>The short names of the document-server (DSP) products, updated from the add-in window.</summary>
         private static readonly string[] DSPProducts = { "ADSComponent", "DocumentDSP" };
+
+        /// <summary>The Office programs that must be closed before an add-in update.</summary>
+        private static readonly string[] MicrosoftApplications = { "WINWORD", "EXCEL", "OUTLOOK", "POWERPNT", "MSACCESS", "ONENOTE" };
 
         private readonly ClientUpdateManager _updateManager;
         private Dictionary<IUProductKeyEnum, ProductUpdateOperationBatchInfo> _batches = new Dictionary<IUProductKeyEnum, ProductUpdateOperationBatchInfo>();
@@ -40,13 +46,121 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 
         public static bool ISOfficeFrameworkPlugInUpdateRequired { get; set; }
 
+        /// <summary>True when the last fetch found a product whose patches do not match its installed version.</summary>
+        public static bool MismatchIsAvaiable { get; set; }
+
+        /// <summary>True when the last fetch could not reach the update service.</summary>
+        public static bool NoConnectivity { get; set; }
+
         public ObservableCollection<UpdateProductInfo> UpdateData { get; set; }
+
+        public bool UpdatesAreRunning
+        {
+            get { return IsUpdatesAreInProgress; }
+            set { IsUpdatesAreInProgress = value; }
+        }
+
+        public bool DownloadInProgress { get; set; }
+
+        public bool ISDSPUpdateISRunning
+        {
+            get { return ISDSPUpdateInprogress; }
+            set { ISDSPUpdateInprogress = value; }
+        }
+
+        public static bool AnyMicrosoftApplicationRunning()
+        {
+            return MicrosoftApplications.Any(name => Process.GetProcessesByName(name).Length > 0);
+        }
+
+        public static void SetRunAppMessage(string message)
+        {
+            RunAppMessage.Write("UpdateService", message);
+        }
+
+        /// <summary>Adds the agent's startup value (Windows Run key).</summary>
+        public static void WriteToRegistry(string subkey, string value)
+        {
+            RegistryHelper.WriteToRegistry(subkey, value);
+        }
+
+        public static void DeleteFromRegistry(string subkey)
+        {
+            RegistryHelper.DeleteFromRegistry(subkey);
+        }
+
+        public ObservableCollection<UpdateProductInfo> GetAllUpdateProductList()
+        {
+            return GetAllClientUpdateProductList();
+        }
+
+        public bool RefreshAllProductList()
+        {
+            return RefreshClientProductList();
+        }
+
+        public bool RefreshClientProductList()
+        {
+            GetAllClientUpdateProductList();
+            return !NoConnectivity;
+        }
+
+        void IUpdateService.StartUpdate()
+        {
+            StartUpdate();
+        }
+
+        /// <summary>Cancels the queued and running update operations.</summary>
+        public bool CancelUpdate()
+        {
+            _updateManager.CancelAllOperations();
+            IsUpdatesAreInProgress = false;
+            return true;
+        }
+
+        /// <summary>No DCS component is in this code base: the call is traced only.</summary>
+        public void LauchDCSBackgroungWorker()
+        {
+            LogHelper.LogHelperInstance.WriteTraceLog("UpdateService.LauchDCSBackgroungWorker", "no DCS worker");
+        }
+
+        public void LauchDashbaorad()
+        {
+            IUManagerHelper.LauchProduct();
+        }
+
+        public bool ISDSPProductUpdateAvailable()
+        {
+            return GetAllClientUpdateProductList().Any(p => DSPProducts.Contains(p.ShortName));
+        }
+
+        public void DSPUpdate()
+        {
+            ConfigureDSP();
+        }
+
+        public void StartUpgrade()
+        {
+            new ForceUpgradeManager().StartUninstall();
+        }
 
         /// <summary>The products of this account that have updates; each carries its batch for StartUpdate.</summary>
         public ObservableCollection<UpdateProductInfo> GetAllClientUpdateProductList()
         {
-            List<ProductInfo> products = CoreLocalSingleton.Instance.GetProductList(PreferenceManager.GetAccountNumber()) ?? new List<ProductInfo>();
-            _batches = _updateManager.CalculateUpdateOperationBatches(products) ?? new Dictionary<IUProductKeyEnum, ProductUpdateOperationBatchInfo>();
+            List<ProductInfo> products = new List<ProductInfo>();
+            try
+            {
+                products = CoreLocalSingleton.Instance.GetProductList(PreferenceManager.GetAccountNumber()) ?? products;
+                _batches = _updateManager.CalculateUpdateOperationBatches(products) ?? new Dictionary<IUProductKeyEnum, ProductUpdateOperationBatchInfo>();
+                NoConnectivity = false;
+            }
+            catch (System.ServiceModel.CommunicationException ex)
+            {
+                LogHelper.LogHelperInstance.WriteErrorLog("UpdateService.GetAllClientUpdateProductList", ex);
+                NoConnectivity = true;
+                _batches = new Dictionary<IUProductKeyEnum, ProductUpdateOperationBatchInfo>();
+            }
+            MismatchIsAvaiable = _batches.Values.Any(b => b.IsMismatch);
             UpdateData = new ObservableCollection<UpdateProductInfo>(
                 products.Where(p => _batches.ContainsKey(p.ProductKey)).Select(ToUpdateProductInfo));
             return UpdateData;
