@@ -1183,6 +1183,18 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
         }
 
         /// <summary>
+        /// Sends the SendFile dialog's settings to ShareSafe: upload, then the file info.
+        /// The server's argument format is not known; the settings go as JSON under the dialog's names.
+        /// </summary>
+        internal void SendFileToShareSafe(IRibbonControl control, bool sendFilePermission, bool sendFileDwdEmail, bool isFilePermission, int expiracyNumber, bool notification, bool sendURLEmailCopy)
+        {
+            string sendFile = CommonHelper.Serialize(new { sendFilePermission, sendFileDwdEmail, isFilePermission, expiracyNumber, notification, sendURLEmailCopy });
+            FileUploadResponse response = Melrilix.Pfx.OfficeAddin.Library.AddinHelper.UploadFileToShareSafe(sendFile);
+            if (!response.IsSuccess || !Melrilix.Pfx.OfficeAddin.Library.AddinHelper.SendShareSafeFileInfo(sendFile))
+                throw new InvalidOperationException(response.Message);
+        }
+
+        /// <summary>
         /// Method to refresh the Ribbon UI for Track Mysteps Button.
         /// This had been added to have a common UI irrespective of the button clicked from the CoreUI.
         /// </summary>

@@ -889,5 +889,158 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Library.Properties {
                 return ResourceManager.GetString("Validation_Msg_SaveToDocumentConfirmation", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaOptoutMessage.
+        /// </summary>
+        public static string MfaOptoutMessage {
+            get {
+                return ResourceManager.GetString("MfaOptoutMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaOptoutSecurityWarning.
+        /// </summary>
+        public static string MfaOptoutSecurityWarning {
+            get {
+                return ResourceManager.GetString("MfaOptoutSecurityWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_EmailidAlreadyExists.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_EmailidAlreadyExists {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_EmailidAlreadyExists", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_PhoneNumberExistsDifferentEmail.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_PhoneNumberExistsDifferentEmail {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_PhoneNumberExistsDifferentEmail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_AtleastOneRecipientRequiredWhileDelete.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_AtleastOneRecipientRequiredWhileDelete {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_AtleastOneRecipientRequiredWhileDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_CancelPhoneNumber.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_CancelPhoneNumber {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_CancelPhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_DeletePhoneNumber.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_DeletePhoneNumber {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_DeletePhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_InvalidCharacter.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_InvalidCharacter {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_InvalidCharacter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_InvalidEmpty.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_InvalidEmpty {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_InvalidEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_InvalidPhoneNumber.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_InvalidPhoneNumber {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_InvalidPhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MfaPhoneNumber_Msg_Req_SelectRecipientToDelete.
+        /// </summary>
+        public static string MfaPhoneNumber_Msg_Req_SelectRecipientToDelete {
+            get {
+                return ResourceManager.GetString("MfaPhoneNumber_Msg_Req_SelectRecipientToDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PhoneNumber_MainInstructionText_Outlook.
+        /// </summary>
+        public static string PhoneNumber_MainInstructionText_Outlook {
+            get {
+                return ResourceManager.GetString("PhoneNumber_MainInstructionText_Outlook", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SendAFile_Expiry_Blank_Error.
+        /// </summary>
+        public static string SendAFile_Expiry_Blank_Error {
+            get {
+                return ResourceManager.GetString("SendAFile_Expiry_Blank_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SendAFile_Expiry_Invalid_Error.
+        /// </summary>
+        public static string SendAFile_Expiry_Invalid_Error {
+            get {
+                return ResourceManager.GetString("SendAFile_Expiry_Invalid_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SendAFile_MainInstructionText_Outlook.
+        /// </summary>
+        public static string SendAFile_MainInstructionText_Outlook {
+            get {
+                return ResourceManager.GetString("SendAFile_MainInstructionText_Outlook", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SendAFile_OKButtonText_Settings.
+        /// </summary>
+        public static string SendAFile_OKButtonText_Settings {
+            get {
+                return ResourceManager.GetString("SendAFile_OKButtonText_Settings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SendAFile_Title_Settings.
+        /// </summary>
+        public static string SendAFile_Title_Settings {
+            get {
+                return ResourceManager.GetString("SendAFile_Title_Settings", resourceCulture);
+            }
+        }
     }
 }
