@@ -24,10 +24,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -40,10 +40,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -56,10 +56,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -72,10 +72,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -88,10 +88,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -104,10 +104,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }
@@ -168,10 +168,10 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             this.results = results;
         }
 
-        public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList Result {
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList Result {
             get {
                 base.RaiseExceptionIfNecessary();
-                return ((MELRILIX.Pfx.MDS.Service.Notification.LuEntityList)(this.results[0]));
+                return ((MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList)(this.results[0]));
             }
         }
     }

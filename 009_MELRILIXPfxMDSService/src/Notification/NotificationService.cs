@@ -39,11 +39,11 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetRecipientNotificationDetailsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetRecipientNotificationDetailsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
+        MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetRecipientNotificationDetails", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetRecipientNotificationDetailsResponse")]
-        System.IAsyncResult BeginGetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
         
         MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList EndGetRecipientNotificationDetails(System.IAsyncResult result);
         
@@ -65,49 +65,49 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllNotificationSenderStatusResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationSenderStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationSenderStatus();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationSenderStatus();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationSenderStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationSenderStatusResponse")]
         System.IAsyncResult BeginGetAllNotificationSenderStatus(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationSenderStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationSenderStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationPriorities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationPrioritiesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationPrioritiesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationPriorities();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationPriorities();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationPriorities", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationPrioritiesResponse")]
         System.IAsyncResult BeginGetAllNotificationPriorities(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationPriorities(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationPriorities(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationDeliveryMethod", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationDeliveryMethodResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationDeliveryMethodSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationDeliveryMethod();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationDeliveryMethod();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationDeliveryMethod", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationDeliveryMethodResponse")]
         System.IAsyncResult BeginGetAllNotificationDeliveryMethod(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationDeliveryMethod(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationDeliveryMethod(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationStatusResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationStatusSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationStatus();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationStatus();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationStatus", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationStatusResponse")]
         System.IAsyncResult BeginGetAllNotificationStatus(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationStatus(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeleteRecipientNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/DeleteRecipientNotificationResponse")]
@@ -115,11 +115,11 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/DeleteRecipientNotificationValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/DeleteRecipientNotificationSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        bool DeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
+        bool DeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="DeleteRecipientNotification", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/DeleteRecipientNotificationResponse")]
-        System.IAsyncResult BeginDeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
         
         bool EndDeleteRecipientNotification(System.IAsyncResult result);
         
@@ -155,25 +155,25 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllNotificationReasonsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationReasonsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationReasons();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationReasons();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationReasons", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationReasonsResponse")]
         System.IAsyncResult BeginGetAllNotificationReasons(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationReasons(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationReasons(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllMessageTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllMessageTypesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllMessageTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllMessageTypes();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllMessageTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllMessageTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllMessageTypesResponse")]
         System.IAsyncResult BeginGetAllMessageTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllMessageTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllMessageTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="TransferNotificationToEmail", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/TransferNotificationToEmailResponse")]
@@ -181,11 +181,11 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/TransferNotificationToEmailValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/TransferNotificationToEmailSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        bool TransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList);
+        bool TransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="TransferNotificationToEmail", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/TransferNotificationToEmailResponse")]
-        System.IAsyncResult BeginTransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginTransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, System.AsyncCallback callback, object asyncState);
         
         bool EndTransferNotificationToEmail(System.IAsyncResult result);
         
@@ -195,13 +195,13 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllTransferGroupsValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllTransferGroupsSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllTransferGroups();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllTransferGroups();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllTransferGroups", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllTransferGroupsResponse")]
         System.IAsyncResult BeginGetAllTransferGroups(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllTransferGroups(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllTransferGroups(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="ProcessRegisterASender", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/ProcessRegisterASenderResponse")]
@@ -251,25 +251,25 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllNotificationFrequenciesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.ValidationFault), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationFrequenciesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationFrequencies();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationFrequencies();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationFrequencies", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationFrequenciesResponse")]
         System.IAsyncResult BeginGetAllNotificationFrequencies(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationFrequencies(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationFrequencies(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationRecipientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationRecipientTypesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationRecipientTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllNotificationRecipientTypes();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationRecipientTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllNotificationRecipientTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationRecipientTypesResponse")]
         System.IAsyncResult BeginGetAllNotificationRecipientTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationRecipientTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationRecipientTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllFrequencyOptionTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllFrequencyOptionTypesResponse")]
@@ -277,13 +277,13 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
             "ervice/GetAllFrequencyOptionTypesValidationFaultFault", Name="ValidationFault", Namespace="http://www.microsoft.com/practices/EnterpriseLibrary/2007/01/wcf/validation")]
         [System.ServiceModel.FaultContractAttribute(typeof(MELRILIX.Pfx.MDS.FaultContracts.SystemFaultContract), Action="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllFrequencyOptionTypesSystemFaultContractFault", Name="SystemFaultContract", Namespace="http://schemas.melrilix.com/ProSystemfx/MDS/2006/12/24/SystemFault")]
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList GetAllFrequencyOptionTypes();
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllFrequencyOptionTypes();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="GetAllFrequencyOptionTypes", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllFrequencyOptionTypesResponse")]
         System.IAsyncResult BeginGetAllFrequencyOptionTypes(System.AsyncCallback callback, object asyncState);
         
-        MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllFrequencyOptionTypes(System.IAsyncResult result);
+        MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllFrequencyOptionTypes(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetAllNotificationConditions", ReplyAction="http://services.melrilix.com/ProSystemfx/MDS/2008/07/28/NotificationService/NotificationS" +
             "ervice/GetAllNotificationConditionsResponse")]

@@ -1,3 +1,5 @@
+using LuEntityList = MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList;
+using guidList = MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList;
 using MELRILIX.Pfx.MDS.DataContracts.Common.Contracts;
 using MELRILIX.Pfx.MDS.Impl.Application;
 using MELRILIX.Pfx.MDS.ResourceWrapper;
@@ -337,7 +339,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
 
         private System.IAsyncResult OnBeginGetRecipientNotificationDetails(object[] inValues, System.AsyncCallback callback, object asyncState)
         {
-            MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.Notification.guidList)(inValues[0]));
+            MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList)(inValues[0]));
             return this.BeginGetRecipientNotificationDetails(notificationGuidList, callback, asyncState);
         }
 
@@ -701,7 +703,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
 
         private System.IAsyncResult OnBeginDeleteRecipientNotification(object[] inValues, System.AsyncCallback callback, object asyncState)
         {
-            MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.Notification.guidList)(inValues[0]));
+            MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList)(inValues[0]));
             return this.BeginDeleteRecipientNotification(notificationGuidList, callback, asyncState);
         }
 
@@ -1007,7 +1009,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
 
         private System.IAsyncResult OnBeginTransferNotificationToEmail(object[] inValues, System.AsyncCallback callback, object asyncState)
         {
-            MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.Notification.guidList)(inValues[0]));
+            MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList = ((MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList)(inValues[0]));
             return this.BeginTransferNotificationToEmail(notificationGuidList, callback, asyncState);
         }
 

@@ -1,3 +1,7 @@
+using LuEntity = MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntity;
+using LuEntityList = MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList;
+using guidList = MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList;
+using stringList = MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.stringList;
 namespace MELRILIX.Pfx.MDS.Service.Notification {
     using System.Runtime.Serialization;
     using System;

@@ -123,7 +123,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// <param name="notificationGuidList"></param>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList)
+        public MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList GetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList)
         {
             try
             {
@@ -160,7 +160,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationSenderStatus()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationSenderStatus()
         {
             try
             {
@@ -181,7 +181,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationPriorities()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationPriorities()
         {
             try
             {
@@ -201,7 +201,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationDeliveryMethod()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationDeliveryMethod()
         {
             try
             {
@@ -219,7 +219,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationStatus()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationStatus()
         {
             try
             {
@@ -241,7 +241,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// <returns>Result of operation</returns>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public bool DeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList)
+        public bool DeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList)
         {
             try
             {
@@ -303,7 +303,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationReasons()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationReasons()
         {
             try
             {
@@ -323,7 +323,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllMessageTypes()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllMessageTypes()
         {
             try
             {
@@ -344,7 +344,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// <returns>Result of operation</returns>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public bool TransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList)
+        public bool TransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList)
         {
             try
             {
@@ -405,7 +405,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllTransferGroups()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllTransferGroups()
         {
             try
             {
@@ -447,7 +447,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationRecipientTypes()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationRecipientTypes()
         {
             try
             {
@@ -465,7 +465,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllFrequencyOptionTypes()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllFrequencyOptionTypes()
         {
             try
             {
@@ -485,7 +485,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
         /// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-        public NotificationServiceDataContracts.LuEntityList GetAllNotificationFrequencies()
+        public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList GetAllNotificationFrequencies()
         {
             try
             {
@@ -749,7 +749,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <param name="notificationGuidList"></param>
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public IAsyncResult BeginGetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
+		public IAsyncResult BeginGetRecipientNotificationDetails(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
 		{
 			return Channel.BeginGetRecipientNotificationDetails(notificationGuidList, callback, asyncState);
 		}
@@ -799,7 +799,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationSenderStatus(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationSenderStatus(IAsyncResult result)
 		{
 			// Async lookup lists come from the service and are not localized. The synchronous
 			// versions read local lookup data instead, so the two paths can return different
@@ -822,7 +822,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationPriorities(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationPriorities(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationPriorities(result);
 		}
@@ -842,7 +842,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationDeliveryMethod(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationDeliveryMethod(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationDeliveryMethod(result);
 		}
@@ -862,7 +862,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationStatus(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationStatus(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationStatus(result);
 		}
@@ -877,7 +877,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <returns>Result of operation</returns>
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public IAsyncResult BeginDeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
+		public IAsyncResult BeginDeleteRecipientNotification(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
 		{
 			return Channel.BeginDeleteRecipientNotification(notificationGuidList, callback, asyncState);
 		}
@@ -952,7 +952,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationReasons(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationReasons(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationReasons(result);
 		}
@@ -972,7 +972,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllMessageTypes(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllMessageTypes(IAsyncResult result)
 		{
 			return Channel.EndGetAllMessageTypes(result);
 		}
@@ -987,7 +987,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <returns>Result of operation</returns>
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public IAsyncResult BeginTransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.Notification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
+		public IAsyncResult BeginTransferNotificationToEmail(MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification.guidList notificationGuidList, AsyncCallback callback, object asyncState)
 		{
 			return Channel.BeginTransferNotificationToEmail(notificationGuidList, callback, asyncState);
 		}
@@ -1065,7 +1065,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllTransferGroups(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllTransferGroups(IAsyncResult result)
 		{
 			return Channel.EndGetAllTransferGroups(result);
 		}
@@ -1107,7 +1107,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllFrequencyOptionTypes(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllFrequencyOptionTypes(IAsyncResult result)
 		{
 			return Channel.EndGetAllFrequencyOptionTypes(result);
 		}
@@ -1155,7 +1155,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationRecipientTypes(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationRecipientTypes(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationRecipientTypes(result);
 		}
@@ -1206,7 +1206,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
-		public MELRILIX.Pfx.MDS.Service.Notification.LuEntityList EndGetAllNotificationFrequencies(IAsyncResult result)
+		public MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList EndGetAllNotificationFrequencies(IAsyncResult result)
 		{
 			return Channel.EndGetAllNotificationFrequencies(result);
 		}

@@ -374,16 +374,16 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// </summary>
         /// <param name="lookupDataType"></param>
         /// <returns></returns>
-        public static Service.Notification.LuEntityList LocalizeNotificationLookupList(Enum lookupDataType)
+        public static MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList LocalizeNotificationLookupList(Enum lookupDataType)
         {
             // Builds a new list on every call from any lookup enum. Code holds the key, and Name
             // and Description both hold the localized text. An empty table yields an empty list,
             // never null.
             Dictionary<string, string> ld = ResourceWrapper.ResourceWrapper.GetAllLookupDataValues(lookupDataType, false);
-            Service.Notification.LuEntityList list = new Service.Notification.LuEntityList();
+            MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList list = new MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntityList();
             foreach (KeyValuePair<string, string> k in ld)
             {
-                list.Add(new Service.Notification.LuEntity() { Code = k.Key, Name = k.Value, Description = k.Value });
+                list.Add(new MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntity() { Code = k.Key, Name = k.Value, Description = k.Value });
             }
             return list;
         }
