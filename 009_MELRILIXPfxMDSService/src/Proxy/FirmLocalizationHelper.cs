@@ -5,9 +5,9 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using MELRILIX.Pfx.MDS.Service.Firm;
 using MELRILIX.Pfx.MDS.Service.ReferenceData;
-using ClientType = MELRILIX.Pfx.MDS.Service.ReferenceData.ClientType;
+using ClientType = MELRILIX.Pfx.MDS.Service.Client.ClientType;
 using LuEntityList = MELRILIX.Pfx.MDS.Service.ReferenceData.LuEntityList;
-using LuEntity = MELRILIX.Pfx.MDS.Service.ReferenceData.LuEntity;
+using LuEntity = MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntity;
 using LanguageList = MELRILIX.Pfx.MDS.Service.ReferenceData.LanguageList;
 using Language = MELRILIX.Pfx.MDS.Service.ReferenceData.Language;
 

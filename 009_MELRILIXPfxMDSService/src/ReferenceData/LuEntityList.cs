@@ -1,3 +1,4 @@
+using LuEntity = MELRILIX.Pfx.MDS.Service.ActivityLog.LuEntity;
 namespace MELRILIX.Pfx.MDS.Service.ReferenceData {
     
     
