@@ -231,6 +231,10 @@ namespace Infragistics.Windows.DataPresenter
 
     public class SelectedRecordCollection : System.Collections.ObjectModel.Collection<Record>
     {
+        public void AddRange(System.Collections.Generic.IEnumerable<Record> records)
+        {
+            foreach (Record record in records) Add(record);
+        }
     }
 
     public class SelectedCellCollection : System.Collections.ObjectModel.Collection<Cell>

@@ -194,6 +194,14 @@ namespace Infragistics.Windows.DockManager
     {
         public PaneCloseAction CloseAction { get; set; }
 
+        public bool AllowClose { get; set; } = true;
+
+        public bool AllowDocking { get; set; } = true;
+
+        public bool AllowDockingInTabGroup { get; set; } = true;
+
+        public bool AllowFloatingOnly { get; set; }
+
         public PaneLocation PaneLocation { get; internal set; }
 
         public event EventHandler<PaneClosingEventArgs> Closing;
