@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Melrilix.Pfx.NGDeploy.Client.Common;
+using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
+using Melrilix.Pfx.NGDeploy.Client.Enitities;
+using Melrilix.Pfx.NGDeploy.Shared.Helper;
+using Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming;
+using Xunit;
+
+namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
+{
+    /// <summary>The agent's jobs that call the product's services, against their stand-ins on 127.0.0.1.</summary>
+    public class ServiceJobsTests : IClassFixture<LocalServices>
+    {
+        private readonly LocalServices _services;
+
+        public ServiceJobsTests(LocalServices services)
+        {
+            _services = services;
+        }
+
+        [Fact]
+        public void The_update_manager_asks_the_core_service_for_the_installed_products_patches_and_the_database_release()
+        {
+            Guid tax = Guid.NewGuid(), unknown = Guid.NewGuid();
+            _services.Core.Patches[tax] = new List<ProductPatchInfo> { new ProductPatchInfo { PatchGuid = Guid.NewGuid(), TargetProductCode = tax, TargetVersion = new Version(1, 0), UpdatedVersion = new Version(1, 1), PatchFileName = "tax.msp" } };
+            _services.Core.DatabaseReleaseName = "R2024-1.2";
+
+            Dictionary<Guid, List<ProductPatchInfo>> patches = ClientUpdateManager.Instance.GetPatchList(new List<Guid> { tax, unknown });
+
+            Assert.Equal(new[] { tax }, patches.Keys);
+            Assert.Equal("tax.msp", patches[tax].Single().PatchFileName);
+            Assert.Equal(new Version(1, 1), patches[tax].Single().UpdatedVersion);
+            Assert.Equal(Environment.MachineName, _services.Core.Callers.Last().MachineName);
+            Assert.Equal("R2024-1.2", ClientUpdateManager.Instance.GetInstalledDatabaseReleaseName());
+        }
+
+        [Fact]
+        public void An_operator_download_brings_the_products_setup_folder_from_the_repository()
+        {
+            string setup = Path.Combine(_services.Repository, "Tax2024", "Setup");
+            Directory.CreateDirectory(Path.Combine(setup, "Data"));
+            byte[] msi = Enumerable.Range(0, 10000).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(Path.Combine(setup, "Tax.msi"), msi);
+            File.WriteAllText(Path.Combine(setup, "Data", "product.xml"), "<Products />");
+            string local = Path.Combine(Path.GetTempPath(), "ngdeploy-download-" + Guid.NewGuid().ToString("N"));
+
+            CoreLocalSingleton.Instance.OperatorDownloadProduct(new SystemProductInfo { ShortName = "Tax", FolderPath = local, SetupFolderUri = "Tax2024/Setup" });
+            SpinWait.SpinUntil(() => !FileStreamClient.Instance.IsBusy, TimeSpan.FromSeconds(60));
+
+            Assert.Equal(FileStreamingClientStatusEnum.Ready, FileStreamClient.Instance.Status);
+            Assert.Equal(msi, File.ReadAllBytes(Path.Combine(local, "Tax.msi")));
+            Assert.Equal("<Products />", File.ReadAllText(Path.Combine(local, "Data", "product.xml")));
+            Directory.Delete(local, true);
+        }
+    }
+}
