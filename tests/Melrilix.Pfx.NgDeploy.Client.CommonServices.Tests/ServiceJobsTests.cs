@@ -8,6 +8,7 @@ using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
 using Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming;
+using Melrilix.Pfx.NgDeploy.Client.OPServerCommon;
 using Xunit;
 
 namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
@@ -55,6 +56,33 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.Equal(msi, File.ReadAllBytes(Path.Combine(local, "Tax.msi")));
             Assert.Equal("<Products />", File.ReadAllText(Path.Combine(local, "Data", "product.xml")));
             Directory.Delete(local, true);
+        }
+
+        [Fact]
+        public void The_repository_root_and_a_remote_offices_own_repository_are_kept_by_the_servers_services()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ngdeploy-office-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            Assert.True(OPServerHelper.SetRepositoryRootPath(root));
+            Assert.Equal(root, OPServerHelper.GetRepositoryRootPath());
+            Assert.True(OPServerHelper.CheckRepositoryPrivilege(root));
+            Assert.False(OPServerHelper.CheckRepositoryPrivilege(Path.Combine(root, "missing")));
+
+            _services.LocalRepository.Office = new OfficeLocalRepositoryInfo { OfficeGuid = Guid.NewGuid(), LocalRepositoryRootPath = root, IsLocalRepositoryConfigured = true };
+            try
+            {
+                OPServerHelper.SetAllRemoteOfficesPendingSyncFlag();
+                OfficeLocalRepositoryInfo office = OPServerHelper.GetRemoteOfficeRepositoryRootPath();
+                Assert.True(office.IsSyncPending);
+                Assert.Equal(root, office.LocalRepositoryRootPath);
+
+                Assert.True(OPServerHelper.DeleteRemoteOfficeRepositoryLocation(office));
+                Assert.False(OPServerHelper.GetRemoteOfficeRepositoryRootPath().IsLocalRepositoryConfigured);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
         }
     }
 }

@@ -69,7 +69,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
     public sealed class LocalServices : IDisposable
     {
         public const string Root = "http://127.0.0.1:18791/";
+        public const string TcpRoot = "net.tcp://127.0.0.1:18792/";
         public readonly ClientCoreStandIn Core = new ClientCoreStandIn();
+        public readonly RepositoryManagerStandIn RepositoryManager = new RepositoryManagerStandIn();
+        public readonly LocalRepositoryStandIn LocalRepository = new LocalRepositoryStandIn();
         public readonly string Repository = Path.Combine(Path.GetTempPath(), "ngdeploy-repository-" + Guid.NewGuid().ToString("N"));
         private readonly List<ServiceHost> _hosts = new List<ServiceHost>();
 
@@ -77,10 +80,17 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
         {
             MonoWcfContracts.Register(
                 typeof(ClientCoreServiceProxy.IClientCoreService),
-                typeof(FileStreamingServiceProxy.IFileStreamingService));
+                typeof(FileStreamingServiceProxy.IFileStreamingService),
+                typeof(OPServerCommon.RepositoryServiceProxy.IRepositoryManagerService),
+                typeof(LocalRepositoryServiceProxy.ILocalRepositoryService));
             Directory.CreateDirectory(Repository);
             Host(Core, typeof(IClientCoreStandIn), "ClientCoreService");
             Host(new FileStreamingHost(Repository), typeof(IFileStreamingService), "FileStreamingService");
+            Host(RepositoryManager, typeof(IRepositoryManagerStandIn), "RepositoryManagerService");
+            var local = new ServiceHost(LocalRepository);
+            local.AddServiceEndpoint(typeof(ILocalRepositoryStandIn), new NetTcpBinding(SecurityMode.None), new Uri(TcpRoot + "LocalRepositoryService"));
+            local.Open();
+            _hosts.Add(local);
         }
 
         private void Host(object service, Type contract, string path)
