@@ -69,5 +69,41 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.Equal("TAX2024", kept.ProductToken);
             Assert.True(kept.IsDeleted);
         }
+
+        [Fact]
+        public void Maintenance_windows_are_numbered_on_save_and_the_active_ones_found_by_state()
+        {
+            var service = new MaintenanceService();
+            int top = (service.GetMaintenanceInfoList() ?? new ObservableCollection<ScheduleMaintenanceInfo>()).Select(m => m.MaintenanceId).DefaultIfEmpty(0).Max();
+            var done = new ScheduleMaintenanceInfo { NotificationMessage = "Quarterly", MaintenanceStatus = ScheduleMaintenanceInfo.MaintenanceScheduleStatus.Completed, IsActive = true };
+            var next = new ScheduleMaintenanceInfo { NotificationMessage = "Patch night", MaintenanceStatus = ScheduleMaintenanceInfo.MaintenanceScheduleStatus.Scheduled, IsActive = true };
+
+            Assert.True(service.AddorEditServerMaintenance(done));
+            Assert.True(service.AddorEditServerMaintenance(next));
+            Assert.Equal(new[] { top + 1, top + 2 }, new[] { done.MaintenanceId, next.MaintenanceId });
+            Assert.Equal("Quarterly", service.GetCurrentCompletedActiveMaintenance().NotificationMessage);
+            Assert.Equal("Patch night", service.GetCurrentScheduledActiveMaintenance().NotificationMessage);
+            Assert.Null(service.GetCurrentInProgressActiveMaintenance());
+
+            // An edit is stored as a new window; deleted windows are gone, the last one stays inactive.
+            done.IsActive = next.IsActive = false;
+            Assert.True(service.AddorEditServerMaintenance(done));
+            Assert.True(service.AddorEditServerMaintenance(next));
+            Assert.Equal(top + 4, next.MaintenanceId);
+            Assert.True(service.DeleteServerMaintenance(done));
+            Assert.DoesNotContain(service.GetMaintenanceInfoList(), m => m.MaintenanceId == done.MaintenanceId);
+            Assert.Null(service.GetCurrentScheduledActiveMaintenance());
+        }
+
+        [Fact]
+        public void Product_titles_come_from_the_IU_messages_under_each_products_key()
+        {
+            var localization = new IULocalizationService();
+
+            Assert.Equal("PFXIUM_Title_OPCommonClient", localization.GetProductTitle(IUProductKeyEnum.PGCommonClient));
+            Assert.Equal("PFXIUM_Title_OIK15", localization.GetProductTitle(IUProductKeyEnum.OIK15));
+            Assert.Equal(string.Empty, localization.GetProductTitle(IUProductKeyEnum.Invalid));
+            Assert.Equal(string.Empty, localization.GetString("NoSuchMessage"));
+        }
     }
 }
