@@ -84,5 +84,23 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                 Directory.Delete(root, true);
             }
         }
+
+        [Fact]
+        public void A_forced_upgrade_removes_the_installed_products_of_the_list_kept_by_the_update_service()
+        {
+            var upgrade = new ForceUpgradeManager();
+            Assert.True(upgrade.SaveUpgradeList(new List<ProductDataInfo>
+            {
+                new ProductDataInfo { ProductName = "Tax 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = true },
+                new ProductDataInfo { ProductName = "Engagement 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = false },
+            }));
+
+            upgrade.ApplyUpgrade();
+
+            Assert.True(upgrade.UpgradesCompleted);
+            Assert.False(upgrade.UpgradesFailed);
+            Assert.Equal(100.0, upgrade.UpgradeProgress);
+            Assert.All(upgrade.GetUpgradeList().ProductDataInfoList, p => Assert.False(p.IsInstalled));
+        }
     }
 }

@@ -82,11 +82,14 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                 typeof(ClientCoreServiceProxy.IClientCoreService),
                 typeof(FileStreamingServiceProxy.IFileStreamingService),
                 typeof(OPServerCommon.RepositoryServiceProxy.IRepositoryManagerService),
-                typeof(LocalRepositoryServiceProxy.ILocalRepositoryService));
+                typeof(LocalRepositoryServiceProxy.ILocalRepositoryService),
+                typeof(UpdateWcfServiceProxy.IUpdateWcfService));
             Directory.CreateDirectory(Repository);
             Host(Core, typeof(IClientCoreStandIn), "ClientCoreService");
             Host(new FileStreamingHost(Repository), typeof(IFileStreamingService), "FileStreamingService");
             Host(RepositoryManager, typeof(IRepositoryManagerStandIn), "RepositoryManagerService");
+            // The IU update service is 018's own, run in this process.
+            Host(typeof(NGDeploy.Client.Service.Update.UpdateWcfService), typeof(NGDeploy.Client.Service.Update.IUpdateWcfService), "UpdateWcfService");
             var local = new ServiceHost(LocalRepository);
             local.AddServiceEndpoint(typeof(ILocalRepositoryStandIn), new NetTcpBinding(SecurityMode.None), new Uri(TcpRoot + "LocalRepositoryService"));
             local.Open();
@@ -95,7 +98,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
 
         private void Host(object service, Type contract, string path)
         {
-            var host = new ServiceHost(service);
+            var host = service is Type ? new ServiceHost((Type)service) : new ServiceHost(service);
             host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(Root + path));
             host.Open();
             _hosts.Add(host);
