@@ -102,5 +102,25 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.Equal(100.0, upgrade.UpgradeProgress);
             Assert.All(upgrade.GetUpgradeList().ProductDataInfoList, p => Assert.False(p.IsInstalled));
         }
+
+        [Fact]
+        public void The_OP_server_fetches_a_release_from_the_cloud_file_streaming_of_its_pod()
+        {
+            string release = Path.Combine(_services.Repository, "Releases", "R2024.1");
+            Directory.CreateDirectory(release);
+            File.WriteAllText(Path.Combine(release, "ReleaseManifest.xml"), "<Release Name=\"R2024.1\" />");
+            string local = Path.Combine(Path.GetTempPath(), "ngdeploy-sync-" + Guid.NewGuid().ToString("N"));
+
+            // The account-routing service does not answer: the server stays on its current pod.
+            OPPodHelper.PodHelperInstance.SetEndpoint("123456", "z002");
+            Assert.Equal("http://127.0.0.1:18791/z002/FileStreamingService", OPPodHelper.PodHelperInstance.GetOPFileStreamingEndPoint);
+            var client = new FileStreamingClient(new OPServerCommon.FileStreamingServiceProxy(), FileStreamingUtility.GetPageSize());
+            client.QueueFolderDownload(local, "Releases/R2024.1", true);
+            SpinWait.SpinUntil(() => !client.IsBusy, TimeSpan.FromSeconds(60));
+
+            Assert.Equal(FileStreamingClientStatusEnum.Ready, client.Status);
+            Assert.Equal("<Release Name=\"R2024.1\" />", File.ReadAllText(Path.Combine(local, "ReleaseManifest.xml")));
+            Directory.Delete(local, true);
+        }
     }
 }

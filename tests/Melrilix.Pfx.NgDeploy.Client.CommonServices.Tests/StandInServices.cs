@@ -83,10 +83,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                 typeof(FileStreamingServiceProxy.IFileStreamingService),
                 typeof(OPServerCommon.RepositoryServiceProxy.IRepositoryManagerService),
                 typeof(LocalRepositoryServiceProxy.ILocalRepositoryService),
-                typeof(UpdateWcfServiceProxy.IUpdateWcfService));
+                typeof(UpdateWcfServiceProxy.IUpdateWcfService),
+                typeof(OPServerCommon.SyncFileStreamingServiceProxy.IFileStreamingService));
             Directory.CreateDirectory(Repository);
             Host(Core, typeof(IClientCoreStandIn), "ClientCoreService");
-            Host(new FileStreamingHost(Repository), typeof(IFileStreamingService), "FileStreamingService");
+            // The OP server's file streaming and the cloud's (at its pod's address, z002 here) share the repository.
+            Host(new FileStreamingHost(Repository), typeof(IFileStreamingService), "FileStreamingService", "z002/FileStreamingService");
             Host(RepositoryManager, typeof(IRepositoryManagerStandIn), "RepositoryManagerService");
             // The IU update service is 018's own, run in this process.
             Host(typeof(NGDeploy.Client.Service.Update.UpdateWcfService), typeof(NGDeploy.Client.Service.Update.IUpdateWcfService), "UpdateWcfService");
@@ -96,10 +98,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             _hosts.Add(local);
         }
 
-        private void Host(object service, Type contract, string path)
+        private void Host(object service, Type contract, params string[] paths)
         {
             var host = service is Type ? new ServiceHost((Type)service) : new ServiceHost(service);
-            host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(Root + path));
+            foreach (string path in paths)
+            {
+                host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(Root + path));
+            }
             host.Open();
             _hosts.Add(host);
         }
