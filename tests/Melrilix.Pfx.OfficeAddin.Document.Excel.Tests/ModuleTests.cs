@@ -122,13 +122,25 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         }
 
         [Fact]
-        public void CancelAtTheCheckInPromptKeepsACheckedOutWorkbookOpen()
+        public void ClosingACheckedOutWorkbookChecksItInOnYesCancelsTheCheckOutOnNoAndStaysOpenOnCancel()
         {
-            var excel = new ExcelApplication();
-            var module = Start(excel);
-            module.OpenDocument(new Metadata { FileGuid = Guid.NewGuid(), Name = "Budget.xlsx", FileStatus = 'I' }, Path.Combine(Path.GetTempPath(), "Budget.xlsx"));
-            ((UiService)module.UiService).Answer = MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Cancel;
-            Assert.True(excel.Close(excel.ActiveWorkbook));
+            using (var service = new DocumentService())
+            {
+                var excel = new ExcelApplication();
+                var module = Start(excel);
+                module.OnLogonCompleted();
+                var ui = (UiService)module.UiService;
+                var files = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
+                var answers = new[] { MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Yes, MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.No, MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Cancel };
+                for (int i = 0; i < 3; i++)
+                {
+                    module.OpenDocument(new Metadata { FileGuid = files[i], Name = "Budget.xlsx", FileStatus = 'I' }, Path.Combine(Path.GetTempPath(), "Budget" + i + ".xlsx"));
+                    ui.Answer = answers[i];
+                    Assert.Equal(i == 2, excel.Close(excel.ActiveWorkbook));
+                }
+                Assert.Empty(ui.Errors);
+                Assert.Equal(new[] { "CancelCheckOut 42 " + files[1], "CheckIn 42 " + files[0] }, service.WaitFor(2).OrderBy(c => c));
+            }
         }
 
         [Fact]
