@@ -122,5 +122,22 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.Equal("<Release Name=\"R2024.1\" />", File.ReadAllText(Path.Combine(local, "ReleaseManifest.xml")));
             Directory.Delete(local, true);
         }
+
+        [Fact]
+        public void A_refusing_licence_service_leaves_the_OP_account_unset_and_no_remote_sites()
+        {
+            var install = new InstallProductService();
+            try
+            {
+                OPServerPreferenceManger.SavePreferencesDataToLocal(new OPPreferencesData { AccountNumber = "123456", AdminEmailAddress = "admin@office.test", ISPrimaryServer = true });
+                Assert.False(install.UpdateLicensingInfo(true, "123456"));
+                Assert.Equal(0, install.GetMultiSiteAccountInfo());
+                Assert.Equal(2, _services.Licensing.Refusals);
+            }
+            finally
+            {
+                IsolatedStorageHelper.DeleteFileFromIsolatedStorage(OPServerPreferenceManger.PreferencesFileName);
+            }
+        }
     }
 }

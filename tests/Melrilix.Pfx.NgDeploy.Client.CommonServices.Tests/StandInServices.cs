@@ -73,6 +73,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
         public readonly ClientCoreStandIn Core = new ClientCoreStandIn();
         public readonly RepositoryManagerStandIn RepositoryManager = new RepositoryManagerStandIn();
         public readonly LocalRepositoryStandIn LocalRepository = new LocalRepositoryStandIn();
+        public readonly RefusingLicenceServices Licensing = new RefusingLicenceServices();
         public readonly string Repository = Path.Combine(Path.GetTempPath(), "ngdeploy-repository-" + Guid.NewGuid().ToString("N"));
         private readonly List<ServiceHost> _hosts = new List<ServiceHost>();
 
@@ -84,12 +85,16 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                 typeof(OPServerCommon.RepositoryServiceProxy.IRepositoryManagerService),
                 typeof(LocalRepositoryServiceProxy.ILocalRepositoryService),
                 typeof(UpdateWcfServiceProxy.IUpdateWcfService),
-                typeof(OPServerCommon.SyncFileStreamingServiceProxy.IFileStreamingService));
+                typeof(OPServerCommon.SyncFileStreamingServiceProxy.IFileStreamingService),
+                typeof(IAccountLicenseInfo),
+                typeof(IOP_AccountSetupServiceContract));
             Directory.CreateDirectory(Repository);
             Host(Core, typeof(IClientCoreStandIn), "ClientCoreService");
             // The OP server's file streaming and the cloud's (at its pod's address, z002 here) share the repository.
             Host(new FileStreamingHost(Repository), typeof(IFileStreamingService), "FileStreamingService", "z002/FileStreamingService");
             Host(RepositoryManager, typeof(IRepositoryManagerStandIn), "RepositoryManagerService");
+            Host(Licensing, typeof(IAccountLicenseInfo), "AccountLicenseInfo.svc");
+            Host(Licensing, typeof(IOP_AccountSetupServiceContract), "OP_AccountSetupService.svc");
             // The IU update service is 018's own, run in this process.
             Host(typeof(NGDeploy.Client.Service.Update.UpdateWcfService), typeof(NGDeploy.Client.Service.Update.IUpdateWcfService), "UpdateWcfService");
             var local = new ServiceHost(LocalRepository);
