@@ -59,7 +59,7 @@ namespace DataExplorer
                     progressMessageHandler.HttpReceiveProgress += ProgressMessageHandler_HttpReceiveProgress;
 
                     // Demo data zip file
-                    var cloudDataUrl = @"https://downloads.example/support/products/download/Demo-Data-for-Data-Explorer.zip";
+                    var cloudDataUrl = Properties.Settings.Default.UrlDemoData;
 
                     var httpClient = new HttpClient(progressMessageHandler);
 

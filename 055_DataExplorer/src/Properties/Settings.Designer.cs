@@ -68,6 +68,15 @@ namespace DataExplorer.Properties {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.example/support/products/download/Demo-Data-for-Data-Explorer.zip")]
+        public string UrlDemoData {
+            get {
+                return ((string)(this["UrlDemoData"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string WorkingFolder {

@@ -91,7 +91,7 @@ namespace DataExplorer.Updater {
       });
 
     private static async Task<WebFile> GetLatestWebFileAsync(string productName, string version, CancellationToken token) {
-      string baseUrl = "https://updates.example/support/DataExplorer/UpdaterData/";
+      string baseUrl = Settings.Default.UrlUpdates;
       string requestUri = baseUrl + "content.php";
       try {
         using (HttpResponseMessage response = await httpClient.GetAsync(requestUri, token)) {
