@@ -25,4 +25,22 @@ namespace DataExplorer
 			return span.Days > 0 ? span.Days.ToString(culture) + "." + time : time;
 		}
 	}
+
+	/// <summary>Shows a date with its time to the millisecond.</summary>
+	public class FullDateTimeValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value is DateTime date ? date.ToString("yyyy-MM-dd HH:mm:ss.FFF", culture) : value?.ToString();
+		}
+	}
+
+	/// <summary>Shows a level to one decimal; no value shows as empty.</summary>
+	public class FloatValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value is IFormattable number ? number.ToString("0.0", culture) : value?.ToString() ?? string.Empty;
+		}
+	}
 }

@@ -19,6 +19,9 @@ using DataExplorer.Markers;
 
 namespace DataExplorer.Reporting
 {
+    // TordeZo holds a global namespace Resources (its hidden-string runtime), which would hide the class.
+    using Resources = DataExplorer.Properties.Resources;
+
     public class Report
     {
         public class TabEventArgs : EventArgs
@@ -333,7 +336,7 @@ namespace DataExplorer.Reporting
                 grid.Children.Add(header);
 
                 rowNr++;
-                foreach (Tuple<string, string> tuple in context.ConfigurationInfo())
+                foreach (Tuple<string, string> tuple in context.GetHeaderInfo())
                 {
                     grid.RowDefinitions.Add(new RowDefinition());
                     AddInfoRow(tuple.Item1, 0, rowNr, grid);
@@ -551,7 +554,7 @@ namespace DataExplorer.Reporting
             if (spectralChart != null && Grid.GetColumn(spectralChart) == 0)
                 chart2 = spectralChart;
 
-            if (context.SpectralLayout != SpectralLayoutOption.OneChart && chart2 != null)
+            if (context.SpectralLayout != SpectralLayout.Hidden && chart2 != null)
             {
                 if (Properties.Settings.Default.ChartsPaperScaleInReport)
                     ConvertChart1(chart2, chart2.ActualWidth, chart2.ActualHeight);

@@ -101,7 +101,7 @@ namespace Infragistics.Windows.DataPresenter
     }
 
     /// <summary>The expandable-field records under a data record.</summary>
-    public class ExpandableFieldRecordCollection : RecordCollectionBase
+    public partial class ExpandableFieldRecordCollection : RecordCollectionBase
     {
         public new ExpandableFieldRecord this[int index]
         {

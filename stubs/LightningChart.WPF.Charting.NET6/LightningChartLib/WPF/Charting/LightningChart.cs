@@ -3,8 +3,11 @@
 namespace LightningChartLib.WPF.Charting
 {
     using System;
+    using System.IO;
+    using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
+    using System.Windows.Media.Imaging;
     using LightningChartLib.WPF.Charting.Views.ViewXY;
 
     public class LightningChart : Control, IDisposable
@@ -24,6 +27,26 @@ namespace LightningChartLib.WPF.Charting
         public void Dispose()
         {
         }
+
+        /// <summary>Writes the control as it stands, scaled to the size, as a PNG image (the one format called); the stand-in draws no chart of its own.</summary>
+        public void SaveToStream(Stream stream, TargetImageFormat format, int width, int height, bool antiAliasing)
+        {
+            var visual = new DrawingVisual();
+            using (DrawingContext context = visual.RenderOpen())
+            {
+                context.DrawRectangle(new VisualBrush(this), null, new Rect(0, 0, width, height));
+            }
+            var bitmap = new RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(visual);
+            var encoder = new PngBitmapEncoder();
+            encoder.Frames.Add(BitmapFrame.Create(bitmap));
+            encoder.Save(stream);
+        }
+    }
+
+    public enum TargetImageFormat
+    {
+        PNG,
     }
 
     public class ChartRenderOptions
