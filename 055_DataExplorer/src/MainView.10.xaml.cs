@@ -276,12 +276,15 @@ namespace DataExplorer
         }
 
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrintPreview is in MainView.7.2.xaml.cs
         public event EventHandler<PrintEventArgs> GoPrintPreview
         {
             add { sf += value; }
             remove { sf -= value; }
         }
+#endif
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrintPreview is in MainView.7.2.xaml.cs
         protected void NotifyGoPrintPreview()
         {
             // The delegate is copied to a local, so an unsubscribe between the null check and the
@@ -300,7 +303,9 @@ namespace DataExplorer
                 handler(this, GetPrintEventArgs());
             }
         }
+#endif
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ReadyToPrint is in MainView.7.2.xaml.cs
         public bool ReadyToPrint()
         {
             MainViewDataContext ctxt = DataContext as MainViewDataContext;
@@ -320,6 +325,7 @@ namespace DataExplorer
 
             return true;
         }
+#endif
 
         private PrintEventArgs GetPrintEventArgs()
         {
@@ -338,12 +344,15 @@ namespace DataExplorer
             NotifyGoPrint();
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrint is in MainView.7.2.xaml.cs
         public event EventHandler<PrintEventArgs> GoPrint
         {
             add { sg += value; }
             remove { sg -= value; }
         }
+#endif
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrint is in MainView.7.2.xaml.cs
         protected void NotifyGoPrint()
         {
             EventHandler<PrintEventArgs> handler = sg;
@@ -352,6 +361,7 @@ namespace DataExplorer
                 handler(this, GetPrintEventArgs());
             }
         }
+#endif
 
         /// <summary>
         /// ExportXPS event handler
@@ -361,12 +371,15 @@ namespace DataExplorer
             NotifyExportXps();
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportXps is in MainView.7.2.xaml.cs
         public event EventHandler<PrintEventArgs> ExportXps
         {
             add { sh += value; }
             remove { sh -= value; }
         }
+#endif
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyExportXps is in MainView.7.2.xaml.cs
         protected void NotifyExportXps()
         {
             EventHandler<PrintEventArgs> handler = sh;
@@ -375,6 +388,7 @@ namespace DataExplorer
                 handler(this, GetPrintEventArgs());
             }
         }
+#endif
 
         void Button_Click_2(object sender, RoutedEventArgs e)
         {

@@ -32,6 +32,7 @@ namespace DataExplorer
         }
     }
 
+#if DUPLICATE_MEMBER // repeats of MyGrid.cs, MyCheckBox.cs, MyMenuItem.cs and ShowCursorUnlockConverter.cs, which are built
     public class MyGrid : Grid
     {
         public static readonly DependencyProperty Show3rdRowProperty
@@ -305,6 +306,7 @@ namespace DataExplorer
             throw new NotImplementedException();
         }
     }
+#endif
 
     internal class MarkerTypeGroupByComparer : System.Collections.IComparer
     {

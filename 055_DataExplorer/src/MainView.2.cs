@@ -259,6 +259,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainChart_KeyDown is in MainView.7.xaml.cs
         private void MainChart_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) {
@@ -268,6 +269,7 @@ namespace DataExplorer
             // close the cursor popup
             if (e.Key == Key.LeftShift || e.Key == Key.RightShift) this._popCursor.IsOpen = false;
         }
+#endif
 
         /// <summary>
         /// The current plot area width in pixels
@@ -278,9 +280,11 @@ namespace DataExplorer
             return this.MainChart.RenderSize.Width - (this.MainChart.ViewXY.Margins.Left + this.MainChart.ViewXY.Margins.Right);
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of FocusChart is in MainView.7.xaml.cs
         public void FocusChart() {
             MainChart.Focus();
         }
+#endif
 
         private void View_SizeChanged(object sender, SizeChangedEventArgs e)
         {
@@ -475,6 +479,7 @@ namespace DataExplorer
             FftAndToneAnalysis(audio, start, end);
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of FftAndToneAnalysis is in MainView.7.xaml.cs
         public void FftAndToneAnalysis(AudioRow audio, DateTime start, DateTime end)
         {
             var mainViewDataContext = this.DataContext as MainViewDataContext;
@@ -506,6 +511,7 @@ namespace DataExplorer
             mainViewDataContext.ToneSeekCriterion = toneAnalyserContext.ToneSeekCriterion;
             mainViewDataContext.UpdateToneAnalysis();
         }
+#endif
 
         #region MediaCommands
 
@@ -627,9 +633,11 @@ namespace DataExplorer
             return items.Any(item => item.Visibility == Visibility.Visible) ? Visibility.Visible : Visibility.Collapsed;
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MyMediaElement is in MainView.7.xaml.cs
         public MediaPlayer MyMediaElement
         {
             get { return this.myPlayer; }
         }
+#endif
     }
 }

@@ -28,6 +28,7 @@ namespace DataExplorer
 {
     public partial class MainView : UserControl, IDisposable
     {
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of InitGui is in MainView.3.xaml.cs
         public void InitGui()
         {
             var ctx = DataContext as MainViewDataContext;
@@ -231,6 +232,7 @@ namespace DataExplorer
                 }
             }
         }
+#endif
 
         private static Field GetFieldForMid(MainViewDataContext ctx, MidRow mid, int indexInResults, int indexInAll)
         {
@@ -432,6 +434,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadInitialData is in MainView.3.xaml.cs
         public void LoadInitialData(string rootDir, FileInfo report)
         {
             var ctx = DataContext as MainViewDataContext;
@@ -452,7 +455,9 @@ namespace DataExplorer
 
             ctx.FirstFakeLoad();
         }
+#endif
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadData is in MainView.3.xaml.cs
         public void LoadData(bool opening = false)
         {
             var ctx = DataContext as MainViewDataContext;
@@ -467,5 +472,6 @@ namespace DataExplorer
             SetStandardLayout();
             InitGui(ctx, opening);
         }
+#endif
     }
 }

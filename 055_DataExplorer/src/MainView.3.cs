@@ -314,6 +314,7 @@ public partial class MainView : UserControl , IDisposable
         datacontext.SaveLegendSettings();
     }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of AdjustSpectrumChartMargin is in MainView.8.xaml.cs
     public void AdjustSpectrumChartMargin()
     {
         if ( DataContext is not MainViewDataContext datacontext)
@@ -336,6 +337,7 @@ public partial class MainView : UserControl , IDisposable
         SpectrumChart.EndUpdate();
         SetSkewed( SpectrumChart , datacontext );
     }
+#endif
 
     private void SpectrumChart_OnRangeChangedXAny( object sender , RangeChangedEventArgs e )
     {

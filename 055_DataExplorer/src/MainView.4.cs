@@ -690,6 +690,7 @@ namespace DataExplorer
             IsEnabled = true;
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainGrid_Row3ValueChanged is in MainView.9.xaml.cs
         private void MainGrid_Row3ValueChanged(object sender, EventArgs e)
         {
             MainViewDataContext dataContext = DataContext as MainViewDataContext;
@@ -699,6 +700,7 @@ namespace DataExplorer
             }
             dataContext.SetChartsRatio(ChartsViewGrid.GetChartsRatio());
         }
+#endif
 
         private void ColumnResultsFromSelectedMid(object sender, RoutedEventArgs e)
         {
@@ -921,6 +923,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_Checked is in MainView.9.xaml.cs
         private void ViewMenu_Checked(object sender, RoutedEventArgs e)
         {
             Control menuItem = sender as Control;
@@ -945,6 +948,7 @@ namespace DataExplorer
                 }
             }
         }
+#endif
         #endregion
 
         #endregion

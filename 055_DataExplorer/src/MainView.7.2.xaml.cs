@@ -520,6 +520,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaBasedOn_OnClick is in MainView.10.xaml.cs
         private void RtaBasedOn_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -548,6 +549,7 @@ namespace DataExplorer
 
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
 
         private void WeightingMenuItem_OnSubmenuOpened(object sender, RoutedEventArgs e)
         {
@@ -563,6 +565,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaWeighting_OnClick is in MainView.10.xaml.cs
         private void RtaWeighting_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -605,6 +608,7 @@ namespace DataExplorer
                 Mouse.OverrideCursor = null;
             }
         }
+#endif
 
         private void TraceCursorDataChanged(MainViewDataContext dataContext)
         {
@@ -694,6 +698,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaResolution_OnClick is in MainView.10.xaml.cs
         private void RtaResolution_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -729,6 +734,7 @@ namespace DataExplorer
             // enable
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
         
         private void ShowTonesItem_OnSubmenuOpened(object sender, RoutedEventArgs e)
         {
@@ -744,6 +750,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ShowTones_OnClick is in MainView.10.xaml.cs
         private void ShowTones_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -762,6 +769,7 @@ namespace DataExplorer
 
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
 
         private void RtaOptionItem_OnClick(object sender, RoutedEventArgs e)
         {

@@ -27,12 +27,15 @@ namespace DataExplorer
   {
   public partial class MainView : System.Windows.Controls.UserControl, IDisposable
     {
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoBack is in MainView.11.xaml.cs
     public event EventHandler GoBack
       {
         add { sk += value; }
         remove { sk -= value; }
       }
+#endif
     
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoBack is in MainView.11.xaml.cs
     protected void NotifyGoBack()
       {
         // The handler is copied once, so the null check and the call see the same invocation list.
@@ -63,6 +66,7 @@ namespace DataExplorer
             temporary(this, new EventArgs());
           }
       }
+#endif
 
     void HandleBackButtonClick(object sender, RoutedEventArgs e)
       {
@@ -120,6 +124,7 @@ namespace DataExplorer
       
       }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of Dispose is in MainView.11.xaml.cs
     public void Dispose()
       {
         // All five charts are disposed together.
@@ -127,6 +132,7 @@ namespace DataExplorer
         GC.SuppressFinalize(this);
         GC.Collect();
       }
+#endif
     
     void Context_DataLoaded(object sender, EventArgs e)
       {
@@ -274,6 +280,7 @@ namespace DataExplorer
       ExportAsNewProject(Context.StartDate, Context.EndDate);
       }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportAsNewProject is in MainView.11.xaml.cs
     public void ExportAsNewProject(DateTime _startDate, DateTime _endDate)
       {
       MainViewDataContext Context = DataContext as MainViewDataContext;
@@ -311,6 +318,7 @@ namespace DataExplorer
       W.ShowDialog();
       this.IsEnabled = true;
       }
+#endif
     
     void MarkersGridExportAsNewProjectClick(object sender, RoutedEventArgs e)
       {
@@ -358,6 +366,7 @@ namespace DataExplorer
         ExportLogToCsv(Context.StartDate, Context.EndDate);
       }
     
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportLogToCsv is in MainView.11.xaml.cs
     public void ExportLogToCsv(DateTime startDate, DateTime endDate)
       {
         MainViewDataContext Context = DataContext as MainViewDataContext;
@@ -394,6 +403,7 @@ namespace DataExplorer
         W.ShowDialog();
         this.IsEnabled = true;
       }
+#endif
     
     void MarkersGridExportLogToCsvClick(object sender, RoutedEventArgs e)
       {
@@ -467,6 +477,7 @@ namespace DataExplorer
       (FindResource("ResultMids") as CollectionViewSource)?.View?.Refresh();
       }
     
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ConvertForMarkersCalculationChange is in MainView.11.xaml.cs
     public void ConvertForMarkersCalculationChange()
       {
       MainViewDataContext Context = DataContext as MainViewDataContext;
@@ -477,6 +488,7 @@ namespace DataExplorer
       Context.RaiseConvertForMarkersCalculation();
       LoadData(false);
       }
+#endif
     
     internal static double RoundDown(double number)
       {

@@ -226,6 +226,7 @@ namespace DataExplorer
                 }
             }
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ChangeResultDateTimeFormat_OnClick is in MainView.4.cs
         private void ChangeResultDateTimeFormat_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -256,6 +257,7 @@ namespace DataExplorer
                                         Mouse.OverrideCursor = null; }));
             }
         }
+#endif
         private void DateTimeFormatMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             foreach (MyMenuItem item in ((ItemsControl)(sender as MenuItem)).Items.OfType<MyMenuItem>())
@@ -509,6 +511,7 @@ namespace DataExplorer
             }
             RefreshView();
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of SelectAll_OnClick is in MainView.4.cs
         private void SelectAll_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -528,6 +531,7 @@ namespace DataExplorer
             LoadData(false);
             RefreshView();
         }
+#endif
 
         private void SpectralLayout_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -566,6 +570,7 @@ namespace DataExplorer
                 item.IsChecked = Equals (item.Tag , menu.DataContext);
             }
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of Layout_Click is in MainView.4.cs
         private void Layout_Click(object sender, RoutedEventArgs e)
         {
             MenuItem e1 = sender as MenuItem;
@@ -581,6 +586,7 @@ namespace DataExplorer
             // adjusts the margin and saves the layout.
             _cboSpectralLayout.SelectedItem = e1.Tag;
         }
+#endif
 
         private void ExportMainChart_OnClick(object sender, RoutedEventArgs e)
         {
@@ -912,6 +918,7 @@ namespace DataExplorer
             MainChart.ViewXY.XAxes[0].SetRange(MainChart.ViewXY.XAxes[0].Minimum - b1, MainChart.ViewXY.XAxes[0].Maximum + b1);
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_SubmenuOpened is in MainView.4.cs
         private void ViewMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             MenuItem m = sender as MenuItem;
@@ -931,6 +938,7 @@ namespace DataExplorer
                 m.Checked += ViewMenu_Checked;
             }
         }
+#endif
         private void ViewMenu_Checked(object sender, RoutedEventArgs e)
         {
             System.Windows.Controls.Control cm = sender as System.Windows.Controls.Control;

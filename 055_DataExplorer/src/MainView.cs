@@ -587,6 +587,7 @@ namespace DataExplorer
 			return !Validation.GetHasError(obj) && System.Linq.Enumerable.All<DependencyObject>(System.Linq.Enumerable.OfType<DependencyObject>(LogicalTreeHelper.GetChildren(obj)), new System.Func<DependencyObject, bool>(this.ValidateObjectTreeValidationStatus));
 		}
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of SaveEditingMarker is in MainView.6.xaml.cs
 		/// <summary>
 		/// Saves only when an edit is open, because EditMarkerSave_Click dereferences EditMarker.
 		/// </summary>
@@ -598,6 +599,7 @@ namespace DataExplorer
 				this.EditMarkerSave_Click(null, null);
 			}
 		}
+#endif
 
 		private void EditMarkerSave_Click(object sender, ExecutedRoutedEventArgs e)
 		{
