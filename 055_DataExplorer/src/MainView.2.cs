@@ -117,6 +117,7 @@ namespace DataExplorer
             if (this._chkMarkers.IsChecked == true && this.vMarker != null) this.SetMarkerCursorLine(mousePosition, mainViewDataContext);
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of HighlightCurve is in MainView.7.xaml.cs
         private void HighlightCurve(Point mousePosition) {
             if (!Settings.Default.HighlightCurve) return;
             var series = this.MainChart.ViewXY.SampleDataSeries.OfType<PointLineSeriesBase>().FirstOrDefault(s => mousePosition.IsClose(s));
@@ -139,6 +140,7 @@ namespace DataExplorer
             // Assigned even when null, so moving away from every curve clears the highlight.
             seriesHighlighted = series;
         }
+#endif
 
         private void MainChart_MouseLeave(object sender, MouseEventArgs e)
         {

@@ -1,5 +1,6 @@
 #nullable enable
 
+using System;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.Events;
 using LightningChartLib.WPF.Charting;

@@ -491,16 +491,16 @@ namespace DataExplorer
         /// </summary>
         /// <param name="instruction">Hauptmeldung</param>
         /// <param name="title">Überschrift der Meldung</param>
-        /// <param name="window">Besitzer des Dialog Fensters</param>
+        /// <param name="owner">Besitzer des Dialog Fensters</param>
         /// <returns></returns>
         public static MessageBoxResult ShowError(string instruction,
                                                  string title = null,
-                                                 Window window = null)
+                                                 Window owner = null)
         {
             // The title parameter becomes the bold heading and falls back to the error resource
             // text. The window caption is always the application title, and instruction is shown
             // as the body text. Only OK is offered.
-            return Show(window ?? Application.Current.MainWindow, MainWindow.ApplicationTitle, title ?? Properties.Resources.Text_Error, instruction, null,
+            return Show(owner ?? Application.Current.MainWindow, MainWindow.ApplicationTitle, title ?? Properties.Resources.Text_Error, instruction, null,
                         MessageBoxButton.OK, MessageBoxResult.OK, CustomDialogIcons.Stop);
         }
 

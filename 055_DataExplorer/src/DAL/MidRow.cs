@@ -77,6 +77,9 @@ namespace DataExplorer.DAL
             get { return namePrefix; }
             private set { namePrefix = value; }
         }
+        /// <summary>The weighting letter of an RTA mid: the second character of its prefix, which SetWeighting replaces.</summary>
+        public char GetWeighting() => NamePrefix[1];
+
         public void SetWeighting(int wmode)
         {
             if (Type != MidType.RTA) return;
