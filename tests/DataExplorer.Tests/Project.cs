@@ -16,12 +16,12 @@ sealed class Project : IDisposable
 	public readonly string File;
 	public readonly MainViewDataContext Context = new MainViewDataContext();
 
-	/// <param name="gliding">Adds the logged mid LAeq_g_dt, a one-minute gliding LAeq, whose stored values are the imported ones.</param>
+	/// <param name="gliding">Adds the logged mid LAeq_g_dt, a one-minute gliding LAeq, whose stored values are the imported ones, and its result mid LAeq_g.</param>
 	public Project(bool gliding = false)
 	{
 		Directory.CreateDirectory(Folder);
 		File = Path.Combine(Folder, "site.xldb");
-		var names = new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Concat(gliding ? new[] { "LAeq_g_dt" } : new string[0]);
+		var names = new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Concat(gliding ? new[] { "LAeq_g_dt", "LAeq_g" } : new string[0]);
 		var mids = new MidsList(names.Select((n, i) => new MidRow(n, n.Contains("_g") ? "1'" : null, true, 0, true, i)));
 		var interval = TimeSpan.FromSeconds(1);
 		using (var connection = new SqliteConnection(string.Format(Const.SQLITE_STRING, File)))

@@ -194,8 +194,12 @@ public class ProjectTests
 		using (var project = new Project(gliding: true))
 		{
 			Assert.False(project.Context.ValidMidsValuesOnDb);
-			project.Context.RecalculateMidsValuesOnDb(project.Context.MidsList.All, new Progress<int>(), CancellationToken.None);
-			Assert.True(project.Context.AreMidsValuesOnDbValid(project.Context.MidsList.All));
+			// As the channels window runs it.
+			var channels = new MidWindowDataContext();
+			channels.Load(project.Context);
+			Assert.False(channels.ValidGlidingOnDb);
+			channels.RecalculateMidsValuesOnDb(new Progress<int>(), CancellationToken.None);
+			Assert.True(channels.ValidGlidingOnDb);
 			project.Context.LoadData(10000);
 			int column = project.Context.MidsList.GetParentIndex("LAeq_g_dt");
 			// 30 s at 70 dB and 30 s at 60 dB in the minute up to 10:20:30.
