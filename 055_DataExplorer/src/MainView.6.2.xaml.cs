@@ -12,7 +12,6 @@ using DataExplorer.Models;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.Editors;
 using Ionic.Crc;
-using LightningChart.Data;
 using LightningChartLib.WPF.Charting;
 using LightningChartLib.WPF.Charting.Appearance;
 using LightningChartLib.WPF.Charting.Axes;

@@ -838,14 +838,14 @@ namespace DataExplorer
         // Arrow Left
         private void ScrollLeft_OnClick(object sender, RoutedEventArgs e)
         {
-            ShiftRange(ScrollDirection.Left);
+            ShiftRange(Direction.Left);
         }
         // Arrow Right
         private void ScrollRight_OnClick(object sender, RoutedEventArgs e)
         {
-            ShiftRange(ScrollDirection.Right);
+            ShiftRange(Direction.Right);
         }
-        private void ShiftRange(ScrollDirection direction)
+        private void ShiftRange(Direction direction)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
             if (dc == null)
@@ -856,7 +856,7 @@ namespace DataExplorer
             // an 80 minute window shifts by 10 minutes.
             long ticks = (dc.EndDate - dc.StartDate).Ticks;
             TimeSpan timeB1 = new TimeSpan(ticks / 8);
-            if (direction == ScrollDirection.Left)
+            if (direction == Direction.Left)
             {
                 timeB1 = -timeB1;
             }

@@ -71,7 +71,15 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         }
     }
 
-    public class PointLineSeries : SeriesBaseXY
+    /// <summary>The base of the point-line series kinds.</summary>
+    public abstract class PointLineSeriesBase : SeriesBaseXY
+    {
+        protected PointLineSeriesBase(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+    }
+
+    public class PointLineSeries : PointLineSeriesBase
     {
         public PointLineSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
         {
@@ -141,5 +149,72 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
         public AreaSeriesPoint[] Points { get; set; } = new AreaSeriesPoint[0];
         public double BaseValue { get; set; }
+    }
+
+    public class Band
+    {
+        public Band(ViewXY owner, AxisX axisX, AxisY axisY)
+        {
+        }
+
+        public bool Behind { get; set; }
+        public bool AllowResizeByUser { get; set; }
+        public bool AllowMoveByUser { get; set; }
+        public Highlight Highlight { get; set; }
+        public bool AllowUserInteraction { get; set; }
+        public AxisBinding Binding { get; set; }
+        public ChartTitle Title { get; } = new ChartTitle();
+        public Fill Fill { get; } = new Fill();
+        public Color BorderColor { get; set; }
+
+        private double _valueBegin;
+        private double _valueEnd;
+
+        /// <summary>Raised when the band's begin or end value changes.</summary>
+        public event EventHandler<ValuesChangedEventArgs> ValuesChanged;
+
+        public double ValueBegin
+        {
+            get { return _valueBegin; }
+            set { SetValues(value, _valueEnd); }
+        }
+
+        public double ValueEnd
+        {
+            get { return _valueEnd; }
+            set { SetValues(_valueBegin, value); }
+        }
+
+        public void SetValues(double begin, double end)
+        {
+            if (begin == _valueBegin && end == _valueEnd) return;
+            _valueBegin = begin;
+            _valueEnd = end;
+            ValuesChanged?.Invoke(this, new ValuesChangedEventArgs(begin, end));
+        }
+    }
+
+    public class ValuesChangedEventArgs : EventArgs
+    {
+        public ValuesChangedEventArgs(double newBeginValue, double newEndValue)
+        {
+            NewBeginValue = newBeginValue;
+            NewEndValue = newEndValue;
+        }
+
+        public double NewBeginValue { get; private set; }
+        public double NewEndValue { get; private set; }
+        public bool CancelRendering { get; set; }
+    }
+
+    public class ValueChangedEventArgs : EventArgs
+    {
+        public ValueChangedEventArgs(double newValue)
+        {
+            NewValue = newValue;
+        }
+
+        public double NewValue { get; private set; }
+        public bool CancelRendering { get; set; }
     }
 }

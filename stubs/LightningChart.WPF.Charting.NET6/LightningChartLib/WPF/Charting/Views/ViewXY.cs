@@ -82,25 +82,6 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public bool AllowUserInteraction { get; set; }
     }
 
-    public class Band
-    {
-        public Band(ViewXY owner, AxisX axisX, AxisY axisY)
-        {
-        }
-
-        public bool Behind { get; set; }
-        public bool AllowResizeByUser { get; set; }
-        public bool AllowMoveByUser { get; set; }
-        public Highlight Highlight { get; set; }
-        public bool AllowUserInteraction { get; set; }
-        public AxisBinding Binding { get; set; }
-        public ChartTitle Title { get; } = new ChartTitle();
-        public Fill Fill { get; } = new Fill();
-        public Color BorderColor { get; set; }
-        public double ValueBegin { get; set; }
-        public double ValueEnd { get; set; }
-    }
-
     public struct SegmentLine
     {
         public SegmentLine(double aX, double aY, double bX, double bY)
