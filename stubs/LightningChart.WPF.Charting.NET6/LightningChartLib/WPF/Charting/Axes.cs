@@ -3,6 +3,7 @@
 namespace LightningChartLib.WPF.Charting.Axes
 {
     using System;
+    using System.Collections.Generic;
     using System.Windows.Media;
     using LightningChartLib.WPF.Charting.Views.ViewXY;
 
@@ -22,7 +23,18 @@ namespace LightningChartLib.WPF.Charting.Axes
     public class TickStyle
     {
         public Alignment Alignment { get; set; }
+        public bool Visible { get; set; } = true;
     }
+
+    public class CustomAxisTick
+    {
+        public double AxisValue { get; set; }
+        public string LabelText { get; set; }
+        public Color Color { get; set; }
+        public CustomTickStyle Style { get; set; }
+    }
+
+    public enum CustomTickStyle { Tick, Outside, TickAndGrid }
 
     public class ScaleNibs
     {
@@ -50,6 +62,15 @@ namespace LightningChartLib.WPF.Charting.Axes
         public bool AllowUserInteraction { get; set; }
         public TickStyle MajorDivTickStyle { get; } = new TickStyle();
         public TickStyle MinorDivTickStyle { get; } = new TickStyle();
+        public bool LabelsVisible { get; set; } = true;
+
+        /// <summary>
+        /// Nothing is drawn, so there is no coordinate for a value: every value is at coordinate 0.
+        /// </summary>
+        public float ValueToCoord(double value, bool useDIP = true)
+        {
+            return 0f;
+        }
 
         public bool SetRange(double minimum, double maximum)
         {
@@ -78,6 +99,27 @@ namespace LightningChartLib.WPF.Charting.Axes
         }
 
         public XAxisScrollMode ScrollMode { get; set; }
+        public bool AllowScrolling { get; set; }
+        public double LabelsAngle { get; set; }
+        public Alignment LabelsPosition { get; set; }
+
+        private DateTime _dateOrigin = new DateTime(1, 1, 1);
+
+        /// <summary>Date-time values on the axis count seconds from this origin.</summary>
+        public void SetDateOrigin(DateTime origin)
+        {
+            _dateOrigin = origin;
+        }
+
+        public DateTime AxisValueToDateTime(double value)
+        {
+            return _dateOrigin.AddTicks((long)Math.Round(value * TimeSpan.TicksPerSecond));
+        }
+
+        public double DateTimeToAxisValue(DateTime dateTime)
+        {
+            return (double)(dateTime - _dateOrigin).Ticks / TimeSpan.TicksPerSecond;
+        }
     }
 
     public class AxisY : AxisBase
@@ -88,5 +130,12 @@ namespace LightningChartLib.WPF.Charting.Axes
 
         public AlignmentHorizontal Alignment { get; set; }
         public double Position { get; set; }
+        public int SegmentIndex { get; set; }
+        public List<CustomAxisTick> CustomTicks { get; } = new List<CustomAxisTick>();
+
+        /// <summary>The custom ticks are laid out again when the chart draws; nothing is drawn here.</summary>
+        public void InvalidateCustomTicks()
+        {
+        }
     }
 }

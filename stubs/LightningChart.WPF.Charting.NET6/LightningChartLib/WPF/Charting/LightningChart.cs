@@ -10,7 +10,7 @@ namespace LightningChartLib.WPF.Charting
     using System.Windows.Media.Imaging;
     using LightningChartLib.WPF.Charting.Views.ViewXY;
 
-    public class LightningChart : Control, IDisposable
+    public class LightningChart : ContentControl, IDisposable
     {
         public ChartTitle Title { get; } = new ChartTitle();
         public ViewXY ViewXY { get; } = new ViewXY();
@@ -26,6 +26,20 @@ namespace LightningChartLib.WPF.Charting
 
         public void Dispose()
         {
+        }
+
+        /// <summary>No GPU renderer stands behind the stand-in: the device info says so.</summary>
+        public RenderDeviceInfo GetRenderDeviceInfo()
+        {
+            return new RenderDeviceInfo();
+        }
+
+        /// <summary>Puts the control as it stands on the clipboard as a bitmap.</summary>
+        public void ExportToClipboardBitmap()
+        {
+            var bitmap = new RenderTargetBitmap(Math.Max(1, (int)ActualWidth), Math.Max(1, (int)ActualHeight), 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(this);
+            Clipboard.SetImage(bitmap);
         }
 
         /// <summary>Writes the control as it stands, scaled to the size, as a PNG image (the one format called); the stand-in draws no chart of its own.</summary>
@@ -47,6 +61,12 @@ namespace LightningChartLib.WPF.Charting
     public enum TargetImageFormat
     {
         PNG,
+    }
+
+    public class RenderDeviceInfo
+    {
+        public bool Created { get; set; }
+        public bool ShaderModel3 { get; set; }
     }
 
     public class ChartRenderOptions
@@ -93,6 +113,22 @@ namespace LightningChartLib.WPF.Charting
         public PointXY Offset { get; } = new PointXY();
         public YAxisTitleAlignmentHorizontal HorizontalAlign { get; set; }
         public double AlignToValue { get; set; }
+        public Alignment Align { get; set; }
+        public double Angle { get; set; }
+
+        /// <summary>Raised when the user clicks the title; nothing is drawn, so the stand-in never raises it.</summary>
+        public event System.Windows.Input.MouseButtonEventHandler MouseClick;
+
+        /// <summary>Nothing is drawn, so no position is over the title.</summary>
+        public bool IsPositionOver(int x, int y, bool useDIP)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>The title of a series or band in a legend box.</summary>
+    public class SeriesTitle : ChartTitle
+    {
     }
 
     public class LineStyle
@@ -105,23 +141,85 @@ namespace LightningChartLib.WPF.Charting
     public class Fill
     {
         public Color Color { get; set; }
+        public BitmapFill Bitmap { get; set; } = new BitmapFill();
+        public RectFillStyle Style { get; set; }
         public GradientFill GradientFill { get; set; }
         public Color GradientColor { get; set; }
     }
 
+    public class BitmapFill
+    {
+        public ImageSource Image { get; set; }
+        public int ImageAlpha { get; set; } = 255;
+    }
+
+    public struct PointDouble2D
+    {
+        public PointDouble2D(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+
+    public struct PointDoubleXY
+    {
+        public PointDoubleXY(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+
+    public class PointIntXY
+    {
+        public PointIntXY(int x, int y)
+        {
+            SetValues(x, y);
+        }
+
+        public int X { get; set; }
+        public int Y { get; set; }
+
+        public void SetValues(int x, int y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    public struct SizeDoubleXY
+    {
+        public SizeDoubleXY(double width, double height)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public double Width { get; set; }
+        public double Height { get; set; }
+    }
+
+    public enum RectFillStyle { None, ColorOnly, Standard, Bitmap }
     public enum TextShadowStyle { Off, None, DropShadow, HighContrast }
     public enum LineAntialias { None, Normal }
     public enum GradientFill { Solid, Linear, Radial, Cylindrical }
     public enum UserInteractiveDeviceButtonAction { None, Zoom, Pan }
-    public enum RightToLeftZoomActionXY { RevertAxisRanges, AutoZoom, ZoomOut, PopFromZoomStack }
+    public enum RightToLeftZoomActionXY { RevertAxisRanges, AutoZoom, ZoomOut, PopFromZoomStack, Zoom, ZoomAndPan }
     public enum XAxisScrollMode { None, Scrolling, Sweeping, Stepping }
-    public enum AxisValueType { Number, Time, DateTime }
-    public enum Highlight { None, Simple, Blink }
+    public enum AxisValueType { Number, Time, DateTime, TimeUTC }
+    public enum Highlight { None, Simple, Blink, Off = None }
     public enum Shape { Rectangle, Circle, Triangle, Arrow, Cross }
     public enum AlignmentHorizontal { Left, Center, Right }
-    public enum Alignment { Near, Center, Far }
+    public enum Alignment { Near, Center, Far, Bottom }
     public enum YAxisTitleAlignmentHorizontal { Left, Center, Right }
-    public enum BarsGrouping { ByIndex, ByLocation, Overlay }
+    public enum BarsGrouping { ByIndex, ByLocation, Overlay, Sequential }
     public enum AxisBinding { XAxis, YAxis }
-    public enum WheelZooming { Off, Horizontal, Vertical, HorizontalAndVertical }
+    public enum WheelZooming { Off, Horizontal, Vertical, HorizontalAndVertical, None = Off }
 }

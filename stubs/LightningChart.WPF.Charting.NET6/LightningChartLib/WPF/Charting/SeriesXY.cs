@@ -3,6 +3,7 @@
 namespace LightningChartLib.WPF.Charting.SeriesXY
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Input;
     using System.Windows.Media;
@@ -59,9 +60,16 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public Highlight Highlight { get; set; }
         public LineStyle LineStyle { get; } = new LineStyle();
         public Fill Fill { get; } = new Fill();
-        public ChartTitle Title { get; } = new ChartTitle();
+        public SeriesTitle Title { get; } = new SeriesTitle();
         public bool Visible { get; set; } = true;
         public bool CursorTrackEnabled { get; set; } = true;
+        public object Tag { get; set; }
+
+        /// <summary>Nothing is drawn, so no position is over the series.</summary>
+        public bool IsPositionOver(int x, int y, bool useDIP = true)
+        {
+            return false;
+        }
 
         public event MouseEventHandler MouseOverOn;
         public event MouseEventHandler MouseOverOff;
@@ -77,7 +85,106 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         protected PointLineSeriesBase(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
         {
         }
+
+        public List<SeriesEventMarker> SeriesEventMarkers { get; } = new List<SeriesEventMarker>();
     }
+
+    /// <summary>A marker that a series shows at a point.</summary>
+    public class SeriesEventMarker
+    {
+        public double XValue { get; set; }
+        public double YValue { get; set; }
+        public bool Visible { get; set; } = true;
+    }
+
+    /// <summary>A series of samples taken at a fixed frequency from its first sample's x value.</summary>
+    public class SampleDataSeries : PointLineSeriesBase
+    {
+        public SampleDataSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public string Name { get; set; }
+        public double SamplingFrequency { get; set; } = 1;
+        public double FirstSampleTimeStamp { get; set; }
+        public float[] SamplesSingle { get; set; } = new float[0];
+    }
+
+    /// <summary>A series of free points, joined in their order.</summary>
+    public class FreeformPointLineSeries : PointLineSeriesBase
+    {
+        public FreeformPointLineSeries()
+            : base(null, null, null)
+        {
+        }
+
+        public FreeformPointLineSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public SeriesPoint[] Points { get; set; } = new SeriesPoint[0];
+    }
+
+    /// <summary>A closed polygon over the view.</summary>
+    public class PolygonSeries : SeriesBaseXY
+    {
+        public PolygonSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public PointDouble2D[] Points { get; set; } = new PointDouble2D[0];
+        public LineStyle Border { get; } = new LineStyle();
+
+        /// <summary>Raised when the user clicks or presses on the polygon; nothing is drawn, so the stand-in never raises them.</summary>
+        public event MouseButtonEventHandler MouseClick;
+        public event MouseButtonEventHandler MouseDown;
+    }
+
+    /// <summary>A grid of values shown as colours (the spectrogram).</summary>
+    public class IntensityGridSeries : SeriesBaseXY
+    {
+        public IntensityGridSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+    }
+
+    /// <summary>A horizontal line at a value, which the user may drag.</summary>
+    public class ConstantLine : SeriesBaseXY
+    {
+        private double _value;
+
+        public ConstantLine(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
+        {
+        }
+
+        public event EventHandler<ValueChangedEventArgs> ValueChanged;
+
+        public double Value
+        {
+            get { return _value; }
+            set
+            {
+                if (value == _value) return;
+                _value = value;
+                ValueChanged?.Invoke(this, new ValueChangedEventArgs(value));
+            }
+        }
+    }
+
+    public class BarSeriesLabelStyle
+    {
+        public bool Visible { get; set; }
+        public Color Color { get; set; }
+        public WpfFont Font { get; set; }
+        public double Angle { get; set; }
+        public bool Outside { get; set; }
+        public TextShadow Shadow { get; } = new TextShadow();
+        public BarsTitleVerticalAlign VerticalAlign { get; set; }
+        public BarsTitleHorizontalAlign HorizAlign { get; set; }
+    }
+
+    public enum BarsTitleVerticalAlign { Top, Center, Bottom, Above }
+    public enum BarsTitleHorizontalAlign { Left, Center, Right }
 
     public class PointLineSeries : PointLineSeriesBase
     {
@@ -116,6 +223,9 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
     public class BarSeries : SeriesBaseXY
     {
+        public int BorderWidth { get; set; }
+        public BarSeriesLabelStyle LabelStyle { get; } = new BarSeriesLabelStyle();
+
         public BarSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
         {
         }
@@ -163,9 +273,18 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public Highlight Highlight { get; set; }
         public bool AllowUserInteraction { get; set; }
         public AxisBinding Binding { get; set; }
-        public ChartTitle Title { get; } = new ChartTitle();
+        public SeriesTitle Title { get; } = new SeriesTitle();
         public Fill Fill { get; } = new Fill();
         public Color BorderColor { get; set; }
+        public object Tag { get; set; }
+        public bool Visible { get; set; } = true;
+        public int Id { get; set; }
+
+        /// <summary>Nothing is drawn, so no position is over the band.</summary>
+        public bool IsPositionOver(int x, int y, bool useDIP = true)
+        {
+            return false;
+        }
 
         private double _valueBegin;
         private double _valueEnd;

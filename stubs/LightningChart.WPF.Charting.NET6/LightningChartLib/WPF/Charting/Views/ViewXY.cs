@@ -3,6 +3,8 @@
 namespace LightningChartLib.WPF.Charting.Views.ViewXY
 {
     using System.Collections.Generic;
+    using System.Linq;
+    using LightningChartLib.WPF.Charting.Annotations;
     using System.Windows;
     using System.Windows.Media;
     using LightningChartLib.WPF.Charting.Axes;
@@ -27,16 +29,68 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public List<LineSeriesCursor> LineSeriesCursors { get; } = new List<LineSeriesCursor>();
         public List<LegendBoxXY> LegendBoxes { get; } = new List<LegendBoxXY>();
         public Thickness Margins { get; set; }
-        public ZoomPanOptions ZoomPanOptions { get; } = new ZoomPanOptions();
+        public ZoomPanOptionsXY ZoomPanOptions { get; } = new ZoomPanOptionsXY();
         public BarViewOptions BarViewOptions { get; } = new BarViewOptions();
+        public List<SampleDataSeries> SampleDataSeries { get; } = new List<SampleDataSeries>();
+        public List<FreeformPointLineSeries> FreeformPointLineSeries { get; } = new List<FreeformPointLineSeries>();
+        public List<PolygonSeries> PolygonSeries { get; } = new List<PolygonSeries>();
+        public List<IntensityGridSeries> IntensityGridSeries { get; } = new List<IntensityGridSeries>();
+        public List<ConstantLine> ConstantLines { get; } = new List<ConstantLine>();
+        public List<AnnotationXY> Annotations { get; } = new List<AnnotationXY>();
+        public AxisLayout AxisLayout { get; } = new AxisLayout();
+
+        /// <summary>Drops the points of the series that lie before the x axis' minimum.</summary>
+        public void DropOldSeriesData()
+        {
+            foreach (FreeformPointLineSeries series in FreeformPointLineSeries)
+                series.Points = series.Points.Where(p => p.X >= series.AxisX.Minimum).ToArray();
+        }
+
+        /// <summary>Drops the series' event markers that lie before the x axis' minimum.</summary>
+        public void DropOldEventMarkers()
+        {
+            foreach (PointLineSeriesBase series in SampleDataSeries.Cast<PointLineSeriesBase>().Concat(FreeformPointLineSeries))
+                series.SeriesEventMarkers.RemoveAll(m => series.AxisX != null && m.XValue < series.AxisX.Minimum);
+        }
     }
+
+    /// <summary>How the y axes share the view: stacked, or in segments of relative heights.</summary>
+    public class AxisLayout
+    {
+        public YAxesLayout YAxesLayout { get; set; }
+        public List<YAxisSegment> Segments { get; } = new List<YAxisSegment>();
+        public double SegmentsGap { get; set; }
+    }
+
+    public class YAxisSegment
+    {
+        public double Height { get; set; } = 1;
+    }
+
+    public enum YAxesLayout { Layered, Stacked, Segmented }
 
     public class LegendBoxXY
     {
         public bool Visible { get; set; } = true;
+        public bool AllowResize { get; set; }
+        public Color BorderColor { get; set; }
+        public int BorderWidth { get; set; }
+        public Fill Fill { get; } = new Fill();
+        public bool HighlightSeriesOnTitle { get; set; }
+        public LegendBoxLayout Layout { get; set; }
+        public PointIntXY Offset { get; set; } = new PointIntXY(0, 0);
+        public LegendBoxPositionXY Position { get; set; }
+        public Color SeriesTitleColor { get; set; }
+        public SeriesShadow Shadow { get; } = new SeriesShadow();
+        public bool ShowCheckboxes { get; set; } = true;
+        public Color UnitsColor { get; set; }
+        public Color ValueLabelColor { get; set; }
     }
 
-    public class ZoomPanOptions
+    public enum LegendBoxLayout { Auto, Horizontal, Vertical, Tabular }
+    public enum LegendBoxPositionXY { TopRight, TopLeft, BottomRight, BottomLeft, RightBottom, RightCenter, Manual, EquidistantManualPosition }
+
+    public class ZoomPanOptionsXY
     {
         public bool AltEnabled { get; set; }
         public bool CtrlEnabled { get; set; }
@@ -47,7 +101,14 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public UserInteractiveDeviceButtonAction DevicePrimaryButtonAction { get; set; }
         public UserInteractiveDeviceButtonAction DeviceSecondaryButtonAction { get; set; }
         public UserInteractiveDeviceButtonAction DeviceTertiaryButtonAction { get; set; }
+        public bool MultiTouchPanEnabled { get; set; } = true;
+        public bool MultiTouchZoomEnabled { get; set; } = true;
+        public PanDirection PanDirection { get; set; }
+        public RectangleZoomMode RectangleZoomMode { get; set; }
     }
+
+    public enum PanDirection { Horizontal, Vertical, Both }
+    public enum RectangleZoomMode { Standard, XY, Horizontal, Vertical }
 
     public class BarViewOptions
     {

@@ -1,0 +1,22 @@
+// Stand-in for the LightningChart WPF charting library (a renderer, not served): a text or image
+// annotation over the XY view, which keeps what the code sets and draws nothing.
+namespace LightningChartLib.WPF.Charting.Annotations
+{
+    using LightningChartLib.WPF.Charting.Axes;
+    using LightningChartLib.WPF.Charting.Views.ViewXY;
+
+    public class AnnotationXY : AnnotationBase
+    {
+        public AnnotationXY()
+        {
+        }
+
+        public AnnotationXY(ViewXY owner, AxisX axisX, AxisY axisY)
+        {
+        }
+
+        public string Text { get; set; }
+        public Fill Fill { get; } = new Fill();
+        public ChartTitle TextStyle { get; } = new ChartTitle();
+    }
+}
