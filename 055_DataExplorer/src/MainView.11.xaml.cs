@@ -38,6 +38,7 @@ using FormattedText = System.Windows.Media.FormattedText;
 using FormsApplication = System.Windows.Forms.Application;
 using Keys = System.Windows.Forms.Keys;
 using MenuItem = System.Windows.Controls.MenuItem;
+using MediaPlayer = TordeZo.Media.MediaPlayer;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using Point = System.Windows.Point;

@@ -18,6 +18,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using LightningChartLib.WPF.Charting;
 using ToolTip = System.Windows.Controls.ToolTip;
+using MenuItem = System.Windows.Controls.MenuItem; // net48: WinForms still has a MenuItem
 using Cursor = System.Windows.Input.Cursor;
 using Cursors = System.Windows.Input.Cursors;
 using Microsoft.WindowsAPICodePack.Dialogs;

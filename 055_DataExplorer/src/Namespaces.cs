@@ -37,7 +37,6 @@ namespace LightningChartLib.WPF.Charting.Configuration { }
 namespace LightningChartLib.WPF.Charting.Cursors { }
 namespace LightningChartLib.WPF.Charting.Cursors.Bands { }
 namespace LightningChartLib.WPF.Charting.Data { }
-namespace LightningChartLib.WPF.Charting.DpiHelper { }
 namespace LightningChartLib.WPF.Charting.Editors { }
 namespace LightningChartLib.WPF.Charting.EventMarkers { }
 namespace LightningChartLib.WPF.Charting.Interactivity { }

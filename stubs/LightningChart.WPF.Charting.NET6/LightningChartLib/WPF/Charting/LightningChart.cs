@@ -113,7 +113,7 @@ namespace LightningChartLib.WPF.Charting
         public PointXY Offset { get; } = new PointXY();
         public YAxisTitleAlignmentHorizontal HorizontalAlign { get; set; }
         public double AlignToValue { get; set; }
-        public Alignment Align { get; set; }
+        public ChartTitleAlignment Align { get; set; }
         public double Angle { get; set; }
 
         /// <summary>Raised when the user clicks the title; nothing is drawn, so the stand-in never raises it.</summary>
@@ -206,6 +206,16 @@ namespace LightningChartLib.WPF.Charting
         public double Height { get; set; }
     }
 
+    /// <summary>Converts device-independent units to pixels; no screen is measured here, so at 96 DPI the two are equal.</summary>
+    public static class DpiHelper
+    {
+        public static float DipToPx(float dip, bool horizontal)
+        {
+            return dip;
+        }
+    }
+
+    public enum ChartTitleAlignment { TopCenter, TopLeftInner, TopLeftOuter, MiddleCenter, MiddleLeft, Left, Centre }
     public enum RectFillStyle { None, ColorOnly, Standard, Bitmap }
     public enum TextShadowStyle { Off, None, DropShadow, HighContrast }
     public enum LineAntialias { None, Normal }
