@@ -587,7 +587,7 @@ namespace DataExplorer
             // The prefix is persisted only when the file is writable, but the view switches in
             // either case.
             if (ctx.IsWritable)
-                ctx.UpdateRtaPrefix();
+                ctx.SaveSelectedRtaPrefix();
 
             SpectrogramChart.Title.Text = ctx.RtaPrefix;
 
@@ -633,7 +633,7 @@ namespace DataExplorer
                 Mouse.OverrideCursor = Cursors.Wait;
                 ctx.RtaWeighting = (int)mnu.Tag;
                 if (ctx.IsWritable)
-                    ctx.UpdateRtaPrefix();
+                    ctx.SaveSelectedRtaPrefix();
                 // The spectrum range is recomputed because it depends on the weighting.
                 ctx.UpdateRtaRange();
 

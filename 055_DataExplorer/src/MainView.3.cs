@@ -705,7 +705,7 @@ public partial class MainView : UserControl , IDisposable
             }
             else if ( d.ID == 1003 )
             {
-                datacontext.SelectedMarkerType = datacontext.GetMarkerTypesDict()[1003];
+                datacontext.SelectedMarkerType = datacontext.MarkerTypesById[1003];
                 SetMarkerTypeColors( datacontext );
                 // Marker types select the whole data range instead of a single interval.
                 datacontext.StartDate = datacontext.FromRange;

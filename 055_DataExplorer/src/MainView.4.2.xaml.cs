@@ -212,7 +212,7 @@ namespace DataExplorer
             {
                 double markerBt = cAxisX.DateTimeToAxisValue(m.VM.MapDate(m.VM.EditMarker.StartDate));
                 double markerEt = cAxisX.DateTimeToAxisValue(m.VM.MapDate(m.VM.EditMarker.EndDate));
-                var markerType = m.VM.GetMarkerTypes()[m.VM.EditMarker.Type];
+                var markerType = m.VM.MarkerTypesById[m.VM.EditMarker.Type];
 
                 // If the edited marker already has a band it is reused and moved; otherwise a new
                 // band is made for it.

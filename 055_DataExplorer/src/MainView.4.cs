@@ -684,7 +684,7 @@ namespace DataExplorer
                 ChartsViewGrid.SetChartRatio(context.ChartsRatio);
                 // The ratio is applied to the grid and stored in the data context only when the
                 // dialog is confirmed.
-                dataContext.SetChartsRatio(context.ChartsRatio);
+                dataContext.SaveChartsRatio(context.ChartsRatio);
             }
 
             IsEnabled = true;
@@ -698,7 +698,7 @@ namespace DataExplorer
             {
                 return;
             }
-            dataContext.SetChartsRatio(ChartsViewGrid.GetChartsRatio());
+            dataContext.SaveChartsRatio(ChartsViewGrid.GetChartsRatio());
         }
 #endif
 

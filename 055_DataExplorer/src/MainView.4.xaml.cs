@@ -32,7 +32,7 @@ public partial class MainView : UserControl
         DateTime marker = DateTime.MinValue;
         if (localViewDataContext.EditMarker != null)
         {
-            selectedType = localViewDataContext.GetMarkerType()[localViewDataContext.EditMarker.Type];
+            selectedType = localViewDataContext.MarkerTypesById[localViewDataContext.EditMarker.Type];
             marker = localViewDataContext.EditMarker.StartDate;
         }
 
@@ -46,7 +46,7 @@ public partial class MainView : UserControl
 
         if (localViewDataContext.NewMarker != null)
         {
-            selectedType = localViewDataContext.GetMarkerType()[localViewDataContext.NewMarker.Type];
+            selectedType = localViewDataContext.MarkerTypesById[localViewDataContext.NewMarker.Type];
             marker = localViewDataContext.NewMarker.StartDate;
         }
 

@@ -37,7 +37,7 @@ namespace DataExplorer
             // that order.
             if (context.EditMarker != null)
             {
-                type = context.GetMarkerTypes()[context.EditMarker.Type];
+                type = context.MarkerTypesById[context.EditMarker.Type];
                 start = context.EditMarker.StartDate;
             }
             if (context.SelectedMarker != null)
@@ -47,7 +47,7 @@ namespace DataExplorer
             }
             if (context.NewMarker != null)
             {
-                type = context.GetMarkerTypes()[context.NewMarker.Type];
+                type = context.MarkerTypesById[context.NewMarker.Type];
                 start = context.NewMarker.StartDate;
             }
             bool cursor = false;

@@ -201,7 +201,7 @@ namespace DataExplorer
                 this.Cursor_StateReset(dc);
                 dc.Cursor.Locked = true;
                 dc.Cursor.MarkerLocked = true;
-                dc.SelectedMarkerType = dc.GetValidMarkerTypes()[1003];
+                dc.SelectedMarkerType = dc.MarkerTypesById[1003];
 
                 // move cursor
 
@@ -505,7 +505,7 @@ namespace DataExplorer
 
                 // update brush
 
-                var newType = dc.GetValidMarkerTypes()[dc.EditMarker.Type];
+                var newType = dc.MarkerTypesById[dc.EditMarker.Type];
 
                 // update band
 
@@ -555,7 +555,7 @@ namespace DataExplorer
 
             // get marker type
 
-            MarkerTypeRow type = dc.GetValidMarkerTypes()[dc.EditMarker.Type];
+            MarkerTypeRow type = dc.MarkerTypesById[dc.EditMarker.Type];
 
             // The title goes back to the type's text colour, replacing the red set by
             // CreateMarkerBand.
@@ -774,7 +774,7 @@ namespace DataExplorer
             GhF = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate);
             yhB = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate.Add(-dc.SelectedInterval));
 
-            var type = dc.GetValidMarkerTypes()[dc.NewMarkerType];
+            var type = dc.MarkerTypesById[dc.NewMarkerType];
 
             // The band spans from one interval before the click date up to the click date.
             Ah5 = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);

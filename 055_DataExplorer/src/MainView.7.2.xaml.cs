@@ -113,7 +113,7 @@ namespace DataExplorer
                 // ID 1003 is resolved through GetMarkerTypesDict and not through MarkerTypes, in
                 // the same way as after a weighting change.
                 dataContext.SelectedMarkerType = markerTypeID == 1003 ? 
-                    dataContext.GetMarkerTypesDict()[1003] : 
+                    dataContext.MarkerTypesById[1003] : 
                     dataContext.MarkerTypes.First(mr => mr.ID == markerTypeID);
             }
 
@@ -542,7 +542,7 @@ namespace DataExplorer
             // to this session only.
             if (dataContext.IsWritable)
             {
-                dataContext.UpdateRtaPrefix();
+                dataContext.SaveSelectedRtaPrefix();
             }
             this.SpectrogramChart.Title.Text = dataContext.RtaPrefix;
             this.LoadData(false);
@@ -587,7 +587,7 @@ namespace DataExplorer
                 dataContext.RtaWeighting = (int)mi.Tag;
                 if (dataContext.IsWritable)
                 {
-                    dataContext.UpdateRtaPrefix();
+                    dataContext.SaveSelectedRtaPrefix();
                 }
                 // The reference and the prefix list depend on the weighting, so they are rebuilt
                 // before the title and the grid are refreshed.
@@ -665,7 +665,7 @@ namespace DataExplorer
                 // Marker type 1003 is read from GetMarkerTypesDict rather than from the
                 // MarkerTypes list, so it must always be present in that dictionary.
                 dataContext.SelectedMarkerType = markerTypeID == 1003
-                                               ? dataContext.GetMarkerTypesDict()[1003]
+                                               ? dataContext.MarkerTypesById[1003]
                                                : dataContext.MarkerTypes.First(mr => mr.ID == markerTypeID);
             }
 

@@ -125,7 +125,7 @@ public partial class MainView : UserControl
         if (_chkAgc.IsChecked == false)
         {
             context.GainLog = GainSlider.Value;
-            context.SaveGain();
+            context.SaveGainLog();
         }
     }
     private string FormatPosition(TimeSpan position)
@@ -1008,7 +1008,7 @@ public partial class MainView : UserControl
             else if (totalRow.ID == 1003)
             {
                 // Marker type selections show the whole range rather than zooming to one entry.
-                context.SelectedMarkerType = context.GetMarkerTypes()[1003];
+                context.SelectedMarkerType = context.MarkerTypesById[1003];
                 ClearSpectrumSelection(context);
                 context.StartDate = context.FromRange;
                 context.EndDate = context.ToRange;

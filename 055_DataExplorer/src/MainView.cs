@@ -230,7 +230,7 @@ namespace DataExplorer
 				mainViewDataContext.Cursor.Locked = true;
 				mainViewDataContext.Cursor.MarkerLocked = true;
 				// GetMarkerTypes is indexed by ID. If type 1003 is missing, this throws.
-				mainViewDataContext.SelectedMarkerType = mainViewDataContext.GetMarkerTypes()[1003];
+				mainViewDataContext.SelectedMarkerType = mainViewDataContext.MarkerTypesById[1003];
 				this.SelectCursorToMarkerType(mainViewDataContext);
 			}
 			this.SetButtonBarStates(mainViewDataContext, false);
@@ -479,7 +479,7 @@ namespace DataExplorer
 			{
 				Band band = this.MainChart.ViewXY.Bands.First((Band b) => b.Id == tdc.EditMarker.Index);
 				band.ValuesChanged -= this.StartEndDate_OnDateChanged;
-				MarkerTypeRow markerTypeRow = tdc.GetMarkerTypes()[tdc.EditMarker.Type];
+				MarkerTypeRow markerTypeRow = tdc.MarkerTypesById[tdc.EditMarker.Type];
 				MarkerColorType item = MarkerColorsSelector.GetItem(markerTypeRow.Color);
 				Color color = item.Color;
 				band.Fill.Color = Color.FromArgb(item.Alpha, color.R, color.G, color.B);
@@ -515,7 +515,7 @@ namespace DataExplorer
 			band.AllowResizeByUser = false;
 			band.AllowMoveByUser = false;
 			band.AllowUserInteraction = false;
-			MarkerTypeRow item2 = tdc.GetMarkerTypes()[tdc.EditMarker.Type];
+			MarkerTypeRow item2 = tdc.MarkerTypesById[tdc.EditMarker.Type];
 			band.Title.Color = MarkerColorsSelector.GetItem(item2.Color).ColorText;
 			band.ValuesChanged -= this.StartEndDate_OnDateChanged;
 			item.PropertyChanged -= this.StartEndItem_PropertyChanged;
@@ -708,7 +708,7 @@ namespace DataExplorer
 			// The band spans from one interval before the clicked time up to it. The NewMarker
 			// below instead runs from the clicked time to one interval after it.
 			this.ss4 = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime.Add(-mainViewDataContext.SelectedInterval));
-			MarkerTypeRow markerTypeRow = mainViewDataContext.GetMarkerTypes()[mainViewDataContext.NewMarkerType];
+			MarkerTypeRow markerTypeRow = mainViewDataContext.MarkerTypesById[mainViewDataContext.NewMarkerType];
 			this.vsv = StartEndDateTimePair.AddBand(this.MainChart, markerTypeRow, false, this.Gsp, this.ss4);
 			this.MainChart.ViewXY.Bands.Add(this.vsv);
 			mainViewDataContext.NewMarker = new MarkerRowDataContext(-1, dateTime, dateTime.Add(mainViewDataContext.SelectedInterval), markerTypeRow.ID, null, -1, mainViewDataContext.MinDateSelectedTable, mainViewDataContext.MaxDateSelectedTable, mainViewDataContext.SelectedInterval);
