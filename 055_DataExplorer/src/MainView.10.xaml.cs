@@ -798,7 +798,7 @@ namespace DataExplorer
             // display off.
             ctx.ShowTones = (PureToneMethod?)mnu.Tag;
             if (ctx.IsWritable)
-                ctx.SetPureTonesMethod();
+                ctx.UpdateShowTones();
 
             LoadMarkers(ctx);
         }

@@ -179,7 +179,7 @@ namespace DataExplorer
 
 							SaveEditingMarker();
 
-							context.ImportMarkerTypes(markerTypes);
+							context.SaveMarkerTypes(markerTypes);
 							context.ImportMarkers(markers);
 
 							DisplayMids(context, context.MidsList);

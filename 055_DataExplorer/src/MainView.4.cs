@@ -323,7 +323,7 @@ namespace DataExplorer
                     }
                     // ValidMidsValuesOnDb is recomputed from all rows even when nothing is written
                     // to the database.
-                    dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                    dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
                 }
                 LoadData(false);
             }
@@ -421,7 +421,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
             }
             else
             {
@@ -433,7 +433,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
                 LoadData(false);
             }
@@ -457,7 +457,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
             }
             else
             {
@@ -469,7 +469,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
                 LoadData(false);
             }
@@ -490,7 +490,7 @@ namespace DataExplorer
                     dataContext.UpdateMid(mid);
                 }
             }
-            dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+            dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
             LoadData(false);
             UpdateChartsMarkers();

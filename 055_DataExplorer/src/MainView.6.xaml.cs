@@ -678,7 +678,7 @@ namespace DataExplorer
                 var save = dc.EditMarker;
                 // The marker is read before ClearMarkerEditor sets EditMarker to null. The display
                 // is repopulated from MidsList after saving, so it shows the saved marker.
-                dc.SaveMarker(save.ID, save.StartDate, save.EndDate, save.Type, save.Notes);
+                dc.UpdateMarker(save.ID, save.StartDate, save.EndDate, save.Type, save.Notes);
 
                 var mids = dc.MidsList;
 

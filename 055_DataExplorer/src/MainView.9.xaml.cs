@@ -347,7 +347,7 @@ namespace DataExplorer
                     }
                     // Recomputed even when nothing was written to the store, so the view follows
                     // the in-memory change.
-                    dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                    dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 }
                 LoadData(false);
             }
@@ -458,7 +458,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             }
             else
             {
@@ -470,7 +470,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 // Data is reloaded only in the chart branch; the results branch just refreshes the
                 // view.
                 LoadData(false);
@@ -494,7 +494,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             }
             else
             {
@@ -506,7 +506,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 LoadData(false);
             }
             RefreshView();
@@ -527,7 +527,7 @@ namespace DataExplorer
                     dc.UpdateMid(row);
                 }
             }
-            dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+            dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             LoadData(false);
             RefreshView();
         }

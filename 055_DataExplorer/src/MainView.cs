@@ -612,7 +612,7 @@ namespace DataExplorer
 			{
 				System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 				MarkerRowDataContext editMarker = mainViewDataContext.EditMarker;
-				mainViewDataContext.EditMarkerSave(editMarker.ID, editMarker.StartDate, editMarker.EndDate, editMarker.Type, editMarker.Notes);
+				mainViewDataContext.UpdateMarker(editMarker.ID, editMarker.StartDate, editMarker.EndDate, editMarker.Type, editMarker.Notes);
 				this.FillMarkerList(mainViewDataContext, mainViewDataContext.MidsList);
 				this.FinishMarkerEdit(mainViewDataContext);
 			}
