@@ -96,7 +96,7 @@ namespace DataExplorer
 							// decides which instance is written. With no markers both lists are
 							// empty.
 							List<MarkerTypeRow> markerTypes = context.Markers
-								.Select(marker => marker.MarkerType)
+								.Select(marker => marker.Type)
 								.GroupBy(type => type.Id)
 								.Select(group => group.First())
 								.ToList();
@@ -160,12 +160,12 @@ namespace DataExplorer
 							{
 								// First throws if the file names a type Id that is not in
 								// MarkerTypes. The general catch below reports that as an error.
-								MarkerTypeRow existingType = context.MarkerTypes.First(type => type.Id == importedType.Id);
+								MarkerTypeRow existingType = context.MarkerTypes.First(type => type.ID == importedType.ID);
 
 								// Only types already used by existing markers must match exactly.
 								// Types no current marker uses are taken from the file as they
 								// are.
-								if (context.Markers.Any(marker => marker.MarkerType.Id == importedType.Id))
+								if (context.Markers.Any(marker => marker.Type.ID == importedType.ID))
 								{
 									if (existingType.Exclude != importedType.Exclude || existingType.Color != importedType.Color || existingType.Description != importedType.Description)
 										throw new IncompatibleMarkerTypeException(DataExplorer.Properties.Resources.Error_ConflictWithExistingMarkerType, existingType, importedType);

@@ -161,7 +161,7 @@ namespace DataExplorer
                     // a run that replaces markers does not leave duplicates.
                     if (dataContext.DeleteMarkersBeforeAdding)
                     {
-                        mainDataContext.DeleteMarkers(mainDataContext.Markers.Where(m => m.TypeID == markerTypeID).ToList());
+                        mainDataContext.DeleteMarkers(mainDataContext.Markers.Where(m => m.Type.ID == markerTypeID).ToList());
                     }
 
                     mainDataContext.ProcessReceivers(dataContext.Result, markerTypeID);

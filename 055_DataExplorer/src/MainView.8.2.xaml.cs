@@ -176,7 +176,7 @@ namespace DataExplorer
 
               // Each marker type is written once. Among markers sharing an iMarkerType, the first
               // one's type object is kept.
-              List<MarkerTypeRow> markerTypes = Context.Markers.Select(item => item.MarkerType).GroupBy(group => group.iMarkerType).Select(item => item.First()).ToList();
+              List<MarkerTypeRow> markerTypes = Context.Markers.Select(item => item.Type).GroupBy(group => group.ID).Select(item => item.First()).ToList();
               DataContractSerializer DCSMarkerType = new DataContractSerializer(markerTypes.GetType());
               DCSMarkerType.WriteObject(textWriter, markerTypes);
 

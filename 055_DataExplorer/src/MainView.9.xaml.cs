@@ -97,7 +97,7 @@ namespace DataExplorer
                             {
                                 // A marker is listed twice when both its own row and its type's
                                 // total row are selected.
-                                markers.AddRange(dc.Markers.Where(m => m.MarkerType.ID == total.ID).ToList());
+                                markers.AddRange(dc.Markers.Where(m => m.Type.ID == total.ID).ToList());
                             }
                         }
                     }
