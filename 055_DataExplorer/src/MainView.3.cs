@@ -1,5 +1,6 @@
 #nullable enable
 
+using System;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.Events;
 using LightningChartLib.WPF.Charting;
@@ -314,6 +315,7 @@ public partial class MainView : UserControl , IDisposable
         datacontext.SaveLegendSettings();
     }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of AdjustSpectrumChartMargin is in MainView.8.xaml.cs
     public void AdjustSpectrumChartMargin()
     {
         if ( DataContext is not MainViewDataContext datacontext)
@@ -336,6 +338,7 @@ public partial class MainView : UserControl , IDisposable
         SpectrumChart.EndUpdate();
         SetSkewed( SpectrumChart , datacontext );
     }
+#endif
 
     private void SpectrumChart_OnRangeChangedXAny( object sender , RangeChangedEventArgs e )
     {
@@ -702,7 +705,7 @@ public partial class MainView : UserControl , IDisposable
             }
             else if ( d.ID == 1003 )
             {
-                datacontext.SelectedMarkerType = datacontext.GetMarkerTypesDict()[1003];
+                datacontext.SelectedMarkerType = datacontext.MarkerTypesById[1003];
                 SetMarkerTypeColors( datacontext );
                 // Marker types select the whole data range instead of a single interval.
                 datacontext.StartDate = datacontext.FromRange;

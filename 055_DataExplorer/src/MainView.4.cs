@@ -323,7 +323,7 @@ namespace DataExplorer
                     }
                     // ValidMidsValuesOnDb is recomputed from all rows even when nothing is written
                     // to the database.
-                    dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                    dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
                 }
                 LoadData(false);
             }
@@ -421,7 +421,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
             }
             else
             {
@@ -433,7 +433,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
                 LoadData(false);
             }
@@ -457,7 +457,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
             }
             else
             {
@@ -469,7 +469,7 @@ namespace DataExplorer
                         dataContext.UpdateMid(mid);
                     }
                 }
-                dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+                dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
                 LoadData(false);
             }
@@ -490,7 +490,7 @@ namespace DataExplorer
                     dataContext.UpdateMid(mid);
                 }
             }
-            dataContext.ValidMidsValuesOnDb = dataContext.GetMidsValues(dataContext.MidsList.All);
+            dataContext.ValidMidsValuesOnDb = dataContext.AreMidsValuesOnDbValid(dataContext.MidsList.All);
 
             LoadData(false);
             UpdateChartsMarkers();
@@ -684,12 +684,13 @@ namespace DataExplorer
                 ChartsViewGrid.SetChartRatio(context.ChartsRatio);
                 // The ratio is applied to the grid and stored in the data context only when the
                 // dialog is confirmed.
-                dataContext.SetChartsRatio(context.ChartsRatio);
+                dataContext.SaveChartsRatio(context.ChartsRatio);
             }
 
             IsEnabled = true;
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainGrid_Row3ValueChanged is in MainView.9.xaml.cs
         private void MainGrid_Row3ValueChanged(object sender, EventArgs e)
         {
             MainViewDataContext dataContext = DataContext as MainViewDataContext;
@@ -697,8 +698,9 @@ namespace DataExplorer
             {
                 return;
             }
-            dataContext.SetChartsRatio(ChartsViewGrid.GetChartsRatio());
+            dataContext.SaveChartsRatio(ChartsViewGrid.GetChartsRatio());
         }
+#endif
 
         private void ColumnResultsFromSelectedMid(object sender, RoutedEventArgs e)
         {
@@ -921,6 +923,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_Checked is in MainView.9.xaml.cs
         private void ViewMenu_Checked(object sender, RoutedEventArgs e)
         {
             Control menuItem = sender as Control;
@@ -945,6 +948,7 @@ namespace DataExplorer
                 }
             }
         }
+#endif
         #endregion
 
         #endregion

@@ -18,6 +18,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using LightningChartLib.WPF.Charting;
 using ToolTip = System.Windows.Controls.ToolTip;
+using MenuItem = System.Windows.Controls.MenuItem; // net48: WinForms still has a MenuItem
 using Cursor = System.Windows.Input.Cursor;
 using Cursors = System.Windows.Input.Cursors;
 using Microsoft.WindowsAPICodePack.Dialogs;
@@ -200,7 +201,7 @@ namespace DataExplorer
                 this.Cursor_StateReset(dc);
                 dc.Cursor.Locked = true;
                 dc.Cursor.MarkerLocked = true;
-                dc.SelectedMarkerType = dc.GetValidMarkerTypes()[1003];
+                dc.SelectedMarkerType = dc.MarkerTypesById[1003];
 
                 // move cursor
 
@@ -504,7 +505,7 @@ namespace DataExplorer
 
                 // update brush
 
-                var newType = dc.GetValidMarkerTypes()[dc.EditMarker.Type];
+                var newType = dc.MarkerTypesById[dc.EditMarker.Type];
 
                 // update band
 
@@ -554,7 +555,7 @@ namespace DataExplorer
 
             // get marker type
 
-            MarkerTypeRow type = dc.GetValidMarkerTypes()[dc.EditMarker.Type];
+            MarkerTypeRow type = dc.MarkerTypesById[dc.EditMarker.Type];
 
             // The title goes back to the type's text colour, replacing the red set by
             // CreateMarkerBand.
@@ -677,7 +678,7 @@ namespace DataExplorer
                 var save = dc.EditMarker;
                 // The marker is read before ClearMarkerEditor sets EditMarker to null. The display
                 // is repopulated from MidsList after saving, so it shows the saved marker.
-                dc.SaveMarker(save.ID, save.StartDate, save.EndDate, save.Type, save.Notes);
+                dc.UpdateMarker(save.ID, save.StartDate, save.EndDate, save.Type, save.Notes);
 
                 var mids = dc.MidsList;
 
@@ -773,7 +774,7 @@ namespace DataExplorer
             GhF = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate);
             yhB = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate.Add(-dc.SelectedInterval));
 
-            var type = dc.GetValidMarkerTypes()[dc.NewMarkerType];
+            var type = dc.MarkerTypesById[dc.NewMarkerType];
 
             // The band spans from one interval before the click date up to the click date.
             Ah5 = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);

@@ -113,7 +113,7 @@ namespace DataExplorer
                 // ID 1003 is resolved through GetMarkerTypesDict and not through MarkerTypes, in
                 // the same way as after a weighting change.
                 dataContext.SelectedMarkerType = markerTypeID == 1003 ? 
-                    dataContext.GetMarkerTypesDict()[1003] : 
+                    dataContext.MarkerTypesById[1003] : 
                     dataContext.MarkerTypes.First(mr => mr.ID == markerTypeID);
             }
 
@@ -161,7 +161,7 @@ namespace DataExplorer
                     // a run that replaces markers does not leave duplicates.
                     if (dataContext.DeleteMarkersBeforeAdding)
                     {
-                        mainDataContext.DeleteMarkers(mainDataContext.Markers.Where(m => m.TypeID == markerTypeID).ToList());
+                        mainDataContext.DeleteMarkers(mainDataContext.Markers.Where(m => m.Type.ID == markerTypeID).ToList());
                     }
 
                     mainDataContext.ProcessReceivers(dataContext.Result, markerTypeID);
@@ -520,6 +520,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaBasedOn_OnClick is in MainView.10.xaml.cs
         private void RtaBasedOn_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -541,13 +542,14 @@ namespace DataExplorer
             // to this session only.
             if (dataContext.IsWritable)
             {
-                dataContext.UpdateRtaPrefix();
+                dataContext.SaveSelectedRtaPrefix();
             }
             this.SpectrogramChart.Title.Text = dataContext.RtaPrefix;
             this.LoadData(false);
 
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
 
         private void WeightingMenuItem_OnSubmenuOpened(object sender, RoutedEventArgs e)
         {
@@ -563,6 +565,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaWeighting_OnClick is in MainView.10.xaml.cs
         private void RtaWeighting_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -584,7 +587,7 @@ namespace DataExplorer
                 dataContext.RtaWeighting = (int)mi.Tag;
                 if (dataContext.IsWritable)
                 {
-                    dataContext.UpdateRtaPrefix();
+                    dataContext.SaveSelectedRtaPrefix();
                 }
                 // The reference and the prefix list depend on the weighting, so they are rebuilt
                 // before the title and the grid are refreshed.
@@ -605,6 +608,7 @@ namespace DataExplorer
                 Mouse.OverrideCursor = null;
             }
         }
+#endif
 
         private void TraceCursorDataChanged(MainViewDataContext dataContext)
         {
@@ -661,7 +665,7 @@ namespace DataExplorer
                 // Marker type 1003 is read from GetMarkerTypesDict rather than from the
                 // MarkerTypes list, so it must always be present in that dictionary.
                 dataContext.SelectedMarkerType = markerTypeID == 1003
-                                               ? dataContext.GetMarkerTypesDict()[1003]
+                                               ? dataContext.MarkerTypesById[1003]
                                                : dataContext.MarkerTypes.First(mr => mr.ID == markerTypeID);
             }
 
@@ -694,6 +698,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaResolution_OnClick is in MainView.10.xaml.cs
         private void RtaResolution_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -729,6 +734,7 @@ namespace DataExplorer
             // enable
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
         
         private void ShowTonesItem_OnSubmenuOpened(object sender, RoutedEventArgs e)
         {
@@ -744,6 +750,7 @@ namespace DataExplorer
             }
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ShowTones_OnClick is in MainView.10.xaml.cs
         private void ShowTones_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -762,6 +769,7 @@ namespace DataExplorer
 
             this.EnablingMarkerAndFileCommands(dataContext);
         }
+#endif
 
         private void RtaOptionItem_OnClick(object sender, RoutedEventArgs e)
         {

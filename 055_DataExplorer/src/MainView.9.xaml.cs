@@ -97,7 +97,7 @@ namespace DataExplorer
                             {
                                 // A marker is listed twice when both its own row and its type's
                                 // total row are selected.
-                                markers.AddRange(dc.Markers.Where(m => m.MarkerType.ID == total.ID).ToList());
+                                markers.AddRange(dc.Markers.Where(m => m.Type.ID == total.ID).ToList());
                             }
                         }
                     }
@@ -226,6 +226,7 @@ namespace DataExplorer
                 }
             }
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ChangeResultDateTimeFormat_OnClick is in MainView.4.cs
         private void ChangeResultDateTimeFormat_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -256,6 +257,7 @@ namespace DataExplorer
                                         Mouse.OverrideCursor = null; }));
             }
         }
+#endif
         private void DateTimeFormatMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             foreach (MyMenuItem item in ((ItemsControl)(sender as MenuItem)).Items.OfType<MyMenuItem>())
@@ -345,7 +347,7 @@ namespace DataExplorer
                     }
                     // Recomputed even when nothing was written to the store, so the view follows
                     // the in-memory change.
-                    dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                    dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 }
                 LoadData(false);
             }
@@ -456,7 +458,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             }
             else
             {
@@ -468,7 +470,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 // Data is reloaded only in the chart branch; the results branch just refreshes the
                 // view.
                 LoadData(false);
@@ -492,7 +494,7 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             }
             else
             {
@@ -504,11 +506,12 @@ namespace DataExplorer
                         dc.UpdateMid(mid);
                     }
                 }
-                dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+                dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
                 LoadData(false);
             }
             RefreshView();
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of SelectAll_OnClick is in MainView.4.cs
         private void SelectAll_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -524,10 +527,11 @@ namespace DataExplorer
                     dc.UpdateMid(row);
                 }
             }
-            dc.ValidMidsValuesOnDb = dc.All_GetValidMidsValuesOnDb(dc.MidsList.All);
+            dc.ValidMidsValuesOnDb = dc.AreMidsValuesOnDbValid(dc.MidsList.All);
             LoadData(false);
             RefreshView();
         }
+#endif
 
         private void SpectralLayout_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -566,6 +570,7 @@ namespace DataExplorer
                 item.IsChecked = Equals (item.Tag , menu.DataContext);
             }
         }
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of Layout_Click is in MainView.4.cs
         private void Layout_Click(object sender, RoutedEventArgs e)
         {
             MenuItem e1 = sender as MenuItem;
@@ -581,6 +586,7 @@ namespace DataExplorer
             // adjusts the margin and saves the layout.
             _cboSpectralLayout.SelectedItem = e1.Tag;
         }
+#endif
 
         private void ExportMainChart_OnClick(object sender, RoutedEventArgs e)
         {
@@ -832,14 +838,14 @@ namespace DataExplorer
         // Arrow Left
         private void ScrollLeft_OnClick(object sender, RoutedEventArgs e)
         {
-            ShiftRange(ScrollDirection.Left);
+            ShiftRange(Direction.Left);
         }
         // Arrow Right
         private void ScrollRight_OnClick(object sender, RoutedEventArgs e)
         {
-            ShiftRange(ScrollDirection.Right);
+            ShiftRange(Direction.Right);
         }
-        private void ShiftRange(ScrollDirection direction)
+        private void ShiftRange(Direction direction)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
             if (dc == null)
@@ -850,7 +856,7 @@ namespace DataExplorer
             // an 80 minute window shifts by 10 minutes.
             long ticks = (dc.EndDate - dc.StartDate).Ticks;
             TimeSpan timeB1 = new TimeSpan(ticks / 8);
-            if (direction == ScrollDirection.Left)
+            if (direction == Direction.Left)
             {
                 timeB1 = -timeB1;
             }
@@ -912,6 +918,7 @@ namespace DataExplorer
             MainChart.ViewXY.XAxes[0].SetRange(MainChart.ViewXY.XAxes[0].Minimum - b1, MainChart.ViewXY.XAxes[0].Maximum + b1);
         }
 
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_SubmenuOpened is in MainView.4.cs
         private void ViewMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             MenuItem m = sender as MenuItem;
@@ -931,6 +938,7 @@ namespace DataExplorer
                 m.Checked += ViewMenu_Checked;
             }
         }
+#endif
         private void ViewMenu_Checked(object sender, RoutedEventArgs e)
         {
             System.Windows.Controls.Control cm = sender as System.Windows.Controls.Control;
