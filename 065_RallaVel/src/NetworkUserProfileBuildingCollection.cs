@@ -9,6 +9,8 @@ namespace RallaVel
     /// </summary>
     class BuildingViewModel : BindableBase
     {
+        /// <summary>The building's number in the network.</summary>
+        public int Number { get; set; }
     }
 
     /// <summary>

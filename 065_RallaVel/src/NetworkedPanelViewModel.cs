@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace RallaVel
 {
     /// <summary>
-    /// One panel of a network configuration: its number on the network (the network ID in its
+    /// One panel of a network configuration: its number on the network (the panel ID in its
     /// system options) and its name, which the network window shows on the panel's tab.
     /// </summary>
     internal class NetworkedPanelViewModel : INotifyPropertyChanged
@@ -18,7 +18,9 @@ namespace RallaVel
 
         public PDOPanel Panel { get; }
 
-        public int PanelNumber => Panel.PDOflash_system_options.it.my_network_id;
+        public int PanelNumber => Panel.PDOflash_system_options.it.my_panel_id;
+
+        public PDOflash_ethernet_id PDOflash_ethernet_id => Panel.PDOflash_ethernet_id;
 
         public string NetworkPanelName
         {
