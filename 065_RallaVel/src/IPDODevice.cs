@@ -53,5 +53,11 @@ namespace RallaVel
     /// <summary>A reporting account of a dialer or IP dialer, whose panels can be chosen on a network.</summary>
     interface IReportingEntryWrapper
     {
+        bool IsAccountInUse { get; set; }
+
+        /// <summary>The MC-1000 panels that report to the account: panel ID n is bit n - 1.</summary>
+        ulong PanelMask { get; set; }
+
+        string PrimaryReportAccountId { get; }
     }
 }

@@ -101,7 +101,7 @@ namespace RallaVel
             var own = panel.PDONetworkFlashItems.OfType<PDOflash_network_definition>().ToList();
             own.ForEach(d => panel.PDONetworkFlashItems.Remove(d));
             panel.PDONetworkFlashItems.Insert(0, NetworkDefinition);
-            PanelList.Add(new NetworkedPanelViewModel(panel));
+            PanelList.Add(new NetworkedPanelViewModel(panel, this));
         }
 
         /// <summary>Puts a converted panel in the place of the panel with the same panel number.</summary>
@@ -142,6 +142,7 @@ namespace RallaVel
         /// <summary>Writes every panel's image in panel number order; audit errors throw unless saveInvalid is set.</summary>
         public void WriteToMemoryStream(MemoryStream ms, bool saveInvalid)
         {
+            UpdateNetworkDefinition();
             foreach (var p in PanelList.OrderBy(p => p.PanelNumber))
             {
                 p.Panel.WriteToStream(ms, saveInvalid);
@@ -155,6 +156,7 @@ namespace RallaVel
         {
             if (AuditErrorsAllPanels().Any() && !continueWithAuditErrors())
                 return;
+            UpdateNetworkDefinition();
             var contents = new NetworkFileContents();
             foreach (var p in PanelList)
             {
@@ -162,6 +164,32 @@ namespace RallaVel
             }
             NetworkFileWriter.WriteNetworkContentsToFile(contents, filename);
             UpdateLastSavedCopy();
+        }
+
+        /// <summary>
+        /// Lists the network's panels in the shared network definition: in use, with their name
+        /// and, for a panel with a static address, that address (the network upload reaches each
+        /// panel through it).
+        /// </summary>
+        void UpdateNetworkDefinition()
+        {
+            var it = NetworkDefinition.it;
+            if (it.panel_list == null) it.panel_list = new panel_defn[flash_network_definition.PanelMax];
+            if (it.building_list == null) it.building_list = new building_defn[flash_network_definition.BuildingMax];
+            for (int i = 0; i < it.panel_list.Length; i++)
+                it.panel_list[i].flags &= ~panel_defn.Enum_flags.NW_PANEL_IN_USE_FLAG;
+            foreach (var p in PanelList.Where(p => p.PanelNumber >= 1 && p.PanelNumber <= flash_network_definition.PanelMax))
+            {
+                var entry = it.panel_list[p.PanelNumber - 1];
+                entry.flags |= panel_defn.Enum_flags.NW_PANEL_IN_USE_FLAG;
+                entry.panel_name = p.NetworkPanelName;
+                var ethernet = p.PDOflash_ethernet_id;
+                entry.local_ip_copy = ethernet != null && ethernet.StaticIP ? ethernet.it.ethernet_options.local_ip_address : 0;
+                it.panel_list[p.PanelNumber - 1] = entry;
+            }
+            for (int i = 0; i < Buildings.Count && i < it.building_list.Length; i++)
+                it.building_list[i].flags = 1; // in use (067: NetworkBuildingFlags.NetworkBuildingInUse)
+            NetworkDefinition.it = it;
         }
 
         /// <summary>Every panel's audit errors, each prefixed with its panel number.</summary>

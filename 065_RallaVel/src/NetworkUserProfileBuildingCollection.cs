@@ -27,6 +27,9 @@ namespace RallaVel
 
         public BuildingViewModel Building { get; }
 
+        /// <summary>Whether the profile (or keypad) reaches the building.</summary>
+        public bool Selected => IsChecked;
+
         public bool IsChecked
         {
             get { return _isChecked; }

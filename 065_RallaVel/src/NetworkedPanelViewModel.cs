@@ -8,15 +8,18 @@ namespace RallaVel
     /// </summary>
     internal class NetworkedPanelViewModel : INotifyPropertyChanged
     {
-        public NetworkedPanelViewModel(PDOPanel panel)
+        public NetworkedPanelViewModel(PDOPanel panel, NetworkSetupViewModel network)
         {
             Panel = panel;
+            Network = network;
             panel._NetworkedPanelViewModel = this;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
 
         public PDOPanel Panel { get; }
+
+        public NetworkSetupViewModel Network { get; }
 
         public int PanelNumber => Panel.PDOflash_system_options.it.my_panel_id;
 

@@ -12,6 +12,13 @@ namespace RallaVel
 
     internal sealed partial class PDOPanel
     {
+        /// <summary>A panel always holds a dialer and an IP dialer; they count as records only once added (DialerEnabled, IPReportingEnabled).</summary>
+        public PDOPanel()
+        {
+            PDOflash_dialer = new PDOflash_dialer { Panel = this };
+            PDOflash_ip_dialer = new PDOflash_ip_dialer { Panel = this };
+        }
+
         /// <summary>The panel's own records, in the order read.</summary>
         public ObservableCollection<IPDOFlashItem> PDOFlashItems { get; } = new ObservableCollection<IPDOFlashItem>();
 

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace RallaVel
 {
     /// <summary>The record of the dialer, with the device members the device grids show.</summary>
-    internal class PDOflash_dialer : PDOflash_item<flash_dialer>, IPDODevice, INotifyPropertyChanged
+    internal partial class PDOflash_dialer : PDOflash_item<flash_dialer>, IPDODevice, INotifyPropertyChanged
     {
         public PDOflash_dialer()
         {

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace RallaVel
 {
     /// <summary>The record of e-mail reporting.</summary>
-    internal class PDOflash_email_reporting : PDOflash_item<flash_email_reporting>
+    internal partial class PDOflash_email_reporting : PDOflash_item<flash_email_reporting>
     {
         public PDOflash_email_reporting()
         {

@@ -71,5 +71,17 @@ namespace RallaVel
             get { return this.GetClassABit(); }
             set { this.SetClassABit(value); }
         }
+
+        public enum EnumKeypadType
+        {
+            Local,
+            NetworkAnnunciator
+        }
+
+        /// <summary>A keypad given buildings to show is a network annunciator; any other keypad serves its own panel.</summary>
+        public EnumKeypadType KeypadType => NetworkUserProfileBuildings != null ? EnumKeypadType.NetworkAnnunciator : EnumKeypadType.Local;
+
+        /// <summary>The network's buildings, each checked when the keypad annunciates it; null for a keypad of its own panel.</summary>
+        public NetworkUserProfileBuildingCollection NetworkUserProfileBuildings { get; set; }
     }
 }

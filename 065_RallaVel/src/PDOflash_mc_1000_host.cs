@@ -71,5 +71,29 @@ namespace RallaVel
             get { return this.GetClassABit(); }
             set { this.SetClassABit(value); }
         }
+
+        // The body holds two client connections (067's ClientData: a 21-byte name, 16-bit flags,
+        // 16 reserved bytes), then 16 reserved bytes.
+        const int ClientLength = 39, NameLength = 21, InUseFlag = 0x0001;
+
+        string ClientName(int client)
+        {
+            var body = it.body ?? new byte[flash_mc_1000_host.BodyLength];
+            return System.Text.Encoding.ASCII.GetString(body, client * ClientLength, NameLength).TrimEnd('\0');
+        }
+
+        bool ClientInUse(int client)
+        {
+            return it.body != null && (it.body[client * ClientLength + NameLength] & InUseFlag) != 0;
+        }
+
+        public bool Client1InUse => ClientInUse(0);
+        public bool Client2InUse => ClientInUse(1);
+        public string Client1PanelName => ClientName(0);
+        public string Client2PanelName => ClientName(1);
+
+        /// <summary>A client's panel ID is twice the host's address plus its connection (0 or 1), as 066 numbers them.</summary>
+        public int Client1PanelID => Address * 2;
+        public int Client2PanelID => Address * 2 + 1;
     }
 }

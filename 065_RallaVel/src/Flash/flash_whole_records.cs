@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace RallaVel
@@ -50,15 +51,52 @@ namespace RallaVel
         public byte[] body;
     }
 
-    /// <summary>Laid out as 067's NetworkDefinition (19888 bytes).</summary>
+    /// <summary>Laid out as 067's NetworkDefinition (19888 bytes): ports, then 250 panels and 250 buildings.</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct flash_network_definition
     {
-        public const int BodyLength = 19882;
+        public const int PanelMax = 250, BuildingMax = 250;
 
         public flash_header flash_header;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BodyLength)]
-        public byte[] body;
+        public ushort server_port;
+        public ushort client_port;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public ushort[] unused;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PanelMax)]
+        public panel_defn[] panel_list;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BuildingMax)]
+        public building_defn[] building_list;
+    }
+
+    /// <summary>One panel of a network, laid out as 067's PanelDefinition (58 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct panel_defn
+    {
+        [Flags]
+        public enum Enum_flags : ushort
+        {
+            NW_PANEL_IN_USE_FLAG = 0x0001
+        }
+
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 17)]
+        public string panel_name;
+        public byte building_assignment;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+        public byte[] reporting_mask;
+        public Enum_flags flags;
+        /// <summary>The panel's static IP address (0 when it has none), as Utils.IPPanelToString reads it.</summary>
+        public uint local_ip_copy;
+        public ushort reserved;
+    }
+
+    /// <summary>One building of a network, laid out as 067's BuildingDefinition (21 bytes).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct building_defn
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 17)]
+        public string building_name;
+        public ushort flags;
+        public ushort reserved;
     }
 
     /// <summary>Laid out as 067's NetworkAnnunciator (3654 bytes).</summary>

@@ -1,0 +1,27 @@
+using System.IO;
+using System.Linq;
+
+namespace RallaVel.PanelConvert
+{
+    /// <summary>Converts a configuration to another panel model (File, Convert).</summary>
+    internal static class PanelConvert
+    {
+        /// <summary>
+        /// The panel's image read again as the target model (ReadFromStream's altModelNumber), or
+        /// null when the model table has no such model.
+        /// </summary>
+        public static PDOPanel ConvertPanel(PanelModels panelModels, PDOPanel panel, string softwarePartNumber)
+        {
+            if (!panelModels.Any(m => m.SoftwarePartNumber == softwarePartNumber))
+                return null;
+            using (var ms = new MemoryStream())
+            {
+                panel.WriteToStream(ms, true);
+                ms.Position = 0;
+                var converted = new PDOPanel();
+                converted.ReadFromStream(ms, softwarePartNumber);
+                return converted;
+            }
+        }
+    }
+}
