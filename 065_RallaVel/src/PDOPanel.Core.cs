@@ -66,8 +66,9 @@ namespace RallaVel
         }
 
         /// <summary>
-        /// Writes the configuration image that ReadFromStream reads: a 32-bit length that counts
-        /// itself, then the panel's records and the network records. The panel is audited first:
+        /// Writes the configuration image that ReadFromStream reads: a 32-bit length of what
+        /// follows (not of itself, as NetworkFileHelper and 066/067 read it), then the panel's
+        /// records and the network records. The panel is audited first:
         /// audit errors throw an AuditException unless saveInvalid is set.
         /// </summary>
         public void WriteToStream(MemoryStream ms, bool saveInvalid)
@@ -86,7 +87,7 @@ namespace RallaVel
             }
             long end = ms.Position;
             ms.Position = start;
-            bw.Write((uint)(end - start));
+            bw.Write((uint)(end - start - sizeof(uint)));
             ms.Position = end;
         }
 
