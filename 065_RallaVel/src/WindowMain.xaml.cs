@@ -22,6 +22,8 @@ namespace RallaVel
         public static RoutedCommand cmdStatus = new RoutedCommand();
         public static RoutedCommand cmdClearDCR = new RoutedCommand();
         public static RoutedCommand cmdResetWindowLayout = new RoutedCommand();
+        public static RoutedCommand cmdFileConvert = new RoutedCommand();
+        public static RoutedCommand cmdCreateDacrReport = new RoutedCommand();
 
         #region timer
 

@@ -532,6 +532,14 @@ namespace RallaVel
                 AddPanel(ms, SoftwarePartNumber, nextPanelNumber);
             }
         }
+        /// <summary>
+        /// The network's tabs stay where the window put them (the setup tab first, one tab per panel), so no
+        /// pane of it may be dragged elsewhere.
+        /// </summary>
+        private void xamDockManagerDocument_PaneDragOver(object sender, PaneDragOverEventArgs e)
+        {
+            e.IsValidDragAction = false;
+        }
         private void tabgroup_FilesMenuOpening(object sender, FilesMenuOpeningEventArgs e)
         {
             // remove panel _db#_pcbr* items

@@ -2,6 +2,7 @@ using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DockManager.Events;
 using static Infragistics.Windows.Utilities;
+using Infragistics.Windows;
 using RallaVel.FormOptions;
 using System;
 using System.Collections.Generic;

@@ -207,7 +207,7 @@ namespace Infragistics.Windows.DataPresenter
     }
 
     /// <summary>The selected records, cells and fields of a grid.</summary>
-    public class SelectedItemHolder
+    public partial class SelectedItemHolder
     {
         private readonly SelectedRecordCollection _records = new SelectedRecordCollection();
         private readonly SelectedCellCollection _cells = new SelectedCellCollection();
@@ -237,7 +237,7 @@ namespace Infragistics.Windows.DataPresenter
         }
     }
 
-    public class SelectedCellCollection : System.Collections.ObjectModel.Collection<Cell>
+    public partial class SelectedCellCollection : System.Collections.ObjectModel.Collection<Cell>
     {
     }
 
