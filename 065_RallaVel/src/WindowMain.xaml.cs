@@ -301,6 +301,16 @@ namespace RallaVel
                 this.OpenFile(e.Filepath);
             };
 
+            // Every document tab gets the trimmed options menu.
+            ((System.Collections.Specialized.INotifyCollectionChanged)tabgroup.Items).CollectionChanged += (s, e) =>
+            {
+                foreach (var pane in (e.NewItems ?? new object[0]).OfType<Infragistics.Windows.DockManager.ContentPane>())
+                {
+                    pane.OptionsMenuOpening -= ContentPane_OptionsMenuOpening;
+                    pane.OptionsMenuOpening += ContentPane_OptionsMenuOpening;
+                }
+            };
+
             this.DataContext = this; // this is to provide the DataContext  the ImageSource binding (e.g. opening a new window, only to open the EULA and exit)
         }
         #endregion
