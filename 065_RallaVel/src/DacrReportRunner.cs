@@ -1,5 +1,6 @@
 using System.IO;
 using Fenrevel.DacrReport;
+using Fenrevel.Panels.Configuration;
 
 namespace RallaVel
 {
@@ -9,12 +10,20 @@ namespace RallaVel
     /// </summary>
     internal static class DacrReportRunner
     {
-        /// <summary>A single panel that is an MC-1000 client reports through its host, so the host's file is needed.</summary>
+        /// <summary>
+        /// A single panel that is an MC-1000 client reports through its host, so the host's file is needed
+        /// (a network's panels report through each other).
+        /// </summary>
         public static bool NeedsHostFile(Stream configuration)
         {
             configuration.Position = 0;
             try
             {
+                if (new PanelConfigurationFileReader().ReadFromStream(configuration).Count != 1)
+                {
+                    return false;
+                }
+                configuration.Position = 0;
                 return DacrReport.IsMc1000Client(configuration);
             }
             finally
