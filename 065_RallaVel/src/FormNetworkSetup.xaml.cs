@@ -66,6 +66,11 @@ namespace RallaVel
         {
             try
             {
+                if (NetworkFileHelper.IsNetworkFile(transfer.Filename))
+                {
+                    MessageBox.Show("A network's configuration cannot be added as one panel.");
+                    return;
+                }
                 var panel = new PDOPanel();
                 panel.ReadFromFile(transfer.Filename);
                 if (!NetworkSetupViewModel.AllowedNetworkableModels.Contains(panel.ModelNumber))
