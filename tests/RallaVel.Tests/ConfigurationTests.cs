@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using Fenrevel.DacrReport;
+using RallaVel;
+using Xunit;
+
+namespace RallaVel.Tests
+{
+    [Collection("RallaVel")]
+    public class ConfigurationTests
+    {
+        public ConfigurationTests()
+        {
+            Panels.Start();
+        }
+
+        [Fact]
+        public void OpenAndSaveAPanelFile()
+        {
+            var image = Panels.Image(Panels.Panel(1));
+            var path = Panels.TempFile(image);
+            var panel = new PDOPanel();
+            panel.ReadFromFile(path);
+
+            Assert.Equal(ModelNumbers.PFC4064, panel.ModelNumber);
+            Assert.Equal("Panel 1", panel.PDOflash_system_options.panel_name);
+            var point = panel.PointData.Single(p => p.Name == "Lobby pull station");
+            Assert.Equal("Lobby", point.Zones.Single().name);
+
+            // Saved, the file gains the e-mail reminder and smoke control records and a compacted
+            // zone pool; saved again, it stays the same.
+            panel.WriteToFile(path, false);
+            var saved = File.ReadAllBytes(path);
+            var reopened = new PDOPanel();
+            reopened.ReadFromFile(path);
+            Assert.Equal("Lobby", reopened.PointData.Single(p => p.Name == "Lobby pull station").Zones.Single().name);
+            Assert.Equal(saved, Panels.Write(reopened));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void APanelOfAModelThatIsNotRegisteredIsNotOpened()
+        {
+            var image = Panels.Image(Panels.Panel(1, "IPA100 V1.00"));
+            var ex = Assert.Throws<InvalidOperationException>(() => Panels.Read(image));
+            Assert.Contains("IPA100", ex.Message);
+        }
+
+        [Fact]
+        public void OpenEditAndSaveANetworkFile()
+        {
+            var path = Panels.TempFile(Panels.Image(Panels.Panel(1, network: true), Panels.Panel(2, network: true)));
+            var network = new NetworkSetupViewModel();
+            network.ReadFromFile(path);
+            Assert.Equal(new[] { 1, 2 }, network.PanelList.Select(p => p.PanelNumber));
+            network.UpdateLastSavedCopy();
+
+            network.NetworkId = 7;
+            network.PanelList[1].NetworkPanelName = "East wing";
+            Assert.False(network.IsByteArrayEqual());
+            network.SaveToFile(path, () => true);
+
+            var parsed = NetworkFileHelper.ParseNetworkFile(path);
+            Assert.Equal(new[] { 1, 2 }, parsed.PanelIdToByteArray.Keys.OrderBy(k => k));
+            Assert.True(parsed.FlashNetworkDefinition.panel_list[1].flags.HasFlag(panel_defn.Enum_flags.NW_PANEL_IN_USE_FLAG));
+            Assert.False(parsed.FlashNetworkDefinition.panel_list[2].flags.HasFlag(panel_defn.Enum_flags.NW_PANEL_IN_USE_FLAG));
+            var reopened = new NetworkSetupViewModel();
+            reopened.ReadFromFile(path);
+            Assert.Equal(7, reopened.NetworkId);
+            Assert.Equal("East wing", reopened.PanelList[1].NetworkPanelName);
+            Assert.All(reopened.PanelList, p => Assert.Equal(7, p.Panel.PDOflash_system_options.my_network_id));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void AuditStopsASaveOfASmokeControlPointInAnAlarmZone()
+        {
+            var panel = Panels.Read(Panels.Image(Panels.Panel(1)));
+            panel.WriteToStream(new MemoryStream(), false);
+
+            panel.PointData.Single(p => p.Name == "Lobby pull station").Function = point_data.EnumPointFunction.PFUNC_SMK_CTRL_OPEN_ON_RELAY;
+            var ex = Assert.Throws<AuditException>(() => panel.WriteToStream(new MemoryStream(), false));
+            Assert.Contains("can only be assigned to a Zone with a Style of Smoke Control", Assert.Single(ex.AuditErrors));
+        }
+
+        [Fact]
+        public void ANetworkNamesEachPanelsAuditErrors()
+        {
+            var network = new NetworkSetupViewModel();
+            network.ReadFromStream(new MemoryStream(Panels.Image(Panels.Panel(1, network: true), Panels.Panel(2, network: true))));
+            Assert.Empty(network.AuditErrorsAllPanels());
+            network.PanelList[1].Panel.PointData.First().Function = point_data.EnumPointFunction.PFUNC_SMK_CTRL_OPEN_ON_RELAY;
+            Assert.StartsWith("Panel 2. ", Assert.Single(network.AuditErrorsAllPanels()));
+            Assert.Throws<AuditException>(() => network.WriteToMemoryStream(new MemoryStream(), false));
+        }
+
+        [Fact]
+        public void DacrReportOfASavedPanel()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            using (var reporting = new MemoryStream(Panels.Write(Panels.Read(Panels.Image(Panels.Panel(1, dialer: true))))))
+            using (var silent = new MemoryStream(Panels.Write(Panels.Read(Panels.Image(Panels.Panel(1))))))
+            {
+                Assert.False(DacrReportRunner.NeedsHostFile(reporting));
+                Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(reporting, null, "Harbour", folder, false));
+                Assert.NotEmpty(Directory.GetFiles(folder, "Harbour DACR Report*.xlsx"));
+                Assert.Equal(DacrReportResult.NoAccounts, DacrReportRunner.Create(silent, null, "Quiet", folder, false));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void DialerAccountsEditedInTheGridAreSaved()
+        {
+            var panel = Panels.Read(Panels.Image(Panels.Panel(1, dialer: true)));
+            var account = panel.PDOflash_dialer.GetReportingAccountData(-1).OfType<ReportingAccountWrapper>().Single();
+            Assert.Equal("1234", account.PrimaryReportAccountId);
+            account.PrimaryReportAccountId = "4321";
+            account.PanelMask = 0b101;
+
+            var saved = Panels.Read(Panels.Write(panel));
+            var reread = saved.PDOflash_dialer.GetReportingAccountData(-1).OfType<ReportingAccountWrapper>().Single();
+            Assert.Equal("4321", reread.PrimaryReportAccountId);
+            Assert.Equal(0b101UL, reread.PanelMask);
+        }
+
+        [Fact]
+        public void RegistrationCodesNameTheirModelFamilies()
+        {
+            Assert.DoesNotContain(ModelNumbers.PFC6075R, RegCodeLookup.RegCodeMap[RegCodes.PFC]);
+            Assert.Equal(RegCodeLookup.RegCodeMap[RegCodes.PFC].Concat(new[] { ModelNumbers.PFC6075R }), RegCodeLookup.RegCodeMap[RegCodes.PFCR]);
+        }
+    }
+}
