@@ -9,6 +9,8 @@ namespace RallaVel
     /// </summary>
     class BuildingViewModel : BindableBase
     {
+        /// <summary>The building's number in the network.</summary>
+        public int Number { get; set; }
     }
 
     /// <summary>
@@ -24,6 +26,9 @@ namespace RallaVel
         }
 
         public BuildingViewModel Building { get; }
+
+        /// <summary>Whether the profile (or keypad) reaches the building.</summary>
+        public bool Selected => IsChecked;
 
         public bool IsChecked
         {

@@ -22,6 +22,8 @@ namespace RallaVel
         public static RoutedCommand cmdStatus = new RoutedCommand();
         public static RoutedCommand cmdClearDCR = new RoutedCommand();
         public static RoutedCommand cmdResetWindowLayout = new RoutedCommand();
+        public static RoutedCommand cmdFileConvert = new RoutedCommand();
+        public static RoutedCommand cmdCreateDacrReport = new RoutedCommand();
 
         #region timer
 
@@ -297,6 +299,16 @@ namespace RallaVel
             RecentFileList.MenuClick += ( s, e ) =>
             {
                 this.OpenFile(e.Filepath);
+            };
+
+            // Every document tab gets the trimmed options menu.
+            ((System.Collections.Specialized.INotifyCollectionChanged)tabgroup.Items).CollectionChanged += (s, e) =>
+            {
+                foreach (var pane in (e.NewItems ?? new object[0]).OfType<Infragistics.Windows.DockManager.ContentPane>())
+                {
+                    pane.OptionsMenuOpening -= ContentPane_OptionsMenuOpening;
+                    pane.OptionsMenuOpening += ContentPane_OptionsMenuOpening;
+                }
             };
 
             this.DataContext = this; // this is to provide the DataContext  the ImageSource binding (e.g. opening a new window, only to open the EULA and exit)
