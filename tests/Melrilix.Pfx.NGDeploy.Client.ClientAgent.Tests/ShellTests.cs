@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using Infrastructure.Interfaces;
 using Melrilix.Pfx.NGDeploy.Client.ClientAgent;
 using Melrilix.Pfx.NGDeploy.Client.ClientAgent.ViewModels;
@@ -55,7 +54,7 @@ public class ShellTests
         Assert.True(SystemTrayHelper.SystemTrayHelperInstance.AutoUpdateNotifyMode);
 
         Send("FourceUpgradeMSI:True");
-        Assert.True(ForceUpgradeManager.UnInstallTier3Status == "True");
+        Assert.Equal("True", ForceUpgradeManager.UnInstallTier3Status);
 
         ClientUpdateManager._IsInstallSuccess = false;
         Send("InstallSuccess");
