@@ -17,7 +17,7 @@ using Microsoft.Practices.Prism.Events;
 using Unity;
 using Xunit;
 
-public class ShellTests
+public class ShellTests : IDisposable
 {
     private static readonly UnityContainer Container = new UnityContainer();
     private static readonly Downloads Past = new Downloads();
@@ -82,6 +82,11 @@ public class ShellTests
         Assert.True(old.IsSelected);
         Assert.DoesNotContain(kept.Concat(new[] { deleted }), d => d.IsSelected);
         Assert.Same(Past.List.PastDownloadList, Past.Cleared);
+    }
+
+    public void Dispose()
+    {
+        IsolatedStorageHelper.DeleteFileFromIsolatedStorage("UserPreferenceSettings.xml");
     }
 
     private static DownloadDetail Download(string path, DownloadStatus status, int daysAgo)

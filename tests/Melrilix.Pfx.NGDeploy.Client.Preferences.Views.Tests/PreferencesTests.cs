@@ -12,7 +12,7 @@ using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Xunit;
 
-public class PreferencesTests
+public class PreferencesTests : IDisposable
 {
     private static readonly string Day = "IU_UI_DayOfWeek_";
 
@@ -66,6 +66,11 @@ public class PreferencesTests
         Assert.True(saved.AutoInstall && saved.InstallAllUpdates && !saved.DisplaySystemTrayIcon);
         Assert.Equal(5, saved.ScheduleTime.Hour);
         Assert.Equal("654321", saved.AccountNumber);
+    }
+
+    public void Dispose()
+    {
+        IsolatedStorageHelper.DeleteFileFromIsolatedStorage("UserPreferenceSettings.xml");
     }
 
     private static void Store(PreferenceManager preferences)
