@@ -96,8 +96,8 @@ public class ShellTests : IDisposable
 
     /// <summary>
     /// Hands a message to the handler that the shell registered on its IU manager pipe listener, as the listener
-    /// does with each length-prefixed ASCII message of the update service (018). (Mono's pipe stream reads 0
-    /// bytes when no data is waiting, so the listener's own loop is not driven here.)
+    /// does with each length-prefixed ASCII message of the update service (018). (Through Mono's pipes a message
+    /// is now and then lost when clients follow each other quickly, so the listener's own loop is not driven here.)
     /// </summary>
     private static void Send(string message)
     {
