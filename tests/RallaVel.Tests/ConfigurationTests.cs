@@ -74,6 +74,23 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void ANewNetworkTakesItsPanelsAndSavesThem()
+        {
+            var network = new NetworkSetupViewModel();
+            network.AddBuilding(1);
+            network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 1);
+            network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 2);
+            var path = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid() + ".fpcf");
+            network.SaveToFile(path, () => true);
+
+            Assert.True(NetworkFileHelper.IsNetworkFile(path));
+            var reopened = new NetworkSetupViewModel();
+            reopened.ReadFromFile(path);
+            Assert.Equal(new[] { 1, 2 }, reopened.PanelList.Select(p => p.PanelNumber));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void AuditStopsASaveOfASmokeControlPointInAnAlarmZone()
         {
             var panel = Panels.Read(Panels.Image(Panels.Panel(1)));
