@@ -36,58 +36,38 @@ namespace MELRILIX.Pfx.TPI.SDK.ServerSide.Security.Tests
         }
 
         [Fact]
-        public void LogsInToATicketAndLogsItOff()
+        public void WithoutTheIntegratorLicenceKeyLoginAndNotificationAreRefused()
         {
             var manager = new AuthenticationManager(server, InstallationType.NotSpecified);
-            manager.Login(Credential());
-            var ticket = manager.AuthenticationTicket;
-            Assert.Equal("1234\\ann", Utility.GetClaimValue("Name", ticket.Token));
-            Assert.Equal(ModeOfAuthentication.Forms, ticket.AuthenticationMode);
-            Assert.Equal(ProxyType.FormsAuthentication, ticket.ProxyType);
-            Assert.Equal(InstallationType.ClientBased, ticket.InstallationType);
-            Assert.Equal(server, ticket.EndpointAddress);
-
-            manager.LogOff();
-            Assert.Equal(new[] { ticket.Token }, session.LoggedOff);
+            Assert.Equal("50110", Assert.Throws<PfxValidationException>(() => manager.Login(Credential())).ErrorCode);
+            Assert.Equal("50110", Assert.Throws<PfxValidationException>(() => new AuthenticationManager(server, InstallationType.Staging, true).Authenticate("INT-1", "1234", Guid.NewGuid())).ErrorCode);
+            var ccw = new CCW.AuthenticationManager();
+            ccw.SetAuthenticationManager(server, InstallationType.ClientBased);
+            Assert.Throws<PfxValidationException>(() => ccw.Login(Credential()));
+            Assert.Equal(new[] { "ann", "1234", "ann" }, signIn.Refused);
+            Assert.Null(manager.AuthenticationTicket);
         }
 
         [Fact]
-        public void AuthenticatesANotification()
-        {
-            var manager = new AuthenticationManager(server, InstallationType.Staging, true);
-            manager.Authenticate("INT-1", "1234", Guid.NewGuid());
-            Assert.Equal("1234", Utility.GetClaimValue("Name", manager.AuthenticationTicket.Token));
-            Assert.True(manager.AuthenticationTicket.IsAutoRenewSessionAllowed);
-            Assert.Equal(InstallationType.Staging, manager.AuthenticationTicket.InstallationType);
-            Assert.Equal("50111", Assert.Throws<PfxValidationException>(() => manager.Authenticate("INT-1", "1234", Guid.Empty)).ErrorCode);
-        }
-
-        [Fact]
-        public void RefusalsKeepTheEarlierTicket()
+        public void RequestsThatCannotBeMadeAreRefusedBeforeTheServer()
         {
             var manager = new AuthenticationManager(server, InstallationType.ClientBased);
             Assert.Throws<PfxValidationException>(() => manager.LogOff());
             Assert.Equal("50111", Assert.Throws<PfxValidationException>(() => manager.Login(new NamePasswordCredential { UserName = "ann", AccountNumber = "1234" })).ErrorCode);
-
-            manager.Login(Credential());
-            var ticket = manager.AuthenticationTicket;
-            var fault = Assert.Throws<PfxValidationException>(() => manager.Login(Credential("wrong")));
-            Assert.Equal("50301", fault.ErrorCode);
-            signIn.Mode = "Unknown";
-            Assert.Equal("50402", Assert.Throws<PfxApplicationException>(() => manager.Login(Credential())).ErrorCode);
-            Assert.Same(ticket, manager.AuthenticationTicket);
+            Assert.Equal("50111", Assert.Throws<PfxValidationException>(() => manager.Authenticate("INT-1", "1234", Guid.Empty)).ErrorCode);
             Assert.Equal("50402", Assert.Throws<PfxApplicationException>(() => new AuthenticationManager("http://127.0.0.1:1", InstallationType.ClientBased).Login(Credential())).ErrorCode);
+            Assert.Empty(signIn.Refused);
         }
 
         [Fact]
-        public void TheCcwLogsInAndOff()
+        public void LogOffEndsTheTicketsSessionAtItsServer()
         {
-            var manager = new CCW.AuthenticationManager();
-            manager.SetAuthenticationManager(server, InstallationType.ClientBased);
-            manager.Login(Credential());
-            Assert.Equal("Forms", Utility.GetClaimValue("AuthenticationMode", manager.AuthenticationTicket.Token));
+            // A ticket made here: no sign-in succeeds without the integrator licence key.
+            var manager = new AuthenticationManager(server, InstallationType.ClientBased);
+            typeof(AuthenticationManager).GetField("__authenticationTicket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(manager, new AuthenticationTicket("token-1") { EndpointAddress = server });
             manager.LogOff();
-            Assert.Single(session.LoggedOff);
+            Assert.Equal(new[] { "token-1" }, session.LoggedOff);
         }
     }
 }

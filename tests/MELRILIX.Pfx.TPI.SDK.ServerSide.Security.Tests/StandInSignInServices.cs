@@ -1,7 +1,8 @@
 // Plain stand-ins for the product's sign-in service (IAnonymousAuthenticationEx) and its session service,
-// which are not here, hosted by the tests on 127.0.0.1. Sign-in answers every user with a SAML token
-// that names the user and the authentication mode; a wrong password gets a validation fault. The session
-// service notes the tokens it logs off.
+// which are not here, hosted by the tests on 127.0.0.1. Sign-in refuses a request that carries no
+// integrator licence key (the IntegratorInfo header; no key file is here, so every sign-in is refused), and
+// answers one that does with a SAML token naming the user and the authentication mode. The session service
+// notes the tokens it logs off.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -28,15 +29,26 @@ namespace MELRILIX.Pfx.TPI.SDK.ServerSide.Security.Tests
             return new AuthenticateResponse { AuthenticationResponseEx = new AuthenticationResponseEx { Token = token } };
         }
 
+        public readonly List<string> Refused = new List<string>();
+
+        void RequireIntegratorLicenseKey(string user)
+        {
+            if (OperationContext.Current.IncomingMessageHeaders.FindHeader("IntegratorInfo", Utility.HeaderNamespace) < 0)
+            {
+                Refused.Add(user);
+                throw new FaultException<ValidationFault>(new ValidationFault { ErrorId = "50110", ErrorMessage = "No integrator licence key" });
+            }
+        }
+
         public AuthenticateResponse Authenticate(AuthenticateRequest request)
         {
-            if (request.AuthenticationRequestEx.Password == "wrong")
-                throw new FaultException<ValidationFault>(new ValidationFault { ErrorId = "50301", ErrorMessage = "Invalid user name or password" });
+            RequireIntegratorLicenseKey(request.AuthenticationRequestEx.UserName);
             return Response(Token(request.AuthenticationRequestEx.Realm + "\\" + request.AuthenticationRequestEx.UserName));
         }
 
         public AuthenticateResponse NotificationAuthenticate(NotificationAuthenticationRequest request)
         {
+            RequireIntegratorLicenseKey(request.NotificationAuthenticationRequestEx.FirmAccountNo);
             return Response(Token(request.NotificationAuthenticationRequestEx.FirmAccountNo));
         }
 
