@@ -194,10 +194,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
 
                         FileStateInfo currentDocumentInfo = null;
 
-                        // The dictionary is keyed by the active workbook, not by Wb, so the
-                        // check-in or upload prompt applies to whichever workbook is active when
-                        // the close event fires. A workbook opened outside OpenDocument has no
-                        // entry and falls through to the else branch without prompting.
+                        // The lookup uses the workbook being closed (Wb). A workbook opened
+                        // outside OpenDocument has no entry and falls through to the else branch
+                        // without prompting.
                         if (Wb != null && _stateInfo.TryGetValue(Wb, out currentDocumentInfo))
                         {
                             if (currentDocumentInfo.FromDocument)
@@ -472,8 +471,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
             }
 
             UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.SaveActiveDocument - Start - Save document to:" + fullPath);
-            // Only saveNew writes to fullPath with the chosen format. Otherwise the workbook is
-            // saved in place and the format and path computed above go unused.
+            // A new save, or a workbook not yet at fullPath, is saved there with the chosen format;
+            // otherwise the workbook is saved in place.
             if (saveNew || !string.Equals(workbook.FullName, (string)fullPath, StringComparison.OrdinalIgnoreCase))
             {
                 workbook.SaveAs(fullPath,

@@ -157,7 +157,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
             {
                 UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Word.DocumentPfxOfficeAddin.Application_DocumentBeforeClose - Start - DocumentName:" + Doc.Name);
                 FileStateInfo documentInfo = null;
-                // The lookup uses the active document, not Doc. The dictionary is keyed by the
+                // The lookup uses the document being closed (Doc). The dictionary is keyed by the
                 // document object that OpenDocument registered.
                 if (_stateInfo.TryGetValue(Doc, out documentInfo))
                 {
