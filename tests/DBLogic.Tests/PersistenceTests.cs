@@ -32,7 +32,7 @@ namespace DBLogic.Tests
 
 				Assert.True(t.Reader.DeleteAsset(ref read));
 				Assert.Null(t.Reader.GetAsset(asset.AssetID));
-				Assert.Equal(99L, Convert.ToInt64(t.Scalar("SELECT Status FROM Asset WHERE AssetID = " + asset.AssetID)));
+				Assert.Equal(99L, Convert.ToInt64(t.Scalar("SELECT Status FROM Asset WHERE AssetID = @p0", asset.AssetID)));
 				Assert.Single(t.Reader.GetAssets(null, null, null, true, true, null, null));
 			}
 		}

@@ -49,8 +49,8 @@ namespace DBLogic.Tests
 				t.Reader.InsertAsset(ref asset);
 				var other = new Asset { ErpID = "", Name = "Truck", State = "", Identifier = "", Origin = "" };
 				t.Reader.InsertAsset(ref other);
-				t.Run("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (" + asset.AssetID + ", 8.5, 47.3, NULL, 0, 1, 1, 0, '2024-01-02 10:00:00')");
-				t.Run("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (" + other.AssetID + ", 8.5, 47.3, 4, 0, 1, 1, 0, '2024-01-02 10:00:00')");
+				t.Scalar("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (@p0, 8.5, 47.3, NULL, 0, 1, 1, 0, '2024-01-02 10:00:00')", asset.AssetID);
+				t.Scalar("INSERT INTO TrackerTimestamp (AssetID, Longitude, Latitude, LocationID, TrackerStatus, Status, Amount, Relation, Timestamp) VALUES (@p0, 8.5, 47.3, 4, 0, 1, 1, 0, '2024-01-02 10:00:00')", other.AssetID);
 
 				var reports = new ReportService(t.DB, t.Reader);
 				Assert.Equal(new[] { asset.AssetID }, reports.SearchAssetsWithNullLocations(null, null, null));

@@ -49,9 +49,16 @@ namespace DBLogic.Tests
 			}
 		}
 
-		public object Scalar(string sql)
+		/// <summary>Runs one statement; the values go in as the parameters @p0, @p1, ...</summary>
+		public object Scalar(string sql, params object[] values)
 		{
 			var cmd = DB.CreateCommand(sql);
+			for (int i = 0; i < values.Length; i++) {
+				var parameter = cmd.CreateParameter();
+				parameter.ParameterName = "@p" + i;
+				parameter.Value = values[i];
+				cmd.Parameters.Add(parameter);
+			}
 			return cmd.ExecuteScalar();
 		}
 

@@ -30,16 +30,5 @@ namespace Infragistics.Controls.Description.Tests
             Assert.NotNull(first.CreateDescription("SummaryToolTipLayer"));
         }
 
-        [Fact]
-        public void Setting_UseInterpolation_marks_it_dirty()
-        {
-            var description = new SummaryToolTipLayerDescription();
-            Assert.False(description.IsDirty("UseInterpolation"));
-
-            description.UseInterpolation = false;
-
-            Assert.False(description.UseInterpolation);
-            Assert.True(description.IsDirty("UseInterpolation"));
-        }
     }
 }

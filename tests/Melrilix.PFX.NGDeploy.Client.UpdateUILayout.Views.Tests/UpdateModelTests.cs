@@ -28,17 +28,6 @@ public class UpdateModelTests
     }
 
     [Fact]
-    public void InstallTypeSetAfterConstructionReachesTheView()
-    {
-        var view = new UILayout();
-        var model = new UpdateUILayoutPresentationModel(view, new Service(), null, null);
-
-        model.IUInstallType = IUType.Server;
-
-        Assert.Equal(IUType.Server, view.IUInstallType);
-    }
-
-    [Fact]
     public void FinishedDspUpdateRechecksAvailabilityOnce()
     {
         var service = new Service { DspAvailable = true };

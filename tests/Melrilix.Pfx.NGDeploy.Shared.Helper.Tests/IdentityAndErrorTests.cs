@@ -68,11 +68,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
         [Fact]
         public void TokensAndKeysMapBothWays()
         {
-            var token = ProductTokenHelper.GetProductToken(IUProductKeyEnum.TaxClient);
-            Assert.Equal("ProSystem fx Tax#478ac9a2-e34d-417a-8026-08aa80646a4b", token);
-            Assert.Equal(IUProductKeyEnum.TaxClient, ProductTokenHelper.GetProductKey(" " + token.ToUpperInvariant() + " "));
+            var token = ProductTokenHelper.GetProductToken(IUProductKeyEnum.ActiveDirectorySynchronizationComponent);
+            Assert.Equal("Active Directory Synchronization Component#453C4E22-A191-40F0-A533-75D87F6BEC1B", token);
+            Assert.Equal(IUProductKeyEnum.ActiveDirectorySynchronizationComponent, ProductTokenHelper.GetProductKey(" " + token.ToUpperInvariant() + " "));
             Assert.Equal(IUProductKeyEnum.NewProduct, ProductTokenHelper.GetProductKey("Unknown#0"));
-            Assert.Equal(token, ProductTokenHelper.GetProductTokenByKeyString("taxclient"));
+            Assert.Equal(token, ProductTokenHelper.GetProductTokenByKeyString("activedirectorysynchronizationcomponent"));
             var missing = Assert.Throws<DataValidationException>(() => ProductTokenHelper.GetProductToken(IUProductKeyEnum.OIK14));
             Assert.Equal(IUExceptionHelper.GetErrorCode(IUExceptionHelper.IUErrorConstant.ProductKeyNotAvailableInMapping), missing.Message);
         }
@@ -87,7 +87,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
                 ResourceHelper.ExtractResources(folder, typeof(ProductIdentityTests).Assembly, "ReleaseManifest.xml");
                 var manifest = new ReleaseManifestHelper(Path.Combine(folder, "ReleaseManifest.xml"));
 
-                Assert.Equal(IUProductKeyEnum.TaxClient, ProductTokenHelper.GetProductKey(manifest.ProductToken));
+                Assert.Equal(IUProductKeyEnum.ActiveDirectorySynchronizationComponent, ProductTokenHelper.GetProductKey(manifest.ProductToken));
                 Assert.Equal(new Guid("0D6F2A8E-1B1C-4E7A-9F51-2C1E0A6B7C11"), manifest.ProductCode);
                 Assert.Equal(new Version(2, 1, 300, 4), manifest.NewReleaseVersion);
                 Assert.Equal(new Version(2, 1, 0, 0), manifest.BaseReleaseVersion);

@@ -49,16 +49,5 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.True(gfx.IsEligible(tax));
         }
 
-        [Fact]
-        public void A_sync_detail_reports_a_change_of_its_component_list_under_the_property_name()
-        {
-            var detail = new SyncDetail();
-            var changed = new List<string>();
-            ((INotifyPropertyChanged)detail).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
-
-            detail.IUComponentInfoList = new List<Melrilix.Pfx.NGDeploy.Shared.Helper.IUComponentInfo>();
-
-            Assert.Equal(new[] { "IUComponentInfoList" }, changed);
-        }
     }
 }

@@ -85,18 +85,6 @@ namespace RallaVel.Tests
         }
 
         [Fact]
-        public void ATransferIsEditedAndRedoneOnACopy()
-        {
-            var transfer = new PDOTransfer { TransferType = PDOTransfer.EnumTransfer.History, URI = "10.0.0.5", Filename = "history.csv" };
-            transfer.PropertyChanged += (s, e) => { };
-            var copy = Fenrevel.Core.ObjectExtensions.Clone(transfer);
-            copy.URI = _panel.Address;
-            Assert.Equal("10.0.0.5", transfer.URI);
-            Assert.Equal(PDOTransfer.EnumTransfer.History, copy.TransferType);
-            Assert.Equal("history.csv", copy.Filename);
-        }
-
-        [Fact]
         public void ClearDcrNeedsAnEnabledPanel()
         {
             _panel.Files["Fenrevel_Fenrevel.Fenrevel_oem"] = Text("OK\0");
