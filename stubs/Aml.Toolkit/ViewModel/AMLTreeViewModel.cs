@@ -192,6 +192,8 @@ namespace Aml.Toolkit.ViewModel
             return node.Children.Select(c => Find(c, element)).FirstOrDefault(n => n != null);
         }
 
+        public void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
         protected virtual bool PasteCommandCanExecute(object parameter) => false;
 
         protected virtual void PasteCommandExecute(object parameter) { }
