@@ -175,7 +175,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Attribute definition: data type, unit, value, constraints and nested attributes.</summary>
-    public class AttributeTypeType : CAEXObject, IObjectWithAttributes
+    public partial class AttributeTypeType : CAEXObject, IObjectWithAttributes
     {
         public AttributeTypeType(XElement node) : base(node) { }
 
@@ -188,7 +188,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An attribute; RefAttributeType points at its attribute type.</summary>
-    public class AttributeType : AttributeTypeType, IMirror
+    public partial class AttributeType : AttributeTypeType, IMirror
     {
         public AttributeType(XElement node) : base(node) { }
 
@@ -380,7 +380,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A link between two interfaces, named "element-ID:interface-name".</summary>
-    public class InternalLinkType : CAEXObject
+    public partial class InternalLinkType : CAEXObject
     {
         public InternalLinkType(XElement node) : base(node) { }
 
@@ -431,7 +431,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A mapping between a name on the element side and one on the role side.</summary>
-    public abstract class MappingElementType<T> : CAEXBasicObject where T : CAEXObject
+    public abstract partial class MappingElementType<T> : CAEXBasicObject where T : CAEXObject
     {
         protected MappingElementType(XElement node) : base(node) { }
 

@@ -211,7 +211,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Makes the wrapper of an element from its tag.</summary>
-    public static class CAEXFactory
+    public static partial class CAEXFactory
     {
         private static readonly Dictionary<string, Func<XElement, CAEXWrapper>> Makers = new Dictionary<string, Func<XElement, CAEXWrapper>>
         {

@@ -175,7 +175,7 @@ namespace Aml.Engine.Services
     }
 
     /// <summary>Checks names (required, unique among siblings) and IDs (required for elements and interfaces, unique in the document).</summary>
-    public class ValidatorService : IValidator
+    public partial class ValidatorService : IValidator
     {
         public static ValidatorService Register()
         {

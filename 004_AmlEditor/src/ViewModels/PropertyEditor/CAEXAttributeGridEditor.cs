@@ -99,7 +99,7 @@ public class CAEXAttributeGridEditor : CAEXCustomTypeAttributeEditor
     /// <summary>
     /// Gets whether the attribute is marked as deleted
     /// </summary>
-    public bool IsDeleted => Attribute.ChangeMode == ChangeMode.Deleted;
+    public bool IsDeleted => Attribute.ChangeMode == ChangeMode.Delete;
 
     /// <summary>
     /// Gets or sets the value of the attribute
@@ -118,7 +118,7 @@ public class CAEXAttributeGridEditor : CAEXCustomTypeAttributeEditor
         base.CaexCommand_CAEXElementChangingEvent(sender, e);
 
         // Only an override that takes effect on this attribute asks the owner to reorder rows.
-        if (e.ChangeMode.HasFlag(ChangeMode.Overridden) && IsOverridden)
+        if (e.ChangeMode.HasFlag(ChangeModes.Overridden) && IsOverridden)
             ReArrange?.Invoke(this);
 
         // These properties are computed, so the grid is told to re-read all of them after any

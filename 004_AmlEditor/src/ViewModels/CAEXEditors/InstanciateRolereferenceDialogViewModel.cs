@@ -1,0 +1,57 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using Aml.Editor.MVVMBase;
+using Aml.Engine.CAEX;
+
+namespace Aml.Editor.ViewModels.CAEXEditors
+{
+    /// <summary>
+    /// Optional dialog of a paste that instantiates a system unit class: for each supported role of
+    /// the class, whether the new InternalElement keeps it, and whether it becomes a role
+    /// requirement. Roles taken out of RoleReferences are removed from the new element.
+    /// </summary>
+    public class InstanciateRolereferenceDialogViewModel : OptionsDialogViewModel
+    {
+        public InstanciateRolereferenceDialogViewModel(SystemUnitFamilyType systemUnitClass)
+        {
+            SystemUnitClass = systemUnitClass;
+            RoleReferences = new ObservableCollection<RoleReferenceOption>(
+                systemUnitClass.SupportedRoleClass.Select(s => new RoleReferenceOption(s.RefRoleClassPath)));
+            Title = "Role references of the new InternalElement";
+            HasOkButton = true;
+            HasCancelButton = true;
+        }
+
+        public SystemUnitFamilyType SystemUnitClass { get; }
+
+        /// <summary>The supported roles that the new element keeps.</summary>
+        public ObservableCollection<RoleReferenceOption> RoleReferences { get; }
+
+        public override bool HasOptions => RoleReferences.Count > 0;
+
+        /// <summary>The dialog is offered when the class has supported roles to choose from.</summary>
+        public static bool ShowInstanciateRolereferenceDialog(SystemUnitFamilyType systemUnitClass) =>
+            systemUnitClass?.SupportedRoleClass.Any() == true;
+
+        /// <summary>One supported role of the class.</summary>
+        public class RoleReferenceOption : ViewModelBase
+        {
+            private bool _useRoleRequirement;
+
+            public RoleReferenceOption(string roleClassName)
+            {
+                RoleClassName = roleClassName;
+            }
+
+            /// <summary>The path of the role class.</summary>
+            public string RoleClassName { get; }
+
+            /// <summary>Whether the role becomes a RoleRequirement of the new element.</summary>
+            public bool UseRoleRequirement
+            {
+                get => _useRoleRequirement;
+                set => Set(ref _useRoleRequirement, value, nameof(UseRoleRequirement));
+            }
+        }
+    }
+}
