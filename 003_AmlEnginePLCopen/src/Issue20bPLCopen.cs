@@ -1,60 +1,12 @@
-// Stand-in for Aml.Engine (not served): the .amlx container's relationship kinds, the document
-// interface of external data files, and the PLCopen XML (IEC 61131-10 / TC6) reader that the
-// editor's PLCopen reference dialog calls: projects, POUs with their bodies and variables, global
-// IDs, and the AutomationML PLCopen interface classes. Written from the editor's callers.
+// Part of the PLCopen add-on of the engine (Aml.Engine.PLCopen, not served): the PLCopen XML
+// (IEC 61131-10 / TC6) elements that the editor's PLCopen reference dialog reads (project, POUs
+// with their bodies and variables), global IDs, and the AutomationML interface classes that refer
+// to PLCopen XML. Written from the editor's callers.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Aml.Engine.CAEX;
-using Aml.Engine.XML;
-
-namespace Aml.Engine.AmlObjects
-{
-    /// <summary>The .amlx package of a document with its parts.</summary>
-    public partial class AutomationMLContainer
-    {
-        /// <summary>The kind of a part in the package, named by its relationship type URI.</summary>
-        public sealed class RelationshipType
-        {
-            private const string Base = "http://schema.automationml.org/container/relationship/";
-
-            private RelationshipType(string name, string mimeType)
-            {
-                Name = Base + name;
-                MimeType = mimeType;
-            }
-
-            public string Name { get; }
-
-            public string MimeType { get; }
-
-            public static RelationshipType Library { get; } = new RelationshipType("Library", "model/vnd.automationml+xml");
-            public static RelationshipType PLCopenXml { get; } = new RelationshipType("PLCopenXMLDocument", "text/xml");
-            public static RelationshipType Collada { get; } = new RelationshipType("COLLADADocument", "model/vnd.collada+xml");
-            public static RelationshipType AnyContent { get; } = new RelationshipType("AnyContent", "application/octet-stream");
-
-            public override string ToString() => Name;
-        }
-    }
-
-    /// <summary>Whether a file is a part of the open container (of the relationship, if given), and which part.</summary>
-    public delegate TResult IsInContainer<in TPath, in TRelationship, TPart, out TResult>(TPath path, TRelationship relationship, out TPart part);
-}
-
-namespace Aml.Engine.XML
-{
-    /// <summary>An external XML document that a CAEX document refers to.</summary>
-    public interface IDocument
-    {
-        XDocument XDocument { get; }
-
-        void SaveToFile(string filePath);
-
-        void SaveToStream(Stream stream);
-    }
-}
 
 namespace Aml.Engine.PLCopen
 {
@@ -73,32 +25,10 @@ namespace Aml.Engine.PLCopen
         internal XElement Child(string name) => Node?.Element(Node.Name.Namespace + name);
     }
 
-    /// <summary>A PLCopen XML document.</summary>
-    public class PLCopenDocument : IDocument
+    public partial class PLCopenDocument
     {
-        private PLCopenDocument(XDocument document) => XDocument = document;
-
-        public XDocument XDocument { get; }
-
         /// <summary>The root element (project); null for a document of another kind.</summary>
         public projectType project => XDocument.Root?.Name.LocalName == "project" ? new projectType(XDocument.Root) : null;
-
-        /// <summary>Reads a PLCopen XML file; null when it is no PLCopen project.</summary>
-        public static PLCopenDocument LoadFromFile(string filePath)
-        {
-            using (var stream = File.OpenRead(filePath))
-                return LoadFromStream(stream);
-        }
-
-        public static PLCopenDocument LoadFromStream(Stream stream)
-        {
-            var document = new PLCopenDocument(XDocument.Load(stream));
-            return document.project == null ? null : document;
-        }
-
-        public void SaveToFile(string filePath) => XDocument.Save(filePath);
-
-        public void SaveToStream(Stream stream) => XDocument.Save(stream);
     }
 
     public class projectType : PLCopenElement
