@@ -18,11 +18,9 @@ namespace Aml.Editor.EventManager.Events.Navigation { }
 namespace Aml.Editor.EventManager.Events.File { }
 namespace Aml.Editor.Models { }
 namespace Aml.Editor.Controls { }
-namespace Aml.Editor.PluginManager { }
 namespace Aml.Editor.Updater.Util { }
 namespace Aml.Editor.ViewModels.Commands { }
 namespace Aml.Editor.ViewModels.Actions { }
-namespace Aml.Editor.DockManager.ViewModels { }
 namespace Aml.Engine.AmlObjects.Extensions { }
 namespace Aml.Engine.AmlLibraries { }
 namespace Aml.Engine.Environment { }
