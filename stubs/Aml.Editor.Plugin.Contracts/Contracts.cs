@@ -16,8 +16,8 @@ namespace Aml.Editor.Plugin.Contracts
         IG,
         Metro,
         MetroDark,
-        Office,
-        Office2013,
+        Office_2010BLUE,
+        Office_2013,
         Royal,
         RoyalDark
     }

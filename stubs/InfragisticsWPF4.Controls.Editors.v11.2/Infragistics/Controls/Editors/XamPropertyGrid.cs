@@ -109,7 +109,7 @@ namespace Infragistics.Controls.Editors
         }
     }
 
-    public abstract class PropertyGridItem : INotifyPropertyChanged
+    public abstract partial class PropertyGridItem : INotifyPropertyChanged
     {
         private readonly ObservableCollection<PropertyGridPropertyItem> _children = new ObservableCollection<PropertyGridPropertyItem>();
         private bool _isExpanded;

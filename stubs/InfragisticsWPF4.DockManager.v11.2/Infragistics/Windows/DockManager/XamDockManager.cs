@@ -190,7 +190,7 @@ namespace Infragistics.Windows.DockManager
     }
 
     [ContentProperty("Content")]
-    public class ContentPane : HeaderedContentControl
+    public partial class ContentPane : HeaderedContentControl
     {
         public PaneCloseAction CloseAction { get; set; }
 
