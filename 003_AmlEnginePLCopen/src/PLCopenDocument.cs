@@ -7,7 +7,7 @@ using Aml.Engine.XML;
 namespace Aml.Engine.PLCopen
 {
     /// <summary>A PLCopen XML document.</summary>
-    public class PLCopenDocument : IDocument
+    public partial class PLCopenDocument : IDocument
     {
         private PLCopenDocument(XDocument document)
         {

@@ -1,16 +1,22 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using Aml.Editor.MVVMBase;
+using Aml.Engine.CAEX;
 using Aml.Engine.Services;
 
 namespace Aml.Editor.ViewModels.PropertyEditor
 {
     /// <summary>
-    /// One finding of the consistency check as a row of the validation grid.
+    /// One finding of the consistency check as a row of the validation grid, with the repair it
+    /// offers: a new ID, or the removal of the reference that can't be resolved (a link, or the
+    /// class paths of the element that name no class).
     /// </summary>
     public class ValidationResultElement : ViewModelBase
     {
+        private bool _isRepaired;
+
         public ValidationResultElement(ValidationElement validationElement)
         {
             ValidationElement = validationElement;
@@ -21,25 +27,51 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         /// <summary>The XML element that the finding is about.</summary>
         public XElement Element => ValidationElement.Element;
 
-        public string ValidationInformation => ValidationElement.ValidationInformation;
+        public string ValidationInformation => ValidationElement.Message;
 
-        public string LongDescription => ValidationElement.LongDescription;
+        public string LongDescription => $"{Element.Name.LocalName} '{(string)Element.Attribute("Name")}': {ValidationElement.Message}";
 
-        public ValidationResultType Result => ValidationElement.Result;
+        /// <summary>A missing external file or missing meta data is a warning; the other findings make the document invalid.</summary>
+        public bool IsWarning => ValidationElement.Kind == ValidationKind.ExternalReference || ValidationElement.Kind == ValidationKind.MetaData;
 
-        public bool CanRepair => ValidationElement.AvailableRepairOptions != ValidationRepairOptions.None;
+        public bool IsRepaired
+        {
+            get => _isRepaired;
+            private set => Set(ref _isRepaired, value, nameof(IsRepaired));
+        }
+
+        public bool CanRepair => !IsRepaired && ValidationElement.AvailableRepairOptions != ValidationRepairOptions.None;
 
         /// <summary>Carries out the finding's repair.</summary>
         public bool Repair()
         {
-            if (!ValidationElement.Repair())
+            if (!CanRepair)
                 return false;
-            RaisePropertyChanged(nameof(Result));
+
+            if (ValidationElement.AvailableRepairOptions.HasFlag(ValidationRepairOptions.NewID))
+            {
+                Element.SetAttributeValue("ID", Guid.NewGuid().ToString());
+            }
+            else if (Element.Name.LocalName == "InternalLink")
+            {
+                Element.Remove();
+            }
+            else
+            {
+                var document = Element.Document?.Annotation<CAEXDocument>();
+                foreach (var path in Element.Attributes().Where(a => a.Name.LocalName.StartsWith("Ref") && a.Name.LocalName.EndsWith("Path")
+                                                                     && !a.Value.Contains("@") && document?.FindByPath(a.Value) == null).ToList())
+                {
+                    path.Remove();
+                }
+            }
+
+            IsRepaired = true;
             RaisePropertyChanged(nameof(CanRepair));
             return true;
         }
 
-        public override string ToString() => $"{Result}: {ValidationInformation}";
+        public override string ToString() => (IsRepaired ? "repaired: " : "") + ValidationInformation;
     }
 
     /// <summary>
@@ -57,11 +89,11 @@ namespace Aml.Editor.ViewModels.PropertyEditor
 
         public override string Name => "Validation results";
 
-        public int InvalidCount => this.Count(r => r.Result == ValidationResultType.Invalid);
+        public int InvalidCount => this.Count(r => !r.IsRepaired && !r.IsWarning);
 
-        public int WarningCount => this.Count(r => r.Result == ValidationResultType.Warning);
+        public int WarningCount => this.Count(r => !r.IsRepaired && r.IsWarning);
 
-        public int RepairedCount => this.Count(r => r.Result == ValidationResultType.Repaired);
+        public int RepairedCount => this.Count(r => r.IsRepaired);
 
         /// <summary>Repairs every finding that offers a repair.</summary>
         public void RepairAll()
