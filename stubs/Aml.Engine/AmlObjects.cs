@@ -9,7 +9,7 @@ using Aml.Engine.CAEX;
 namespace Aml.Engine.AmlObjects
 {
     /// <summary>An internal element that plays the Group role; its members are mirrors.</summary>
-    public class AMLGroup : InternalElementType
+    public partial class AMLGroup : InternalElementType
     {
         public const string RoleClassPath = "AutomationMLBaseRoleClassLib/AutomationMLBaseRole/Group";
 
@@ -53,7 +53,7 @@ namespace Aml.Engine.AmlObjects
     }
 
     /// <summary>An internal element that plays the Facet role: a view on some attributes and interfaces of its parent.</summary>
-    public class AMLFacet : InternalElementType
+    public partial class AMLFacet : InternalElementType
     {
         public const string RoleClassPath = "AutomationMLBaseRoleClassLib/AutomationMLBaseRole/Facet";
 
@@ -68,7 +68,7 @@ namespace Aml.Engine.AmlObjects
     }
 
     /// <summary>An interface of the Port class, which groups other interfaces.</summary>
-    public class AMLPort : ExternalInterfaceType
+    public partial class AMLPort : ExternalInterfaceType
     {
         public const string InterfaceClassPath = "AutomationMLInterfaceClassLib/AutomationMLBaseInterface/Port";
 
@@ -84,7 +84,7 @@ namespace Aml.Engine.AmlObjects
     }
 
     /// <summary>The Frame attribute: position (x, y, z) and rotation (rx, ry, rz).</summary>
-    public class FrameAttributeType : AttributeType
+    public partial class FrameAttributeType : AttributeType
     {
         public FrameAttributeType(XElement node) : base(node) { }
 

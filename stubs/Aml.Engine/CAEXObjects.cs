@@ -43,7 +43,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A CAEX element with description, version and revisions.</summary>
-    public class CAEXBasicObject : CAEXWrapper
+    public partial class CAEXBasicObject : CAEXWrapper
     {
         public CAEXBasicObject(XElement node) : base(node) { }
 
@@ -58,7 +58,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A named CAEX element with an ID.</summary>
-    public class CAEXObject : CAEXBasicObject
+    public partial class CAEXObject : CAEXBasicObject
     {
         public CAEXObject(XElement node) : base(node) { }
 
@@ -77,7 +77,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>The root element of a CAEX file.</summary>
-    public class CAEXFileType : CAEXBasicObject
+    public partial class CAEXFileType : CAEXBasicObject
     {
         public CAEXFileType(XElement node) : base(node) { }
 
@@ -96,7 +96,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>The source document information of a CAEX 3.0 file.</summary>
-    public class SourceDocumentInformationType : CAEXBasicObject
+    public partial class SourceDocumentInformationType : CAEXBasicObject
     {
         public SourceDocumentInformationType(XElement node) : base(node) { }
 
@@ -109,7 +109,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A reference to another CAEX file, by alias and path.</summary>
-    public class ExternalReferenceType : CAEXBasicObject
+    public partial class ExternalReferenceType : CAEXBasicObject
     {
         public ExternalReferenceType(XElement node) : base(node) { }
 
@@ -118,7 +118,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A revision entry.</summary>
-    public class RevisionType : CAEXBasicObject
+    public partial class RevisionType : CAEXBasicObject
     {
         public RevisionType(XElement node) : base(node) { }
 
@@ -134,7 +134,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A library of classes.</summary>
-    public abstract class CAEXLibrary<T> : CAEXObject where T : CAEXObject
+    public abstract partial class CAEXLibrary<T> : CAEXObject where T : CAEXObject
     {
         protected CAEXLibrary(XElement node, string classTag) : base(node) { ClassTag = classTag; }
 
@@ -144,31 +144,31 @@ namespace Aml.Engine.CAEX
         public CAEXSequence<T> Classes => Sequence<T>(ClassTag);
     }
 
-    public class InstanceHierarchyType : CAEXObject
+    public partial class InstanceHierarchyType : CAEXObject
     {
         public InstanceHierarchyType(XElement node) : base(node) { }
         public CAEXSequence<InternalElementType> InternalElement => Sequence<InternalElementType>("InternalElement");
     }
 
-    public class RoleClassLibType : CAEXLibrary<RoleFamilyType>
+    public partial class RoleClassLibType : CAEXLibrary<RoleFamilyType>
     {
         public RoleClassLibType(XElement node) : base(node, "RoleClass") { }
         public CAEXSequence<RoleFamilyType> RoleClass => Classes;
     }
 
-    public class InterfaceClassLibType : CAEXLibrary<InterfaceFamilyType>
+    public partial class InterfaceClassLibType : CAEXLibrary<InterfaceFamilyType>
     {
         public InterfaceClassLibType(XElement node) : base(node, "InterfaceClass") { }
         public CAEXSequence<InterfaceFamilyType> InterfaceClass => Classes;
     }
 
-    public class SystemUnitClassLibType : CAEXLibrary<SystemUnitFamilyType>
+    public partial class SystemUnitClassLibType : CAEXLibrary<SystemUnitFamilyType>
     {
         public SystemUnitClassLibType(XElement node) : base(node, "SystemUnitClass") { }
         public CAEXSequence<SystemUnitFamilyType> SystemUnitClass => Classes;
     }
 
-    public class AttributeTypeLibType : CAEXLibrary<AttributeFamilyType>
+    public partial class AttributeTypeLibType : CAEXLibrary<AttributeFamilyType>
     {
         public AttributeTypeLibType(XElement node) : base(node, "AttributeType") { }
         public CAEXSequence<AttributeFamilyType> AttributeType => Classes;
@@ -199,13 +199,13 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An attribute whose value is a URI.</summary>
-    public class RefURIAttributeType : AttributeType
+    public partial class RefURIAttributeType : AttributeType
     {
         public RefURIAttributeType(XElement node) : base(node) { }
     }
 
     /// <summary>An attribute type class of an attribute type library.</summary>
-    public class AttributeFamilyType : AttributeTypeType, IClassWithBaseClassReference, IInstantiable
+    public partial class AttributeFamilyType : AttributeTypeType, IClassWithBaseClassReference, IInstantiable
     {
         public AttributeFamilyType(XElement node) : base(node) { }
 
@@ -224,7 +224,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A constraint of an attribute value.</summary>
-    public class AttributeValueRequirementType : CAEXObject
+    public partial class AttributeValueRequirementType : CAEXObject
     {
         public AttributeValueRequirementType(XElement node) : base(node) { }
         public NominalScaledTypeType NominalScaledType => (NominalScaledTypeType)CAEXFactory.Wrap(Node.Element(Node.Name.Namespace + "NominalScaledType"));
@@ -233,7 +233,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A list of the allowed values.</summary>
-    public class NominalScaledTypeType : CAEXBasicObject
+    public partial class NominalScaledTypeType : CAEXBasicObject
     {
         public NominalScaledTypeType(XElement node) : base(node) { }
         public List<string> RequiredValue => Node.Elements(Node.Name.Namespace + "RequiredValue").Select(e => e.Value).ToList();
@@ -244,7 +244,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A value range.</summary>
-    public class OrdinalScaledTypeType : CAEXBasicObject
+    public partial class OrdinalScaledTypeType : CAEXBasicObject
     {
         public OrdinalScaledTypeType(XElement node) : base(node) { }
         public AttributeTypeType AttributeTypeDefiningAttribute => CAEXFactory.Wrap(Node.Parent?.Parent) as AttributeTypeType;
@@ -261,14 +261,14 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A requirement in words.</summary>
-    public class UnknownTypeType : CAEXBasicObject
+    public partial class UnknownTypeType : CAEXBasicObject
     {
         public UnknownTypeType(XElement node) : base(node) { }
         public string Requirements { get => Child("Requirements"); set => SetChild("Requirements", value); }
     }
 
     /// <summary>An interface class.</summary>
-    public class InterfaceClassType : CAEXObject, IObjectWithAttributes, IClassWithBaseClassReference
+    public partial class InterfaceClassType : CAEXObject, IObjectWithAttributes, IClassWithBaseClassReference
     {
         public InterfaceClassType(XElement node) : base(node) { }
 
@@ -279,7 +279,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An interface class of a library, with its child classes.</summary>
-    public class InterfaceFamilyType : InterfaceClassType, IInstantiable
+    public partial class InterfaceFamilyType : InterfaceClassType, IInstantiable
     {
         public InterfaceFamilyType(XElement node) : base(node) { }
         public CAEXSequence<InterfaceFamilyType> InterfaceClass => Sequence<InterfaceFamilyType>("InterfaceClass");
@@ -293,7 +293,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An interface of an element; RefBaseClassPath names its interface class.</summary>
-    public class ExternalInterfaceType : InterfaceClassType, IMirror
+    public partial class ExternalInterfaceType : InterfaceClassType, IMirror
     {
         public ExternalInterfaceType(XElement node) : base(node) { }
         public InterfaceFamilyType Reference => Resolve<InterfaceFamilyType>(RefBaseClassPath);
@@ -302,7 +302,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A role class.</summary>
-    public class RoleClassType : CAEXObject, IObjectWithAttributes, IClassWithBaseClassReference
+    public partial class RoleClassType : CAEXObject, IObjectWithAttributes, IClassWithBaseClassReference
     {
         public RoleClassType(XElement node) : base(node) { }
 
@@ -313,14 +313,14 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A role class of a library, with its child classes.</summary>
-    public class RoleFamilyType : RoleClassType
+    public partial class RoleFamilyType : RoleClassType
     {
         public RoleFamilyType(XElement node) : base(node) { }
         public CAEXSequence<RoleFamilyType> RoleClass => Sequence<RoleFamilyType>("RoleClass");
     }
 
     /// <summary>A system unit class: elements, interfaces, roles, links and attributes.</summary>
-    public class SystemUnitClassType : CAEXObject, IObjectWithAttributes
+    public partial class SystemUnitClassType : CAEXObject, IObjectWithAttributes
     {
         public SystemUnitClassType(XElement node) : base(node) { }
 
@@ -332,7 +332,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A system unit class of a library, with its child classes.</summary>
-    public class SystemUnitFamilyType : SystemUnitClassType, IClassWithBaseClassReference, IInstantiable
+    public partial class SystemUnitFamilyType : SystemUnitClassType, IClassWithBaseClassReference, IInstantiable
     {
         public SystemUnitFamilyType(XElement node) : base(node) { }
 
@@ -351,7 +351,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An element of an instance hierarchy.</summary>
-    public class InternalElementType : SystemUnitClassType, IMirror
+    public partial class InternalElementType : SystemUnitClassType, IMirror
     {
         public InternalElementType(XElement node) : base(node) { }
 
@@ -402,7 +402,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A role that an element must play.</summary>
-    public class RoleRequirementsType : CAEXBasicObject, IObjectWithAttributes
+    public partial class RoleRequirementsType : CAEXBasicObject, IObjectWithAttributes
     {
         public RoleRequirementsType(XElement node) : base(node) { }
 
@@ -413,7 +413,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A role that a class or element supports.</summary>
-    public class SupportedRoleClassType : CAEXBasicObject
+    public partial class SupportedRoleClassType : CAEXBasicObject
     {
         public SupportedRoleClassType(XElement node) : base(node) { }
 
@@ -423,7 +423,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Maps attribute and interface names between a role and an element.</summary>
-    public class MappingType : CAEXBasicObject
+    public partial class MappingType : CAEXBasicObject
     {
         public MappingType(XElement node) : base(node) { }
         public CAEXSequence<AttributeNameMappingType> AttributeNameMapping => Sequence<AttributeNameMappingType>("AttributeNameMapping");
@@ -440,7 +440,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Maps an element's attribute to a role's attribute.</summary>
-    public class AttributeNameMappingType : MappingElementType<AttributeType>
+    public partial class AttributeNameMappingType : MappingElementType<AttributeType>
     {
         public AttributeNameMappingType(XElement node) : base(node) { }
         public string SystemUnitAttributeName { get => Attr("SystemUnitAttributeName"); set => SetAttr("SystemUnitAttributeName", value); }
@@ -448,7 +448,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Maps an element's interface to a role's interface.</summary>
-    public class InterfaceNameMappingType : MappingElementType<ExternalInterfaceType>
+    public partial class InterfaceNameMappingType : MappingElementType<ExternalInterfaceType>
     {
         public InterfaceNameMappingType(XElement node) : base(node) { }
         public string SystemUnitInterfaceName { get => Attr("SystemUnitInterfaceName"); set => SetAttr("SystemUnitInterfaceName", value); }

@@ -133,7 +133,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>The children of one tag under a CAEX element.</summary>
-    public class CAEXSequence<T> : IEnumerable<T> where T : CAEXWrapper
+    public partial class CAEXSequence<T> : IEnumerable<T> where T : CAEXWrapper
     {
         private readonly CAEXWrapper _owner;
 

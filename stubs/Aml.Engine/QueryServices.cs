@@ -111,7 +111,7 @@ namespace Aml.Engine.Services
     }
 
     /// <summary>A query service that may also follow class derivations.</summary>
-    public class LookupService : QueryService
+    public partial class LookupService : QueryService
     {
         public static LookupService Register()
         {

@@ -30,11 +30,11 @@ namespace Aml.Editor.ViewModels.CAEXEditors
     public class PasteActionList : List<PasteAction>
     {
         /// <summary>
-        /// A list of the actions; the action at defaultIndex, if there is one, is the default.
+        /// A list of the actions; the action at index allowMoving, if there is one, is the default.
         /// </summary>
-        public PasteActionList(IEnumerable<PasteAction> actions, int defaultIndex = -1) : base(actions)
+        public PasteActionList(IEnumerable<PasteAction> actions, int allowMoving = -1) : base(actions)
         {
-            DefaultAction = defaultIndex >= 0 && defaultIndex < Count ? this[defaultIndex] : null;
+            DefaultAction = allowMoving >= 0 && allowMoving < Count ? this[allowMoving] : null;
         }
 
         /// <summary>
