@@ -210,7 +210,7 @@ namespace Aml.Engine.CAEX
         public AttributeFamilyType(XElement node) : base(node) { }
 
         public string RefBaseClassPath { get => Attr("RefAttributeType"); set => SetAttr("RefAttributeType", value); }
-        public CAEXObject BaseClass => Resolve<CAEXObject>(RefBaseClassPath);
+        public CAEXObject BaseClass { get => Resolve<CAEXObject>(RefBaseClassPath); set => RefBaseClassPath = value?.CAEXPath(); }
         public CAEXSequence<AttributeFamilyType> AttributeType => Sequence<AttributeFamilyType>("AttributeType");
 
         public CAEXObject CreateClassInstance()
@@ -386,8 +386,12 @@ namespace Aml.Engine.CAEX
 
         public string RefPartnerSideA { get => Attr("RefPartnerSideA"); set => SetAttr("RefPartnerSideA", value); }
         public string RefPartnerSideB { get => Attr("RefPartnerSideB"); set => SetAttr("RefPartnerSideB", value); }
-        public ExternalInterfaceType AInterface => Partner(RefPartnerSideA);
-        public ExternalInterfaceType BInterface => Partner(RefPartnerSideB);
+        /// <summary>The partner interfaces; set, the side refers to the interface as "ownerID:name".</summary>
+        public ExternalInterfaceType AInterface { get => Partner(RefPartnerSideA); set => RefPartnerSideA = PartnerReference(value); }
+        public ExternalInterfaceType BInterface { get => Partner(RefPartnerSideB); set => RefPartnerSideB = PartnerReference(value); }
+
+        private static string PartnerReference(ExternalInterfaceType partner) =>
+            partner == null ? null : $"{(string)partner.Node.Parent?.Attribute("ID")}:{partner.Name}";
 
         private ExternalInterfaceType Partner(string reference)
         {

@@ -171,7 +171,11 @@ namespace Aml.Engine.CAEX
         }
 
         /// <summary>Appends the element (moved, or a copy); returns the appended element.</summary>
-        public T Insert(T element, bool asCopy = false)
+        /// <summary>
+        /// Inserts the element (or a copy); paths are read from the XML each time, so they need
+        /// no refresh whatever b_bAlwaysRefreshPath_in says.
+        /// </summary>
+        public T Insert(T element, bool asCopy = false, bool b_bAlwaysRefreshPath_in = true)
         {
             var node = asCopy ? new XElement(element.Node) : element.Node;
             node.Remove();

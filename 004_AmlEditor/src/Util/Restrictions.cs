@@ -58,7 +58,7 @@ namespace Aml.Editor.Util
         /// An internal element that is no mirror itself may be mirrored into an object that holds
         /// internal elements, other than itself or one of its own children.
         /// </summary>
-        internal static bool CanAddMirror(CAEXWrapper source, CAEXWrapper target) =>
+        internal static bool CanAddMirror(ICAEXWrapper source, ICAEXWrapper target) =>
             source is InternalElementType element && !element.IsMirror
             && (target is SystemUnitClassType || target is InstanceHierarchyType)
             && !IsInside(target, source);
@@ -161,7 +161,7 @@ namespace Aml.Editor.Util
         internal static bool CanAddRoleInterfaceToInterfaceTypeMapping(CAEXWrapper source, CAEXWrapper target) =>
             source is ExternalInterfaceType && IsRoleSide(source) && target is MappingElementType<ExternalInterfaceType>;
 
-        private static bool IsInside(CAEXWrapper target, CAEXWrapper source) =>
+        private static bool IsInside(ICAEXWrapper target, ICAEXWrapper source) =>
             target.Node.AncestorsAndSelf().Contains(source.Node);
 
         private static bool IsInEditedDocument(CAEXWrapper caex)

@@ -131,7 +131,7 @@ namespace Aml.Editor.ViewModels
         {
             // An appended basic attribute refreshes only the node it changed. If that node is not
             // in the tree, the base handling runs instead.
-            if (e.ChangeMode == ChangeModeType.Appended && e.CAEXElement.IsBasicAttribute())
+            if (e.ChangeMode == ChangeModes.Appended && e.CAEXElement.IsBasicAttribute())
             {
                 AMLNodeViewModel changedNode = ChangedTreeNode(e);
 

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Xml.Linq;
+using Aml.Editor.ViewModels.CAEXEditors;
 using Aml.Engine.CAEX;
 using Aml.Toolkit.ViewModel;
 
@@ -42,6 +45,88 @@ namespace Aml.Editor.ViewModels
         /// <summary>The selected nodes; the tree selects one node at a time.</summary>
         public IEnumerable<AMLNodeViewModel> SelectedElements =>
             SelectedNode == null ? Enumerable.Empty<AMLNodeViewModel>() : new[] { SelectedNode };
+
+        /// <summary>
+        /// True while the tree is used to choose objects (in a selection dialog) and more than
+        /// one may be chosen.
+        /// </summary>
+        public bool HasMultipleChoice { get; set; }
+
+        /// <summary>
+        /// Raised when a choice in the tree was accepted (true) or dropped (false).
+        /// </summary>
+        public event EventHandler<bool> SelectionAccepted;
+
+        /// <summary>
+        /// Raised when the link lines between the tree's interfaces are to be drawn anew.
+        /// </summary>
+        public event EventHandler LinesChanged;
+
+        public void AcceptSelection(bool accept) => SelectionAccepted?.Invoke(this, accept);
+
+        /// <summary>
+        /// Tells the view to draw the link lines anew.
+        /// </summary>
+        public void UpdateLines() => LinesChanged?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>
+        /// True when the element stands in the part of the document this tree shows.
+        /// </summary>
+        public bool Contains(XElement element) =>
+            element != null && element.AncestorsAndSelf().Any(e => e == Root.CAEXNode)
+            && element.AncestorsAndSelf().Any(e => e.Parent == Root.CAEXNode && CAEXTagNames.Contains(e.Name.LocalName));
+
+        /// <summary>
+        /// Opens the nodes down to the element, selects it and, with activate, brings the tree's
+        /// view forward.
+        /// </summary>
+        public void SelectAndActivate(XElement element, bool activate = true, bool expand = true)
+        {
+            var node = Root;
+            foreach (var step in element.AncestorsAndSelf().TakeWhile(e => e != Root.CAEXNode).Reverse())
+            {
+                if (expand)
+                {
+                    node.IsExpanded = true;
+                }
+
+                node = node.Children.FirstOrDefault(c => c.CAEXNode == step);
+                if (node == null)
+                {
+                    return;
+                }
+            }
+
+            node.IsSelected = true;
+            if (activate && View is Infragistics.Windows.DockManager.ContentPane pane)
+            {
+                pane.Activate();
+            }
+        }
+
+        /// <summary>
+        /// True when the paste rules offer an action for the source node dropped on the target.
+        /// </summary>
+        protected bool DragDropCanExecute(AMLLibraryViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target) =>
+            source != null && PasteActions.GetActions(source.CAEXObject, source, target, out _).Any(a => a != null);
+
+        /// <summary>
+        /// Carries out the default paste action (else the first) of the source on the target as
+        /// one transaction.
+        /// </summary>
+        protected void DragDropExecute(AMLLibraryViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target)
+        {
+            var actions = PasteActions.GetActions(source.CAEXObject, source, target, out _);
+            var action = actions.DefaultAction ?? actions.FirstOrDefault(a => a != null);
+            if (action == null)
+            {
+                return;
+            }
+
+            MainViewModel.BeginTransaction("Paste " + source.Name);
+            action.Paste(source.CAEXObject, target, action);
+            MainViewModel.EndTransaction();
+        }
 
     }
 }

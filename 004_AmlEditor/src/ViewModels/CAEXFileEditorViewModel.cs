@@ -11,6 +11,8 @@ using Aml.Engine.CAEX;
 
 namespace Aml.Editor.ViewModels
 {
+    using Aml.Editor.ViewModels.PropertyEditor;
+
     /// <summary>
     /// The file properties pane: it shows the editor of the open document's CAEX file.
     /// </summary>
@@ -35,7 +37,12 @@ namespace Aml.Editor.ViewModels
             RaisePropertyChanged(nameof(PropertyEditor));
         }
     }
+}
 
+// The file's and the container's editors are property editors; the property grid's converters and
+// template selectors find them in that namespace.
+namespace Aml.Editor.ViewModels.PropertyEditor
+{
     /// <summary>
     /// The property editor of a CAEX file, with the container it stands in.
     /// </summary>

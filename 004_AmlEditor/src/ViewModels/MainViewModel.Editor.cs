@@ -9,6 +9,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using System.Xml.Linq;
+using Aml.Tools.Licensing;
+using Aml.Engine.Services.Interfaces;
 using Aml.Editor.DockManager.ViewModels;
 using Aml.Editor.PluginManager;
 using Aml.Editor.Util;
@@ -157,14 +160,14 @@ namespace Aml.Editor.ViewModels
         public ICommand MergeCommand => new RelayCommand<object>(MergeCommandExecute, MergeCommandCanExecute);
         public ICommand ImportFromAMLCommand => new RelayCommand<object>(ImportFromAMLCommandExecute, ImportFromAMLCommandCanExecute);
         public ICommand ImportFromFileCommand => new RelayCommand<object>(ImportFromFileCommandExecute, _ => DocumentExists);
-        public ICommand UndoCommand => new RelayCommand<object>(_ => Execute(() => UndoRedoService.Undo(CAEXDocument)), _ => CanUndo);
+        public ICommand UndoCommand => new RelayCommand<object>(_ => RunAndRefresh(() => UndoRedoService.Undo(CAEXDocument)), _ => CanUndo);
         public ICommand RedoCommand => new RelayCommand<object>(RedoCommandExecute, RedoCommandCanExecute);
         public ICommand LoadRootDocumentCommand => new RelayCommand<object>(LoadRootDocumentCommandExecute, LoadRootDocumentCommandCanExecute);
         public ICommand NavigationChangedCommand => new RelayCommand<object>(NavigationChangedCommandExecute, null);
         public ICommand InterfaceClassSelectionChangedCommand => new RelayCommand<object>(InterfaceClassSelectionChangedCommandExecute, null);
         public ICommand ValidateCommand => new RelayCommand<object>(_ => Validate(CAEXDocument, true), _ => DocumentExists);
 
-        private void Execute(Action action)
+        private void RunAndRefresh(Action action)
         {
             action();
             EndTransaction();
@@ -179,6 +182,33 @@ namespace Aml.Editor.ViewModels
         /// The places visited in the trees, for going back and forward.
         /// </summary>
         public NavigationService Navigator { get; } = new NavigationService();
+
+        /// <summary>
+        /// Selects the object in the tree that holds it and shows it. With changeModus the
+        /// property panes keep their nonreactive state; the other flags choose whether the tree's
+        /// pane is activated, the node expanded and the place kept for navigation.
+        /// </summary>
+        internal void Select(ICAEXWrapper caex, bool changeModus = false, bool activate = true, bool expand = true, bool remember = true)
+        {
+            if (caex?.Node == null)
+            {
+                return;
+            }
+
+            var tree = new[] { InstanceHierarchy, SystemUnitClassLib, RoleClassLib, InterfaceClassLib, AttributeTypeLib }
+                .FirstOrDefault(t => t != null && t.Contains(caex.Node));
+            if (tree == null)
+            {
+                return;
+            }
+
+            tree.SelectAndActivate(caex.Node, activate, expand);
+            if (remember)
+            {
+                Navigator.GoTo(new LocationViewModel(CAEXFactory.Wrap(caex.Node), tree));
+                _backCommand?.RaiseCanExecuteChanged();
+            }
+        }
 
         #endregion
 
@@ -416,7 +446,7 @@ namespace Aml.Editor.ViewModels
         private void ImportAutomationMLFiles()
         {
             var dialog = new LibraryImportFromMultipleFileViewModel(CAEXDocument, _automationMlFiles.ToDictionary(f => f.Key, f => f.Value));
-            dialog.ShowDialog();
+            new ImportLibraryDialog(dialog) { Owner = View }.ShowDialog();
         }
 
         /// <summary>
@@ -425,7 +455,7 @@ namespace Aml.Editor.ViewModels
         private void ImportLibraries(IEnumerable<string> fileNames)
         {
             var dialog = new LibraryImportFromMultipleFileViewModel(CAEXDocument, fileNames.Select(f => (f, (string)null)));
-            dialog.ShowDialog();
+            new ImportLibraryDialog(dialog) { Owner = View }.ShowDialog();
         }
 
         #endregion
@@ -477,8 +507,7 @@ namespace Aml.Editor.ViewModels
             var selected = objects?.FirstOrDefault();
             if (selected != null)
             {
-                new[] { InstanceHierarchy, SystemUnitClassLib, RoleClassLib, InterfaceClassLib, AttributeTypeLib }
-                    .FirstOrDefault(t => t != null && t.Contains(selected.Node))?.SelectAndActivate(selected.Node);
+                Select(selected);
             }
 
             UpdateBindings();

@@ -17,6 +17,13 @@ namespace Aml.Editor.ViewModels
             _canExecute = canExecute;
         }
 
+        /// <summary>
+        /// The same command with the can-execute delegate first, as some callers write it.
+        /// </summary>
+        public RelayCommand(Predicate<T> canExecute, Action<T> execute) : this(execute, canExecute)
+        {
+        }
+
         public event EventHandler CanExecuteChanged
         {
             add => CommandManager.RequerySuggested += value;

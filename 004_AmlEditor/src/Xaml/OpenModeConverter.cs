@@ -5,6 +5,7 @@ using Infragistics.Controls.Menus;
 using System;
 using System.Globalization;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 
 namespace Aml.Editor.Xaml

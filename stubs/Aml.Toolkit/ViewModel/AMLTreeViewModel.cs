@@ -100,6 +100,26 @@ namespace Aml.Toolkit.ViewModel
             OnPropertyChanged(nameof(Children));
         }
 
+        /// <summary>Rebuilds the children (and, with recursive, those of the expanded children); with expand, opens the node.</summary>
+        public void RefreshTree(bool expand, bool recursive)
+        {
+            var expanded = recursive && _children != null ? _children.Where(c => c.IsExpanded).Select(c => c.CAEXNode).ToList() : null;
+            RefreshTree();
+            if (expand)
+                IsExpanded = true;
+            if (expanded != null)
+                foreach (var child in Children.Where(c => expanded.Contains(c.CAEXNode)))
+                    child.RefreshTree(true, true);
+        }
+
+        /// <summary>True while the node's name is being edited in the tree.</summary>
+        public bool IsInEditMode { get => _isInEditMode; set => Set(ref _isInEditMode, value); }
+
+        private bool _isInEditMode;
+
+        /// <summary>The tree view item that shows the node, once the view made it.</summary>
+        public System.Windows.Controls.TreeViewItem TreeViewItem { get; set; }
+
         protected bool Set<T>(ref T field, T value, [CallerMemberName] string name = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))
@@ -118,6 +138,14 @@ namespace Aml.Toolkit.ViewModel
         public AMLNodeInheritable(AMLNodeViewModel parent, XElement node, AMLTreeViewModel tree) : base(parent, node, tree)
         {
             IsDerived = true;
+        }
+    }
+
+    /// <summary>A node that groups nodes of the tree under a caption (no CAEX element of its own).</summary>
+    public class AMLNodeGroupViewModel : AMLNodeViewModel
+    {
+        public AMLNodeGroupViewModel(AMLNodeViewModel parent, XElement node, AMLTreeViewModel tree) : base(parent, node, tree)
+        {
         }
     }
 
@@ -182,6 +210,13 @@ namespace Aml.Toolkit.ViewModel
             node.RefreshTree();
             TreeUpdated?.Invoke(this, new AmlNodeEventArgs(node));
         }
+
+        /// <summary>The node of the changed element, else the node of its parent element.</summary>
+        protected AMLNodeViewModel ChangedTreeNode(CAEXElementChangeEventArgs e) =>
+            Find(Root, e.CAEXElement) ?? Find(Root, e.CAEXElement?.Parent);
+
+        /// <summary>The node of the element among the nodes made so far; null when there is none.</summary>
+        public AMLNodeViewModel FindNode(XElement element) => Find(Root, element);
 
         private static AMLNodeViewModel Find(AMLNodeViewModel node, XElement element)
         {
