@@ -4,8 +4,8 @@ using Aml.Editor.ViewModels;
 namespace Aml.Editor
 {
     /// <summary>
-    /// The editor's start: the main window with the main view model; a file named on the command
-    /// line is opened.
+    /// The editor's start: the main window with the main view model; it is started (plug-ins, the
+    /// search for the standard's libraries), and a file named on the command line is opened.
     /// </summary>
     public partial class App : Application
     {
@@ -16,6 +16,7 @@ namespace Aml.Editor
             viewModel.View = window;
             MainWindow = window;
             window.Show();
+            viewModel.Start();
 
             if (e.Args.Length > 0)
             {

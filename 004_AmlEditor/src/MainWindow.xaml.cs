@@ -12,6 +12,7 @@ namespace Aml.Editor
         public MainWindow()
         {
             InitializeComponent();
+            Util.AMLUtils.DockManager = DockManager;
             DataContextChanged += (s, e) =>
             {
                 if (e.NewValue is MainViewModel viewModel)

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows;
 using Aml.Engine.CAEX;
 using Aml.Engine.Services;
+using Aml.Editor.Util;
+using Aml.Editor.ViewModels.PropertyEditor;
 
 namespace Aml.Editor.ViewModels
 {
@@ -71,7 +73,14 @@ namespace Aml.Editor.ViewModels
         /// <summary>
         /// The main window.
         /// </summary>
-        public Window View { get; set; }
+        public Window View
+        {
+            get => (Window)_view;
+            set => _view = value;
+        }
+
+        // Kept as object, so the view model's layout names no type of the WPF framework assembly.
+        private object _view;
 
         private CAEXInternalLinkEditorViewModel _internalLinksViewModel;
 
@@ -179,13 +188,14 @@ namespace Aml.Editor.ViewModels
                 FileModificationDate = File.GetLastWriteTime(filePath);
                 FilePath = isTemporary ? NOFILE : filePath;
                 CAEXDocument = document;
+                DocumentLoadActions();
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is System.Xml.XmlException || ex is InvalidDataException)
             {
                 StatusText = $"{filePath} could not be opened: {ex.Message}";
                 if (showErrors)
                 {
-                    MessageBox.Show(ex.Message, "Error opening file!", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageDialogs.ShowError(ex.Message, "Error opening file!");
                 }
             }
         }
@@ -210,11 +220,13 @@ namespace Aml.Editor.ViewModels
 
                 FileModificationDate = File.GetLastWriteTime(filePath);
                 FilePath = isTemporary ? NOFILE : filePath;
+                AMLContainerEditor = new AMLContainerEditor(filePath);
+                DocumentLoadActions();
             }
             catch (Exception ex) when (ex is IOException || ex is System.Xml.XmlException || ex is InvalidOperationException)
             {
                 StatusText = $"{filePath} could not be opened: {ex.Message}";
-                MessageBox.Show(ex.Message, "Error opening file!", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageDialogs.ShowError(ex.Message, "Error opening file!");
             }
         }
 
@@ -232,13 +244,13 @@ namespace Aml.Editor.ViewModels
 
             if (!force && askForSave && CanUndo)
             {
-                var answer = MessageBox.Show("Save the changes of the current document?", "AutomationML Editor", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
-                if (answer == MessageBoxResult.Cancel)
+                var answer = MessageDialogs.Ask("Save the changes of the current document?", "AutomationML Editor");
+                if (answer == null)
                 {
                     return false;
                 }
 
-                if (answer == MessageBoxResult.Yes)
+                if (answer == true)
                 {
                     saved = string.IsNullOrEmpty(FilePath) ? SaveAsCurrentAMLFileToDisk() : SaveCurrentAMLFileToDiskOrContainer();
                     if (!saved)
@@ -250,6 +262,7 @@ namespace Aml.Editor.ViewModels
 
             CAEXDocument = null;
             FilePath = NOFILE;
+            DocumentLoadActions();
             return true;
         }
 

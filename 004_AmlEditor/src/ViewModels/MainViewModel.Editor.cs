@@ -259,7 +259,6 @@ namespace Aml.Editor.ViewModels
             }
 
             RaisePropertyChanged(string.Empty);
-            CommandManager.InvalidateRequerySuggested();
         }
 
         /// <summary>
@@ -334,7 +333,7 @@ namespace Aml.Editor.ViewModels
             StatusText = results.Count == 0 ? "The document is consistent." : $"The consistency check found {results.Count} issues.";
             if (results.Count > 0 && showResult)
             {
-                return MessageBox.Show(StatusText + " Continue anyway?", Title, MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.Yes;
+                return MessageDialogs.Confirm(StatusText + " Continue anyway?", Title);
             }
 
             return results.Count == 0;
@@ -532,9 +531,14 @@ namespace Aml.Editor.ViewModels
         }
 
         /// <summary>
-        /// Loads the plug-ins and connects them; called once the main window is shown.
+        /// Sets the editor going once the main window is shown: the plug-ins are loaded and
+        /// connected, and the search for the standard's libraries starts in the background.
         /// </summary>
-        internal void LoadPlugins() => AmlEditor.LoadPlugins(ConnectPlugin);
+        internal void Start()
+        {
+            AmlEditor.LoadPlugins(ConnectPlugin);
+            InitializeAutomationMLSource(false);
+        }
 
         /// <summary>
         /// Opens a part of the open container as the editor's document.
