@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace Aml.Engine.CAEX
 {
     /// <summary>A CAEX document.</summary>
-    public class CAEXDocument
+    public partial class CAEXDocument
     {
         /// <summary>The CAEX versions.</summary>
         public enum CAEXSchema

@@ -30,7 +30,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>An object that can be the mirror of a master object (by its ID).</summary>
-    public interface IMirror : ICAEXWrapper
+    public partial interface IMirror : ICAEXWrapper
     {
         bool IsMirror { get; }
         CAEXObject Master { get; }

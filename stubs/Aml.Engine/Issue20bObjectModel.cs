@@ -301,8 +301,8 @@ namespace Aml.Engine.CAEX
         public IEnumerable<ExternalInterfaceType> GetDerivedInterfaces(bool withInherited) =>
             RoleClassReferences.Inherited(this, true, c => (c as IObjectWithExternalInterface)?.ExternalInterface, withInherited);
 
-        /// <summary>A role requirement of the role, with the role's attributes and interfaces.</summary>
-        public RoleRequirementsType CreateRoleRequirement()
+        /// <summary>A role requirement of the role (not yet placed), with the role's attributes and interfaces.</summary>
+        public RoleRequirementsType CreateClassInstance()
         {
             var e = new XElement(Node.Name.Namespace + "RoleRequirements", new XAttribute("RefBaseRoleClassPath", CAEXPath()));
             var requirement = (RoleRequirementsType)CAEXFactory.Wrap(e);
@@ -310,7 +310,8 @@ namespace Aml.Engine.CAEX
             return requirement;
         }
 
-        CAEXObject IInstantiable.CreateClassInstance() => null;
+        /// <summary>The role requirement as the class instance; a requirement is a CAEX object only where the model makes RoleRequirementsType one.</summary>
+        CAEXObject IInstantiable.CreateClassInstance() => (CAEXObject)(CAEXWrapper)CreateClassInstance();
     }
 
     /// <summary>Roles referenced by classes and elements, and the class hierarchies.</summary>

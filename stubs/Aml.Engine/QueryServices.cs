@@ -10,7 +10,7 @@ using Aml.Engine.Services.Interfaces;
 namespace Aml.Engine.Services.Interfaces
 {
     /// <summary>A found reference: the object that holds it and the XML attribute it is in.</summary>
-    public class QueryReference
+    public partial class QueryReference
     {
         public QueryReference(CAEXBasicObject caexObject, string referenceAttributeName, string reference)
         {

@@ -16,7 +16,7 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         protected CAEXMappingElementEditor(ICAEXWrapper caex, HashSet<(XElement, string)> expansions)
             : base(new PropertyEditorUpdater(expansions), caex)
         {
-            UnassignedElements = new ObservableCollection<CAEXObjectEditor>(GetUnassignedElements());
+            UnassignedElements = new ObservableCollection<CAEXAttributeGridEditor>(GetUnassignedElements());
         }
 
         /// <summary>
@@ -24,26 +24,26 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         /// choosing one copies it there.
         /// </summary>
         [Browsable(false)]
-        public ObservableCollection<CAEXObjectEditor> UnassignedElements { get; }
+        public ObservableCollection<CAEXAttributeGridEditor> UnassignedElements { get; }
 
         /// <summary>The names that the role side of the mapping may take.</summary>
         [Browsable(false)]
         public IEnumerable<string> RoleAttributeNames =>
             (CAEXObject as MappingElementType<AttributeType>)?.MappingRoleClass?.Attribute.Select(a => a.Name) ?? Enumerable.Empty<string>();
 
-        private IEnumerable<CAEXObjectEditor> GetUnassignedElements()
+        private IEnumerable<CAEXAttributeGridEditor> GetUnassignedElements()
         {
             if (!(CAEXObject is MappingElementType<AttributeType> mapping) ||
                 !(mapping.MappingSystemUnitClass is InternalElementType element))
             {
-                return Enumerable.Empty<CAEXObjectEditor>();
+                return Enumerable.Empty<CAEXAttributeGridEditor>();
             }
 
             var requirement = element.RoleRequirements.FirstOrDefault();
             return mapping.MappingRoleClass?.Attribute
                        .Where(a => requirement == null || requirement.Attribute[a.Name] == null)
-                       .Select(a => new CAEXObjectEditor(Updater, a))
-                   ?? Enumerable.Empty<CAEXObjectEditor>();
+                       .Select(a => new CAEXAttributeGridEditor(Updater, a))
+                   ?? Enumerable.Empty<CAEXAttributeGridEditor>();
         }
     }
 }

@@ -45,6 +45,11 @@ public class CAEXReadOnlyElementSequenceEditor<EDITTYPE, OBJECTTYP> : CAEXCollec
 
 	public override string Name { get; }
 
+	/// <summary>
+	/// Which changed elements (by tag name) make the list rebuild; null rebuilds on every change.
+	/// </summary>
+	public Func<string, bool> UpdateCondition { get; set; }
+
 	public override void UpdateCollection()
 	{
 		IsUpdating = true;
