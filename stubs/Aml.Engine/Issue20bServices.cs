@@ -195,6 +195,9 @@ namespace Aml.Engine.CAEX
         public RoleClassLibType Import_RoleClassLibHierarchy(RoleClassLibType library) => (RoleClassLibType)Insert(library, true);
         public SystemUnitClassLibType ImportSystemUnitClassLib(SystemUnitClassLibType library) => (SystemUnitClassLibType)Insert(library, true);
         public InstanceHierarchyType Import_InstanceHierarchy(InstanceHierarchyType hierarchy) => (InstanceHierarchyType)Insert(hierarchy, true);
+
+        /// <summary>The libraries and instance hierarchies of the file.</summary>
+        public IEnumerator<CAEXObject> GetEnumerator() => Node.Elements().Select(CAEXFactory.Wrap).OfType<CAEXObject>().ToList().GetEnumerator();
     }
 
     /// <summary>A sequence of named CAEX elements.</summary>
