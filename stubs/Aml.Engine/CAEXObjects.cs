@@ -273,7 +273,7 @@ namespace Aml.Engine.CAEX
         public InterfaceClassType(XElement node) : base(node) { }
 
         public virtual string RefBaseClassPath { get => Attr("RefBaseClassPath"); set => SetAttr("RefBaseClassPath", value); }
-        public CAEXObject BaseClass => Resolve<CAEXObject>(RefBaseClassPath);
+        public CAEXObject BaseClass { get => Resolve<CAEXObject>(RefBaseClassPath); set => RefBaseClassPath = value?.CAEXPath(); }
         public CAEXSequence<AttributeType> Attribute => Sequence<AttributeType>("Attribute");
         public CAEXSequence<ExternalInterfaceType> ExternalInterface => Sequence<ExternalInterfaceType>("ExternalInterface");
     }
@@ -307,7 +307,7 @@ namespace Aml.Engine.CAEX
         public RoleClassType(XElement node) : base(node) { }
 
         public string RefBaseClassPath { get => Attr("RefBaseClassPath"); set => SetAttr("RefBaseClassPath", value); }
-        public CAEXObject BaseClass => Resolve<CAEXObject>(RefBaseClassPath);
+        public CAEXObject BaseClass { get => Resolve<CAEXObject>(RefBaseClassPath); set => RefBaseClassPath = value?.CAEXPath(); }
         public CAEXSequence<AttributeType> Attribute => Sequence<AttributeType>("Attribute");
         public CAEXSequence<ExternalInterfaceType> ExternalInterface => Sequence<ExternalInterfaceType>("ExternalInterface");
     }
@@ -337,7 +337,7 @@ namespace Aml.Engine.CAEX
         public SystemUnitFamilyType(XElement node) : base(node) { }
 
         public string RefBaseClassPath { get => Attr("RefBaseClassPath"); set => SetAttr("RefBaseClassPath", value); }
-        public CAEXObject BaseClass => Resolve<CAEXObject>(RefBaseClassPath);
+        public CAEXObject BaseClass { get => Resolve<CAEXObject>(RefBaseClassPath); set => RefBaseClassPath = value?.CAEXPath(); }
         public CAEXSequence<SystemUnitFamilyType> SystemUnitClass => Sequence<SystemUnitFamilyType>("SystemUnitClass");
 
         public CAEXObject CreateClassInstance()
@@ -406,7 +406,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>A role that an element must play.</summary>
-    public partial class RoleRequirementsType : CAEXBasicObject, IObjectWithAttributes
+    public partial class RoleRequirementsType : CAEXObject, IObjectWithAttributes
     {
         public RoleRequirementsType(XElement node) : base(node) { }
 
@@ -422,7 +422,7 @@ namespace Aml.Engine.CAEX
         public SupportedRoleClassType(XElement node) : base(node) { }
 
         public string RefRoleClassPath { get => Attr("RefRoleClassPath"); set => SetAttr("RefRoleClassPath", value); }
-        public RoleFamilyType RoleClass => Document?.FindByPath(RefRoleClassPath) as RoleFamilyType;
+        public RoleFamilyType RoleClass { get => Document?.FindByPath(RefRoleClassPath) as RoleFamilyType; set => RefRoleClassPath = value?.CAEXPath(); }
         public MappingType MappingObject => (MappingType)CAEXFactory.Wrap(Node.Element(Node.Name.Namespace + "MappingObject"));
     }
 

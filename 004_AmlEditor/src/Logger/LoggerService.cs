@@ -21,19 +21,19 @@ namespace Aml.Editor.Logger
     {
         internal TextLogger(string path)
         {
-            FilePath = path;
+            LogFile = path;
         }
 
         /// <summary>
         /// The log file.
         /// </summary>
-        public string FilePath { get; }
+        public string LogFile { get; }
 
         public void WriteLog(LogLevel level, string message)
         {
             lock (this)
             {
-                File.AppendAllText(FilePath, $"{DateTime.Now:s} {level}: {message}{Environment.NewLine}");
+                File.AppendAllText(LogFile, $"{DateTime.Now:s} {level}: {message}{Environment.NewLine}");
             }
         }
     }

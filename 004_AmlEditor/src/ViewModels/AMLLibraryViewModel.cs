@@ -62,6 +62,20 @@ namespace Aml.Editor.ViewModels
         /// </summary>
         public event EventHandler LinesChanged;
 
+        /// <summary>
+        /// Opens the selected node (else the root) and every node below it.
+        /// </summary>
+        public System.Windows.Input.ICommand ExpandAllCommand => new RelayCommand<object>(_ => Expand(SelectedNode ?? Root), null);
+
+        private static void Expand(AMLNodeViewModel node)
+        {
+            node.IsExpanded = true;
+            foreach (var child in node.Children)
+            {
+                Expand(child);
+            }
+        }
+
         public void AcceptSelection(bool accept) => SelectionAccepted?.Invoke(this, accept);
 
         /// <summary>

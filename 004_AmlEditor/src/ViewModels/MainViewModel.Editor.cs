@@ -188,26 +188,27 @@ namespace Aml.Editor.ViewModels
         /// property panes keep their nonreactive state; the other flags choose whether the tree's
         /// pane is activated, the node expanded and the place kept for navigation.
         /// </summary>
-        internal void Select(ICAEXWrapper caex, bool changeModus = false, bool activate = true, bool expand = true, bool remember = true)
+        internal AMLLibraryViewModel Select(ICAEXWrapper caex, bool changeModus = false, bool activate = true, bool expand = true, bool remember = true)
         {
             if (caex?.Node == null)
             {
-                return;
+                return null;
             }
 
             var tree = new[] { InstanceHierarchy, SystemUnitClassLib, RoleClassLib, InterfaceClassLib, AttributeTypeLib }
                 .FirstOrDefault(t => t != null && t.Contains(caex.Node));
             if (tree == null)
             {
-                return;
+                return null;
             }
 
             tree.SelectAndActivate(caex.Node, activate, expand);
             if (remember)
             {
                 Navigator.GoTo(new LocationViewModel(CAEXFactory.Wrap(caex.Node), tree));
-                _backCommand?.RaiseCanExecuteChanged();
             }
+
+            return tree;
         }
 
         #endregion
@@ -264,11 +265,11 @@ namespace Aml.Editor.ViewModels
         /// <summary>
         /// Redraws the link lines and the reference panes.
         /// </summary>
-        internal void UpdateReferenceViews()
+        internal static void UpdateReferenceViews()
         {
-            InstanceHierarchy?.UpdateLines();
-            SystemUnitClassLib?.UpdateLines();
-            RaisePropertyChanged(nameof(InternalLinksViewModel));
+            Instance?.InstanceHierarchy?.UpdateLines();
+            Instance?.SystemUnitClassLib?.UpdateLines();
+            Instance?.RaisePropertyChanged(nameof(InternalLinksViewModel));
         }
 
         /// <summary>

@@ -19,6 +19,9 @@ namespace Aml.Toolkit.ViewModel
     {
         public AmlNodeEventArgs(AMLNodeViewModel node) => Node = node;
         public AMLNodeViewModel Node { get; }
+
+        /// <summary>The node the event comes from (the same as Node).</summary>
+        public AMLNodeViewModel Source => Node;
     }
 
     /// <summary>A command offered on a tree node; a group command holds sub-commands.</summary>
@@ -171,7 +174,7 @@ namespace Aml.Toolkit.ViewModel
         public AMLNodeViewModel Root { get; }
         public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
         public virtual string DisplayName { get; set; }
-        public object View { get; set; }
+        public System.Windows.DependencyObject View { get; set; }
 
         public bool IsExpanded
         {
