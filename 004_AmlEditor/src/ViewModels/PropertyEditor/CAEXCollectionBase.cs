@@ -62,6 +62,12 @@ namespace Aml.Editor.ViewModels.PropertyEditor
             }
         }
 
+        [Browsable(false)]
+        public Infragistics.Controls.Editors.PropertyGridItem PropertyItem { get; set; }
+
+        [Browsable(false)]
+        public bool IsOpen { get; set; }
+
         /// <summary>
         /// Tells the grid that the list changed.
         /// </summary>

@@ -1,4 +1,5 @@
 using Aml.Editor.MVVMBase;
+using Infragistics.Controls.Editors;
 
 namespace Aml.Editor.ViewModels.PropertyEditor
 {
@@ -8,6 +9,12 @@ namespace Aml.Editor.ViewModels.PropertyEditor
     public interface IExpandable
     {
         bool IsExpanded { get; set; }
+
+        /// <summary>The grid item that shows the object.</summary>
+        PropertyGridItem PropertyItem { get; set; }
+
+        /// <summary>Set once the grid item was shown; until then IsExpanded decides its state.</summary>
+        bool IsOpen { get; set; }
     }
 
     /// <summary>
@@ -22,5 +29,11 @@ namespace Aml.Editor.ViewModels.PropertyEditor
             get => _isExpanded;
             set => Set(ref _isExpanded, value);
         }
+
+        [System.ComponentModel.Browsable(false)]
+        public PropertyGridItem PropertyItem { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public bool IsOpen { get; set; }
     }
 }
