@@ -23,7 +23,8 @@ namespace Aml.Editor.ViewModels
 
         private void OnEditorApiCommand(object sender, CommandExecutionEventArgs e)
         {
-            if (!(e is AMLEditorCommandExecutedEventArgs command))
+            // The API raises its commands for the current application; an earlier host leaves them.
+            if (!(e is AMLEditorCommandExecutedEventArgs command) || sender != EditorApi)
             {
                 return;
             }

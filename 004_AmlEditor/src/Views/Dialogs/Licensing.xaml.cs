@@ -105,12 +105,16 @@ namespace Aml.Editor.Views.Dialogs
                     Credentials = new NetworkCredential(loginViewModel.UserName, loginViewModel.Password)
                 });
 
-                // The downloaded stream is only rewound, not read; failures go to Information.
+                // The downloaded key is kept in the editor's folder under its file name; failures
+                // go to Information.
                 using (var response = await webDavClient.GetRawFile(ephexFile))
                     if (response.IsSuccessful)
                     {
                         if (response.Stream.CanSeek)
                             response.Stream.Seek(0, SeekOrigin.Begin);// reset the stream position
+                        Directory.CreateDirectory(AMLUtils.AutomationMLEditorLocalApplicationFolder);
+                        using (var keyFile = File.Create(Path.Combine(AMLUtils.AutomationMLEditorLocalApplicationFolder, ephexFile)))
+                            await response.Stream.CopyToAsync(keyFile);
                     }
                     else
                     {
