@@ -47,6 +47,10 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         /// </summary>
         public bool IsUpdating { get; protected set; }
 
+        public Infragistics.Controls.Editors.PropertyGridItem PropertyItem { get; set; }
+
+        public bool IsOpen { get; set; }
+
         public bool IsExpanded
         {
             get => _isExpanded;

@@ -1,4 +1,6 @@
+using System.ComponentModel;
 using Aml.Editor.MVVMBase;
+using Infragistics.Controls.Editors;
 
 namespace Aml.Editor.ViewModels.PropertyEditor
 {
@@ -8,6 +10,12 @@ namespace Aml.Editor.ViewModels.PropertyEditor
     public interface IExpandable
     {
         bool IsExpanded { get; set; }
+
+        /// <summary>The grid item that shows it.</summary>
+        PropertyGridItem PropertyItem { get; set; }
+
+        /// <summary>Whether the grid has shown it once (from then on the grid's toggle decides).</summary>
+        bool IsOpen { get; set; }
     }
 
     /// <summary>
@@ -22,5 +30,11 @@ namespace Aml.Editor.ViewModels.PropertyEditor
             get => _isExpanded;
             set => Set(ref _isExpanded, value);
         }
+
+        [Browsable(false)]
+        public PropertyGridItem PropertyItem { get; set; }
+
+        [Browsable(false)]
+        public bool IsOpen { get; set; }
     }
 }
