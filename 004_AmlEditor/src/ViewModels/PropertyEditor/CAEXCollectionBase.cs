@@ -47,6 +47,10 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         /// </summary>
         public bool IsUpdating { get; protected set; }
 
+        public Infragistics.Controls.Editors.PropertyGridItem PropertyItem { get; set; }
+
+        public bool IsOpen { get; set; }
+
         public bool IsExpanded
         {
             get => _isExpanded;
@@ -61,12 +65,6 @@ namespace Aml.Editor.ViewModels.PropertyEditor
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(IsExpanded)));
             }
         }
-
-        [Browsable(false)]
-        public Infragistics.Controls.Editors.PropertyGridItem PropertyItem { get; set; }
-
-        [Browsable(false)]
-        public bool IsOpen { get; set; }
 
         /// <summary>
         /// Tells the grid that the list changed.

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Aml.Editor.MVVMBase;
 using Infragistics.Controls.Editors;
 
@@ -10,10 +11,10 @@ namespace Aml.Editor.ViewModels.PropertyEditor
     {
         bool IsExpanded { get; set; }
 
-        /// <summary>The grid item that shows the object.</summary>
+        /// <summary>The grid item that shows it.</summary>
         PropertyGridItem PropertyItem { get; set; }
 
-        /// <summary>Set once the grid item was shown; until then IsExpanded decides its state.</summary>
+        /// <summary>Whether the grid has shown it once (from then on the grid's toggle decides).</summary>
         bool IsOpen { get; set; }
     }
 
@@ -30,10 +31,10 @@ namespace Aml.Editor.ViewModels.PropertyEditor
             set => Set(ref _isExpanded, value);
         }
 
-        [System.ComponentModel.Browsable(false)]
+        [Browsable(false)]
         public PropertyGridItem PropertyItem { get; set; }
 
-        [System.ComponentModel.Browsable(false)]
+        [Browsable(false)]
         public bool IsOpen { get; set; }
     }
 }
