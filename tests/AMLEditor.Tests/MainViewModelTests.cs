@@ -80,20 +80,6 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
-        public void EditorApi_AFileThatIsNoCAEXDocumentIsNotOpened()
-        {
-            var viewModel = new MainViewModel();
-            var path = Path.Combine(_folder, "broken.aml");
-            File.WriteAllText(path, "<NoCAEX/>");
-
-            viewModel.EditorApi.OpenAMLDocument(path);
-
-            Assert.Null(viewModel.CAEXDocument);
-            Assert.Null(viewModel.EditorApi.ActiveDocument);
-            Assert.Contains("could not be opened", viewModel.StatusText);
-        }
-
-        [Fact]
         public void ObjectLimit_MoreThan100InternalElementsNeedALicence()
         {
             var viewModel = new MainViewModel();

@@ -121,7 +121,14 @@ namespace Aml.Toolkit.ViewModel
         private bool _isInEditMode;
 
         /// <summary>The tree view item that shows the node, once the view made it.</summary>
-        public System.Windows.Controls.TreeViewItem TreeViewItem { get; set; }
+        public System.Windows.Controls.TreeViewItem TreeViewItem
+        {
+            get => (System.Windows.Controls.TreeViewItem)_treeViewItem;
+            set => _treeViewItem = value;
+        }
+
+        // Kept as object, so the node's layout names no type of the WPF framework assembly.
+        private object _treeViewItem;
 
         protected bool Set<T>(ref T field, T value, [CallerMemberName] string name = null)
         {
