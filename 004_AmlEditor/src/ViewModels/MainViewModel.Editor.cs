@@ -36,11 +36,6 @@ namespace Aml.Editor.ViewModels
     /// </summary>
     public partial class MainViewModel
     {
-        /// <summary>
-        /// The page of the standard that links the libraries offered for import.
-        /// </summary>
-        internal const string AutomationMLDownloadPage = "https://www.automationml.org/download-archive/";
-
         private static readonly HashSet<string> InstanceTags = new HashSet<string> { "InstanceHierarchy", "InternalElement", "ExternalInterface", "InternalLink" };
         private static readonly HashSet<string> SystemUnitTags = new HashSet<string> { "SystemUnitClassLib", "SystemUnitClass", "InternalElement", "ExternalInterface", "InternalLink" };
         private static readonly HashSet<string> RoleTags = new HashSet<string> { "RoleClassLib", "RoleClass", "ExternalInterface" };
@@ -415,14 +410,22 @@ namespace Aml.Editor.ViewModels
 
         private void SearchForAutomationMLFiles(object sender, DoWorkEventArgs e)
         {
+            // The page that links the standard's libraries is a setting; without one the editor
+            // offers no import from it.
+            var downloadPage = Properties.Settings.Default.AutomationMLDownloadPage;
+            if (string.IsNullOrEmpty(downloadPage))
+            {
+                return;
+            }
+
             using var client = new HttpClient();
             using var cancel = new CancellationTokenSource();
             try
             {
                 var page = new HtmlDocument();
-                page.LoadHtml(client.GetStringAsync(AutomationMLDownloadPage).Result);
+                page.LoadHtml(client.GetStringAsync(downloadPage).Result);
                 var links = page.DocumentNode.SelectNodes("//a[@href]") ?? Enumerable.Empty<HtmlNode>();
-                var downloads = links.Select(l => DownloadAmlFiles(l.GetAttributeValue("href", null), l,
+                var downloads = links.Select(l => DownloadAmlFiles(new Uri(new Uri(downloadPage), l.GetAttributeValue("href", "")).AbsoluteUri, l,
                     LibTypes.FirstOrDefault(t => l.InnerText.StartsWith(t.Item1)).Item2, cancel.Token)).ToArray();
                 if ((bool)e.Argument)
                 {
