@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text;
+using Aml.Editor.ViewModels;
 using Aml.Editor.ViewModels.CAEXEditors;
 using Aml.Engine.CAEX;
 using Aml.Toolkit.ViewModel;
@@ -9,9 +10,11 @@ using Xunit;
 namespace AMLEditor.Tests
 {
     /// <summary>
-    /// The paste options that a drop offers (PasteActions.GetActions over its rule tables), on a
-    /// CAEX 3.0 document read by the engine stand-in.
+    /// The paste options that a drop offers (PasteActions.GetActions over its rule tables), within
+    /// the edited CAEX 3.0 document (read by the engine stand-in). In the main view model's
+    /// collection, since the rules ask the one main view model for the edited document.
     /// </summary>
+    [Collection("MainViewModel")]
     public class PasteRulesTests
     {
         private const string Document =
@@ -28,6 +31,8 @@ namespace AMLEditor.Tests
 
         private readonly CAEXDocument _document =
             CAEXDocument.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes(Document)));
+
+        public PasteRulesTests() => new MainViewModel().CAEXDocument = _document;
 
         private AMLNodeViewModel Node(string id, string name = null)
         {
