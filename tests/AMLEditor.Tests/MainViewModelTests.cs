@@ -80,6 +80,32 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void Merge_CopiesTheReferencedLibraryAndResolvesItsAlias()
+        {
+            var library = CAEXDocument.New_CAEXDocument();
+            library.CAEXFile.RoleClassLib.Append("ExtRoles").RoleClass.Append("Drive");
+            library.SaveToFile(Path.Combine(_folder, "roles.aml"), true);
+            var document = CAEXDocument.New_CAEXDocument();
+            var reference = document.CAEXFile.ExternalReference.Append();
+            reference.Alias = "Roles";
+            reference.Path = "roles.aml";
+            var element = document.CAEXFile.InstanceHierarchy.Append("Plant").InternalElement.Append("Motor");
+            element.RoleRequirements.Append().RefBaseRoleClassPath = "Roles@ExtRoles/Drive";
+            var path = Path.Combine(_folder, "plant.aml");
+            document.SaveToFile(path, true);
+            var viewModel = new MainViewModel();
+            viewModel.Load(path, false, false);
+
+            viewModel.MergeExternal(viewModel.CAEXDocument.CAEXFile.ExternalReference.First);
+
+            var merged = viewModel.CAEXDocument.CAEXFile;
+            Assert.Equal(0, merged.ExternalReference.Count);
+            var requirement = merged.InstanceHierarchy.First.InternalElement.First.RoleRequirements.First;
+            Assert.Equal("ExtRoles/Drive", requirement.RefBaseRoleClassPath);
+            Assert.Equal("Drive", requirement.RoleClass.Name);
+        }
+
+        [Fact]
         public void ObjectLimit_MoreThan100InternalElementsNeedALicence()
         {
             var viewModel = new MainViewModel();

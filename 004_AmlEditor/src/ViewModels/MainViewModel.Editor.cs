@@ -160,7 +160,7 @@ namespace Aml.Editor.ViewModels
         public ICommand LoadRootDocumentCommand => new RelayCommand<object>(LoadRootDocumentCommandExecute, LoadRootDocumentCommandCanExecute);
         public ICommand NavigationChangedCommand => new RelayCommand<object>(NavigationChangedCommandExecute, null);
         public ICommand InterfaceClassSelectionChangedCommand => new RelayCommand<object>(InterfaceClassSelectionChangedCommandExecute, null);
-        public ICommand ValidateCommand => new RelayCommand<object>(_ => Validate(CAEXDocument, true), _ => DocumentExists);
+        public ICommand ValidateCommand => new RelayCommand<object>(_ => Validate(CAEXDocument, false), _ => DocumentExists);
 
         private void RunAndRefresh(Action action)
         {
