@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Aml.Editor.MVVMBase;
@@ -15,7 +16,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
         public InstanciateRolereferenceDialogViewModel(SystemUnitFamilyType systemUnitClass)
         {
             SystemUnitClass = systemUnitClass;
-            RoleReferences = new ObservableCollection<RoleReferenceOption>(
+            Options = new ObservableCollection<RoleReferenceOption>(
                 systemUnitClass.SupportedRoleClass.Select(s => new RoleReferenceOption(s.RefRoleClassPath)));
             Title = "Role references of the new InternalElement";
             HasOkButton = true;
@@ -24,10 +25,13 @@ namespace Aml.Editor.ViewModels.CAEXEditors
 
         public SystemUnitFamilyType SystemUnitClass { get; }
 
-        /// <summary>The supported roles that the new element keeps.</summary>
-        public ObservableCollection<RoleReferenceOption> RoleReferences { get; }
+        /// <summary>The supported roles of the class, each kept by default.</summary>
+        public ObservableCollection<RoleReferenceOption> Options { get; }
 
-        public override bool HasOptions => RoleReferences.Count > 0;
+        /// <summary>The supported roles that the new element keeps.</summary>
+        public IEnumerable<RoleReferenceOption> RoleReferences => Options.Where(o => o.IsKept);
+
+        public override bool HasOptions => Options.Count > 0;
 
         /// <summary>The dialog is offered when the class has supported roles to choose from.</summary>
         public static bool ShowInstanciateRolereferenceDialog(SystemUnitFamilyType systemUnitClass) =>
@@ -37,6 +41,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
         public class RoleReferenceOption : ViewModelBase
         {
             private bool _useRoleRequirement;
+            private bool _isKept = true;
 
             public RoleReferenceOption(string roleClassName)
             {
@@ -45,6 +50,13 @@ namespace Aml.Editor.ViewModels.CAEXEditors
 
             /// <summary>The path of the role class.</summary>
             public string RoleClassName { get; }
+
+            /// <summary>Whether the new element keeps the role.</summary>
+            public bool IsKept
+            {
+                get => _isKept;
+                set => Set(ref _isKept, value, nameof(IsKept));
+            }
 
             /// <summary>Whether the role becomes a RoleRequirement of the new element.</summary>
             public bool UseRoleRequirement
