@@ -54,6 +54,7 @@ namespace Aml.Editor.Util
             Add("RecreateAttributeInstance", '?');
             Add("ShowAskForActionDialog", false);
             Add("SelectedTheme", 0);
+            Add("CAEX3", true);
             Load();
         }
 

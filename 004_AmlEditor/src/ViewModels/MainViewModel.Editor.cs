@@ -121,7 +121,7 @@ namespace Aml.Editor.ViewModels
         /// </summary>
         public bool CAEX3Enabled
         {
-            get => (bool)(AMLConfig.Instance.GetPropertyValue("CAEX3") ?? true);
+            get => (bool)AMLConfig.Instance.GetPropertyValue("CAEX3");
             set
             {
                 AMLConfig.Instance.SetPropertyValue("CAEX3", value);
@@ -179,9 +179,10 @@ namespace Aml.Editor.ViewModels
         public NavigationService Navigator { get; } = new NavigationService();
 
         /// <summary>
-        /// Selects the object in the tree that holds it and shows it. With changeModus the
-        /// property panes keep their nonreactive state; the other flags choose whether the tree's
-        /// pane is activated, the node expanded and the place kept for navigation.
+        /// Selects the object in the tree that holds it and shows it; the flags choose whether the
+        /// tree's pane is activated, the nodes opened and the place kept for navigation.
+        /// changeModus tells whether the calling pane has switched its nonreactive mode; the
+        /// panes keep that mode themselves, so the selection is the same either way.
         /// </summary>
         internal AMLLibraryViewModel Select(ICAEXWrapper caex, bool changeModus = false, bool activate = true, bool expand = true, bool remember = true)
         {
