@@ -23,7 +23,7 @@ namespace Aml.Editor.ViewModels
         /// <summary>
         /// The relationship of an AML container to its root document.
         /// </summary>
-        internal const string RootDocumentRelationship = "http://schemas.automationml.org/container/relationship/RootDocument";
+        internal const string RootDocumentRelationship = "http://schema.automationml.org/container/relationship/RootDocument";
 
         private CAEXDocument _document;
         private string _filePath = NOFILE;
