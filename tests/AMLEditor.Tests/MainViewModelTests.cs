@@ -64,6 +64,35 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void EditorApi_OpensTheRootDocumentOfAContainer()
+        {
+            var path = Path.Combine(_folder, "plant.AMLX");
+            var document = CAEXDocument.New_CAEXDocument();
+            document.CAEXFile.InstanceHierarchy.Append("Plant");
+            using (var package = System.IO.Packaging.Package.Open(path, FileMode.Create))
+            {
+                var partUri = new Uri("/plant.aml", UriKind.Relative);
+                var part = package.CreatePart(partUri, "model/vnd.automationml+xml");
+                using (var source = document.SaveToStream(true))
+                using (var target = part.GetStream())
+                {
+                    source.CopyTo(target);
+                }
+
+                package.CreateRelationship(partUri, System.IO.Packaging.TargetMode.Internal, MainViewModel.RootDocumentRelationship);
+            }
+
+            var viewModel = new MainViewModel();
+
+            viewModel.EditorApi.OpenAMLDocument(path);
+
+            Assert.True(viewModel.EditorApi.ActiveDocument.IsAMLContainer);
+            Assert.Equal("Plant", viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.Name);
+            Assert.True(viewModel.IsContainer);
+            Assert.Single(viewModel.AMLContainerEditor.RootParts);
+        }
+
+        [Fact]
         public void EditorApi_AVetoedCommandLeavesTheDocument()
         {
             var viewModel = new MainViewModel();
