@@ -133,7 +133,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>The children of one tag under a CAEX element.</summary>
-    public class CAEXSequence<T> : IEnumerable<T> where T : CAEXWrapper
+    public partial class CAEXSequence<T> : IEnumerable<T> where T : CAEXWrapper
     {
         private readonly CAEXWrapper _owner;
 
@@ -171,7 +171,11 @@ namespace Aml.Engine.CAEX
         }
 
         /// <summary>Appends the element (moved, or a copy); returns the appended element.</summary>
-        public T Insert(T element, bool asCopy = false)
+        /// <summary>
+        /// Inserts the element (or a copy); paths are read from the XML each time, so they need
+        /// no refresh whatever b_bAlwaysRefreshPath_in says.
+        /// </summary>
+        public T Insert(T element, bool asCopy = false, bool b_bAlwaysRefreshPath_in = true)
         {
             var node = asCopy ? new XElement(element.Node) : element.Node;
             node.Remove();
@@ -211,7 +215,7 @@ namespace Aml.Engine.CAEX
     }
 
     /// <summary>Makes the wrapper of an element from its tag.</summary>
-    public static class CAEXFactory
+    public static partial class CAEXFactory
     {
         private static readonly Dictionary<string, Func<XElement, CAEXWrapper>> Makers = new Dictionary<string, Func<XElement, CAEXWrapper>>
         {

@@ -10,7 +10,7 @@ using Aml.Engine.Services.Interfaces;
 namespace Aml.Engine.Services.Interfaces
 {
     /// <summary>A found reference: the object that holds it and the XML attribute it is in.</summary>
-    public class QueryReference
+    public partial class QueryReference
     {
         public QueryReference(CAEXBasicObject caexObject, string referenceAttributeName, string reference)
         {
@@ -111,7 +111,7 @@ namespace Aml.Engine.Services
     }
 
     /// <summary>A query service that may also follow class derivations.</summary>
-    public class LookupService : QueryService
+    public partial class LookupService : QueryService
     {
         public static LookupService Register()
         {
@@ -175,7 +175,7 @@ namespace Aml.Engine.Services
     }
 
     /// <summary>Checks names (required, unique among siblings) and IDs (required for elements and interfaces, unique in the document).</summary>
-    public class ValidatorService : IValidator
+    public partial class ValidatorService : IValidator
     {
         public static ValidatorService Register()
         {
