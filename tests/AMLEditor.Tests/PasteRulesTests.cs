@@ -82,6 +82,7 @@ namespace AMLEditor.Tests
 
             Assert.Contains(PasteActions.MOVE_ACTION, Names(actions));
             Assert.Contains(PasteActions.DERIVE_ACTION, Names(actions));
+            Assert.Contains(PasteActions.COPY_ACTION, Names(actions));
             Assert.Equal("Assign reference", actions.DefaultAction.Option.Name);
             Assert.Equal("Other", actions.First(a => a.Option.Name == PasteActions.CREATE_VERSION_ACTION).Option.DefaultName);
         }

@@ -55,13 +55,15 @@ namespace Aml.Editor.Util
             ContainingLibrary(source) is XElement s && s.Name == ContainingLibrary(target)?.Name;
 
         /// <summary>
-        /// An internal element that is no mirror itself may be mirrored into an object that holds
-        /// internal elements, other than itself or one of its own children.
+        /// An internal element that is no mirror itself may be mirrored (and copied) into an object
+        /// that holds internal elements, other than itself or one of its own children; other objects
+        /// (classes, interfaces) are not restricted by this rule.
         /// </summary>
         internal static bool CanAddMirror(ICAEXWrapper source, ICAEXWrapper target) =>
-            source is InternalElementType element && !element.IsMirror
-            && (target is SystemUnitClassType || target is InstanceHierarchyType)
-            && !IsInside(target, source);
+            !(source is InternalElementType element)
+            || (!element.IsMirror
+                && (target is SystemUnitClassType || target is InstanceHierarchyType)
+                && !IsInside(target, source));
 
         /// <summary>
         /// Two external interfaces of different objects in the same document may be linked;

@@ -37,6 +37,7 @@ namespace Aml.Editor.ViewModels
             UniqueNameService = UniqueNameService.Register();
             LookupService = LookupService.Register();
             ValidatorService.Register();
+            MergeService.Register();
             InitializeEditorApi();
         }
 
