@@ -22,10 +22,7 @@ namespace Dalrilia.DataAccessLayer
             get { return (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(DalriliaDb).Assembly).GetName().Version.ToString(); }
         }
 
-        /// <summary>
-        /// The version the database was made for; null while no database is reached. Where the
-        /// schema keeps it is not known here, so a reached database has no answer yet.
-        /// </summary>
+        /// <summary>The version the database was made for (kept by Seed); null while no database is reached.</summary>
         public static string GetDatabaseVersion()
         {
             if (!IsValid)
@@ -33,7 +30,7 @@ namespace Dalrilia.DataAccessLayer
                 return null;
             }
 
-            throw new NotImplementedException("The Dalrilia database schema is not known here.");
+            return (string)Scalar("SELECT TOP 1 Version FROM DatabaseVersion");
         }
 
         /// <summary>Chooses the store class.</summary>

@@ -2,114 +2,267 @@ namespace Dalrilia.DataAccessLayer
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Linq;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>
+    /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
+    /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast,
+    /// Record, Value, Label, DatabaseVersion); every value goes in as a parameter; a report view is the
+    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods).
+    /// </summary>
     public static partial class DalriliaDb
     {
-        public static dynamic AddThirdPartyViews(params object[] args)
+        private const string Schema =
+            "IF OBJECT_ID('Node') IS NULL CREATE TABLE Node (ID int IDENTITY PRIMARY KEY, ParentID int NULL, NodeType int NOT NULL, Name nvarchar(255) NOT NULL, OrderIndex int NOT NULL DEFAULT 0);" +
+            "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0);" +
+            "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
+            "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
+            "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
+            "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
+            "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
+
+        private static readonly Dictionary<string, DataView> cache = new Dictionary<string, DataView>();
+
+        /// <summary>Creates the tables that are missing and notes the client's version in a new database.</summary>
+        public static void Seed()
         {
-            throw new NotImplementedException();
+            Execute(Schema, "@version", ProgramVersion);
         }
 
-        public static dynamic ClearCache(params object[] args)
+        /// <summary>A view over the values of every record, for reporting tools outside Dalrilia.</summary>
+        public static void AddThirdPartyViews()
         {
-            throw new NotImplementedException();
+            Execute("IF OBJECT_ID('ThirdPartyValues') IS NULL EXEC('CREATE VIEW ThirdPartyValues AS SELECT n.ID AS NodeID, n.Name, n.NodeType, v.BudgetID, v.CurrencyID, v.PeriodIndex, v.Value FROM Value v JOIN Node n ON n.ID = v.NodeID')");
         }
 
-        public static dynamic GetBalanceSheetDifference(params object[] args)
+        public static void RemoveThirdPartyViews()
         {
-            throw new NotImplementedException();
+            Execute("IF OBJECT_ID('ThirdPartyValues') IS NOT NULL DROP VIEW ThirdPartyValues");
         }
 
-        public static dynamic GetBalanceSheetSummaryDataView(params object[] args)
+        /// <summary>Forgets the report views read so far.</summary>
+        public static void ClearCache()
         {
-            throw new NotImplementedException();
+            cache.Clear();
         }
 
-        public static dynamic GetBankAccountNodeId(params object[] args)
+        public static void ReindexDB()
         {
-            throw new NotImplementedException();
+            Execute("ALTER INDEX ALL ON Node REBUILD; ALTER INDEX ALL ON Forecast REBUILD; ALTER INDEX ALL ON Record REBUILD");
         }
 
-        public static dynamic GetCurrencyNodeId(params object[] args)
+        /// <summary>Every node, parents first, with its parent, type, name and place.</summary>
+        public static DataTable GetNodes()
         {
-            throw new NotImplementedException();
+            return Query("SELECT ID, ParentID, NodeType, Name, OrderIndex FROM Node ORDER BY ParentID, OrderIndex");
         }
 
-        public static dynamic GetDerivationType(params object[] args)
+        /// <summary>The forecasts the user may open (or that belong to nobody): NodeId, Name, Type, ForecastStartDate, CurrentActualsIndex.</summary>
+        public static DataView GetForecastList(int? userId)
         {
-            throw new NotImplementedException();
+            return Query("SELECT n.ID AS NodeId, n.Name, n.NodeType AS Type, f.ForecastStartDate, f.CurrentActualsIndex FROM Node n JOIN Forecast f ON f.ID = n.ID WHERE f.UserID IS NULL OR f.UserID = @user ORDER BY n.Name",
+                "@user", userId).DefaultView;
         }
 
-        public static dynamic GetEntityProperty(params object[] args)
+        public static DataView GetExportForecastList(int? userId)
         {
-            throw new NotImplementedException();
+            return GetForecastList(userId);
         }
 
-        public static dynamic GetEntryDataView(params object[] args)
+        public static string GetTableName(IDbTable table)
         {
-            throw new NotImplementedException();
+            return table.GetType().Name;
         }
 
-        public static System.Data.DataView GetExportForecastList(params object[] args)
+        /// <summary>The named columns of the row with the id.</summary>
+        public static object[] GetEntityProperty(int? id, string table, string[] columns)
         {
-            throw new NotImplementedException();
+            DataTable row = Query("SELECT " + string.Join(", ", columns.Select(Quote)) + " FROM " + Quote(table) + " WHERE ID = @id", "@id", id);
+            return row.Rows.Count == 0 ? new object[columns.Length] : row.Rows[0].ItemArray;
         }
 
-        public static System.Data.DataView GetForecastList(params object[] args)
+        /// <summary>Sets one column of the rows whose key column holds the key; true when a row changed.</summary>
+        public static bool Save(string table, string column, object value, string keyColumn, string key)
         {
-            throw new NotImplementedException();
+            return Execute("UPDATE " + Quote(table) + " SET " + Quote(column) + " = @value WHERE " + Quote(keyColumn) + " = @key", "@value", value, "@key", key) > 0;
         }
 
-        public static dynamic GetForecastViewExportData(params object[] args)
+        public static int? GetCurrencyNodeId(int? recordId)
         {
-            throw new NotImplementedException();
+            return Scalar("SELECT CurrencyNodeID FROM Record WHERE ID = @id", "@id", recordId) as int?;
         }
 
-        public static dynamic GetPnlSummaryDataView(params object[] args)
+        public static int? GetBankAccountNodeId(int? recordId)
         {
-            throw new NotImplementedException();
+            return Scalar("SELECT BankNodeID FROM Record WHERE ID = @id", "@id", recordId) as int?;
         }
 
-        public static dynamic GetReferenceNodeIds(params object[] args)
+        public static int? GetSalesTaxRateNodeId(int? recordId)
         {
-            throw new NotImplementedException();
+            return Scalar("SELECT SalesTaxRateNodeID FROM Record WHERE ID = @id", "@id", recordId) as int?;
         }
 
-        public static dynamic GetSalesTaxRateNodeId(params object[] args)
+        /// <summary>How the record's values are derived; UNKNOWN when none is stored.</summary>
+        public static NodeType GetDerivationType(int? recordId, NodeType budgetDataType)
         {
-            throw new NotImplementedException();
+            object type = Scalar("SELECT DerivationType FROM Record WHERE ID = @id", "@id", recordId);
+            return type is int ? (NodeType)(int)type : NodeType.UNKNOWN;
         }
 
-        public static dynamic GetSectionDataView(params object[] args)
+        /// <summary>The records that point at the node as their currency, bank account or sales tax rate.</summary>
+        public static List<int> GetReferenceNodeIds(IDbTable node)
         {
-            throw new NotImplementedException();
+            return Query("SELECT ID FROM Record WHERE CurrencyNodeID = @id OR BankNodeID = @id OR SalesTaxRateNodeID = @id", "@id", node.Id)
+                .Rows.Cast<DataRow>().Select(r => (int)r[0]).ToList();
         }
 
-        public static dynamic GetTableName(params object[] args)
+        /// <summary>The section's records in the budget of that type, for the tab's periods.</summary>
+        public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            throw new NotImplementedException();
+            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", index * 12, index * 12 + 11, 1,
+                "@top", sectionId, "@currency", currencyId, "@budgetType", (int)budgetType);
         }
 
-        public static dynamic ReindexDB(params object[] args)
+        /// <summary>A report's records (below every node of the report's type), kept until refresh or ClearCache.</summary>
+        public static DataView GetSectionDataView(NodeType reportType, int frequencyId, int index, bool refresh)
         {
-            throw new NotImplementedException();
+            string key = reportType + "/" + frequencyId + "/" + index;
+            DataView view;
+            if (refresh || !cache.TryGetValue(key, out view))
+            {
+                cache[key] = view = Values("t.TopType = @type", "", index * 12, index * 12 + 11, 1, "@type", (int)reportType);
+            }
+
+            return view;
         }
 
-        public static dynamic RemoveThirdPartyViews(params object[] args)
+        /// <summary>The records below the nodes of the category, with their value for the period in the budget.</summary>
+        public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            throw new NotImplementedException();
+            return Values("t.TopType = @type", "AND v.BudgetID = @budget", periodIndex, periodIndex, 1, "@type", (int)category, "@budget", budgetId);
         }
 
-        public static dynamic Save(params object[] args)
+        public static DataView GetPnlSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            throw new NotImplementedException();
+            return Values("t.TopType = @type", "AND v.BudgetID = @budget", index * 12, index * 12 + 11, 1, "@type", (int)NodeType.PROFITANDLOSS, "@budget", budgetId);
         }
 
-        public static void Seed(params object[] args)
+        public static DataView GetBalanceSheetSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            throw new NotImplementedException();
+            return Values("t.TopType = @type", "AND v.BudgetID = @budget", index * 12, index * 12 + 11, 1, "@type", (int)NodeType.BALANCESHEET, "@budget", budgetId);
+        }
+
+        /// <summary>The balance sheet's total at the period: zero when it balances.</summary>
+        public static decimal GetBalanceSheetDifference(int? budgetId, int? currencyId, int periodIndex)
+        {
+            object sum = Scalar(Tree("t.TopType = @type") + " SELECT SUM(v.Value) FROM Value v JOIN Tree t ON t.ID = v.NodeID WHERE v.BudgetID = @budget AND v.CurrencyID = @currency AND v.PeriodIndex = @period",
+                "@type", (int)NodeType.BALANCESHEET, "@budget", budgetId, "@currency", currencyId, "@period", periodIndex);
+            return sum is decimal ? (decimal)sum : 0m;
+        }
+
+        /// <summary>
+        /// The view's records in the chosen forecasts and budget type: format 0 a column a period,
+        /// 1 a column a year (twelve periods), 2 one total column.
+        /// </summary>
+        public static DataView GetForecastViewExportData(NodeType viewType, int format, NodeType budgetType, params int[] forecastIds)
+        {
+            List<object> parameters = new List<object> { "@type", (int)viewType, "@budgetType", (int)budgetType };
+            string ids = string.Join(", ", forecastIds.Select((id, i) => "@f" + i));
+            for (int i = 0; i < forecastIds.Length; i++)
+            {
+                parameters.Add("@f" + i);
+                parameters.Add(forecastIds[i]);
+            }
+
+            return Values("t.TopType = @type AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
+                "AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
+        }
+
+        /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>
+        private static DataView Values(string topFilter, string valueFilter, int firstPeriod, int lastPeriod, int periodsPerColumn, params object[] parameters)
+        {
+            DataTable read = Query(Tree(topFilter) + " SELECT n.ID, n.Name, v.PeriodIndex, SUM(v.Value) AS Value FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Value v ON v.NodeID = n.ID" +
+                " WHERE v.PeriodIndex BETWEEN @first AND @last " + valueFilter + " GROUP BY n.ID, n.Name, n.OrderIndex, v.PeriodIndex ORDER BY n.OrderIndex, n.ID",
+                parameters.Concat(new object[] { "@first", firstPeriod, "@last", lastPeriod }).ToArray());
+            DataTable view = new DataTable();
+            view.Columns.Add("NodeId", typeof(int));
+            view.Columns.Add("Name", typeof(string));
+            foreach (DataRow row in read.Rows)
+            {
+                string column = "P" + ((int)row["PeriodIndex"] - firstPeriod) / periodsPerColumn;
+                if (!view.Columns.Contains(column))
+                {
+                    view.Columns.Add(column, typeof(decimal)).DefaultValue = 0m;
+                }
+
+                DataRow line = view.Rows.Cast<DataRow>().FirstOrDefault(r => (int)r["NodeId"] == (int)row["ID"]) ?? view.Rows.Add((int)row["ID"], row["Name"]);
+                line[column] = (line[column] is decimal ? (decimal)line[column] : 0m) + (decimal)row["Value"];
+            }
+
+            return view.DefaultView;
+        }
+
+        /// <summary>A CTE "Tree" of the nodes below the chosen top nodes (ID, TopID, TopType, ForecastID).</summary>
+        private static string Tree(string topFilter)
+        {
+            return "WITH Up AS (SELECT ID, ParentID, ID AS ForecastID FROM Node WHERE ParentID IS NULL UNION ALL SELECT n.ID, n.ParentID, u.ForecastID FROM Node n JOIN Up u ON n.ParentID = u.ID)," +
+                " Tops AS (SELECT n.ID, n.NodeType, u.ForecastID FROM Node n JOIN Up u ON u.ID = n.ID)," +
+                " Below AS (SELECT n.ID, p.ID AS TopID, p.NodeType AS TopType, p.ForecastID FROM Tops p JOIN Node n ON n.ParentID = p.ID" +
+                " UNION ALL SELECT n.ID, b.TopID, b.TopType, b.ForecastID FROM Node n JOIN Below b ON n.ParentID = b.ID)," +
+                " Tree AS (SELECT * FROM Below t WHERE " + topFilter + ")";
+        }
+
+        private static string Quote(string name)
+        {
+            return "[" + name.Replace("]", "]]") + "]";
+        }
+
+        internal static object Scalar(string sql, params object[] parameters)
+        {
+            return Run(sql, parameters, command =>
+            {
+                object value = command.ExecuteScalar();
+                return value is DBNull ? null : value;
+            });
+        }
+
+        private static int Execute(string sql, params object[] parameters)
+        {
+            return Run(sql, parameters, command => command.ExecuteNonQuery());
+        }
+
+        private static DataTable Query(string sql, params object[] parameters)
+        {
+            return Run(sql, parameters, command =>
+            {
+                DataTable table = new DataTable();
+                using (SqlDataReader reader = command.ExecuteReader())
+                {
+                    table.Load(reader);
+                }
+
+                return table;
+            });
+        }
+
+        /// <summary>Runs the SQL on the database in use, with the name/value pairs as its parameters.</summary>
+        private static T Run<T>(string sql, object[] parameters, Func<SqlCommand, T> read)
+        {
+            provider = provider ?? (DalriliaDb_SQL2008)Activator.CreateInstance(providerType);
+            using (SqlConnection connection = provider.Open(DatabaseDetails))
+            using (SqlCommand command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+                }
+
+                return read(command);
+            }
         }
     }
 }

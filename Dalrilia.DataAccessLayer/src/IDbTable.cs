@@ -1,12 +1,8 @@
 namespace Dalrilia.DataAccessLayer
 {
-    using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
-
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>An object kept as a row of the Dalrilia database, under its id.</summary>
     public partial interface IDbTable
     {
-
+        int? Id { get; }
     }
 }

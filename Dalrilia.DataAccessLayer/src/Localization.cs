@@ -1,15 +1,24 @@
 namespace Dalrilia.DataAccessLayer
 {
-    using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
+    using System.Globalization;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>
+    /// The labels shown in the client, in the user's language. Written from its callers alone: a
+    /// label is looked up in the database's Label table for the culture, else the English text stays.
+    /// </summary>
     public static partial class Localization
     {
-        public static dynamic GetLocalizedLabel(params object[] args)
+        public static string GetLocalizedLabel(object label, string culture = null)
         {
-            throw new NotImplementedException();
+            string english = label == null ? null : label.ToString();
+            if (!DalriliaDb.IsValid || string.IsNullOrEmpty(english))
+            {
+                return english;
+            }
+
+            object text = DalriliaDb.Scalar("SELECT Text FROM Label WHERE English = @english AND Culture = @culture",
+                "@english", english, "@culture", culture ?? CultureInfo.CurrentUICulture.Name);
+            return text as string ?? english;
         }
     }
 }

@@ -8,6 +8,12 @@ namespace Dalrilia.Model
     {
         private readonly Dictionary<Tuple<object, object>, ValueList> lists = new Dictionary<Tuple<object, object>, ValueList>();
 
+        /// <summary>The lists kept so far, by currency and budget.</summary>
+        internal IEnumerable<KeyValuePair<Tuple<object, object>, ValueList>> Lists
+        {
+            get { return lists; }
+        }
+
         public ValueList this[Currency currency, Budget budget]
         {
             get

@@ -36,11 +36,6 @@ namespace Dalrilia.Model
 
         public dynamic CapitalRecord { get; set; }
 
-        public dynamic Close(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic CompanyName { get; set; }
 
         public dynamic CurrentActualsDate { get; set; }
@@ -65,7 +60,7 @@ namespace Dalrilia.Model
 
         public dynamic EliminationsSelected { get; set; }
 
-        public dynamic ExceptionsOnLoading { get; set; }
+        public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
         public dynamic ExecuteDeleteDuplicateScript(params object[] args)
         {
@@ -138,7 +133,7 @@ namespace Dalrilia.Model
 
         public dynamic LoanPaymentMask { get; set; }
 
-        public dynamic LocalCurrency { get; set; }
+        public Currency LocalCurrency { get; set; }
 
         public dynamic MainBankAccount { get; set; }
 
@@ -153,11 +148,6 @@ namespace Dalrilia.Model
         public dynamic NumberOfPeriodsInDays { get; set; }
 
         public int NumberOfYears { get; set; }
-
-        public static dynamic Open(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic Owner { get; set; }
 
@@ -211,11 +201,6 @@ namespace Dalrilia.Model
         }
 
         public dynamic SalesTaxRecord { get; set; }
-
-        public dynamic Save(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic SelectedActualsIndex { get; set; }
 

@@ -3,6 +3,12 @@ namespace Dalrilia.Model
     /// <summary>Finds an entity's relatives in the forecast tree by their class.</summary>
     public partial class ForecastEntity
     {
+        /// <summary>The entity's name, as labels show it.</summary>
+        public override string ToString()
+        {
+            return Name;
+        }
+
         /// <summary>The first child entity of type T, or null.</summary>
         public T GetChild<T>()
             where T : ForecastEntity

@@ -2,10 +2,15 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
+    using Dalrilia.DataAccessLayer;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
-    public partial class Node
+    /// <summary>
+    /// A place in the forecast tree. Known from its callers in the Dalrilia client only: flags and
+    /// names keep what they are given; the moves, names and loading below work on the loaded tree.
+    /// </summary>
+    public partial class Node : IDbTable
     {
         public Node(params object[] args)
         {
@@ -33,74 +38,31 @@ namespace Dalrilia.Model
 
         public string Custom3 { get; set; }
 
-        public dynamic DebugName { get; set; }
-
-        public dynamic DeleteTree(params object[] args)
+        /// <summary>Type, id and name, for tracing.</summary>
+        public string DebugName
         {
-            throw new NotImplementedException();
+            get { return NodeType + " " + NodeId + " " + Name; }
         }
 
-        public dynamic Description { get; set; }
+        public string Description { get; set; }
 
-        public ForecastEntity Entity { get; set; }
+        /// <summary>The entity the node holds (the same as ForecastEntity).</summary>
+        public ForecastEntity Entity
+        {
+            get { return ForecastEntity; }
+            set { ForecastEntity = value; }
+        }
 
         public ForecastEntity ForecastEntity { get; set; }
 
-        public dynamic GetParentNodeOfType(params object[] args)
+        public int? Id
         {
-            throw new NotImplementedException();
+            get { return NodeId; }
         }
-
-        public dynamic GetUniqueSiblingName(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetValidParents(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic Id { get; set; }
 
         public bool IsImporting { get; set; }
 
         public bool IsReferenced { get; set; }
-
-        public static dynamic IsUniqueChildrenName(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic IsUniqueSiblingName(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic LevelUp(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public static dynamic LoadTree(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic MoveDown(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic MoveRecordTo(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic MoveUp(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public string Name { get; set; }
 
@@ -108,12 +70,211 @@ namespace Dalrilia.Model
 
         public NodeType NodeType { get; set; }
 
-        public dynamic OrderIndex { get; set; }
+        /// <summary>The node's place among its siblings.</summary>
+        public int OrderIndex
+        {
+            get { return Parent == null ? 0 : Parent.children.IndexOf(this); }
+        }
 
-        public dynamic ParentNode { get; set; }
+        public Node ParentNode
+        {
+            get { return Parent; }
+        }
 
-        public dynamic ParentNodes { get; set; }
+        /// <summary>The node's ancestors, nearest first.</summary>
+        public IEnumerable<Node> ParentNodes
+        {
+            get
+            {
+                for (Node parent = Parent; parent != null; parent = parent.Parent)
+                {
+                    yield return parent;
+                }
+            }
+        }
 
-        public static dynamic ROOT { get; set; }
+        /// <summary>The top of the tree, above every forecast.</summary>
+        public static Node ROOT { get; set; } = new Node { Name = "Root", NodeType = NodeType.Unknown };
+
+        /// <summary>Takes the node and everything below it out of the tree.</summary>
+        public void DeleteTree()
+        {
+            foreach (Node child in children.ToList())
+            {
+                child.DeleteTree();
+            }
+
+            if (Parent != null)
+            {
+                Parent.children.Remove(this);
+                Parent = null;
+            }
+
+            if (NodeId.HasValue)
+            {
+                nodes.Remove(NodeId.Value);
+            }
+
+            if (ForecastEntity != null)
+            {
+                ForecastEntity.IsDeleted = true;
+            }
+        }
+
+        /// <summary>The nearest ancestor (or the node itself) of the type or category, or null.</summary>
+        public Node GetParentNodeOfType(NodeType nodeType)
+        {
+            for (Node node = this; node != null; node = node.Parent)
+            {
+                if (node.NodeType == nodeType || node.NodeTypeCategory == nodeType)
+                {
+                    return node;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>The name, or the name with the first free " (n)" after it, among the node's siblings.</summary>
+        public string GetUniqueSiblingName(string name)
+        {
+            string unique = name;
+            for (int i = 2; !IsUniqueSiblingName(unique); i++)
+            {
+                unique = name + " (" + i + ")";
+            }
+
+            return unique;
+        }
+
+        /// <summary>The folders and sections of the node's forecast that can take this record.</summary>
+        public List<Node> GetValidParents()
+        {
+            Node forecast = GetParentNodeOfType(NodeType.Forecast);
+            if (forecast == null)
+            {
+                return new List<Node>();
+            }
+
+            NodeType category = Parent == null ? NodeType.Folder : Parent.NodeTypeCategory;
+            return forecast.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().Where(t => EntityFactory.GetCategory(t) == category || EntityFactory.GetCategory(t) == NodeType.Folder).ToArray())
+                .Where(n => n != Parent && !n.ParentNodes.Contains(this) && n != this).ToList();
+        }
+
+        /// <summary>Whether no child of the parent has the name (case aside).</summary>
+        public static bool IsUniqueChildrenName(string name, Node parent)
+        {
+            return !parent.children.Any(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Whether no other child of the node's parent has the name (case aside).</summary>
+        public bool IsUniqueSiblingName(string name)
+        {
+            return Parent == null || !Parent.children.Any(c => c != this && string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Moves the node up one level, to just after its former parent.</summary>
+        public void LevelUp()
+        {
+            Node parent = Parent;
+            if (parent == null || parent.Parent == null)
+            {
+                return;
+            }
+
+            Node grandParent = parent.Parent;
+            AddChild(grandParent, grandParent.children.IndexOf(parent) + 1);
+        }
+
+        /// <summary>
+        /// Loads the tree below the node from the database (when it is reached), making each node
+        /// known to GetNode; with refresh the node's loaded children are dropped first.
+        /// </summary>
+        public static void LoadTree(Node root, bool refresh)
+        {
+            if (refresh)
+            {
+                foreach (Node child in root.children.ToList())
+                {
+                    child.DeleteTree();
+                }
+            }
+
+            if (!DalriliaDb.IsValid)
+            {
+                return;
+            }
+
+            System.Data.DataTable rows = DalriliaDb.GetNodes();
+            Dictionary<int, Node> read = new Dictionary<int, Node>();
+            foreach (System.Data.DataRow row in rows.Rows)
+            {
+                int id = (int)row["ID"];
+                Node node = GetNode(id) ?? new Node { NodeId = id };
+                node.Name = (string)row["Name"];
+                node.NodeType = (NodeType)(int)row["NodeType"];
+                if (node.ForecastEntity == null)
+                {
+                    Type type = EntityFactory.GetType(node.NodeType);
+                    node.ForecastEntity = type == null || type.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(type, new object[0]);
+                    node.ForecastEntity.Node = node;
+                    node.ForecastEntity.NodeId = id;
+                    node.ForecastEntity.NodeType = node.NodeType;
+                    node.ForecastEntity.Name = node.Name;
+                }
+
+                Register(node);
+                read[id] = node;
+            }
+
+            foreach (System.Data.DataRow row in rows.Rows)
+            {
+                Node node = read[(int)row["ID"]];
+                Node parent = row["ParentID"] is DBNull ? ROOT : GetNode((int)row["ParentID"]);
+                if (parent != null && node.Parent != parent && (parent == root || parent.ParentNodes.Contains(root)))
+                {
+                    parent.AddChild(node);
+                }
+            }
+        }
+
+        /// <summary>Swaps the node with the sibling below it.</summary>
+        public void MoveDown()
+        {
+            if (Parent != null && OrderIndex < Parent.children.Count - 1)
+            {
+                AddChild(Parent, OrderIndex + 1);
+            }
+        }
+
+        /// <summary>Moves the record to the end of another folder or section.</summary>
+        public void MoveRecordTo(Node destination)
+        {
+            destination.AddChild(this);
+            if (ForecastEntity != null && destination.ForecastEntity != null)
+            {
+                ForecastEntity.ParentEntity = destination.ForecastEntity;
+            }
+        }
+
+        /// <summary>Swaps the node with the sibling above it.</summary>
+        public void MoveUp()
+        {
+            if (Parent != null && OrderIndex > 0)
+            {
+                AddChild(Parent, OrderIndex - 1);
+            }
+        }
+
+        private void AddChild(Node parent, int index)
+        {
+            if (Parent != null)
+            {
+                Parent.children.Remove(this);
+            }
+
+            Parent = parent;
+            parent.children.Insert(Math.Min(index, parent.children.Count), this);
+        }
     }
 }

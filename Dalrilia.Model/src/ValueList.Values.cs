@@ -23,6 +23,12 @@ namespace Dalrilia.Model
             }
         }
 
+        /// <summary>The periods that hold a value, with their values.</summary>
+        internal IDictionary<int, decimal> Values
+        {
+            get { return values; }
+        }
+
         /// <summary>Adds the other list's values, period by period, to this one.</summary>
         public void Sum(ValueList other)
         {

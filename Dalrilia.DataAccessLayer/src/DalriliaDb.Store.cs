@@ -1,0 +1,35 @@
+namespace Dalrilia.DataAccessLayer
+{
+    using System.Collections.Generic;
+    using Dalrilia.Common;
+
+    /// <summary>Writing the tree and its values (the plainest schema that Seed makes).</summary>
+    public static partial class DalriliaDb
+    {
+        /// <summary>Adds the node (no id yet) or updates it; returns its id.</summary>
+        public static int SaveNode(int? id, int? parentId, NodeType nodeType, string name, int orderIndex)
+        {
+            if (id.HasValue)
+            {
+                Execute("UPDATE Node SET ParentID = @parent, NodeType = @type, Name = @name, OrderIndex = @order WHERE ID = @id",
+                    "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex, "@id", id);
+                return id.Value;
+            }
+
+            return (int)(decimal)Scalar("INSERT INTO Node (ParentID, NodeType, Name, OrderIndex) VALUES (@parent, @type, @name, @order); SELECT SCOPE_IDENTITY()",
+                "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex);
+        }
+
+        /// <summary>Replaces the node's values in the budget and currency by the given ones, by period.</summary>
+        public static void SaveValues(int nodeId, int budgetId, int? currencyId, IDictionary<int, decimal> values)
+        {
+            Execute("DELETE FROM Value WHERE NodeID = @node AND BudgetID = @budget AND (CurrencyID = @currency OR (CurrencyID IS NULL AND @currency IS NULL))",
+                "@node", nodeId, "@budget", budgetId, "@currency", currencyId);
+            foreach (KeyValuePair<int, decimal> value in values)
+            {
+                Execute("INSERT INTO Value (NodeID, BudgetID, CurrencyID, PeriodIndex, Value) VALUES (@node, @budget, @currency, @period, @value)",
+                    "@node", nodeId, "@budget", budgetId, "@currency", currencyId, "@period", value.Key, "@value", value.Value);
+            }
+        }
+    }
+}

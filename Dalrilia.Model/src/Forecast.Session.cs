@@ -1,0 +1,79 @@
+namespace Dalrilia.Model
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Dalrilia.DataAccessLayer;
+
+    /// <summary>
+    /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
+    /// forecast's tree, saving writes its nodes and its records' values through DalriliaDb.
+    /// </summary>
+    public partial class Forecast
+    {
+        private static readonly List<Forecast> opened = new List<Forecast>();
+
+        /// <summary>The forecast opened last and not closed since, or null.</summary>
+        internal static Forecast Current
+        {
+            get { return opened.LastOrDefault(); }
+        }
+
+        public static Forecast Open(Node node)
+        {
+            Node.LoadTree(node, false);
+            Forecast forecast = (Forecast)node.ForecastEntity;
+            forecast.ExceptionsOnLoading = new List<System.Exception>();
+            opened.Remove(forecast);
+            opened.Add(forecast);
+            return forecast;
+        }
+
+        public void Close()
+        {
+            opened.Remove(this);
+        }
+
+        /// <summary>Writes the forecast's nodes, and the values of its records, to the database.</summary>
+        public void Save()
+        {
+            if (!DalriliaDb.IsValid || Node == null)
+            {
+                return;
+            }
+
+            SaveTree(Node);
+        }
+
+        private static void SaveTree(Node node)
+        {
+            bool isNew = !node.NodeId.HasValue;
+            node.NodeId = DalriliaDb.SaveNode(node.NodeId, node.Parent == null ? null : node.Parent.NodeId, node.NodeType, node.Name, node.OrderIndex);
+            if (isNew)
+            {
+                Node.Register(node);
+            }
+
+            Record record = node.ForecastEntity as Record;
+            if (record != null && record.DisplayedBudgetData != null)
+            {
+                foreach (BudgetData data in record.DisplayedBudgetData)
+                {
+                    foreach (KeyValuePair<System.Tuple<object, object>, ValueList> list in data.Lists)
+                    {
+                        Budget budget = (Budget)list.Key.Item2;
+                        Currency currency = (Currency)list.Key.Item1;
+                        if (budget != null && budget.NodeId.HasValue)
+                        {
+                            DalriliaDb.SaveValues(node.NodeId.Value, budget.NodeId.Value, currency == null ? null : currency.NodeId, list.Value.Values);
+                        }
+                    }
+                }
+            }
+
+            foreach (Node child in node.Children)
+            {
+                SaveTree(child);
+            }
+        }
+    }
+}
