@@ -43,8 +43,6 @@ namespace Dalrilia.Model
 
         public dynamic NISchemeNodeId { get; set; }
 
-        public dynamic Name { get; set; }
-
         public dynamic NumberOfEmployees { get; set; }
 
         public dynamic PensionScheme { get; set; }

@@ -1,18 +1,14 @@
 namespace Dalrilia.Model
 {
-    using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
-
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>The file kinds the open and save dialogs offer, as dialog filters.</summary>
     public partial class FileFilter
     {
         public FileFilter(params object[] args)
         {
         }
 
-        public static dynamic EXCEL { get; set; }
+        public static string EXCEL { get; set; } = "Excel files (*.xlsx;*.xls)|*.xlsx;*.xls|All files (*.*)|*.*";
 
-        public static dynamic XML { get; set; }
+        public static string XML { get; set; } = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
     }
 }

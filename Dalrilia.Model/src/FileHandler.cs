@@ -1,25 +1,33 @@
 namespace Dalrilia.Model
 {
-    using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
+    using System.IO;
+    using System.Windows.Forms;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Asks the user for a file to open or save, through the Windows file dialogs.</summary>
     public static partial class FileHandler
     {
-        public static dynamic GetFileName(params object[] args)
+        /// <summary>The file's name without folder and extension.</summary>
+        public static string GetFileName(string path)
         {
-            throw new NotImplementedException();
+            return Path.GetFileNameWithoutExtension(path);
         }
 
-        public static dynamic GetLoadPath(params object[] args)
+        /// <summary>The chosen file to open, or null when the user cancels.</summary>
+        public static string GetLoadPath(string title, string filter, string fileName = null)
         {
-            throw new NotImplementedException();
+            using (OpenFileDialog dialog = new OpenFileDialog { Title = title, Filter = filter, FileName = fileName ?? string.Empty, CheckFileExists = true })
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
         }
 
-        public static dynamic GetSavePath(params object[] args)
+        /// <summary>The chosen file to save to, or null when the user cancels.</summary>
+        public static string GetSavePath(string title, string filter, string fileName = null)
         {
-            throw new NotImplementedException();
+            using (SaveFileDialog dialog = new SaveFileDialog { Title = title, Filter = filter, FileName = fileName ?? string.Empty })
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
         }
     }
 }

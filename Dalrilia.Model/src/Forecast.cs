@@ -139,8 +139,6 @@ namespace Dalrilia.Model
 
         public dynamic Mask { get; set; }
 
-        public dynamic Name { get; set; }
-
         public dynamic NumberOfDailyCashFlowMonths { get; set; }
 
         public dynamic NumberOfPeriods { get; set; }

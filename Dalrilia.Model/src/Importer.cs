@@ -2,55 +2,200 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
+    using System.Globalization;
+    using System.Linq;
+    using System.Xml.Linq;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>
+    /// Moves forecasts and values in and out. Written from its callers alone: the XML file holds
+    /// the forecast's tree (a Node element with Name and NodeType for each node, its budgets, and each
+    /// record's values by budget and period); the clipboard holds a line for each record, its name and
+    /// then its values in the forecast's current budget by period, separated by tabs.
+    /// </summary>
     public partial class Importer
     {
         public Importer(params object[] args)
         {
         }
 
-        public static dynamic CanImportFromClipboard(params object[] args)
+        /// <summary>The id of the forecast the last XML import or copy made (null until saved to a database).</summary>
+        public static int? latestForecastNodeId { get; set; }
+
+        public static bool CanImportFromClipboard()
         {
-            throw new NotImplementedException();
+            return ClipboardCache.GetText().Contains("\t");
         }
 
-        public static dynamic Copy(params object[] args)
+        /// <summary>Copies the forecast under a new name, with or without its values.</summary>
+        public static void Copy(int? forecastNodeId, string name, bool copyValues)
         {
-            throw new NotImplementedException();
+            Import(ToXml(Node.GetNode(forecastNodeId), copyValues), name);
         }
 
-        public static dynamic Export(params object[] args)
+        /// <summary>Puts the report's rows, for the frequency and period, on the clipboard.</summary>
+        public static void Export(Report report, Frequency frequency, int? index)
         {
-            throw new NotImplementedException();
+            DataView view = report[frequency, index, false];
+            IEnumerable<string> lines = new[] { string.Join("\t", view.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) }
+                .Concat(view.Cast<DataRowView>().Select(r => string.Join("\t", r.Row.ItemArray.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)))));
+            ClipboardCache.SetText(string.Join(Environment.NewLine, lines));
         }
 
-        public static dynamic ExportToClipboard(params object[] args)
+        /// <summary>Puts the forecast's records on the clipboard: names only for a record list, else with their values.</summary>
+        public static void ExportToClipboard(Forecast forecast, ImportDetailLevel detailLevel)
         {
-            throw new NotImplementedException();
+            Budget budget = CurrentBudget(forecast);
+            List<string> lines = new List<string>();
+            foreach (Record record in Records(forecast.Node))
+            {
+                IEnumerable<string> cells = new[] { Convert.ToString(record.Name) };
+                if (detailLevel != ImportDetailLevel.RecordList && budget != null && HasValues(record))
+                {
+                    IDictionary<int, decimal> values = record.DisplayedBudgetData[0][forecast.LocalCurrency, budget].Values;
+                    cells = cells.Concat(Enumerable.Range(0, values.Count == 0 ? 0 : values.Keys.Max() + 1).Select(p => (values.ContainsKey(p) ? values[p] : 0m).ToString(CultureInfo.InvariantCulture)));
+                }
+
+                lines.Add(string.Join("\t", cells));
+            }
+
+            ClipboardCache.SetText(string.Join(Environment.NewLine, lines));
         }
 
-        public static dynamic ExportToXml(params object[] args)
+        public static void ImportFromClipboard(Forecast forecast, ImportDetailLevel detailLevel)
         {
-            throw new NotImplementedException();
+            ImportFromIntegrationClipboard(forecast, ClipboardCache.GetText());
         }
 
-        public static dynamic ImportFromClipboard(params object[] args)
+        /// <summary>Sets the values of the forecast's records that the lines name, from period 0 on.</summary>
+        public static void ImportFromIntegrationClipboard(Forecast forecast, string data)
         {
-            throw new NotImplementedException();
+            Budget budget = CurrentBudget(forecast);
+            List<Record> records = Records(forecast.Node).ToList();
+            foreach (string[] cells in data.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')))
+            {
+                Record record = records.FirstOrDefault(r => string.Equals(Convert.ToString(r.Name), cells[0], StringComparison.OrdinalIgnoreCase));
+                if (record == null || budget == null || !HasValues(record))
+                {
+                    continue;
+                }
+
+                ValueList list = record.DisplayedBudgetData[0][forecast.LocalCurrency, budget];
+                for (int i = 1; i < cells.Length; i++)
+                {
+                    decimal value;
+                    if (decimal.TryParse(cells[i], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
+                    {
+                        list[i - 1] = value;
+                    }
+                }
+            }
         }
 
-        public static dynamic ImportFromIntegrationClipboard(params object[] args)
+        public static void ExportToXml(int? forecastNodeId, string path)
         {
-            throw new NotImplementedException();
+            ToXml(Node.GetNode(forecastNodeId), true).Save(path);
         }
 
-        public static dynamic ImportFromXml(params object[] args)
+        /// <summary>Adds the forecast in the file to the tree under the name, and saves it.</summary>
+        public static void ImportFromXml(string path, string name)
         {
-            throw new NotImplementedException();
+            Import(XDocument.Load(path), name);
         }
 
-        public static dynamic latestForecastNodeId { get; set; }
+        private static XDocument ToXml(Node forecastNode, bool withValues)
+        {
+            Forecast forecast = (Forecast)forecastNode.ForecastEntity;
+            List<Budget> budgets = forecast.Budgets ?? new List<Budget>();
+            XElement root = ToXml(forecastNode, forecast, budgets, withValues);
+            root.AddFirst(budgets.Select(b => new XElement("Budget", new XAttribute("Name", b.Name ?? string.Empty), new XAttribute("NodeType", b.NodeType), new XAttribute("BudgetType", b.BudgetType))));
+            return new XDocument(root);
+        }
+
+        private static XElement ToXml(Node node, Forecast forecast, List<Budget> budgets, bool withValues)
+        {
+            XElement element = new XElement("Node", new XAttribute("Name", node.Name ?? string.Empty), new XAttribute("NodeType", node.NodeType));
+            Record record = node.ForecastEntity as Record;
+            if (withValues && record != null && HasValues(record))
+            {
+                for (int b = 0; b < budgets.Count; b++)
+                {
+                    foreach (KeyValuePair<int, decimal> value in record.DisplayedBudgetData[0][forecast.LocalCurrency, budgets[b]].Values)
+                    {
+                        element.Add(new XElement("Value", new XAttribute("Budget", b), new XAttribute("Period", value.Key), value.Value));
+                    }
+                }
+            }
+
+            element.Add(node.Children.Select(c => ToXml(c, forecast, budgets, withValues)));
+            return element;
+        }
+
+        private static void Import(XDocument document, string name)
+        {
+            List<Budget> budgets = document.Root.Elements("Budget").Select(b => new Budget
+            {
+                Name = (string)b.Attribute("Name"),
+                NodeType = (NodeType)Enum.Parse(typeof(NodeType), (string)b.Attribute("NodeType")),
+                BudgetType = (BudgetType)Enum.Parse(typeof(BudgetType), (string)b.Attribute("BudgetType")),
+            }).ToList();
+            Node forecastNode = FromXml(document.Root, null, budgets, new Currency());
+            forecastNode.Name = forecastNode.ForecastEntity.Name = name;
+            Forecast forecast = (Forecast)forecastNode.ForecastEntity;
+            forecast.Budgets = budgets;
+            Node.ROOT.AddChild(forecastNode);
+            forecast.Save();
+            latestForecastNodeId = forecastNode.NodeId;
+        }
+
+        private static Node FromXml(XElement element, Forecast forecast, List<Budget> budgets, Currency currency)
+        {
+            NodeType type = (NodeType)Enum.Parse(typeof(NodeType), (string)element.Attribute("NodeType"));
+            Type entityType = EntityFactory.GetType(type);
+            ForecastEntity entity = entityType == null || entityType.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(entityType, new object[0]);
+            Node node = new Node { Name = (string)element.Attribute("Name"), NodeType = type, ForecastEntity = entity };
+            entity.Node = node;
+            entity.Name = node.Name;
+            entity.NodeType = type;
+            forecast = forecast ?? entity as Forecast;
+            if (entity is Forecast)
+            {
+                forecast.LocalCurrency = currency;
+            }
+
+            entity.Forecast = forecast;
+            Record record = entity as Record;
+            if (record != null && element.Elements("Value").Any())
+            {
+                record.DisplayedBudgetData = new List<BudgetData> { new BudgetData() };
+                foreach (XElement value in element.Elements("Value"))
+                {
+                    record.DisplayedBudgetData[0][currency, budgets[(int)value.Attribute("Budget")]][(int)value.Attribute("Period")] = (decimal)value;
+                }
+            }
+
+            foreach (XElement child in element.Elements("Node"))
+            {
+                node.AddChild(FromXml(child, forecast, budgets, currency));
+            }
+
+            return node;
+        }
+
+        private static Budget CurrentBudget(Forecast forecast)
+        {
+            return forecast.CurrentBudget as Budget ?? (forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault());
+        }
+
+        private static bool HasValues(Record record)
+        {
+            return record.DisplayedBudgetData != null && record.DisplayedBudgetData.Count > 0;
+        }
+
+        private static IEnumerable<Record> Records(Node node)
+        {
+            return node.Children.SelectMany(c => (c.ForecastEntity is Record ? new[] { (Record)c.ForecastEntity } : new Record[0]).Concat(Records(c)));
+        }
     }
 }

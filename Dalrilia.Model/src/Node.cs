@@ -147,7 +147,7 @@ namespace Dalrilia.Model
             return unique;
         }
 
-        /// <summary>The folders and sections of the node's forecast that can take this record.</summary>
+        /// <summary>The sections and folders of the node's forecast that can take it, its own parent aside.</summary>
         public List<Node> GetValidParents()
         {
             Node forecast = GetParentNodeOfType(NodeType.Forecast);
@@ -156,9 +156,8 @@ namespace Dalrilia.Model
                 return new List<Node>();
             }
 
-            NodeType category = Parent == null ? NodeType.Folder : Parent.NodeTypeCategory;
-            return forecast.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().Where(t => EntityFactory.GetCategory(t) == category || EntityFactory.GetCategory(t) == NodeType.Folder).ToArray())
-                .Where(n => n != Parent && !n.ParentNodes.Contains(this) && n != this).ToList();
+            return forecast.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().Where(t => EntityFactory.GetCategory(t) == NodeType.Section || EntityFactory.GetCategory(t) == NodeType.Folder).ToArray())
+                .Where(n => n != Parent && n != this && !n.ParentNodes.Contains(this)).ToList();
         }
 
         /// <summary>Whether no child of the parent has the name (case aside).</summary>

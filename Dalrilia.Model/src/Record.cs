@@ -65,8 +65,6 @@ namespace Dalrilia.Model
 
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
-        public dynamic Name { get; set; }
-
         public dynamic PLDepnGLCode { get; set; }
 
         public dynamic PLInterestGLCode { get; set; }

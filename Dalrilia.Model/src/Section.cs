@@ -18,8 +18,6 @@ namespace Dalrilia.Model
 
         public dynamic Department { get; set; }
 
-        public dynamic Name { get; set; }
-
         public bool ShowDepartmentPercentage { get; set; }
     }
 }

@@ -1,17 +1,16 @@
 namespace Dalrilia.Model
 {
     using System;
-    using System.Collections.Generic;
-    using Dalrilia.Common;
+    using System.Diagnostics;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>The client's trace switch ("Dalrilia" in the app config), and timed trace lines.</summary>
     public static partial class TraceSwitchFactory
     {
-        public static dynamic TraceSwitch { get; set; }
+        public static TraceSwitch TraceSwitch { get; set; } = new TraceSwitch("Dalrilia", "Dalrilia client tracing");
 
-        public static dynamic TraceWriteLineWithTime(params object[] args)
+        public static void TraceWriteLineWithTime(bool condition, string message)
         {
-            throw new NotImplementedException();
+            Trace.WriteLineIf(condition, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + message);
         }
     }
 }

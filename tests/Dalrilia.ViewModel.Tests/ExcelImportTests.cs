@@ -1,27 +1,51 @@
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using Dalrilia.Common;
+using Dalrilia.Model;
 using Dalrilia.ViewModel;
 using Infragistics.Documents.Excel;
 using Xunit;
+using Record = Dalrilia.Model.Record;
 
 namespace Dalrilia.ViewModel.Tests
 {
+    /// <summary>The cost import dialog's job: read the sheet, import into the open forecast, write the failed rows.</summary>
     public class ExcelImportTests
     {
         [Fact]
-        public void Probe()
+        public void CostImport_PutsEachRowsValuesFromTheStartPeriodAndWritesTheRowsThatFailed()
         {
+            Budget budget = new Budget { NodeType = NodeType.ForecastBaseline };
+            Currency pound = new Currency();
+            Record rent = new Record { RecordCode01 = "4000", Name = "Rent", DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
+            Node forecastNode = new Node { Name = "Shop" };
+            Node recordNode = new Node { Name = "Rent", ForecastEntity = rent };
+            forecastNode.AddChild(recordNode);
+            forecastNode.ForecastEntity = new StandardForecast { Node = forecastNode, Budgets = new List<Budget> { budget }, LocalCurrency = pound };
+
+            string folder = Path.Combine(Path.GetTempPath(), "dalrilia-cost-import");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "costs.xlsx");
             Workbook book = new Workbook(WorkbookFormat.Excel2007);
             Worksheet sheet = book.Worksheets.Add("Costs");
-            sheet.Rows[0].Cells[0].Value = "GL Code";
-            sheet.Rows[0].Cells[1].Value = "Jan";
-            sheet.Rows[1].Cells[0].Value = "4000";
-            sheet.Rows[1].Cells[1].Value = 12.5;
-            string path = Path.Combine(Path.GetTempPath(), "dalrilia-cost-import.xlsx");
+            object[][] rows = { new object[] { "Code", "Jan", "Feb" }, new object[] { "4000", 12.5, 7 }, new object[] { "9999", 1, 1 }, new object[] { "Rent", "n/a", 2 } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 3; c++)
+                    sheet.Rows[r].Cells[c].Value = rows[r][c];
             book.Save(path);
-            CostImportViewModel vm = new CostImportViewModel();
-            DataTable table = vm.ConvertWorkSheettoDatatable(vm.ReadExcel(path).Worksheets[0]);
-            Assert.Equal("12.5", table.Rows[0][1]);
+
+            Forecast.Open(forecastNode);
+            CostImportViewModel dialog = new CostImportViewModel { SelectedFilePath = path, StartPeriod = 3 };
+            DataSet data = new DataSet();
+            data.Tables.Add(dialog.ConvertWorkSheettoDatatable(dialog.ReadExcel(path).Worksheets[0]));
+            DataTable failed = dialog.ImportModel.ImportCostDataFromExcel(data, dialog.StartPeriod, NodeType.ForecastBaseline);
+            dialog.WriteExcelFile(failed, path);
+
+            ValueList values = rent.DisplayedBudgetData[0][pound, budget];
+            Assert.Equal(new[] { 0m, 12.5m, 7m }, new[] { values[2], values[3], values[4] });
+            Assert.Equal(new[] { "\"Code\",\"Jan\",\"Feb\"", "\"9999\",\"1\",\"1\"", "\"Rent\",\"n/a\",\"2\"" }, File.ReadAllLines(Path.Combine(folder, "costs_FailedRecords.csv")));
+            ((Forecast)forecastNode.ForecastEntity).Close();
         }
     }
 }

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Dalrilia.Common;
+using Dalrilia.Model;
+using Xunit;
+
+namespace Dalrilia.Model.Tests
+{
+    public class TreeTests
+    {
+        private static Node Add(Node parent, string name, NodeType type, ForecastEntity entity)
+        {
+            Node node = new Node { Name = name, NodeType = type, ForecastEntity = entity };
+            entity.Node = node;
+            entity.Name = name;
+            parent.AddChild(node);
+            return node;
+        }
+
+        [Fact]
+        public void Moves_KeepTheOrderAndNamesStayUniqueAmongSiblings()
+        {
+            Node forecast = Add(new Node(), "Shop", NodeType.StandardForecast, new StandardForecast());
+            Node costs = Add(forecast, "Costs", NodeType.Section, new Section());
+            Node folder = Add(costs, "Premises", NodeType.Folder, new Folder());
+            Node rent = Add(folder, "Rent", NodeType.Record, new Record());
+            Node rates = Add(folder, "Rates", NodeType.Record, new Record());
+
+            rates.MoveUp();
+            Assert.Equal(new[] { rates, rent }, folder.Children);
+            rates.MoveUp();
+            rates.MoveDown();
+            Assert.Equal(new[] { rent, rates }, folder.Children);
+
+            Assert.Equal("rent (2)", rates.GetUniqueSiblingName("rent"));
+            Assert.False(Node.IsUniqueChildrenName("RATES", folder));
+            Assert.Equal(new[] { costs }, rent.GetValidParents());
+
+            rent.LevelUp();
+            Assert.Equal(new[] { folder, rent }, costs.Children);
+            Assert.Same(forecast, rent.GetParentNodeOfType(NodeType.Forecast));
+            Assert.Equal(new[] { costs, forecast }, rent.ParentNodes.Take(2));
+
+            rent.MoveRecordTo(folder);
+            Assert.Equal(new[] { rates, rent }, folder.Children);
+
+            folder.DeleteTree();
+            Assert.Empty(costs.Children);
+            Assert.True(rent.ForecastEntity.IsDeleted);
+        }
+
+        [Fact]
+        public void XmlExportThenImport_GivesTheTreeAndValuesUnderTheNewName()
+        {
+            Budget budget = new Budget { Name = "Budget", NodeType = NodeType.Budget, BudgetType = BudgetType.Initial };
+            Node forecast = Add(Node.ROOT, "Shop", NodeType.StandardForecast, new StandardForecast { Budgets = new List<Budget> { budget }, LocalCurrency = new Currency() });
+            forecast.NodeId = 9101;
+            Node.Register(forecast);
+            Record rent = new Record { DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
+            Add(Add(forecast, "Costs", NodeType.Section, new Section()), "Rent", NodeType.Record, rent);
+            rent.DisplayedBudgetData[0][((Forecast)forecast.ForecastEntity).LocalCurrency, budget][2] = 450m;
+            string path = Path.Combine(Path.GetTempPath(), "dalrilia-forecast.xml");
+
+            Importer.ExportToXml(9101, path);
+            Importer.ImportFromXml(path, "Shop copy");
+
+            Node copy = Node.ROOT.Children.Single(n => n.Name == "Shop copy");
+            Forecast copied = (Forecast)copy.ForecastEntity;
+            Node copiedRent = copy.Children[0].Children[0];
+            Assert.Equal(new object[] { NodeType.Section, "Rent", BudgetType.Initial }, new object[] { copy.Children[0].NodeType, copiedRent.Name, copied.Budgets[0].BudgetType });
+            Assert.Equal(450m, ((Record)copiedRent.ForecastEntity).DisplayedBudgetData[0][copied.LocalCurrency, copied.Budgets[0]][2]);
+            forecast.DeleteTree();
+            copy.DeleteTree();
+        }
+    }
+}
