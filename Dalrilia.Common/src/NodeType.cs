@@ -365,6 +365,7 @@ namespace Dalrilia.Common
         cashflowstatementRecordSalesSection,
         cashflowstatementRecordStandSection,
         cashflowstatementSection,
-        Unknown
+        Unknown,
+        FactoringSection
     }
 }

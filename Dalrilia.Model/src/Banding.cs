@@ -11,36 +11,5 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AddBandingAt(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic Count { get; set; }
-
-        public dynamic GetAmount(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetPercentage(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic RemoveBandingAt(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetAmount(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetPercentage(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

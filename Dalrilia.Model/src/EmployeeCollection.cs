@@ -11,11 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AddItemAt(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic Children { get; set; }
     }
 }

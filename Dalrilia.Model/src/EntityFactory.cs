@@ -7,14 +7,5 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
     public static partial class EntityFactory
     {
-        public static dynamic ClearCache(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public static dynamic CreateEntity(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

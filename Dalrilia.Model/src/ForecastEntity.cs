@@ -23,12 +23,7 @@ namespace Dalrilia.Model
 
         public bool CanChangeName { get; set; }
 
-        public bool CanDelete { get; set; }
-
-        public dynamic Delete(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public bool CanDelete { get; set; } = true;
 
         public Forecast Forecast { get; set; }
 
@@ -48,7 +43,21 @@ namespace Dalrilia.Model
 
         public Node Node { get; set; }
 
-        public int? NodeId { get; set; }
+        private int? nodeId;
+
+        /// <summary>The id of the entity's node (its own id while it has no node).</summary>
+        public int? NodeId
+        {
+            get { return Node != null ? Node.NodeId : nodeId; }
+            set
+            {
+                nodeId = value;
+                if (Node != null)
+                {
+                    Node.NodeId = value;
+                }
+            }
+        }
 
         public NodeType NodeType { get; set; }
 

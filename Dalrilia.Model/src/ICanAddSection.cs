@@ -4,9 +4,9 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>An entity under which a section can be added.</summary>
     public partial interface ICanAddSection
     {
-        dynamic AddSection(params object[] args);
+        ForecastEntity AddSection();
     }
 }

@@ -152,12 +152,10 @@ namespace Dalrilia.Model
         private static Node FromXml(XElement element, Forecast forecast, List<Budget> budgets, Currency currency)
         {
             NodeType type = (NodeType)Enum.Parse(typeof(NodeType), (string)element.Attribute("NodeType"));
-            Type entityType = EntityFactory.GetType(type);
-            ForecastEntity entity = entityType == null || entityType.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(entityType, new object[0]);
+            ForecastEntity entity = EntityFactory.NewEntity(type);
             Node node = new Node { Name = (string)element.Attribute("Name"), NodeType = type, ForecastEntity = entity };
             entity.Node = node;
             entity.Name = node.Name;
-            entity.NodeType = type;
             forecast = forecast ?? entity as Forecast;
             if (entity is Forecast)
             {

@@ -16,21 +16,47 @@ namespace Dalrilia.Model
         {
         }
 
-        public bool CanAddDepartment { get; set; }
+        public bool CanAddDepartment
+        {
+            get { return ForecastEntity is ICanAddDepartment; }
+        }
 
-        public bool CanAddFolder { get; set; }
+        public bool CanAddFolder
+        {
+            get { return ForecastEntity is ICanAddFolder; }
+        }
 
-        public bool CanAddRecord { get; set; }
+        public bool CanAddRecord
+        {
+            get { return ForecastEntity is ICanAddRecord; }
+        }
 
-        public bool CanAddSection { get; set; }
+        public bool CanAddSection
+        {
+            get { return ForecastEntity is ICanAddSection; }
+        }
 
-        public bool CanDelete { get; set; }
+        /// <summary>Whether the entity may be deleted and nothing refers to the node.</summary>
+        public bool CanDelete
+        {
+            get { return ForecastEntity != null && ForecastEntity.CanDelete && !IsReferenced; }
+        }
 
-        public bool CanLevelUp { get; set; }
+        /// <summary>Whether the node sits in a folder that it can leave for the folder's parent.</summary>
+        public bool CanLevelUp
+        {
+            get { return Parent != null && Parent.Parent != null && Parent.NodeTypeCategory == NodeType.Folder; }
+        }
 
-        public bool CanMoveDown { get; set; }
+        public bool CanMoveDown
+        {
+            get { return Parent != null && OrderIndex < Parent.children.Count - 1; }
+        }
 
-        public bool CanMoveUp { get; set; }
+        public bool CanMoveUp
+        {
+            get { return Parent != null && OrderIndex > 0; }
+        }
 
         public string Custom1 { get; set; }
 
@@ -214,11 +240,9 @@ namespace Dalrilia.Model
                 node.NodeType = (NodeType)(int)row["NodeType"];
                 if (node.ForecastEntity == null)
                 {
-                    Type type = EntityFactory.GetType(node.NodeType);
-                    node.ForecastEntity = type == null || type.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(type, new object[0]);
+                    node.ForecastEntity = EntityFactory.NewEntity(node.NodeType);
                     node.ForecastEntity.Node = node;
                     node.ForecastEntity.NodeId = id;
-                    node.ForecastEntity.NodeType = node.NodeType;
                     node.ForecastEntity.Name = node.Name;
                 }
 
@@ -263,6 +287,12 @@ namespace Dalrilia.Model
             {
                 AddChild(Parent, OrderIndex - 1);
             }
+        }
+
+        /// <summary>Puts the node under the parent at the index (or at the end).</summary>
+        internal void MoveTo(Node parent, int index)
+        {
+            AddChild(parent, index);
         }
 
         private void AddChild(Node parent, int index)

@@ -11,11 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AddNewDepartment(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic Department { get; set; }
 
         public bool ShowDepartmentPercentage { get; set; }

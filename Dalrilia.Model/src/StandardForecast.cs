@@ -11,19 +11,5 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AddAssumptionsSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic AddDepreciationSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic AddFactoringSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

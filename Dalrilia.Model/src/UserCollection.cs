@@ -11,9 +11,5 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Remove(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

@@ -73,5 +73,28 @@ namespace Dalrilia.Model.Tests
             forecast.DeleteTree();
             copy.DeleteTree();
         }
+
+        [Fact]
+        public void Adding_NamesNewNodesUniquelyAndPutsFormulaPartsAfterTheSelection()
+        {
+            Node forecast = Add(new Node(), "Shop", NodeType.StandardForecast, new StandardForecast());
+            Section section = (Section)((ICanAddSection)forecast.ForecastEntity).AddSection();
+            section.AddFolder();
+            Folder second = (Folder)section.AddFolder();
+            Assert.Equal(new[] { "New Folder", "New Folder (2)" }, section.Node.Children.Select(n => n.Name));
+            Assert.True(second.Node.CanAddRecord && !second.Node.CanAddSection && second.Node.CanMoveUp && !second.Node.CanMoveDown);
+            Assert.Same(forecast.ForecastEntity, second.Forecast);
+
+            FormulaDetails formula = new FormulaDetails();
+            formula.AddItem(NodeType.FLOATINGNUMBER, 2m, null);
+            formula.AddItem(NodeType.FLOATINGNUMBER, 5m, null);
+            Node first = formula.FormulaOperands.First().Node;
+            formula.AddItem(NodeType.LEFT_PARENTHESIS, null, first);
+            Assert.Equal(new[] { "2", "LEFT_PARENTHESIS", "5" }, formula.FormulaOperands.Select(o => o.Name));
+            formula.DeleteItem(first);
+            Assert.False(formula.CanDeleteItem(first));
+            formula.Clear();
+            Assert.False(formula.CanClear());
+        }
     }
 }
