@@ -15,22 +15,7 @@ namespace Dalrilia.Model
 
         public dynamic DerivationType { get; set; }
 
-        public dynamic GetDerivation(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetReferencedResult(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic Result { get; set; }
-
-        public dynamic SetActualFromDialog(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic ValidDerivationTypes { get; set; }
 

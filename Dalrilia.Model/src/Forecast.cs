@@ -62,11 +62,6 @@ namespace Dalrilia.Model
 
         public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
-        public dynamic ExecuteDeleteDuplicateScript(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic FirstDCPeriodIndex { get; set; }
 
         public dynamic FirstDataDate { get; set; }
@@ -79,22 +74,12 @@ namespace Dalrilia.Model
 
         public dynamic Format { get; set; }
 
-        public dynamic GetDateOf(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic GetDepreciationDestinations(params object[] args)
         {
             throw new NotImplementedException();
         }
 
         public dynamic GetIntegrationStatus(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetMappedNode(params object[] args)
         {
             throw new NotImplementedException();
         }
@@ -113,11 +98,6 @@ namespace Dalrilia.Model
         public dynamic HotLinkDataSourceCollection { get; set; }
 
         public dynamic Id { get; set; }
-
-        public dynamic InitOpenings(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public InputDataBase InputDataBase { get; set; }
 
@@ -171,32 +151,12 @@ namespace Dalrilia.Model
 
         public List<Node> Records { get; set; }
 
-        public dynamic ResetActuals(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic ResetWhatIfMultiplier(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public dynamic ResetWhatIfs(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic ResetWhatIfsKeepChanges(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic RetainedEarningsRecord { get; set; }
-
-        public dynamic RunBackgroundTask(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic SalesTaxRecord { get; set; }
 
@@ -205,11 +165,6 @@ namespace Dalrilia.Model
         public dynamic Settings { get; set; }
 
         public dynamic SoftwareIntegrationType { get; set; }
-
-        public dynamic StartActuals(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic SubHeading { get; set; }
 

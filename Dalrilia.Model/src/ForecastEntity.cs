@@ -11,16 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic CalculateAllBudgetRecords(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic CalculateAllSystemRecords(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool CanChangeName { get; set; }
 
         public bool CanDelete { get; set; } = true;

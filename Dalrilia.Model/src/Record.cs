@@ -17,16 +17,6 @@ namespace Dalrilia.Model
 
         public dynamic BankNodeId { get; set; }
 
-        public dynamic Calculate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic CalculateInclDependants(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool CanChangeBankAccount { get; set; }
 
         public bool CanChangeCurrency { get; set; }

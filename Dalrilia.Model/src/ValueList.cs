@@ -39,26 +39,6 @@ namespace Dalrilia.Model
 
         public dynamic Format { get; set; }
 
-        public dynamic GetDisplayValue(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetDisplayedTotal(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetPeriodLabel(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetSubDerivation(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool HasOpening { get; set; }
 
         public bool HasTotal { get; set; }
@@ -68,26 +48,6 @@ namespace Dalrilia.Model
         public dynamic Mask { get; set; }
 
         public dynamic OpeningLabel { get; set; }
-
-        public dynamic SetAllFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetDailyCashflowValueFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetTotalFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetValueFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic StartIndex { get; set; }
 
