@@ -13,35 +13,11 @@ namespace Dalrilia.Model
 
         public dynamic ConsolidationOptions { get; set; }
 
-        public dynamic ForcedRefreshConsolidationValues(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public Selection ForecastSelection { get; set; }
-
-        public dynamic GetMinorityInterest(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public bool IsCurrencyConvertionNeeded { get; set; }
 
         public dynamic ReferencedForecasts { get; set; }
 
-        public dynamic RefreshConsolidationValues(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic isForecastValidForConsolidation(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic removeFromConsolidationChecklist(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

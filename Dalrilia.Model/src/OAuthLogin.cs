@@ -7,9 +7,5 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
     public static partial class OAuthLogin
     {
-        public static dynamic GetAuthorizationCode(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

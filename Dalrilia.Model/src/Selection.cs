@@ -11,11 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic GetReferenceTo(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public List<Referenceable> References { get; set; }
 
         public dynamic SelectableNodeType { get; set; }

@@ -38,5 +38,30 @@ namespace Dalrilia.Model.Tests
             Assert.Equal(150m, rent.DisplayedBudgetData[0][pound, budget][1]);
             Assert.Empty(rent.DisplayedBudgetData[0][pound, whatIf].Values);
         }
+
+        [Fact]
+        public void Consolidation_TakesEachForecastOnceAndAddsUpTheRecordsAtTheSamePlace()
+        {
+            Currency pound = new Currency();
+            Consolidation group = new Consolidation { Budgets = new List<Budget> { new Budget { BudgetType = BudgetType.Initial } }, LocalCurrency = pound };
+            group.Node = new Node { ForecastEntity = group, Name = "Group" };
+            NewRecord(group.Node).Node.Name = "Sales";
+            foreach (decimal sales in new[] { 10m, 5m })
+            {
+                Budget budget = new Budget { BudgetType = BudgetType.Initial };
+                StandardForecast shop = new StandardForecast { Budgets = new List<Budget> { budget }, LocalCurrency = pound };
+                shop.Node = new Node { ForecastEntity = shop };
+                Record record = NewRecord(shop.Node);
+                record.Node.Name = "sales";
+                record.DisplayedBudgetData[0][pound, budget][0] = sales;
+                Assert.Equal("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
+                Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
+            }
+
+            Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = group.Node }));
+            group.RefreshConsolidationValues();
+            Record total = (Record)group.Node.Children[0].ForecastEntity;
+            Assert.Equal(15m, total.DisplayedBudgetData[0][pound, group.Budgets[0]][0]);
+        }
     }
 }

@@ -1,0 +1,108 @@
+namespace Dalrilia.Model
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    /// <summary>
+    /// The forecasts a consolidation adds up. Written from its callers alone: a forecast joins the
+    /// checklist when it is valid (a forecast, not the consolidation itself, not yet in); refreshing
+    /// sets each of the consolidation's records, in each budget kind, to the sum of the records at
+    /// the same place in the forecasts of the checklist.
+    /// </summary>
+    public partial class Consolidation
+    {
+        private readonly List<Node> checklist = new List<Node>();
+
+        /// <summary>Empty when the forecast can join (it then joins the checklist), else the reason it can't.</summary>
+        public string isForecastValidForConsolidation(ForecastConversion conversion)
+        {
+            Node source = conversion.SourceNode as Node;
+            if (source == null || !(source.ForecastEntity is Forecast))
+            {
+                return "Only forecasts can be consolidated.";
+            }
+
+            if (source == Node)
+            {
+                return "A consolidation cannot include itself.";
+            }
+
+            if (checklist.Contains(source))
+            {
+                return "The forecast is already in this consolidation.";
+            }
+
+            checklist.Add(source);
+            return "";
+        }
+
+        public void removeFromConsolidationChecklist(ForecastConversion conversion)
+        {
+            checklist.Remove(conversion.SourceNode as Node);
+        }
+
+        public void ForcedRefreshConsolidationValues()
+        {
+            RefreshConsolidationValues();
+        }
+
+        public void RefreshConsolidationValues()
+        {
+            foreach (Record record in RecordsBelow())
+            {
+                if (record.DisplayedBudgetData == null || record.DisplayedBudgetData.Count == 0 || Budgets == null)
+                {
+                    continue;
+                }
+
+                foreach (Budget budget in Budgets)
+                {
+                    ValueList total = record.DisplayedBudgetData[0][LocalCurrency, budget];
+                    total.Values.Clear();
+                    foreach (Node member in checklist)
+                    {
+                        Forecast forecast = (Forecast)member.ForecastEntity;
+                        Node mapped = GetMappedNode(record.Node, member);
+                        Record part = mapped == null ? null : mapped.ForecastEntity as Record;
+                        Budget same = forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault(b => b.BudgetType == budget.BudgetType);
+                        if (part != null && same != null && part.DisplayedBudgetData != null && part.DisplayedBudgetData.Count > 0)
+                        {
+                            total.Sum(part.DisplayedBudgetData[0][forecast.LocalCurrency, same]);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>The minority interest set for the forecast with the id in this consolidation, or 0.</summary>
+        public decimal GetMinorityInterest(int? sourceForecastNodeId)
+        {
+            IEnumerable<Referenceable> references = ForecastSelection == null || ForecastSelection.References == null ? Enumerable.Empty<Referenceable>() : ForecastSelection.References;
+            ForecastConversion conversion = references.OfType<ForecastConversion>().FirstOrDefault(c => c.SourceNode is Node && ((Node)c.SourceNode).NodeId == sourceForecastNodeId);
+            return conversion == null || conversion.MinorityInterest == null ? 0m : Convert.ToDecimal(conversion.MinorityInterest);
+        }
+    }
+
+    public partial class Selection
+    {
+        /// <summary>The reference of this selection to the node: the one made before, else a new unselected one.</summary>
+        public Referenceable GetReferenceTo(Node node)
+        {
+            Referenceable reference = References == null ? null : References.FirstOrDefault(r => r.SourceNode == node);
+            return reference ?? new Referenceable { Selection = this, SourceNode = node, Forecast = Forecast };
+        }
+    }
+
+    /// <summary>
+    /// Signing in to MYOB's cloud is a sign-in service that is not rebuilt here: no authorization
+    /// code is ever given, so the AccountRight connection is refused.
+    /// </summary>
+    public static partial class OAuthLogin
+    {
+        public static string GetAuthorizationCode(object configuration)
+        {
+            throw new InvalidOperationException("Signing in to MYOB is not available here.");
+        }
+    }
+}
