@@ -41,9 +41,15 @@ namespace Dalrilia.Model
 
         public DataTable ImportEmployeeDetailFromExcel(DataSet data)
         {
-            DataTable failed = data.Tables[0].Clone();
-            List<Employee> employees = Forecast.Current == null ? new List<Employee>() : Below(Forecast.Current.Node).Select(n => n.ForecastEntity).OfType<Employee>().ToList();
-            foreach (DataRow row in data.Tables[0].Rows)
+            return ImportEmployees(data.Tables[0], Forecast.Current);
+        }
+
+        /// <summary>Sets the fields of the forecast's employees that the rows name; returns the rows that match none.</summary>
+        internal static DataTable ImportEmployees(DataTable table, Forecast forecast)
+        {
+            DataTable failed = table.Clone();
+            List<Employee> employees = forecast == null ? new List<Employee>() : Below(forecast.Node).Select(n => n.ForecastEntity).OfType<Employee>().ToList();
+            foreach (DataRow row in table.Rows)
             {
                 Employee employee = employees.FirstOrDefault(e => string.Equals(Convert.ToString(e.Name), Convert.ToString(row[0]), StringComparison.OrdinalIgnoreCase));
                 var fields = row.Table.Columns.Cast<DataColumn>().Skip(1).Select(c => typeof(Employee).GetProperty(c.ColumnName.Replace(" ", ""))).ToList();

@@ -4,49 +4,52 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>
+    /// Reads a Sage 50 Accounts company through Sage's own SDK, a desktop program that is not here:
+    /// a plain stand-in that never connects (TestConnection is false) and reads no accounts.
+    /// </summary>
     public partial class Sage50AccountsWrapper
     {
         public Sage50AccountsWrapper(params object[] args)
         {
         }
 
-        public dynamic BankAccounts(params object[] args)
+        public List<decimal> BankAccounts(params object[] args)
         {
-            throw new NotImplementedException();
+            return new List<decimal>();
         }
 
         public List<Range<int>> CharOfAccounts { get; set; }
 
         public static dynamic Default_Sage50_2016_BasePath { get; set; }
 
-        public dynamic FixedAssets(params object[] args)
+        public List<dynamic> FixedAssets(params object[] args)
         {
-            throw new NotImplementedException();
+            return new List<dynamic>();
         }
 
-        public static dynamic GetChartOfAccountsList(params object[] args)
+        public static List<dynamic> GetChartOfAccountsList(params object[] args)
         {
-            throw new NotImplementedException();
+            return new List<dynamic>();
         }
 
-        public static dynamic GetGLPeriodValue(params object[] args)
+        public static decimal GetGLPeriodValue(params object[] args)
         {
-            throw new NotImplementedException();
+            return 0m;
         }
 
         public static dynamic IntegrationPeriods { get; set; }
 
-        public dynamic NominalRecords(params object[] args)
+        public List<IntegrationRecordInfo> NominalRecords(params object[] args)
         {
-            throw new NotImplementedException();
+            return new List<IntegrationRecordInfo>();
         }
 
-        public dynamic Sections { get; set; }
+        public List<Range<int>> Sections { get; set; } = new List<Range<int>>();
 
-        public static dynamic TestConnection(params object[] args)
+        public static bool TestConnection(params object[] args)
         {
-            throw new NotImplementedException();
+            return false;
         }
     }
 }
