@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class Employee : ForecastEntity
     {
         public Employee(params object[] args)
@@ -30,11 +30,6 @@ namespace Dalrilia.Model
 
         public dynamic FromPeriodIndex { get; set; }
 
-        public dynamic GetDisplayedGrossWagesRate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic GrossWagesRateFrequency { get; set; }
 
         public dynamic HoursPerWeek { get; set; }
@@ -48,11 +43,6 @@ namespace Dalrilia.Model
         public dynamic PensionScheme { get; set; }
 
         public dynamic PensionSchemeNodeId { get; set; }
-
-        public dynamic SetCycleRateFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic ToPeriodIndex { get; set; }
 
