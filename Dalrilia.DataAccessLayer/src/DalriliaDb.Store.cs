@@ -20,6 +20,13 @@ namespace Dalrilia.DataAccessLayer
                 "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex);
         }
 
+        /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>
+        public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId)
+        {
+            Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID) VALUES (@id, @currency, @bank, @tax)",
+                "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId);
+        }
+
         /// <summary>Replaces the node's values in the budget and currency by the given ones, by period.</summary>
         public static void SaveValues(int nodeId, int budgetId, int? currencyId, IDictionary<int, decimal> values)
         {

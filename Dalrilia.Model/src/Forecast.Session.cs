@@ -54,6 +54,11 @@ namespace Dalrilia.Model
             }
 
             Record record = node.ForecastEntity as Record;
+            if (record != null)
+            {
+                DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId);
+            }
+
             if (record != null && record.DisplayedBudgetData != null)
             {
                 foreach (BudgetData data in record.DisplayedBudgetData)

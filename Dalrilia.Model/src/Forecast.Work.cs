@@ -40,9 +40,8 @@ namespace Dalrilia.Model
         /// <summary>The first day of the period: the start date plus the periods of the forecast's frequency.</summary>
         public DateTime GetDateOf(int periodIndex)
         {
-            DateTime start = ForecastStartDate is DateTime ? (DateTime)ForecastStartDate : DateTime.Today;
-            Frequency frequency = PeriodFrequency as Frequency ?? Frequency.Monthly;
-            return frequency.Id > 12 ? start.AddDays(periodIndex * 7 * 52 / frequency.Id) : start.AddMonths(periodIndex * 12 / frequency.Id);
+            Frequency frequency = PeriodFrequency ?? Frequency.Monthly;
+            return frequency.Id > 12 ? ForecastStartDate.AddDays(periodIndex * 7 * 52 / frequency.Id) : ForecastStartDate.AddMonths(periodIndex * 12 / frequency.Id);
         }
 
         /// <summary>Runs the work off the screen's thread, IsBackgroundTasking telling whether it still runs.</summary>

@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public dynamic ActualPeriods { get; set; }
 
-        public dynamic ActualsStarted { get; set; }
+        public bool ActualsStarted { get; set; }
 
         public dynamic AddSampleData(params object[] args)
         {
@@ -36,7 +36,7 @@ namespace Dalrilia.Model
 
         public dynamic CapitalRecord { get; set; }
 
-        public dynamic CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         public dynamic CurrentActualsDate { get; set; }
 
@@ -46,11 +46,11 @@ namespace Dalrilia.Model
 
         public dynamic CurrentWhatIfBudget { get; set; }
 
-        public dynamic CycleFrequency { get; set; }
+        public Frequency CycleFrequency { get; set; }
 
         public IIndex<Period> CyclePeriods { get; set; }
 
-        public dynamic CyclesPerYear { get; set; }
+        public int CyclesPerYear { get; set; }
 
         public dynamic DailyCashFlowStartDate { get; set; }
 
@@ -66,9 +66,9 @@ namespace Dalrilia.Model
 
         public dynamic FirstDataDate { get; set; }
 
-        public dynamic FirstDataPeriodIndex { get; set; }
+        public int FirstDataPeriodIndex { get; set; }
 
-        public dynamic ForecastStartDate { get; set; }
+        public DateTime ForecastStartDate { get; set; }
 
         public dynamic ForecastStatus { get; set; }
 
@@ -121,7 +121,7 @@ namespace Dalrilia.Model
 
         public dynamic NumberOfDailyCashFlowMonths { get; set; }
 
-        public dynamic NumberOfPeriods { get; set; }
+        public int NumberOfPeriods { get; set; }
 
         public dynamic NumberOfPeriodsInDays { get; set; }
 
@@ -133,13 +133,13 @@ namespace Dalrilia.Model
 
         public dynamic Password { get; set; }
 
-        public dynamic PeriodFrequency { get; set; }
+        public Frequency PeriodFrequency { get; set; }
 
         public dynamic Periods { get; set; }
 
         public dynamic PeriodsPerCycle { get; set; }
 
-        public dynamic PeriodsPerYear { get; set; }
+        public int PeriodsPerYear { get; set; }
 
         public dynamic PrecentageFormat { get; set; }
 
@@ -166,7 +166,7 @@ namespace Dalrilia.Model
 
         public dynamic SoftwareIntegrationType { get; set; }
 
-        public dynamic SubHeading { get; set; }
+        public string SubHeading { get; set; }
 
         public dynamic SystemRecords { get; set; }
 

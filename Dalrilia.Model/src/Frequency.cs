@@ -26,6 +26,11 @@ namespace Dalrilia.Model
 
         public string Name { get; set; }
 
+        public int FrequencyPerYear
+        {
+            get { return Id; }
+        }
+
         public static List<Frequency> ValidCycleFrequencies
         {
             get { return new List<Frequency> { Annually, Quarterly, Monthly }; }

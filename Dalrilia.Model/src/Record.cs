@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public dynamic BankAccount { get; set; }
 
-        public dynamic BankNodeId { get; set; }
+        public int? BankNodeId { get; set; }
 
         public bool CanChangeBankAccount { get; set; }
 
@@ -27,13 +27,13 @@ namespace Dalrilia.Model
 
         public dynamic CostCenter { get; set; }
 
-        public dynamic Currency { get; set; }
+        public Currency Currency { get; set; }
 
-        public dynamic CurrencyNodeId { get; set; }
+        public int? CurrencyNodeId { get; set; }
 
         public dynamic DCFrequencyId { get; set; }
 
-        public dynamic DayIndex { get; set; }
+        public int? DayIndex { get; set; }
 
         public dynamic DepartmentTag { get; set; }
 
@@ -41,7 +41,7 @@ namespace Dalrilia.Model
 
         public List<BudgetData> DisplayedBudgetData { get; set; }
 
-        public dynamic FullGLCode { get; set; }
+        public string FullGLCode { get; set; }
 
         public dynamic Id { get; set; }
 
@@ -61,11 +61,11 @@ namespace Dalrilia.Model
 
         public dynamic RecalOnConsolidation { get; set; }
 
-        public dynamic RecordCode01 { get; set; }
+        public string RecordCode01 { get; set; }
 
-        public dynamic RecordCode02 { get; set; }
+        public string RecordCode02 { get; set; }
 
-        public dynamic RecordCode03 { get; set; }
+        public string RecordCode03 { get; set; }
 
         public dynamic RecordDetails { get; set; }
 
@@ -73,9 +73,9 @@ namespace Dalrilia.Model
 
         public dynamic SalesTaxRate { get; set; }
 
-        public dynamic SalesTaxRateNodeId { get; set; }
+        public int? SalesTaxRateNodeId { get; set; }
 
-        public dynamic Section { get; set; }
+        public Section Section { get; set; }
 
         public dynamic ViewableChildRecords { get; set; }
     }
