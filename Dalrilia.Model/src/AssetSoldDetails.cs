@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public dynamic AssetSoldDaysCredit { get; set; }
 
-        public dynamic AssetSoldPeriodIndex { get; set; }
+        public int AssetSoldPeriodIndex { get; set; }
 
         public dynamic AssetSoldType { get; set; }
     }

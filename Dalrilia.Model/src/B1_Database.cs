@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DatabaseName { get; set; }
+        public string DatabaseName { get; set; }
 
         public static dynamic IsValidStartMonth(params object[] args)
         {

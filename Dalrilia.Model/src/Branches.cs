@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic BranchCode { get; set; }
+        public string BranchCode { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public dynamic ChartFilters { get; set; }
 
-        public dynamic ChartTitle { get; set; }
+        public string ChartTitle { get; set; }
 
         public dynamic SeriesType { get; set; }
     }

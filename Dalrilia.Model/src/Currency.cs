@@ -11,8 +11,8 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Symbol { get; set; }
+        public string Symbol { get; set; }
 
-        public dynamic Tla { get; set; }
+        public string Tla { get; set; }
     }
 }

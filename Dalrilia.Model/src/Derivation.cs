@@ -20,10 +20,10 @@ namespace Dalrilia.Model
 
         public dynamic DerivationOptions { get; set; }
 
-        public dynamic DisplayResultFirst { get; set; }
+        public bool DisplayResultFirst { get; set; }
 
         public dynamic Inputs { get; set; }
 
-        public dynamic allowMultiSelect { get; set; }
+        public bool allowMultiSelect { get; set; }
     }
 }

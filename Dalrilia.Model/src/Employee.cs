@@ -28,7 +28,7 @@ namespace Dalrilia.Model
 
         public dynamic DisplayedValueLists { get; set; }
 
-        public dynamic FromPeriodIndex { get; set; }
+        public int FromPeriodIndex { get; set; }
 
         public dynamic GrossWagesRateFrequency { get; set; }
 
@@ -36,15 +36,15 @@ namespace Dalrilia.Model
 
         public dynamic NIScheme { get; set; }
 
-        public dynamic NISchemeNodeId { get; set; }
+        public int? NISchemeNodeId { get; set; }
 
         public dynamic NumberOfEmployees { get; set; }
 
         public dynamic PensionScheme { get; set; }
 
-        public dynamic PensionSchemeNodeId { get; set; }
+        public int? PensionSchemeNodeId { get; set; }
 
-        public dynamic ToPeriodIndex { get; set; }
+        public int ToPeriodIndex { get; set; }
 
         public dynamic ValidFrequencies { get; set; }
     }

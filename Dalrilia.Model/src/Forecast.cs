@@ -20,7 +20,7 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic AdditionalTag { get; set; }
+        public string AdditionalTag { get; set; }
 
         public dynamic AllRecordCode02 { get; set; }
 
@@ -62,7 +62,7 @@ namespace Dalrilia.Model
 
         public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
-        public dynamic FirstDCPeriodIndex { get; set; }
+        public int FirstDCPeriodIndex { get; set; }
 
         public dynamic FirstDataDate { get; set; }
 
@@ -72,7 +72,7 @@ namespace Dalrilia.Model
 
         public dynamic ForecastStatus { get; set; }
 
-        public dynamic Format { get; set; }
+        public string Format { get; set; }
 
         public dynamic GetDepreciationDestinations(params object[] args)
         {
@@ -109,15 +109,15 @@ namespace Dalrilia.Model
 
         public dynamic LastUpdated { get; set; }
 
-        public dynamic LoanPaymentFormat { get; set; }
+        public string LoanPaymentFormat { get; set; }
 
-        public dynamic LoanPaymentMask { get; set; }
+        public string LoanPaymentMask { get; set; }
 
         public Currency LocalCurrency { get; set; }
 
         public dynamic MainBankAccount { get; set; }
 
-        public dynamic Mask { get; set; }
+        public string Mask { get; set; }
 
         public dynamic NumberOfDailyCashFlowMonths { get; set; }
 
@@ -131,7 +131,7 @@ namespace Dalrilia.Model
 
         public dynamic PAYERecord { get; set; }
 
-        public dynamic Password { get; set; }
+        public string Password { get; set; }
 
         public Frequency PeriodFrequency { get; set; }
 
@@ -141,13 +141,13 @@ namespace Dalrilia.Model
 
         public int PeriodsPerYear { get; set; }
 
-        public dynamic PrecentageFormat { get; set; }
+        public string PrecentageFormat { get; set; }
 
-        public dynamic PrecentageMask { get; set; }
+        public string PrecentageMask { get; set; }
 
         public dynamic PreviousImport { get; set; }
 
-        public dynamic RecalcAllowed { get; set; }
+        public bool RecalcAllowed { get; set; }
 
         public List<Node> Records { get; set; }
 
@@ -160,7 +160,7 @@ namespace Dalrilia.Model
 
         public dynamic SalesTaxRecord { get; set; }
 
-        public dynamic SelectedActualsIndex { get; set; }
+        public int SelectedActualsIndex { get; set; }
 
         public dynamic Settings { get; set; }
 
@@ -170,11 +170,11 @@ namespace Dalrilia.Model
 
         public dynamic SystemRecords { get; set; }
 
-        public dynamic Tag { get; set; }
+        public string Tag { get; set; }
 
-        public dynamic TermFormat { get; set; }
+        public string TermFormat { get; set; }
 
-        public dynamic TermMask { get; set; }
+        public string TermMask { get; set; }
 
         public dynamic TotalCycles { get; set; }
 

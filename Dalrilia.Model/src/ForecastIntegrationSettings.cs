@@ -11,43 +11,43 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccountCodeAsFolderChecked { get; set; }
+        public bool AccountCodeAsFolderChecked { get; set; }
 
-        public dynamic ApplicationVersion { get; set; }
+        public string ApplicationVersion { get; set; }
 
         public dynamic DataFieldMap { get; set; }
 
-        public dynamic DataFileLocation { get; set; }
+        public string DataFileLocation { get; set; }
 
-        public dynamic DatabaseName { get; set; }
+        public string DatabaseName { get; set; }
 
-        public dynamic DbConnectionString { get; set; }
+        public string DbConnectionString { get; set; }
 
-        public dynamic Dimension1AsFolder { get; set; }
+        public bool Dimension1AsFolder { get; set; }
 
         public dynamic Dimension1SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension1SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic Dimension2AsFolder { get; set; }
+        public bool Dimension2AsFolder { get; set; }
 
         public dynamic Dimension2SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension2SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic Dimension3AsFolder { get; set; }
+        public bool Dimension3AsFolder { get; set; }
 
         public dynamic Dimension3SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension3SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic Dimension4AsFolder { get; set; }
+        public bool Dimension4AsFolder { get; set; }
 
         public dynamic Dimension4SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension4SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic Dimension5AsFolder { get; set; }
+        public bool Dimension5AsFolder { get; set; }
 
         public dynamic Dimension5SelectedSegments { get; set; }
 
@@ -57,7 +57,7 @@ namespace Dalrilia.Model
 
         public dynamic FinancialYearsYear { get; set; }
 
-        public dynamic ForecastNodeId { get; set; }
+        public int? ForecastNodeId { get; set; }
 
         public dynamic GLCodeSegments0 { get; set; }
 
@@ -77,7 +77,7 @@ namespace Dalrilia.Model
 
         public IntegrationMapping Mapping { get; set; }
 
-        public dynamic Password { get; set; }
+        public string Password { get; set; }
 
         public dynamic SegmentFilter { get; set; }
 
@@ -91,6 +91,6 @@ namespace Dalrilia.Model
 
         public bool UseSubAccounts { get; set; }
 
-        public dynamic Username { get; set; }
+        public string Username { get; set; }
     }
 }

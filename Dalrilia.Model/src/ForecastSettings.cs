@@ -11,17 +11,17 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccountCodeAsFolderChecked { get; set; }
+        public bool AccountCodeAsFolderChecked { get; set; }
 
-        public dynamic AccountCodeAsRecordChecked { get; set; }
+        public bool AccountCodeAsRecordChecked { get; set; }
 
-        public dynamic AllocateGainsLossesToDepreciationDest { get; set; }
+        public bool AllocateGainsLossesToDepreciationDest { get; set; }
 
         public bool AllowNegativeStockBalances { get; set; }
 
-        public dynamic B1_BudgetScenarioName { get; set; }
+        public string B1_BudgetScenarioName { get; set; }
 
-        public dynamic B1_DatabaseName { get; set; }
+        public string B1_DatabaseName { get; set; }
 
         public dynamic Bonuses { get; set; }
 
@@ -30,7 +30,7 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic CalculateTaxAndDividendsOnNegativeProfits { get; set; }
+        public bool CalculateTaxAndDividendsOnNegativeProfits { get; set; }
 
         public dynamic ContractRetentionSchemeCollection { get; set; }
 
@@ -46,7 +46,7 @@ namespace Dalrilia.Model
 
         public dynamic DefaultAllowanceDeminishingRate { get; set; }
 
-        public dynamic DefaultDepreciationDestinationNodeId { get; set; }
+        public int? DefaultDepreciationDestinationNodeId { get; set; }
 
         public dynamic DefaultDepreciationMethod { get; set; }
 
@@ -58,27 +58,27 @@ namespace Dalrilia.Model
 
         public dynamic DefaultReceiptsMethod { get; set; }
 
-        public dynamic DisableActualsProfileCalculation { get; set; }
+        public bool DisableActualsProfileCalculation { get; set; }
 
-        public dynamic DisableForecastRecordCalculation { get; set; }
+        public bool DisableForecastRecordCalculation { get; set; }
 
-        public dynamic ExcludeExtraOrdinaryTaxCalculation { get; set; }
+        public bool ExcludeExtraOrdinaryTaxCalculation { get; set; }
 
-        public dynamic ExportDescriptionWithPnl { get; set; }
+        public bool ExportDescriptionWithPnl { get; set; }
 
         public dynamic ForecastInterestMethod { get; set; }
 
-        public dynamic HideZeroRows { get; set; }
+        public bool HideZeroRows { get; set; }
 
-        public dynamic HolidayInterestPaymentsForCompoundInterest { get; set; }
+        public bool HolidayInterestPaymentsForCompoundInterest { get; set; }
 
-        public dynamic IncludeAllowanceInTaxCalculations { get; set; }
+        public bool IncludeAllowanceInTaxCalculations { get; set; }
 
         public dynamic IncomeTaxRateBanding { get; set; }
 
         public bool IsFactoringDebtorsBalance { get; set; }
 
-        public dynamic Message { get; set; }
+        public string Message { get; set; }
 
         public dynamic MessageHorizontalPlacement { get; set; }
 
@@ -98,27 +98,27 @@ namespace Dalrilia.Model
 
         public dynamic ParameterDefaultsReceiptsProfile { get; set; }
 
-        public dynamic PasswordProtectNewFiles { get; set; }
+        public bool PasswordProtectNewFiles { get; set; }
 
         public dynamic PensionSchemeCollection { get; set; }
 
         public dynamic ProfileCollection { get; set; }
 
-        public dynamic ProvisionsDestinationNodeId { get; set; }
+        public int? ProvisionsDestinationNodeId { get; set; }
 
         public dynamic SalesTaxRateCollection { get; set; }
 
-        public dynamic SelectAllDimension1 { get; set; }
+        public bool SelectAllDimension1 { get; set; }
 
-        public dynamic SelectAllDimension2 { get; set; }
+        public bool SelectAllDimension2 { get; set; }
 
-        public dynamic SelectAllDimension3 { get; set; }
+        public bool SelectAllDimension3 { get; set; }
 
-        public dynamic SelectAllDimension4 { get; set; }
+        public bool SelectAllDimension4 { get; set; }
 
-        public dynamic SelectAllDimension5 { get; set; }
+        public bool SelectAllDimension5 { get; set; }
 
-        public dynamic SeparateCashReceiptsBySections { get; set; }
+        public bool SeparateCashReceiptsBySections { get; set; }
 
         public bool ShowDate { get; set; }
 

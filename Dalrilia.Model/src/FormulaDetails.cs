@@ -11,16 +11,16 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccumulateValues { get; set; }
+        public bool AccumulateValues { get; set; }
 
-        public dynamic AvgByTotal { get; set; }
+        public bool AvgByTotal { get; set; }
 
         public dynamic BudgetData { get; set; }
 
 
         public dynamic IncludeType { get; set; }
 
-        public dynamic NegateValues { get; set; }
+        public bool NegateValues { get; set; }
 
         public dynamic SelectableRecordTypes { get; set; }
 

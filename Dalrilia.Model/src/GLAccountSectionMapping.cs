@@ -17,13 +17,13 @@ namespace Dalrilia.Model
 
         public dynamic GLAccountID { get; set; }
 
-        public dynamic GLAccountName { get; set; }
+        public string GLAccountName { get; set; }
 
         public dynamic IntegrationMappingId { get; set; }
 
         public string Level { get; set; }
 
-        public dynamic ParentCode { get; set; }
+        public string ParentCode { get; set; }
 
         public string Postable { get; set; }
     }

@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public dynamic DataSource { get; set; }
 
-        public dynamic FileName { get; set; }
+        public string FileName { get; set; }
     }
 }

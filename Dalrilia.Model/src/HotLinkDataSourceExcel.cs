@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public dynamic ExcelWorkbook { get; set; }
 
-        public dynamic FileName { get; set; }
+        public string FileName { get; set; }
     }
 }

@@ -17,14 +17,14 @@ namespace Dalrilia.Model
 
         public dynamic HotLinkDataSource { get; set; }
 
-        public dynamic NegateData { get; set; }
+        public bool NegateData { get; set; }
 
         public dynamic RowIndex { get; set; }
 
         public dynamic SelectionDirection { get; set; }
 
-        public dynamic TableName { get; set; }
+        public string TableName { get; set; }
 
-        public dynamic TargetNodeId { get; set; }
+        public int? TargetNodeId { get; set; }
     }
 }

@@ -27,17 +27,17 @@ namespace Dalrilia.Model
 
         public dynamic IntegrationNodeType { get; set; }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
 
         public dynamic NodeType { get; set; }
 
         public dynamic Postable { get; set; }
 
-        public dynamic RecordCode2 { get; set; }
+        public string RecordCode2 { get; set; }
 
-        public dynamic RecordCode3 { get; set; }
+        public string RecordCode3 { get; set; }
 
-        public dynamic SectionName { get; set; }
+        public string SectionName { get; set; }
 
         public dynamic SectionType { get; set; }
 

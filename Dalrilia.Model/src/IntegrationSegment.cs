@@ -11,15 +11,15 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DimentionCode { get; set; }
+        public string DimentionCode { get; set; }
 
         public bool IsSelected { get; set; }
 
         public string SegmentCode { get; set; }
 
-        public dynamic SegmentDescription { get; set; }
+        public string SegmentDescription { get; set; }
 
-        public dynamic Selected { get; set; }
+        public bool Selected { get; set; }
 
         public dynamic Settings { get; set; }
     }

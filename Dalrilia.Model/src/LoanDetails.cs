@@ -43,9 +43,9 @@ namespace Dalrilia.Model
 
         public dynamic LoanBalance { get; set; }
 
-        public dynamic LoanBalanceLabel { get; set; }
+        public string LoanBalanceLabel { get; set; }
 
-        public dynamic LoanDrawdownPeriodIndex { get; set; }
+        public int LoanDrawdownPeriodIndex { get; set; }
 
         public dynamic MonthsBulletDelay { get; set; }
 

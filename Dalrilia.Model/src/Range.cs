@@ -21,7 +21,7 @@ namespace Dalrilia.Model
 
         public dynamic Minimum { get; set; }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
 
         public dynamic NodeType { get; set; }
     }

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccumDepnGLCode { get; set; }
+        public string AccumDepnGLCode { get; set; }
 
         public dynamic BankAccount { get; set; }
 
@@ -25,7 +25,7 @@ namespace Dalrilia.Model
 
         public bool CanEliminate { get; set; }
 
-        public dynamic CostCenter { get; set; }
+        public string CostCenter { get; set; }
 
         public Currency Currency { get; set; }
 
@@ -35,9 +35,9 @@ namespace Dalrilia.Model
 
         public int? DayIndex { get; set; }
 
-        public dynamic DepartmentTag { get; set; }
+        public string DepartmentTag { get; set; }
 
-        public dynamic DisplayRecordDetailsFirst { get; set; }
+        public bool DisplayRecordDetailsFirst { get; set; }
 
         public List<BudgetData> DisplayedBudgetData { get; set; }
 
@@ -55,11 +55,11 @@ namespace Dalrilia.Model
 
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
-        public dynamic PLDepnGLCode { get; set; }
+        public string PLDepnGLCode { get; set; }
 
-        public dynamic PLInterestGLCode { get; set; }
+        public string PLInterestGLCode { get; set; }
 
-        public dynamic RecalOnConsolidation { get; set; }
+        public bool RecalOnConsolidation { get; set; }
 
         public string RecordCode01 { get; set; }
 

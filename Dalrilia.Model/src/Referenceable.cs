@@ -21,6 +21,6 @@ namespace Dalrilia.Model
 
         public dynamic TargetNode { get; set; }
 
-        public dynamic TargetNodeId { get; set; }
+        public int? TargetNodeId { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public dynamic BudgetType { get; set; }
 
-        public dynamic OtrLabel { get; set; }
+        public string OtrLabel { get; set; }
 
         public dynamic ReportType { get; set; }
 

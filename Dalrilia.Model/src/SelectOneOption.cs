@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public dynamic Items { get; set; }
 
-        public dynamic SelectedIndex { get; set; }
+        public int SelectedIndex { get; set; }
     }
 }

@@ -15,6 +15,6 @@ namespace Dalrilia.Model
 
         public bool IsActive { get; set; }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -15,6 +15,6 @@ namespace Dalrilia.Model
 
         public int? UserGroupNodeId { get; set; }
 
-        public dynamic UserNodeId { get; set; }
+        public int? UserNodeId { get; set; }
     }
 }

@@ -11,9 +11,9 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Format { get; set; }
+        public string Format { get; set; }
 
-        public dynamic Mask { get; set; }
+        public string Mask { get; set; }
 
         public dynamic Value { get; set; }
     }

@@ -25,7 +25,7 @@ namespace Dalrilia.Model
 
         public dynamic BudgetData { get; set; }
 
-        public dynamic CurrentActualsIndex { get; set; }
+        public int CurrentActualsIndex { get; set; }
 
         public dynamic DefaultValue { get; set; }
 
@@ -35,9 +35,9 @@ namespace Dalrilia.Model
 
         public dynamic DerivationSubTypeDisplayForValueList { get; set; }
 
-        public dynamic EndIndex { get; set; }
+        public int EndIndex { get; set; }
 
-        public dynamic Format { get; set; }
+        public string Format { get; set; }
 
         public bool HasOpening { get; set; }
 
@@ -45,11 +45,11 @@ namespace Dalrilia.Model
 
         public bool IsBalance { get; set; }
 
-        public dynamic Mask { get; set; }
+        public string Mask { get; set; }
 
-        public dynamic OpeningLabel { get; set; }
+        public string OpeningLabel { get; set; }
 
-        public dynamic StartIndex { get; set; }
+        public int StartIndex { get; set; }
 
         public dynamic ValidDerivationSubTypes { get; set; }
     }

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccessToken { get; set; }
+        public string AccessToken { get; set; }
     }
 }
