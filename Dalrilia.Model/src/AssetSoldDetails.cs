@@ -17,6 +17,6 @@ namespace Dalrilia.Model
 
         public int AssetSoldPeriodIndex { get; set; }
 
-        public dynamic AssetSoldType { get; set; }
+        public AssetSoldType AssetSoldType { get; set; }
     }
 }

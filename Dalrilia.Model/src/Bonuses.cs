@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic CumulativeBonuses { get; set; }
+        public CumulativeBonuses CumulativeBonuses { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Derivation { get; set; }
+        public Derivation Derivation { get; set; }
 
         public dynamic DerivationType { get; set; }
 

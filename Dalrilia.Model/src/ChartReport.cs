@@ -15,6 +15,6 @@ namespace Dalrilia.Model
 
         public string ChartTitle { get; set; }
 
-        public dynamic SeriesType { get; set; }
+        public SeriesType SeriesType { get; set; }
     }
 }

@@ -106,3 +106,27 @@ namespace Dalrilia.Model
         }
     }
 }
+
+namespace Dalrilia.Model
+{
+    using System.Linq;
+    using Dalrilia.Common;
+
+    public partial class Selection
+    {
+        /// <summary>The node type (or category) whose nodes hold the data to select.</summary>
+        public NodeType DataNodeType { get; set; }
+
+        /// <summary>How many levels below a node are searched for data nodes (the callers also compare it with node types, so its type stays open).</summary>
+        public dynamic MaxSearchDepth { get; set; }
+    }
+
+    public partial class Node
+    {
+        /// <summary>Whether a node of the type (or category) lies below this one, at most that many levels down.</summary>
+        public bool OffspringsContainType(NodeType nodeType, int maxDepth)
+        {
+            return maxDepth > 0 && children.Any(c => c.NodeType == nodeType || c.NodeTypeCategory == nodeType || c.OffspringsContainType(nodeType, maxDepth - 1));
+        }
+    }
+}

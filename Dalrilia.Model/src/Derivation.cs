@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
         public dynamic Calculate(params object[] args)
         {

@@ -13,18 +13,18 @@ namespace Dalrilia.Model
 
         public dynamic Allowance { get; set; }
 
-        public dynamic AmendedWages { get; set; }
+        public AmendedWages AmendedWages { get; set; }
 
-        public dynamic Bonuses { get; set; }
+        public Bonuses Bonuses { get; set; }
 
         public dynamic CalculateBonuses(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public dynamic Commission { get; set; }
+        public Commission Commission { get; set; }
 
-        public dynamic CumulativeBonuses { get; set; }
+        public CumulativeBonuses CumulativeBonuses { get; set; }
 
         public dynamic DisplayedValueLists { get; set; }
 
@@ -40,7 +40,7 @@ namespace Dalrilia.Model
 
         public dynamic NumberOfEmployees { get; set; }
 
-        public dynamic PensionScheme { get; set; }
+        public PensionScheme PensionScheme { get; set; }
 
         public int? PensionSchemeNodeId { get; set; }
 

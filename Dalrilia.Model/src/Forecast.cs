@@ -28,7 +28,7 @@ namespace Dalrilia.Model
 
         public dynamic BankAccounts { get; set; }
 
-        public dynamic Budget { get; set; }
+        public Budget Budget { get; set; }
 
         public dynamic BudgetPeriods { get; set; }
 
@@ -70,7 +70,7 @@ namespace Dalrilia.Model
 
         public DateTime ForecastStartDate { get; set; }
 
-        public dynamic ForecastStatus { get; set; }
+        public ForecastStatus ForecastStatus { get; set; }
 
         public string Format { get; set; }
 
@@ -164,7 +164,7 @@ namespace Dalrilia.Model
 
         public dynamic Settings { get; set; }
 
-        public dynamic SoftwareIntegrationType { get; set; }
+        public SoftwareIntegrationType SoftwareIntegrationType { get; set; }
 
         public string SubHeading { get; set; }
 
@@ -178,13 +178,13 @@ namespace Dalrilia.Model
 
         public dynamic TotalCycles { get; set; }
 
-        public dynamic TradeCreditorsRecord { get; set; }
+        public TradeCreditorsRecord TradeCreditorsRecord { get; set; }
 
-        public dynamic TradeDebtorsRecord { get; set; }
+        public TradeDebtorsRecord TradeDebtorsRecord { get; set; }
 
         public bool UseMonthNumbersOnReports { get; set; }
 
-        public dynamic UserGroup { get; set; }
+        public UserGroup UserGroup { get; set; }
 
         public dynamic WhatIfsSelected { get; set; }
     }

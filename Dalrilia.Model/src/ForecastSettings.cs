@@ -23,7 +23,7 @@ namespace Dalrilia.Model
 
         public string B1_DatabaseName { get; set; }
 
-        public dynamic Bonuses { get; set; }
+        public Bonuses Bonuses { get; set; }
 
         public dynamic Calculate(params object[] args)
         {
@@ -32,13 +32,13 @@ namespace Dalrilia.Model
 
         public bool CalculateTaxAndDividendsOnNegativeProfits { get; set; }
 
-        public dynamic ContractRetentionSchemeCollection { get; set; }
+        public ContractRetentionSchemeCollection ContractRetentionSchemeCollection { get; set; }
 
-        public dynamic CourtesyMessageSource { get; set; }
+        public CourtesyMessageSource CourtesyMessageSource { get; set; }
 
         public dynamic CreditorInvoicesAllocationMethod { get; set; }
 
-        public dynamic CurrencyCollection { get; set; }
+        public CurrencyCollection CurrencyCollection { get; set; }
 
         public dynamic DebtorInvoicesAllocationMethod { get; set; }
 
@@ -100,13 +100,13 @@ namespace Dalrilia.Model
 
         public bool PasswordProtectNewFiles { get; set; }
 
-        public dynamic PensionSchemeCollection { get; set; }
+        public PensionSchemeCollection PensionSchemeCollection { get; set; }
 
-        public dynamic ProfileCollection { get; set; }
+        public ProfileCollection ProfileCollection { get; set; }
 
         public int? ProvisionsDestinationNodeId { get; set; }
 
-        public dynamic SalesTaxRateCollection { get; set; }
+        public SalesTaxRateCollection SalesTaxRateCollection { get; set; }
 
         public bool SelectAllDimension1 { get; set; }
 
@@ -124,12 +124,12 @@ namespace Dalrilia.Model
 
         public ShowLoanBalances ShowLoanBalances { get; set; }
 
-        public dynamic StockOnHandCostPerUnitMonthTiming { get; set; }
+        public StockOnHandCostPerUnitMonthTiming StockOnHandCostPerUnitMonthTiming { get; set; }
 
         public bool UseBackwardsDaysOnHand { get; set; }
 
         public dynamic ValidPAYEPaymentMethods { get; set; }
 
-        public dynamic WeekendPaymentDay { get; set; }
+        public WeekendPaymentDay WeekendPaymentDay { get; set; }
     }
 }

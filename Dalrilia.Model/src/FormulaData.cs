@@ -11,8 +11,8 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
-        public dynamic FormulaDetails { get; set; }
+        public FormulaDetails FormulaDetails { get; set; }
     }
 }

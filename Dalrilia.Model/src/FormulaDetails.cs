@@ -15,10 +15,10 @@ namespace Dalrilia.Model
 
         public bool AvgByTotal { get; set; }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
 
-        public dynamic IncludeType { get; set; }
+        public IncludeType IncludeType { get; set; }
 
         public bool NegateValues { get; set; }
 

@@ -25,7 +25,7 @@ namespace Dalrilia.Model
 
         public dynamic ParentAssetValue { get; set; }
 
-        public dynamic ParentNode { get; set; }
+        public Node ParentNode { get; set; }
 
         public dynamic SourceForecastNodeID { get; set; }
     }

@@ -21,7 +21,7 @@ namespace Dalrilia.Model
 
         public dynamic RowIndex { get; set; }
 
-        public dynamic SelectionDirection { get; set; }
+        public SelectionDirection SelectionDirection { get; set; }
 
         public string TableName { get; set; }
 

@@ -29,7 +29,7 @@ namespace Dalrilia.Model
 
         public string Name { get; set; }
 
-        public dynamic NodeType { get; set; }
+        public NodeType NodeType { get; set; }
 
         public dynamic Postable { get; set; }
 

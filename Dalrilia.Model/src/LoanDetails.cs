@@ -35,7 +35,7 @@ namespace Dalrilia.Model
 
         public dynamic InterestRate { get; set; }
 
-        public dynamic InterestType { get; set; }
+        public InterestType InterestType { get; set; }
 
         public dynamic InterestTypes { get; set; }
 
@@ -57,7 +57,7 @@ namespace Dalrilia.Model
 
         public dynamic PaymentFrequency { get; set; }
 
-        public dynamic PaymentTiming { get; set; }
+        public PaymentTiming PaymentTiming { get; set; }
 
         public dynamic PaymentTimings { get; set; }
 

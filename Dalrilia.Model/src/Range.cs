@@ -23,6 +23,6 @@ namespace Dalrilia.Model
 
         public string Name { get; set; }
 
-        public dynamic NodeType { get; set; }
+        public NodeType NodeType { get; set; }
     }
 }

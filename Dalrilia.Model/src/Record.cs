@@ -71,7 +71,7 @@ namespace Dalrilia.Model
 
         public dynamic RecordOptions { get; set; }
 
-        public dynamic SalesTaxRate { get; set; }
+        public SalesTaxRate SalesTaxRate { get; set; }
 
         public int? SalesTaxRateNodeId { get; set; }
 

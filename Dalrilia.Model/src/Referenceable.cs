@@ -15,11 +15,11 @@ namespace Dalrilia.Model
 
         public dynamic PendingForCalculation { get; set; }
 
-        public dynamic Selection { get; set; }
+        public Selection Selection { get; set; }
 
-        public dynamic SourceNode { get; set; }
+        public Node SourceNode { get; set; }
 
-        public dynamic TargetNode { get; set; }
+        public Node TargetNode { get; set; }
 
         public int? TargetNodeId { get; set; }
     }

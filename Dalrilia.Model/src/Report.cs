@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic BudgetType { get; set; }
+        public BudgetType BudgetType { get; set; }
 
         public string OtrLabel { get; set; }
 

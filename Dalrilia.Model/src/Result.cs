@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Currency { get; set; }
+        public Currency Currency { get; set; }
     }
 }

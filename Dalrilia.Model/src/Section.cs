@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Department { get; set; }
+        public Department Department { get; set; }
 
         public bool ShowDepartmentPercentage { get; set; }
     }

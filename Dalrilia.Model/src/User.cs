@@ -15,6 +15,6 @@ namespace Dalrilia.Model
 
         public bool IsInUse { get; set; }
 
-        public dynamic UserType { get; set; }
+        public UserType UserType { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic UserGroup { get; set; }
+        public UserGroup UserGroup { get; set; }
 
         public int? UserGroupNodeId { get; set; }
 

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ActualsMode { get; set; }
+        public ActualsMode ActualsMode { get; set; }
 
         public bool AllowOpeningEntry { get; set; }
 
@@ -23,7 +23,7 @@ namespace Dalrilia.Model
 
         public bool AllowValueEntryInSettings { get; set; }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
         public int CurrentActualsIndex { get; set; }
 
