@@ -17,7 +17,7 @@ namespace Dalrilia.Model
 
         public dynamic Result { get; set; }
 
-        public dynamic ValidDerivationTypes { get; set; }
+        public List<NodeType> ValidDerivationTypes { get; set; }
 
         public dynamic WhatIfResult { get; set; }
     }

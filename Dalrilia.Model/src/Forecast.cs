@@ -38,7 +38,7 @@ namespace Dalrilia.Model
 
         public string CompanyName { get; set; }
 
-        public dynamic CurrentActualsDate { get; set; }
+        public DateTime CurrentActualsDate { get; set; }
 
         public int CurrentActualsIndex { get; set; }
 
@@ -52,7 +52,7 @@ namespace Dalrilia.Model
 
         public int CyclesPerYear { get; set; }
 
-        public dynamic DailyCashFlowStartDate { get; set; }
+        public DateTime DailyCashFlowStartDate { get; set; }
 
         public dynamic DailyPeriods { get; set; }
 
@@ -64,7 +64,7 @@ namespace Dalrilia.Model
 
         public int FirstDCPeriodIndex { get; set; }
 
-        public dynamic FirstDataDate { get; set; }
+        public DateTime FirstDataDate { get; set; }
 
         public int FirstDataPeriodIndex { get; set; }
 
@@ -107,7 +107,7 @@ namespace Dalrilia.Model
 
         public bool IsRecalcNeeded { get; set; }
 
-        public dynamic LastUpdated { get; set; }
+        public DateTime LastUpdated { get; set; }
 
         public string LoanPaymentFormat { get; set; }
 
@@ -119,11 +119,11 @@ namespace Dalrilia.Model
 
         public string Mask { get; set; }
 
-        public dynamic NumberOfDailyCashFlowMonths { get; set; }
+        public int NumberOfDailyCashFlowMonths { get; set; }
 
         public int NumberOfPeriods { get; set; }
 
-        public dynamic NumberOfPeriodsInDays { get; set; }
+        public int NumberOfPeriodsInDays { get; set; }
 
         public int NumberOfYears { get; set; }
 
@@ -137,7 +137,7 @@ namespace Dalrilia.Model
 
         public dynamic Periods { get; set; }
 
-        public dynamic PeriodsPerCycle { get; set; }
+        public int PeriodsPerCycle { get; set; }
 
         public int PeriodsPerYear { get; set; }
 
@@ -176,7 +176,7 @@ namespace Dalrilia.Model
 
         public string TermMask { get; set; }
 
-        public dynamic TotalCycles { get; set; }
+        public int TotalCycles { get; set; }
 
         public TradeCreditorsRecord TradeCreditorsRecord { get; set; }
 

@@ -60,6 +60,6 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic ValidNodeTypes { get; set; }
+        public List<NodeType> ValidNodeTypes { get; set; }
     }
 }

@@ -22,8 +22,8 @@ namespace Dalrilia.Model
 
         public bool NegateValues { get; set; }
 
-        public dynamic SelectableRecordTypes { get; set; }
+        public List<NodeType> SelectableRecordTypes { get; set; }
 
-        public dynamic ValidOperatorTypes { get; set; }
+        public List<NodeType> ValidOperatorTypes { get; set; }
     }
 }

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic SectionSummaryBudgetDataTypes { get; set; }
+        public List<NodeType> SectionSummaryBudgetDataTypes { get; set; }
     }
 }

@@ -51,6 +51,6 @@ namespace Dalrilia.Model
 
         public int StartIndex { get; set; }
 
-        public dynamic ValidDerivationSubTypes { get; set; }
+        public List<NodeType> ValidDerivationSubTypes { get; set; }
     }
 }
