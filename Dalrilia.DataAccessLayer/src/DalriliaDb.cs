@@ -10,7 +10,7 @@ namespace Dalrilia.DataAccessLayer
     /// <summary>
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast,
-    /// Record, Value, Label, DatabaseVersion); every value goes in as a parameter; a report view is the
+    /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record below the chosen nodes, one column a period (a tab is twelve periods).
     /// </summary>
     public static partial class DalriliaDb
@@ -21,6 +21,7 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
+            "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
             "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
             "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
 
