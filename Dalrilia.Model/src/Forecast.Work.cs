@@ -109,6 +109,12 @@ namespace Dalrilia.Model
             ResetWhatIfs();
         }
 
+        /// <summary>The accounting system the forecast takes its actuals from.</summary>
+        public string GetIntegrationStatus()
+        {
+            return SoftwareIntegrationType.ToString();
+        }
+
         /// <summary>Removes values stored twice for this forecast in the database.</summary>
         public void ExecuteDeleteDuplicateScript(int forecastId)
         {
@@ -144,6 +150,19 @@ namespace Dalrilia.Model
         internal IEnumerable<Record> RecordsBelow()
         {
             return Node == null ? Enumerable.Empty<Record>() : Node.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().ToArray()).Select(n => n.ForecastEntity).OfType<Record>();
+        }
+    }
+
+    public partial class ForecastSettings
+    {
+        /// <summary>Calculates the forecast again once its settings have changed.</summary>
+        public void Calculate()
+        {
+            if (Forecast != null)
+            {
+                Forecast.CalculateAllBudgetRecords();
+                Forecast.CalculateAllSystemRecords();
+            }
         }
     }
 

@@ -79,11 +79,6 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic GetIntegrationStatus(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic GetProvisionsDestinations(params object[] args)
         {
             throw new NotImplementedException();

@@ -25,11 +25,6 @@ namespace Dalrilia.Model
 
         public Bonuses Bonuses { get; set; }
 
-        public dynamic Calculate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool CalculateTaxAndDividendsOnNegativeProfits { get; set; }
 
         public ContractRetentionSchemeCollection ContractRetentionSchemeCollection { get; set; }
