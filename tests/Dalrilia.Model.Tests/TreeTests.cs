@@ -5,6 +5,9 @@ using Dalrilia.Common;
 using Dalrilia.Model;
 using Xunit;
 
+// The tests share the model's static tree (Node.ROOT and the loaded nodes), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Dalrilia.Model.Tests
 {
     public class TreeTests
