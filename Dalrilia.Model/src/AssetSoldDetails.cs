@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class AssetSoldDetails : ForecastEntity
     {
         public AssetSoldDetails(params object[] args)
@@ -15,8 +15,8 @@ namespace Dalrilia.Model
 
         public dynamic AssetSoldDaysCredit { get; set; }
 
-        public dynamic AssetSoldPeriodIndex { get; set; }
+        public int AssetSoldPeriodIndex { get; set; }
 
-        public dynamic AssetSoldType { get; set; }
+        public AssetSoldType AssetSoldType { get; set; }
     }
 }

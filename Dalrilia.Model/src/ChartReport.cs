@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class ChartReport : Report
     {
         public ChartReport(params object[] args)
@@ -13,8 +13,8 @@ namespace Dalrilia.Model
 
         public dynamic ChartFilters { get; set; }
 
-        public dynamic ChartTitle { get; set; }
+        public string ChartTitle { get; set; }
 
-        public dynamic SeriesType { get; set; }
+        public SeriesType SeriesType { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Consolidation : Forecast
     {
         public Consolidation(params object[] args)
@@ -13,35 +13,11 @@ namespace Dalrilia.Model
 
         public dynamic ConsolidationOptions { get; set; }
 
-        public dynamic ForcedRefreshConsolidationValues(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public Selection ForecastSelection { get; set; }
-
-        public dynamic GetMinorityInterest(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public bool IsCurrencyConvertionNeeded { get; set; }
 
         public dynamic ReferencedForecasts { get; set; }
 
-        public dynamic RefreshConsolidationValues(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic isForecastValidForConsolidation(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic removeFromConsolidationChecklist(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

@@ -4,14 +4,14 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class Derivation : ForecastEntity
     {
         public Derivation(params object[] args)
         {
         }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
         public dynamic Calculate(params object[] args)
         {
@@ -20,10 +20,10 @@ namespace Dalrilia.Model
 
         public dynamic DerivationOptions { get; set; }
 
-        public dynamic DisplayResultFirst { get; set; }
+        public bool DisplayResultFirst { get; set; }
 
         public dynamic Inputs { get; set; }
 
-        public dynamic allowMultiSelect { get; set; }
+        public bool allowMultiSelect { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class Employee : ForecastEntity
     {
         public Employee(params object[] args)
@@ -13,27 +13,22 @@ namespace Dalrilia.Model
 
         public dynamic Allowance { get; set; }
 
-        public dynamic AmendedWages { get; set; }
+        public AmendedWages AmendedWages { get; set; }
 
-        public dynamic Bonuses { get; set; }
+        public Bonuses Bonuses { get; set; }
 
         public dynamic CalculateBonuses(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public dynamic Commission { get; set; }
+        public Commission Commission { get; set; }
 
-        public dynamic CumulativeBonuses { get; set; }
+        public CumulativeBonuses CumulativeBonuses { get; set; }
 
         public dynamic DisplayedValueLists { get; set; }
 
-        public dynamic FromPeriodIndex { get; set; }
-
-        public dynamic GetDisplayedGrossWagesRate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public int FromPeriodIndex { get; set; }
 
         public dynamic GrossWagesRateFrequency { get; set; }
 
@@ -41,22 +36,15 @@ namespace Dalrilia.Model
 
         public dynamic NIScheme { get; set; }
 
-        public dynamic NISchemeNodeId { get; set; }
-
-        public dynamic Name { get; set; }
+        public int? NISchemeNodeId { get; set; }
 
         public dynamic NumberOfEmployees { get; set; }
 
-        public dynamic PensionScheme { get; set; }
+        public PensionScheme PensionScheme { get; set; }
 
-        public dynamic PensionSchemeNodeId { get; set; }
+        public int? PensionSchemeNodeId { get; set; }
 
-        public dynamic SetCycleRateFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic ToPeriodIndex { get; set; }
+        public int ToPeriodIndex { get; set; }
 
         public dynamic ValidFrequencies { get; set; }
     }

@@ -4,16 +4,11 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class EmployeeCollection : EntityCollection<Employee>
     {
         public EmployeeCollection(params object[] args)
         {
-        }
-
-        public dynamic AddItemAt(params object[] args)
-        {
-            throw new NotImplementedException();
         }
 
         public dynamic Children { get; set; }

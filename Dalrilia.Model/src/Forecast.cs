@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class Forecast : ForecastEntity
     {
         public Forecast(params object[] args)
@@ -13,14 +13,14 @@ namespace Dalrilia.Model
 
         public dynamic ActualPeriods { get; set; }
 
-        public dynamic ActualsStarted { get; set; }
+        public bool ActualsStarted { get; set; }
 
         public dynamic AddSampleData(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public dynamic AdditionalTag { get; set; }
+        public string AdditionalTag { get; set; }
 
         public dynamic AllRecordCode02 { get; set; }
 
@@ -28,7 +28,7 @@ namespace Dalrilia.Model
 
         public dynamic BankAccounts { get; set; }
 
-        public dynamic Budget { get; set; }
+        public Budget Budget { get; set; }
 
         public dynamic BudgetPeriods { get; set; }
 
@@ -36,14 +36,9 @@ namespace Dalrilia.Model
 
         public dynamic CapitalRecord { get; set; }
 
-        public dynamic Close(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public string CompanyName { get; set; }
 
-        public dynamic CompanyName { get; set; }
-
-        public dynamic CurrentActualsDate { get; set; }
+        public DateTime CurrentActualsDate { get; set; }
 
         public int CurrentActualsIndex { get; set; }
 
@@ -51,13 +46,13 @@ namespace Dalrilia.Model
 
         public dynamic CurrentWhatIfBudget { get; set; }
 
-        public dynamic CycleFrequency { get; set; }
+        public Frequency CycleFrequency { get; set; }
 
         public IIndex<Period> CyclePeriods { get; set; }
 
-        public dynamic CyclesPerYear { get; set; }
+        public int CyclesPerYear { get; set; }
 
-        public dynamic DailyCashFlowStartDate { get; set; }
+        public DateTime DailyCashFlowStartDate { get; set; }
 
         public dynamic DailyPeriods { get; set; }
 
@@ -65,41 +60,21 @@ namespace Dalrilia.Model
 
         public dynamic EliminationsSelected { get; set; }
 
-        public dynamic ExceptionsOnLoading { get; set; }
+        public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
-        public dynamic ExecuteDeleteDuplicateScript(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public int FirstDCPeriodIndex { get; set; }
 
-        public dynamic FirstDCPeriodIndex { get; set; }
+        public DateTime FirstDataDate { get; set; }
 
-        public dynamic FirstDataDate { get; set; }
+        public int FirstDataPeriodIndex { get; set; }
 
-        public dynamic FirstDataPeriodIndex { get; set; }
+        public DateTime ForecastStartDate { get; set; }
 
-        public dynamic ForecastStartDate { get; set; }
+        public ForecastStatus ForecastStatus { get; set; }
 
-        public dynamic ForecastStatus { get; set; }
-
-        public dynamic Format { get; set; }
-
-        public dynamic GetDateOf(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public string Format { get; set; }
 
         public dynamic GetDepreciationDestinations(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetIntegrationStatus(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetMappedNode(params object[] args)
         {
             throw new NotImplementedException();
         }
@@ -119,11 +94,6 @@ namespace Dalrilia.Model
 
         public dynamic Id { get; set; }
 
-        public dynamic InitOpenings(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public InputDataBase InputDataBase { get; set; }
 
         public dynamic IntegrationSettings { get; set; }
@@ -132,121 +102,84 @@ namespace Dalrilia.Model
 
         public bool IsRecalcNeeded { get; set; }
 
-        public dynamic LastUpdated { get; set; }
+        public DateTime LastUpdated { get; set; }
 
-        public dynamic LoanPaymentFormat { get; set; }
+        public string LoanPaymentFormat { get; set; }
 
-        public dynamic LoanPaymentMask { get; set; }
+        public string LoanPaymentMask { get; set; }
 
-        public dynamic LocalCurrency { get; set; }
+        public Currency LocalCurrency { get; set; }
 
         public dynamic MainBankAccount { get; set; }
 
-        public dynamic Mask { get; set; }
+        public string Mask { get; set; }
 
-        public dynamic Name { get; set; }
+        public int NumberOfDailyCashFlowMonths { get; set; }
 
-        public dynamic NumberOfDailyCashFlowMonths { get; set; }
+        public int NumberOfPeriods { get; set; }
 
-        public dynamic NumberOfPeriods { get; set; }
-
-        public dynamic NumberOfPeriodsInDays { get; set; }
+        public int NumberOfPeriodsInDays { get; set; }
 
         public int NumberOfYears { get; set; }
-
-        public static dynamic Open(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic Owner { get; set; }
 
         public dynamic PAYERecord { get; set; }
 
-        public dynamic Password { get; set; }
+        public string Password { get; set; }
 
-        public dynamic PeriodFrequency { get; set; }
+        public Frequency PeriodFrequency { get; set; }
 
         public dynamic Periods { get; set; }
 
-        public dynamic PeriodsPerCycle { get; set; }
+        public int PeriodsPerCycle { get; set; }
 
-        public dynamic PeriodsPerYear { get; set; }
+        public int PeriodsPerYear { get; set; }
 
-        public dynamic PrecentageFormat { get; set; }
+        public string PrecentageFormat { get; set; }
 
-        public dynamic PrecentageMask { get; set; }
+        public string PrecentageMask { get; set; }
 
         public dynamic PreviousImport { get; set; }
 
-        public dynamic RecalcAllowed { get; set; }
+        public bool RecalcAllowed { get; set; }
 
         public List<Node> Records { get; set; }
-
-        public dynamic ResetActuals(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic ResetWhatIfMultiplier(params object[] args)
         {
             throw new NotImplementedException();
         }
 
-        public dynamic ResetWhatIfs(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic ResetWhatIfsKeepChanges(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public dynamic RetainedEarningsRecord { get; set; }
-
-        public dynamic RunBackgroundTask(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
 
         public dynamic SalesTaxRecord { get; set; }
 
-        public dynamic Save(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SelectedActualsIndex { get; set; }
+        public int SelectedActualsIndex { get; set; }
 
         public dynamic Settings { get; set; }
 
-        public dynamic SoftwareIntegrationType { get; set; }
+        public SoftwareIntegrationType SoftwareIntegrationType { get; set; }
 
-        public dynamic StartActuals(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SubHeading { get; set; }
+        public string SubHeading { get; set; }
 
         public dynamic SystemRecords { get; set; }
 
-        public dynamic Tag { get; set; }
+        public string Tag { get; set; }
 
-        public dynamic TermFormat { get; set; }
+        public string TermFormat { get; set; }
 
-        public dynamic TermMask { get; set; }
+        public string TermMask { get; set; }
 
-        public dynamic TotalCycles { get; set; }
+        public int TotalCycles { get; set; }
 
-        public dynamic TradeCreditorsRecord { get; set; }
+        public TradeCreditorsRecord TradeCreditorsRecord { get; set; }
 
-        public dynamic TradeDebtorsRecord { get; set; }
+        public TradeDebtorsRecord TradeDebtorsRecord { get; set; }
 
         public bool UseMonthNumbersOnReports { get; set; }
 
-        public dynamic UserGroup { get; set; }
+        public UserGroup UserGroup { get; set; }
 
         public dynamic WhatIfsSelected { get; set; }
     }

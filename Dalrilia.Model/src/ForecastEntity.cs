@@ -4,31 +4,16 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class ForecastEntity : INode
     {
         public ForecastEntity(params object[] args)
         {
         }
 
-        public dynamic CalculateAllBudgetRecords(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic CalculateAllSystemRecords(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool CanChangeName { get; set; }
 
-        public bool CanDelete { get; set; }
-
-        public dynamic Delete(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public bool CanDelete { get; set; } = true;
 
         public Forecast Forecast { get; set; }
 
@@ -48,7 +33,21 @@ namespace Dalrilia.Model
 
         public Node Node { get; set; }
 
-        public int? NodeId { get; set; }
+        private int? nodeId;
+
+        /// <summary>The id of the entity's node (its own id while it has no node).</summary>
+        public int? NodeId
+        {
+            get { return Node != null ? Node.NodeId : nodeId; }
+            set
+            {
+                nodeId = value;
+                if (Node != null)
+                {
+                    Node.NodeId = value;
+                }
+            }
+        }
 
         public NodeType NodeType { get; set; }
 
@@ -61,6 +60,6 @@ namespace Dalrilia.Model
             throw new NotImplementedException();
         }
 
-        public dynamic ValidNodeTypes { get; set; }
+        public List<NodeType> ValidNodeTypes { get; set; }
     }
 }

@@ -4,41 +4,36 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
     public partial class ForecastSettings : ForecastEntity
     {
         public ForecastSettings(params object[] args)
         {
         }
 
-        public dynamic AccountCodeAsFolderChecked { get; set; }
+        public bool AccountCodeAsFolderChecked { get; set; }
 
-        public dynamic AccountCodeAsRecordChecked { get; set; }
+        public bool AccountCodeAsRecordChecked { get; set; }
 
-        public dynamic AllocateGainsLossesToDepreciationDest { get; set; }
+        public bool AllocateGainsLossesToDepreciationDest { get; set; }
 
         public bool AllowNegativeStockBalances { get; set; }
 
-        public dynamic B1_BudgetScenarioName { get; set; }
+        public string B1_BudgetScenarioName { get; set; }
 
-        public dynamic B1_DatabaseName { get; set; }
+        public string B1_DatabaseName { get; set; }
 
-        public dynamic Bonuses { get; set; }
+        public Bonuses Bonuses { get; set; }
 
-        public dynamic Calculate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public bool CalculateTaxAndDividendsOnNegativeProfits { get; set; }
 
-        public dynamic CalculateTaxAndDividendsOnNegativeProfits { get; set; }
+        public ContractRetentionSchemeCollection ContractRetentionSchemeCollection { get; set; }
 
-        public dynamic ContractRetentionSchemeCollection { get; set; }
-
-        public dynamic CourtesyMessageSource { get; set; }
+        public CourtesyMessageSource CourtesyMessageSource { get; set; }
 
         public dynamic CreditorInvoicesAllocationMethod { get; set; }
 
-        public dynamic CurrencyCollection { get; set; }
+        public CurrencyCollection CurrencyCollection { get; set; }
 
         public dynamic DebtorInvoicesAllocationMethod { get; set; }
 
@@ -46,7 +41,7 @@ namespace Dalrilia.Model
 
         public dynamic DefaultAllowanceDeminishingRate { get; set; }
 
-        public dynamic DefaultDepreciationDestinationNodeId { get; set; }
+        public int? DefaultDepreciationDestinationNodeId { get; set; }
 
         public dynamic DefaultDepreciationMethod { get; set; }
 
@@ -58,27 +53,27 @@ namespace Dalrilia.Model
 
         public dynamic DefaultReceiptsMethod { get; set; }
 
-        public dynamic DisableActualsProfileCalculation { get; set; }
+        public bool DisableActualsProfileCalculation { get; set; }
 
-        public dynamic DisableForecastRecordCalculation { get; set; }
+        public bool DisableForecastRecordCalculation { get; set; }
 
-        public dynamic ExcludeExtraOrdinaryTaxCalculation { get; set; }
+        public bool ExcludeExtraOrdinaryTaxCalculation { get; set; }
 
-        public dynamic ExportDescriptionWithPnl { get; set; }
+        public bool ExportDescriptionWithPnl { get; set; }
 
         public dynamic ForecastInterestMethod { get; set; }
 
-        public dynamic HideZeroRows { get; set; }
+        public bool HideZeroRows { get; set; }
 
-        public dynamic HolidayInterestPaymentsForCompoundInterest { get; set; }
+        public bool HolidayInterestPaymentsForCompoundInterest { get; set; }
 
-        public dynamic IncludeAllowanceInTaxCalculations { get; set; }
+        public bool IncludeAllowanceInTaxCalculations { get; set; }
 
         public dynamic IncomeTaxRateBanding { get; set; }
 
         public bool IsFactoringDebtorsBalance { get; set; }
 
-        public dynamic Message { get; set; }
+        public string Message { get; set; }
 
         public dynamic MessageHorizontalPlacement { get; set; }
 
@@ -98,38 +93,38 @@ namespace Dalrilia.Model
 
         public dynamic ParameterDefaultsReceiptsProfile { get; set; }
 
-        public dynamic PasswordProtectNewFiles { get; set; }
+        public bool PasswordProtectNewFiles { get; set; }
 
-        public dynamic PensionSchemeCollection { get; set; }
+        public PensionSchemeCollection PensionSchemeCollection { get; set; }
 
-        public dynamic ProfileCollection { get; set; }
+        public ProfileCollection ProfileCollection { get; set; }
 
-        public dynamic ProvisionsDestinationNodeId { get; set; }
+        public int? ProvisionsDestinationNodeId { get; set; }
 
-        public dynamic SalesTaxRateCollection { get; set; }
+        public SalesTaxRateCollection SalesTaxRateCollection { get; set; }
 
-        public dynamic SelectAllDimension1 { get; set; }
+        public bool SelectAllDimension1 { get; set; }
 
-        public dynamic SelectAllDimension2 { get; set; }
+        public bool SelectAllDimension2 { get; set; }
 
-        public dynamic SelectAllDimension3 { get; set; }
+        public bool SelectAllDimension3 { get; set; }
 
-        public dynamic SelectAllDimension4 { get; set; }
+        public bool SelectAllDimension4 { get; set; }
 
-        public dynamic SelectAllDimension5 { get; set; }
+        public bool SelectAllDimension5 { get; set; }
 
-        public dynamic SeparateCashReceiptsBySections { get; set; }
+        public bool SeparateCashReceiptsBySections { get; set; }
 
         public bool ShowDate { get; set; }
 
         public ShowLoanBalances ShowLoanBalances { get; set; }
 
-        public dynamic StockOnHandCostPerUnitMonthTiming { get; set; }
+        public StockOnHandCostPerUnitMonthTiming StockOnHandCostPerUnitMonthTiming { get; set; }
 
         public bool UseBackwardsDaysOnHand { get; set; }
 
         public dynamic ValidPAYEPaymentMethods { get; set; }
 
-        public dynamic WeekendPaymentDay { get; set; }
+        public WeekendPaymentDay WeekendPaymentDay { get; set; }
     }
 }

@@ -4,15 +4,15 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class FormulaData : ForecastEntity
     {
         public FormulaData(params object[] args)
         {
         }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
-        public dynamic FormulaDetails { get; set; }
+        public FormulaDetails FormulaDetails { get; set; }
     }
 }

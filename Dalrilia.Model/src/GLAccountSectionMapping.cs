@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class GLAccountSectionMapping
     {
         public GLAccountSectionMapping(params object[] args)
@@ -17,13 +17,13 @@ namespace Dalrilia.Model
 
         public dynamic GLAccountID { get; set; }
 
-        public dynamic GLAccountName { get; set; }
+        public string GLAccountName { get; set; }
 
         public dynamic IntegrationMappingId { get; set; }
 
         public string Level { get; set; }
 
-        public dynamic ParentCode { get; set; }
+        public string ParentCode { get; set; }
 
         public string Postable { get; set; }
     }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class GoodwillParameter : ForecastEntity
     {
         public GoodwillParameter(params object[] args)
@@ -25,7 +25,7 @@ namespace Dalrilia.Model
 
         public dynamic ParentAssetValue { get; set; }
 
-        public dynamic ParentNode { get; set; }
+        public Node ParentNode { get; set; }
 
         public dynamic SourceForecastNodeID { get; set; }
     }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class HotLinkDataSource : ForecastEntity
     {
         public HotLinkDataSource(params object[] args)
@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public dynamic DataSource { get; set; }
 
-        public dynamic FileName { get; set; }
+        public string FileName { get; set; }
     }
 }

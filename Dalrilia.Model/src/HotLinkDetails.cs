@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class HotLinkDetails : ForecastEntity
     {
         public HotLinkDetails(params object[] args)
@@ -17,14 +17,14 @@ namespace Dalrilia.Model
 
         public dynamic HotLinkDataSource { get; set; }
 
-        public dynamic NegateData { get; set; }
+        public bool NegateData { get; set; }
 
         public dynamic RowIndex { get; set; }
 
-        public dynamic SelectionDirection { get; set; }
+        public SelectionDirection SelectionDirection { get; set; }
 
-        public dynamic TableName { get; set; }
+        public string TableName { get; set; }
 
-        public dynamic TargetNodeId { get; set; }
+        public int? TargetNodeId { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class IntegrationRecordInfo
     {
         public IntegrationRecordInfo(params object[] args)
@@ -27,17 +27,17 @@ namespace Dalrilia.Model
 
         public dynamic IntegrationNodeType { get; set; }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
 
-        public dynamic NodeType { get; set; }
+        public NodeType NodeType { get; set; }
 
         public dynamic Postable { get; set; }
 
-        public dynamic RecordCode2 { get; set; }
+        public string RecordCode2 { get; set; }
 
-        public dynamic RecordCode3 { get; set; }
+        public string RecordCode3 { get; set; }
 
-        public dynamic SectionName { get; set; }
+        public string SectionName { get; set; }
 
         public dynamic SectionType { get; set; }
 

@@ -4,22 +4,22 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class IntegrationSegment
     {
         public IntegrationSegment(params object[] args)
         {
         }
 
-        public dynamic DimentionCode { get; set; }
+        public string DimentionCode { get; set; }
 
         public bool IsSelected { get; set; }
 
         public string SegmentCode { get; set; }
 
-        public dynamic SegmentDescription { get; set; }
+        public string SegmentDescription { get; set; }
 
-        public dynamic Selected { get; set; }
+        public bool Selected { get; set; }
 
         public dynamic Settings { get; set; }
     }

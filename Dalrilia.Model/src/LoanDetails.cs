@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class LoanDetails : ForecastEntity
     {
         public LoanDetails(params object[] args)
@@ -35,7 +35,7 @@ namespace Dalrilia.Model
 
         public dynamic InterestRate { get; set; }
 
-        public dynamic InterestType { get; set; }
+        public InterestType InterestType { get; set; }
 
         public dynamic InterestTypes { get; set; }
 
@@ -43,9 +43,9 @@ namespace Dalrilia.Model
 
         public dynamic LoanBalance { get; set; }
 
-        public dynamic LoanBalanceLabel { get; set; }
+        public string LoanBalanceLabel { get; set; }
 
-        public dynamic LoanDrawdownPeriodIndex { get; set; }
+        public int LoanDrawdownPeriodIndex { get; set; }
 
         public dynamic MonthsBulletDelay { get; set; }
 
@@ -57,7 +57,7 @@ namespace Dalrilia.Model
 
         public dynamic PaymentFrequency { get; set; }
 
-        public dynamic PaymentTiming { get; set; }
+        public PaymentTiming PaymentTiming { get; set; }
 
         public dynamic PaymentTimings { get; set; }
 

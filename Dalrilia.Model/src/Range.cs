@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Range<T>
     {
         public Range(params object[] args)
@@ -21,8 +21,8 @@ namespace Dalrilia.Model
 
         public dynamic Minimum { get; set; }
 
-        public dynamic Name { get; set; }
+        public string Name { get; set; }
 
-        public dynamic NodeType { get; set; }
+        public NodeType NodeType { get; set; }
     }
 }

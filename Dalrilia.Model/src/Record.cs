@@ -4,28 +4,18 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Record : ForecastEntity
     {
         public Record(params object[] args)
         {
         }
 
-        public dynamic AccumDepnGLCode { get; set; }
+        public string AccumDepnGLCode { get; set; }
 
         public dynamic BankAccount { get; set; }
 
-        public dynamic BankNodeId { get; set; }
-
-        public dynamic Calculate(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic CalculateInclDependants(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public int? BankNodeId { get; set; }
 
         public bool CanChangeBankAccount { get; set; }
 
@@ -35,23 +25,23 @@ namespace Dalrilia.Model
 
         public bool CanEliminate { get; set; }
 
-        public dynamic CostCenter { get; set; }
+        public string CostCenter { get; set; }
 
-        public dynamic Currency { get; set; }
+        public Currency Currency { get; set; }
 
-        public dynamic CurrencyNodeId { get; set; }
+        public int? CurrencyNodeId { get; set; }
 
         public dynamic DCFrequencyId { get; set; }
 
-        public dynamic DayIndex { get; set; }
+        public int? DayIndex { get; set; }
 
-        public dynamic DepartmentTag { get; set; }
+        public string DepartmentTag { get; set; }
 
-        public dynamic DisplayRecordDetailsFirst { get; set; }
+        public bool DisplayRecordDetailsFirst { get; set; }
 
         public List<BudgetData> DisplayedBudgetData { get; set; }
 
-        public dynamic FullGLCode { get; set; }
+        public string FullGLCode { get; set; }
 
         public dynamic Id { get; set; }
 
@@ -65,29 +55,27 @@ namespace Dalrilia.Model
 
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
-        public dynamic Name { get; set; }
+        public string PLDepnGLCode { get; set; }
 
-        public dynamic PLDepnGLCode { get; set; }
+        public string PLInterestGLCode { get; set; }
 
-        public dynamic PLInterestGLCode { get; set; }
+        public bool RecalOnConsolidation { get; set; }
 
-        public dynamic RecalOnConsolidation { get; set; }
+        public string RecordCode01 { get; set; }
 
-        public dynamic RecordCode01 { get; set; }
+        public string RecordCode02 { get; set; }
 
-        public dynamic RecordCode02 { get; set; }
-
-        public dynamic RecordCode03 { get; set; }
+        public string RecordCode03 { get; set; }
 
         public dynamic RecordDetails { get; set; }
 
         public dynamic RecordOptions { get; set; }
 
-        public dynamic SalesTaxRate { get; set; }
+        public SalesTaxRate SalesTaxRate { get; set; }
 
-        public dynamic SalesTaxRateNodeId { get; set; }
+        public int? SalesTaxRateNodeId { get; set; }
 
-        public dynamic Section { get; set; }
+        public Section Section { get; set; }
 
         public dynamic ViewableChildRecords { get; set; }
     }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Referenceable : ForecastEntity
     {
         public Referenceable(params object[] args)
@@ -15,12 +15,12 @@ namespace Dalrilia.Model
 
         public dynamic PendingForCalculation { get; set; }
 
-        public dynamic Selection { get; set; }
+        public Selection Selection { get; set; }
 
-        public dynamic SourceNode { get; set; }
+        public Node SourceNode { get; set; }
 
-        public dynamic TargetNode { get; set; }
+        public Node TargetNode { get; set; }
 
-        public dynamic TargetNodeId { get; set; }
+        public int? TargetNodeId { get; set; }
     }
 }

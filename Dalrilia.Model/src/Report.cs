@@ -4,16 +4,16 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Report : ForecastEntity
     {
         public Report(params object[] args)
         {
         }
 
-        public dynamic BudgetType { get; set; }
+        public BudgetType BudgetType { get; set; }
 
-        public dynamic OtrLabel { get; set; }
+        public string OtrLabel { get; set; }
 
         public dynamic ReportType { get; set; }
 

@@ -4,21 +4,14 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Section : ForecastEntity
     {
         public Section(params object[] args)
         {
         }
 
-        public dynamic AddNewDepartment(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic Department { get; set; }
-
-        public dynamic Name { get; set; }
+        public Department Department { get; set; }
 
         public bool ShowDepartmentPercentage { get; set; }
     }

@@ -4,16 +4,11 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Selection : ForecastEntity
     {
         public Selection(params object[] args)
         {
-        }
-
-        public dynamic GetReferenceTo(params object[] args)
-        {
-            throw new NotImplementedException();
         }
 
         public List<Referenceable> References { get; set; }

@@ -4,26 +4,12 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class StandardForecast : Forecast
     {
         public StandardForecast(params object[] args)
         {
         }
 
-        public dynamic AddAssumptionsSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic AddDepreciationSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic AddFactoringSection(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

@@ -4,14 +4,14 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class SubDerivation : ForecastEntity
     {
         public SubDerivation(params object[] args)
         {
         }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
         public dynamic SubDerivationOptions { get; set; }
     }

@@ -4,16 +4,12 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class UserCollection : EntityCollection<User>
     {
         public UserCollection(params object[] args)
         {
         }
 
-        public dynamic Remove(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

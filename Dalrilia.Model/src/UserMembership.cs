@@ -4,17 +4,17 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class UserMembership : ForecastEntity
     {
         public UserMembership(params object[] args)
         {
         }
 
-        public dynamic UserGroup { get; set; }
+        public UserGroup UserGroup { get; set; }
 
         public int? UserGroupNodeId { get; set; }
 
-        public dynamic UserNodeId { get; set; }
+        public int? UserNodeId { get; set; }
     }
 }

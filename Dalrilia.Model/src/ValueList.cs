@@ -4,14 +4,14 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; methods are not written.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class ValueList : ForecastEntity
     {
         public ValueList(params object[] args)
         {
         }
 
-        public dynamic ActualsMode { get; set; }
+        public ActualsMode ActualsMode { get; set; }
 
         public bool AllowOpeningEntry { get; set; }
 
@@ -23,9 +23,9 @@ namespace Dalrilia.Model
 
         public bool AllowValueEntryInSettings { get; set; }
 
-        public dynamic BudgetData { get; set; }
+        public BudgetData BudgetData { get; set; }
 
-        public dynamic CurrentActualsIndex { get; set; }
+        public int CurrentActualsIndex { get; set; }
 
         public dynamic DefaultValue { get; set; }
 
@@ -35,29 +35,9 @@ namespace Dalrilia.Model
 
         public dynamic DerivationSubTypeDisplayForValueList { get; set; }
 
-        public dynamic EndIndex { get; set; }
+        public int EndIndex { get; set; }
 
-        public dynamic Format { get; set; }
-
-        public dynamic GetDisplayValue(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetDisplayedTotal(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetPeriodLabel(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic GetSubDerivation(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public string Format { get; set; }
 
         public bool HasOpening { get; set; }
 
@@ -65,32 +45,12 @@ namespace Dalrilia.Model
 
         public bool IsBalance { get; set; }
 
-        public dynamic Mask { get; set; }
+        public string Mask { get; set; }
 
-        public dynamic OpeningLabel { get; set; }
+        public string OpeningLabel { get; set; }
 
-        public dynamic SetAllFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
+        public int StartIndex { get; set; }
 
-        public dynamic SetDailyCashflowValueFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetTotalFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic SetValueFromDisplay(params object[] args)
-        {
-            throw new NotImplementedException();
-        }
-
-        public dynamic StartIndex { get; set; }
-
-        public dynamic ValidDerivationSubTypes { get; set; }
+        public List<NodeType> ValidDerivationSubTypes { get; set; }
     }
 }

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using Dalrilia.Common;
+using Dalrilia.Model;
+using Xunit;
+
+namespace Dalrilia.Model.Tests
+{
+    public class CalculationTests
+    {
+        private static Record NewRecord(Node parent)
+        {
+            Record record = new Record { DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
+            record.Node = new Node { ForecastEntity = record, NodeType = NodeType.Record };
+            parent.AddChild(record.Node);
+            return record;
+        }
+
+        [Fact]
+        public void Calculate_TotalsTheRecordsBelowAndKeptWhatIfsBecomeTheBudget()
+        {
+            Budget budget = new Budget { BudgetType = BudgetType.Initial };
+            Budget whatIf = new Budget { BudgetType = BudgetType.What };
+            Currency pound = new Currency();
+            StandardForecast forecast = new StandardForecast { Budgets = new List<Budget> { budget, whatIf }, CurrentBudget = budget, LocalCurrency = pound };
+            forecast.Node = new Node { ForecastEntity = forecast };
+            Record total = NewRecord(forecast.Node);
+            Record rent = NewRecord(total.Node);
+            Record rates = NewRecord(total.Node);
+            rent.DisplayedBudgetData[0][pound, budget].SetAllFromDisplay(100m, 0, 2);
+            rates.DisplayedBudgetData[0][pound, budget].SetTotalFromDisplay(10m, 0, 2);
+
+            rates.CalculateInclDependants();
+            ValueList sum = total.DisplayedBudgetData[0][pound, budget];
+            Assert.Equal(new[] { 103.33m, 103.33m, 103.34m }, new[] { sum[0], sum[1], sum[2] });
+
+            rent.DisplayedBudgetData[0][pound, whatIf][1] = 150m;
+            forecast.ResetWhatIfsKeepChanges();
+            Assert.Equal(150m, rent.DisplayedBudgetData[0][pound, budget][1]);
+            Assert.Empty(rent.DisplayedBudgetData[0][pound, whatIf].Values);
+        }
+
+        [Fact]
+        public void Consolidation_TakesEachForecastOnceAndAddsUpTheRecordsAtTheSamePlace()
+        {
+            Currency pound = new Currency();
+            Consolidation group = new Consolidation { Budgets = new List<Budget> { new Budget { BudgetType = BudgetType.Initial } }, LocalCurrency = pound };
+            group.Node = new Node { ForecastEntity = group, Name = "Group" };
+            NewRecord(group.Node).Node.Name = "Sales";
+            foreach (decimal sales in new[] { 10m, 5m })
+            {
+                Budget budget = new Budget { BudgetType = BudgetType.Initial };
+                StandardForecast shop = new StandardForecast { Budgets = new List<Budget> { budget }, LocalCurrency = pound };
+                shop.Node = new Node { ForecastEntity = shop };
+                Record record = NewRecord(shop.Node);
+                record.Node.Name = "sales";
+                record.DisplayedBudgetData[0][pound, budget][0] = sales;
+                Assert.Equal("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
+                Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
+            }
+
+            Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = group.Node }));
+            group.RefreshConsolidationValues();
+            Record total = (Record)group.Node.Children[0].ForecastEntity;
+            Assert.Equal(15m, total.DisplayedBudgetData[0][pound, group.Budgets[0]][0]);
+        }
+    }
+}
