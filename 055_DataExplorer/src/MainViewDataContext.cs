@@ -1581,7 +1581,7 @@ public partial class MainViewDataContext : ObservableModel
 				{
 					if (flag)
 					{
-						// Gliding averages are fed from LAeq for mids whose second name character
+						// Gliding averages are fed from LAeq_dt for mids whose second name character
 						// is 'A', and from LCeq_dt otherwise. The +1 skips the DateTime column in
 						// the reader.
 						int num6 = _midsList.GetParentIndex((item4.Name[1] == 'A') ? "LAeq_dt" : "LCeq_dt") + 1;
