@@ -89,7 +89,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
         private static int currentpatchcount;
         private static bool _installprocess = false;
         private static bool dbfailed = false;
-        public static List<string> _failedDBList = null;
+        public static List<string> _failedDBList;
 
         public static DBAlterExecution DBAlterExecutionInstance
         {
@@ -356,7 +356,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
                 _dbpatchTimer.Start();
                 return;
             }
-            if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.Completed)
+            if (!_fileStreamingClient.IsBusy && _fileStreamingClient.Status == FileStreamingClientStatusEnum.Ready)
             {
                 if (_productAlterList.Count > currentproductcount)
                 {
@@ -395,13 +395,13 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
                     return;
                 }
             }
-            else if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.Errored)
+            else if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.Error)
             {
                 _dbpatchTimer.Stop();
                 _fileStreamingClient.Cancel();
                 return;
             }
-            else if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.InProgress)
+            else if (_fileStreamingClient.IsBusy)
             {
                 _dbpatchTimer.Start();
             }
