@@ -64,7 +64,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                     .SelectMany(d => Directory.GetFiles(d, "NGQDB_Alters.exe", SearchOption.AllDirectories))
                     .Single(f => f.Contains(folder.Substring(6)));
                 Assert.Equal("alters", File.ReadAllText(downloaded));
-                File.Delete(downloaded);
+                Directory.Delete(Path.GetDirectoryName(downloaded), true);
             }
             finally
             {
