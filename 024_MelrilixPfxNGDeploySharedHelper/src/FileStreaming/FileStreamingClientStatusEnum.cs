@@ -6,12 +6,14 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
 		Downloading = 1,
 		Uploading = 2,
 		Error = 3,
-		// Names the callers use; they are persisted by name (XML, service messages, ToString).
-		Completed = 4,
-		Done = 5,
-		Errored = 6,
-		Failed = 7,
-		InProgress = 8,
-		Started = 9,
+		// The names 012, 013 and 063 read for the states the client sets: a transfer is
+		// started/in progress while Downloading, completed/done when the client is Ready again,
+		// failed/errored in Error.
+		Completed = Ready,
+		Done = Ready,
+		Errored = Error,
+		Failed = Error,
+		InProgress = Downloading,
+		Started = Downloading,
 	}
 }
