@@ -13,9 +13,15 @@ namespace Dalrilia.Model
 
         public string DatabaseName { get; set; }
 
-        public static dynamic IsValidStartMonth(params object[] args)
+        /// <summary>
+        /// Whether the database can feed a forecast starting at the date (a short date in the
+        /// current culture, which must parse): a named database and a start month of 1 to 12.
+        /// The company's own financial year is not known here (see README).
+        /// </summary>
+        public static bool IsValidStartMonth(B1_Database database, string forecastStartDate)
         {
-            throw new NotImplementedException();
+            int month = DateTime.Parse(forecastStartDate).Month;
+            return database != null && !string.IsNullOrEmpty(database.DatabaseName) && month >= 1 && month <= 12;
         }
     }
 }

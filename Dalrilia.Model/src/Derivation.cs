@@ -13,16 +13,25 @@ namespace Dalrilia.Model
 
         public BudgetData BudgetData { get; set; }
 
-        public dynamic Calculate(params object[] args)
+        /// <summary>Calculates the record the derivation's data belongs to, and the records that total it.</summary>
+        public void Calculate(bool force = false)
         {
-            throw new NotImplementedException();
+            if (BudgetData != null && BudgetData.Record != null)
+            {
+                BudgetData.Record.CalculateInclDependants(force);
+            }
+        }
+
+        public void Calculate(Currency currency, Budget budget)
+        {
+            Calculate(true);
         }
 
         public dynamic DerivationOptions { get; set; }
 
         public bool DisplayResultFirst { get; set; }
 
-        public dynamic Inputs { get; set; }
+        public List<ValueList> Inputs { get; set; }
 
         public bool allowMultiSelect { get; set; }
     }

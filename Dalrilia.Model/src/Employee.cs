@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
@@ -17,9 +18,23 @@ namespace Dalrilia.Model
 
         public Bonuses Bonuses { get; set; }
 
-        public dynamic CalculateBonuses(params object[] args)
+        /// <summary>The cumulative bonuses: the bonuses' running total, period by period from the opening.</summary>
+        public void CalculateBonuses()
         {
-            throw new NotImplementedException();
+            CumulativeBonuses cumulative = CumulativeBonuses ?? (Bonuses == null ? null : Bonuses.CumulativeBonuses);
+            if (Bonuses == null || cumulative == null)
+            {
+                return;
+            }
+
+            cumulative.Values.Clear();
+            decimal total = 0m;
+            List<int> periods = Bonuses.Values.Keys.OrderBy(p => p).ToList();
+            for (int period = periods.Count == 0 ? 0 : periods[0]; periods.Count > 0 && period <= periods[periods.Count - 1]; period++)
+            {
+                total += Bonuses[period];
+                cumulative[period] = total;
+            }
         }
 
         public Commission Commission { get; set; }

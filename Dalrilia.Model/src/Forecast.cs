@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
@@ -74,14 +75,16 @@ namespace Dalrilia.Model
 
         public string Format { get; set; }
 
-        public dynamic GetDepreciationDestinations(params object[] args)
+        /// <summary>The forecast's expense and cost of sale records, where depreciation can be charged.</summary>
+        public List<Node> GetDepreciationDestinations()
         {
-            throw new NotImplementedException();
+            return Node == null ? new List<Node>() : Node.GetNodesOfType(NodeType.ExpenseRecord, NodeType.DirectExpenseRecord, NodeType.IndirectExpenseRecord, NodeType.CostOfSaleRecord);
         }
 
-        public dynamic GetProvisionsDestinations(params object[] args)
+        /// <summary>The forecast's provision records, where provisions can be put.</summary>
+        public List<Node> GetProvisionsDestinations()
         {
-            throw new NotImplementedException();
+            return Node == null ? new List<Node>() : Node.GetNodesOfType(NodeType.ProvisionRecord);
         }
 
         public bool HasAssumptionsSection { get; set; }
@@ -146,9 +149,19 @@ namespace Dalrilia.Model
 
         public List<Node> Records { get; set; }
 
-        public dynamic ResetWhatIfMultiplier(params object[] args)
+        /// <summary>Sets every what-if multiplier below the forecast, in every what-if budget, back to 1.</summary>
+        public void ResetWhatIfMultiplier()
         {
-            throw new NotImplementedException();
+            foreach (WhatIfable entity in (Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)))).Select(n => n.ForecastEntity).OfType<WhatIfable>())
+            {
+                foreach (System.Collections.IDictionary multipliers in new object[] { entity.WhatIfMultiplier, entity.TotalWhatIfMultiplier }.OfType<System.Collections.IDictionary>())
+                {
+                    foreach (object budget in multipliers.Keys.Cast<object>().ToList())
+                    {
+                        multipliers[budget] = 1m;
+                    }
+                }
+            }
         }
 
         public dynamic RetainedEarningsRecord { get; set; }

@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
@@ -55,9 +56,18 @@ namespace Dalrilia.Model
 
         public Record Record { get; set; }
 
-        public dynamic RefreshAllHotlinks(params object[] args)
+        /// <summary>Calculates again each hot-linked entity below this one that has a data source, and what totals it.</summary>
+        public void RefreshAllHotlinks()
         {
-            throw new NotImplementedException();
+            foreach (IHotLink hotLink in (Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)))).Select(n => n.ForecastEntity).OfType<IHotLink>())
+            {
+                HotLinkDetails details = hotLink.HotLinkDetails as HotLinkDetails;
+                Record record = hotLink as Record ?? ((ForecastEntity)hotLink).Record;
+                if (details != null && details.HotLinkDataSource != null && record != null)
+                {
+                    record.CalculateInclDependants(true);
+                }
+            }
         }
 
         public List<NodeType> ValidNodeTypes { get; set; }

@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
@@ -28,5 +29,32 @@ namespace Dalrilia.Model
         public Node ParentNode { get; set; }
 
         public dynamic SourceForecastNodeID { get; set; }
+
+        /// <summary>
+        /// The parent forecast's total of capital, retained earnings, capital changes and reserves
+        /// (current budget, local currency): its opening value when not zero, else the first
+        /// period's that is not zero, as the forecast screen takes it.
+        /// </summary>
+        public decimal GetTotalAssetValue()
+        {
+            Forecast forecast = ParentNode != null && ParentNode.ForecastEntity is Forecast ? (Forecast)ParentNode.ForecastEntity : Forecast;
+            if (forecast == null || forecast.Node == null)
+            {
+                return 0m;
+            }
+
+            TempValueList total = new TempValueList();
+            foreach (Record record in forecast.Node.GetNodesOfType(NodeType.ShareCapitalRecord, NodeType.CapitalChanges, NodeType.CapitalReserve).Select(n => n.ForecastEntity).OfType<Record>()
+                .Concat(forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).OfType<RetainedEarningsRecord>()))
+            {
+                BudgetData data = record.DisplayedBudgetData == null ? null : record.DisplayedBudgetData.FirstOrDefault();
+                if (data != null)
+                {
+                    total.Sum(data[forecast.LocalCurrency, forecast.CurrentBudget as Budget]);
+                }
+            }
+
+            return total[-1] != 0m ? total[-1] : total.Values.Where(v => v.Key >= 0 && v.Value != 0m).OrderBy(v => v.Key).Select(v => v.Value).FirstOrDefault();
+        }
     }
 }
