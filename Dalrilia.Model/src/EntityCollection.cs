@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System.Collections;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>A forecast entity that holds a list of child entities.</summary>
     public partial class EntityCollection<T> : ForecastEntity, IEnumerable<T>
@@ -11,6 +12,12 @@ namespace Dalrilia.Model
 
         public EntityCollection(params object[] args)
         {
+        }
+
+        /// <summary>The nodes of the items that have one.</summary>
+        public List<Node> Children
+        {
+            get { return items.Where(i => i.Node != null).Select(i => i.Node).ToList(); }
         }
 
         public int Count

@@ -59,7 +59,7 @@ namespace Dalrilia.Model
 
         public dynamic DefaultReportCollection { get; set; }
 
-        public dynamic EliminationsSelected { get; set; }
+        public bool EliminationsSelected { get; set; }
 
         public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
@@ -93,13 +93,13 @@ namespace Dalrilia.Model
 
         public bool HasFactoringSection { get; set; }
 
-        public dynamic HotLinkDataSourceCollection { get; set; }
+        public EntityCollection<HotLinkDataSource> HotLinkDataSourceCollection { get; set; }
 
         public dynamic Id { get; set; }
 
         public InputDataBase InputDataBase { get; set; }
 
-        public dynamic IntegrationSettings { get; set; }
+        public ForecastIntegrationSettings IntegrationSettings { get; set; }
 
         public bool IsBackgroundTasking { get; set; }
 
@@ -170,7 +170,7 @@ namespace Dalrilia.Model
 
         public int SelectedActualsIndex { get; set; }
 
-        public dynamic Settings { get; set; }
+        public ForecastSettings Settings { get; set; }
 
         public SoftwareIntegrationType SoftwareIntegrationType { get; set; }
 
@@ -194,6 +194,6 @@ namespace Dalrilia.Model
 
         public UserGroup UserGroup { get; set; }
 
-        public dynamic WhatIfsSelected { get; set; }
+        public bool WhatIfsSelected { get; set; }
     }
 }

@@ -53,7 +53,7 @@ namespace Dalrilia.Model
 
         public IEnumerable<string> Dimension5SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic FinancialYear { get; set; }
+        public DateTime FinancialYear { get; set; }
 
         public dynamic FinancialYearsYear { get; set; }
 
@@ -92,5 +92,13 @@ namespace Dalrilia.Model
         public bool UseSubAccounts { get; set; }
 
         public string Username { get; set; }
+
+        public bool IsConnected { get; set; }
+
+        public bool IsTrialBalanceReversed { get; set; }
+
+        public bool IncludeTrackingCodes { get; set; }
+
+        public bool includeTrackingCategories2 { get; set; }
     }
 }

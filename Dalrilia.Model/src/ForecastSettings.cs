@@ -126,5 +126,31 @@ namespace Dalrilia.Model
         public dynamic ValidPAYEPaymentMethods { get; set; }
 
         public WeekendPaymentDay WeekendPaymentDay { get; set; }
+
+        public string AccumDepnGLName { get; set; }
+
+        public string DepartmentCodeName { get; set; }
+
+        public string FullGLCodeName { get; set; }
+
+        public string IncomeTaxProvRecordName { get; set; }
+
+        public string PLDepnGLCodeName { get; set; }
+
+        public string PLInterestGLCodeName { get; set; }
+
+        public string RecordCode01Name { get; set; }
+
+        public string RecordCode02Name { get; set; }
+
+        public string RecordCode03Name { get; set; }
+
+        public string OneTouchPrintTemplate { get; set; }
+
+        public NodeType DefaultHotLinkType { get; set; }
+
+        public int DeferredPaymentMonths { get; set; }
+
+        public dynamic Region { get; set; }
     }
 }

@@ -14,5 +14,11 @@ namespace Dalrilia.Model
         public dynamic DataSource { get; set; }
 
         public string FileName { get; set; }
+
+        /// <summary>The kind of source: another forecast here, "Excel" for a workbook.</summary>
+        public virtual string HotLinkType
+        {
+            get { return "Forecast"; }
+        }
     }
 }

@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class HotLinkDataSourceExcel
+    public partial class HotLinkDataSourceExcel : HotLinkDataSource
     {
         public HotLinkDataSourceExcel(params object[] args)
         {
@@ -13,6 +13,9 @@ namespace Dalrilia.Model
 
         public dynamic ExcelWorkbook { get; set; }
 
-        public string FileName { get; set; }
+        public override string HotLinkType
+        {
+            get { return "Excel"; }
+        }
     }
 }

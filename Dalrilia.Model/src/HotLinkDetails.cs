@@ -15,9 +15,17 @@ namespace Dalrilia.Model
 
         public dynamic HotLink { get; set; }
 
-        public dynamic HotLinkDataSource { get; set; }
+        public HotLinkDataSource HotLinkDataSource { get; set; }
 
         public bool NegateData { get; set; }
+
+        /// <summary>What went wrong when the link was last read, or null.</summary>
+        public Exception Exception { get; set; }
+
+        public void ResetErrorMessage()
+        {
+            Exception = null;
+        }
 
         public dynamic RowIndex { get; set; }
 

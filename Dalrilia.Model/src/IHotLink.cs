@@ -7,6 +7,6 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial interface IHotLink
     {
-        dynamic HotLinkDetails { get; set; }
+        HotLinkDetails HotLinkDetails { get; set; }
     }
 }
