@@ -11,9 +11,9 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AssetSoldAmount { get; set; }
+        public decimal AssetSoldAmount { get; set; }
 
-        public dynamic AssetSoldDaysCredit { get; set; }
+        public int AssetSoldDaysCredit { get; set; }
 
         public int AssetSoldPeriodIndex { get; set; }
 

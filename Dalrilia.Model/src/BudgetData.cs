@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public Derivation Derivation { get; set; }
 
-        public dynamic DerivationType { get; set; }
+        public NodeType DerivationType { get; set; }
 
         public dynamic Result { get; set; }
 

@@ -47,13 +47,13 @@ namespace Dalrilia.Model
 
         public dynamic GrossWagesRateFrequency { get; set; }
 
-        public dynamic HoursPerWeek { get; set; }
+        public decimal HoursPerWeek { get; set; }
 
         public dynamic NIScheme { get; set; }
 
         public int? NISchemeNodeId { get; set; }
 
-        public dynamic NumberOfEmployees { get; set; }
+        public decimal NumberOfEmployees { get; set; }
 
         public PensionScheme PensionScheme { get; set; }
 

@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public dynamic AssociateInterest { get; set; }
 
-        public dynamic MinorityInterest { get; set; }
+        public decimal MinorityInterest { get; set; }
     }
 }

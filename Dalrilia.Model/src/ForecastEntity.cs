@@ -28,7 +28,7 @@ namespace Dalrilia.Model
 
         public bool IsWhatIfable { get; set; }
 
-        public dynamic LocalizedLabel { get; set; }
+        public string LocalizedLabel { get; set; }
 
         public string Name { get; set; }
 

@@ -55,7 +55,7 @@ namespace Dalrilia.Model
 
         public DateTime FinancialYear { get; set; }
 
-        public dynamic FinancialYearsYear { get; set; }
+        public string FinancialYearsYear { get; set; }
 
         public int? ForecastNodeId { get; set; }
 
@@ -71,7 +71,7 @@ namespace Dalrilia.Model
 
         public dynamic GLCodeSegments5 { get; set; }
 
-        public dynamic IncludeAllAccounts { get; set; }
+        public bool? IncludeAllAccounts { get; set; }
 
         public dynamic IntegrationDB { get; set; }
 

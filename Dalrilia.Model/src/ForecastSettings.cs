@@ -39,17 +39,17 @@ namespace Dalrilia.Model
 
         public dynamic DefaultAddToStockMethod { get; set; }
 
-        public dynamic DefaultAllowanceDeminishingRate { get; set; }
+        public decimal DefaultAllowanceDeminishingRate { get; set; }
 
         public int? DefaultDepreciationDestinationNodeId { get; set; }
 
         public dynamic DefaultDepreciationMethod { get; set; }
 
-        public dynamic DefaultDepreciationPercent { get; set; }
+        public decimal DefaultDepreciationPercent { get; set; }
 
         public dynamic DefaultPaymentsMethod { get; set; }
 
-        public dynamic DefaultPersonalAllowanceLimit { get; set; }
+        public decimal DefaultPersonalAllowanceLimit { get; set; }
 
         public dynamic DefaultReceiptsMethod { get; set; }
 
@@ -75,21 +75,21 @@ namespace Dalrilia.Model
 
         public string Message { get; set; }
 
-        public dynamic MessageHorizontalPlacement { get; set; }
+        public HorizontalPlacement MessageHorizontalPlacement { get; set; }
 
         public dynamic NationalInsuranceSchemeCollection { get; set; }
 
         public dynamic PAYEPaymentMethod { get; set; }
 
-        public dynamic PageNumberHorizontalPlacement { get; set; }
+        public HorizontalPlacement PageNumberHorizontalPlacement { get; set; }
 
-        public dynamic ParameterDefaultsDaysOnHand { get; set; }
+        public ValueList ParameterDefaultsDaysOnHand { get; set; }
 
-        public dynamic ParameterDefaultsPaymentsDaysCredit { get; set; }
+        public ValueList ParameterDefaultsPaymentsDaysCredit { get; set; }
 
         public dynamic ParameterDefaultsPaymentsProfile { get; set; }
 
-        public dynamic ParameterDefaultsReceiptsDaysCredit { get; set; }
+        public ValueList ParameterDefaultsReceiptsDaysCredit { get; set; }
 
         public dynamic ParameterDefaultsReceiptsProfile { get; set; }
 

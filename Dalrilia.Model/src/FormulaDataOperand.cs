@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ReferenceNode { get; set; }
+        public Referenceable ReferenceNode { get; set; }
     }
 }

@@ -19,7 +19,7 @@ namespace Dalrilia.Model
 
         public string GLAccountName { get; set; }
 
-        public dynamic IntegrationMappingId { get; set; }
+        public int? IntegrationMappingId { get; set; }
 
         public string Level { get; set; }
 

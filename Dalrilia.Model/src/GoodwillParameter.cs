@@ -12,23 +12,23 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ChildAssetValue { get; set; }
+        public decimal ChildAssetValue { get; set; }
 
-        public dynamic ChildCapitalValue { get; set; }
+        public decimal ChildCapitalValue { get; set; }
 
-        public dynamic ChildRetainedEarningsValue { get; set; }
+        public decimal ChildRetainedEarningsValue { get; set; }
 
-        public dynamic GoodwillMonth { get; set; }
+        public int GoodwillMonth { get; set; }
 
-        public dynamic GoodwillValue { get; set; }
+        public decimal GoodwillValue { get; set; }
 
         public bool IsIncluded { get; set; }
 
-        public dynamic ParentAssetValue { get; set; }
+        public decimal ParentAssetValue { get; set; }
 
         public Node ParentNode { get; set; }
 
-        public dynamic SourceForecastNodeID { get; set; }
+        public int SourceForecastNodeID { get; set; }
 
         /// <summary>
         /// The parent forecast's total of capital, retained earnings, capital changes and reserves

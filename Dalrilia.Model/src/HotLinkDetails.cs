@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ColumnIndex { get; set; }
+        public int? ColumnIndex { get; set; }
 
         public dynamic HotLink { get; set; }
 
@@ -27,7 +27,7 @@ namespace Dalrilia.Model
             Exception = null;
         }
 
-        public dynamic RowIndex { get; set; }
+        public int? RowIndex { get; set; }
 
         public SelectionDirection SelectionDirection { get; set; }
 

@@ -13,15 +13,15 @@ namespace Dalrilia.Model
 
         public dynamic AccountType { get; set; }
 
-        public dynamic Active { get; set; }
+        public string Active { get; set; }
 
         public dynamic Balance { get; set; }
 
-        public dynamic Budget { get; set; }
+        public string Budget { get; set; }
 
         public string Code { get; set; }
 
-        public dynamic DebugName { get; set; }
+        public string DebugName { get; set; }
 
         public string IntegrationGlCodeId { get; set; }
 
@@ -31,7 +31,7 @@ namespace Dalrilia.Model
 
         public NodeType NodeType { get; set; }
 
-        public dynamic Postable { get; set; }
+        public string Postable { get; set; }
 
         public string RecordCode2 { get; set; }
 
@@ -39,9 +39,9 @@ namespace Dalrilia.Model
 
         public string SectionName { get; set; }
 
-        public dynamic SectionType { get; set; }
+        public NodeType SectionType { get; set; }
 
-        public dynamic StringIntegrationNodeType { get; set; }
+        public string StringIntegrationNodeType { get; set; }
 
         public dynamic costcenter { get; set; }
     }

@@ -33,7 +33,7 @@ namespace Dalrilia.Model
 
         public bool HasHolidayPeriod { get; set; }
 
-        public dynamic InterestRate { get; set; }
+        public decimal InterestRate { get; set; }
 
         public InterestType InterestType { get; set; }
 
@@ -47,9 +47,9 @@ namespace Dalrilia.Model
 
         public int LoanDrawdownPeriodIndex { get; set; }
 
-        public dynamic MonthsBulletDelay { get; set; }
+        public int? MonthsBulletDelay { get; set; }
 
-        public dynamic MonthsHoliday { get; set; }
+        public int MonthsHoliday { get; set; }
 
         public dynamic Payment { get; set; }
 
@@ -61,6 +61,6 @@ namespace Dalrilia.Model
 
         public dynamic PaymentTimings { get; set; }
 
-        public dynamic Term { get; set; }
+        public int Term { get; set; }
     }
 }

@@ -31,7 +31,7 @@ namespace Dalrilia.Model
 
         public int? CurrencyNodeId { get; set; }
 
-        public dynamic DCFrequencyId { get; set; }
+        public DCFrequency DCFrequencyId { get; set; }
 
         public int? DayIndex { get; set; }
 
@@ -45,7 +45,7 @@ namespace Dalrilia.Model
 
         public dynamic Id { get; set; }
 
-        public dynamic IntegrationGlCodeId { get; set; }
+        public string IntegrationGlCodeId { get; set; }
 
         public dynamic IntegrationIntGlCodes { get; set; }
 

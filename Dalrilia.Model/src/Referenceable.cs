@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public bool IsSelected { get; set; }
 
-        public dynamic PendingForCalculation { get; set; }
+        public bool PendingForCalculation { get; set; }
 
         public Selection Selection { get; set; }
 

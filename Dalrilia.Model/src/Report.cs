@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public string OtrLabel { get; set; }
 
-        public dynamic ReportType { get; set; }
+        public NodeType ReportType { get; set; }
 
         public dynamic ValidFrequencies { get; set; }
     }

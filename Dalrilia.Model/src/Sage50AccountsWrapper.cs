@@ -21,7 +21,7 @@ namespace Dalrilia.Model
 
         public List<Range<int>> CharOfAccounts { get; set; }
 
-        public static dynamic Default_Sage50_2016_BasePath { get; set; }
+        public static string Default_Sage50_2016_BasePath { get; set; }
 
         public List<dynamic> FixedAssets(params object[] args)
         {

@@ -13,10 +13,10 @@ namespace Dalrilia.Model
 
         public List<Referenceable> References { get; set; }
 
-        public dynamic SelectableNodeType { get; set; }
+        public NodeType SelectableNodeType { get; set; }
 
         public dynamic SelectedNodes { get; set; }
 
-        public dynamic SelectionTreeRootNode { get; set; }
+        public Node SelectionTreeRootNode { get; set; }
     }
 }

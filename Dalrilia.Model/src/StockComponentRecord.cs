@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic OrderIndex { get; set; }
+        public int OrderIndex { get; set; }
     }
 }

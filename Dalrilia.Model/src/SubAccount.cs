@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Active { get; set; }
+        public bool Active { get; set; }
 
         public string Description { get; set; }
 

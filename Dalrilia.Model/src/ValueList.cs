@@ -29,7 +29,7 @@ namespace Dalrilia.Model
 
         public dynamic DefaultValue { get; set; }
 
-        public dynamic DerivationSubType { get; set; }
+        public NodeType DerivationSubType { get; set; }
 
         public dynamic DerivationSubTypeDisplayFor { get; set; }
 
