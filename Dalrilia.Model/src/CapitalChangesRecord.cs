@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ReceiptsPayments { get; set; }
+        public BudgetData ReceiptsPayments { get; set; }
     }
 }

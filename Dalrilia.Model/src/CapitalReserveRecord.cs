@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic CapitalReserves { get; set; }
+        public BudgetData CapitalReserves { get; set; }
     }
 }

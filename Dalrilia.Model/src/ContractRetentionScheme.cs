@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic RetentionBanding { get; set; }
+        public Banding RetentionBanding { get; set; }
     }
 }

@@ -113,7 +113,7 @@ namespace Dalrilia.Model
 
         public Currency LocalCurrency { get; set; }
 
-        public dynamic MainBankAccount { get; set; }
+        public MainBankAccountRecord MainBankAccount { get; set; }
 
         public string Mask { get; set; }
 

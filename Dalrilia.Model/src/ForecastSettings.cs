@@ -69,7 +69,7 @@ namespace Dalrilia.Model
 
         public bool IncludeAllowanceInTaxCalculations { get; set; }
 
-        public dynamic IncomeTaxRateBanding { get; set; }
+        public Banding IncomeTaxRateBanding { get; set; }
 
         public bool IsFactoringDebtorsBalance { get; set; }
 

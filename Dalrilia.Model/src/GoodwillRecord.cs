@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Goodwill { get; set; }
+        public ValueList Goodwill { get; set; }
     }
 }

@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public string Active { get; set; }
 
-        public dynamic Balance { get; set; }
+        public decimal[] Balance { get; set; }
 
         public string Budget { get; set; }
 

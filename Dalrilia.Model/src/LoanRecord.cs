@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic LoanBalance { get; set; }
+        public BudgetData LoanBalance { get; set; }
     }
 }

@@ -11,8 +11,8 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic EmployeeBanding { get; set; }
+        public Banding EmployeeBanding { get; set; }
 
-        public dynamic EmployerBanding { get; set; }
+        public Banding EmployerBanding { get; set; }
     }
 }

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic NetProfit { get; set; }
+        public BudgetData NetProfit { get; set; }
     }
 }

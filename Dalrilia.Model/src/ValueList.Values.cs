@@ -29,6 +29,13 @@ namespace Dalrilia.Model
             get { return values; }
         }
 
+        /// <summary>Makes this list's values those of the other list.</summary>
+        public void Copy(ValueList other)
+        {
+            values.Clear();
+            Sum(other);
+        }
+
         /// <summary>Adds the other list's values, period by period, to this one.</summary>
         public void Sum(ValueList other)
         {
