@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class BankBalance : ForecastEntity
+    public partial class BankBalance : BudgetData
     {
         public BankBalance(params object[] args)
         {

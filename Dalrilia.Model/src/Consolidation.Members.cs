@@ -80,7 +80,7 @@ namespace Dalrilia.Model
         {
             IEnumerable<Referenceable> references = ForecastSelection == null || ForecastSelection.References == null ? Enumerable.Empty<Referenceable>() : ForecastSelection.References;
             ForecastConversion conversion = references.OfType<ForecastConversion>().FirstOrDefault(c => c.SourceNode is Node && ((Node)c.SourceNode).NodeId == sourceForecastNodeId);
-            return conversion == null || conversion.MinorityInterest == null ? 0m : Convert.ToDecimal(conversion.MinorityInterest);
+            return conversion == null ? 0m : conversion.MinorityInterest;
         }
     }
 

@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class CycleTotals : Report
+    public partial class CycleTotals : ValueList
     {
         public CycleTotals(params object[] args)
         {

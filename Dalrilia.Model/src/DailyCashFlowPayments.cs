@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class DailyCashFlowPayments : Report
+    public partial class DailyCashFlowPayments : BudgetData
     {
         public DailyCashFlowPayments(params object[] args)
         {

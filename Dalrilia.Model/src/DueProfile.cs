@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class DueProfile : Profile
+    public partial class DueProfile : Derivation
     {
         public DueProfile(params object[] args)
         {
