@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
-    public partial class MemoDaysPerPeriod : ForecastEntity
+    public partial class MemoDaysPerPeriod : Derivation
     {
         public MemoDaysPerPeriod(params object[] args)
         {

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Memo { get; set; }
+        public BudgetData Memo { get; set; }
     }
 }

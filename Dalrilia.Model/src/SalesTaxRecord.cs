@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic NetReceiptsPayments { get; set; }
+        public BudgetData NetReceiptsPayments { get; set; }
 
         public dynamic SalesTaxSchemeOption { get; set; }
     }
