@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AdvanceBalance { get; set; }
+        public BudgetData AdvanceBalance { get; set; }
     }
 }

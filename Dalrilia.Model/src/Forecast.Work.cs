@@ -256,6 +256,15 @@ namespace Dalrilia.Model
             return derivation;
         }
 
+        /// <summary>Calculates the data's record again, and what totals it (as its derivation does).</summary>
+        public void Calculate(bool force = false)
+        {
+            if (Record != null)
+            {
+                Record.CalculateInclDependants(force);
+            }
+        }
+
         /// <summary>The same budget data of the record at the same place in the referenced forecast, or null.</summary>
         public BudgetData GetReferencedResult(Node referenced)
         {
