@@ -40,6 +40,26 @@ namespace Dalrilia.Model.Tests
         }
 
         [Fact]
+        public void MemoDerivation_CalculatesTheTotalAbove()
+        {
+            Budget budget = new Budget();
+            Currency pound = new Currency();
+            StandardForecast forecast = new StandardForecast { LocalCurrency = pound, CurrentBudget = budget };
+            forecast.Node = new Node { ForecastEntity = forecast };
+            Record total = NewRecord(forecast.Node);
+            MemoRecord memo = new MemoRecord { DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
+            memo.Node = new Node { ForecastEntity = memo, NodeType = NodeType.MemoRecord };
+            total.Node.AddChild(memo.Node);
+            memo.Memo = memo.DisplayedBudgetData[0];
+            memo.Memo.Record = memo;
+            memo.Memo.Derivation = memo.Memo.GetDerivation(NodeType.Derivation);
+
+            memo.Memo[pound, budget][0] = 7m;
+            memo.Memo.Derivation.Calculate(true);
+            Assert.Equal(7m, total.DisplayedBudgetData[0][pound, budget][0]);
+        }
+
+        [Fact]
         public void Consolidation_TakesEachForecastOnceAndAddsUpTheRecordsAtTheSamePlace()
         {
             Currency pound = new Currency();
