@@ -12,7 +12,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ActualPeriods { get; set; }
+        public IIndex<Period> ActualPeriods { get; set; }
 
         public bool ActualsStarted { get; set; }
 
@@ -31,7 +31,7 @@ namespace Dalrilia.Model
 
         public Budget Budget { get; set; }
 
-        public dynamic BudgetPeriods { get; set; }
+        public IIndex<Period> BudgetPeriods { get; set; }
 
         public List<Budget> Budgets { get; set; }
 
@@ -55,7 +55,7 @@ namespace Dalrilia.Model
 
         public DateTime DailyCashFlowStartDate { get; set; }
 
-        public dynamic DailyPeriods { get; set; }
+        public IIndex<Period> DailyPeriods { get; set; }
 
         public dynamic DefaultReportCollection { get; set; }
 
@@ -133,7 +133,22 @@ namespace Dalrilia.Model
 
         public Frequency PeriodFrequency { get; set; }
 
-        public dynamic Periods { get; set; }
+        private IIndex<Period> periods;
+
+        /// <summary>The forecast's periods (as set, else its years at its period frequency, dated from its start, labelled by number).</summary>
+        public IIndex<Period> Periods
+        {
+            get
+            {
+                return periods ?? new Index<Period>(Enumerable.Range(0, NumberOfYears * (PeriodFrequency ?? Frequency.Monthly).Id)
+                    .Select(i => new Period { Index = i, Date = GetDateOf(i), Label = "P" + (i + 1), ShortLabel = "P" + (i + 1) }));
+            }
+
+            set
+            {
+                periods = value;
+            }
+        }
 
         public int PeriodsPerCycle { get; set; }
 

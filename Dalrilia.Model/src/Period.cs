@@ -14,5 +14,10 @@ namespace Dalrilia.Model
         public int Index { get; set; }
 
         public string Label { get; set; }
+
+        /// <summary>The first day of the period.</summary>
+        public DateTime Date { get; set; }
+
+        public string ShortLabel { get; set; }
     }
 }

@@ -55,6 +55,16 @@ namespace Dalrilia.Model.Tests
         }
 
         [Fact]
+        public void Periods_FollowTheYearsAndFrequencyFromTheStart()
+        {
+            StandardForecast forecast = new StandardForecast { NumberOfYears = 2, PeriodFrequency = Frequency.Quarterly, ForecastStartDate = new DateTime(2026, 4, 1) };
+
+            Assert.Equal(8, forecast.Periods.Count);
+            Assert.Equal(new DateTime(2026, 10, 1), forecast.Periods[2].Date);
+            Assert.Equal("P8", forecast.Periods[7].Label);
+        }
+
+        [Fact]
         public void CalculateBonuses_CumulativeBonusesAreTheRunningTotal()
         {
             Employee employee = new Employee { Bonuses = new Bonuses(), CumulativeBonuses = new CumulativeBonuses() };
