@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class B1_Database
     {
         public B1_Database(params object[] args)
@@ -13,9 +13,15 @@ namespace Dalrilia.Model
 
         public string DatabaseName { get; set; }
 
-        public static dynamic IsValidStartMonth(params object[] args)
+        /// <summary>
+        /// Whether the database can feed a forecast starting at the date (a short date in the
+        /// current culture, which must parse): a named database and a start month of 1 to 12.
+        /// The company's own financial year is not known here (see README).
+        /// </summary>
+        public static bool IsValidStartMonth(B1_Database database, string forecastStartDate)
         {
-            throw new NotImplementedException();
+            int month = DateTime.Parse(forecastStartDate).Month;
+            return database != null && !string.IsNullOrEmpty(database.DatabaseName) && month >= 1 && month <= 12;
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Derivation : ForecastEntity
     {
         public Derivation(params object[] args)
@@ -13,16 +13,25 @@ namespace Dalrilia.Model
 
         public BudgetData BudgetData { get; set; }
 
-        public dynamic Calculate(params object[] args)
+        /// <summary>Calculates the record the derivation's data belongs to, and the records that total it.</summary>
+        public void Calculate(bool force = false)
         {
-            throw new NotImplementedException();
+            if (BudgetData != null && BudgetData.Record != null)
+            {
+                BudgetData.Record.CalculateInclDependants(force);
+            }
+        }
+
+        public void Calculate(Currency currency, Budget budget)
+        {
+            Calculate(true);
         }
 
         public dynamic DerivationOptions { get; set; }
 
         public bool DisplayResultFirst { get; set; }
 
-        public dynamic Inputs { get; set; }
+        public List<ValueList> Inputs { get; set; }
 
         public bool allowMultiSelect { get; set; }
     }

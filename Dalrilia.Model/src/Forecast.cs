@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
@@ -11,7 +12,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ActualPeriods { get; set; }
+        public IIndex<Period> ActualPeriods { get; set; }
 
         public bool ActualsStarted { get; set; }
 
@@ -30,7 +31,7 @@ namespace Dalrilia.Model
 
         public Budget Budget { get; set; }
 
-        public dynamic BudgetPeriods { get; set; }
+        public IIndex<Period> BudgetPeriods { get; set; }
 
         public List<Budget> Budgets { get; set; }
 
@@ -54,11 +55,11 @@ namespace Dalrilia.Model
 
         public DateTime DailyCashFlowStartDate { get; set; }
 
-        public dynamic DailyPeriods { get; set; }
+        public IIndex<Period> DailyPeriods { get; set; }
 
         public dynamic DefaultReportCollection { get; set; }
 
-        public dynamic EliminationsSelected { get; set; }
+        public bool EliminationsSelected { get; set; }
 
         public List<Exception> ExceptionsOnLoading { get; set; } = new List<Exception>();
 
@@ -74,14 +75,16 @@ namespace Dalrilia.Model
 
         public string Format { get; set; }
 
-        public dynamic GetDepreciationDestinations(params object[] args)
+        /// <summary>The forecast's expense and cost of sale records, where depreciation can be charged.</summary>
+        public List<Node> GetDepreciationDestinations()
         {
-            throw new NotImplementedException();
+            return Node == null ? new List<Node>() : Node.GetNodesOfType(NodeType.ExpenseRecord, NodeType.DirectExpenseRecord, NodeType.IndirectExpenseRecord, NodeType.CostOfSaleRecord);
         }
 
-        public dynamic GetProvisionsDestinations(params object[] args)
+        /// <summary>The forecast's provision records, where provisions can be put.</summary>
+        public List<Node> GetProvisionsDestinations()
         {
-            throw new NotImplementedException();
+            return Node == null ? new List<Node>() : Node.GetNodesOfType(NodeType.ProvisionRecord);
         }
 
         public bool HasAssumptionsSection { get; set; }
@@ -90,13 +93,13 @@ namespace Dalrilia.Model
 
         public bool HasFactoringSection { get; set; }
 
-        public dynamic HotLinkDataSourceCollection { get; set; }
+        public EntityCollection<HotLinkDataSource> HotLinkDataSourceCollection { get; set; }
 
         public dynamic Id { get; set; }
 
         public InputDataBase InputDataBase { get; set; }
 
-        public dynamic IntegrationSettings { get; set; }
+        public ForecastIntegrationSettings IntegrationSettings { get; set; }
 
         public bool IsBackgroundTasking { get; set; }
 
@@ -110,7 +113,7 @@ namespace Dalrilia.Model
 
         public Currency LocalCurrency { get; set; }
 
-        public dynamic MainBankAccount { get; set; }
+        public MainBankAccountRecord MainBankAccount { get; set; }
 
         public string Mask { get; set; }
 
@@ -130,7 +133,22 @@ namespace Dalrilia.Model
 
         public Frequency PeriodFrequency { get; set; }
 
-        public dynamic Periods { get; set; }
+        private IIndex<Period> periods;
+
+        /// <summary>The forecast's periods (as set, else its years at its period frequency, dated from its start, labelled by number).</summary>
+        public IIndex<Period> Periods
+        {
+            get
+            {
+                return periods ?? new Index<Period>(Enumerable.Range(0, NumberOfYears * (PeriodFrequency ?? Frequency.Monthly).Id)
+                    .Select(i => new Period { Index = i, Date = GetDateOf(i), Label = "P" + (i + 1), ShortLabel = "P" + (i + 1) }));
+            }
+
+            set
+            {
+                periods = value;
+            }
+        }
 
         public int PeriodsPerCycle { get; set; }
 
@@ -146,9 +164,19 @@ namespace Dalrilia.Model
 
         public List<Node> Records { get; set; }
 
-        public dynamic ResetWhatIfMultiplier(params object[] args)
+        /// <summary>Sets every what-if multiplier below the forecast, in every what-if budget, back to 1.</summary>
+        public void ResetWhatIfMultiplier()
         {
-            throw new NotImplementedException();
+            foreach (WhatIfable entity in (Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)))).Select(n => n.ForecastEntity).OfType<WhatIfable>())
+            {
+                foreach (System.Collections.IDictionary multipliers in new object[] { entity.WhatIfMultiplier, entity.TotalWhatIfMultiplier }.OfType<System.Collections.IDictionary>())
+                {
+                    foreach (object budget in multipliers.Keys.Cast<object>().ToList())
+                    {
+                        multipliers[budget] = 1m;
+                    }
+                }
+            }
         }
 
         public dynamic RetainedEarningsRecord { get; set; }
@@ -157,7 +185,7 @@ namespace Dalrilia.Model
 
         public int SelectedActualsIndex { get; set; }
 
-        public dynamic Settings { get; set; }
+        public ForecastSettings Settings { get; set; }
 
         public SoftwareIntegrationType SoftwareIntegrationType { get; set; }
 
@@ -181,6 +209,6 @@ namespace Dalrilia.Model
 
         public UserGroup UserGroup { get; set; }
 
-        public dynamic WhatIfsSelected { get; set; }
+        public bool WhatIfsSelected { get; set; }
     }
 }

@@ -53,9 +53,9 @@ namespace Dalrilia.Model
 
         public IEnumerable<string> Dimension5SelectedSegmentsEnumerable { get; set; }
 
-        public dynamic FinancialYear { get; set; }
+        public DateTime FinancialYear { get; set; }
 
-        public dynamic FinancialYearsYear { get; set; }
+        public string FinancialYearsYear { get; set; }
 
         public int? ForecastNodeId { get; set; }
 
@@ -71,7 +71,7 @@ namespace Dalrilia.Model
 
         public dynamic GLCodeSegments5 { get; set; }
 
-        public dynamic IncludeAllAccounts { get; set; }
+        public bool? IncludeAllAccounts { get; set; }
 
         public dynamic IntegrationDB { get; set; }
 
@@ -92,5 +92,13 @@ namespace Dalrilia.Model
         public bool UseSubAccounts { get; set; }
 
         public string Username { get; set; }
+
+        public bool IsConnected { get; set; }
+
+        public bool IsTrialBalanceReversed { get; set; }
+
+        public bool IncludeTrackingCodes { get; set; }
+
+        public bool includeTrackingCategories2 { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class ForecastSettings : ForecastEntity
     {
         public ForecastSettings(params object[] args)
@@ -39,17 +39,17 @@ namespace Dalrilia.Model
 
         public dynamic DefaultAddToStockMethod { get; set; }
 
-        public dynamic DefaultAllowanceDeminishingRate { get; set; }
+        public decimal DefaultAllowanceDeminishingRate { get; set; }
 
         public int? DefaultDepreciationDestinationNodeId { get; set; }
 
         public dynamic DefaultDepreciationMethod { get; set; }
 
-        public dynamic DefaultDepreciationPercent { get; set; }
+        public decimal DefaultDepreciationPercent { get; set; }
 
         public dynamic DefaultPaymentsMethod { get; set; }
 
-        public dynamic DefaultPersonalAllowanceLimit { get; set; }
+        public decimal DefaultPersonalAllowanceLimit { get; set; }
 
         public dynamic DefaultReceiptsMethod { get; set; }
 
@@ -69,27 +69,27 @@ namespace Dalrilia.Model
 
         public bool IncludeAllowanceInTaxCalculations { get; set; }
 
-        public dynamic IncomeTaxRateBanding { get; set; }
+        public Banding IncomeTaxRateBanding { get; set; }
 
         public bool IsFactoringDebtorsBalance { get; set; }
 
         public string Message { get; set; }
 
-        public dynamic MessageHorizontalPlacement { get; set; }
+        public HorizontalPlacement MessageHorizontalPlacement { get; set; }
 
         public dynamic NationalInsuranceSchemeCollection { get; set; }
 
         public dynamic PAYEPaymentMethod { get; set; }
 
-        public dynamic PageNumberHorizontalPlacement { get; set; }
+        public HorizontalPlacement PageNumberHorizontalPlacement { get; set; }
 
-        public dynamic ParameterDefaultsDaysOnHand { get; set; }
+        public ValueList ParameterDefaultsDaysOnHand { get; set; }
 
-        public dynamic ParameterDefaultsPaymentsDaysCredit { get; set; }
+        public ValueList ParameterDefaultsPaymentsDaysCredit { get; set; }
 
         public dynamic ParameterDefaultsPaymentsProfile { get; set; }
 
-        public dynamic ParameterDefaultsReceiptsDaysCredit { get; set; }
+        public ValueList ParameterDefaultsReceiptsDaysCredit { get; set; }
 
         public dynamic ParameterDefaultsReceiptsProfile { get; set; }
 
@@ -126,5 +126,31 @@ namespace Dalrilia.Model
         public dynamic ValidPAYEPaymentMethods { get; set; }
 
         public WeekendPaymentDay WeekendPaymentDay { get; set; }
+
+        public string AccumDepnGLName { get; set; }
+
+        public string DepartmentCodeName { get; set; }
+
+        public string FullGLCodeName { get; set; }
+
+        public string IncomeTaxProvRecordName { get; set; }
+
+        public string PLDepnGLCodeName { get; set; }
+
+        public string PLInterestGLCodeName { get; set; }
+
+        public string RecordCode01Name { get; set; }
+
+        public string RecordCode02Name { get; set; }
+
+        public string RecordCode03Name { get; set; }
+
+        public string OneTouchPrintTemplate { get; set; }
+
+        public NodeType DefaultHotLinkType { get; set; }
+
+        public int DeferredPaymentMonths { get; set; }
+
+        public dynamic Region { get; set; }
     }
 }

@@ -11,15 +11,23 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ColumnIndex { get; set; }
+        public int? ColumnIndex { get; set; }
 
         public dynamic HotLink { get; set; }
 
-        public dynamic HotLinkDataSource { get; set; }
+        public HotLinkDataSource HotLinkDataSource { get; set; }
 
         public bool NegateData { get; set; }
 
-        public dynamic RowIndex { get; set; }
+        /// <summary>What went wrong when the link was last read, or null.</summary>
+        public Exception Exception { get; set; }
+
+        public void ResetErrorMessage()
+        {
+            Exception = null;
+        }
+
+        public int? RowIndex { get; set; }
 
         public SelectionDirection SelectionDirection { get; set; }
 
