@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using RoutedEventArgs = System.Windows.RoutedEventArgs;
-using Value = DataExplorer.DAL.Value;
 using DataExplorer.DAL;
 
 namespace DataExplorer
