@@ -933,7 +933,7 @@ namespace DataExplorer
             // configuration error without a file name gets the generic fatal dialog.
             if (configException != null && configException.Filename is not null)
             {
-                if (TaskDialog.Show(Current.MainWindow, "MeldeRia Data Explorer", Resources.Error_CriticalErrorOccurred, "User settings file has become corrupted.\nThis may be due to a crash or improper exiting of the program.\n\nDo you want to reset your user settings and restart?", ex.Message, MessageBoxButton.YesNo, MessageBoxResult.Yes, CustomDialogIcons.Stop) == MessageBoxResult.Yes)
+                if (TaskDialog.Show(Current.MainWindow, "MeldeRia Data Explorer", DataExplorer.Properties.Resources.Error_CriticalErrorOccurred, "User settings file has become corrupted.\nThis may be due to a crash or improper exiting of the program.\n\nDo you want to reset your user settings and restart?", ex.Message, MessageBoxButton.YesNo, MessageBoxResult.Yes, CustomDialogIcons.Stop) == MessageBoxResult.Yes)
                 {
                     // Deleting the user settings file makes the new process start with defaults,
                     // and the startup code above refills them. The new process starts before the
@@ -954,7 +954,7 @@ namespace DataExplorer
             {
                 // Any other unhandled exception is shown with its message, and the application
                 // closes with exit code 1.
-                TaskDialog.Show(Current.MainWindow, "MeldeRia Data Explorer", Resources.Error_CriticalErrorOccurred, Resources.Error_ApplicationWillClose, ex.Message, MessageBoxButton.OK, MessageBoxResult.OK, CustomDialogIcons.Stop);
+                TaskDialog.Show(Current.MainWindow, "MeldeRia Data Explorer", DataExplorer.Properties.Resources.Error_CriticalErrorOccurred, DataExplorer.Properties.Resources.Error_ApplicationWillClose, ex.Message, MessageBoxButton.OK, MessageBoxResult.OK, CustomDialogIcons.Stop);
                 e.Handled = true;
                 Current.Shutdown(1);
             }

@@ -12,7 +12,7 @@ namespace DataExplorer
 		public void LinkClick()
 		{
 			// Opens the help topic mapped to ContextId; zero is used when no context was set.
-			MainWindow.GoHelp(ContextId);
+			MainWindow.ShowHelp(ContextId);
 		}
 	}
 }

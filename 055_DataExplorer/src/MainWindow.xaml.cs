@@ -110,7 +110,7 @@ namespace DataExplorer
             {
                 try
                 {
-                    mainView.LoadInitialData(concatFilename, e.FileName.FullName);
+                    mainView.LoadInitialData(concatFilename, e.FileName);
                     mainView.InitGui();
                     loadProject.Visibility = System.Windows.Visibility.Collapsed;
                     Title = fileName + (!dataContext.IsWritable ? @" " + Properties.Resources.Text_ReadOnly : string.Empty) + " - " + ApplicationTitle;

@@ -368,7 +368,7 @@ namespace DataExplorer
                                             MessageBoxButton buttons,
                                             MessageBoxResult defaultButton,
                                             CustomDialogIcons dialogIconChoice,
-                                            CustomDialogIcons footerIconChoice)
+                                            CustomDialogIcons footerIconChoice = CustomDialogIcons.None)
         {
             // BrushKey ermitteln
             string iconBrushKey = GetIconBrushKey(dialogIconChoice);
@@ -513,10 +513,10 @@ namespace DataExplorer
         /// <returns></returns>
         public static MessageBoxResult ShowWarning(string instruction,
                                                    string title = null,
-                                                   Window window = null)
+                                                   Window owner = null)
         {
             // Same layout as ShowError, with the warning icon and the warning heading.
-            return Show(window ?? Application.Current.MainWindow, MainWindow.ApplicationTitle, title ?? Properties.Resources.Text_Warning, instruction, null,
+            return Show(owner ?? Application.Current.MainWindow, MainWindow.ApplicationTitle, title ?? Properties.Resources.Text_Warning, instruction, null,
                         MessageBoxButton.OK, MessageBoxResult.OK, CustomDialogIcons.Warning);
         }
 

@@ -911,7 +911,7 @@ namespace DataExplorer
 
         private void Help_Execute(object sender, ExecutedRoutedEventArgs e)
         {
-            MainWindow.ShowHtmlHelp(9300);
+            MainWindow.ShowHelp(9300);
         }
 
         private void HandleMouseOver(object sender, RoutedEventArgs e)

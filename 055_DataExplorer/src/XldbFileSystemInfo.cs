@@ -48,6 +48,9 @@ namespace DataExplorer
             this.FileSystemInfo = fileSystemInfo;
         }
 
+        /// <summary>The voice note file that the project browser plays.</summary>
+        public string FileNameMp3 => voicenoteFileName;
+
         public bool IsDirectory => this.FileSystemInfo is DirectoryInfo;
         /// <summary>
         /// Null for directories, which have no length.

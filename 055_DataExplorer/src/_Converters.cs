@@ -519,6 +519,9 @@ namespace DataExplorer
     {
         internal static readonly List<MarkerColorType> Colors;
         internal static readonly MarkerColorType Default;
+
+        /// <summary>The colour of the selected marker's band and of the current item in the charts.</summary>
+        public static readonly Color SelectionColor = Color.FromArgb(96, 30, 144, 255);
         
         /// <summary>
         /// Uses the same 1-based rule as GetSolidColorBrush, so both return matching entries for

@@ -187,7 +187,7 @@ namespace DataExplorer.Markers
 
         private void OnHelpExecute(object sender, ExecutedRoutedEventArgs e)
         {
-            MainWindow.OpenHelpWindow(9100);
+            MainWindow.ShowHelp(9100);
         }
 
         private void btnFile_Click(object sender, RoutedEventArgs e)

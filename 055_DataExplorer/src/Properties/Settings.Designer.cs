@@ -860,5 +860,65 @@ namespace DataExplorer.Properties {
                 this["NlMids"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string Last_user_folder {
+            get {
+                return ((string)(this["Last_user_folder"]));
+            }
+            set {
+                this["Last_user_folder"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string Last_install_folder {
+            get {
+                return ((string)(this["Last_install_folder"]));
+            }
+            set {
+                this["Last_install_folder"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string LogDir {
+            get {
+                return ((string)(this["LogDir"]));
+            }
+            set {
+                this["LogDir"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public double DefaultCurveWidth {
+            get {
+                return ((double)(this["DefaultCurveWidth"]));
+            }
+            set {
+                this["DefaultCurveWidth"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3")]
+        public double HighlightCurveWidth {
+            get {
+                return ((double)(this["HighlightCurveWidth"]));
+            }
+            set {
+                this["HighlightCurveWidth"] = value;
+            }
+        }
     }
 }

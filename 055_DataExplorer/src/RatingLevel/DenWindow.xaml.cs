@@ -120,11 +120,11 @@ namespace DataExplorer.RatingLevel
             // to see whether the pointer is over the split-night check box.
             Point position = Mouse.GetPosition((UIElement)sender);
 
-            // HitTestCallback may replace _extItemsPageParam, so the call to ShowExternalItems
+            // HitTestCallback may replace _extItemsPageParam, so the call to ShowHelp
             // must come after this line.
             VisualTreeHelper.HitTest(this, null, HitTestCallback, new PointHitTestParameters(position));
 
-            MainWindow.ShowExternalItems(_extItemsPageParam); 
+            MainWindow.ShowHelp(_extItemsPageParam); 
         }
         #endregion
 

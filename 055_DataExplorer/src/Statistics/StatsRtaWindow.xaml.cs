@@ -805,7 +805,7 @@ namespace DataExplorer.Statistics
             System.Windows.Point pt = Mouse.GetPosition(sender as IInputElement);
             VisualTreeHelper.HitTest(this, null, HitTestCallback, new PointHitTestParameters(pt));
 
-            MainWindow.lastKeyPressed(previewKeyDownParameter);
+            MainWindow.ShowHelp(previewKeyDownParameter);
         }
 
         public HitTestResultBehavior HitTestCallback(HitTestResult result)

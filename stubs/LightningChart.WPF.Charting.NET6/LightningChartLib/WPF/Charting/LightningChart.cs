@@ -12,6 +12,14 @@ namespace LightningChartLib.WPF.Charting
 
     public class LightningChart : ContentControl, IDisposable
     {
+        /// <summary>The deployment key the program hands in at its start; the stand-in keeps it and checks nothing.</summary>
+        public static string DeploymentKey { get; private set; }
+
+        public static void SetDeploymentKey(string key)
+        {
+            DeploymentKey = key;
+        }
+
         public ChartTitle Title { get; } = new ChartTitle();
         public ViewXY ViewXY { get; } = new ViewXY();
         public ChartRenderOptions ChartRenderOptions { get; } = new ChartRenderOptions();
