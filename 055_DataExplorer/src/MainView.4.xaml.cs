@@ -332,11 +332,11 @@ public partial class MainView : UserControl
             // The curve follows the band resolution. Its first point sits at the band given by
             // Item1 and is normalised against RtaParentsCount.
             int number = localViewDataContext.OneThirdOctave
-                ? Const.HearingThresholdOneThirdOctaveValues.Item1
-                : Const.HearingThresholdOneOctaveValues.Item1;
+                ? Const.ISO389.Item1
+                : Const.ISO389_8000Hz.Item1;
             double[] item4 = localViewDataContext.OneThirdOctave
-                ? Const.HearingThresholdOneThirdOctaveValues.Item2
-                : Const.HearingThresholdOneOctaveValues.Item2;
+                ? Const.ISO389.Item2
+                : Const.ISO389_8000Hz.Item2;
             SeriesPoint[] array2 = new SeriesPoint[item4.Length];
             for (int l = 0; l < item4.Length; l++)
             {

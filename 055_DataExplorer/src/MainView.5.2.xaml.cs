@@ -244,8 +244,8 @@ namespace DataExplorer
             {
                 // The first entry of the tuple is the bar index where the curve starts, so point i
                 // lands on bar first + i.
-                int first = context.OneThirdOctave ? Const.HearingThresholdThirdOctave.Item1 : Const.HearingThresholdOctave.Item1;
-                double[] diff = context.OneThirdOctave ? Const.HearingThresholdThirdOctave.Item2 : Const.HearingThresholdOctave.Item2;
+                int first = context.OneThirdOctave ? Const.ISO389.Item1 : Const.ISO389_8000Hz.Item1;
+                double[] diff = context.OneThirdOctave ? Const.ISO389.Item2 : Const.ISO389_8000Hz.Item2;
                 var points = new SeriesPoint[diff.Length];
                 for (int i = 0; i < diff.Length; i++)
                 {

@@ -358,6 +358,13 @@ namespace DataExplorer
         /// Einer der <see cref="T:System.Windows.MessageBoxResult" />-Werte.
         /// </returns>
         /// <exception cref="T:System.NotSupportedException">Der mit einem der folgenden Werte angegebene Wert wird von dieser Methode nicht unterstützt: <paramref name="buttons" />, <paramref name="defaultButton" />, <paramref name="dialogIconChoice" />, <paramref name="footerIconChoice" />.</exception>
+        /// <summary>A dialog with footer text and content (such as a help link), no icon, the first button as default.</summary>
+        public static MessageBoxResult Show(Window owner, string title, string instruction, string text, string expandText, string footerText, object content, MessageBoxButton buttons)
+        {
+            var defaultButton = buttons == MessageBoxButton.YesNo || buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.Yes : MessageBoxResult.OK;
+            return Show(owner, title, instruction, text, expandText, footerText, content, buttons, defaultButton, CustomDialogIcons.None);
+        }
+
         public static MessageBoxResult Show(Window owner,
                                             string title,
                                             string instruction,

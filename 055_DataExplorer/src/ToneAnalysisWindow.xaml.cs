@@ -381,7 +381,7 @@ namespace DataExplorer
             ApplySpectrum(
                 FftSpectrum,
                 dataContext.FftPostWeighting.ToString(),
-                dataContext.FftPostWeighting == FftWeightings.A ? dataContext.ASpectrum : dataContext.ZSpectrum,
+                dataContext.FftPostWeighting == FftPostWeighting.A ? dataContext.ASpectrum : dataContext.ZSpectrum,
                 dataContext.dXStep,
                 dataContext.MinimumXIndex,
                 dataContext.MaximumXIndex);
@@ -453,7 +453,7 @@ namespace DataExplorer
 
             // Each HearingThreshold entry is one level with a list of frequencies. All entries are
             // appended to the same series, so the line follows them in table order.
-            foreach (Tuple<double, double[]> threshold in Const.HearingThreshold)
+            foreach (Tuple<double, double[]> threshold in Const.ISO389_ThirdOctaveBands)
             {
                 var level = threshold.Item1;
                 var frequencies = threshold.Item2;
@@ -548,7 +548,7 @@ namespace DataExplorer
                 return;
 
             if (mainViewDataContext.IsWritable)
-                mainViewDataContext.SaveSettings();
+                mainViewDataContext.SaveShowHearingThreshold();
 
             ApplyResult();
         }
@@ -570,7 +570,7 @@ namespace DataExplorer
 
             dataContext.SelectedItem = tone;
             dataContext.RtaFrequency = tone.Frequency;
-            dataContext.RtaValue = dataContext.FftPostWeighting == FftWeightings.A
+            dataContext.RtaValue = dataContext.FftPostWeighting == FftPostWeighting.A
                                        ? dataContext.ASpectrum[tone.Index]
                                        : dataContext.ZSpectrum[tone.Index];
 
@@ -777,7 +777,7 @@ namespace DataExplorer
                 var mainViewDataContext = dataContext.MainViewDataContext;
                 if (mainViewDataContext == null)
                     return;
-                foreach (var item in mainViewDataContext.GetConfigurationItems())
+                foreach (var item in mainViewDataContext.GetHeaderInfo())
                 {
                     worksheet.Rows[index].Cells[column].Value = item.Item1;
                     worksheet.Rows[index].Cells[column + 1].Value = item.Item2;

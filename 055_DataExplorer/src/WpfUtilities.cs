@@ -131,7 +131,7 @@ namespace DataExplorer
         /// Lazy depth-first walk in pre-order. The children of a match are still searched, so
         /// nested matches are returned too.
         /// </summary>
-        public static IEnumerable<T> GetVisualChildren<T>(DependencyObject parent) where T : DependencyObject
+        public static IEnumerable<T> GetVisualChildren<T>(this DependencyObject parent) where T : DependencyObject
         {
             int childrenCount = VisualTreeHelper.GetChildrenCount(parent);
             for (int i = 0; i < childrenCount; i++)

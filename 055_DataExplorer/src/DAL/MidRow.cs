@@ -258,6 +258,12 @@ namespace DataExplorer.DAL
             return freq >= 1000 ? $"{freq / 1000.0}k" : $"{freq:0.0}";
         }
 
+        /// <summary>The band's frequency as a column label: "800.0Hz", "1.25kHz".</summary>
+        internal static string GetFrequencyWithUnit(double freq)
+        {
+            return FormatFrequency(freq) + "Hz";
+        }
+
         /// <summary>
         /// Function used to combine values of this MID
         /// </summary>

@@ -657,6 +657,12 @@ namespace DataExplorer.Markers
         public bool DeleteMarkersBeforeAdding { get => deleteMarkersBeforeAdding; set { deleteMarkersBeforeAdding = value; OnPropertyChanged(nameof(DeleteMarkersBeforeAdding)); } }
 
 
+        /// <summary>Values of SelectedMethod that the window checks: the level method (0), whose level may be a band of the RTA.</summary>
+        public static class Method
+        {
+            public const int MethodRta = 0;
+        }
+
         int selectedMethod;
         public int SelectedMethod
         {

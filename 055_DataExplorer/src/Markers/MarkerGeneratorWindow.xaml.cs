@@ -83,7 +83,7 @@ namespace DataExplorer.Markers
 
                 // RTA levels that can be recalculated need their stored values generated first; on
                 // failure the search isn't started.
-                if (!midsValuesOnDbRow.GenerateMidsValuesOnDb(context.SelectedLevel, context.MainViewDataContext.RtaWeighting))
+                if (!midsValuesOnDbRow.IsSame(context.SelectedLevel, context.MainViewDataContext.RtaWeighting))
                 {
                     TaskDialog.ShowError(midsValuesOnDbRow.IsGliding() ? Properties.Resources.Text_NeedFirstToRecalculateGlidingOnDb : Properties.Resources.Text_NeedFirstToRecalculateRtaMathOnDb, owner: this);
                     return;

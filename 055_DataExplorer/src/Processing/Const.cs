@@ -22,5 +22,8 @@ namespace DataExplorer.DAL
 
 		/// <summary>The longest logging interval at which impulses after DM 16/03/1998 can be found.</summary>
 		internal static readonly TimeSpan ImpulseMaxInterval = TimeSpan.FromSeconds(1);
+
+		/// <summary>Log intervals below a second are short: their shifts are rounded to 100 ms.</summary>
+		internal static readonly TimeSpan SHORT_INTERVAL_THRESHOLD = TimeSpan.FromSeconds(1);
 	}
 }

@@ -336,9 +336,9 @@ namespace DataExplorer.RatingLevel
 			if (dataContext is null)
 				return;
 
-			// The stored impulse penalty is passed through GetValid with the current MidsList
+			// The stored impulse penalty is passed through GetAvailable with the current MidsList
 			// before it is assigned.
-			dataContext.MainViewDataContext.ImpulsePenalty = Properties.Settings.Default.ImpulsePenalty.GetValid(dataContext.MainViewDataContext.MidsList);
+			dataContext.MainViewDataContext.ImpulsePenalty = Properties.Settings.Default.ImpulsePenalty.GetAvailable(dataContext.MainViewDataContext.MidsList);
 			dataContext.MainViewDataContext.MarkersFeature = Properties.Settings.Default.MarkersFeature;
 		}
 

@@ -275,9 +275,9 @@ namespace DataExplorer.Statistics
             #endregion
             
             #region Add data columns
-            for (int i = 0; i < dc.MidsList.Count; i++)
+            for (int i = 0; i < dc.selected_rta.Count; i++)
             {
-                var mid = dc.MidsList[i];
+                var mid = dc.selected_rta[i];
                 var field = new Field();
                 field.Label = MidRow.GetFrequencyWithUnit(mid.Frequency) + "\n[dB]";
                 field.Width = new FieldLength(48);
@@ -338,9 +338,9 @@ namespace DataExplorer.Statistics
             RtaStatsLine selected = dc.SelectedItem;
             if (selected != null)
             {
-                for (int i = 0; i < dc.MidsList.Count; i++)
+                for (int i = 0; i < dc.selected_rta.Count; i++)
                 {
-                    MidRow mid = dc.MidsList[i];
+                    MidRow mid = dc.selected_rta[i];
                     // Values[i] lines up with MidsList[i], the same index used by the grid
                     // columns.
                     sb.AppendFormat("{0}\t{1:0.00}", mid.Frequency, selected.Values[i]);
@@ -408,7 +408,7 @@ namespace DataExplorer.Statistics
             // The edited percentiles are written back to the main view before reloading. If the
             // dialog is cancelled, nothing changes.
             dc.MainViewDataContext.Ln = window.Data.ToArray<float>();
-            dc.RtaStats = dc.LoadRtaDataMatrix();
+            dc.RtaStats = dc.build_rta();
             SelectFirstRtaRecordInGrid();
         }
         #endregion
@@ -480,7 +480,7 @@ namespace DataExplorer.Statistics
                 // Each frequency in Frequencies is matched to its position in MidsList, because
                 // the line's Values are indexed by MidsList order. When the frequency is not found
                 // or the value is null, the bar gets -200.
-                var index = dc.MidsList.FindIndex(mid => mid.Frequency == frequency);
+                var index = dc.selected_rta.FindIndex(mid => mid.Frequency == frequency);
                 barSeriesValue[0].Value = index != -1 && rtaStatsLine.Values[index] != null
                     ? rtaStatsLine.Values[index].Value
                     : -200;
@@ -706,7 +706,7 @@ namespace DataExplorer.Statistics
                 {
                     return;
                 }
-                foreach (var kv in mainDc.GetConfiguration())
+                foreach (var kv in mainDc.GetHeaderInfo())
                 {
                     worksheet.Rows[row].Cells[column].Value = kv.Item1;
                     worksheet.Rows[row].Cells[column + 1].Value = kv.Item2;
@@ -832,7 +832,7 @@ namespace DataExplorer.Statistics
             }
             // The matrix is reloaded with the changed option. A null result clears the selection
             // and the chart instead of rebuilding columns.
-            dc.RtaStats = dc.LoadRtaDataMatrix();
+            dc.RtaStats = dc.build_rta();
             if (dc.RtaStats == null)
             {
                 dc.SelectedItem = null;

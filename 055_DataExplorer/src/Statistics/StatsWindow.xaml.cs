@@ -189,7 +189,7 @@ namespace DataExplorer.Statistics
                 // First() throws when no offset name is a prefix of the StatsMid name.
                 var offset = dataContext.MainViewDataContext.MidsValuesOnDb.First(x =>
                     dataContext.StatsMid.Name.StartsWith(x.Name));
-                if (!offset.Recalculate(dataContext.StatsMid, dataContext.MainViewDataContext.RtaWeighting))
+                if (!offset.IsSame(dataContext.StatsMid, dataContext.MainViewDataContext.RtaWeighting))
                 {
                     _ = TaskDialog.ShowError(offset.IsGliding()
                         ? Properties.Resources.Text_NeedFirstToRecalculateGlidingOnDb
@@ -963,7 +963,7 @@ namespace DataExplorer.Statistics
                     return;
                 }
 
-                foreach (var item in vdc.GetConfiguration())
+                foreach (var item in vdc.GetHeaderInfo())
                 {
                     workbookSheet.Rows[rowIndex].Cells[colIndex].Value = item.Item1;
                     workbookSheet.Rows[rowIndex].Cells[colIndex + 1].Value = item.Item2;
@@ -1188,7 +1188,7 @@ namespace DataExplorer.Statistics
             }
 
             // Replaces Stats wholesale. A null result clears the selection and the chart.
-            dataContext.Stats = dataContext.RecalculateStats();
+            dataContext.Stats = dataContext.GetDistributions();
             if (dataContext.Stats == null)
             {
                 dataContext.SelectedItem = null;
