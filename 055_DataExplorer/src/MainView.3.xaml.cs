@@ -147,11 +147,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = IhE });
+                                         { Source = mvDc, Converter = csX });
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = yhR });
+                                         { Source = mvDc, Converter = ys8 });
 
 
             var fieldGroup2 = new FieldGroup
@@ -162,13 +162,13 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = IhE });
+                                         { Source = mvDc, Converter = csX });
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = yhR });
+                                         { Source = mvDc, Converter = ys8 });
 
-            var multiBinding = new MultiBinding { Converter = EhX };
+            var multiBinding = new MultiBinding { Converter = tsK };
             multiBinding.Bindings.Add(new Binding("ShowStatsInResult") { Source = mvDc });
             multiBinding.Bindings.Add(new Binding("StatsIsInvalid") { Source = mvDc });
 
@@ -332,11 +332,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(f, FieldItem.LabelProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = IhE, ConverterParameter = mid.Unit });
+            { Source = mid, Converter = csX, ConverterParameter = mid.Unit });
 
             BindingOperations.SetBinding(f, FieldItem.WidthProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = yhR });
+            { Source = mid, Converter = ys8 });
 
             // -1 means the column has no entry in MidsList.All to bind visibility to, so it stays
             // visible.
@@ -363,7 +363,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = khf,
+                    Converter = asx,
                     Bindings =
                         {
                             new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext},
@@ -376,7 +376,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -391,7 +391,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -406,7 +406,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -494,11 +494,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = IhE });
+                                             { Source = rtaStatMid, Converter = csX });
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = yhR });
+                                             { Source = rtaStatMid, Converter = ys8 });
 
                 var fieldGroup2 = new FieldGroup
                 {
@@ -508,11 +508,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = IhE });
+                                             { Source = rtaStatMid, Converter = csX });
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = yhR });
+                                             { Source = rtaStatMid, Converter = ys8 });
 
                 foreach (var statMid in statMids)
                 {

@@ -2,9 +2,81 @@
 namespace DataExplorer
 {
     using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+    using System.Windows.Media;
+    using LightningChartLib.WPF.Charting;
+    using LightningChartLib.WPF.Charting.Annotations;
+    using LightningChartLib.WPF.Charting.Axes;
+    using LightningChartLib.WPF.Charting.SeriesXY;
+    using LightningChartLib.WPF.Charting.Views.ViewXY;
 
     public partial class MainView
     {
+        // The fields that the partial files use under the names of their versions (the decompiled
+        // names among them): converters and commands shared by every view, the project files,
+        // the chart parts that the view creates, the players and the pointer state.
+        private static HeaderLabelConverter csX;
+        private static WidthLabelConverter ys8;
+        private static MidToVisibleMultiConverter asx;
+        private static StatMidsToVisibleMultiConverter tsK;
+        public static RoutedUICommand CloseAudioCommand;
+        public static RoutedUICommand PauseContinueCommand;
+
+        /// <summary>The project's root folder and database file, and the folder of the last export.</summary>
+        private string LiK;
+        private FileInfo sib;
+        private FileInfo x0C;
+        private FileInfo _project;
+        private string yhp;
+
+        private TordeZo.Media.MediaPlayer zsa;
+        private TordeZo.Media.MediaPlayer ih1;
+
+        private AxisY yAxisAzimuth;
+        private AxisY yAxisElevation;
+        private AnnotationXY annotation;
+        private FreeformPointLineSeries UserLineS;
+        private LineSeriesCursor cursor, cursorS, cursorAudio;
+        private LineSeriesCursor hiz, mhg, Che, Xin;
+        private LineSeriesCursor j0z, d0h, Ts1, UsZ;
+        private LineSeriesCursor _cursorSeries, _vertCursor, _verticalMarkerSeries, _spectrogramCursor, _audioCursor, _audiogramCursorSeries;
+        private FreeformPointLineSeries _horizCursor, _horizontalMarkerSeries;
+        private readonly List<PointLineSeriesBase> _chartSeriesList = new List<PointLineSeriesBase>();
+        private readonly List<PointLineSeriesBase> _temporalCursorLineCharts = new List<PointLineSeriesBase>();
+        private PointLineSeries m_lastIlluminatingCurve;
+        private PointLineSeries _popPointLabel;
+        private PointLineSeriesBase _markerSelectedTemporalLineChart;
+
+        /// <summary>The overview's selection band, the main chart's selection band, the marker being drawn and the zoom selection.</summary>
+        private Band Psi, Nh0, Ah5, vsv, _newMarkerBand, _zoomSelection;
+        private float[] csT;
+
+        private static readonly Color p0J = Colors.Red;
+        private static readonly Color J0H = Colors.Orange;
+        private static readonly Color Yiv = Colors.Red;
+        private static readonly Color hiU = Colors.Orange;
+        private static readonly Color fis = Color.FromRgb(0x1E, 0x90, 0xFF);
+        private static readonly Color w0t = Color.FromRgb(0x1E, 0x90, 0xFF);
+        private static readonly Color Q0w = Color.FromArgb(0x40, 0x1E, 0x90, 0xFF);
+
+        private Cursor hCur;
+        private Cursor Pi3 = Cursors.Arrow;
+        private Cursor w06 = Cursors.Arrow;
+        private Cursor cursorCross = Cursors.Cross;
+        private ContextMenu defchartMenu, _mainChartMenu, _mnuMainChart;
+        private WeakReference lastMouseUpSender;
+
+        private Point khN, asG;
+        private double GhF, yhB, JsU, xsF;
+        private double _zoomSelectionBeginPosition, _zoomSelectionEndPosition;
+        private double _xMousePositionOfCursorWhenInterval, _xAxisMousePositionOfIntervalMarkerStart;
+        private bool Rh7, NsN, Pse, Ehq, uhS, YsM, PhD, ait, e0l;
+        private bool _suppressContextMenu, _menuOpenedWithClick;
+
         /// <summary>Level axes step in major ticks of 10 dB.</summary>
         private const double MajorTickDb = 10;
 
