@@ -36,6 +36,13 @@ namespace LightningChartLib.WPF.Charting.Axes
 
     public enum CustomTickStyle { Tick, Outside, TickAndGrid }
 
+    /// <summary>The grid lines at an axis's divisions.</summary>
+    public class GridOptions
+    {
+        public bool Visible { get; set; } = true;
+        public Color Color { get; set; }
+    }
+
     public class ScaleNibs
     {
         public Color Color { get; set; }
@@ -61,6 +68,7 @@ namespace LightningChartLib.WPF.Charting.Axes
         public bool CustomTicksEnabled { get; set; }
         public bool AllowUserInteraction { get; set; }
         public TickStyle MajorDivTickStyle { get; } = new TickStyle();
+        public GridOptions MajorGrid { get; } = new GridOptions();
         public TickStyle MinorDivTickStyle { get; } = new TickStyle();
         public bool LabelsVisible { get; set; } = true;
 
