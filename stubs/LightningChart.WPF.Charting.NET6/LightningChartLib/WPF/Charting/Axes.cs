@@ -69,6 +69,22 @@ namespace LightningChartLib.WPF.Charting.Axes
         public bool AllowUserInteraction { get; set; }
         public TickStyle MajorDivTickStyle { get; } = new TickStyle();
         public GridOptions MajorGrid { get; } = new GridOptions();
+        public GridOptions MinorGrid { get; } = new GridOptions();
+        public List<double> MajorDivCustomTickValues { get; } = new List<double>();
+        public List<double> MinorDivCustomTickValues { get; } = new List<double>();
+
+        /// <summary>Major divisions at these values only (the azimuth and elevation axes' degrees).</summary>
+        public void SetMajorDivCustomTickValues(IEnumerable<int> values)
+        {
+            MajorDivCustomTickValues.Clear();
+            foreach (var value in values) MajorDivCustomTickValues.Add(value);
+        }
+
+        public void SetMinorDivCustomTickValues(IEnumerable<int> values)
+        {
+            MinorDivCustomTickValues.Clear();
+            foreach (var value in values) MinorDivCustomTickValues.Add(value);
+        }
         public TickStyle MinorDivTickStyle { get; } = new TickStyle();
         public bool LabelsVisible { get; set; } = true;
 

@@ -66,6 +66,12 @@ namespace LightningChartLib.WPF.Charting
         }
     }
 
+    public enum LegendBoxPositionXY { TopRight, TopLeft, BottomRight, BottomLeft, RightBottom, RightCenter, Manual, EquidistantManualPosition }
+    public enum CursorStyle { Full, PointTracking, VerticalNoTracking }
+    public enum AnnotationStyle { None, Rectangle, RoundedRectangle, Arrow, RoundedCallout }
+    public enum CoordinateSystem { AxisValues, ScreenSpace, RelativeCoordinatesToTarget }
+    public enum AnnotationXYSizing { Automatic, AxisValuesBoundaries, ScreenCoordinates, SizeFixed }
+
     public enum TargetImageFormat
     {
         PNG,

@@ -86,6 +86,8 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         {
         }
 
+        public bool ShowInLegendBox { get; set; } = true;
+
         public List<SeriesEventMarker> SeriesEventMarkers { get; } = new List<SeriesEventMarker>();
     }
 
@@ -123,6 +125,7 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         }
 
         public SeriesPoint[] Points { get; set; } = new SeriesPoint[0];
+        public bool PointsVisible { get; set; }
     }
 
     /// <summary>A closed polygon over the view.</summary>
@@ -279,6 +282,17 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public object Tag { get; set; }
         public bool Visible { get; set; } = true;
         public int Id { get; set; }
+
+        /// <summary>With UseLimits the user may move the band only between MinLimit and MaxLimit.</summary>
+        public bool UseLimits { get; set; }
+        public double MinLimit { get; set; }
+        public double MaxLimit { get; set; }
+        public int ResizeBorderWidth { get; set; }
+
+        public void Dispose()
+        {
+            ValuesChanged = null;
+        }
 
         /// <summary>Nothing is drawn, so no position is over the band.</summary>
         public bool IsPositionOver(int x, int y, bool useDIP = true)

@@ -18,5 +18,15 @@ namespace LightningChartLib.WPF.Charting.Annotations
         public string Text { get; set; }
         public Fill Fill { get; } = new Fill();
         public ChartTitle TextStyle { get; } = new ChartTitle();
+        public AnnotationStyle Style { get; set; }
+        public AnnotationXYSizing Sizing { get; set; }
+        public CoordinateSystem LocationCoordinateSystem { get; set; }
+        /// <summary>The position in pixels when LocationCoordinateSystem is ScreenSpace.</summary>
+        public PointXY LocationScreenCoords { get; } = new PointXY();
+        public SizeDoubleXY SizeScreenCoords { get; set; }
+        public PointDoubleXY Anchor { get; set; }
+        public bool BorderVisible { get; set; } = true;
+        public bool AllowUserInteraction { get; set; }
+        public LightningChartLib.WPF.Charting.SeriesXY.SeriesShadow Shadow { get; } = new LightningChartLib.WPF.Charting.SeriesXY.SeriesShadow();
     }
 }

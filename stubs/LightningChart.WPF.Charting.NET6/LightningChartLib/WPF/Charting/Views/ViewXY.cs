@@ -88,7 +88,6 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
     }
 
     public enum LegendBoxLayout { Auto, Horizontal, Vertical, Tabular }
-    public enum LegendBoxPositionXY { TopRight, TopLeft, BottomRight, BottomLeft, RightBottom, RightCenter, Manual, EquidistantManualPosition }
 
     public class ZoomPanOptionsXY
     {
@@ -141,6 +140,7 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public TrackPoint TrackPoint { get; } = new TrackPoint();
         public bool Visible { get; set; } = true;
         public bool AllowUserInteraction { get; set; }
+        public CursorStyle Style { get; set; }
     }
 
     public struct SegmentLine
