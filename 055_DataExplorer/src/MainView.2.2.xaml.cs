@@ -43,11 +43,11 @@ namespace DataExplorer
 	{
 		#region Fields
 		private bool						isFirstLoad			= true;
-		private Color						colorWarning		= Tools.WarningColor;
+		private Color						colorWarning		= ChartHelper.WarningColor;
 		private Color						colorNormal			= Colors.Black;
 		private Color						colorSelected		= Colors.Blue;
 		private Color						colorHighlight		= Color.FromRgb(96, 151, 253);
-		private Color						colZoomPan			= Tools.ZoomPanColor;
+		private Color						colZoomPan			= ChartHelper.ZoomRectFillColor;
 		private List<PointLineSeriesBase>	userLineSeries		= new List<PointLineSeriesBase>();
 		private bool						autoScaleEnabled	= true;
 		private double						defaultPanelHeight	= 130;
@@ -92,7 +92,7 @@ namespace DataExplorer
 				AxisY axisY					= MainChart.ViewXY.YAxes[0];
 				axisY.AutoDivSeparationPercent	= 65;
 				axisY.AllowUserInteraction		= false;
-				Tools.SetTitle(axisY.Title, "dB", 35);
+				ChartHelper.SetAxisTitle(axisY.Title, "dB", 35);
 				axisY.SegmentIndex				= 0;
 
 				// Three stacked segments share the chart height: index 0 holds the dB axis, 1 the
@@ -118,8 +118,8 @@ namespace DataExplorer
 					yAxisAzimuth.AllowUserInteraction	= false;
 					yAxisAzimuth.MajorGrid.Visible		= true;
 					yAxisAzimuth.MinorGrid.Visible		= false;
-					Tools.SetTitle(yAxisAzimuth.Title, "deg", 35);
-					Tools.ApplyAxisStyle(yAxisAzimuth);
+					ChartHelper.SetAxisTitle(yAxisAzimuth.Title, "deg", 35);
+					ChartHelper.ApplyAxisStyle(yAxisAzimuth);
 					yAxisAzimuth.AutoDivSeparationPercent	= 25;
 					yAxisAzimuth.CustomTicksEnabled		= true;
 					yAxisAzimuth.AutoFormatLabels		= false;
@@ -143,8 +143,8 @@ namespace DataExplorer
 					yAxisElevation.AllowUserInteraction	= false;
 					yAxisElevation.MajorGrid.Visible	= true;
 					yAxisElevation.MinorGrid.Visible	= false;
-					Tools.SetTitle(yAxisElevation.Title, "deg", 35);
-					Tools.ApplyAxisStyle(yAxisElevation);
+					ChartHelper.SetAxisTitle(yAxisElevation.Title, "deg", 35);
+					ChartHelper.ApplyAxisStyle(yAxisElevation);
 					yAxisElevation.AutoDivSeparationPercent	= 25;
 					yAxisElevation.CustomTicksEnabled	= true;
 					yAxisElevation.AutoFormatLabels		= false;
@@ -220,7 +220,7 @@ namespace DataExplorer
 				#endregion
 
 				#region Custom form logo to mainchart
-				Tools.ResetStandardXYView(MainChart);
+				ChartHelper.ApplyStyle(MainChart);
 
 
 				// Loading resources from the stream needs the running application. Skipping this
@@ -228,7 +228,7 @@ namespace DataExplorer
 				// unset.
 				if (!DesignerProperties.GetIsInDesignMode(this))
 				{
-					BitmapSource imgSource				= new PngBitmapDecoder(Tools.ResourceManager.GetObject("images/Logo.png", true) as Stream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
+					BitmapSource imgSource				= new PngBitmapDecoder(ChartHelper.ResourceManager.GetObject("images/Logo.png", true) as Stream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
 					annotation				 			= new AnnotationXY(MainChart.ViewXY, MainChart.ViewXY.XAxes[0], MainChart.ViewXY.YAxes[0]);
 					annotation.Style 					= AnnotationStyle.None;
 					annotation.LocationCoordinateSystem = CoordinateSystem.ScreenSpace;
@@ -289,7 +289,7 @@ namespace DataExplorer
 				AxisY overChartYaxis						= OverViewChart.ViewXY.YAxes[0];
 				overChartYaxis.AllowUserInteraction			= false;
 				overChartYaxis.AutoDivSeparationPercent		= 80;
-				Tools.SetTitle(overChartYaxis.Title, "dB", 35);
+				ChartHelper.SetAxisTitle(overChartYaxis.Title, "dB", 35);
 
 				// Old markers and data are kept, so the overview always holds the whole recording.
 				OverViewChart.ViewXY.DropOldEventMarkers							= false;
@@ -309,7 +309,7 @@ namespace DataExplorer
 				OverViewChart.ViewXY.LegendBoxes[0].Visible							= false;
 				OverViewChart.ViewXY.Margins										= new Thickness(60, 10, 30, 30);
 
-				Tools.ResetStandardXYView(OverViewChart);
+				ChartHelper.ApplyStyle(OverViewChart);
 
 				OverViewChart.EndUpdate();
 
@@ -377,7 +377,7 @@ namespace DataExplorer
 				cursorAudio.AllowUserInteraction		= false;
 				AudioChart.ViewXY.LineSeriesCursors.Add(cursorAudio);
 
-				Tools.ResetStandardXYView(AudioChart);
+				ChartHelper.ApplyStyle(AudioChart);
 			}
 
 			AudioChart.ContextMenu		= AudioChartMenu;
@@ -387,7 +387,7 @@ namespace DataExplorer
 			#region SpectrochartChart
 			SpectrogramChart.BeginUpdate();
 			{
-				SpectrogramChart.Title.Font				= Tools.GetFont();
+				SpectrogramChart.Title.Font				= ChartHelper.CreateTitleFont();
 				SpectrogramChart.Title.Color			= Colors.Black;
 				SpectrogramChart.Title.Text				= string.Empty;
 				SpectrogramChart.Title.Shadow.Style				= TextShadowStyle.None;
@@ -426,7 +426,7 @@ namespace DataExplorer
 				axisY.AutoDivSpacing		= false;
 				axisY.AutoFormatLabels		= false;
 				axisY.CustomTicksEnabled	= true;
-				Tools.SetTitle(axisY.Title, "Hz", 35);
+				ChartHelper.SetAxisTitle(axisY.Title, "Hz", 35);
 
 				SpectrogramChart.ViewXY.ZoomPanOptions.DeviceSecondaryButtonAction		= UserInteractiveDeviceButtonAction.None;
 				SpectrogramChart.ViewXY.ZoomPanOptions.RightToLeftZoomAction			= RightToLeftZoomActionXY.Zoom;
@@ -467,7 +467,7 @@ namespace DataExplorer
 				UserLineS.ShowInLegendBox				= false;
 				SpectrogramChart.ViewXY.FreeformPointLineSeries.Add(UserLineS);
 
-				Tools.ResetStandardXYView(SpectrogramChart);
+				ChartHelper.ApplyStyle(SpectrogramChart);
 
 				SpectrogramChart.FocusVisualStyle		= null;
 			}
@@ -479,7 +479,7 @@ namespace DataExplorer
 			#region SpectrumChart
 			SpectrumChart.BeginUpdate();
 
-			SpectrumChart.Title.Font			= Tools.GetFont();
+			SpectrumChart.Title.Font			= ChartHelper.CreateTitleFont();
 			SpectrumChart.Title.Text			= string.Empty;
 			SpectrumChart.Title.Color			= Colors.Black;
 			SpectrumChart.Title.Shadow.Style		= TextShadowStyle.None;
@@ -491,13 +491,13 @@ namespace DataExplorer
 			spectrumXaxis.AutoFormatLabels 	= false;
 			spectrumXaxis.CustomTicksEnabled = true;
 			spectrumXaxis.AllowUserInteraction = false;
-			Tools.SetTitle(spectrumXaxis.Title, "Hz", 25);
+			ChartHelper.SetAxisTitle(spectrumXaxis.Title, "Hz", 25);
 
 			AxisY spectrumYaxis                     = SpectrumChart.ViewXY.YAxes[0];
 			spectrumYaxis.AllowUserInteraction      = false;
 			spectrumYaxis.AutoDivSpacing            = true;
 			spectrumYaxis.AutoDivSeparationPercent  = 80;
-			Tools.SetTitle(spectrumYaxis.Title, "dB", 35);
+			ChartHelper.SetAxisTitle(spectrumYaxis.Title, "dB", 35);
 			#endregion
 
 			SpectrumChart.ViewXY.ZoomPanOptions.DevicePrimaryButtonAction           = UserInteractiveDeviceButtonAction.None;
@@ -520,7 +520,7 @@ namespace DataExplorer
 
 			SpectrumChart.FocusVisualStyle = null;
 
-			Tools.ResetStandardXYView(SpectrumChart);
+			ChartHelper.ApplyStyle(SpectrumChart);
 
 			SpectrumChart.ContextMenu = SpectrumChartMenu;
 

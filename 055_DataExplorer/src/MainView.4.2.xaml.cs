@@ -107,9 +107,9 @@ namespace DataExplorer
             var cAxisX = this.MainChart.ViewXY.XAxes[0];
             // The handler is detached while the range is set from the view model, so setting it
             // does not count as a user zoom or pan.
-            cAxisX.RangeChanged -= OnMainAxisXRangeChanged;
+            cAxisX.RangeChanged -= MainChart_RangeChangedX;
             cAxisX.SetRange(cAxisX.DateTimeToAxisValue(m.VM.StartDate), cAxisX.DateTimeToAxisValue(m.VM.EndDate));
-            cAxisX.RangeChanged += OnMainAxisXRangeChanged;
+            cAxisX.RangeChanged += MainChart_RangeChangedX;
             ChartsHelper.ChartsHelper.ConfigureAxisX(cAxisX, m.VM.GetOptimizedNumberOfPoints());
 
             var cAxisY = this.MainChart.ViewXY.YAxes[0];
@@ -122,7 +122,7 @@ namespace DataExplorer
                 {
                     double min, max;
                     GetAutoYRange(m.VM, out min, out max);
-                    cAxisY.SetRange(LimitValueMinimum(min), LimitValueMaximum(max));
+                    cAxisY.SetRange(RoundDownMajorTick(min), RoundUpMajorTick(max));
                 }
                 else
                 {
@@ -320,14 +320,14 @@ namespace DataExplorer
 
                 // The overview Y range is the mid's min and max plus its offset, so an offset of
                 // 10 turns 30..90 into 40..100.
-                this.OverViewChart.ViewXY.YAxes[0].SetRange(LimitValueMinimum(overviewMid.MinValue.Value + overviewOffset), LimitValueMaximum(overviewMid.MaxValue.Value + overviewOffset));
+                this.OverViewChart.ViewXY.YAxes[0].SetRange(RoundDownMajorTick(overviewMid.MinValue.Value + overviewOffset), RoundUpMajorTick(overviewMid.MaxValue.Value + overviewOffset));
                 ChartsHelper.ChartsHelper.ConfigureAxisX(this.OverViewChart.ViewXY.XAxes[0], m.VM.GetOptimizedNumberOfPoints());
             }
             else if (recreateSeries)
             {
                 this.OverViewChart.ViewXY.SampleDataSeries[0].LineStyle.Color = ColorsSelector.FromIndexToColor(overviewMid.Color);
                 this.OverViewChart.ViewXY.SampleDataSeries[0].SamplesSingle = csT.Select(i => i).ToArray();
-                this.OverViewChart.ViewXY.YAxes[0].SetRange(LimitValueMinimum(overviewMid.MinValue.Value + overviewOffset), LimitValueMaximum(overviewMid.MaxValue.Value + overviewOffset));
+                this.OverViewChart.ViewXY.YAxes[0].SetRange(RoundDownMajorTick(overviewMid.MinValue.Value + overviewOffset), RoundUpMajorTick(overviewMid.MaxValue.Value + overviewOffset));
             }
 
             // The handler is detached so fitting the overview to the whole selected table does not
@@ -354,19 +354,19 @@ namespace DataExplorer
                 Psi.MaxLimit = maxv;
                 Psi.ValueBegin = minv;
                 Psi.ValueEnd = maxv;
-                Psi.ValuesChanged += OnOverviewBandValuesChanged;
+                Psi.ValuesChanged += OverviewBandValuesChanged;
                 OverViewChart.ViewXY.Bands.Add(Psi);
             }
             else
             {
                 // On later refreshes the band follows the main chart's current range, with its
                 // handler detached so this does not feed back into the main chart.
-                Psi.ValuesChanged -= OnOverviewBandValuesChanged;
+                Psi.ValuesChanged -= OverviewBandValuesChanged;
                 Psi.MinLimit = minv;
                 Psi.MaxLimit = maxv;
                 Psi.ValueBegin = cAxisX.Minimum;
                 Psi.ValueEnd = cAxisX.Maximum;
-                Psi.ValuesChanged += OnOverviewBandValuesChanged;
+                Psi.ValuesChanged += OverviewBandValuesChanged;
             }
 
             OverViewChart.EndUpdate();
@@ -380,7 +380,7 @@ namespace DataExplorer
 
                     // The auto spectral range always starts at 0 and tops out at the limited upper
                     // level; it is worked out only on the first build or a rebuild.
-                    xsF = LimitValueMaximum(rtaUpper);
+                    xsF = RoundUpMajorTick(rtaUpper);
                     JsU = 0;
 
                     this.SpectrogramChart.BeginUpdate();
@@ -411,9 +411,9 @@ namespace DataExplorer
                     {
                         SpectrogramChart.ViewXY.IntensityGridSeries.Clear();
 
-                        SpectrogramChart.ViewXY.XAxes[0].RangeChanged -= OnMainAxisXRangeChanged; //Don't wuant to update graphs while setting the Min/Max
+                        SpectrogramChart.ViewXY.XAxes[0].RangeChanged -= MainChart_RangeChangedX; //Don't wuant to update graphs while setting the Min/Max
                         SpectrogramChart.ViewXY.XAxes[0].SetRange(cAxisX.Minimum, cAxisX.Maximum);
-                        SpectrogramChart.ViewXY.XAxes[0].RangeChanged += OnMainAxisXRangeChanged;
+                        SpectrogramChart.ViewXY.XAxes[0].RangeChanged += MainChart_RangeChangedX;
                         ChartsHelper.ChartsHelper.ConfigureAxisX(SpectrogramChart.ViewXY.XAxes[0], m.VM.GetOptimizedNumberOfPoints());
 
                         SpectrumChart.BeginUpdate();

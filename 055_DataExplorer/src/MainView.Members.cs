@@ -33,18 +33,30 @@ namespace DataExplorer
         private FileInfo _project;
         private string yhp;
 
-        private TordeZo.Media.MediaPlayer zsa;
-        private TordeZo.Media.MediaPlayer ih1;
+        /// <summary>The project's audio player; the versions of the view name it zsa, ih1 and playerPlay.</summary>
+        private TordeZo.Media.MediaPlayer playerPlay;
+        private TordeZo.Media.MediaPlayer zsa { get => playerPlay; set => playerPlay = value; }
+        private TordeZo.Media.MediaPlayer ih1 { get => playerPlay; set => playerPlay = value; }
 
         private AxisY yAxisAzimuth;
         private AxisY yAxisElevation;
         private AnnotationXY annotation;
         private FreeformPointLineSeries UserLineS;
         private LineSeriesCursor cursor, cursorS, cursorAudio;
-        private LineSeriesCursor hiz, mhg, Che, Xin;
+        private LineSeriesCursor hiz, mhg, Che;
         private LineSeriesCursor j0z, d0h, Ts1, UsZ;
-        private LineSeriesCursor _cursorSeries, _vertCursor, _verticalMarkerSeries, _spectrogramCursor, _audioCursor, _audiogramCursorSeries;
-        private FreeformPointLineSeries _horizCursor, _horizontalMarkerSeries;
+
+        // The cursors that the constructor creates, under the names the other versions give them:
+        // the main chart's, the spectrogram's with its horizontal line, and the audio chart's.
+        private LineSeriesCursor Xin => cursor;
+        private LineSeriesCursor _cursorSeries => cursor;
+        private LineSeriesCursor _vertCursor => cursor;
+        private LineSeriesCursor _verticalMarkerSeries => cursorS;
+        private LineSeriesCursor _spectrogramCursor => cursorS;
+        private LineSeriesCursor _audioCursor => cursorAudio;
+        private LineSeriesCursor _audiogramCursorSeries => cursorAudio;
+        private FreeformPointLineSeries _horizCursor => UserLineS;
+        private FreeformPointLineSeries _horizontalMarkerSeries => UserLineS;
         private readonly List<PointLineSeriesBase> _chartSeriesList = new List<PointLineSeriesBase>();
         private readonly List<PointLineSeriesBase> _temporalCursorLineCharts = new List<PointLineSeriesBase>();
         private PointLineSeries m_lastIlluminatingCurve;
@@ -101,5 +113,43 @@ namespace DataExplorer
         {
             return RoundUpMajorTick(maximum);
         }
+
+        /// <summary>The file of a project audio: &lt;project folder&gt;/&lt;project name&gt;/&lt;audio ID&gt;.wav.</summary>
+        private string GetAudioFileName(DAL.AudioRow audio)
+        {
+            var project = sib ?? x0C ?? _project;
+            return Path.Combine(project.Directory.FullName, Path.Combine(Path.GetFileNameWithoutExtension(project.Name), audio.ID + ".wav"));
+        }
+
+        /// <summary>Plays the audio from the given time on, opening its file unless the player holds it already.</summary>
+        private void PlayAudio(DAL.AudioRow audio, DateTime from)
+        {
+            if (playerPlay == null || audio == null)
+                return;
+            var fileName = GetAudioFileName(audio);
+            var offset = from > audio.StartDate ? (int)(from - audio.StartDate).TotalMilliseconds : 0;
+            if (playerPlay.FileName != fileName)
+                playerPlay.Open(fileName, offset);
+            else
+                playerPlay.Position = TimeSpan.FromMilliseconds(offset);
+            playerPlay.Play();
+        }
+
+        private void StopAudio()
+        {
+            playerPlay?.Stop();
+        }
+
+        private void StopMedia() => StopAudio();
+
+        private void DataExplorerAudioStop() => StopAudio();
+
+        /// <summary>Stops the player and lets go of its file.</summary>
+        private void ClosePlayer()
+        {
+            playerPlay?.Close();
+        }
+
+        private void CloseCursorMedia() => ClosePlayer();
     }
 }

@@ -16,6 +16,12 @@ namespace DataExplorer
         /// <summary>The translucent fill of the rectangle the user drags to zoom.</summary>
         public static Color ZoomRectFillColor => Color.FromArgb(64, 0, 120, 215);
 
+        /// <summary>The colour of warnings drawn in a chart.</summary>
+        public static Color WarningColor => Colors.OrangeRed;
+
+        /// <summary>The program's own resources (images, cursors) by their path in the assembly.</summary>
+        public static ChartResources ResourceManager { get; } = new ChartResources();
+
         private const string FontFamily = "Segoe UI";
 
         /// <summary>Sets an axis title to the unit, at the given distance in pixels from the axis.</summary>
@@ -58,6 +64,14 @@ namespace DataExplorer
             chart.Title.Shadow.Style = TextShadowStyle.None;
         }
 
+        /// <summary>An added axis looks like the chart's first ones: black, its title without shadow.</summary>
+        public static void ApplyAxisStyle(LightningChartLib.WPF.Charting.Axes.AxisBase axis)
+        {
+            axis.AxisColor = Colors.Black;
+            axis.Title.Color = Colors.Black;
+            axis.Title.Shadow.Style = TextShadowStyle.None;
+        }
+
         public static void FormatChart(LightningChart chart)
         {
             ApplyStyle(chart);
@@ -90,6 +104,15 @@ namespace DataExplorer
         {
             var axis = chart.ViewXY.XAxes[0];
             return axis.Minimum + (index + 0.5) * (axis.Maximum - axis.Minimum) / count;
+        }
+    }
+
+    public class ChartResources
+    {
+        /// <summary>The stream of a resource built into the program, or null when it has none by that name.</summary>
+        public object GetObject(string name, bool ignoreCase)
+        {
+            return System.Windows.Application.GetResourceStream(new Uri(name, UriKind.Relative))?.Stream;
         }
     }
 }
