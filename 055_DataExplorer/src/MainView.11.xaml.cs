@@ -512,7 +512,7 @@ namespace DataExplorer
 
 				ih1 = new MediaPlayer(helper.Handle, Dispatcher);
 
-				ih1.MediaEndedEvent += OnAudio_TimerEnded;
+				ih1.MediaEndedEvent += OnMediaEnded;
 			}
 
 		}

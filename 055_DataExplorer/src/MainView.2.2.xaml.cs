@@ -315,7 +315,7 @@ namespace DataExplorer
 
 				// The handler is attached only after EndUpdate, so the axis settings made above do
 				// not raise it.
-				OverViewChart.ViewXY.XAxes[0].RangeChanged += OverViewChart_XAxis_RangeChanged;
+				OverViewChart.ViewXY.XAxes[0].RangeChanged += SyncOverviewBand;
 			}
 			#endregion
 
@@ -528,20 +528,20 @@ namespace DataExplorer
 
 			// Subscribed after EndUpdate, so the layout done during setup does not reach the
 			// handler.
-			SpectrumChart.SizeChanged += SpectrumChart_SizeChanged;
+			SpectrumChart.SizeChanged += OnSpectrumChartSizeChanged;
 			#endregion
 
 			#region RangeChanged
 			// This handler is attached after EndUpdate, so configuring the spectrum axis does not
 			// raise it.
-			SpectrumChart.ViewXY.XAxes[0].RangeChanged += SpectrumChart_XAxis_RangeChanged;
+			SpectrumChart.ViewXY.XAxes[0].RangeChanged += SpectrumChart_OnRangeChangedXAny;
 			#endregion
 
 			// IsMoveToPointEnabled makes a click jump the gain thumb to the clicked spot. The
 			// preview handlers see the button press before the slider moves.
 			GainSlider.IsMoveToPointEnabled						= true;
-			GainSlider.PreviewMouseLeftButtonDown				+= Slider_MouseLeftButtonDown;
-			GainSlider.PreviewMouseLeftButtonUp					+= Slider_MouseLeftButtonUp;
+			GainSlider.PreviewMouseLeftButtonDown				+= GainSlider_OnMouseDown;
+			GainSlider.PreviewMouseLeftButtonUp					+= GainSlider_OnMouseLeftButtonUp;
 
 			#region Time
 			{
@@ -575,13 +575,13 @@ namespace DataExplorer
 				#region closeaudio
 				{
 					CommandBinding cb				= new CommandBinding(CloseAudioCommand);
-					cb.Executed						+= OnCloseAudio;
+					cb.Executed						+= CloseAudio_OnClick;
 					mainwindow.InputBindings.Add(new InputBinding(cb.Command, new KeyGesture(Key.Escape)));
 					mainwindow.CommandBindings.Add(cb);
 				}
 				#endregion
 
-				mainwindow.Closed					+= MainWindow_Closed;
+				mainwindow.Closed					+= Window_Closed;
 			}
 			#endregion
 

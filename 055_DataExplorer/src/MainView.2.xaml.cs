@@ -490,7 +490,7 @@ namespace DataExplorer
 
             // These two handlers are attached after EndUpdate for the same reason: the initial
             // axis and size setup must not run them.
-            SpectrumChart.SizeChanged += new System.Windows.SizeChangedEventHandler(SpectrumChart_SizeChanged);
+            SpectrumChart.SizeChanged += new System.Windows.SizeChangedEventHandler(OnSpectrumChartSizeChanged);
             SpectrumChart.ViewXY.XAxes[0].RangeChanged += new LightningChartLib.WPF.Charting.Axes.AxisBase.RangeChangedEventHandler(SpectrumXAxis_RangeChanged);
 
             // A click moves the thumb straight to the click point instead of stepping by
@@ -522,7 +522,7 @@ namespace DataExplorer
                 mainWindow.InputBindings.Add(new InputBinding(closeBinding.Command, new KeyGesture(Key.Escape)));
                 mainWindow.CommandBindings.Add(closeBinding);
 
-                mainWindow.Closed += new EventHandler(MainWindow_Closed);
+                mainWindow.Closed += new EventHandler(Window_Closed);
             }
             // This is the same MainChartMenu instance assigned before EndUpdate.
             mainChartContextMenu = MainChart.ContextMenu;

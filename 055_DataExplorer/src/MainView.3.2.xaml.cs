@@ -358,7 +358,7 @@ namespace DataExplorer
             else
             {
                 field.AlternateBinding = binding;
-                field.PropertyChanged += NotesField_PropertyChanged;
+                field.PropertyChanged += OnNotesFieldPropertyChanged;
             }
 
             BindingOperations.SetBinding(field, FieldItem.WidthProperty, new Binding("NotesWidth") { Source = ctx });

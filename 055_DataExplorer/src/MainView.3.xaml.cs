@@ -301,11 +301,11 @@ namespace DataExplorer
                     {
                         // unwire event, so that the values
                         // won't be overwritten
-                        GainSlider.ValueChanged -= slider_ValueChanged;
+                        GainSlider.ValueChanged -= GainSlider_OnValueChanged;
                         GainSlider.Value = mvDc.GainLog;
                         // The handler is reattached after the value is set, so later slider moves
                         // are handled again.
-                        GainSlider.ValueChanged += slider_ValueChanged;
+                        GainSlider.ValueChanged += GainSlider_OnValueChanged;
                     }
                 }
             }
@@ -449,7 +449,7 @@ namespace DataExplorer
             else
             {
                 f.AlternateBinding = binding;
-                f.PropertyChanged += f_PropertyChanged;
+                f.PropertyChanged += OnNotesFieldPropertyChanged;
             }
 
             #endregion

@@ -100,7 +100,7 @@ namespace DataExplorer
                 var chartConstantLine = ChartsHelper.ChartsHelper.CreateConstantLine(this.MainChart, constantLine);
                 // Each new line gets a handler, and the old chart lines are dropped by the Clear
                 // above.
-                chartConstantLine.ValueChanged += OnConstantLineValueChanged;
+                chartConstantLine.ValueChanged += ConstantLine_ValueChanged;
                 this.MainChart.ViewXY.ConstantLines.Add(chartConstantLine);
             }
 
@@ -181,9 +181,9 @@ namespace DataExplorer
                     // The Tag holds the marker indexes that the band stands for; the edit-marker
                     // lookup below searches these lists.
                     band.Tag = new List<int> { markerIndex };
-                    band.Title.MouseClick += OnMarkerTitleMouseClick;
-                    band.Title.MouseOverOn += OnMarkerTitleMouseOverOn;
-                    band.Title.MouseOverOff += OnMarkerTitleMouseOverOff;
+                    band.Title.MouseClick += BandMarkerTitle_MouseRightButtonDown;
+                    band.Title.MouseOverOn += BandMarkerTitle_MouseEnter;
+                    band.Title.MouseOverOff += BandMarkerTitle_MouseLeave;
 
                     this.MainChart.ViewXY.Bands.Add(band);
 
@@ -230,10 +230,10 @@ namespace DataExplorer
 
                     // The handler is detached while ValueBegin and ValueEnd are set, so moving the
                     // band in code is not taken as a user edit.
-                    band.ValuesChanged -= OnEditMarkerBandValuesChanged;
+                    band.ValuesChanged -= band_ValuesChanged;
                     band.ValueBegin = markerBt;
                     band.ValueEnd = markerEt;
-                    band.ValuesChanged += OnEditMarkerBandValuesChanged;
+                    band.ValuesChanged += band_ValuesChanged;
                 }
 
                 ShowEditMarker(m.VM.EditMarker);
@@ -332,11 +332,11 @@ namespace DataExplorer
 
             // The handler is detached so fitting the overview to the whole selected table does not
             // start a range change.
-            OverViewChart.ViewXY.XAxes[0].RangeChanged -= OnOverviewAxisXRangeChanged;
+            OverViewChart.ViewXY.XAxes[0].RangeChanged -= SyncOverviewBand;
             double minv = OverViewChart.ViewXY.XAxes[0].DateTimeToAxisValue(m.VM.MinDateSelectedTable);
             double maxv = OverViewChart.ViewXY.XAxes[0].DateTimeToAxisValue(m.VM.MaxDateSelectedTable);
             OverViewChart.ViewXY.XAxes[0].SetRange(minv, maxv);
-            OverViewChart.ViewXY.XAxes[0].RangeChanged += OnOverviewAxisXRangeChanged;
+            OverViewChart.ViewXY.XAxes[0].RangeChanged += SyncOverviewBand;
 
             if (ardVUB)
             {

@@ -261,8 +261,8 @@ public partial class MainView : UserControl
                 barSeries.Shadow.Visible = false;
                 barSeries.Values = barSeriesValueArray;
                 barSeries.Highlight = Highlight.None;
-                barSeries.MouseOverOn += OverBarSeries;
-                barSeries.MouseOverOff += LeaveBarSeries;
+                barSeries.MouseOverOn += OnSpectrumBarMouseEnter;
+                barSeries.MouseOverOff += OnSpectrumBarMouseLeave;
                 barSeries.LabelStyle.Angle = 0.0;
                 barSeries.LabelStyle.VerticalAlign = BarsTitleVerticalAlign.Above;
                 barSeries.LabelStyle.HorizAlign = BarsTitleHorizontalAlign.Center;

@@ -188,8 +188,8 @@ namespace DataExplorer
                     item.Shadow.Visible = false;
                     item.Values = vals;
                     item.Highlight = Highlight.None;
-                    item.MouseOverOn += BarOverHandler;
-                    item.MouseOverOff += BarOutHandler;
+                    item.MouseOverOn += OnSpectrumBarMouseEnter;
+                    item.MouseOverOff += OnSpectrumBarMouseLeave;
                     item.LabelStyle.Angle = 0;
                     item.LabelStyle.VerticalAlign = BarsTitleVerticalAlign.Top;
                     item.LabelStyle.HorizAlign = BarsTitleHorizontalAlign.Right;

@@ -305,7 +305,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                ChkMarkers_Click(this, null);
+                Markers_OnClick(this, null);
             }
 
             // This tag is filled by MainChart_PreviewGroupShow when the menu opens. The cast
@@ -390,7 +390,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                ChkMarkers_Click(this, null);
+                Markers_OnClick(this, null);
             }
 
             // This tag is filled by MainChart_PreviewGroupMenuShow when the menu opens. The cast
@@ -733,7 +733,7 @@ namespace DataExplorer
                 Tag = index
             };
 
-            menuItemEdit.Click += MenuItemEdit_Click;
+            menuItemEdit.Click += menuMarkerEdit_Click;
             menuItemEdit.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemEdit);
 
@@ -742,7 +742,7 @@ namespace DataExplorer
                 Header = Properties.Resources.Command_Delete,
                 DataContext = editMarker
             };
-            menuItemDelete.Click += MenuItemDelete_Click;
+            menuItemDelete.Click += menuMarkerDelete_Click;
             menuItemDelete.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemDelete);
 
@@ -752,7 +752,7 @@ namespace DataExplorer
                 DataContext = editMarker,
                 IsChecked = IsMarkerLocked(dataContext, editMarker)
             };
-            menuItemLock.Click += MenuItemLock_Click;
+            menuItemLock.Click += menuMarkerLock_Click;
 
             _ = menu.Items.Add(menuItemLock);
 
@@ -764,7 +764,7 @@ namespace DataExplorer
                 DataContext = editMarker.Type,
                 IsChecked = IsMarkerTypeLocked(dataContext, editMarker.Type)
             };
-            menuItemLockAll.Click += MenuItemLockAll_Click;
+            menuItemLockAll.Click += menuMarkerLockAll_Click;
 
             _ = menu.Items.Add(menuItemLockAll);
 
@@ -786,7 +786,7 @@ namespace DataExplorer
                     DataContext = editMarker,
                     Tag = audioRow
                 };
-                menuItemEstimateF0AndTone.Click += MenuItemEstimateF0AndTone_Click;
+                menuItemEstimateF0AndTone.Click += mnuAnalyzeMarker_Click;
                 // The analysis is offered but disabled for audio recorded with automatic gain
                 // control.
                 menuItemEstimateF0AndTone.IsEnabled = !audioRow.AutomaticGainControl;
@@ -800,7 +800,7 @@ namespace DataExplorer
                 HeaderStringFormat = "{0}...",
                 DataContext = editMarker
             };
-            menuItemExportProject.Click += MenuItemExportProject_Click;
+            menuItemExportProject.Click += Marker_ExportAsNewProjectMenuItem_Click;
             menuItemExportProject.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemExportProject);
 

@@ -358,7 +358,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                _chkMarkers_Checked(this, null);
+                Markers_OnClick(this, null);
             }
 
             var auditInterval = (MarkerRow)_mnuItemLockAuditInterval.Tag;
@@ -436,7 +436,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                _chkMarkers_Checked(this, null);
+                Markers_OnClick(this, null);
             }
 
             var fileMarker = (MarkerRow)_mnuItemLockFileMarker.Tag;
@@ -724,7 +724,7 @@ namespace DataExplorer
             var editMarkerMenuItem = new MenuItem();
             editMarkerMenuItem.Header = Properties.Resources.Command_Edit;
             editMarkerMenuItem.DataContext = marker;
-            editMarkerMenuItem.Click += OnEditMarker;
+            editMarkerMenuItem.Click += menuMarkerEdit_Click;
             editMarkerMenuItem.Tag = markerIndex;
             editMarkerMenuItem.IsEnabled = data.IsWritable;
             menu.Items.Add(editMarkerMenuItem);
@@ -732,7 +732,7 @@ namespace DataExplorer
             var removeMarkerMenuItem = new MenuItem();
             removeMarkerMenuItem.Header = Properties.Resources.Command_Delete;
             removeMarkerMenuItem.DataContext = marker;
-            removeMarkerMenuItem.Click += OnRemoveMarker;
+            removeMarkerMenuItem.Click += menuMarkerDelete_Click;
             removeMarkerMenuItem.IsEnabled = data.IsWritable;
             menu.Items.Add(removeMarkerMenuItem);
 
@@ -740,7 +740,7 @@ namespace DataExplorer
             lockMarkerMenuItem.Header = Properties.Resources.Command_Lock;
             lockMarkerMenuItem.DataContext = marker;
             lockMarkerMenuItem.IsChecked = IsSelectedMarker(data, marker);
-            lockMarkerMenuItem.Click += OnLockMarker;
+            lockMarkerMenuItem.Click += menuMarkerLock_Click;
 
             menu.Items.Add(lockMarkerMenuItem);
             menu.Items.Add(new Separator());
@@ -749,7 +749,7 @@ namespace DataExplorer
             lockMarkerTypeMenuItem.Header = string.Format(Properties.Resources.Command_LockAllOfType, marker.Type.Description);
             lockMarkerTypeMenuItem.DataContext = marker.Type;
             lockMarkerTypeMenuItem.IsChecked = IsSelectedMarkerType(data, marker.Type);
-            lockMarkerTypeMenuItem.Click += OnLockMarkerType;
+            lockMarkerTypeMenuItem.Click += menuMarkerLockAll_Click;
 
             menu.Items.Add(lockMarkerTypeMenuItem);
             menu.Items.Add(new Separator());
@@ -775,7 +775,7 @@ namespace DataExplorer
             menuItemExportAsNewProject.Header = Properties.Resources.Text_ExportAsNewProject;
             menuItemExportAsNewProject.HeaderStringFormat = "{0}...";
             menuItemExportAsNewProject.DataContext = marker;
-            menuItemExportAsNewProject.Click += OnExportMarkerAsNewProject;
+            menuItemExportAsNewProject.Click += Marker_ExportAsNewProjectMenuItem_Click;
             menuItemExportAsNewProject.IsEnabled = data.IsWritable;
 
             menu.Items.Add(menuItemExportAsNewProject);

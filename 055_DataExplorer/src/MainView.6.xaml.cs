@@ -176,7 +176,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // This toggles: if the unmarked type is already selected the lock is released,
@@ -255,7 +255,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // initialize marker to edit
@@ -350,7 +350,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // toggle lock
@@ -429,7 +429,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                _chkMarkers_Unchecked(this, null);
+                Markers_OnClick(this, null);
             }
 
             // toggle lock

@@ -109,7 +109,7 @@ namespace DataExplorer
             WindowInteropHelper hwnd = new WindowInteropHelper(W);
             zsa = new TordeZo.Media.MediaPlayer(hwnd.Handle, this.Dispatcher);
             
-            zsa.MediaEndedEvent += new System.EventHandler(HandleMediaEndedEvent);
+            zsa.MediaEndedEvent += new System.EventHandler(OnMediaEnded);
           }
       }
     
