@@ -32,11 +32,13 @@ namespace DataExplorer
         private FileInfo x0C;
         private FileInfo _project;
         private string yhp;
+        private string bsu { get => yhp; set => yhp = value; }
 
         /// <summary>The project's audio player; the versions of the view name it zsa, ih1 and playerPlay.</summary>
         private TordeZo.Media.MediaPlayer playerPlay;
         private TordeZo.Media.MediaPlayer zsa { get => playerPlay; set => playerPlay = value; }
         private TordeZo.Media.MediaPlayer ih1 { get => playerPlay; set => playerPlay = value; }
+        private TordeZo.Media.MediaPlayer myPlayer => playerPlay;
 
         private AxisY yAxisAzimuth;
         private AxisY yAxisElevation;
@@ -57,14 +59,27 @@ namespace DataExplorer
         private LineSeriesCursor _audiogramCursorSeries => cursorAudio;
         private FreeformPointLineSeries _horizCursor => UserLineS;
         private FreeformPointLineSeries _horizontalMarkerSeries => UserLineS;
+        /// <summary>The main chart's level series; the versions name the list Vs0, _chartSeriesList and _temporalCursorLineCharts.</summary>
         private readonly List<PointLineSeriesBase> _chartSeriesList = new List<PointLineSeriesBase>();
-        private readonly List<PointLineSeriesBase> _temporalCursorLineCharts = new List<PointLineSeriesBase>();
+        private List<PointLineSeriesBase> _temporalCursorLineCharts => _chartSeriesList;
+        private List<PointLineSeriesBase> Vs0 => _chartSeriesList;
+        private LineSeriesCursor AudioDataCursor => cursorAudio;
         private PointLineSeries m_lastIlluminatingCurve;
         private PointLineSeries _popPointLabel;
         private PointLineSeriesBase _markerSelectedTemporalLineChart;
 
         /// <summary>The overview's selection band, the main chart's selection band, the marker being drawn and the zoom selection.</summary>
-        private Band Psi, Nh0, Ah5, vsv, _newMarkerBand, _zoomSelection;
+        private Band Psi, Nh0, _newMarkerBand, _zoomSelection;
+
+        /// <summary>The band of the marker being drawn, under the names the versions give it.</summary>
+        private Band Ah5 { get => _newMarkerBand; set => _newMarkerBand = value; }
+        private Band vsv { get => _newMarkerBand; set => _newMarkerBand = value; }
+        private Band vMarker { get => _newMarkerBand; set => _newMarkerBand = value; }
+        private Band highlightView { get => _newMarkerBand; set => _newMarkerBand = value; }
+
+        /// <summary>The annotation with the highlighted curve's values at the chart's right edge.</summary>
+        private AnnotationXY annCurveInfo;
+        private AnnotationXY ash { get => annCurveInfo; set => annCurveInfo = value; }
         private float[] csT;
 
         private static readonly Color p0J = Colors.Red;
@@ -76,14 +91,22 @@ namespace DataExplorer
         private static readonly Color Q0w = Color.FromArgb(0x40, 0x1E, 0x90, 0xFF);
 
         private Cursor hCur;
+        private Cursor markerCursor { get => hCur; set => hCur = value; }
         private Cursor Pi3 = Cursors.Arrow;
         private Cursor w06 = Cursors.Arrow;
         private Cursor cursorCross = Cursors.Cross;
         private ContextMenu defchartMenu, _mainChartMenu, _mnuMainChart;
         private WeakReference lastMouseUpSender;
+        private WeakReference LastSender;
+        private DateTime LastMouseUpTime, LastDoubleClick;
+        private Point EditStartPosition, HighlightViewBeginPoint;
+
+        private EventHandler<PrintEventArgs> sh, si, sj;
 
         private Point khN, asG;
-        private double GhF, yhB, JsU, xsF;
+        private double GhF, yhB, JsU, xsF, Gsp, ss4;
+        private double ticked, midmarker, HighlightBeginX, HighlightEndX;
+        private bool _mouseDown, _updating, deltaOverlapCalculating, ksA;
         private double _zoomSelectionBeginPosition, _zoomSelectionEndPosition;
         private double _xMousePositionOfCursorWhenInterval, _xAxisMousePositionOfIntervalMarkerStart;
         private bool Rh7, NsN, Pse, Ehq, uhS, YsM, PhD, ait, e0l;
@@ -91,6 +114,12 @@ namespace DataExplorer
 
         /// <summary>Level axes step in major ticks of 10 dB.</summary>
         private const double MajorTickDb = 10;
+
+        private static bool IsLocked(MainViewDataContext dataContext, DAL.MarkerRow marker) => IsMarkerLocked(dataContext, marker);
+
+        private static bool IsLocked(MainViewDataContext dataContext, DAL.MarkerTypeRow markerType) => IsMarkerTypeLocked(dataContext, markerType);
+
+        private static bool IsTypeLocked(MainViewDataContext dataContext, DAL.MarkerTypeRow markerType) => IsMarkerTypeLocked(dataContext, markerType);
 
         private static double RoundDownMajorTick(double value)
         {
