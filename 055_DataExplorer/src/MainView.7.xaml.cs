@@ -71,7 +71,7 @@ namespace DataExplorer
                         // called by hand to apply the unchecked state.
                         this._chkMarkers.IsChecked = false;
                         this.Cursor = null;
-                        this._chkMarkers_Click(this, null);
+                        this.Markers_OnClick(this, null);
 
                         this.SetEditMarkerText();
 
@@ -251,7 +251,7 @@ namespace DataExplorer
                         var selectedIndex = e.Key - (e.Key > Key.D9 ? Key.NumPad0 : Key.D0);
                         this._cboNewMarkerType.SelectedIndex = selectedIndex;
                         this._chkMarkers.IsChecked = true;
-                        this._chkMarkers_Click(sender, null);
+                        this.Markers_OnClick(sender, null);
 
                         // Simulates a mouse-down on whichever chart sent the key, so it shows the
                         // marker cursor at once. The event args are passed as null.
@@ -299,7 +299,7 @@ namespace DataExplorer
         {
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) 
             { 
-                this._chkMarkers_Click(sender, null);
+                this.Markers_OnClick(sender, null);
             }
             else if (e.Key == Key.LeftShift || e.Key == Key.RightShift)
             {
@@ -618,7 +618,7 @@ namespace DataExplorer
                     this.ResetRectanglesHighlight();
                     this.InvalidateCharts(d);
                 }
-                this._chkMarkers_Click(sender, null);
+                this.Markers_OnClick(sender, null);
                 this.Cursor = null;
             }
             if (this._grdMarkerBar.Visibility == Visibility.Visible)

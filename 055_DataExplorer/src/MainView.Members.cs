@@ -180,5 +180,47 @@ namespace DataExplorer
         }
 
         private void CloseCursorMedia() => ClosePlayer();
+
+        /// <summary>Hides the cursor lines and clears the cursor's state.</summary>
+        private void Cursor_StateReset(MainViewDataContext dataContext) => HideCursor(dataContext);
+
+        /// <summary>The spectrum follows the cursor's band levels.</summary>
+        private void ShowSpectrumBasedOnCursorStatus(MainViewDataContext dataContext) => UpdateCursorRtaData(dataContext);
+
+        /// <summary>The cursor's values, among them the spectrogram's horizontal line, in the cursor read-out.</summary>
+        private void UpdateHorizCursorAxisValue(MainViewDataContext dataContext) => UpdateCursorValuesText(dataContext);
+
+        private void RefreshView() => RefreshMidsViews();
+
+        /// <summary>Switches the cursor between following the pointer and following the audio player.</summary>
+        private void ToggleAudioMode_Click()
+        {
+            if (ViewContext is MainViewDataContext dataContext)
+            {
+                dataContext.Cursor.AudioMode = !dataContext.Cursor.AudioMode;
+                HideChartCursors();
+            }
+        }
+
+        private void ToggleAudioCursorMode() => ToggleAudioMode_Click();
+
+        /// <summary>Redraws the charts; with a date the cursor moves there first.</summary>
+        private void InvalidateCharts(MainViewDataContext dataContext, DateTime? date = null)
+        {
+            if (date.HasValue)
+                UpdateCursor(dataContext, date.Value, double.NaN);
+            MainChart.InvalidateVisual();
+            OverViewChart.InvalidateVisual();
+            SpectrogramChart.InvalidateVisual();
+            SpectrumChart.InvalidateVisual();
+            AudioChart.InvalidateVisual();
+        }
+
+        /// <summary>The overview's band shows the main chart's time range.</summary>
+        private void UpdateRangeSelectors(MainViewDataContext dataContext)
+        {
+            var axis = MainChart.ViewXY.XAxes[0];
+            Psi?.SetValues(axis.Minimum, axis.Maximum);
+        }
     }
 }

@@ -208,13 +208,13 @@ namespace DataExplorer
 			{
 				this._chkMarkers.IsChecked = new bool?(false);
 				base.Cursor = null;
-				this.ChkMarkers_Unchecked(this, null);
+				this.Markers_OnClick(this, null);
 			}
 			if (mainViewDataContext.SelectedMarkerType != null && mainViewDataContext.SelectedMarkerType.ID == 1003)
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 			}
 			else
 			{
@@ -226,7 +226,7 @@ namespace DataExplorer
 				}
 				// Cursors are synchronised before setting Locked. The unlock branch does it after
 				// clearing the flags, so in both cases the sync runs in the unlocked state.
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				mainViewDataContext.Cursor.Locked = true;
 				mainViewDataContext.Cursor.MarkerLocked = true;
 				// GetMarkerTypes is indexed by ID. If type 1003 is missing, this throws.
@@ -266,7 +266,7 @@ namespace DataExplorer
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				this.SetButtonBarStates(mainViewDataContext, false);
 			}
 			// The previous edit is saved before a new EditMarker replaces it, otherwise its
@@ -278,7 +278,7 @@ namespace DataExplorer
 			{
 				this._chkMarkers.IsChecked = new bool?(false);
 				base.Cursor = null;
-				this.ChkMarkers_Unchecked(this, null);
+				this.Markers_OnClick(this, null);
 			}
 			mainViewDataContext.EditMarker = new MarkerRowDataContext(markerRow.ID, markerRow.StartDate, markerRow.EndDate, markerRow.Type.ID, markerRow.Notes, id, mainViewDataContext.FromRange, mainViewDataContext.ToRange, mainViewDataContext.Interval);
 			// Committing after EditMarker is set lets the active-marker view reflect the marker
@@ -320,7 +320,7 @@ namespace DataExplorer
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 			}
 			try
 			{
@@ -363,13 +363,13 @@ namespace DataExplorer
 			{
 				this._chkMarkers.IsChecked = new bool?(false);
 				base.Cursor = null;
-				this.ChkMarkers_Unchecked(this, null);
+				this.Markers_OnClick(this, null);
 			}
 			if (this.IsLocked(mainViewDataContext, markerTypeRow))
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 			}
 			else
 			{
@@ -377,7 +377,7 @@ namespace DataExplorer
 				{
 					this.CloseToneDetection();
 				}
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				mainViewDataContext.Cursor.Locked = true;
 				mainViewDataContext.Cursor.MarkerLocked = true;
 				mainViewDataContext.SelectedMarkerType = markerTypeRow;
@@ -418,13 +418,13 @@ namespace DataExplorer
 			{
 				this._chkMarkers.IsChecked = new bool?(false);
 				base.Cursor = null;
-				this.ChkMarkers_Unchecked(this, null);
+				this.Markers_OnClick(this, null);
 			}
 			if (this.IsLocked(mainViewDataContext, markerRow))
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 			}
 			else
 			{
@@ -432,7 +432,7 @@ namespace DataExplorer
 				{
 					this.CloseToneDetection();
 				}
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				mainViewDataContext.Cursor.Locked = true;
 				mainViewDataContext.Cursor.MarkerLocked = true;
 				MarkerRow markerRow2 = mainViewDataContext.Markers.FirstOrDefault((MarkerRow mr) => mr.ID == markerRow.ID);
@@ -632,7 +632,7 @@ namespace DataExplorer
 				this.StopMarkerEdit(tdc.EditMarker);
 			}
 			tdc.EditMarker = null;
-			this.SyncronizeCursorsToTimeFrames(tdc);
+			this.SynchronizeCursorWithSpectrumOrSpectrogram(tdc);
 			this.OverViewClear();
 			this.SetButtonBarStates(tdc, false);
 			this.ResynchronizeTrackEditors(tdc);
@@ -690,7 +690,7 @@ namespace DataExplorer
 			{
 				mainViewDataContext.Cursor.Locked = false;
 				mainViewDataContext.Cursor.MarkerLocked = false;
-				this.SyncronizeCursorsToTimeFrames(mainViewDataContext);
+				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				this.SetButtonBarStates(mainViewDataContext, false);
 			}
 			DateTime dateTime = mainViewDataContext.RoundDate(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.Gsp));
