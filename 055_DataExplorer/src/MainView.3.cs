@@ -1,6 +1,7 @@
 #nullable enable
 
 using System;
+using System.Linq;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.Events;
 using LightningChartLib.WPF.Charting;

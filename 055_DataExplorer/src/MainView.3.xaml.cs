@@ -231,7 +231,7 @@ namespace DataExplorer
                     SpectrogramChart.BeginUpdate();
                     SpectrogramChart.Title.Font = new WpfFont("Arial", 21.333333333d);
                     SpectrogramChart.Title.Color = Colors.Red;
-                    SpectrogramChart.Title.Text = Resources.Text_SpectrogramNotSupported;
+                    SpectrogramChart.Title.Text = Properties.Resources.Text_SpectrogramNotSupported;
                     SpectrogramChart.Title.Offset = new PointIntXY(0, 100);
                     SpectrogramChart.ToolTip = gpuInfo.ToString();
                     SpectrogramChart.EndUpdate();
@@ -444,7 +444,7 @@ namespace DataExplorer
             if (binding == null)
             {
                 f.BindingType = BindingType.Unbound;
-                f.Label = Resources.Text_Notes;
+                f.Label = Properties.Resources.Text_Notes;
             }
             else
             {

@@ -24,7 +24,7 @@ namespace DataExplorer
     {
         void UpdateSpectrumChart(MainViewDataContext context)
         {
-            if (context.SpectralLayout == SpectralLayout.Off)
+            if (context.SpectralLayout == SpectralLayout.None)
                 return;
             // A new list is made on every call, so values from a previous source never mix with
             // the current one.
@@ -285,7 +285,7 @@ namespace DataExplorer
                     }
                     if (mid.Math)
                     {
-                        if (mid.Type == MidType.OverallLevel)
+                        if (mid.Type == MidType.BB)
                         {
                             // An overall level always pulls the lower bound down to 0 at least.
                             // Only the maxima of its formula items raise the upper bound.

@@ -344,7 +344,7 @@ namespace DataExplorer
         // The range is the one audit interval that ends at the floored click time. For example, a
         // floored 10:00 with a 15 min interval gives 09:45 to 10:00. AuditInterval is taken as
         // ticks.
-        DateTime start = ClickedDate.Floor(ClickedSpan) - ClickedSpan;
+        DateTime start = ClickedDate.Trunc(ClickedSpan) - ClickedSpan;
         ExportAsNewProject(start, start + ClickedSpan);
       }
 
@@ -427,7 +427,7 @@ namespace DataExplorer
         DateTime ClickedDate = (DateTime)_mnuItemAuditInterval_ExportLogToCsv.Tag;
         TimeSpan ClickedSpan = new TimeSpan((long)Context.AuditInterval);
         // Same range rule as the minute menu: one audit interval ending at the floored click time.
-        DateTime start = ClickedDate.Floor(ClickedSpan) - ClickedSpan;
+        DateTime start = ClickedDate.Trunc(ClickedSpan) - ClickedSpan;
         ExportLogToCsv(start, start + ClickedSpan);
       }
     
