@@ -43,6 +43,7 @@ namespace System.Windows.Media
 		public byte A, R, G, B;
 
 		public static Color FromRgb(byte r, byte g, byte b) => new Color { A = 255, R = r, G = g, B = b };
+		public static Color FromArgb(byte a, byte r, byte g, byte b) => new Color { A = a, R = r, G = g, B = b };
 	}
 
 	public static class Colors
