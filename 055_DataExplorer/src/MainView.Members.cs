@@ -222,5 +222,47 @@ namespace DataExplorer
             var axis = MainChart.ViewXY.XAxes[0];
             Psi?.SetValues(axis.Minimum, axis.Maximum);
         }
+
+        /// <summary>After the cursor's lock or marker changed: the read-out, and with refreshCharts the charts too.</summary>
+        private void Cursor_StateSet(MainViewDataContext dataContext, bool refreshCharts)
+        {
+            UpdateCursorValuesText(dataContext);
+            if (refreshCharts)
+                InvalidateCharts(dataContext);
+        }
+
+        private void SetButtonBarStates(MainViewDataContext dataContext, bool refreshCharts) => Cursor_StateSet(dataContext, refreshCharts);
+
+        /// <summary>Moves the cursor's lines to the cursor's position in every chart.</summary>
+        private void UpdateHorizontalBorderPositions(MainViewDataContext dataContext) => SynchronizeCursorWithSpectrumOrSpectrogram(dataContext);
+
+        private void SelectCursorToMarkerType(MainViewDataContext dataContext) => UpdateHorizontalBorderPositions(dataContext);
+
+        private void ResynchronizeTrackEditors(MainViewDataContext dataContext) => UpdateRangeSelectors(dataContext);
+
+        private void CloseToneDetection() => ToggleAudioMode_Click();
+
+        private void ResetCursor(MainViewDataContext dataContext) => Cursor_StateReset(dataContext);
+
+        /// <summary>Gives every spectrum bar the cursor's colour again and hides the bar labels.</summary>
+        private void ClearSpectrumSelection(MainViewDataContext dataContext)
+        {
+            SpectrumChart.BeginUpdate();
+            foreach (var bar in SpectrumChart.ViewXY.BarSeries)
+            {
+                bar.Fill.Color = dataContext.Cursor.RtaColor;
+                bar.Fill.GradientColor = dataContext.Cursor.RtaColor;
+            }
+            SpectrumChart.EndUpdate();
+            UpdateBarSeriesLabels(-1);
+        }
+
+        private void SetMarkerTypeColors(MainViewDataContext dataContext) => ClearSpectrumSelection(dataContext);
+
+        /// <summary>Selects the marker added last (the highest ID).</summary>
+        private void SelectLastMarker(MainViewDataContext dataContext)
+        {
+            dataContext.SelectedMarker = System.Linq.Enumerable.LastOrDefault(System.Linq.Enumerable.OrderBy(dataContext.Markers, m => m.ID));
+        }
     }
 }
