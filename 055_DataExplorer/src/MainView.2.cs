@@ -90,7 +90,7 @@ namespace DataExplorer
                     this.UpdateMarkerViewsFromMidsList(mainViewDataContext, mainViewDataContext.MidsList);
                     this._chkMarkers.IsChecked = false;
                     this.Cursor = null;
-                    this.RestoreCursors(this, null);
+                    this.RestoreMouseCursor();
                     this.RenderMarkerRows();
                     this.UpdateMarkerView(mainViewDataContext, false);
                     SelectLastMarker(mainViewDataContext);
@@ -228,7 +228,7 @@ namespace DataExplorer
                     this._cboNewMarkerType.SelectedIndex = index;
                     this._chkMarkers.IsChecked = true;
                     this.RestoreCursors(sender, null);
-                    LightningChart ch = GetCurrentChart();
+                    LightningChart ch = GetChartUnderMouse();
                     // Called with null arguments to apply the marker cursor at once, without
                     // waiting for the mouse to re-enter.
                     if (this.MainChart.Equals(ch)) this.MainChart_MouseEnter(this.MainChart, null);
@@ -240,7 +240,7 @@ namespace DataExplorer
                     // show popup to change cursor position
                     var mainViewDataContext = DataContext as MainViewDataContext;
                     if (mainViewDataContext == null) return;
-                    LightningChart chart = GetCurrentChart();
+                    LightningChart chart = GetChartUnderMouse();
                     // The cursor popup opens only on the main chart and only while the cursor is
                     // not locked. It appears 16 px right of and below the mouse.
                     if (!mainViewDataContext.Cursor.Locked && this.MainChart.Equals(chart))

@@ -641,7 +641,7 @@ public partial class MainView : UserControl
             return;
         }
 
-        var chart = GetActiveChart();
+        var chart = GetChartUnderMouse();
         if (chart == null)
         {
             // With no active chart, the spectrum is rebuilt from the current selection without

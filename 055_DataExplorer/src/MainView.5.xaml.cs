@@ -811,7 +811,7 @@ namespace DataExplorer
                 HeaderStringFormat = "{0}...",
                 DataContext = editMarker
             };
-            menuItemExportCsv.Click += MenuItemExportCsv_Click;
+            menuItemExportCsv.Click += MarkerMenuExportCsv_Click;
             menuItemExportCsv.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemExportCsv);
 

@@ -785,7 +785,7 @@ namespace DataExplorer
             menuItemExportLogToCsv.Header = Properties.Resources.Text_ExportLogToCsv;
             menuItemExportLogToCsv.HeaderStringFormat = "{0}...";
             menuItemExportLogToCsv.DataContext = marker;
-            menuItemExportLogToCsv.Click += OnExportMarkerLogToCsv;
+            menuItemExportLogToCsv.Click += MarkerMenuExportCsv_Click;
             menuItemExportLogToCsv.IsEnabled = data.IsWritable;
 
             menu.Items.Add(menuItemExportLogToCsv);

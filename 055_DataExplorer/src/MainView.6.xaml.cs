@@ -91,14 +91,14 @@ namespace DataExplorer
                         Tag = audio,
                         IsEnabled = !audio.AutomaticGainControl
                     };
-                    menuItemPerformPerformTftAnalysis.Click += this.menuItemPerformPerformTftAnalysis_Click;
+                    menuItemPerformPerformTftAnalysis.Click += this.mnuAnalyzeMarker_Click;
                 }
 
                 MenuItem menuItemExportAsNewProject = new MenuItem { Header = Properties.Resources.Text_ExportAsNewProject, HeaderStringFormat = "{0}...", DataContext = marker, IsEnabled = dc.IsWritable };
-                menuItemExportAsNewProject.Click += this.menuItemExportAsNewProjectClick;
+                menuItemExportAsNewProject.Click += this.Marker_ExportAsNewProjectMenuItem_Click;
 
                 MenuItem menuItemExportLogAsCsv = new MenuItem { Header = Properties.Resources.Text_ExportLogToCsv, HeaderStringFormat = "{0}...", DataContext = marker, IsEnabled = dc.IsWritable };
-                menuItemExportLogAsCsv.Click += this.menuItemExportLogAsCsvClick;
+                menuItemExportLogAsCsv.Click += this.MarkerMenuExportCsv_Click;
 
                 // With more than one marker under the click, each marker gets a submenu headed by
                 // type, start time and a colour swatch. A single marker's items are placed

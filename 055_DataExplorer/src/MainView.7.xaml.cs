@@ -255,11 +255,11 @@ namespace DataExplorer
 
                         // Simulates a mouse-down on whichever chart sent the key, so it shows the
                         // marker cursor at once. The event args are passed as null.
-                        var chart = this.ChartFromSender();
+                        var chart = this.GetChartUnderMouse();
                         if (this.MainChart.Equals(chart))
                             this.MainChart_MouseDown(this.MainChart, null);
                         if (this.SpectrogramChart.Equals(chart))
-                            this.SpectrogramChart_MouseDown(this.SpectrogramChart, null);
+                            this.SpectrogramChart_OnMouseDown(this.SpectrogramChart, null);
 
                         break;
                     }
@@ -270,7 +270,7 @@ namespace DataExplorer
                         if (m == null)
                             return;
 
-                        var chart = this.ChartFromSender();
+                        var chart = this.GetChartUnderMouse();
                         if (!m.Cursor.Locked && this.MainChart.Equals(chart))
                         {
                             var position = Mouse.GetPosition(chart);

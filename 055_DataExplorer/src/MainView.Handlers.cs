@@ -163,5 +163,17 @@ namespace DataExplorer
         // The results grid.
         private void ResultsViewGrid_OnInitializeRecord(object sender, InitializeRecordEventArgs e) => OnResultsGridInitializeRecord(sender, e);
         private void ResultsView_OnMouseDoubleClick(object sender, MouseButtonEventArgs e) => OnResultsGridMouseDoubleClick(sender, e);
+
+        /// <summary>The marker menu's export: the marker's span of the log to a CSV file.</summary>
+        private void MarkerMenuExportCsv_Click(object sender, RoutedEventArgs e)
+        {
+            if ((sender as FrameworkElement)?.DataContext is DAL.MarkerRow marker)
+                ExportLogToCsv(marker.StartDate, marker.EndDate);
+        }
+
+        // The audio commands: pause or continue the player, and only while it holds a file.
+        private void OnPauseContinue(object sender, ExecutedRoutedEventArgs e) => SwitchPlayerMode();
+
+        private void cbPauseContinueCanExecute(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = playerPlay != null && (playerPlay.IsPlaying || playerPlay.IsPaused);
     }
 }

@@ -103,7 +103,7 @@ namespace DataExplorer
 						DataContext = mo,
 						Tag = audioRow
 					};
-					menuItem5.Click += this.MenuAudioAnalysis_Click;
+					menuItem5.Click += this.mnuAnalyzeMarker_Click;
 					// Recordings made with automatic gain control are listed but disabled, so the
 					// user can see why analysis is unavailable.
 					menuItem5.IsEnabled = !audioRow.AutomaticGainControl;
@@ -115,7 +115,7 @@ namespace DataExplorer
 					DataContext = mo
 				};
 				menuItem6.IsEnabled = mainViewDataContext.IsWritable;
-				menuItem6.Click += this.MenuItemExportToNewProject_Click;
+				menuItem6.Click += this.Marker_ExportAsNewProjectMenuItem_Click;
 				MenuItem menuItem7 = new MenuItem
 				{
 					Header = Properties.Resources.Text_ExportLogToCsv,
