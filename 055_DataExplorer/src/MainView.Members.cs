@@ -264,5 +264,32 @@ namespace DataExplorer
         {
             dataContext.SelectedMarker = System.Linq.Enumerable.LastOrDefault(System.Linq.Enumerable.OrderBy(dataContext.Markers, m => m.ID));
         }
+
+        /// <summary>Draws the series and marker bands again; with recreateSeries the series are built anew.</summary>
+        private void UpdateMarkerCharts(MainViewDataContext dataContext, bool recreateSeries) => refreshDataInternal(dataContext, recreateSeries);
+
+        private void UpdateMarkerView(MainViewDataContext dataContext, bool recreateSeries) => refreshDataInternal(dataContext, recreateSeries);
+
+        private void UpdateChartsMarkers()
+        {
+            if (ViewContext is MainViewDataContext dataContext)
+                refreshDataInternal(dataContext);
+        }
+
+        private void UpdateMarkers() => UpdateChartsMarkers();
+
+        private void UpdateMarkerBands() => UpdateChartsMarkers();
+
+        private void RenderMarkerRows() => UpdateChartsMarkers();
+
+        /// <summary>The markers' results grid from the reloaded markers, and with redrawCharts their bands too.</summary>
+        private void LoadMarkers(MainViewDataContext dataContext, bool redrawCharts = false)
+        {
+            if (redrawCharts)
+                refreshDataInternal(dataContext);
+            LoadMarkerTypes(dataContext);
+        }
+
+        private void RefreshMarkers(MainViewDataContext dataContext) => LoadMarkers(dataContext, true);
     }
 }
