@@ -227,7 +227,7 @@ namespace DataExplorer
                     int index = (int)e.Key - (int)(e.Key > Key.D9 ? Key.NumPad0 : Key.D0);
                     this._cboNewMarkerType.SelectedIndex = index;
                     this._chkMarkers.IsChecked = true;
-                    this.RestoreCursors(sender, null);
+                    this.RestoreMouseCursor();
                     LightningChart ch = GetChartUnderMouse();
                     // Called with null arguments to apply the marker cursor at once, without
                     // waiting for the mouse to re-enter.
@@ -533,7 +533,7 @@ namespace DataExplorer
                     this.StopTimstampMarking(); // this is a must, otherwise SaveEditingMarker will create another marker at the end point of the former marker
                     this.SelectLastMarker(mainViewDataContext);
                 }
-                this.RestoreCursors(sender, null);
+                this.RestoreMouseCursor();
                 this.Cursor = null;
             }
             // A visible marker bar means marking may be running on the spectrogram, so it is ended

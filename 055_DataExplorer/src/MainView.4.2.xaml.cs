@@ -121,7 +121,7 @@ namespace DataExplorer
                 if (m.VM.YAuto)
                 {
                     double min, max;
-                    GetAutoYRange(m.VM, out min, out max);
+                    GetMainChartRange(m.VM, out min, out max);
                     cAxisY.SetRange(RoundDownMajorTick(min), RoundUpMajorTick(max));
                 }
                 else

@@ -743,7 +743,7 @@ namespace DataExplorer
             if (dataContext.YAuto)
             {
                 double minY, maxY;
-                GetAutomaticNoiseRange(dataContext, out minY, out maxY);
+                GetMainChartRange(dataContext, out minY, out maxY);
                 // With automatic scaling, the dialog is prefilled with the automatic range rounded
                 // outward to major ticks.
                 context.YManualMin = RoundDownMajorTick(minY);
@@ -759,7 +759,7 @@ namespace DataExplorer
             if (dataContext.RtaAuto)
             {
                 double minRta, maxRta;
-                GetAutomaticRtaRange(dataContext, out minRta, out maxRta);
+                GetRtaRange(dataContext, out minRta, out maxRta);
                 // The automatic RTA range always starts at 0. Only its maximum is rounded up.
                 context.RtaManualMin = 0;
                 context.RtaManualMax = RoundUpMajorTick(maxRta);

@@ -777,7 +777,7 @@ namespace DataExplorer
             {
                 double maximum;
                 double minimum;
-                GetYRange(dc, out minimum, out maximum);
+                GetMainChartRange(dc, out minimum, out maximum);
                 // In auto mode, the dialog starts from the current data range rounded outward.
                 dataContext.YManualMin = RoundDown(minimum);
                 dataContext.YManualMax = RoundUp(maximum);

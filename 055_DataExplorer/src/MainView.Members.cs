@@ -291,5 +291,24 @@ namespace DataExplorer
         }
 
         private void RefreshMarkers(MainViewDataContext dataContext) => LoadMarkers(dataContext, true);
+
+        /// <summary>Ends the drawing of a new marker: its band leaves the chart and the marker bar closes.</summary>
+        private void StopTimstampMarking()
+        {
+            if (_newMarkerBand != null)
+                RemoveNewMarkerInterval();
+        }
+
+        private void HideNewMarkerUI() => StopTimstampMarking();
+
+        private void EndMarkerDrag() => StopTimstampMarking();
+
+        private void ResetRectanglesHighlight() => StopTimstampMarking();
+
+        /// <summary>The marker cursor while markers are drawn, else the ordinary one.</summary>
+        private void RestoreMarkerCursor(MainViewDataContext dataContext)
+        {
+            Cursor = _chkMarkers.IsChecked == true ? markerCursor : null;
+        }
     }
 }
