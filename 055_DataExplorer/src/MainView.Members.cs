@@ -23,6 +23,7 @@ namespace DataExplorer
         private static WidthLabelConverter ys8;
         private static MidToVisibleMultiConverter asx;
         private static StatMidsToVisibleMultiConverter tsK;
+        private static System.Windows.Controls.BooleanToVisibilityConverter BooleanToVisibilityConverter;
         public static RoutedUICommand CloseAudioCommand;
         public static RoutedUICommand PauseContinueCommand;
 
@@ -115,9 +116,9 @@ namespace DataExplorer
         /// <summary>Level axes step in major ticks of 10 dB.</summary>
         private const double MajorTickDb = 10;
 
-        private static bool IsLocked(MainViewDataContext dataContext, DAL.MarkerRow marker) => IsMarkerLocked(dataContext, marker);
+        private bool IsLocked(MainViewDataContext dataContext, DAL.MarkerRow marker) => IsMarkerLocked(dataContext, marker);
 
-        private static bool IsLocked(MainViewDataContext dataContext, DAL.MarkerTypeRow markerType) => IsMarkerTypeLocked(dataContext, markerType);
+        private bool IsLocked(MainViewDataContext dataContext, DAL.MarkerTypeRow markerType) => IsMarkerTypeLocked(dataContext, markerType);
 
         private static bool IsTypeLocked(MainViewDataContext dataContext, DAL.MarkerTypeRow markerType) => IsMarkerTypeLocked(dataContext, markerType);
 

@@ -109,6 +109,11 @@ namespace LightningChartLib.WPF.Charting.Axes
         /// <summary>
         /// Nothing is drawn, so there is no coordinate to convert: the value is the axis minimum.
         /// </summary>
+        public bool CoordToValue(double coordinate, out double value, bool useDIP = true)
+        {
+            return CoordToValue((int)coordinate, out value, useDIP, true);
+        }
+
         public bool CoordToValue(int coordinate, out double value, bool useDIP, bool clampToRange)
         {
             value = _minimum;

@@ -91,6 +91,10 @@ namespace LightningChartLib.WPF.Charting
 
     public class WpfFont
     {
+        public WpfFont(string family, double size) : this(family, size, false, false)
+        {
+        }
+
         public WpfFont(string family, double size, bool bold, bool italic)
         {
             Family = family;
@@ -124,7 +128,7 @@ namespace LightningChartLib.WPF.Charting
         public Color Color { get; set; }
         public TextShadow Shadow { get; } = new TextShadow();
         public bool AllowUserInteraction { get; set; }
-        public PointXY Offset { get; } = new PointXY();
+        public PointIntXY Offset { get; set; } = new PointIntXY(0, 0);
         public YAxisTitleAlignmentHorizontal HorizontalAlign { get; set; }
         public double AlignToValue { get; set; }
         public ChartTitleAlignment Align { get; set; }
@@ -143,6 +147,8 @@ namespace LightningChartLib.WPF.Charting
     /// <summary>The title of a series or band in a legend box.</summary>
     public class SeriesTitle : ChartTitle
     {
+        /// <summary>A band's or series' title aligns as a band title does.</summary>
+        public new AlignmentHorizontal HorizontalAlign { get; set; }
     }
 
     public class LineStyle

@@ -191,6 +191,12 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
     public class PointLineSeries : PointLineSeriesBase
     {
+        /// <summary>Nothing is drawn, so no position is within the tolerance of the line.</summary>
+        public bool IsPositionOver(int x, int y, int tolerance)
+        {
+            return false;
+        }
+
         public PointLineSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
         {
         }

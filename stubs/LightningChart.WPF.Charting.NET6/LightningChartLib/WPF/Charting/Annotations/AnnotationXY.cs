@@ -16,7 +16,7 @@ namespace LightningChartLib.WPF.Charting.Annotations
         }
 
         public string Text { get; set; }
-        public Fill Fill { get; } = new Fill();
+        public Fill Fill { get; set; } = new Fill();
         public ChartTitle TextStyle { get; } = new ChartTitle();
         public AnnotationStyle Style { get; set; }
         public AnnotationXYSizing Sizing { get; set; }

@@ -39,19 +39,9 @@ namespace LightningChartLib.WPF.Charting.Views.ViewXY
         public List<AnnotationXY> Annotations { get; } = new List<AnnotationXY>();
         public AxisLayout AxisLayout { get; } = new AxisLayout();
 
-        /// <summary>Drops the points of the series that lie before the x axis' minimum.</summary>
-        public void DropOldSeriesData()
-        {
-            foreach (FreeformPointLineSeries series in FreeformPointLineSeries)
-                series.Points = series.Points.Where(p => p.X >= series.AxisX.Minimum).ToArray();
-        }
-
-        /// <summary>Drops the series' event markers that lie before the x axis' minimum.</summary>
-        public void DropOldEventMarkers()
-        {
-            foreach (PointLineSeriesBase series in SampleDataSeries.Cast<PointLineSeriesBase>().Concat(FreeformPointLineSeries))
-                series.SeriesEventMarkers.RemoveAll(m => series.AxisX != null && m.XValue < series.AxisX.Minimum);
-        }
+        /// <summary>Whether a scrolling view drops the series data and event markers that scroll out; the view keeps them all, nothing scrolls here.</summary>
+        public bool DropOldSeriesData { get; set; } = true;
+        public bool DropOldEventMarkers { get; set; } = true;
     }
 
     /// <summary>How the y axes share the view: stacked, or in segments of relative heights.</summary>
