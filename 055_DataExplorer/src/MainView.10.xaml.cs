@@ -178,7 +178,7 @@ namespace DataExplorer
                     {
                         mainvm.DeleteMarkers(mainvm.Markers.Where(m => m.Type.ID == type_id).ToList());
                     }
-                    mainvm.AddMarkers(ctx.Result, type_id);
+                    mainvm.AddMarkers(ctx.Result, (int)type_id);
 
                     // Mids are reloaded before the charts and marker list are updated, because the
                     // new markers change them.

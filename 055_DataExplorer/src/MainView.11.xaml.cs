@@ -286,8 +286,8 @@ namespace DataExplorer
 			TimeSpan interval = new TimeSpan((long)context.AuditInterval);
 			// The TimeSpan(long) constructor takes ticks, so AuditInterval is read as ticks:
 			// 600000000 is 60 s. The exported span is always exactly one audit interval and ends
-			// at the value RoundUp returns for the clicked time.
-			DateTime start = DateTimeHelper.RoundUp(time, interval) - interval;
+			// at the value TimeHelper.Ceiling returns for the clicked time.
+			DateTime start = TimeHelper.Ceiling(time, interval) - interval;
 
 			ExportAsNewProject(start, start + interval);
 		}
@@ -381,7 +381,7 @@ namespace DataExplorer
 
 			DateTime time = (DateTime)_mnuItemAuditInterval_ExportLogToCsv.Tag;
 			TimeSpan interval = new TimeSpan((long)context.AuditInterval);
-			DateTime start = DateTimeHelper.RoundUp(time, interval) - interval;
+			DateTime start = TimeHelper.Ceiling(time, interval) - interval;
 
 			ExportLogToCsv(start, start + interval);
 		}

@@ -70,7 +70,7 @@ namespace DataExplorer
                 else
                 {
                     // AuditInterval is in ticks, so 600000000 ticks gives 60 seconds.
-                    var cSeries = ChartsHelper.ChartsHelper.CreateAuditPointLineSeries(this.MainChart, mid, m.VM, new TimeSpan(m.VM.AuditInterval).TotalSeconds);
+                    var cSeries = ChartsHelper.ChartsHelper.CreateAuditPointLineSeries(this.MainChart, mid, m.VM, new TimeSpan((long)m.VM.AuditInterval).TotalSeconds);
                     this.Vs0.Add(cSeries);
                     this.MainChart.ViewXY.PointLineSeries.Insert(0, cSeries);
                 }

@@ -264,10 +264,10 @@ namespace DataExplorer
             DateTime dblClick = MainChart.ViewXY.XAxes[0].AxisValueToDateTime(xPos);
             // The TimeSpan(long) constructor takes ticks, so AuditInterval is in 100 ns units. For
             // example, 600000000 gives a 60 s span. Zero is handled above and collapses the menu.
-            TimeSpan dblSpan = new(dataContext.AuditInterval);
+            TimeSpan dblSpan = new((long)dataContext.AuditInterval);
             // The key must equal the StartDate under which the interval is stored in
             // AuditIntervals. Otherwise TryGetValue misses and the menu stays collapsed.
-            DateTime dblClickMarkerKey = Dmn.DateAdd(dblClick, dblSpan) - dblSpan;  // so that all dblclicks within any marker frame around same start time.
+            DateTime dblClickMarkerKey = TimeHelper.Ceiling(dblClick, dblSpan) - dblSpan;  // so that all dblclicks within any marker frame around same start time.
             if (dataContext.AuditIntervals.TryGetValue(dblClickMarkerKey, out DataExplorer.DAL.MarkerRow? markerRow))
             {
                 _mnuAuditInterval.Visibility = Visibility.Visible; // gets context menu items going

@@ -324,7 +324,7 @@ namespace DataExplorer
             // Finds the start of the audit interval that contains the clicked time. Example: with
             // 15 min intervals, 10:07 rounds up to 10:15, minus 15 min gives 10:00. A time exactly
             // on a boundary maps to the interval that ends there.
-            var auditStartDate = dt.Ceiling(auditTimeSpan) - auditTimeSpan;
+            var auditStartDate = TimeHelper.Ceiling(dt, auditTimeSpan) - auditTimeSpan;
             if (data.AuditIntervals.ContainsKey(auditStartDate) == true)
             {
                 _mnuAuditInterval.Visibility = Visibility.Visible;

@@ -107,7 +107,7 @@ public partial class MainView : UserControl
                         context.StartDate = context.EndDate - span;
                     }
                     // The reload is fire-and-forget, so the timer tick does not wait for it.
-                    _ = LoadData(false);
+                    LoadData(false);
                 }
             }
             // cursors
@@ -1028,7 +1028,7 @@ public partial class MainView : UserControl
 
         // Every path that reaches here reloads the charts, switches to the chart tab and focuses
         // the main chart.
-        _ = LoadData(false);
+        LoadData(false);
         _tabControl.SelectedIndex = 0;
         ChartsViewRadioButton.IsChecked = true;
         MainChart.Focus();

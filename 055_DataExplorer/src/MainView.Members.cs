@@ -311,5 +311,11 @@ namespace DataExplorer
         {
             Cursor = _chkMarkers.IsChecked == true ? markerCursor : null;
         }
+
+        /// <summary>The whole project in the charts: the series and bands drawn for the data context's range.</summary>
+        private void LoadData(MainViewDataContext dataContext) => refreshDataInternal(dataContext);
+
+        /// <summary>The chart menu's commands for the pointer's position over the main chart.</summary>
+        private void SetMenuCommands(MainViewDataContext dataContext) => SetMenuCommands(dataContext, Mouse.GetPosition(MainChart));
     }
 }

@@ -10,13 +10,6 @@ namespace DataExplorer
 			return interval.Ticks <= 0 ? value : new DateTime(value.Ticks - value.Ticks % interval.Ticks, value.Kind);
 		}
 
-		/// <summary>The time rounded up to a whole number of intervals from tick zero; a time on a boundary stays.</summary>
-		internal static DateTime Ceiling(this DateTime value, TimeSpan interval)
-		{
-			var down = value.Trunc(interval);
-			return down == value ? value : down + interval;
-		}
-
 		/// <summary>The time rounded down to a whole number of intervals from the origin.</summary>
 		internal static DateTime Truncate(this DateTime value, TimeSpan interval, DateTime origin)
 		{

@@ -232,7 +232,7 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
     public class BarSeries : SeriesBaseXY
     {
-        public int BorderWidth { get; set; }
+        public double BorderWidth { get; set; }
         public BarSeriesLabelStyle LabelStyle { get; } = new BarSeriesLabelStyle();
 
         public BarSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
