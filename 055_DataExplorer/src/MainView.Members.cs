@@ -108,6 +108,9 @@ namespace DataExplorer
         private double GhF, yhB, JsU, xsF, Gsp, ss4;
         private double ticked, midmarker, HighlightBeginX, HighlightEndX;
         private bool _mouseDown, _updating, deltaOverlapCalculating, ksA;
+
+        /// <summary>Whether the left button alone went down on the audio chart (the versions' two names).</summary>
+        private bool AudioChartMouseLeftButtonDown { get => _mouseDown; set => _mouseDown = value; }
         private double _zoomSelectionBeginPosition, _zoomSelectionEndPosition;
         private double _xMousePositionOfCursorWhenInterval, _xAxisMousePositionOfIntervalMarkerStart;
         private bool Rh7, NsN, Pse, Ehq, uhS, YsM, PhD, ait, e0l;
@@ -317,5 +320,12 @@ namespace DataExplorer
 
         /// <summary>The chart menu's commands for the pointer's position over the main chart.</summary>
         private void SetMenuCommands(MainViewDataContext dataContext) => SetMenuCommands(dataContext, Mouse.GetPosition(MainChart));
+
+        // The chart menu's items for what lies under the pointer: markers, and the audio of that time.
+        private void MainChart_PreviewRightMouseDown(MainViewDataContext dataContext, Point position) => BuildMarkersMenu(dataContext, position);
+
+        private void MainChartMenu_PreviewRightMouseDown(MainViewDataContext dataContext, Point position) => UpdateAudioMenuItems(dataContext, position);
+
+        private void PlayAudioAt(DAL.AudioRow audio, DateTime time) => PlayAudio(audio, time);
     }
 }
