@@ -313,7 +313,7 @@ public partial class MainView : UserControl , IDisposable
         // Shift while toggling also moves the legend box to the bottom right.
         if ( Keyboard.IsKeyDown( Key.LeftShift ) || Keyboard.IsKeyDown( Key.RightShift ) )
             SpectrogramChart.ViewXY.LegendBoxes[0].Position = LegendBoxPositionXY.BottomRight;
-        datacontext.SaveLegendSettings();
+        datacontext.SaveShowLegend();
     }
 
 #if DUPLICATE_MEMBER // a repeat: the fuller copy of AdjustSpectrumChartMargin is in MainView.8.xaml.cs

@@ -164,7 +164,7 @@ namespace DataExplorer
                         mainDataContext.DeleteMarkers(mainDataContext.Markers.Where(m => m.Type.ID == markerTypeID).ToList());
                     }
 
-                    mainDataContext.ProcessReceivers(dataContext.Result, markerTypeID);
+                    mainDataContext.AddMarkers(dataContext.Result, markerTypeID);
 
                     //reload
                     this.LoadSummaryDataIntoResultsView(mainDataContext, mainDataContext.MidsList);

@@ -64,7 +64,7 @@ namespace DataExplorer
                         Mouse.OverrideCursor = Cursors.Wait;
                         this.ResetRectanglesHighlight();
 
-                        d.InsertOrUpdateMarker(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightBeginX), this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightEndX), d.NewMarkerType);
+                        d.AddMarker(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightBeginX), this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightEndX), d.NewMarkerType);
                         this.ReloadMids(d, d.MidsList);
 
                         // Setting IsChecked in code does not raise Click, so the click handler is

@@ -403,7 +403,7 @@ public partial class MainView : UserControl
                         .Position =
                         LegendBoxPositionXY.EquidistantManualPosition;
                 }
-                context.SaveLegendSettings();
+                context.SaveShowLegend();
             }
         }
     }
