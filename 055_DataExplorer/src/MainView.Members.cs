@@ -327,5 +327,10 @@ namespace DataExplorer
         private void MainChartMenu_PreviewRightMouseDown(MainViewDataContext dataContext, Point position) => UpdateAudioMenuItems(dataContext, position);
 
         private void PlayAudioAt(DAL.AudioRow audio, DateTime time) => PlayAudio(audio, time);
+
+        // While a new marker is drawn its band follows the pointer (the versions' two names).
+        private void SetMarkerCursorLine(Point position, MainViewDataContext dataContext) => MainChart_PreviewDragStarted(position, dataContext);
+
+        private void HighlightMainChart(Point position, MainViewDataContext dataContext) => MainChart_PreviewDragStarted(position, dataContext);
     }
 }
