@@ -147,11 +147,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = IhE });
+                                         { Source = mvDc, Converter = csX });
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = yhR });
+                                         { Source = mvDc, Converter = ys8 });
 
 
             var fieldGroup2 = new FieldGroup
@@ -162,13 +162,13 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = IhE });
+                                         { Source = mvDc, Converter = csX });
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = yhR });
+                                         { Source = mvDc, Converter = ys8 });
 
-            var multiBinding = new MultiBinding { Converter = EhX };
+            var multiBinding = new MultiBinding { Converter = tsK };
             multiBinding.Bindings.Add(new Binding("ShowStatsInResult") { Source = mvDc });
             multiBinding.Bindings.Add(new Binding("StatsIsInvalid") { Source = mvDc });
 
@@ -231,7 +231,7 @@ namespace DataExplorer
                     SpectrogramChart.BeginUpdate();
                     SpectrogramChart.Title.Font = new WpfFont("Arial", 21.333333333d);
                     SpectrogramChart.Title.Color = Colors.Red;
-                    SpectrogramChart.Title.Text = Resources.Text_SpectrogramNotSupported;
+                    SpectrogramChart.Title.Text = Properties.Resources.Text_SpectrogramNotSupported;
                     SpectrogramChart.Title.Offset = new PointIntXY(0, 100);
                     SpectrogramChart.ToolTip = gpuInfo.ToString();
                     SpectrogramChart.EndUpdate();
@@ -301,11 +301,11 @@ namespace DataExplorer
                     {
                         // unwire event, so that the values
                         // won't be overwritten
-                        GainSlider.ValueChanged -= slider_ValueChanged;
+                        GainSlider.ValueChanged -= GainSlider_OnValueChanged;
                         GainSlider.Value = mvDc.GainLog;
                         // The handler is reattached after the value is set, so later slider moves
                         // are handled again.
-                        GainSlider.ValueChanged += slider_ValueChanged;
+                        GainSlider.ValueChanged += GainSlider_OnValueChanged;
                     }
                 }
             }
@@ -332,11 +332,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(f, FieldItem.LabelProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = IhE, ConverterParameter = mid.Unit });
+            { Source = mid, Converter = csX, ConverterParameter = mid.Unit });
 
             BindingOperations.SetBinding(f, FieldItem.WidthProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = yhR });
+            { Source = mid, Converter = ys8 });
 
             // -1 means the column has no entry in MidsList.All to bind visibility to, so it stays
             // visible.
@@ -363,7 +363,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = khf,
+                    Converter = asx,
                     Bindings =
                         {
                             new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext},
@@ -376,7 +376,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -391,7 +391,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -406,7 +406,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = khf,
+                        Converter = asx,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -444,12 +444,12 @@ namespace DataExplorer
             if (binding == null)
             {
                 f.BindingType = BindingType.Unbound;
-                f.Label = Resources.Text_Notes;
+                f.Label = Properties.Resources.Text_Notes;
             }
             else
             {
                 f.AlternateBinding = binding;
-                f.PropertyChanged += f_PropertyChanged;
+                f.PropertyChanged += OnNotesFieldPropertyChanged;
             }
 
             #endregion
@@ -494,11 +494,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = IhE });
+                                             { Source = rtaStatMid, Converter = csX });
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = yhR });
+                                             { Source = rtaStatMid, Converter = ys8 });
 
                 var fieldGroup2 = new FieldGroup
                 {
@@ -508,11 +508,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = IhE });
+                                             { Source = rtaStatMid, Converter = csX });
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = yhR });
+                                             { Source = rtaStatMid, Converter = ys8 });
 
                 foreach (var statMid in statMids)
                 {

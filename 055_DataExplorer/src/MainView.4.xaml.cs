@@ -261,8 +261,8 @@ public partial class MainView : UserControl
                 barSeries.Shadow.Visible = false;
                 barSeries.Values = barSeriesValueArray;
                 barSeries.Highlight = Highlight.None;
-                barSeries.MouseOverOn += OverBarSeries;
-                barSeries.MouseOverOff += LeaveBarSeries;
+                barSeries.MouseOverOn += OnSpectrumBarMouseEnter;
+                barSeries.MouseOverOff += OnSpectrumBarMouseLeave;
                 barSeries.LabelStyle.Angle = 0.0;
                 barSeries.LabelStyle.VerticalAlign = BarsTitleVerticalAlign.Above;
                 barSeries.LabelStyle.HorizAlign = BarsTitleHorizontalAlign.Center;
@@ -332,11 +332,11 @@ public partial class MainView : UserControl
             // The curve follows the band resolution. Its first point sits at the band given by
             // Item1 and is normalised against RtaParentsCount.
             int number = localViewDataContext.OneThirdOctave
-                ? Const.HearingThresholdOneThirdOctaveValues.Item1
-                : Const.HearingThresholdOneOctaveValues.Item1;
+                ? Const.ISO389.Item1
+                : Const.ISO389_8000Hz.Item1;
             double[] item4 = localViewDataContext.OneThirdOctave
-                ? Const.HearingThresholdOneThirdOctaveValues.Item2
-                : Const.HearingThresholdOneOctaveValues.Item2;
+                ? Const.ISO389.Item2
+                : Const.ISO389_8000Hz.Item2;
             SeriesPoint[] array2 = new SeriesPoint[item4.Length];
             for (int l = 0; l < item4.Length; l++)
             {
@@ -641,7 +641,7 @@ public partial class MainView : UserControl
             return;
         }
 
-        var chart = GetActiveChart();
+        var chart = GetChartUnderMouse();
         if (chart == null)
         {
             // With no active chart, the spectrum is rebuilt from the current selection without

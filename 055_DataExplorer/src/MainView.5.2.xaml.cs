@@ -24,7 +24,7 @@ namespace DataExplorer
     {
         void UpdateSpectrumChart(MainViewDataContext context)
         {
-            if (context.SpectralLayout == SpectralLayout.Off)
+            if (context.SpectralLayout == SpectralLayout.None)
                 return;
             // A new list is made on every call, so values from a previous source never mix with
             // the current one.
@@ -188,8 +188,8 @@ namespace DataExplorer
                     item.Shadow.Visible = false;
                     item.Values = vals;
                     item.Highlight = Highlight.None;
-                    item.MouseOverOn += BarOverHandler;
-                    item.MouseOverOff += BarOutHandler;
+                    item.MouseOverOn += OnSpectrumBarMouseEnter;
+                    item.MouseOverOff += OnSpectrumBarMouseLeave;
                     item.LabelStyle.Angle = 0;
                     item.LabelStyle.VerticalAlign = BarsTitleVerticalAlign.Top;
                     item.LabelStyle.HorizAlign = BarsTitleHorizontalAlign.Right;
@@ -244,8 +244,8 @@ namespace DataExplorer
             {
                 // The first entry of the tuple is the bar index where the curve starts, so point i
                 // lands on bar first + i.
-                int first = context.OneThirdOctave ? Const.HearingThresholdThirdOctave.Item1 : Const.HearingThresholdOctave.Item1;
-                double[] diff = context.OneThirdOctave ? Const.HearingThresholdThirdOctave.Item2 : Const.HearingThresholdOctave.Item2;
+                int first = context.OneThirdOctave ? Const.ISO389.Item1 : Const.ISO389_8000Hz.Item1;
+                double[] diff = context.OneThirdOctave ? Const.ISO389.Item2 : Const.ISO389_8000Hz.Item2;
                 var points = new SeriesPoint[diff.Length];
                 for (int i = 0; i < diff.Length; i++)
                 {
@@ -285,7 +285,7 @@ namespace DataExplorer
                     }
                     if (mid.Math)
                     {
-                        if (mid.Type == MidType.OverallLevel)
+                        if (mid.Type == MidType.BB)
                         {
                             // An overall level always pulls the lower bound down to 0 at least.
                             // Only the maxima of its formula items raise the upper bound.

@@ -264,10 +264,10 @@ namespace DataExplorer
             DateTime dblClick = MainChart.ViewXY.XAxes[0].AxisValueToDateTime(xPos);
             // The TimeSpan(long) constructor takes ticks, so AuditInterval is in 100 ns units. For
             // example, 600000000 gives a 60 s span. Zero is handled above and collapses the menu.
-            TimeSpan dblSpan = new(dataContext.AuditInterval);
+            TimeSpan dblSpan = new((long)dataContext.AuditInterval);
             // The key must equal the StartDate under which the interval is stored in
             // AuditIntervals. Otherwise TryGetValue misses and the menu stays collapsed.
-            DateTime dblClickMarkerKey = Dmn.DateAdd(dblClick, dblSpan) - dblSpan;  // so that all dblclicks within any marker frame around same start time.
+            DateTime dblClickMarkerKey = TimeHelper.Ceiling(dblClick, dblSpan) - dblSpan;  // so that all dblclicks within any marker frame around same start time.
             if (dataContext.AuditIntervals.TryGetValue(dblClickMarkerKey, out DataExplorer.DAL.MarkerRow? markerRow))
             {
                 _mnuAuditInterval.Visibility = Visibility.Visible; // gets context menu items going
@@ -305,7 +305,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                ChkMarkers_Click(this, null);
+                Markers_OnClick(this, null);
             }
 
             // This tag is filled by MainChart_PreviewGroupShow when the menu opens. The cast
@@ -390,7 +390,7 @@ namespace DataExplorer
             {
                 _chkMarkers.IsChecked = false;
                 this.Cursor = null;
-                ChkMarkers_Click(this, null);
+                Markers_OnClick(this, null);
             }
 
             // This tag is filled by MainChart_PreviewGroupMenuShow when the menu opens. The cast
@@ -733,7 +733,7 @@ namespace DataExplorer
                 Tag = index
             };
 
-            menuItemEdit.Click += MenuItemEdit_Click;
+            menuItemEdit.Click += menuMarkerEdit_Click;
             menuItemEdit.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemEdit);
 
@@ -742,7 +742,7 @@ namespace DataExplorer
                 Header = Properties.Resources.Command_Delete,
                 DataContext = editMarker
             };
-            menuItemDelete.Click += MenuItemDelete_Click;
+            menuItemDelete.Click += menuMarkerDelete_Click;
             menuItemDelete.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemDelete);
 
@@ -752,7 +752,7 @@ namespace DataExplorer
                 DataContext = editMarker,
                 IsChecked = IsMarkerLocked(dataContext, editMarker)
             };
-            menuItemLock.Click += MenuItemLock_Click;
+            menuItemLock.Click += menuMarkerLock_Click;
 
             _ = menu.Items.Add(menuItemLock);
 
@@ -764,7 +764,7 @@ namespace DataExplorer
                 DataContext = editMarker.Type,
                 IsChecked = IsMarkerTypeLocked(dataContext, editMarker.Type)
             };
-            menuItemLockAll.Click += MenuItemLockAll_Click;
+            menuItemLockAll.Click += menuMarkerLockAll_Click;
 
             _ = menu.Items.Add(menuItemLockAll);
 
@@ -786,7 +786,7 @@ namespace DataExplorer
                     DataContext = editMarker,
                     Tag = audioRow
                 };
-                menuItemEstimateF0AndTone.Click += MenuItemEstimateF0AndTone_Click;
+                menuItemEstimateF0AndTone.Click += mnuAnalyzeMarker_Click;
                 // The analysis is offered but disabled for audio recorded with automatic gain
                 // control.
                 menuItemEstimateF0AndTone.IsEnabled = !audioRow.AutomaticGainControl;
@@ -800,7 +800,7 @@ namespace DataExplorer
                 HeaderStringFormat = "{0}...",
                 DataContext = editMarker
             };
-            menuItemExportProject.Click += MenuItemExportProject_Click;
+            menuItemExportProject.Click += Marker_ExportAsNewProjectMenuItem_Click;
             menuItemExportProject.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemExportProject);
 
@@ -811,7 +811,7 @@ namespace DataExplorer
                 HeaderStringFormat = "{0}...",
                 DataContext = editMarker
             };
-            menuItemExportCsv.Click += MenuItemExportCsv_Click;
+            menuItemExportCsv.Click += MarkerMenuExportCsv_Click;
             menuItemExportCsv.IsEnabled = dataContext.IsWritable;
             _ = menu.Items.Add(menuItemExportCsv);
 

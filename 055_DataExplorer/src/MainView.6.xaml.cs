@@ -91,14 +91,14 @@ namespace DataExplorer
                         Tag = audio,
                         IsEnabled = !audio.AutomaticGainControl
                     };
-                    menuItemPerformPerformTftAnalysis.Click += this.menuItemPerformPerformTftAnalysis_Click;
+                    menuItemPerformPerformTftAnalysis.Click += this.mnuAnalyzeMarker_Click;
                 }
 
                 MenuItem menuItemExportAsNewProject = new MenuItem { Header = Properties.Resources.Text_ExportAsNewProject, HeaderStringFormat = "{0}...", DataContext = marker, IsEnabled = dc.IsWritable };
-                menuItemExportAsNewProject.Click += this.menuItemExportAsNewProjectClick;
+                menuItemExportAsNewProject.Click += this.Marker_ExportAsNewProjectMenuItem_Click;
 
                 MenuItem menuItemExportLogAsCsv = new MenuItem { Header = Properties.Resources.Text_ExportLogToCsv, HeaderStringFormat = "{0}...", DataContext = marker, IsEnabled = dc.IsWritable };
-                menuItemExportLogAsCsv.Click += this.menuItemExportLogAsCsvClick;
+                menuItemExportLogAsCsv.Click += this.MarkerMenuExportCsv_Click;
 
                 // With more than one marker under the click, each marker gets a submenu headed by
                 // type, start time and a colour swatch. A single marker's items are placed
@@ -176,7 +176,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // This toggles: if the unmarked type is already selected the lock is released,
@@ -255,7 +255,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // initialize marker to edit
@@ -350,7 +350,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                this._chkMarkers_Unchecked(this, null);
+                this.Markers_OnClick(this, null);
             }
 
             // toggle lock
@@ -429,7 +429,7 @@ namespace DataExplorer
             {
                 this._chkMarkers.IsChecked = false;
                 Cursor = null;
-                _chkMarkers_Unchecked(this, null);
+                Markers_OnClick(this, null);
             }
 
             // toggle lock

@@ -64,14 +64,14 @@ namespace DataExplorer
                         Mouse.OverrideCursor = Cursors.Wait;
                         this.ResetRectanglesHighlight();
 
-                        d.InsertOrUpdateMarker(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightBeginX), this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightEndX), d.NewMarkerType);
+                        d.AddMarker(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightBeginX), this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.HighlightEndX), d.NewMarkerType);
                         this.ReloadMids(d, d.MidsList);
 
                         // Setting IsChecked in code does not raise Click, so the click handler is
                         // called by hand to apply the unchecked state.
                         this._chkMarkers.IsChecked = false;
                         this.Cursor = null;
-                        this._chkMarkers_Click(this, null);
+                        this.Markers_OnClick(this, null);
 
                         this.SetEditMarkerText();
 
@@ -251,15 +251,15 @@ namespace DataExplorer
                         var selectedIndex = e.Key - (e.Key > Key.D9 ? Key.NumPad0 : Key.D0);
                         this._cboNewMarkerType.SelectedIndex = selectedIndex;
                         this._chkMarkers.IsChecked = true;
-                        this._chkMarkers_Click(sender, null);
+                        this.Markers_OnClick(sender, null);
 
                         // Simulates a mouse-down on whichever chart sent the key, so it shows the
                         // marker cursor at once. The event args are passed as null.
-                        var chart = this.ChartFromSender();
+                        var chart = this.GetChartUnderMouse();
                         if (this.MainChart.Equals(chart))
                             this.MainChart_MouseDown(this.MainChart, null);
                         if (this.SpectrogramChart.Equals(chart))
-                            this.SpectrogramChart_MouseDown(this.SpectrogramChart, null);
+                            this.SpectrogramChart_OnMouseDown(this.SpectrogramChart, null);
 
                         break;
                     }
@@ -270,7 +270,7 @@ namespace DataExplorer
                         if (m == null)
                             return;
 
-                        var chart = this.ChartFromSender();
+                        var chart = this.GetChartUnderMouse();
                         if (!m.Cursor.Locked && this.MainChart.Equals(chart))
                         {
                             var position = Mouse.GetPosition(chart);
@@ -299,7 +299,7 @@ namespace DataExplorer
         {
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) 
             { 
-                this._chkMarkers_Click(sender, null);
+                this.Markers_OnClick(sender, null);
             }
             else if (e.Key == Key.LeftShift || e.Key == Key.RightShift)
             {
@@ -618,7 +618,7 @@ namespace DataExplorer
                     this.ResetRectanglesHighlight();
                     this.InvalidateCharts(d);
                 }
-                this._chkMarkers_Click(sender, null);
+                this.Markers_OnClick(sender, null);
                 this.Cursor = null;
             }
             if (this._grdMarkerBar.Visibility == Visibility.Visible)

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using RoutedEventArgs = System.Windows.RoutedEventArgs;
-using Value = DataExplorer.DAL.Value;
 using DataExplorer.DAL;
 
 namespace DataExplorer
@@ -111,7 +110,7 @@ namespace DataExplorer
             {
                 try
                 {
-                    mainView.LoadInitialData(concatFilename, e.FileName.FullName);
+                    mainView.LoadInitialData(concatFilename, e.FileName);
                     mainView.InitGui();
                     loadProject.Visibility = System.Windows.Visibility.Collapsed;
                     Title = fileName + (!dataContext.IsWritable ? @" " + Properties.Resources.Text_ReadOnly : string.Empty) + " - " + ApplicationTitle;

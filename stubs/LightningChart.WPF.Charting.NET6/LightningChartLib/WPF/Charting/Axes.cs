@@ -36,6 +36,13 @@ namespace LightningChartLib.WPF.Charting.Axes
 
     public enum CustomTickStyle { Tick, Outside, TickAndGrid }
 
+    /// <summary>The grid lines at an axis's divisions.</summary>
+    public class GridOptions
+    {
+        public bool Visible { get; set; } = true;
+        public Color Color { get; set; }
+    }
+
     public class ScaleNibs
     {
         public Color Color { get; set; }
@@ -61,6 +68,23 @@ namespace LightningChartLib.WPF.Charting.Axes
         public bool CustomTicksEnabled { get; set; }
         public bool AllowUserInteraction { get; set; }
         public TickStyle MajorDivTickStyle { get; } = new TickStyle();
+        public GridOptions MajorGrid { get; } = new GridOptions();
+        public GridOptions MinorGrid { get; } = new GridOptions();
+        public List<double> MajorDivCustomTickValues { get; } = new List<double>();
+        public List<double> MinorDivCustomTickValues { get; } = new List<double>();
+
+        /// <summary>Major divisions at these values only (the azimuth and elevation axes' degrees).</summary>
+        public void SetMajorDivCustomTickValues(IEnumerable<int> values)
+        {
+            MajorDivCustomTickValues.Clear();
+            foreach (var value in values) MajorDivCustomTickValues.Add(value);
+        }
+
+        public void SetMinorDivCustomTickValues(IEnumerable<int> values)
+        {
+            MinorDivCustomTickValues.Clear();
+            foreach (var value in values) MinorDivCustomTickValues.Add(value);
+        }
         public TickStyle MinorDivTickStyle { get; } = new TickStyle();
         public bool LabelsVisible { get; set; } = true;
 
@@ -85,6 +109,11 @@ namespace LightningChartLib.WPF.Charting.Axes
         /// <summary>
         /// Nothing is drawn, so there is no coordinate to convert: the value is the axis minimum.
         /// </summary>
+        public bool CoordToValue(double coordinate, out double value, bool useDIP = true)
+        {
+            return CoordToValue((int)coordinate, out value, useDIP, true);
+        }
+
         public bool CoordToValue(int coordinate, out double value, bool useDIP, bool clampToRange)
         {
             value = _minimum;

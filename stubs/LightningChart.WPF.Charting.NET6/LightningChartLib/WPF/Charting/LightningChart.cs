@@ -12,6 +12,14 @@ namespace LightningChartLib.WPF.Charting
 
     public class LightningChart : ContentControl, IDisposable
     {
+        /// <summary>The deployment key the program hands in at its start; the stand-in keeps it and checks nothing.</summary>
+        public static string DeploymentKey { get; private set; }
+
+        public static void SetDeploymentKey(string key)
+        {
+            DeploymentKey = key;
+        }
+
         public ChartTitle Title { get; } = new ChartTitle();
         public ViewXY ViewXY { get; } = new ViewXY();
         public ChartRenderOptions ChartRenderOptions { get; } = new ChartRenderOptions();
@@ -58,6 +66,12 @@ namespace LightningChartLib.WPF.Charting
         }
     }
 
+    public enum LegendBoxPositionXY { TopRight, TopLeft, BottomRight, BottomLeft, RightBottom, RightCenter, Manual, EquidistantManualPosition }
+    public enum CursorStyle { Full, PointTracking, VerticalNoTracking }
+    public enum AnnotationStyle { None, Rectangle, RoundedRectangle, Arrow, RoundedCallout }
+    public enum CoordinateSystem { AxisValues, ScreenSpace, RelativeCoordinatesToTarget }
+    public enum AnnotationXYSizing { Automatic, AxisValuesBoundaries, ScreenCoordinates, SizeFixed }
+
     public enum TargetImageFormat
     {
         PNG,
@@ -77,6 +91,10 @@ namespace LightningChartLib.WPF.Charting
 
     public class WpfFont
     {
+        public WpfFont(string family, double size) : this(family, size, false, false)
+        {
+        }
+
         public WpfFont(string family, double size, bool bold, bool italic)
         {
             Family = family;
@@ -110,7 +128,7 @@ namespace LightningChartLib.WPF.Charting
         public Color Color { get; set; }
         public TextShadow Shadow { get; } = new TextShadow();
         public bool AllowUserInteraction { get; set; }
-        public PointXY Offset { get; } = new PointXY();
+        public PointIntXY Offset { get; set; } = new PointIntXY(0, 0);
         public YAxisTitleAlignmentHorizontal HorizontalAlign { get; set; }
         public double AlignToValue { get; set; }
         public ChartTitleAlignment Align { get; set; }
@@ -129,6 +147,8 @@ namespace LightningChartLib.WPF.Charting
     /// <summary>The title of a series or band in a legend box.</summary>
     public class SeriesTitle : ChartTitle
     {
+        /// <summary>A band's or series' title aligns as a band title does.</summary>
+        public new AlignmentHorizontal HorizontalAlign { get; set; }
     }
 
     public class LineStyle

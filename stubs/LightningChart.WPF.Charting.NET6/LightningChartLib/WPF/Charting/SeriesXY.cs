@@ -86,6 +86,8 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         {
         }
 
+        public bool ShowInLegendBox { get; set; } = true;
+
         public List<SeriesEventMarker> SeriesEventMarkers { get; } = new List<SeriesEventMarker>();
     }
 
@@ -123,6 +125,7 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         }
 
         public SeriesPoint[] Points { get; set; } = new SeriesPoint[0];
+        public bool PointsVisible { get; set; }
     }
 
     /// <summary>A closed polygon over the view.</summary>
@@ -188,6 +191,12 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
     public class PointLineSeries : PointLineSeriesBase
     {
+        /// <summary>Nothing is drawn, so no position is within the tolerance of the line.</summary>
+        public bool IsPositionOver(int x, int y, int tolerance)
+        {
+            return false;
+        }
+
         public PointLineSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
         {
         }
@@ -223,7 +232,7 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
 
     public class BarSeries : SeriesBaseXY
     {
-        public int BorderWidth { get; set; }
+        public double BorderWidth { get; set; }
         public BarSeriesLabelStyle LabelStyle { get; } = new BarSeriesLabelStyle();
 
         public BarSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
@@ -279,6 +288,17 @@ namespace LightningChartLib.WPF.Charting.SeriesXY
         public object Tag { get; set; }
         public bool Visible { get; set; } = true;
         public int Id { get; set; }
+
+        /// <summary>With UseLimits the user may move the band only between MinLimit and MaxLimit.</summary>
+        public bool UseLimits { get; set; }
+        public double MinLimit { get; set; }
+        public double MaxLimit { get; set; }
+        public int ResizeBorderWidth { get; set; }
+
+        public void Dispose()
+        {
+            ValuesChanged = null;
+        }
 
         /// <summary>Nothing is drawn, so no position is over the band.</summary>
         public bool IsPositionOver(int x, int y, bool useDIP = true)
