@@ -607,7 +607,7 @@ namespace DataExplorer.Reporting
                 bool anyStart = false;
                 foreach (var parentRecord in dataGridRecords)
                 {
-                    var aa = parentRecord.ChildRecords.Where<ExpandableFieldRecord>(x => ((Record)x).HasChildren == true);
+                    var aa = parentRecord.ChildRecords.Where(x => ((Record)x).HasChildren == true);
                     foreach (var childRecord in aa)
                     {
                         if (childRecord.ChildRecords.Any(x => x.IsExpanded == true))
