@@ -1,5 +1,5 @@
 // Stand-in for the Infragistics WPF v11.2 DataPresenter (Infragistics.Windows.DataPresenter), which no served
-// package provides: a layout's own field and layout settings, and its field items (the fields, in order).
+// package provides: a layout's own field and layout settings, and its field items (the fields, then the groups callers add).
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Markup;
@@ -24,10 +24,20 @@ namespace Infragistics.Windows.DataPresenter
             set { _settings = value; }
         }
 
-        /// <summary>The layout's fields as field items, in order.</summary>
-        public IEnumerable<FieldItem> FieldItems
+        private FieldItemCollection _fieldItems;
+
+        /// <summary>The layout's field items in order: its fields when first asked, then what callers add, insert or remove (055 groups its result columns).</summary>
+        public FieldItemCollection FieldItems
         {
-            get { return Fields.Cast<FieldItem>(); }
+            get
+            {
+                if (_fieldItems == null)
+                {
+                    _fieldItems = new FieldItemCollection(null);
+                    foreach (Field layoutField in Fields) _fieldItems.Add(layoutField);
+                }
+                return _fieldItems;
+            }
         }
     }
 }
