@@ -91,5 +91,10 @@ namespace DataExplorer
             // reach the returned row.
             return new MarkerTypeRow(ID, _description, _exclude, _color);
         }
+
+        /// <summary>MainView's name for <see cref="ToMarkerTypeRow"/>.</summary>
+        public MarkerTypeRow ToMarkerType() => ToMarkerTypeRow();
+
+        public static EditableMarkerTypeRow FromMarkerType(MarkerTypeRow markerType) => new EditableMarkerTypeRow(markerType);
     }
 }

@@ -48,6 +48,11 @@ namespace DataExplorer.DAL
             private set { color = value; }
         }
 
+        /// <summary>MainView's names for <see cref="ID"/>.</summary>
+        public int Id => ID;
+
+        public int iMarkerType => ID;
+
         #region IExtensibleDataObject Members
 
         ExtensionDataObject extensionData;

@@ -14,6 +14,9 @@ namespace DataExplorer.DAL
       return val != null ? val.Description : format.ToString();
     }
 
+    /// <summary>MainView's name for <see cref="GetFormatString"/>.</summary>
+    internal static string GetMyDateTimeFormat(this ResultDateTimeFormat format) => format.GetFormatString();
+
     /// <summary>nh dng ngy gi</summary>
     internal static string GetFormatString(this ResultDateTimeFormat format)
     {
