@@ -263,5 +263,51 @@ namespace DataExplorer
             if (DataContext is MainViewDataContext dataContext && dataContext.Cursor.AudioMode && playerPlay != null)
                 UpdateCursorValuesText(dataContext);
         }
+
+        // The spectrum's ranges and the audio's gain.
+        /// <summary>The lowest and highest level of the RTA bands shown.</summary>
+        private void GetAutomaticRtaStats(MainViewDataContext dataContext, out double min, out double max)
+        {
+            var mids = (dataContext.RtaParents ?? new System.Collections.Generic.List<MidRow>()).Where(m => m.MinValue.HasValue && m.MaxValue.HasValue).ToList();
+            min = mids.Count > 0 ? mids.Min(m => m.MinValue.Value) : 0;
+            max = mids.Count > 0 ? mids.Max(m => m.MaxValue.Value) : 0;
+        }
+
+        private void GetRtaStatsMinAndMaxForCurrentChannels(MainViewDataContext dataContext, out double min, out double max) => GetAutomaticRtaStats(dataContext, out min, out max);
+
+        /// <summary>A level rounded up to the next whole 10 dB.</summary>
+        private static double NiceCeiling(double value) => Math.Ceiling(value / 10) * 10;
+
+        private static double RoundUpdBType(double value) => NiceCeiling(value);
+
+        /// <summary>The bar labels are turned upright when the bars are too narrow for them lying.</summary>
+        private void SetSkewed(LightningChart chart, MainViewDataContext dataContext)
+        {
+            var count = Math.Max(1, dataContext.RtaParentsCount);
+            var angle = chart.ActualWidth / count < 30 ? 90.0 : 0.0;
+            foreach (var bar in chart.ViewXY.BarSeries)
+                bar.LabelStyle.Angle = angle;
+        }
+
+        private void SetGain(bool limitGain, double gainRange) => SetGainControls(limitGain, gainRange);
+
+        /// <summary>The cursor's spectrum at the pointer's position in the given chart.</summary>
+        private void FilterRta(MainViewDataContext dataContext, Point position, LightningChart chart)
+        {
+            UpdateCursor(dataContext, position, chart);
+            UpdateCursorRtaData(dataContext);
+        }
+
+        /// <summary>Each charted mid's peak and dip: an event marker on its highest and on its lowest sample.</summary>
+        private void ManagePeaksDips(MainViewDataContext dataContext)
+        {
+            foreach (var series in MainChart.ViewXY.SampleDataSeries.Where(s => s.Tag is MidRow && s.SamplesSingle.Length > 0))
+            {
+                var samples = series.SamplesSingle;
+                series.SeriesEventMarkers.Clear();
+                foreach (var index in new[] { Array.IndexOf(samples, samples.Max()), Array.IndexOf(samples, samples.Min()) })
+                    series.SeriesEventMarkers.Add(new SeriesEventMarker { XValue = series.FirstSampleTimeStamp + index / series.SamplingFrequency, YValue = samples[index] });
+            }
+        }
     }
 }
