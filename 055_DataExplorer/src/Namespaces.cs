@@ -55,7 +55,6 @@ namespace LightningChartLib.WPF.Charting.Performance.Utils { }
 namespace LightningChartLib.WPF.Charting.Policies { }
 namespace LightningChartLib.WPF.Charting.Series { }
 namespace LightningChartLib.WPF.Charting.SeriesData { }
-namespace LightningChartLib.WPF.Charting.SeriesXY.ConstantLine { }
 namespace LightningChartLib.WPF.Charting.SeriesXY.TriBar { }
 namespace LightningChartLib.WPF.Charting.Titles { }
 namespace LightningChartLib.WPF.Charting.ToolTips { }

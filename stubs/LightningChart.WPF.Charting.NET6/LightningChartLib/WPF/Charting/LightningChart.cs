@@ -145,7 +145,7 @@ namespace LightningChartLib.WPF.Charting
     }
 
     /// <summary>The title of a series or band in a legend box.</summary>
-    public class SeriesTitle : ChartTitle
+    public partial class SeriesTitle : ChartTitle
     {
         /// <summary>A band's or series' title aligns as a band title does.</summary>
         public new AlignmentHorizontal HorizontalAlign { get; set; }

@@ -1,0 +1,15 @@
+// The project header's XML properties read into a document (issue 26), written from MainView's call.
+namespace DataExplorer
+{
+    using System.Xml;
+
+    public static class XmlStringExtensions
+    {
+        public static XmlDocument ToXmlDocument(this string xml)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(xml);
+            return document;
+        }
+    }
+}
