@@ -9,6 +9,15 @@ namespace DataExplorer.DAL
         public DateTime EndDate { get; private set; }
         public TimeSpan Duration { get; private set; }
 
+        /// <summary>MainView's names for the recording's start and end.</summary>
+        public DateTime Begin => StartDate;
+
+        public DateTime End => EndDate;
+
+        public DateTime SetDate => StartDate;
+
+        public AudioRange Range => new AudioRange(StartDate, EndDate);
+
         public int Channels { get; private set; }
         public int SampleRate { get; private set; }
         public int BitsPerSample { get; private set; }
@@ -67,5 +76,29 @@ namespace DataExplorer.DAL
                     break;
             }
         }
+    }
+
+    /// <summary>The time span of a recording; both ends are inside.</summary>
+    public struct AudioRange
+    {
+        public AudioRange(DateTime start, DateTime end)
+        {
+            Start = start;
+            End = end;
+        }
+
+        public DateTime Start { get; }
+
+        public DateTime End { get; }
+
+        public bool Contains(DateTime time) => time >= Start && time <= End;
+    }
+
+    /// <summary>The wave header's format tags, as <see cref="TordeZo.Media.WaveFormat"/> holds them.</summary>
+    public enum MmFormatTag : ushort
+    {
+        Pcm = 0x0001,
+        ImaAdpcm = 0x0011,
+        Extensible = 0xFFFE
     }
 }

@@ -265,6 +265,11 @@ namespace DataExplorer.DAL
                 { 12500, 20000 }, { 16000, 20000 }, { 20000, 20000 }
             };
         
+        /// <summary>The equal-loudness contours (<see cref="ISO226"/>) that the DM 16 March 1998 tone method draws.</summary>
+        internal static List<Tuple<int, double[]>> CurveLinesPointsDm => ISO226;
+
+        internal static List<Tuple<int, double[]>> Dm16ToneLimitCurves => ISO226;
+
         /// <summary>
         /// Lookup Table for ISO 226:2003 normal equal-loudness-level contours
         /// </summary>

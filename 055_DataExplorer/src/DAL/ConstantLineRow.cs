@@ -30,6 +30,28 @@ namespace DataExplorer.DAL
         /// </summary>
         public int Color { get; set; }
 
+        /// <summary>Measurement block, channel, label and units of the line (MainView copies them with the row).</summary>
+        public int Block { get; set; }
+
+        public int Channel { get; set; }
+
+        public string Label { get; set; }
+
+        public string Unit { get; set; }
+
+        public string UnitI1 { get; set; }
+
+        public string UnitI2 { get; set; }
+
+        /// <summary>The Lden period the line stands for.</summary>
+        public LdenType LdenType { get; set; }
+
+        /// <summary>An extreme line is not drawn as a constant line on the main chart.</summary>
+        public bool IsExtremeLine { get; set; }
+
+        /// <summary>The chart line that shows this row.</summary>
+        public object Tag { get; set; }
+
         /// <summary>
         /// Default constructor.
         /// </summary>
@@ -55,5 +77,13 @@ namespace DataExplorer.DAL
             Description = description;
             Color = color;
         }
+    }
+
+    /// <summary>The periods of the day-evening-night level Lden.</summary>
+    public enum LdenType
+    {
+        Day,
+        Evening,
+        Night
     }
 }

@@ -65,6 +65,14 @@ namespace DataExplorer.DAL
             private set { typeId = value; }
         }
 
+        /// <summary>MainView's names for <see cref="TypeId"/>.</summary>
+        public int ParentID => TypeId;
+
+        public int NewMarkerType => TypeId;
+
+        /// <summary>A file marker is known by its start, as the data context keys them.</summary>
+        public DateTime DataSourceFileID => StartDate;
+
         public MarkerTypeRow Type
         {
             get { return type; }

@@ -44,6 +44,9 @@ namespace DataExplorer.DAL
             get { return startDate; }
             set { startDate = value; }
         }
+        /// <summary>The start of the file marker this row totals (see <see cref="MarkerRow.DataSourceFileID"/>).</summary>
+        public DateTime? DataSourceFileID => StartDate;
+
         /// <summary>
         /// Text shown in the "DURATION" column
         /// </summary>

@@ -17,6 +17,9 @@ namespace DataExplorer.DAL
             return xd;
         }
 
+        /// <summary>The document of an XML text (see <see cref="XmlHelper.Parse"/>).</summary>
+        public static XmlDocument ToXmlDocument(this string xml) => XmlHelper.Parse(xml);
+
         /// <summary>
         /// Gets and parses the start date/time from an XML document.
         /// </summary>
