@@ -53,6 +53,16 @@ namespace DataExplorer.DAL
 
         public int iMarkerType => ID;
 
+        /// <summary>
+        /// Which results the spectrum shows for markers of this type: statistic mids or not, and the NL
+        /// direction axes (360 degrees, plus or minus 90 degrees). A type shows the plain levels unless set.
+        /// </summary>
+        public bool RtaStat { get; set; }
+
+        public bool RtaAxis360Degrees { get; set; }
+
+        public bool RtaAxisPlusMinus90Degrees { get; set; }
+
         #region IExtensibleDataObject Members
 
         ExtensionDataObject extensionData;

@@ -923,6 +923,17 @@ namespace DataExplorer.DAL
                 copy.SetBasedOn(basedOn);
             return copy;
         }
+        /// <summary>MainView's names for <see cref="GetCopy"/>: the copy keeps the name, which identifies the mid.</summary>
+        internal MidRow SelfCopyWhileKeepingId() => GetCopy();
+
+        internal MidRow dxp() => GetCopy();
+
+        /// <summary>The measured quantity, without the math or statistic mark (<see cref="NamePrefix"/>).</summary>
+        public string Var => NamePrefix;
+
+        /// <summary>The data column (and chart series) the mid's values are stored under: its name.</summary>
+        public string MaxDataColumnName => Name;
+
         /// <summary>
         /// Returns the name and most internal members
         /// </summary>
