@@ -904,7 +904,7 @@ public partial class MainView : UserControl
         {
             return;
         }
-        if (!(Utilities.GetAncestorFromType(source, typeof(DataRecordPresenter), true) is DataRecordPresenter presenter))
+        if (!(Infragistics.Windows.Utilities.GetAncestorFromType(source, typeof(DataRecordPresenter), true) is DataRecordPresenter presenter))
         {
             return;
         }

@@ -309,18 +309,5 @@ namespace DataExplorer
                     series.SeriesEventMarkers.Add(new SeriesEventMarker { XValue = series.FirstSampleTimeStamp + index / series.SamplingFrequency, YValue = samples[index] });
             }
         }
-
-        /// <summary>The visual tree's helpers; as a member it is found before the DataExplorer.Utilities namespace.</summary>
-        private static class Utilities
-        {
-            /// <summary>The nearest element of the given type above the source (the source itself too with includeSelf).</summary>
-            public static DependencyObject GetAncestorFromType(DependencyObject source, Type type, bool includeSelf)
-            {
-                var current = includeSelf ? source : System.Windows.Media.VisualTreeHelper.GetParent(source);
-                while (current != null && !type.IsInstanceOfType(current))
-                    current = System.Windows.Media.VisualTreeHelper.GetParent(current);
-                return current;
-            }
-        }
     }
 }
