@@ -48,6 +48,21 @@ namespace DataExplorer.DAL
             private set { color = value; }
         }
 
+        /// <summary>MainView's names for <see cref="ID"/>.</summary>
+        public int Id => ID;
+
+        public int iMarkerType => ID;
+
+        /// <summary>
+        /// Which results the spectrum shows for markers of this type: statistic mids or not, and the NL
+        /// direction axes (360 degrees, plus or minus 90 degrees). A type shows the plain levels unless set.
+        /// </summary>
+        public bool RtaStat { get; set; }
+
+        public bool RtaAxis360Degrees { get; set; }
+
+        public bool RtaAxisPlusMinus90Degrees { get; set; }
+
         #region IExtensibleDataObject Members
 
         ExtensionDataObject extensionData;
