@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
@@ -11,8 +12,31 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic TotalDCPayments { get; set; }
+        /// <summary>The daily cash-flow payments of the forecast's records paid through this bank account, summed.</summary>
+        public BudgetData TotalDCPayments
+        {
+            get { return SumOf<DailyCashFlowPayments>(); }
+        }
 
-        public dynamic TotalDCReceipts { get; set; }
+        /// <summary>The daily cash-flow receipts of the forecast's records paid into this bank account, summed.</summary>
+        public BudgetData TotalDCReceipts
+        {
+            get { return SumOf<DailyCashFlowReceipts>(); }
+        }
+
+        private BudgetData SumOf<T>() where T : BudgetData
+        {
+            BudgetData total = new BudgetData { Record = this, Forecast = Forecast };
+            IEnumerable<Node> nodes = Forecast == null || Forecast.Node == null ? new List<Node>() : Forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)));
+            foreach (Record record in nodes.Select(n => n.ForecastEntity).OfType<Record>().Where(r => ReferenceEquals((object)r.BankAccount, this) && r.DisplayedBudgetData != null))
+            {
+                foreach (KeyValuePair<Tuple<object, object>, ValueList> list in record.DisplayedBudgetData.OfType<T>().SelectMany(d => d.Lists))
+                {
+                    total[(Currency)list.Key.Item1, (Budget)list.Key.Item2].Sum(list.Value);
+                }
+            }
+
+            return total;
+        }
     }
 }

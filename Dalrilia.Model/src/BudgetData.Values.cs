@@ -14,7 +14,7 @@ namespace Dalrilia.Model
             get { return lists; }
         }
 
-        public ValueList this[Currency currency, Budget budget]
+        public Result this[Currency currency, Budget budget]
         {
             get
             {
@@ -22,10 +22,10 @@ namespace Dalrilia.Model
                 ValueList list;
                 if (!lists.TryGetValue(key, out list))
                 {
-                    lists[key] = list = new ValueList();
+                    lists[key] = list = new Result { Currency = currency };
                 }
 
-                return list;
+                return (Result)list;
             }
         }
     }

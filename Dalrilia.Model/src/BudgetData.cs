@@ -15,10 +15,17 @@ namespace Dalrilia.Model
 
         public NodeType DerivationType { get; set; }
 
-        public dynamic Result { get; set; }
+        private Result result;
+
+        /// <summary>The data's values (as set, else those in the forecast's local currency for its budget).</summary>
+        public Result Result
+        {
+            get { return result ?? (Forecast == null ? null : this[Forecast.LocalCurrency, Forecast.Budget ?? Forecast.CurrentBudget as Budget]); }
+            set { result = value; }
+        }
 
         public List<NodeType> ValidDerivationTypes { get; set; }
 
-        public dynamic WhatIfResult { get; set; }
+        public Result WhatIfResult { get; set; }
     }
 }

@@ -127,7 +127,7 @@ namespace Dalrilia.Model
 
         public dynamic Owner { get; set; }
 
-        public dynamic PAYERecord { get; set; }
+        public PAYERecord PAYERecord { get; set; }
 
         public string Password { get; set; }
 
@@ -179,9 +179,9 @@ namespace Dalrilia.Model
             }
         }
 
-        public dynamic RetainedEarningsRecord { get; set; }
+        public RetainedEarningsRecord RetainedEarningsRecord { get; set; }
 
-        public dynamic SalesTaxRecord { get; set; }
+        public SalesTaxRecord SalesTaxRecord { get; set; }
 
         public int SelectedActualsIndex { get; set; }
 

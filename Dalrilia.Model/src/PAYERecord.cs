@@ -10,5 +10,11 @@ namespace Dalrilia.Model
         public PAYERecord(params object[] args)
         {
         }
+
+        /// <summary>Calculates the PAYE record again in the currency and budget, so its balance follows its payments.</summary>
+        public void CorrectingPayeeBalance(Currency currency, Budget budget)
+        {
+            Calculate(currency, budget);
+        }
     }
 }

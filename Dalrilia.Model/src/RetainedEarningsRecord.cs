@@ -10,5 +10,9 @@ namespace Dalrilia.Model
         public RetainedEarningsRecord(params object[] args)
         {
         }
+
+        public BudgetData TotalActualRetainedEarnings { get; set; } = new BudgetData();
+
+        public BudgetData TotalRetainedEarnings { get; set; } = new BudgetData();
     }
 }

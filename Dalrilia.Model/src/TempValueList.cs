@@ -10,5 +10,16 @@ namespace Dalrilia.Model
         public TempValueList(params object[] args)
         {
         }
+
+        /// <summary>A working copy of the list's values (none when there is no list).</summary>
+        public TempValueList(ValueList source)
+        {
+            if (source != null)
+            {
+                Copy(source);
+                StartIndex = source.StartIndex;
+                EndIndex = source.EndIndex;
+            }
+        }
     }
 }

@@ -83,5 +83,29 @@ namespace Dalrilia.Model.Tests
             Record total = (Record)group.Node.Children[0].ForecastEntity;
             Assert.Equal(15m, total.DisplayedBudgetData[0][pound, group.Budgets[0]][0]);
         }
+
+        [Fact]
+        public void BankAccount_TotalsTheDailyReceiptsAndPaymentsOfItsRecords()
+        {
+            Budget budget = new Budget();
+            Currency pound = new Currency();
+            StandardForecast forecast = new StandardForecast { LocalCurrency = pound, Budget = budget };
+            forecast.Node = new Node { ForecastEntity = forecast };
+            BankAccountRecord bank = new BankAccountRecord { Forecast = forecast };
+            bank.Node = new Node { ForecastEntity = bank, NodeType = NodeType.BankAccountRecord };
+            forecast.Node.AddChild(bank.Node);
+            Record sales = NewRecord(forecast.Node);
+            Record other = NewRecord(forecast.Node);
+            sales.BankAccount = bank;
+            sales.DisplayedBudgetData.Add(new DailyCashFlowReceipts());
+            sales.DisplayedBudgetData.Add(new DailyCashFlowPayments());
+            other.DisplayedBudgetData.Add(new DailyCashFlowReceipts());
+            sales.DisplayedBudgetData[1][pound, budget][2] = 40m;
+            sales.DisplayedBudgetData[2][pound, budget][2] = -15m;
+            other.DisplayedBudgetData[1][pound, budget][2] = 99m;
+
+            Assert.Equal(40m, bank.TotalDCReceipts[pound, budget][2]);
+            Assert.Equal(new[] { 0m, 0m, -15m }, bank.TotalDCPayments.Result.ToArray());
+        }
     }
 }
