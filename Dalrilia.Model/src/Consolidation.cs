@@ -17,7 +17,14 @@ namespace Dalrilia.Model
 
         public bool IsCurrencyConvertionNeeded { get; set; }
 
-        public dynamic ReferencedForecasts { get; set; }
+        private IEnumerable<Node> referencedForecasts;
+
+        /// <summary>The forecasts' nodes the consolidation adds up (as set, else its checklist).</summary>
+        public IEnumerable<Node> ReferencedForecasts
+        {
+            get { return referencedForecasts ?? checklist; }
+            set { referencedForecasts = value; }
+        }
 
     }
 }

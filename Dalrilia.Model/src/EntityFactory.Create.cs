@@ -158,7 +158,7 @@ namespace Dalrilia.Model
 
     public partial class GoodwillParameterCollection
     {
-        public System.Collections.Generic.IEnumerable<dynamic> GetgoodwillParameters()
+        public System.Collections.Generic.IEnumerable<GoodwillParameter> GetgoodwillParameters()
         {
             return items;
         }

@@ -27,7 +27,14 @@ namespace Dalrilia.Model
 
         public dynamic AllRecordCode03 { get; set; }
 
-        public dynamic BankAccounts { get; set; }
+        private IEnumerable<Node> bankAccounts;
+
+        /// <summary>The forecast's bank account records' nodes (as set, else those below the forecast).</summary>
+        public IEnumerable<Node> BankAccounts
+        {
+            get { return bankAccounts ?? NodesOf<BankAccountRecord>(); }
+            set { bankAccounts = value; }
+        }
 
         public Budget Budget { get; set; }
 
@@ -191,7 +198,19 @@ namespace Dalrilia.Model
 
         public string SubHeading { get; set; }
 
-        public dynamic SystemRecords { get; set; }
+        private IEnumerable<Node> systemRecords;
+
+        /// <summary>The forecast's system records' nodes (as set, else those below the forecast).</summary>
+        public IEnumerable<Node> SystemRecords
+        {
+            get { return systemRecords ?? NodesOf<SystemRecord>(); }
+            set { systemRecords = value; }
+        }
+
+        private List<Node> NodesOf<T>()
+        {
+            return Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Where(n => n.ForecastEntity is T).ToList();
+        }
 
         public string Tag { get; set; }
 

@@ -11,5 +11,15 @@ namespace Dalrilia.Model
         {
         }
 
+        /// <summary>One parameter for each forecast the consolidation adds up, that forecast as its parent.</summary>
+        public GoodwillParameterCollection(Consolidation consolidation)
+        {
+            Forecast = consolidation;
+            foreach (Node referenced in consolidation == null ? new List<Node>() : consolidation.ReferencedForecasts)
+            {
+                AddItem(new GoodwillParameter { Forecast = consolidation, Name = referenced.Name, ParentNode = referenced, SourceForecastNodeID = referenced.NodeId ?? 0 });
+            }
+        }
+
     }
 }

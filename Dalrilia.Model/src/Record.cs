@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public string AccumDepnGLCode { get; set; }
 
-        public dynamic BankAccount { get; set; }
+        public BankAccountRecord BankAccount { get; set; }
 
         public int? BankNodeId { get; set; }
 

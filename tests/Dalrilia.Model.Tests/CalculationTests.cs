@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Dalrilia.Common;
 using Dalrilia.Model;
 using Xunit;
@@ -82,6 +83,10 @@ namespace Dalrilia.Model.Tests
             group.RefreshConsolidationValues();
             Record total = (Record)group.Node.Children[0].ForecastEntity;
             Assert.Equal(15m, total.DisplayedBudgetData[0][pound, group.Budgets[0]][0]);
+
+            // The goodwill dialog gets a parameter for each forecast the consolidation adds up.
+            Assert.Equal(2, group.ReferencedForecasts.Count());
+            Assert.Equal(group.ReferencedForecasts, new GoodwillParameterCollection(group).GetgoodwillParameters().Select(p => p.ParentNode));
         }
 
         [Fact]
