@@ -132,7 +132,7 @@ namespace Dalrilia.Model
 
         public int NumberOfYears { get; set; }
 
-        public dynamic Owner { get; set; }
+        public Guid Owner { get; set; }
 
         public PAYERecord PAYERecord { get; set; }
 
@@ -226,7 +226,7 @@ namespace Dalrilia.Model
 
         public bool UseMonthNumbersOnReports { get; set; }
 
-        public UserGroup UserGroup { get; set; }
+        public Guid UserGroup { get; set; }
 
         public bool WhatIfsSelected { get; set; }
     }

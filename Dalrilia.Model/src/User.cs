@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Guid { get; set; }
+        public Guid Guid { get; set; } = Guid.NewGuid();
 
         public bool IsInUse { get; set; }
 
