@@ -52,7 +52,13 @@ namespace Dalrilia.Model
 
         public NodeType NodeType { get; set; }
 
-        public dynamic ParentEntity { get; set; }
+        /// <summary>The entity's own (English) name, as record types and the report pack's schedules are labelled.</summary>
+        public string EnglishLabel
+        {
+            get { return Name; }
+        }
+
+        public ForecastEntity ParentEntity { get; set; }
 
         public Record Record { get; set; }
 

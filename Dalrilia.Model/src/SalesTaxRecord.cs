@@ -11,12 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        /// <summary>The record's own (English) name, as the report pack labels its schedule.</summary>
-        public string EnglishLabel
-        {
-            get { return Name; }
-        }
-
         public BudgetData NetReceiptsPayments { get; set; }
 
         public dynamic SalesTaxSchemeOption { get; set; }

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Details { get; set; }
+        public ForecastEntity Details { get; set; }
     }
 }

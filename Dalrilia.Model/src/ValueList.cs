@@ -27,7 +27,7 @@ namespace Dalrilia.Model
 
         public int CurrentActualsIndex { get; set; }
 
-        public dynamic DefaultValue { get; set; }
+        public decimal DefaultValue { get; set; }
 
         public NodeType DerivationSubType { get; set; }
 
