@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DepartmentOptions { get; set; }
+        public List<Option> DepartmentOptions { get; set; }
 
         public bool ShowDepartmentPercentage { get; set; }
     }

@@ -27,7 +27,7 @@ namespace Dalrilia.Model
             Calculate(true);
         }
 
-        public dynamic DerivationOptions { get; set; }
+        public List<Option> DerivationOptions { get; set; }
 
         public bool DisplayResultFirst { get; set; }
 

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DueProfileOption { get; set; }
+        public SelectOneOption DueProfileOption { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Allowance { get; set; }
+        public decimal Allowance { get; set; }
 
         public AmendedWages AmendedWages { get; set; }
 
@@ -41,15 +41,30 @@ namespace Dalrilia.Model
 
         public CumulativeBonuses CumulativeBonuses { get; set; }
 
-        public dynamic DisplayedValueLists { get; set; }
+        public List<ValueList> DisplayedValueLists { get; set; }
 
         public int FromPeriodIndex { get; set; }
 
-        public dynamic GrossWagesRateFrequency { get; set; }
+        public Frequency GrossWagesRateFrequency { get; set; }
 
         public decimal HoursPerWeek { get; set; }
 
-        public dynamic NIScheme { get; set; }
+        private PensionScheme niScheme;
+
+        /// <summary>The employee's national insurance scheme (the one with the chosen node id, else as set).</summary>
+        public PensionScheme NIScheme
+        {
+            get
+            {
+                Node node = Node.GetNode(NISchemeNodeId);
+                return node != null && node.ForecastEntity is PensionScheme ? (PensionScheme)node.ForecastEntity : niScheme;
+            }
+
+            set
+            {
+                niScheme = value;
+            }
+        }
 
         public int? NISchemeNodeId { get; set; }
 
@@ -61,6 +76,6 @@ namespace Dalrilia.Model
 
         public int ToPeriodIndex { get; set; }
 
-        public dynamic ValidFrequencies { get; set; }
+        public List<Frequency> ValidFrequencies { get; set; } = Frequency.ValidPeriodFrequencies;
     }
 }

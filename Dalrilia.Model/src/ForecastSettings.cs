@@ -31,27 +31,27 @@ namespace Dalrilia.Model
 
         public CourtesyMessageSource CourtesyMessageSource { get; set; }
 
-        public dynamic CreditorInvoicesAllocationMethod { get; set; }
+        public InvoicesAllocationMethod CreditorInvoicesAllocationMethod { get; set; }
 
         public CurrencyCollection CurrencyCollection { get; set; }
 
-        public dynamic DebtorInvoicesAllocationMethod { get; set; }
+        public InvoicesAllocationMethod DebtorInvoicesAllocationMethod { get; set; }
 
-        public dynamic DefaultAddToStockMethod { get; set; }
+        public NodeType DefaultAddToStockMethod { get; set; }
 
         public decimal DefaultAllowanceDeminishingRate { get; set; }
 
         public int? DefaultDepreciationDestinationNodeId { get; set; }
 
-        public dynamic DefaultDepreciationMethod { get; set; }
+        public NodeType DefaultDepreciationMethod { get; set; }
 
         public decimal DefaultDepreciationPercent { get; set; }
 
-        public dynamic DefaultPaymentsMethod { get; set; }
+        public NodeType DefaultPaymentsMethod { get; set; }
 
         public decimal DefaultPersonalAllowanceLimit { get; set; }
 
-        public dynamic DefaultReceiptsMethod { get; set; }
+        public NodeType DefaultReceiptsMethod { get; set; }
 
         public bool DisableActualsProfileCalculation { get; set; }
 
@@ -61,7 +61,7 @@ namespace Dalrilia.Model
 
         public bool ExportDescriptionWithPnl { get; set; }
 
-        public dynamic ForecastInterestMethod { get; set; }
+        public InterestMethod ForecastInterestMethod { get; set; }
 
         public bool HideZeroRows { get; set; }
 
@@ -77,9 +77,9 @@ namespace Dalrilia.Model
 
         public HorizontalPlacement MessageHorizontalPlacement { get; set; }
 
-        public dynamic NationalInsuranceSchemeCollection { get; set; }
+        public EntityCollection<PensionScheme> NationalInsuranceSchemeCollection { get; set; } = new PensionSchemeCollection();
 
-        public dynamic PAYEPaymentMethod { get; set; }
+        public NodeType PAYEPaymentMethod { get; set; }
 
         public HorizontalPlacement PageNumberHorizontalPlacement { get; set; }
 
@@ -87,11 +87,11 @@ namespace Dalrilia.Model
 
         public ValueList ParameterDefaultsPaymentsDaysCredit { get; set; }
 
-        public dynamic ParameterDefaultsPaymentsProfile { get; set; }
+        public ValueList ParameterDefaultsPaymentsProfile { get; set; }
 
         public ValueList ParameterDefaultsReceiptsDaysCredit { get; set; }
 
-        public dynamic ParameterDefaultsReceiptsProfile { get; set; }
+        public ValueList ParameterDefaultsReceiptsProfile { get; set; }
 
         public bool PasswordProtectNewFiles { get; set; }
 
@@ -123,7 +123,7 @@ namespace Dalrilia.Model
 
         public bool UseBackwardsDaysOnHand { get; set; }
 
-        public dynamic ValidPAYEPaymentMethods { get; set; }
+        public List<NodeType> ValidPAYEPaymentMethods { get; set; }
 
         public WeekendPaymentDay WeekendPaymentDay { get; set; }
 

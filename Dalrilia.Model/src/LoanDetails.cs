@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
@@ -11,9 +12,9 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic BalloonPayment { get; set; }
+        public decimal BalloonPayment { get; set; }
 
-        public dynamic BulletPayment { get; set; }
+        public decimal BulletPayment { get; set; }
 
         public bool CanHaveBalloonPayment { get; set; }
 
@@ -23,7 +24,7 @@ namespace Dalrilia.Model
 
         public bool CanHaveHolidayPeriod { get; set; }
 
-        public dynamic DepositPayment { get; set; }
+        public decimal DepositPayment { get; set; }
 
         public bool HasBalloonPayment { get; set; }
 
@@ -37,11 +38,11 @@ namespace Dalrilia.Model
 
         public InterestType InterestType { get; set; }
 
-        public dynamic InterestTypes { get; set; }
+        public List<InterestType> InterestTypes { get; set; } = Enum.GetValues(typeof(InterestType)).Cast<InterestType>().ToList();
 
         public bool IsNewLoan { get; set; }
 
-        public dynamic LoanBalance { get; set; }
+        public decimal LoanBalance { get; set; }
 
         public string LoanBalanceLabel { get; set; }
 
@@ -51,15 +52,15 @@ namespace Dalrilia.Model
 
         public int MonthsHoliday { get; set; }
 
-        public dynamic Payment { get; set; }
+        public decimal Payment { get; set; }
 
-        public dynamic PaymentFrequencies { get; set; }
+        public List<Frequency> PaymentFrequencies { get; set; } = Frequency.ValidPeriodFrequencies;
 
-        public dynamic PaymentFrequency { get; set; }
+        public Frequency PaymentFrequency { get; set; }
 
         public PaymentTiming PaymentTiming { get; set; }
 
-        public dynamic PaymentTimings { get; set; }
+        public List<PaymentTiming> PaymentTimings { get; set; } = Enum.GetValues(typeof(PaymentTiming)).Cast<PaymentTiming>().ToList();
 
         public int Term { get; set; }
     }

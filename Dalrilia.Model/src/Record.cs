@@ -69,7 +69,7 @@ namespace Dalrilia.Model
 
         public dynamic RecordDetails { get; set; }
 
-        public dynamic RecordOptions { get; set; }
+        public List<Option> RecordOptions { get; set; }
 
         public SalesTaxRate SalesTaxRate { get; set; }
 

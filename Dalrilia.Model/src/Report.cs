@@ -17,6 +17,6 @@ namespace Dalrilia.Model
 
         public NodeType ReportType { get; set; }
 
-        public dynamic ValidFrequencies { get; set; }
+        public List<Frequency> ValidFrequencies { get; set; }
     }
 }

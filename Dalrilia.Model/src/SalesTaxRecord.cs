@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public BudgetData NetReceiptsPayments { get; set; }
 
-        public dynamic SalesTaxSchemeOption { get; set; }
+        public SelectOneOption SalesTaxSchemeOption { get; set; }
     }
 }

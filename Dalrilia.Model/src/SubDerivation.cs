@@ -13,6 +13,6 @@ namespace Dalrilia.Model
 
         public BudgetData BudgetData { get; set; }
 
-        public dynamic SubDerivationOptions { get; set; }
+        public List<Option> SubDerivationOptions { get; set; }
     }
 }
