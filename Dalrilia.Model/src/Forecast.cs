@@ -165,7 +165,7 @@ namespace Dalrilia.Model
 
         public string PrecentageMask { get; set; }
 
-        public dynamic PreviousImport { get; set; }
+        public string PreviousImport { get; set; }
 
         public bool RecalcAllowed { get; set; }
 

@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public string ApplicationVersion { get; set; }
 
-        public dynamic DataFieldMap { get; set; }
+        public string DataFieldMap { get; set; }
 
         public string DataFileLocation { get; set; }
 
@@ -25,31 +25,31 @@ namespace Dalrilia.Model
 
         public bool Dimension1AsFolder { get; set; }
 
-        public dynamic Dimension1SelectedSegments { get; set; }
+        public string Dimension1SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension1SelectedSegmentsEnumerable { get; set; }
 
         public bool Dimension2AsFolder { get; set; }
 
-        public dynamic Dimension2SelectedSegments { get; set; }
+        public string Dimension2SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension2SelectedSegmentsEnumerable { get; set; }
 
         public bool Dimension3AsFolder { get; set; }
 
-        public dynamic Dimension3SelectedSegments { get; set; }
+        public string Dimension3SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension3SelectedSegmentsEnumerable { get; set; }
 
         public bool Dimension4AsFolder { get; set; }
 
-        public dynamic Dimension4SelectedSegments { get; set; }
+        public string Dimension4SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension4SelectedSegmentsEnumerable { get; set; }
 
         public bool Dimension5AsFolder { get; set; }
 
-        public dynamic Dimension5SelectedSegments { get; set; }
+        public string Dimension5SelectedSegments { get; set; }
 
         public IEnumerable<string> Dimension5SelectedSegmentsEnumerable { get; set; }
 
@@ -59,17 +59,17 @@ namespace Dalrilia.Model
 
         public int? ForecastNodeId { get; set; }
 
-        public dynamic GLCodeSegments0 { get; set; }
+        public string GLCodeSegments0 { get; set; }
 
-        public dynamic GLCodeSegments1 { get; set; }
+        public string GLCodeSegments1 { get; set; }
 
-        public dynamic GLCodeSegments2 { get; set; }
+        public string GLCodeSegments2 { get; set; }
 
-        public dynamic GLCodeSegments3 { get; set; }
+        public string GLCodeSegments3 { get; set; }
 
-        public dynamic GLCodeSegments4 { get; set; }
+        public string GLCodeSegments4 { get; set; }
 
-        public dynamic GLCodeSegments5 { get; set; }
+        public string GLCodeSegments5 { get; set; }
 
         public bool? IncludeAllAccounts { get; set; }
 
@@ -79,11 +79,11 @@ namespace Dalrilia.Model
 
         public string Password { get; set; }
 
-        public dynamic SegmentFilter { get; set; }
+        public string SegmentFilter { get; set; }
 
         public dynamic SelectedChartOfAccounts { get; set; }
 
-        public dynamic SelectedDimensions { get; set; }
+        public string SelectedDimensions { get; set; }
 
         public bool UseSegmentSubAccounts { get; set; }
 

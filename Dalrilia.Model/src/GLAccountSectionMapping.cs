@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public string GLAccountCode { get; set; }
 
-        public dynamic GLAccountID { get; set; }
+        public string GLAccountID { get; set; }
 
         public string GLAccountName { get; set; }
 

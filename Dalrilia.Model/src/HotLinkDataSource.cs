@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DataSource { get; set; }
+        public string DataSource { get; set; }
 
         public string FileName { get; set; }
 

@@ -47,11 +47,11 @@ namespace Dalrilia.Model
 
         public string IntegrationGlCodeId { get; set; }
 
-        public dynamic IntegrationIntGlCodes { get; set; }
+        public string IntegrationIntGlCodes { get; set; }
 
-        public dynamic IntegrationOtherGlCodes { get; set; }
+        public string IntegrationOtherGlCodes { get; set; }
 
-        public dynamic IntegrationPLGlCodes { get; set; }
+        public string IntegrationPLGlCodes { get; set; }
 
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
