@@ -11,7 +11,26 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ExcelWorkbook { get; set; }
+        private Infragistics.Documents.Excel.Workbook excelWorkbook;
+
+        /// <summary>The source's workbook (as set, else loaded once from the source's file when it is there).</summary>
+        public Infragistics.Documents.Excel.Workbook ExcelWorkbook
+        {
+            get
+            {
+                if (excelWorkbook == null && !string.IsNullOrEmpty(DataSource) && System.IO.File.Exists(DataSource))
+                {
+                    excelWorkbook = Infragistics.Documents.Excel.Workbook.Load(DataSource);
+                }
+
+                return excelWorkbook;
+            }
+
+            set
+            {
+                excelWorkbook = value;
+            }
+        }
 
         public override string HotLinkType
         {

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccountType { get; set; }
+        public MYOB.AccountRight.SDK.Contracts.Version2.GeneralLedger.AccountType AccountType { get; set; }
 
         public string Active { get; set; }
 

@@ -11,15 +11,15 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AccountRightAccountTypes { get; set; }
+        public List<MYOB.AccountRight.SDK.Contracts.Version2.GeneralLedger.AccountType> AccountRightAccountTypes { get; set; }
 
-        public dynamic AccountTypes { get; set; }
+        public List<string> AccountTypes { get; set; }
 
         public string IntegrationAccountType { get; set; }
 
-        public dynamic Maximum { get; set; }
+        public T Maximum { get; set; }
 
-        public dynamic Minimum { get; set; }
+        public T Minimum { get; set; }
 
         public string Name { get; set; }
 

@@ -67,7 +67,7 @@ namespace Dalrilia.Model
 
         public string RecordCode03 { get; set; }
 
-        public dynamic RecordDetails { get; set; }
+        public ForecastEntity RecordDetails { get; set; }
 
         public List<Option> RecordOptions { get; set; }
 
