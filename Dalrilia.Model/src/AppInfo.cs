@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public static dynamic Local { get; set; }
+        public static string Local { get; set; }
     }
 }

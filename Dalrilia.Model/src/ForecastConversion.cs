@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic AssociateInterest { get; set; }
+        public decimal AssociateInterest { get; set; }
 
         public decimal MinorityInterest { get; set; }
     }

@@ -7,9 +7,9 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial interface IIntegrationDatabase
     {
-        dynamic DatabaseName { get; set; }
+        string DatabaseName { get; set; }
 
-        dynamic Dimensions { get; set; }
+        List<string> Dimensions { get; set; }
 
         dynamic GetBankAccounts(params object[] args);
 

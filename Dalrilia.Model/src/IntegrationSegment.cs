@@ -21,6 +21,6 @@ namespace Dalrilia.Model
 
         public bool Selected { get; set; }
 
-        public dynamic Settings { get; set; }
+        public ForecastIntegrationSettings Settings { get; set; }
     }
 }

@@ -31,9 +31,9 @@ namespace Dalrilia.Model
 
         public NodeType DerivationSubType { get; set; }
 
-        public dynamic DerivationSubTypeDisplayFor { get; set; }
+        public NodeType DerivationSubTypeDisplayFor { get; set; }
 
-        public dynamic DerivationSubTypeDisplayForValueList { get; set; }
+        public NodeType DerivationSubTypeDisplayForValueList { get; set; }
 
         public int EndIndex { get; set; }
 
