@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ChartFilters { get; set; }
+        public List<string> ChartFilters { get; set; }
 
         public string ChartTitle { get; set; }
 

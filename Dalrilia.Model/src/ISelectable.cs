@@ -7,8 +7,8 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial interface ISelectable
     {
-        dynamic DataNodeType { get; set; }
+        NodeType DataNodeType { get; set; }
 
-        dynamic Selection { get; set; }
+        Selection Selection { get; set; }
     }
 }

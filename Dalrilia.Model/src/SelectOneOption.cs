@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Items { get; set; }
+        public List<object> Items { get; set; }
 
         public int SelectedIndex { get; set; }
     }
