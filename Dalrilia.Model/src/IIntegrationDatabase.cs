@@ -11,26 +11,26 @@ namespace Dalrilia.Model
 
         List<string> Dimensions { get; set; }
 
-        dynamic GetBankAccounts(params object[] args);
+        List<string> GetBankAccounts(params object[] args);
 
-        dynamic GetBrachList(params object[] args);
+        List<string> GetBrachList(params object[] args);
 
-        dynamic GetGLAccounts(params object[] args);
+        System.Data.DataView GetGLAccounts(params object[] args);
 
-        dynamic GetGLAccountsBalance(params object[] args);
+        System.Data.DataView GetGLAccountsBalance(params object[] args);
 
         dynamic GetGLBankAccounts(params object[] args);
 
-        dynamic GetGLChildAccounts(params object[] args);
+        System.Data.DataView GetGLChildAccounts(params object[] args);
 
         dynamic GetIntegrationPeriods(params object[] args);
 
-        dynamic GetSections(params object[] args);
+        List<Range<int>> GetSections(params object[] args);
 
         List<IntegrationSegment> GetSegments(params object[] args);
 
         bool IsHanaDatabase { get; set; }
 
-        dynamic SaveIntegrationSegements(params object[] args);
+        void SaveIntegrationSegements(params object[] args);
     }
 }
