@@ -43,6 +43,6 @@ namespace Dalrilia.Model
 
         public string StringIntegrationNodeType { get; set; }
 
-        public dynamic costcenter { get; set; }
+        public string[] costcenter { get; set; }
     }
 }
