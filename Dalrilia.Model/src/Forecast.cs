@@ -27,7 +27,14 @@ namespace Dalrilia.Model
 
         public dynamic AllRecordCode03 { get; set; }
 
-        public dynamic BankAccounts { get; set; }
+        private IEnumerable<Node> bankAccounts;
+
+        /// <summary>The forecast's bank account records' nodes (as set, else those below the forecast).</summary>
+        public IEnumerable<Node> BankAccounts
+        {
+            get { return bankAccounts ?? NodesOf<BankAccountRecord>(); }
+            set { bankAccounts = value; }
+        }
 
         public Budget Budget { get; set; }
 
@@ -125,9 +132,9 @@ namespace Dalrilia.Model
 
         public int NumberOfYears { get; set; }
 
-        public dynamic Owner { get; set; }
+        public Guid Owner { get; set; }
 
-        public dynamic PAYERecord { get; set; }
+        public PAYERecord PAYERecord { get; set; }
 
         public string Password { get; set; }
 
@@ -158,7 +165,7 @@ namespace Dalrilia.Model
 
         public string PrecentageMask { get; set; }
 
-        public dynamic PreviousImport { get; set; }
+        public string PreviousImport { get; set; }
 
         public bool RecalcAllowed { get; set; }
 
@@ -179,9 +186,9 @@ namespace Dalrilia.Model
             }
         }
 
-        public dynamic RetainedEarningsRecord { get; set; }
+        public RetainedEarningsRecord RetainedEarningsRecord { get; set; }
 
-        public dynamic SalesTaxRecord { get; set; }
+        public SalesTaxRecord SalesTaxRecord { get; set; }
 
         public int SelectedActualsIndex { get; set; }
 
@@ -191,7 +198,19 @@ namespace Dalrilia.Model
 
         public string SubHeading { get; set; }
 
-        public dynamic SystemRecords { get; set; }
+        private IEnumerable<Node> systemRecords;
+
+        /// <summary>The forecast's system records' nodes (as set, else those below the forecast).</summary>
+        public IEnumerable<Node> SystemRecords
+        {
+            get { return systemRecords ?? NodesOf<SystemRecord>(); }
+            set { systemRecords = value; }
+        }
+
+        private List<Node> NodesOf<T>()
+        {
+            return Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Where(n => n.ForecastEntity is T).ToList();
+        }
 
         public string Tag { get; set; }
 
@@ -207,7 +226,7 @@ namespace Dalrilia.Model
 
         public bool UseMonthNumbersOnReports { get; set; }
 
-        public UserGroup UserGroup { get; set; }
+        public Guid UserGroup { get; set; }
 
         public bool WhatIfsSelected { get; set; }
     }

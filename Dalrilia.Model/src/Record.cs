@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public string AccumDepnGLCode { get; set; }
 
-        public dynamic BankAccount { get; set; }
+        public BankAccountRecord BankAccount { get; set; }
 
         public int? BankNodeId { get; set; }
 
@@ -47,11 +47,11 @@ namespace Dalrilia.Model
 
         public string IntegrationGlCodeId { get; set; }
 
-        public dynamic IntegrationIntGlCodes { get; set; }
+        public string IntegrationIntGlCodes { get; set; }
 
-        public dynamic IntegrationOtherGlCodes { get; set; }
+        public string IntegrationOtherGlCodes { get; set; }
 
-        public dynamic IntegrationPLGlCodes { get; set; }
+        public string IntegrationPLGlCodes { get; set; }
 
         public List<BudgetData> MoreDisplayedBudgetData { get; set; }
 
@@ -67,9 +67,9 @@ namespace Dalrilia.Model
 
         public string RecordCode03 { get; set; }
 
-        public dynamic RecordDetails { get; set; }
+        public ForecastEntity RecordDetails { get; set; }
 
-        public dynamic RecordOptions { get; set; }
+        public List<Option> RecordOptions { get; set; }
 
         public SalesTaxRate SalesTaxRate { get; set; }
 

@@ -27,13 +27,13 @@ namespace Dalrilia.Model
 
         public int CurrentActualsIndex { get; set; }
 
-        public dynamic DefaultValue { get; set; }
+        public decimal DefaultValue { get; set; }
 
         public NodeType DerivationSubType { get; set; }
 
-        public dynamic DerivationSubTypeDisplayFor { get; set; }
+        public NodeType DerivationSubTypeDisplayFor { get; set; }
 
-        public dynamic DerivationSubTypeDisplayForValueList { get; set; }
+        public NodeType DerivationSubTypeDisplayForValueList { get; set; }
 
         public int EndIndex { get; set; }
 
