@@ -10,5 +10,11 @@ namespace Dalrilia.Model
         public CurrencyCollection(params object[] args)
         {
         }
+
+        /// <summary>The collection held by the node.</summary>
+        public CurrencyCollection(Node node)
+        {
+            Node = node;
+        }
     }
 }

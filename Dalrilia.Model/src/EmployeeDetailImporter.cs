@@ -1,8 +1,10 @@
 namespace Dalrilia.Model
 {
     using System;
+    using System.Collections.Generic;
     using System.Data;
     using System.Linq;
+    using Dalrilia.Common;
 
     /// <summary>
     /// Employee details pasted from the clipboard: a header line naming the employee's fields after
@@ -37,9 +39,36 @@ namespace Dalrilia.Model
             return ImportForecastDataExcel.ImportEmployees(table, forecast);
         }
 
-        public static dynamic UpdateEmployeeMemo(params object[] args)
+        /// <summary>
+        /// Written from its callers alone (the product's employee memo is not known): each of the
+        /// forecast's memo records named after employees (found as the import finds them) holds, in
+        /// the forecast's current budget and local currency, their number of employees in each period
+        /// from their first to their last, and nothing in the others; what totals the memo follows.
+        /// </summary>
+        public static void UpdateEmployeeMemo(Forecast forecast)
         {
-            throw new NotImplementedException();
+            Budget budget = forecast.CurrentBudget as Budget ?? (forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault());
+            List<ForecastEntity> entities = forecast.Node == null ? new List<ForecastEntity>() : forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).ToList();
+            foreach (MemoRecord memo in entities.OfType<MemoRecord>().Where(m => m.Memo != null))
+            {
+                List<Employee> employees = entities.OfType<Employee>().Where(e => string.Equals(e.Name, memo.Name, StringComparison.OrdinalIgnoreCase)).ToList();
+                if (employees.Count == 0)
+                {
+                    continue;
+                }
+
+                ValueList list = memo.Memo[forecast.LocalCurrency, budget];
+                list.Values.Clear();
+                foreach (Employee employee in employees)
+                {
+                    for (int period = employee.FromPeriodIndex; period <= employee.ToPeriodIndex; period++)
+                    {
+                        list[period] += employee.NumberOfEmployees;
+                    }
+                }
+
+                memo.CalculateInclDependants();
+            }
         }
 
         private static string[] Lines()

@@ -5,7 +5,7 @@ namespace Dalrilia.Model
     using System.Linq;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given; the methods that throw NotImplementedException are not written (see README).</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial class Forecast : ForecastEntity
     {
         public Forecast(params object[] args)
@@ -16,9 +16,21 @@ namespace Dalrilia.Model
 
         public bool ActualsStarted { get; set; }
 
-        public dynamic AddSampleData(params object[] args)
+        /// <summary>
+        /// Written from its callers alone (the product's sample data is not known): a "Sample Record" in
+        /// each of the forecast's sections (in a new section when it has none), holding 100 in each of
+        /// the forecast's periods, in its current budget and local currency.
+        /// </summary>
+        public void AddSampleData()
         {
-            throw new NotImplementedException();
+            List<Section> sections = Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).OfType<Section>().ToList();
+            Budget budget = CurrentBudget as Budget ?? (Budgets == null ? null : Budgets.FirstOrDefault());
+            foreach (Section section in sections.Count == 0 ? new List<Section> { (Section)AddSection() } : sections)
+            {
+                Record record = (Record)EntityFactory.CreateEntity(NodeType.Record, section.Node, "Sample Record");
+                record.DisplayedBudgetData = new List<BudgetData> { new BudgetData { Record = record, Forecast = this } };
+                record.DisplayedBudgetData[0][LocalCurrency, budget].SetAllFromDisplay(100m, 0, Periods.Count - 1);
+            }
         }
 
         public string AdditionalTag { get; set; }

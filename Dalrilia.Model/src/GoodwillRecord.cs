@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public ValueList Goodwill { get; set; }
+        public ValueList Goodwill { get; set; } = new ValueList();
     }
 }

@@ -16,6 +16,15 @@ namespace Dalrilia.Model
         {
         }
 
+        /// <summary>A new node of the type, holding a new entity of its class, at the end of the parent's children.</summary>
+        public Node(Node parent, NodeType nodeType)
+        {
+            NodeType = nodeType;
+            ForecastEntity = EntityFactory.NewEntity(nodeType);
+            ForecastEntity.Node = this;
+            parent.AddChild(this);
+        }
+
         public bool CanAddDepartment
         {
             get { return ForecastEntity is ICanAddDepartment; }

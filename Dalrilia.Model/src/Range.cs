@@ -11,6 +11,15 @@ namespace Dalrilia.Model
         {
         }
 
+        public Range(T minimum, T maximum, string name, string integrationAccountType, NodeType nodeType)
+        {
+            Minimum = minimum;
+            Maximum = maximum;
+            Name = name;
+            IntegrationAccountType = integrationAccountType;
+            NodeType = nodeType;
+        }
+
         public List<MYOB.AccountRight.SDK.Contracts.Version2.GeneralLedger.AccountType> AccountRightAccountTypes { get; set; }
 
         public List<string> AccountTypes { get; set; }

@@ -21,5 +21,11 @@ namespace Dalrilia.Model
                 EndIndex = source.EndIndex;
             }
         }
+
+        /// <summary>An empty working list for the forecast.</summary>
+        public TempValueList(Forecast forecast)
+        {
+            Forecast = forecast;
+        }
     }
 }

@@ -11,6 +11,12 @@ namespace Dalrilia.Model
         {
         }
 
+        /// <summary>A new group in the collection.</summary>
+        public UserGroup(UserGroupCollection collection)
+        {
+            collection.AddItem(this);
+        }
+
         public Guid Guid { get; set; } = Guid.NewGuid();
 
         public bool IsActive { get; set; }

@@ -11,6 +11,12 @@ namespace Dalrilia.Model
         {
         }
 
+        /// <summary>A new membership in the user's memberships.</summary>
+        public UserMembership(List<UserMembership> memberships)
+        {
+            memberships.Add(this);
+        }
+
         public UserGroup UserGroup { get; set; }
 
         public int? UserGroupNodeId { get; set; }
