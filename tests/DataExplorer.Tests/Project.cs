@@ -17,11 +17,13 @@ sealed class Project : IDisposable
 	public readonly MainViewDataContext Context = new MainViewDataContext();
 
 	/// <param name="gliding">Adds the logged mid LAeq_g_dt, a one-minute gliding LAeq, whose stored values are the imported ones, and its result mid LAeq_g.</param>
-	public Project(bool gliding = false)
+	/// <param name="extra">More mids after these: a logged one with the level of the second that ends s seconds after the start (each table row holds their energy average), one without (such as %Stat1) with null.</param>
+	public Project(bool gliding = false, params (string Name, Func<int, double> Level)[] extra)
 	{
 		Directory.CreateDirectory(Folder);
 		File = Path.Combine(Folder, "site.xldb");
-		var names = new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Concat(gliding ? new[] { "LAeq_g_dt", "LAeq_g" } : new string[0]);
+		var names = new[] { "LAeq_dt", "LAFmax_dt", "LAeq", "LAFmax" }.Concat(gliding ? new[] { "LAeq_g_dt", "LAeq_g" } : new string[0]).Concat(extra.Select(e => e.Name));
+		var logged = extra.Where(e => e.Level != null).ToList();
 		var mids = new MidsList(names.Select((n, i) => new MidRow(n, n.Contains("_g") ? "1'" : null, true, 0, true, i)));
 		var interval = TimeSpan.FromSeconds(1);
 		using (var connection = new SqliteConnection(string.Format(Const.SQLITE_STRING, File)))
@@ -46,8 +48,9 @@ sealed class Project : IDisposable
 					foreach (var row in Enumerable.Range(1, 3600).GroupBy(s => (Start.AddSeconds(s).Ticks + step - 1) / step * step))
 					{
 						double energy = row.Average(s => Math.Pow(10, Level(s) / 10));
-						Run(connection, "INSERT INTO [" + TimeHelper.TableName(resolution) + "] ([DateTime], [LAeq_dt], [LAFmax_dt]) VALUES (@p1, @p2, @p3)",
-							row.Key, 10 * Math.Log10(energy), row.Max(s => Level(s) + 5));
+						Run(connection, "INSERT INTO [" + TimeHelper.TableName(resolution) + "] ([DateTime], [LAeq_dt], [LAFmax_dt]" + string.Concat(logged.Select(e => ", [" + e.Name + "]")) +
+							") VALUES (@p1, @p2, @p3" + string.Concat(logged.Select((e, i) => ", @p" + (i + 4))) + ")",
+							new object[] { row.Key, 10 * Math.Log10(energy), row.Max(s => Level(s) + 5) }.Concat(logged.Select(e => (object)(10 * Math.Log10(row.Average(s => Math.Pow(10, e.Level(s) / 10)))))).ToArray());
 					}
 				}
 				transaction.Commit();
@@ -58,7 +61,7 @@ sealed class Project : IDisposable
 	}
 
 	/// <summary>LAeq of the second that ends s seconds after the start.</summary>
-	static double Level(int s) => s > 1200 && s <= 1800 ? 70 : 60;
+	public static double Level(int s) => s > 1200 && s <= 1800 ? 70 : 60;
 
 	public static void Run(SqliteConnection connection, string sql, params object[] values)
 	{

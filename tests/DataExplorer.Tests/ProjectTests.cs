@@ -243,4 +243,17 @@ public class ToneAnalysisTests
 		TonesData data = ToneAnalysisWindowDataContext.Auswerten_din45681_Berichtigung2(frequencies, frequencies.Select(f => 30.0).ToArray());
 		Assert.DoesNotContain(data.Tones ?? new List<Tone>(), t => t.Kt > 0);
 	}
+
+	[Fact]
+	public void Bs4142FindsTheToneAboveTheNoiseOfItsCriticalBandAfterIso1996_2_2007()
+	{
+		// As the window runs BS 4142 (the ISO 1996-2:2007 method) on the A-weighted spectrum: 1 Hz lines at 30 dB, one at 60 dB at 1 kHz.
+		var context = new ToneAnalysisWindowDataContext { SamplingFrequency = 8000, ToneAnalysisStandard = ToneAnalysisStandard.Bs4142 };
+		context.ASpectrum = Enumerable.Range(0, 4000).Select(i => i == 1000 ? 60f : 30f).ToArray();
+		context.CalculateTones(CancellationToken.None);
+		var tone = (Tone1996)context.Tones.Single(t => t.IsMax);
+		Assert.Equal(1000, tone.Frequency);
+		// Lpt 60 - 1.8 dB over the noise of the 201 lines from 900 to 1100 Hz, 30 + 10·log10(201 · 2/3) dB, plus 2 + log10(1 + (1000/502)^2.5).
+		Assert.Equal(9.75, tone.DeltaLta, 2);
+	}
 }

@@ -196,8 +196,11 @@ namespace DataExplorer.DAL
 				mid.Visible, mid.Color, mid.Result, mid.Order, mid.Father, mid.MinValue, mid.MaxValue, mid.Name);
 		}
 
-		/// <summary>The value columns of markers and totals: one per result mid, in their order.</summary>
-		private IList<string> ResultColumns => MidsList.ResultEnabledMids.Select(m => m.Name).ToList();
+		/// <summary>
+		/// The value columns of markers and totals: one per child mid (the result mids less the math
+		/// and percentile mids, which MainViewDataContext.AddCalculatedValues adds), in their order.
+		/// </summary>
+		private IList<string> ResultColumns => MidsList.Children.Select(m => m.Name).ToList();
 
 		#endregion
 

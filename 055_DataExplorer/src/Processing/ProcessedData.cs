@@ -136,9 +136,10 @@ namespace DataExplorer.DAL
 		}
 
 		/// <summary>
-		/// One value per result mid of the mids list: a mid of this data gives its own value; a math
-		/// mid is formed from its formula items (band levels summed as energies, else the first less
-		/// the second).
+		/// One value per child mid of the mids list, as markers and totals store them (the math and
+		/// percentile mids are added on reading): a mid of this data gives its own value; a math mid
+		/// is formed from its formula items (band levels summed as energies, else the first less the
+		/// second).
 		/// </summary>
 		public List<float?> GetResultValues()
 		{
@@ -148,7 +149,7 @@ namespace DataExplorer.DAL
 			var byMid = new Dictionary<MidRow, float?>();
 			for (int i = 0; i < _mids.Count; i++)
 				byMid[_mids[i]] = values[i];
-			return _all.ResultEnabledMids.Select(mid => ResultValue(mid, byMid)).ToList();
+			return _all.Children.Select(mid => ResultValue(mid, byMid)).ToList();
 		}
 
 		private static float? ResultValue(MidRow mid, Dictionary<MidRow, float?> byMid)
