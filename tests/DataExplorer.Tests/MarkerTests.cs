@@ -11,17 +11,21 @@ public class MarkerTests
 	static bool Loud(int s) => s > 1200 && s <= 1800;
 
 	[Fact]
-	public void PureToneMarkersSpanTheTimeABandStandsOutOfBothNeighbours()
+	public void PureToneMarkersSpanTheTimeABandStandsOutOfItsNeighbours()
 	{
-		// Three third-octave bands at 45 dB; the 1 kHz band at 60 dB from 10:20 to 10:30.
-		using (var project = new Project(false, ("LZeq@800_dt", s => 45), ("LZeq@1000_dt", s => Loud(s) ? 60 : 45), ("LZeq@1250_dt", s => 45)))
+		// Third-octave bands at 45 and 55 dB; between them the 1 kHz band at 60 dB from 10:20 to 10:30, else 45 dB.
+		using (var project = new Project(false, ("LZeq@800_dt", s => 45), ("LZeq@1000_dt", s => Loud(s) ? 60 : 45), ("LZeq@1250_dt", s => 55)))
 		{
 			MidRow band = project.Mid("LZeq@1000_dt");
-			List<RangeWithTones> ranges = project.Context.GeneratePureToneMarkers(PureToneMethod.LeqMinusMax, PureToneSubMethod.Duration, 10, 0, 2, band, band, null, CancellationToken.None);
+			// 5 dB above the louder neighbour, 10 dB above their mean.
+			Assert.Empty(project.Context.GeneratePureToneMarkers(PureToneMethod.LeqMinusMax, PureToneSubMethod.Duration, 10, 0, 2, band, band, null, CancellationToken.None));
+			List<RangeWithTones> ranges = project.Context.GeneratePureToneMarkers(PureToneMethod.LeqMinusMean, PureToneSubMethod.Duration, 10, 0, 2, band, band, null, CancellationToken.None);
 			RangeWithTones range = Assert.Single(ranges);
 			Assert.Equal(Project.Start.AddMinutes(20), range.From);
 			Assert.Equal(Project.Start.AddMinutes(30), range.To);
-			Assert.Equal(new[] { project.Context.MidsList.GetParentIndex(band) }, range.Tones);
+			// Added as the generator window adds them: the marker names its tone.
+			project.Context.AddMarkers(ranges, 1);
+			Assert.EndsWith("[Hz]: 1k", Assert.Single(project.Context.Markers).Notes);
 		}
 	}
 

@@ -245,6 +245,17 @@ public class ToneAnalysisTests
 	}
 
 	[Fact]
+	public void Din45681Berichtigung2FindsTheToneOfTheWindowsSpectrum()
+	{
+		var context = new ToneAnalysisWindowDataContext { SamplingFrequency = 8000, ToneAnalysisStandard = ToneAnalysisStandard.Din45681 };
+		context.ASpectrum = Enumerable.Range(0, 4000).Select(i => i == 1000 ? 60f : 30f).ToArray();
+		context.CalculateTones(CancellationToken.None);
+		Tone tone = context.Tones.Single(t => t.IsMax);
+		Assert.Equal(1000, tone.Frequency);
+		Assert.True(tone.Kt > 0);
+	}
+
+	[Fact]
 	public void Bs4142FindsTheToneAboveTheNoiseOfItsCriticalBandAfterIso1996_2_2007()
 	{
 		// As the window runs BS 4142 (the ISO 1996-2:2007 method) on the A-weighted spectrum: 1 Hz lines at 30 dB, one at 60 dB at 1 kHz.

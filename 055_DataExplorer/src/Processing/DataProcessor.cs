@@ -291,9 +291,9 @@ namespace DataExplorer.DAL
 		}
 
 		/// <summary>
-		/// Markers where a band of a definition stands out from both neighbouring bands by at least
-		/// its difference (the marker keeps the band indexes); it ends when the band falls below the
-		/// difference less the hysteresis.
+		/// Markers where a band of a definition stands out from both neighbouring bands (with
+		/// LeqMinusMean, from their mean) by at least its difference (the marker keeps the band
+		/// indexes); it ends when the band falls below the difference less the hysteresis.
 		/// </summary>
 		public List<RangeWithTones> GeneratePureToneMarkers(PureToneMethod method, PureToneSubMethod subMethod, List<PureToneDefinition> definitions, double minDuration,
 			float hysteresis, IProgress<ProgressWithCounter> progress, CancellationToken token, Dictionary<int, float> offsets)
@@ -305,7 +305,7 @@ namespace DataExplorer.DAL
 					for (int i = Math.Max(d.FirstBand, 1); i <= d.LastBand && i + 1 < row.Values.Count; i++)
 					{
 						float? l = row.Values[i] + offsets[i], lo = row.Values[i - 1] + offsets[i - 1], hi = row.Values[i + 1] + offsets[i + 1];
-						if (l - lo >= d.Difference - less && l - hi >= d.Difference - less)
+						if (method == PureToneMethod.LeqMinusMean ? l - (lo + hi) / 2 >= d.Difference - less : l - lo >= d.Difference - less && l - hi >= d.Difference - less)
 							found.Add(i);
 					}
 				return found.Count > 0 ? found : null;
