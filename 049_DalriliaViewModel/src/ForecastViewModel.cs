@@ -914,7 +914,7 @@ namespace Dalrilia.ViewModel
                     int index = int.Parse(dc.ColumnName);
                     dc.ColumnName = this.Forecast.Periods[index].Label;
                     // Budget types not listed here get the plain period label with no suffix.
-                    switch (ForecastVM.Forecast.CurrentBudget.BudgetType)
+                    switch (ForecastVM.Forecast.CurrentBudget.NodeType)
                     {
                         case NodeType.OriginalBudget:
                         case NodeType.VarianceOriginalBudget:

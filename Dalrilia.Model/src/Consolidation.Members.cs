@@ -117,16 +117,17 @@ namespace Dalrilia.Model
         /// <summary>The node type (or category) whose nodes hold the data to select.</summary>
         public NodeType DataNodeType { get; set; }
 
-        /// <summary>How many levels below a node are searched for data nodes (the callers also compare it with node types, so its type stays open).</summary>
-        public dynamic MaxSearchDepth { get; set; }
+        /// <summary>The node type (or category) below whose nodes the search for data nodes stops.</summary>
+        public NodeType MaxSearchDepth { get; set; }
     }
 
     public partial class Node
     {
-        /// <summary>Whether a node of the type (or category) lies below this one, at most that many levels down.</summary>
-        public bool OffspringsContainType(NodeType nodeType, int maxDepth)
+        /// <summary>Whether a node of the type (or category) lies below this one, not searching below nodes of the max search depth's type (or category).</summary>
+        public bool OffspringsContainType(NodeType nodeType, NodeType maxSearchDepth)
         {
-            return maxDepth > 0 && children.Any(c => c.NodeType == nodeType || c.NodeTypeCategory == nodeType || c.OffspringsContainType(nodeType, maxDepth - 1));
+            return children.Any(c => c.NodeType == nodeType || c.NodeTypeCategory == nodeType
+                || (c.NodeType != maxSearchDepth && c.NodeTypeCategory != maxSearchDepth && c.OffspringsContainType(nodeType, maxSearchDepth)));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic ConsolidationOptions { get; set; }
+        public ConsolidationOptions ConsolidationOptions { get; set; } = new ConsolidationOptions();
 
         public Selection ForecastSelection { get; set; }
 

@@ -11,6 +11,5 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic Children { get; set; }
     }
 }

@@ -11,6 +11,15 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic FinancedAsset { get; set; }
+        public FinancedAssetRecord FinancedAsset { get; set; }
+    }
+}
+
+namespace Dalrilia.Model
+{
+    public partial class FinancedAssetRecord
+    {
+        /// <summary>Whether, when and for what the financed asset is sold.</summary>
+        public AssetSoldDetails AssetSoldDetails { get; set; } = new AssetSoldDetails();
     }
 }

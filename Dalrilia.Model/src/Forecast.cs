@@ -23,9 +23,11 @@ namespace Dalrilia.Model
 
         public string AdditionalTag { get; set; }
 
-        public dynamic AllRecordCode02 { get; set; }
+        /// <summary>The distinct second record codes of the forecast's records (the first tracking category's options).</summary>
+        public IEnumerable<string> AllRecordCode02 => RecordsBelow().Select(r => r.RecordCode02).Where(c => !string.IsNullOrEmpty(c)).Distinct().ToList();
 
-        public dynamic AllRecordCode03 { get; set; }
+        /// <summary>The distinct third record codes of the forecast's records (the second tracking category's options).</summary>
+        public IEnumerable<string> AllRecordCode03 => RecordsBelow().Select(r => r.RecordCode03).Where(c => !string.IsNullOrEmpty(c)).Distinct().ToList();
 
         private IEnumerable<Node> bankAccounts;
 
@@ -42,7 +44,7 @@ namespace Dalrilia.Model
 
         public List<Budget> Budgets { get; set; }
 
-        public dynamic CapitalRecord { get; set; }
+        public ShareCapitalRecord CapitalRecord { get; set; }
 
         public string CompanyName { get; set; }
 
@@ -50,9 +52,9 @@ namespace Dalrilia.Model
 
         public int CurrentActualsIndex { get; set; }
 
-        public dynamic CurrentBudget { get; set; }
+        public Budget CurrentBudget { get; set; }
 
-        public dynamic CurrentWhatIfBudget { get; set; }
+        public Budget CurrentWhatIfBudget { get; set; }
 
         public Frequency CycleFrequency { get; set; }
 
@@ -64,7 +66,9 @@ namespace Dalrilia.Model
 
         public IIndex<Period> DailyPeriods { get; set; }
 
-        public dynamic DefaultReportCollection { get; set; }
+        private ReportCollection defaultReportCollection;
+
+        public ReportCollection DefaultReportCollection => defaultReportCollection ?? (defaultReportCollection = new ReportCollection { Forecast = this });
 
         public bool EliminationsSelected { get; set; }
 
@@ -102,7 +106,7 @@ namespace Dalrilia.Model
 
         public EntityCollection<HotLinkDataSource> HotLinkDataSourceCollection { get; set; }
 
-        public dynamic Id { get; set; }
+        public int? Id => NodeId;
 
         public InputDataBase InputDataBase { get; set; }
 

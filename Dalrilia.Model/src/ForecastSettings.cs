@@ -151,6 +151,6 @@ namespace Dalrilia.Model
 
         public int DeferredPaymentMonths { get; set; }
 
-        public dynamic Region { get; set; }
+        public Region Region { get; set; }
     }
 }

@@ -7,12 +7,32 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public static partial class ForecastTreeRoot
     {
-        public static dynamic DefaultForecastTemplate { get; set; }
+        /// <summary>The forecast whose properties a new forecast saved as the default leaves behind.</summary>
+        public static Forecast DefaultForecastTemplate { get; set; } = new Forecast();
 
-        public static dynamic RegionCollection { get; set; }
+        public static EntityCollection<Region> RegionCollection { get; set; } = new EntityCollection<Region>();
 
         public static UserCollection UserCollection { get; set; }
 
         public static UserGroupCollection UserGroupCollection { get; set; }
+    }
+}
+
+namespace Dalrilia.Model
+{
+    using System.Linq;
+    using System.Reflection;
+
+    public partial class Forecast
+    {
+        /// <summary>Takes the forecast's own values (its numbers, dates, choices and texts) as this one's, as the default template does.</summary>
+        public void CopyProperties(Forecast forecast)
+        {
+            foreach (PropertyInfo property in typeof(Forecast).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                .Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))))
+            {
+                property.SetValue(this, property.GetValue(forecast));
+            }
+        }
     }
 }

@@ -89,7 +89,7 @@ namespace Dalrilia.Model
         {
             operand.NodeType = nodeType;
             operand.Node.NodeType = nodeType;
-            operand.DecimalValue = value is ForecastEntity ? null : value;
+            operand.DecimalValue = value is ForecastEntity ? 0m : System.Convert.ToDecimal(value);
             operand.Record = value as Record;
             operand.Name = operand.Node.Name = value is ForecastEntity ? ((ForecastEntity)value).Name : nodeType == NodeType.FLOATINGNUMBER ? System.Convert.ToString(value) : nodeType.ToString();
         }

@@ -11,6 +11,6 @@ namespace Dalrilia.Model
         {
         }
 
-        public dynamic DecimalValue { get; set; }
+        public decimal DecimalValue { get; set; }
     }
 }

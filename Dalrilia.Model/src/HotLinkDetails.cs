@@ -13,7 +13,7 @@ namespace Dalrilia.Model
 
         public int? ColumnIndex { get; set; }
 
-        public dynamic HotLink { get; set; }
+        public IHotLink HotLink { get; set; }
 
         public HotLinkDataSource HotLinkDataSource { get; set; }
 

@@ -8,5 +8,7 @@ namespace Dalrilia.Model
     public partial interface IHotLink
     {
         HotLinkDetails HotLinkDetails { get; set; }
+
+        void Calculate(bool force = false);
     }
 }

@@ -25,7 +25,7 @@ namespace Dalrilia.Model
 
         public string IntegrationGlCodeId { get; set; }
 
-        public dynamic IntegrationNodeType { get; set; }
+        public double IntegrationNodeType { get; set; }
 
         public string Name { get; set; }
 

@@ -43,7 +43,7 @@ namespace Dalrilia.Model
 
         public string FullGLCode { get; set; }
 
-        public dynamic Id { get; set; }
+        public int? Id => NodeId;
 
         public string IntegrationGlCodeId { get; set; }
 
@@ -76,7 +76,5 @@ namespace Dalrilia.Model
         public int? SalesTaxRateNodeId { get; set; }
 
         public Section Section { get; set; }
-
-        public dynamic ViewableChildRecords { get; set; }
     }
 }

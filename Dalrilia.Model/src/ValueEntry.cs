@@ -15,6 +15,6 @@ namespace Dalrilia.Model
 
         public string Mask { get; set; }
 
-        public dynamic Value { get; set; }
+        public decimal? Value { get; set; }
     }
 }

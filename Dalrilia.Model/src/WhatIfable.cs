@@ -7,8 +7,8 @@ namespace Dalrilia.Model
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
     public partial interface WhatIfable
     {
-        dynamic TotalWhatIfMultiplier { get; set; }
+        Dictionary<Budget, decimal> TotalWhatIfMultiplier { get; set; }
 
-        dynamic WhatIfMultiplier { get; set; }
+        Dictionary<Budget, decimal> WhatIfMultiplier { get; set; }
     }
 }
