@@ -142,7 +142,7 @@ namespace Dalrilia.ViewModel
 
         private List<IntegrationRecordInfo> GetRecordInfo(DataView rows)
         {
-            int[] intPeriods = _db.GetIntegrationPeriods().ToArray();
+            int[] intPeriods = _db.GetIntegrationPeriods().Select(int.Parse).ToArray();
             List<IntegrationRecordInfo> recordinfos = new List<IntegrationRecordInfo>();
 
             foreach (var row in rows.Table.AsEnumerable())

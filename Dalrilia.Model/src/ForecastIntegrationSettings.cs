@@ -73,7 +73,22 @@ namespace Dalrilia.Model
 
         public bool? IncludeAllAccounts { get; set; }
 
-        public dynamic IntegrationDB { get; set; }
+        private IIntegrationDatabase integrationDB;
+
+        /// <summary>The accounting system's database, reached through these settings (a Xero one for a Xero forecast).</summary>
+        public IIntegrationDatabase IntegrationDB
+        {
+            get
+            {
+                bool xero = Forecast != null && Forecast.SoftwareIntegrationType == SoftwareIntegrationType.Xero;
+                if (integrationDB == null || integrationDB is XeroDatabase != xero)
+                {
+                    integrationDB = xero ? new XeroDatabase { Settings = this } : new IntegrationDatabase { Settings = this };
+                }
+
+                return integrationDB;
+            }
+        }
 
         public IntegrationMapping Mapping { get; set; }
 
@@ -81,7 +96,7 @@ namespace Dalrilia.Model
 
         public string SegmentFilter { get; set; }
 
-        public dynamic SelectedChartOfAccounts { get; set; }
+        public string SelectedChartOfAccounts { get; set; }
 
         public string SelectedDimensions { get; set; }
 

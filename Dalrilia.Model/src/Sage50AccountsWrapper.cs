@@ -14,7 +14,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public List<decimal> BankAccounts(params object[] args)
+        public List<decimal> BankAccounts(bool refresh)
         {
             return new List<decimal>();
         }
@@ -23,31 +23,31 @@ namespace Dalrilia.Model
 
         public static string Default_Sage50_2016_BasePath { get; set; }
 
-        public List<dynamic> FixedAssets(params object[] args)
+        public List<decimal> FixedAssets(bool refresh)
         {
-            return new List<dynamic>();
+            return new List<decimal>();
         }
 
-        public static List<dynamic> GetChartOfAccountsList(params object[] args)
+        public static List<string> GetChartOfAccountsList(string dataPath, string userName, string password, string version)
         {
-            return new List<dynamic>();
+            return new List<string>();
         }
 
-        public static decimal GetGLPeriodValue(params object[] args)
+        public static decimal GetGLPeriodValue(string dataPath, string userName, string password, string period, string code, string version, bool isBalanceSheet, string chartOfAccounts)
         {
             return 0m;
         }
 
-        public static dynamic IntegrationPeriods { get; set; }
+        public static List<string> IntegrationPeriods { get; set; } = new List<string>();
 
-        public List<IntegrationRecordInfo> NominalRecords(params object[] args)
+        public List<IntegrationRecordInfo> NominalRecords(bool refresh)
         {
             return new List<IntegrationRecordInfo>();
         }
 
         public List<Range<int>> Sections { get; set; } = new List<Range<int>>();
 
-        public static bool TestConnection(params object[] args)
+        public static bool TestConnection(string dataPath, string userName, string password, string version)
         {
             return false;
         }

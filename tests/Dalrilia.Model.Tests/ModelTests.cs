@@ -92,6 +92,20 @@ namespace Dalrilia.Model.Tests
         }
     
         [Fact]
+        public void DefaultReports_AreOfTheReportTypesClassAndMadeOncePerBudgetAndOptions()
+        {
+            StandardForecast forecast = new StandardForecast();
+            Budget budget = new Budget { BudgetType = BudgetType.Initial };
+            Report pnl = forecast.DefaultReportCollection[NodeType.ProfitAndLoss, budget, null, "", ""];
+
+            Assert.IsType<ProfitAndLoss>(pnl);
+            Assert.Equal(new object[] { BudgetType.Initial, NodeType.ProfitAndLoss, forecast }, new object[] { pnl.BudgetType, pnl.ReportType, pnl.Forecast });
+            Assert.Same(pnl, forecast.DefaultReportCollection[NodeType.ProfitAndLoss, budget, null, "", ""]);
+            Assert.NotSame(pnl, forecast.DefaultReportCollection[NodeType.ProfitAndLoss, budget, null, "North", ""]);
+            Assert.IsType<Report>(forecast.DefaultReportCollection[NodeType.ProfitAndLossVariance, budget, null, "", ""]);
+        }
+
+        [Fact]
         public void Calculator_RoundsToTheChosenMultipleAndNamesExcelColumns()
         {
             Assert.Equal(new[] { 1235m, 1230m, 1200m, -2000m, 12.5m }, new[] { Calculator.RoundOff(1234.5m, 1), Calculator.RoundOff(1234.5m, 10), Calculator.RoundOff(1249m, 100), Calculator.RoundOff(-1500m, 1000), Calculator.RoundOff(12.5m, 0) });

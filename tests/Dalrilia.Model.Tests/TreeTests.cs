@@ -99,5 +99,17 @@ namespace Dalrilia.Model.Tests
             formula.Clear();
             Assert.False(formula.CanClear());
         }
+
+        [Fact]
+        public void SelectionSearch_DoesNotLookBelowNodesOfTheMaxSearchDepth()
+        {
+            Node forecast = Add(new Node(), "Shop", NodeType.StandardForecast, new StandardForecast());
+            Node folder = Add(Add(forecast, "Costs", NodeType.Section, new Section()), "Premises", NodeType.Folder, new Folder());
+            Add(Add(folder, "Rent", NodeType.Record, new Record()), "Data", NodeType.BudgetData, new BudgetData());
+
+            Assert.True(forecast.OffspringsContainType(NodeType.Record, NodeType.Record));
+            Assert.False(forecast.OffspringsContainType(NodeType.Record, NodeType.Folder));
+            Assert.False(forecast.OffspringsContainType(NodeType.BudgetData, NodeType.Record));
+        }
     }
 }
