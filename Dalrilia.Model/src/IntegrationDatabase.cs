@@ -59,7 +59,7 @@ namespace Dalrilia.Model
         public List<Tenant> Tenants { get; } = new List<Tenant>();
 
         /// <summary>Whether the database can be reached; if not, the message says why.</summary>
-        public bool TestConnection(ref string message)
+        public virtual bool TestConnection(ref string message)
         {
             try
             {
@@ -192,8 +192,13 @@ namespace Dalrilia.Model
         }
     }
 
-    /// <summary>A Xero organisation's database (the Xero tree reads its access token).</summary>
+    /// <summary>A Xero organisation's data (the Xero tree reads its access token): Xero is a cloud service that is not here, so it is never reached.</summary>
     public partial class XeroDatabase : IntegrationDatabase
     {
+        public override bool TestConnection(ref string message)
+        {
+            message = "Connecting to Xero is not available here.";
+            return false;
+        }
     }
 }
