@@ -56,7 +56,14 @@ namespace Dalrilia.Model
 
         public List<Budget> Budgets { get; set; }
 
-        public ShareCapitalRecord CapitalRecord { get; set; }
+        private ShareCapitalRecord capitalRecord;
+
+        /// <summary>The forecast's share capital record (as set, else the one below the forecast, else a new one it keeps); likewise its PAYE, retained-earnings and sales-tax records, which the view models read without a check.</summary>
+        public ShareCapitalRecord CapitalRecord
+        {
+            get { return capitalRecord ?? (capitalRecord = RecordBelow<ShareCapitalRecord>() ?? new ShareCapitalRecord { Forecast = this }); }
+            set { capitalRecord = value; }
+        }
 
         public string CompanyName { get; set; }
 
@@ -150,7 +157,13 @@ namespace Dalrilia.Model
 
         public Guid Owner { get; set; }
 
-        public PAYERecord PAYERecord { get; set; }
+        private PAYERecord payeRecord;
+
+        public PAYERecord PAYERecord
+        {
+            get { return payeRecord ?? (payeRecord = RecordBelow<PAYERecord>() ?? new PAYERecord { Forecast = this }); }
+            set { payeRecord = value; }
+        }
 
         public string Password { get; set; }
 
@@ -202,9 +215,21 @@ namespace Dalrilia.Model
             }
         }
 
-        public RetainedEarningsRecord RetainedEarningsRecord { get; set; }
+        private RetainedEarningsRecord retainedEarningsRecord;
 
-        public SalesTaxRecord SalesTaxRecord { get; set; }
+        public RetainedEarningsRecord RetainedEarningsRecord
+        {
+            get { return retainedEarningsRecord ?? (retainedEarningsRecord = RecordBelow<RetainedEarningsRecord>() ?? new RetainedEarningsRecord { Forecast = this }); }
+            set { retainedEarningsRecord = value; }
+        }
+
+        private SalesTaxRecord salesTaxRecord;
+
+        public SalesTaxRecord SalesTaxRecord
+        {
+            get { return salesTaxRecord ?? (salesTaxRecord = RecordBelow<SalesTaxRecord>() ?? new SalesTaxRecord { Forecast = this }); }
+            set { salesTaxRecord = value; }
+        }
 
         public int SelectedActualsIndex { get; set; }
 
@@ -221,6 +246,11 @@ namespace Dalrilia.Model
         {
             get { return systemRecords ?? NodesOf<SystemRecord>(); }
             set { systemRecords = value; }
+        }
+
+        private T RecordBelow<T>() where T : Record
+        {
+            return NodesOf<T>().Select(n => (T)n.ForecastEntity).FirstOrDefault();
         }
 
         private List<Node> NodesOf<T>()
