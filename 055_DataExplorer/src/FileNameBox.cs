@@ -26,6 +26,17 @@ namespace DataExplorer
 			});
 		}
 
+
+		/// <summary>The name that is used while the box is empty; the box shows it as its tooltip.</summary>
+		public static readonly DependencyProperty DefaultTextProperty = DependencyProperty.Register(
+			nameof(DefaultText), typeof(string), typeof(FileNameBox), new PropertyMetadata(null, (d, e) => ((FileNameBox)d).ToolTip = e.NewValue));
+
+		public string DefaultText
+		{
+			get { return (string)GetValue(DefaultTextProperty); }
+			set { SetValue(DefaultTextProperty, value); }
+		}
+
 		#endregion
 
 		#region Private implementation

@@ -158,7 +158,7 @@ public partial class MainView : UserControl
         else
         {
             var markerTypeResults = localViewDataContext.MidsList.Children
-                .Where(x => x.Type == MidType.Result).ToList();
+                .Where(x => x.Result).ToList();
             for (var i = localViewDataContext.RtaParentsFromIndex; i < localViewDataContext.RtaParentsToIndex; i++)
             {
                 var resultValue = markerTypeResults[i].ResultValue;
@@ -371,7 +371,7 @@ public partial class MainView : UserControl
         min = double.MaxValue;
         max = double.MinValue;
         foreach (MidRow midRow in from x in localDataContext.MidsList.All
-                 where x.Type == MidType.Result
+                 where x.Result
                  select x)
         {
             MidRow midV = midRow;
@@ -395,7 +395,7 @@ public partial class MainView : UserControl
 
             if (midV.Math)
             {
-                if (midV.Type == MidType.Result)
+                if (midV.Type == MidType.BB)
                 {
                     // A Math result row always pulls the lower limit down to 0 dB at most, and
                     // only the maxima of its formula items affect the upper limit.
@@ -457,11 +457,11 @@ public partial class MainView : UserControl
             else
             {
                 float offset2 = localDataContext.GetOffset(midV);
-                // When the row has no min or max of its own, a row with the same collector, unit
-                // and channel supplies it. The offset of midV is still applied.
+                // When the row has no min or max of its own (a copy), the listed row of the same
+                // name (the same data column) supplies it. The offset of midV is still applied.
                 var midResult =
                     localDataContext.MidsList.All.FirstOrDefault((MidRow x) =>
-                        x.CollectorId == midV.CollectorId && x.UnitID == midV.UnitID && x.ChannelID == midV.ChannelID);
+                        x.Name == midV.Name);
                 if (midV.MinValue.HasValue)
                 {
                     float num3 = (float)midV.MinValue.Value + offset2;

@@ -53,7 +53,7 @@ namespace DataExplorer
             bool cursor = false;
             if (type != null)
             {
-                var mids2 = context.MidsList.Children.Where(z => type.RtaMids.Any(s => s.Id == z.MidId)).ToList();
+                var mids2 = context.MidsList.Children.Where(z => z.Stat == type.RtaStat && z.Axis360Degrees == type.RtaAxis360Degrees && z.AxisPlusMinus90Degrees == type.RtaAxisPlusMinus90Degrees).ToList();
                 // Only the slice from RtaParentsFromIndex up to, but not including,
                 // RtaParentsToIndex is copied. mids2 must hold at least RtaParentsToIndex rows, or
                 // the indexer throws. A missing marker value becomes NaN so the bar keeps its
@@ -69,7 +69,7 @@ namespace DataExplorer
             }
             else if (context.SelectedMarkerType != null)
             {
-                var mids2 = context.MidsList.Children.Where(z => context.SelectedMarkerType.RtaMids.Any(s => s.Id == z.MidId)).ToList();
+                var mids2 = context.MidsList.Children.Where(z => z.Stat == context.SelectedMarkerType.RtaStat && z.Axis360Degrees == context.SelectedMarkerType.RtaAxis360Degrees && z.AxisPlusMinus90Degrees == context.SelectedMarkerType.RtaAxisPlusMinus90Degrees).ToList();
                 for (int index = context.RtaParentsFromIndex; index < context.RtaParentsToIndex; index++) context.Cursor.RtaData.Add(mids2[index].MarkerValue ?? double.NaN);
                 context.Cursor.RtaTitle = string.Format(Properties.Resources.Text_MarkerTypeRta, context.RtaPrefix);
                 context.Cursor.RtaHeader = context.SelectedMarkerType.Description;
@@ -79,7 +79,7 @@ namespace DataExplorer
             }
             else if (context.SelectedAuditInterval != null)
             {
-                var mids2 = context.MidsList.Children.Where(z => context.SelectedAuditInterval.Type.RtaMids.Any(s => s.Id == z.MidId)).ToList();
+                var mids2 = context.MidsList.Children.Where(z => z.Stat == context.SelectedAuditInterval.Type.RtaStat && z.Axis360Degrees == context.SelectedAuditInterval.Type.RtaAxis360Degrees && z.AxisPlusMinus90Degrees == context.SelectedAuditInterval.Type.RtaAxisPlusMinus90Degrees).ToList();
                 for (int index = context.RtaParentsFromIndex; index < context.RtaParentsToIndex; index++) context.Cursor.RtaData.Add(mids2[index].MarkerValue ?? double.NaN);
                 context.Cursor.RtaTitle = string.Format(Properties.Resources.Text_AuditIntervalRta, context.RtaPrefix);
                 context.Cursor.RtaHeader = context.SelectedAuditInterval.Type.Description + " " + context.SelectedAuditInterval.StartDate.ToString("yyyy-MM-dd HH:mm:ss.FFF");
@@ -89,7 +89,7 @@ namespace DataExplorer
             }
             else if (context.SelectedFileMarker != null)
             {
-                var mids2 = context.MidsList.Children.Where(z => context.SelectedFileMarker.Type.RtaMids.Any(s => s.Id == z.MidId)).ToList();
+                var mids2 = context.MidsList.Children.Where(z => z.Stat == context.SelectedFileMarker.Type.RtaStat && z.Axis360Degrees == context.SelectedFileMarker.Type.RtaAxis360Degrees && z.AxisPlusMinus90Degrees == context.SelectedFileMarker.Type.RtaAxisPlusMinus90Degrees).ToList();
                 for (int index = context.RtaParentsFromIndex; index < context.RtaParentsToIndex; index++) context.Cursor.RtaData.Add(mids2[index].MarkerValue ?? double.NaN);
                 context.Cursor.RtaTitle = string.Format(Properties.Resources.Text_FileRta, context.RtaPrefix);
                 context.Cursor.RtaHeader = context.SelectedFileMarker.Type.Description + " " + context.SelectedFileMarker.StartDate.ToString("yyyy-MM-dd HH:mm:ss.FFF");

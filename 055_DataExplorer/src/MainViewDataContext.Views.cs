@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DataExplorer.DAL;
+using Infragistics.Windows.DataPresenter;
 
 namespace DataExplorer;
 
@@ -57,4 +58,20 @@ public partial class MainViewDataContext
 	internal void SaveSettings() => SaveSpectralLayout();
 
 	internal void SaveOptionsOnExit() => SaveSpectralLayout();
+
+	/// <summary>Whether the meter's wake and sleep intervals are shown with the markers, kept in the project's header.</summary>
+	public bool ShowWakeSleepIntervals
+	{
+		get => _dbManager.Header.ShowWakeSleepIntervals;
+		set
+		{
+			_dbManager.Header.ShowWakeSleepIntervals = value;
+			OnPropertyChanged("ShowWakeSleepIntervals");
+		}
+	}
+
+	internal void UpdateShowWakeSleepIntervals() => _dbManager.UpdateShowWakeSleepIntervals(ShowWakeSleepIntervals);
+
+	/// <summary>Writes the results grid to the workbook <paramref name="fileName"/> (Miscellaneous/ExportToExcel).</summary>
+	internal void ExportResultsExpandive(XamDataGrid grid, string projectName, string fileName) => Miscellaneous.ExportToExcel.Export(this, grid, projectName, fileName);
 }

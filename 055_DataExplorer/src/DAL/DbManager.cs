@@ -124,7 +124,7 @@ namespace DataExplorer.DAL
 				Bool(r, "ShowHearingThreshold"), Int(r, "RtaPrefix"), Int(r, "RtaWeighting"), (RtaResolution)Int(r, "RtaResolution"),
 				(FftPostWeighting)Int(r, "TonePostWeighting"), (ToneAnalysisStandard)Int(r, "ToneStandard"), Double(r, "ToneSeekCriterion"),
 				Bool(r, "ShowLegend"), Bool(r, "ShowLegendSpectrum"), Bool(r, "Agc"), Double(r, "GainLog"),
-				(ResultDateTimeFormat)Int(r, "ResultDateTimeFormat"), Double(r, "ChartsRatio"))).FirstOrDefault();
+				(ResultDateTimeFormat)Int(r, "ResultDateTimeFormat"), Double(r, "ChartsRatio")) { ShowWakeSleepIntervals = Bool(r, "ShowWakeSleepIntervals") }).FirstOrDefault();
 		}
 
 		private void SetHeader(string assignments, params object[] values)
@@ -167,6 +167,8 @@ namespace DataExplorer.DAL
 		public void UpdateShowLegendSpectrum(bool value) => SetHeader("[ShowLegendSpectrum]=@p1", value);
 
 		public void UpdateChartsRatio(double value) => SetHeader("[ChartsRatio]=@p1", value);
+
+		public void UpdateShowWakeSleepIntervals(bool value) => SetHeader("[ShowWakeSleepIntervals]=@p1", value);
 
 		public void UpdateAgc(bool value) => SetHeader("[Agc]=@p1", value);
 
@@ -340,7 +342,8 @@ CREATE TABLE [HeaderTable] ([DeviceType] TEXT NOT NULL, [DeviceSN] TEXT NOT NULL
  [ShowNotes] INTEGER NOT NULL DEFAULT 0, [NotesWidth] REAL NOT NULL DEFAULT 0, [ShowTones] INTEGER NULL, [ShowHearingThreshold] INTEGER NOT NULL DEFAULT 0,
  [RtaPrefix] INTEGER NOT NULL DEFAULT 0, [RtaWeighting] INTEGER NOT NULL DEFAULT 0, [RtaResolution] INTEGER NOT NULL DEFAULT 0, [TonePostWeighting] INTEGER NOT NULL DEFAULT 0,
  [ToneStandard] INTEGER NOT NULL DEFAULT 0, [ToneSeekCriterion] REAL NOT NULL DEFAULT 0, [ShowLegend] INTEGER NOT NULL DEFAULT 1, [ShowLegendSpectrum] INTEGER NOT NULL DEFAULT 1,
- [Agc] INTEGER NOT NULL DEFAULT 0, [GainLog] REAL NOT NULL DEFAULT 0, [ResultDateTimeFormat] INTEGER NOT NULL DEFAULT 0, [ChartsRatio] REAL NOT NULL DEFAULT 0.5);
+ [Agc] INTEGER NOT NULL DEFAULT 0, [GainLog] REAL NOT NULL DEFAULT 0, [ResultDateTimeFormat] INTEGER NOT NULL DEFAULT 0, [ChartsRatio] REAL NOT NULL DEFAULT 0.5,
+ [ShowWakeSleepIntervals] INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE [MidsTable] ([Name] TEXT NOT NULL PRIMARY KEY, [k1] INTEGER NOT NULL DEFAULT 0, [k2] INTEGER NOT NULL DEFAULT 0, [k3] INTEGER NOT NULL DEFAULT 0,
  [Visible] INTEGER NOT NULL, [Color] INTEGER NOT NULL, [Result] INTEGER NOT NULL, [Order] INTEGER NOT NULL, [Father] TEXT NULL, [MinValue] REAL NULL, [MaxValue] REAL NULL);
 CREATE TABLE [MarkersTable] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [StartDate] INTEGER NOT NULL, [EndDate] INTEGER NOT NULL, [Duration] INTEGER NOT NULL,

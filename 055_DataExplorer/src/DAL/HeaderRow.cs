@@ -67,6 +67,9 @@ namespace DataExplorer.DAL
 
         public bool ShowHearingThreshold { get; set; }
 
+        /// <summary>Whether the meter's wake and sleep intervals are shown with the markers.</summary>
+        public bool ShowWakeSleepIntervals { get; set; }
+
         public int RtaPrefix { get; set; }
 
         public int RtaWeighting { get; set; }

@@ -53,7 +53,7 @@ namespace DataExplorer.Miscellaneous
             // column widths. Grid field widths are scaled the same way.
             WidthLabelConverter converter = new();
 
-            string dateFormat = qIb.VIs.bIH(dataContext.ResultDateTimeFormat);
+            string dateFormat = dataContext.ResultDateTimeFormat.GetFormatString();
 
             bool transpose = Properties.Settings.Default.TransposeExportToExcel;
 
@@ -86,7 +86,7 @@ namespace DataExplorer.Miscellaneous
                 // total rows. Every transposed data column later uses this one width.
                 foreach (DataRecord record in records.Where(x => x.HasChildren))
                 {
-                    foreach (var data in record.ChildRecords)
+                    foreach (ExpandableFieldRecord data in record.ChildRecords)
                     {
                         foreach (DataRecord x in data.ChildRecords)
                         {
@@ -152,7 +152,7 @@ namespace DataExplorer.Miscellaneous
 
                 headerRow++;
 
-                foreach (Tuple<string, string> tuple in dataContext.u8D())
+                foreach (Tuple<string, string> tuple in dataContext.GetHeaderInfo())
                 {
                     worksheet.Rows[headerRow].Cells[column].Value = tuple.Item1;
 
@@ -601,7 +601,7 @@ namespace DataExplorer.Miscellaneous
                 // column of its own to the right of the labels.
                 column = transpose ? column + 1 : 0;
 
-                foreach (var data in record.ChildRecords)
+                foreach (ExpandableFieldRecord data in record.ChildRecords)
                 {
                     foreach (DataRecord totalRow in data.ChildRecords)
                     {

@@ -3509,6 +3509,72 @@ namespace DataExplorer.Properties {
             }
         }
         
+        public static string Title_ExportRegion {
+            get {
+                return ResourceManager.GetString("Title_ExportRegion", resourceCulture);
+            }
+        }
+        
+        public static string Command_Ok {
+            get {
+                return ResourceManager.GetString("Command_Ok", resourceCulture);
+            }
+        }
+        
+        public static string Heading_Audio {
+            get {
+                return ResourceManager.GetString("Heading_Audio", resourceCulture);
+            }
+        }
+        
+        public static string Heading_Range {
+            get {
+                return ResourceManager.GetString("Heading_Range", resourceCulture);
+            }
+        }
+        
+        public static string Heading_Settings {
+            get {
+                return ResourceManager.GetString("Heading_Settings", resourceCulture);
+            }
+        }
+        
+        public static string Text_CancelledDotDotDot {
+            get {
+                return ResourceManager.GetString("Text_CancelledDotDotDot", resourceCulture);
+            }
+        }
+        
+        public static string Text_IncludeAudio {
+            get {
+                return ResourceManager.GetString("Text_IncludeAudio", resourceCulture);
+            }
+        }
+        
+        public static string Text_TimeShiftInMilliseconds {
+            get {
+                return ResourceManager.GetString("Text_TimeShiftInMilliseconds", resourceCulture);
+            }
+        }
+        
+        public static string Tooltip_ForRecordingsWithShortIntervalsTimeWillBeTruncatedToNextSample {
+            get {
+                return ResourceManager.GetString("Tooltip_ForRecordingsWithShortIntervalsTimeWillBeTruncatedToNextSample", resourceCulture);
+            }
+        }
+        
+        public static string Tooltip_InvalidValuePleaseFix {
+            get {
+                return ResourceManager.GetString("Tooltip_InvalidValuePleaseFix", resourceCulture);
+            }
+        }
+        
+        public static string Tooltip_TimeShiftOnlyWorksForLongIntervalsRecordings {
+            get {
+                return ResourceManager.GetString("Tooltip_TimeShiftOnlyWorksForLongIntervalsRecordings", resourceCulture);
+            }
+        }
+        
         public static string Url_GetLicense {
             get {
                 return ResourceManager.GetString("Url_GetLicense", resourceCulture);
