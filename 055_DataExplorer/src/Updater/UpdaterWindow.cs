@@ -11,13 +11,15 @@ namespace DataExplorer.Updater {
 
   #pragma warning disable 1591
 
-  public class UpdaterWindow : Window, System.Windows.Markup.IComponentConnector {
+  public partial class UpdaterWindow : Window, System.Windows.Markup.IComponentConnector {
     private CancellationTokenSource cancellationTokenSource = new();
+#if DUPLICATE_MEMBER // the decompiled connector: UpdaterWindow.xaml generates the fields, InitializeComponent and Connect
     internal CheckBox chkAtStartUp;
     internal Button btnOK;
     internal Button btnCancel;
     internal Button btnCancelCheck;
     private bool contentLoaded;
+#endif
 
     public UpdaterWindow() {
       InitializeComponent();
@@ -54,6 +56,7 @@ namespace DataExplorer.Updater {
       Close();
     }
 
+#if DUPLICATE_MEMBER // the decompiled connector (see above)
     [GeneratedCode("PresentationBuildTasks", "8.0.1.0"), DebuggerNonUserCode]
     public void InitializeComponent() {
       if (contentLoaded)
@@ -88,6 +91,8 @@ namespace DataExplorer.Updater {
           break;
       }
     }
+
+#endif
 
     #pragma warning restore 1591
   }
