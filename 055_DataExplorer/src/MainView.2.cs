@@ -351,7 +351,7 @@ namespace DataExplorer
                     mainViewDataContext.ConstantLines[i].Value = Math.Round(newLine.Value, 1, MidpointRounding.AwayFromZero);
                     mainViewDataContext.ConstantLines[i].Description = newLine.Description;
                     mainViewDataContext.ConstantLines[i].Color = newLine.Color;
-                    mainViewDataContext.UpdateConstantLine(newLine);
+                    mainViewDataContext.UpdateConstantLine(mainViewDataContext.ConstantLines[i]);
                 }
                 this.UpdateMarkerView(mainViewDataContext, false);
             }
