@@ -185,7 +185,7 @@ namespace DataExplorer
             }
             MainChart.EndUpdate();
 
-            if (data.SpectralLayout != MainViewDataContext.Layout.None)
+            if (data.SpectralLayout != SpectralLayout.None)
             {
                 // The spectrogram Y axis is in frequency-band index units, not hertz. Rounding
                 // picks a band, for example 12.4 gives band 12. Values outside

@@ -8,12 +8,6 @@ namespace DataExplorer;
 // member named in its body does.
 public partial class MainViewDataContext
 {
-	/// <summary>The spectral layout values under the name MainView compares with.</summary>
-	public static class Layout
-	{
-		public const SpectralLayout None = SpectralLayout.None;
-	}
-
 	/// <summary>The marker types by ID, with the built-in ones (0, 1000, 1003).</summary>
 	internal Dictionary<int, MarkerTypeRow> CreateAuditMarkerType() => MarkerTypesById;
 

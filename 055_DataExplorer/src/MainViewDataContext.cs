@@ -1788,7 +1788,7 @@ public partial class MainViewDataContext : ObservableModel
 	public float GetOffset(MidRow mid)
 	{
 		float num = 0f;
-		if (mid.Type == MidType.LOG)
+		if (mid.Type == MidType.BB)
 		{
 			if (mid.K1)
 			{
@@ -1838,7 +1838,7 @@ public partial class MainViewDataContext : ObservableModel
 
 	public bool IsSpectrogramVisible => SpectralLayout == SpectralLayout.SpectrogramAndSpectrum;
 
-	public bool IsSpectrumVisible => SpectralLayout != SpectralLayout.Hidden;
+	public bool IsSpectrumVisible => SpectralLayout != SpectralLayout.None;
 
 	public bool LayoutIsSpectrum => SpectralLayout == SpectralLayout.Spectrum;
 

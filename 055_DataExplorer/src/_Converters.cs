@@ -199,7 +199,7 @@ namespace DataExplorer
                     case SpectralLayout.Spectrum:
                         return 0;
 
-                    case SpectralLayout.PowerDensity:
+                    case SpectralLayout.SpectrogramAndSpectrum:
                         return 1;
 
                     default:

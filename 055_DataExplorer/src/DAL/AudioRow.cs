@@ -60,12 +60,12 @@ namespace DataExplorer.DAL
 
             switch (WaveFormat)
             {
-                case TordeZo.Media.WaveFormat.Pcm:
+                case TordeZo.Media.WaveFormat.Uncompressed24Bit:
                     // Whole kHz by integer division: 44100 Hz is shown as 44kHz. The bit depth
                     // shown comes from the format kind, not from BitsPerSample.
                     Format = string.Format("24bit {0}kHz", sampleRate / 1000);
                     break;
-                case TordeZo.Media.WaveFormat.Extensible:
+                case TordeZo.Media.WaveFormat.Uncompressed32Bit:
                     Format = string.Format("32bit {0}kHz", sampleRate / 1000);
                     break;
                 case TordeZo.Media.WaveFormat.ImaAdpcm:
@@ -92,13 +92,5 @@ namespace DataExplorer.DAL
         public DateTime End { get; }
 
         public bool Contains(DateTime time) => time >= Start && time <= End;
-    }
-
-    /// <summary>The wave header's format tags, as <see cref="TordeZo.Media.WaveFormat"/> holds them.</summary>
-    public enum MmFormatTag : ushort
-    {
-        Pcm = 0x0001,
-        ImaAdpcm = 0x0011,
-        Extensible = 0xFFFE
     }
 }

@@ -708,8 +708,8 @@ namespace DataExplorer.DAL
             Func = GetFunc(Name);
             // The backing field is set directly so the GlidingInterval setter does not overwrite
             // Father before it is parsed.
-            glidingInterval = Father == null ? GlidingInterval.Default : Father.ToGlidingInterval();
-            IsGliding = GlidingInterval != GlidingInterval.Default;
+            glidingInterval = Father == null ? GlidingInterval.None : Father.ToGlidingInterval();
+            IsGliding = GlidingInterval != GlidingInterval.None;
             IsNL = Name.StartsWith("NL");
             Axis360Degrees = Name.Contains("NL_Az");
             AxisPlusMinus90Degrees = Name.Contains("NL_El");

@@ -554,7 +554,7 @@ namespace DataExplorer.Reporting
             if (spectralChart != null && Grid.GetColumn(spectralChart) == 0)
                 chart2 = spectralChart;
 
-            if (context.SpectralLayout != SpectralLayout.Hidden && chart2 != null)
+            if (context.SpectralLayout != SpectralLayout.None && chart2 != null)
             {
                 if (Properties.Settings.Default.ChartsPaperScaleInReport)
                     ConvertChart1(chart2, chart2.ActualWidth, chart2.ActualHeight);

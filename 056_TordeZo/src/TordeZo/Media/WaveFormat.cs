@@ -7,6 +7,4 @@ public enum WaveFormat : ushort
     Uncompressed24Bit = 0x0001,
     ImaAdpcm = 0x0011,
     Uncompressed32Bit = 0xFFFE,
-    Pcm = Uncompressed24Bit,
-    Extensible = Uncompressed32Bit,
 }

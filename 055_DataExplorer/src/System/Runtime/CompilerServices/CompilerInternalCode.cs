@@ -118,10 +118,7 @@ namespace DataExplorer
         SpectrogramAndSpectrum,
 
         [ResourceName("Text_Spectrum")]
-        Spectrum,
-
-        Hidden = None,
-        PowerDensity = SpectrogramAndSpectrum
+        Spectrum
     }
 
     public enum NoisePauseState
@@ -244,8 +241,6 @@ namespace DataExplorer.DAL
     {
         [ResourceName("Text_FromLogFile")]
         None = 0,
-
-        Default = None,
 
         [Description("1\"")]
         OneSec = 1,
@@ -454,8 +449,6 @@ namespace DataExplorer.DAL
         RTA = 1,
 
         Time = 2,
-
-        LOG = BB,
     }
 
     public interface IDexErrorInfo
