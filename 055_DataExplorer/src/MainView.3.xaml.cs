@@ -294,7 +294,7 @@ namespace DataExplorer
                     uhS = mvDc.Agc;
                     // Passes a fixed range in dB: 20·log10(1e10) = 200 for the Extensible wave
                     // format, otherwise 20·log10(10000) = 80.
-                    SetGain(firstAudio.AutomaticGainControl, 20.0 * Math.Log10((MmFormatTag)firstAudio.WaveFormat == MmFormatTag.Extensible ? 1e10 : 10000d));
+                    SetGain(firstAudio.AutomaticGainControl, 20.0 * Math.Log10(firstAudio.WaveFormat == TordeZo.Media.WaveFormat.Uncompressed32Bit ? 1e10 : 10000d));
 
                     // set values shown in the GUI if agc is false
                     if (!uhS)

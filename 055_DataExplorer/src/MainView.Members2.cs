@@ -18,9 +18,6 @@ namespace DataExplorer
     /// <summary>Which side of the cursor the player plays: the time before it or after it.</summary>
     public enum PlayType { Left, Right }
 
-    /// <summary>The wave format tags of the project's audio files (the values of TordeZo.Media.WaveFormat).</summary>
-    public enum MmFormatTag : ushort { Pcm = 0x0001, ImaAdpcm = 0x0011, Extensible = 0xFFFE }
-
     public partial class MainView
     {
         /// <summary>This version of SpectralLayout has no 3-D waterfall: no layout equals it.</summary>
