@@ -20,6 +20,13 @@ namespace Dalrilia.DataAccessLayer
                 "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex);
         }
 
+        /// <summary>Keeps the forecast's row (its start date and actuals period), by which the forecast lists find it.</summary>
+        public static void SaveForecast(int id, System.DateTime? startDate, int currentActualsIndex)
+        {
+            Execute("DELETE FROM Forecast WHERE ID = @id; INSERT INTO Forecast (ID, ForecastStartDate, CurrentActualsIndex) VALUES (@id, @start, @actuals)",
+                "@id", id, "@start", startDate, "@actuals", currentActualsIndex);
+        }
+
         /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>
         public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId)
         {

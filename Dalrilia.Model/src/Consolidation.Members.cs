@@ -17,7 +17,7 @@ namespace Dalrilia.Model
         /// <summary>Empty when the forecast can join (it then joins the checklist), else the reason it can't.</summary>
         public string isForecastValidForConsolidation(ForecastConversion conversion)
         {
-            Node source = conversion.SourceNode as Node;
+            Node source = conversion.TargetNode;
             if (source == null || !(source.ForecastEntity is Forecast))
             {
                 return "Only forecasts can be consolidated.";
@@ -39,7 +39,7 @@ namespace Dalrilia.Model
 
         public void removeFromConsolidationChecklist(ForecastConversion conversion)
         {
-            checklist.Remove(conversion.SourceNode as Node);
+            checklist.Remove(conversion.TargetNode);
         }
 
         public void ForcedRefreshConsolidationValues()
@@ -79,18 +79,33 @@ namespace Dalrilia.Model
         public decimal GetMinorityInterest(int? sourceForecastNodeId)
         {
             IEnumerable<Referenceable> references = ForecastSelection == null || ForecastSelection.References == null ? Enumerable.Empty<Referenceable>() : ForecastSelection.References;
-            ForecastConversion conversion = references.OfType<ForecastConversion>().FirstOrDefault(c => c.SourceNode is Node && ((Node)c.SourceNode).NodeId == sourceForecastNodeId);
+            ForecastConversion conversion = references.OfType<ForecastConversion>().FirstOrDefault(c => c.TargetNodeId == sourceForecastNodeId);
             return conversion == null ? 0m : conversion.MinorityInterest;
         }
     }
 
     public partial class Selection
     {
-        /// <summary>The reference of this selection to the node: the one made before, else a new unselected one.</summary>
+        /// <summary>
+        /// The reference of this selection (made from its node) to the node: the one made before, else a new
+        /// unselected one it keeps; a consolidation's references to forecasts are forecast conversions.
+        /// </summary>
         public Referenceable GetReferenceTo(Node node)
         {
-            Referenceable reference = References == null ? null : References.FirstOrDefault(r => r.SourceNode == node);
-            return reference ?? new Referenceable { Selection = this, SourceNode = node, Forecast = Forecast };
+            Referenceable reference = References == null ? null : References.FirstOrDefault(r => r.TargetNode == node);
+            if (reference == null)
+            {
+                Consolidation consolidation = Forecast as Consolidation;
+                reference = consolidation != null && consolidation.ForecastSelection == this && node.ForecastEntity is Forecast ? new ForecastConversion() : new Referenceable();
+                reference.Selection = this;
+                reference.SourceNode = Node;
+                reference.TargetNode = node;
+                reference.TargetNodeId = node.NodeId;
+                reference.Forecast = Forecast;
+                (References ?? (References = new List<Referenceable>())).Add(reference);
+            }
+
+            return reference;
         }
     }
 

@@ -13,7 +13,25 @@ namespace Dalrilia.Model
 
         public ConsolidationOptions ConsolidationOptions { get; set; } = new ConsolidationOptions();
 
-        public Selection ForecastSelection { get; set; }
+        private Selection forecastSelection;
+
+        /// <summary>The choice of the forecasts to add up (as set, else one it keeps: the forecasts below the root, made from the consolidation).</summary>
+        public Selection ForecastSelection
+        {
+            get
+            {
+                return forecastSelection ?? (forecastSelection = new Selection
+                {
+                    Forecast = this, Node = Node, SelectionTreeRootNode = Node.ROOT,
+                    SelectableNodeType = NodeType.Forecast, DataNodeType = NodeType.Forecast, MaxSearchDepth = NodeType.Forecast,
+                });
+            }
+
+            set
+            {
+                forecastSelection = value;
+            }
+        }
 
         public bool IsCurrencyConvertionNeeded { get; set; }
 

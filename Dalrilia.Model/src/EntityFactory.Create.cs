@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using Dalrilia.Common;
+    using Dalrilia.DataAccessLayer;
 
     /// <summary>Making new entities in the tree.</summary>
     public static partial class EntityFactory
@@ -15,7 +16,10 @@ namespace Dalrilia.Model
             return entity;
         }
 
-        /// <summary>A new entity on a new node at the end of the parent's children, under a name its siblings don't use.</summary>
+        /// <summary>
+        /// A new entity on a new node at the end of the parent's children, under a name its siblings don't use;
+        /// stored at once where its parent is, so it has the id its callers take (a new forecast is opened by it).
+        /// </summary>
         public static ForecastEntity CreateEntity(NodeType nodeType, Node parent, string name = null)
         {
             ForecastEntity entity = NewEntity(nodeType);
@@ -25,6 +29,11 @@ namespace Dalrilia.Model
             node.Name = entity.Name = node.GetUniqueSiblingName(name ?? "New " + nodeType);
             entity.ParentEntity = parent.ForecastEntity;
             entity.Forecast = entity as Forecast ?? parent.ForecastEntity as Forecast ?? (parent.ForecastEntity == null ? null : parent.ForecastEntity.Forecast);
+            if (DalriliaDb.IsValid && (parent == Node.ROOT || parent.NodeId.HasValue))
+            {
+                Forecast.SaveTree(node);
+            }
+
             return entity;
         }
 

@@ -9,6 +9,8 @@ namespace Dalrilia.Model
         /// <summary>The entity class of a node type: the Model class of the same name, or null.</summary>
         public static Type GetType(NodeType nodeType)
         {
+            // The new-forecast dialogs make their forecasts as FORECAST and CONSOLIDATION and cast them to those classes.
+            nodeType = nodeType == NodeType.FORECAST ? NodeType.StandardForecast : nodeType == NodeType.CONSOLIDATION ? NodeType.Consolidation : nodeType;
             return typeof(ForecastEntity).Assembly.GetType(typeof(ForecastEntity).Namespace + "." + nodeType);
         }
 

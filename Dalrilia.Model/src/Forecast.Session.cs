@@ -22,6 +22,13 @@ namespace Dalrilia.Model
         {
             Node.LoadTree(node, false);
             Forecast forecast = (Forecast)node.ForecastEntity;
+            if (DalriliaDb.IsValid)
+            {
+                object[] row = DalriliaDb.GetEntityProperty(node.NodeId, "Forecast", new[] { "ForecastStartDate", "CurrentActualsIndex" });
+                forecast.ForecastStartDate = row[0] is System.DateTime ? (System.DateTime)row[0] : forecast.ForecastStartDate;
+                forecast.CurrentActualsIndex = row[1] is int ? (int)row[1] : forecast.CurrentActualsIndex;
+            }
+
             forecast.ExceptionsOnLoading = new List<System.Exception>();
             opened.Remove(forecast);
             opened.Add(forecast);
@@ -44,13 +51,20 @@ namespace Dalrilia.Model
             SaveTree(Node);
         }
 
-        private static void SaveTree(Node node)
+        /// <summary>Writes the node and those below it (a forecast with its row), giving new ones their ids.</summary>
+        internal static void SaveTree(Node node)
         {
             bool isNew = !node.NodeId.HasValue;
             node.NodeId = DalriliaDb.SaveNode(node.NodeId, node.Parent == null ? null : node.Parent.NodeId, node.NodeType, node.Name, node.OrderIndex);
             if (isNew)
             {
                 Node.Register(node);
+            }
+
+            Forecast forecast = node.ForecastEntity as Forecast;
+            if (forecast != null)
+            {
+                DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex);
             }
 
             Record record = node.ForecastEntity as Record;

@@ -54,7 +54,29 @@ namespace Dalrilia.Model
 
         public IIndex<Period> BudgetPeriods { get; set; }
 
-        public List<Budget> Budgets { get; set; }
+        private List<Budget> budgets;
+
+        /// <summary>
+        /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs).
+        /// Written from its callers alone, who tell them apart by NodeType.Forecast, NodeType.Actuals and BudgetType.What.
+        /// </summary>
+        public List<Budget> Budgets
+        {
+            get
+            {
+                return budgets ?? (budgets = new List<Budget>
+                {
+                    new Budget { NodeType = NodeType.Forecast, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
+                    new Budget { NodeType = NodeType.Actuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
+                    new Budget { NodeType = NodeType.Budget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
+                });
+            }
+
+            set
+            {
+                budgets = value;
+            }
+        }
 
         private ShareCapitalRecord capitalRecord;
 
@@ -71,13 +93,35 @@ namespace Dalrilia.Model
 
         public int CurrentActualsIndex { get; set; }
 
-        public Budget CurrentBudget { get; set; }
+        private Budget currentBudget;
+
+        /// <summary>The budget shown and entered (as set, else the first of the budgets).</summary>
+        public Budget CurrentBudget
+        {
+            get { return currentBudget ?? Budgets.FirstOrDefault(); }
+            set { currentBudget = value; }
+        }
 
         public Budget CurrentWhatIfBudget { get; set; }
 
         public Frequency CycleFrequency { get; set; }
 
-        public IIndex<Period> CyclePeriods { get; set; }
+        private IIndex<Period> cyclePeriods;
+
+        /// <summary>The forecast's cycles (as set, else its years at its cycle frequency, labelled by number, as its periods are).</summary>
+        public IIndex<Period> CyclePeriods
+        {
+            get
+            {
+                return cyclePeriods ?? new Index<Period>(Enumerable.Range(0, NumberOfYears * (CycleFrequency ?? Frequency.Annually).Id)
+                    .Select(i => new Period { Index = i, Label = "C" + (i + 1), ShortLabel = "C" + (i + 1) }));
+            }
+
+            set
+            {
+                cyclePeriods = value;
+            }
+        }
 
         public int CyclesPerYear { get; set; }
 
@@ -129,7 +173,14 @@ namespace Dalrilia.Model
 
         public InputDataBase InputDataBase { get; set; }
 
-        public ForecastIntegrationSettings IntegrationSettings { get; set; }
+        private ForecastIntegrationSettings integrationSettings;
+
+        /// <summary>The forecast's accounting-system settings (as set, else new ones it keeps), which the view models read without a check.</summary>
+        public ForecastIntegrationSettings IntegrationSettings
+        {
+            get { return integrationSettings ?? (integrationSettings = new ForecastIntegrationSettings { Forecast = this }); }
+            set { integrationSettings = value; }
+        }
 
         public bool IsBackgroundTasking { get; set; }
 
@@ -141,7 +192,27 @@ namespace Dalrilia.Model
 
         public string LoanPaymentMask { get; set; }
 
-        public Currency LocalCurrency { get; set; }
+        private Currency localCurrency;
+
+        /// <summary>The forecast's own currency (as set, else its settings' default currency, else their first, made when there is none).</summary>
+        public Currency LocalCurrency
+        {
+            get
+            {
+                CurrencyCollection currencies = localCurrency == null ? Settings.CurrencyCollection : null;
+                if (currencies != null && currencies.Count == 0)
+                {
+                    currencies.AddItem().Forecast = this;
+                }
+
+                return localCurrency ?? currencies.DefaultItem ?? currencies[0];
+            }
+
+            set
+            {
+                localCurrency = value;
+            }
+        }
 
         public MainBankAccountRecord MainBankAccount { get; set; }
 
@@ -198,7 +269,14 @@ namespace Dalrilia.Model
 
         public bool RecalcAllowed { get; set; }
 
-        public List<Node> Records { get; set; }
+        private List<Node> records;
+
+        /// <summary>The forecast's records' nodes (as set, else those below the forecast).</summary>
+        public List<Node> Records
+        {
+            get { return records ?? NodesOf<Record>(); }
+            set { records = value; }
+        }
 
         /// <summary>Sets every what-if multiplier below the forecast, in every what-if budget, back to 1.</summary>
         public void ResetWhatIfMultiplier()
@@ -233,7 +311,14 @@ namespace Dalrilia.Model
 
         public int SelectedActualsIndex { get; set; }
 
-        public ForecastSettings Settings { get; set; }
+        private ForecastSettings settings;
+
+        /// <summary>The forecast's settings (as set, else new ones it keeps), which the view models read without a check.</summary>
+        public ForecastSettings Settings
+        {
+            get { return settings ?? (settings = new ForecastSettings { Forecast = this }); }
+            set { settings = value; }
+        }
 
         public SoftwareIntegrationType SoftwareIntegrationType { get; set; }
 

@@ -23,35 +23,41 @@ namespace Dalrilia.Model
 
         public string DbConnectionString { get; set; }
 
+        /// <summary>The segment codes of a dimension's choice, kept as a comma-led list (",A,B") as the view models read it.</summary>
+        private static IEnumerable<string> Segments(string selected)
+        {
+            return (selected ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
         public bool Dimension1AsFolder { get; set; }
 
-        public string Dimension1SelectedSegments { get; set; }
+        public string Dimension1SelectedSegments { get; set; } = "";
 
-        public IEnumerable<string> Dimension1SelectedSegmentsEnumerable { get; set; }
+        public IEnumerable<string> Dimension1SelectedSegmentsEnumerable => Segments(Dimension1SelectedSegments);
 
         public bool Dimension2AsFolder { get; set; }
 
-        public string Dimension2SelectedSegments { get; set; }
+        public string Dimension2SelectedSegments { get; set; } = "";
 
-        public IEnumerable<string> Dimension2SelectedSegmentsEnumerable { get; set; }
+        public IEnumerable<string> Dimension2SelectedSegmentsEnumerable => Segments(Dimension2SelectedSegments);
 
         public bool Dimension3AsFolder { get; set; }
 
-        public string Dimension3SelectedSegments { get; set; }
+        public string Dimension3SelectedSegments { get; set; } = "";
 
-        public IEnumerable<string> Dimension3SelectedSegmentsEnumerable { get; set; }
+        public IEnumerable<string> Dimension3SelectedSegmentsEnumerable => Segments(Dimension3SelectedSegments);
 
         public bool Dimension4AsFolder { get; set; }
 
-        public string Dimension4SelectedSegments { get; set; }
+        public string Dimension4SelectedSegments { get; set; } = "";
 
-        public IEnumerable<string> Dimension4SelectedSegmentsEnumerable { get; set; }
+        public IEnumerable<string> Dimension4SelectedSegmentsEnumerable => Segments(Dimension4SelectedSegments);
 
         public bool Dimension5AsFolder { get; set; }
 
-        public string Dimension5SelectedSegments { get; set; }
+        public string Dimension5SelectedSegments { get; set; } = "";
 
-        public IEnumerable<string> Dimension5SelectedSegmentsEnumerable { get; set; }
+        public IEnumerable<string> Dimension5SelectedSegmentsEnumerable => Segments(Dimension5SelectedSegments);
 
         public DateTime FinancialYear { get; set; }
 

@@ -33,7 +33,14 @@ namespace Dalrilia.Model
 
         public InvoicesAllocationMethod CreditorInvoicesAllocationMethod { get; set; }
 
-        public CurrencyCollection CurrencyCollection { get; set; }
+        private CurrencyCollection currencyCollection;
+
+        /// <summary>The forecast's currencies (as set, else a list it keeps).</summary>
+        public CurrencyCollection CurrencyCollection
+        {
+            get { return currencyCollection ?? (currencyCollection = new CurrencyCollection { Forecast = Forecast }); }
+            set { currencyCollection = value; }
+        }
 
         public InvoicesAllocationMethod DebtorInvoicesAllocationMethod { get; set; }
 

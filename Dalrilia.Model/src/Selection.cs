@@ -21,7 +21,7 @@ namespace Dalrilia.Model
         /// <summary>The selected nodes (as set, else those of the selected references).</summary>
         public IEnumerable<Node> SelectedNodes
         {
-            get { return selectedNodes ?? (References ?? new List<Referenceable>()).Where(r => r.IsSelected).Select(r => r.SourceNode).ToList(); }
+            get { return selectedNodes ?? (References ?? new List<Referenceable>()).Where(r => r.IsSelected).Select(r => r.TargetNode).ToList(); }
             set { selectedNodes = value; }
         }
 

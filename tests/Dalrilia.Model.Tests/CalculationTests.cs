@@ -75,11 +75,11 @@ namespace Dalrilia.Model.Tests
                 Record record = NewRecord(shop.Node);
                 record.Node.Name = "sales";
                 record.DisplayedBudgetData[0][pound, budget][0] = sales;
-                Assert.Equal("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
-                Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = shop.Node }));
+                Assert.Equal("", group.isForecastValidForConsolidation(new ForecastConversion { TargetNode = shop.Node }));
+                Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { TargetNode = shop.Node }));
             }
 
-            Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { SourceNode = group.Node }));
+            Assert.NotEqual("", group.isForecastValidForConsolidation(new ForecastConversion { TargetNode = group.Node }));
             group.RefreshConsolidationValues();
             Record total = (Record)group.Node.Children[0].ForecastEntity;
             Assert.Equal(15m, total.DisplayedBudgetData[0][pound, group.Budgets[0]][0]);

@@ -92,6 +92,36 @@ namespace Dalrilia.Model.Tests
         }
     
         [Fact]
+        public void NewForecastAndConsolidation_HaveTheirSettingsBudgetsAndCurrencyAndTheConsolidationSelectsForecasts()
+        {
+            Forecast forecast = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            Consolidation group = (Consolidation)EntityFactory.CreateEntity(NodeType.CONSOLIDATION, Node.ROOT);
+            try
+            {
+                Assert.IsType<StandardForecast>(forecast);
+                Currency local = forecast.LocalCurrency;
+                Assert.Same(forecast.Settings.CurrencyCollection[0], local);
+                Assert.Same(forecast.Budgets[0], forecast.CurrentBudget);
+                Assert.Equal(new[] { NodeType.Forecast, NodeType.Actuals }, forecast.Budgets.Take(2).Select(b => b.NodeType).ToArray());
+                Assert.Equal("", forecast.IntegrationSettings.Dimension1SelectedSegments);
+
+                forecast.Node.NodeId = 9101;
+                Referenceable shop = group.ForecastSelection.GetReferenceTo(forecast.Node);
+                Assert.Same(shop, group.ForecastSelection.GetReferenceTo(forecast.Node));
+                ForecastConversion conversion = Assert.IsType<ForecastConversion>(shop);
+                conversion.MinorityInterest = 20m;
+                Assert.Same(group.Node, conversion.SourceNode);
+                Assert.Equal("", group.isForecastValidForConsolidation(conversion));
+                Assert.Equal(20m, group.GetMinorityInterest(9101));
+            }
+            finally
+            {
+                forecast.Delete();
+                group.Delete();
+            }
+        }
+
+        [Fact]
         public void DefaultReports_AreOfTheReportTypesClassAndMadeOncePerBudgetAndOptions()
         {
             StandardForecast forecast = new StandardForecast();
