@@ -214,7 +214,14 @@ namespace Dalrilia.Model
             }
         }
 
-        public MainBankAccountRecord MainBankAccount { get; set; }
+        private MainBankAccountRecord mainBankAccount;
+
+        /// <summary>The forecast's main bank account, which records are paid through unless given another (as set, else the one below it, else a new one it keeps).</summary>
+        public MainBankAccountRecord MainBankAccount
+        {
+            get { return mainBankAccount ?? (mainBankAccount = RecordBelow<MainBankAccountRecord>() ?? new MainBankAccountRecord { Forecast = this }); }
+            set { mainBankAccount = value; }
+        }
 
         public string Mask { get; set; }
 

@@ -11,6 +11,13 @@ namespace Dalrilia.Model
         {
         }
 
-        public BudgetData Memo { get; set; }
+        private BudgetData memo;
+
+        /// <summary>The memo's budget data (as set, else the first it shows).</summary>
+        public BudgetData Memo
+        {
+            get { return memo ?? DisplayedBudgetData[0]; }
+            set { memo = value; }
+        }
     }
 }

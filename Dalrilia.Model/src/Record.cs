@@ -13,7 +13,14 @@ namespace Dalrilia.Model
 
         public string AccumDepnGLCode { get; set; }
 
-        public BankAccountRecord BankAccount { get; set; }
+        private BankAccountRecord bankAccount;
+
+        /// <summary>The bank account the record is paid through (as set, else the one of its bank node, else the forecast's main bank account).</summary>
+        public BankAccountRecord BankAccount
+        {
+            get { return bankAccount ?? EntityOf<BankAccountRecord>(BankNodeId) ?? (Forecast == null ? null : Forecast.MainBankAccount); }
+            set { bankAccount = value; }
+        }
 
         public int? BankNodeId { get; set; }
 
@@ -27,7 +34,20 @@ namespace Dalrilia.Model
 
         public string CostCenter { get; set; }
 
-        public Currency Currency { get; set; }
+        private Currency currency;
+
+        /// <summary>The record's currency (as set, else the one of its currency node, else the forecast's own).</summary>
+        public Currency Currency
+        {
+            get { return currency ?? EntityOf<Currency>(CurrencyNodeId) ?? (Forecast == null ? null : Forecast.LocalCurrency); }
+            set { currency = value; }
+        }
+
+        private static T EntityOf<T>(int? nodeId) where T : ForecastEntity
+        {
+            Node node = Node.GetNode(nodeId);
+            return node == null ? null : node.ForecastEntity as T;
+        }
 
         public int? CurrencyNodeId { get; set; }
 
@@ -39,7 +59,14 @@ namespace Dalrilia.Model
 
         public bool DisplayRecordDetailsFirst { get; set; }
 
-        public List<BudgetData> DisplayedBudgetData { get; set; }
+        private List<BudgetData> displayedBudgetData;
+
+        /// <summary>The record's budget data shown for entry (as set, else one it keeps).</summary>
+        public List<BudgetData> DisplayedBudgetData
+        {
+            get { return displayedBudgetData ?? (displayedBudgetData = new List<BudgetData> { new BudgetData { Record = this, Forecast = Forecast } }); }
+            set { displayedBudgetData = value; }
+        }
 
         public string FullGLCode { get; set; }
 
@@ -53,7 +80,14 @@ namespace Dalrilia.Model
 
         public string IntegrationPLGlCodes { get; set; }
 
-        public List<BudgetData> MoreDisplayedBudgetData { get; set; }
+        private List<BudgetData> moreDisplayedBudgetData;
+
+        /// <summary>The budget data shown with the system data (as set, else those shown for entry).</summary>
+        public List<BudgetData> MoreDisplayedBudgetData
+        {
+            get { return moreDisplayedBudgetData ?? DisplayedBudgetData; }
+            set { moreDisplayedBudgetData = value; }
+        }
 
         public string PLDepnGLCode { get; set; }
 
@@ -75,6 +109,13 @@ namespace Dalrilia.Model
 
         public int? SalesTaxRateNodeId { get; set; }
 
-        public Section Section { get; set; }
+        private Section section;
+
+        /// <summary>The section the record is in (as set, else the one above it).</summary>
+        public Section Section
+        {
+            get { return section ?? GetParent<Section>(); }
+            set { section = value; }
+        }
     }
 }

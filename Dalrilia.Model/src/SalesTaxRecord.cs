@@ -11,7 +11,14 @@ namespace Dalrilia.Model
         {
         }
 
-        public BudgetData NetReceiptsPayments { get; set; }
+        private BudgetData netReceiptsPayments;
+
+        /// <summary>The net sales-tax receipts and payments (as set, else the first budget data it shows).</summary>
+        public BudgetData NetReceiptsPayments
+        {
+            get { return netReceiptsPayments ?? DisplayedBudgetData[0]; }
+            set { netReceiptsPayments = value; }
+        }
 
         public SelectOneOption SalesTaxSchemeOption { get; set; }
     }

@@ -11,7 +11,7 @@ namespace Dalrilia.Model
         {
         }
 
-        public List<object> Items { get; set; }
+        public List<object> Items { get; set; } = new List<object>();
 
         public int SelectedIndex { get; set; }
     }
