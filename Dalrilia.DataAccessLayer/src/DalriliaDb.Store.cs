@@ -20,11 +20,11 @@ namespace Dalrilia.DataAccessLayer
                 "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex);
         }
 
-        /// <summary>Keeps the forecast's row (its start date and actuals period), by which the forecast lists find it.</summary>
-        public static void SaveForecast(int id, System.DateTime? startDate, int currentActualsIndex)
+        /// <summary>Keeps the forecast's row (its start date, actuals period, years and frequencies), by which the forecast lists find it.</summary>
+        public static void SaveForecast(int id, System.DateTime? startDate, int currentActualsIndex, int numberOfYears, int? periodFrequency, int? cycleFrequency)
         {
-            Execute("DELETE FROM Forecast WHERE ID = @id; INSERT INTO Forecast (ID, ForecastStartDate, CurrentActualsIndex) VALUES (@id, @start, @actuals)",
-                "@id", id, "@start", startDate, "@actuals", currentActualsIndex);
+            Execute("DELETE FROM Forecast WHERE ID = @id; INSERT INTO Forecast (ID, ForecastStartDate, CurrentActualsIndex, NumberOfYears, PeriodFrequency, CycleFrequency) VALUES (@id, @start, @actuals, @years, @period, @cycle)",
+                "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
         /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>

@@ -17,7 +17,7 @@ namespace Dalrilia.DataAccessLayer
     {
         private const string Schema =
             "IF OBJECT_ID('Node') IS NULL CREATE TABLE Node (ID int IDENTITY PRIMARY KEY, ParentID int NULL, NodeType int NOT NULL, Name nvarchar(255) NOT NULL, OrderIndex int NOT NULL DEFAULT 0);" +
-            "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0);" +
+            "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0, NumberOfYears int NOT NULL DEFAULT 0, PeriodFrequency int NULL, CycleFrequency int NULL);" +
             "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +

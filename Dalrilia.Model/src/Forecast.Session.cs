@@ -24,9 +24,12 @@ namespace Dalrilia.Model
             Forecast forecast = (Forecast)node.ForecastEntity;
             if (DalriliaDb.IsValid)
             {
-                object[] row = DalriliaDb.GetEntityProperty(node.NodeId, "Forecast", new[] { "ForecastStartDate", "CurrentActualsIndex" });
+                object[] row = DalriliaDb.GetEntityProperty(node.NodeId, "Forecast", new[] { "ForecastStartDate", "CurrentActualsIndex", "NumberOfYears", "PeriodFrequency", "CycleFrequency" });
                 forecast.ForecastStartDate = row[0] is System.DateTime ? (System.DateTime)row[0] : forecast.ForecastStartDate;
                 forecast.CurrentActualsIndex = row[1] is int ? (int)row[1] : forecast.CurrentActualsIndex;
+                forecast.NumberOfYears = row[2] is int ? (int)row[2] : forecast.NumberOfYears;
+                forecast.PeriodFrequency = row[3] is int ? Frequency.ToObject((int)row[3]) : forecast.PeriodFrequency;
+                forecast.CycleFrequency = row[4] is int ? Frequency.ToObject((int)row[4]) : forecast.CycleFrequency;
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
@@ -64,7 +67,8 @@ namespace Dalrilia.Model
             Forecast forecast = node.ForecastEntity as Forecast;
             if (forecast != null)
             {
-                DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex);
+                DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex,
+                    forecast.NumberOfYears, forecast.PeriodFrequency == null ? (int?)null : forecast.PeriodFrequency.Id, forecast.CycleFrequency == null ? (int?)null : forecast.CycleFrequency.Id);
             }
 
             Record record = node.ForecastEntity as Record;
