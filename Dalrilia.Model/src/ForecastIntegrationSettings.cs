@@ -15,7 +15,7 @@ namespace Dalrilia.Model
 
         public string ApplicationVersion { get; set; }
 
-        public string DataFieldMap { get; set; }
+        public string DataFieldMap { get; set; } = "";
 
         public string DataFileLocation { get; set; }
 

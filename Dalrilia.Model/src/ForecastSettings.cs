@@ -102,13 +102,13 @@ namespace Dalrilia.Model
 
         public bool PasswordProtectNewFiles { get; set; }
 
-        public PensionSchemeCollection PensionSchemeCollection { get; set; }
+        public PensionSchemeCollection PensionSchemeCollection { get; set; } = new PensionSchemeCollection();
 
         public ProfileCollection ProfileCollection { get; set; }
 
         public int? ProvisionsDestinationNodeId { get; set; }
 
-        public SalesTaxRateCollection SalesTaxRateCollection { get; set; }
+        public SalesTaxRateCollection SalesTaxRateCollection { get; set; } = new SalesTaxRateCollection();
 
         public bool SelectAllDimension1 { get; set; }
 
@@ -158,6 +158,24 @@ namespace Dalrilia.Model
 
         public int DeferredPaymentMonths { get; set; }
 
-        public Region Region { get; set; }
+        private Region region;
+
+        /// <summary>
+        /// The forecast's region (as set, else the one chosen in the region list, else one with no name it keeps:
+        /// nothing here names the regions, and the settings dialog reads its short name unchecked).
+        /// </summary>
+        public Region Region
+        {
+            get
+            {
+                EntityCollection<Region> regions = ForecastTreeRoot.RegionCollection;
+                return region ?? (region = regions.SelectedIndex >= 0 && regions.SelectedIndex < regions.Count ? regions[regions.SelectedIndex] : new Region { Name = "", ShortName = "" });
+            }
+
+            set
+            {
+                region = value;
+            }
+        }
     }
 }
