@@ -11,7 +11,14 @@ namespace Dalrilia.Model
         {
         }
 
-        public Derivation Derivation { get; set; }
+        private Derivation derivation;
+
+        /// <summary>How the data's values are derived (as set, else its derivation of its derivation type), which the entry grid reads unchecked.</summary>
+        public Derivation Derivation
+        {
+            get { return derivation ?? GetDerivation(DerivationType); }
+            set { derivation = value; }
+        }
 
         public NodeType DerivationType { get; set; }
 
