@@ -40,16 +40,22 @@ namespace Dalrilia.DataAccessLayer
             provider = null;
         }
 
-        /// <summary>Connects again to the database in use, if any.</summary>
+        /// <summary>
+        /// Connects again to the database in use, else (at the start) to the one the program's settings
+        /// name (DalriliaServer, DalriliaDatabase; Windows sign-in), if any.
+        /// </summary>
         public static void Init()
         {
-            if (DatabaseDetails != null)
+            string server = System.Configuration.ConfigurationManager.AppSettings["DalriliaServer"];
+            DatabaseDetails details = DatabaseDetails ?? (string.IsNullOrEmpty(server) ? null
+                : new DatabaseDetails(server, System.Configuration.ConfigurationManager.AppSettings["DalriliaDatabase"], false, null, null));
+            if (details != null)
             {
-                Init(DatabaseDetails, false);
+                Init(details, false);
             }
         }
 
-        /// <summary>Switches to the database, creating it first when asked; IsValid tells whether it was reached.</summary>
+        /// <summary>Switches to the database, creating it (with its tables) first when asked; IsValid tells whether it was reached.</summary>
         public static void Init(DatabaseDetails details, bool createDatabase)
         {
             DatabaseDetails = details;
@@ -64,6 +70,11 @@ namespace Dalrilia.DataAccessLayer
                 using (SqlConnection connection = provider.Open(details))
                 {
                     IsValid = true;
+                }
+
+                if (createDatabase)
+                {
+                    Seed();
                 }
             }
             catch (SqlException)

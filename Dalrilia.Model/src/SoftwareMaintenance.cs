@@ -122,9 +122,10 @@ namespace Dalrilia.Model
             return -1;
         }
 
-        /// <summary>Makes sure the database holds the system data it needs.</summary>
+        /// <summary>Connects to the database (at the start, the one the settings name) and makes sure it holds the system data it needs.</summary>
         public static void Seed()
         {
+            DalriliaDb.Init();
             if (DalriliaDb.IsValid)
             {
                 DalriliaDb.Seed();
