@@ -11,7 +11,8 @@ namespace Dalrilia.DataAccessLayer
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast,
     /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
-    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods).
+    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods); a value's budget is
+    /// the budget's kind (its NodeType), as a forecast's budgets are numbered.
     /// </summary>
     public static partial class DalriliaDb
     {
@@ -123,7 +124,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>The section's records in the budget of that type, for the tab's periods.</summary>
         public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", index * 12, index * 12 + 11, 1,
+            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID = @budgetType", index * 12, index * 12 + 11, 1,
                 "@top", sectionId, "@currency", currencyId, "@budgetType", (int)budgetType);
         }
 
@@ -179,7 +180,7 @@ namespace Dalrilia.DataAccessLayer
             }
 
             return Values("t.TopType = @type AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
-                "AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
+                "AND v.BudgetID = @budgetType", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
         /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>

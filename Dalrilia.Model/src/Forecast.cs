@@ -57,7 +57,7 @@ namespace Dalrilia.Model
         private List<Budget> budgets;
 
         /// <summary>
-        /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs).
+        /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs, numbered by their kind, by which its values are stored).
         /// Written from its callers alone, who tell them apart by NodeType.Forecast, NodeType.Actuals and BudgetType.What.
         /// </summary>
         public List<Budget> Budgets
@@ -66,9 +66,9 @@ namespace Dalrilia.Model
             {
                 return budgets ?? (budgets = new List<Budget>
                 {
-                    new Budget { NodeType = NodeType.Forecast, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
-                    new Budget { NodeType = NodeType.Actuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
-                    new Budget { NodeType = NodeType.Budget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
+                    new Budget { NodeType = NodeType.Forecast, NodeId = (int)NodeType.Forecast, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
+                    new Budget { NodeType = NodeType.Actuals, NodeId = (int)NodeType.Actuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
+                    new Budget { NodeType = NodeType.Budget, NodeId = (int)NodeType.Budget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
                 });
             }
 
