@@ -370,6 +370,7 @@ namespace Dalrilia.ViewModel
 
         void SaveForecast()
         {
+            SelectedForecastVM.Forecast.Save();
             new Splash("Forecast has been saved.", 1000);
         }
 

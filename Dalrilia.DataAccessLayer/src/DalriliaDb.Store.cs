@@ -27,6 +27,12 @@ namespace Dalrilia.DataAccessLayer
                 "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
+        /// <summary>Removes the node, with its forecast or record row and its values.</summary>
+        public static void DeleteNode(int id)
+        {
+            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Forecast WHERE ID = @id; DELETE FROM Node WHERE ID = @id", "@id", id);
+        }
+
         /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>
         public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId)
         {

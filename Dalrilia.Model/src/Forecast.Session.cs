@@ -38,8 +38,10 @@ namespace Dalrilia.Model
             return forecast;
         }
 
+        /// <summary>Saves the forecast (nothing asks before closing, as edits are kept as they are made) and closes it.</summary>
         public void Close()
         {
+            Save();
             opened.Remove(this);
         }
 

@@ -131,12 +131,22 @@ namespace Dalrilia.Model
         /// <summary>The top of the tree, above every forecast.</summary>
         public static Node ROOT { get; set; } = new Node { Name = "Root", NodeType = NodeType.Unknown };
 
-        /// <summary>Takes the node and everything below it out of the tree.</summary>
+        /// <summary>Takes the node and everything below it out of the tree, and out of the database in use.</summary>
         public void DeleteTree()
+        {
+            Remove(DalriliaDb.IsValid);
+        }
+
+        private void Remove(bool fromDatabase)
         {
             foreach (Node child in children.ToList())
             {
-                child.DeleteTree();
+                child.Remove(fromDatabase);
+            }
+
+            if (fromDatabase && NodeId.HasValue)
+            {
+                DalriliaDb.DeleteNode(NodeId.Value);
             }
 
             if (Parent != null)
@@ -230,7 +240,7 @@ namespace Dalrilia.Model
             {
                 foreach (Node child in root.children.ToList())
                 {
-                    child.DeleteTree();
+                    child.Remove(false);
                 }
             }
 
