@@ -232,21 +232,24 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// Loads the tree below the node from the database (when it is reached), making each node
-        /// known to GetNode; with refresh the node's loaded children are dropped first.
+        /// known to GetNode; with refresh the node's children are taken off first and hung again as
+        /// the database has them, the nodes already known keeping their entities (open forecasts stay open).
         /// </summary>
         public static void LoadTree(Node root, bool refresh)
         {
+            if (!DalriliaDb.IsValid)
+            {
+                return;
+            }
+
             if (refresh)
             {
                 foreach (Node child in root.children.ToList())
                 {
-                    child.Remove(false);
+                    child.Parent = null;
                 }
-            }
 
-            if (!DalriliaDb.IsValid)
-            {
-                return;
+                root.children.Clear();
             }
 
             System.Data.DataTable rows = DalriliaDb.GetNodes();
