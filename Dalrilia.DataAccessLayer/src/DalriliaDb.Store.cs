@@ -20,6 +20,19 @@ namespace Dalrilia.DataAccessLayer
                 "@parent", parentId, "@type", (int)nodeType, "@name", name, "@order", orderIndex);
         }
 
+        /// <summary>Keeps the forecast's row (its start date, actuals period, years and frequencies), by which the forecast lists find it.</summary>
+        public static void SaveForecast(int id, System.DateTime? startDate, int currentActualsIndex, int numberOfYears, int? periodFrequency, int? cycleFrequency)
+        {
+            Execute("DELETE FROM Forecast WHERE ID = @id; INSERT INTO Forecast (ID, ForecastStartDate, CurrentActualsIndex, NumberOfYears, PeriodFrequency, CycleFrequency) VALUES (@id, @start, @actuals, @years, @period, @cycle)",
+                "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
+        }
+
+        /// <summary>Removes the node, with its forecast or record row and its values.</summary>
+        public static void DeleteNode(int id)
+        {
+            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Forecast WHERE ID = @id; DELETE FROM Node WHERE ID = @id", "@id", id);
+        }
+
         /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>
         public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId)
         {

@@ -11,13 +11,14 @@ namespace Dalrilia.DataAccessLayer
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast,
     /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
-    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods).
+    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods); a value's budget is
+    /// the budget's kind (its NodeType), as a forecast's budgets are numbered.
     /// </summary>
     public static partial class DalriliaDb
     {
         private const string Schema =
             "IF OBJECT_ID('Node') IS NULL CREATE TABLE Node (ID int IDENTITY PRIMARY KEY, ParentID int NULL, NodeType int NOT NULL, Name nvarchar(255) NOT NULL, OrderIndex int NOT NULL DEFAULT 0);" +
-            "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0);" +
+            "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0, NumberOfYears int NOT NULL DEFAULT 0, PeriodFrequency int NULL, CycleFrequency int NULL);" +
             "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
@@ -123,7 +124,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>The section's records in the budget of that type, for the tab's periods.</summary>
         public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", index * 12, index * 12 + 11, 1,
+            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID = @budgetType", index * 12, index * 12 + 11, 1,
                 "@top", sectionId, "@currency", currencyId, "@budgetType", (int)budgetType);
         }
 
@@ -179,7 +180,7 @@ namespace Dalrilia.DataAccessLayer
             }
 
             return Values("t.TopType = @type AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
-                "AND v.BudgetID IN (SELECT ID FROM Node WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
+                "AND v.BudgetID = @budgetType", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
         /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>

@@ -22,14 +22,26 @@ namespace Dalrilia.Model
         {
             Node.LoadTree(node, false);
             Forecast forecast = (Forecast)node.ForecastEntity;
+            if (DalriliaDb.IsValid)
+            {
+                object[] row = DalriliaDb.GetEntityProperty(node.NodeId, "Forecast", new[] { "ForecastStartDate", "CurrentActualsIndex", "NumberOfYears", "PeriodFrequency", "CycleFrequency" });
+                forecast.ForecastStartDate = row[0] is System.DateTime ? (System.DateTime)row[0] : forecast.ForecastStartDate;
+                forecast.CurrentActualsIndex = row[1] is int ? (int)row[1] : forecast.CurrentActualsIndex;
+                forecast.NumberOfYears = row[2] is int ? (int)row[2] : forecast.NumberOfYears;
+                forecast.PeriodFrequency = row[3] is int ? Frequency.ToObject((int)row[3]) : forecast.PeriodFrequency;
+                forecast.CycleFrequency = row[4] is int ? Frequency.ToObject((int)row[4]) : forecast.CycleFrequency;
+            }
+
             forecast.ExceptionsOnLoading = new List<System.Exception>();
             opened.Remove(forecast);
             opened.Add(forecast);
             return forecast;
         }
 
+        /// <summary>Saves the forecast (nothing asks before closing, as edits are kept as they are made) and closes it.</summary>
         public void Close()
         {
+            Save();
             opened.Remove(this);
         }
 
@@ -44,13 +56,21 @@ namespace Dalrilia.Model
             SaveTree(Node);
         }
 
-        private static void SaveTree(Node node)
+        /// <summary>Writes the node and those below it (a forecast with its row), giving new ones their ids.</summary>
+        internal static void SaveTree(Node node)
         {
             bool isNew = !node.NodeId.HasValue;
             node.NodeId = DalriliaDb.SaveNode(node.NodeId, node.Parent == null ? null : node.Parent.NodeId, node.NodeType, node.Name, node.OrderIndex);
             if (isNew)
             {
                 Node.Register(node);
+            }
+
+            Forecast forecast = node.ForecastEntity as Forecast;
+            if (forecast != null)
+            {
+                DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex,
+                    forecast.NumberOfYears, forecast.PeriodFrequency == null ? (int?)null : forecast.PeriodFrequency.Id, forecast.CycleFrequency == null ? (int?)null : forecast.CycleFrequency.Id);
             }
 
             Record record = node.ForecastEntity as Record;

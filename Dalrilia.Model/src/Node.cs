@@ -131,12 +131,22 @@ namespace Dalrilia.Model
         /// <summary>The top of the tree, above every forecast.</summary>
         public static Node ROOT { get; set; } = new Node { Name = "Root", NodeType = NodeType.Unknown };
 
-        /// <summary>Takes the node and everything below it out of the tree.</summary>
+        /// <summary>Takes the node and everything below it out of the tree, and out of the database in use.</summary>
         public void DeleteTree()
+        {
+            Remove(DalriliaDb.IsValid);
+        }
+
+        private void Remove(bool fromDatabase)
         {
             foreach (Node child in children.ToList())
             {
-                child.DeleteTree();
+                child.Remove(fromDatabase);
+            }
+
+            if (fromDatabase && NodeId.HasValue)
+            {
+                DalriliaDb.DeleteNode(NodeId.Value);
             }
 
             if (Parent != null)
@@ -222,21 +232,24 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// Loads the tree below the node from the database (when it is reached), making each node
-        /// known to GetNode; with refresh the node's loaded children are dropped first.
+        /// known to GetNode; with refresh the node's children are taken off first and hung again as
+        /// the database has them, the nodes already known keeping their entities (open forecasts stay open).
         /// </summary>
         public static void LoadTree(Node root, bool refresh)
         {
+            if (!DalriliaDb.IsValid)
+            {
+                return;
+            }
+
             if (refresh)
             {
                 foreach (Node child in root.children.ToList())
                 {
-                    child.DeleteTree();
+                    child.Parent = null;
                 }
-            }
 
-            if (!DalriliaDb.IsValid)
-            {
-                return;
+                root.children.Clear();
             }
 
             System.Data.DataTable rows = DalriliaDb.GetNodes();
