@@ -33,6 +33,13 @@ namespace Dalrilia.Model
 
         public List<NodeType> ValidDerivationTypes { get; set; }
 
-        public Result WhatIfResult { get; set; }
+        private Result whatIfResult;
+
+        /// <summary>The data's what-if values (as set, else those in the forecast's local currency for its what-if budget).</summary>
+        public Result WhatIfResult
+        {
+            get { return whatIfResult ?? (Forecast == null || Forecast.CurrentWhatIfBudget == null ? null : this[Forecast.LocalCurrency, Forecast.CurrentWhatIfBudget]); }
+            set { whatIfResult = value; }
+        }
     }
 }

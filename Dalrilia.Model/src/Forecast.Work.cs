@@ -81,10 +81,11 @@ namespace Dalrilia.Model
             }
         }
 
-        /// <summary>Drops the what-if values.</summary>
+        /// <summary>Drops the what-if values and sets the what-if multipliers back to 1 (the "Reset What If Multipliers" command).</summary>
         public void ResetWhatIfs()
         {
             Clear(WhatIfBudget, int.MinValue);
+            ResetWhatIfMultiplier();
         }
 
         /// <summary>Makes the what-if values those of the current budget, then drops them.</summary>
@@ -196,13 +197,15 @@ namespace Dalrilia.Model
     {
         /// <summary>
         /// A record with records below it gets, in each of its value lists, the sum of theirs
-        /// (lists matched by position, currency and budget); other records keep their values.
+        /// (lists matched by position, currency and budget); other records keep their values and
+        /// get their what-if values from them.
         /// </summary>
         public void Calculate(bool force = false)
         {
             List<Record> parts = Node == null ? new List<Record>() : Node.Children.Select(c => c.ForecastEntity).OfType<Record>().ToList();
             if (parts.Count == 0 || DisplayedBudgetData == null)
             {
+                CalculateWhatIfs();
                 return;
             }
 

@@ -102,7 +102,14 @@ namespace Dalrilia.Model
             set { currentBudget = value; }
         }
 
-        public Budget CurrentWhatIfBudget { get; set; }
+        private Budget currentWhatIfBudget;
+
+        /// <summary>The budget whose what-if multipliers are shown and set (as set, else the what-if budget).</summary>
+        public Budget CurrentWhatIfBudget
+        {
+            get { return currentWhatIfBudget ?? WhatIfBudget; }
+            set { currentWhatIfBudget = value; }
+        }
 
         public Frequency CycleFrequency { get; set; }
 
@@ -125,9 +132,31 @@ namespace Dalrilia.Model
 
         public int CyclesPerYear { get; set; }
 
-        public DateTime DailyCashFlowStartDate { get; set; }
+        private DateTime? dailyCashFlowStartDate;
 
-        public IIndex<Period> DailyPeriods { get; set; }
+        /// <summary>The first day of the daily cash flow (as set, else the date of its first period, as the settings dialog sets it).</summary>
+        public DateTime DailyCashFlowStartDate
+        {
+            get { return dailyCashFlowStartDate ?? GetDateOf(FirstDCPeriodIndex); }
+            set { dailyCashFlowStartDate = value; }
+        }
+
+        private IIndex<Period> dailyPeriods;
+
+        /// <summary>The daily cash flow's days (as set, else one a day from its start date, labelled by date).</summary>
+        public IIndex<Period> DailyPeriods
+        {
+            get
+            {
+                return dailyPeriods ?? new Index<Period>(Enumerable.Range(0, NumberOfPeriodsInDays).Select(i => DailyCashFlowStartDate.AddDays(i))
+                    .Select((d, i) => new Period { Index = i, Date = d, Label = d.ToString("d MMM yyyy"), ShortLabel = d.ToString("d MMM") }));
+            }
+
+            set
+            {
+                dailyPeriods = value;
+            }
+        }
 
         private ReportCollection defaultReportCollection;
 
@@ -225,11 +254,44 @@ namespace Dalrilia.Model
 
         public string Mask { get; set; }
 
-        public int NumberOfDailyCashFlowMonths { get; set; }
+        private int? numberOfDailyCashFlowMonths;
+
+        /// <summary>The daily cash flow's months, one a tab (as set, else the whole months from its start date to the end of the forecast's periods).</summary>
+        public int NumberOfDailyCashFlowMonths
+        {
+            get
+            {
+                if (numberOfDailyCashFlowMonths.HasValue)
+                {
+                    return numberOfDailyCashFlowMonths.Value;
+                }
+
+                DateTime end = GetDateOf(Periods.Count);
+                int months = 0;
+                while (DailyCashFlowStartDate.AddMonths(months + 1) <= end)
+                {
+                    months++;
+                }
+
+                return months;
+            }
+
+            set
+            {
+                numberOfDailyCashFlowMonths = value;
+            }
+        }
 
         public int NumberOfPeriods { get; set; }
 
-        public int NumberOfPeriodsInDays { get; set; }
+        private int? numberOfPeriodsInDays;
+
+        /// <summary>The daily cash flow's days (as set, else those of its months from its start date).</summary>
+        public int NumberOfPeriodsInDays
+        {
+            get { return numberOfPeriodsInDays ?? (DailyCashFlowStartDate.AddMonths(NumberOfDailyCashFlowMonths) - DailyCashFlowStartDate).Days; }
+            set { numberOfPeriodsInDays = value; }
+        }
 
         public int NumberOfYears { get; set; }
 

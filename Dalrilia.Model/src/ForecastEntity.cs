@@ -26,8 +26,6 @@ namespace Dalrilia.Model
 
         public bool IsEliminated { get; set; }
 
-        public bool IsWhatIfable { get; set; }
-
         public string LocalizedLabel { get; set; }
 
         public string Name { get; set; }
