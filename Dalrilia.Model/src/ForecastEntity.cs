@@ -20,7 +20,8 @@ namespace Dalrilia.Model
 
         public bool IsConsolidation { get; set; }
 
-        public bool IsDailyCashflowable { get; set; }
+        /// <summary>Records paid through a bank account (all but the bank accounts themselves) have daily cash flows.</summary>
+        public bool IsDailyCashflowable => this is Record && !(this is BankAccountRecord);
 
         public bool IsDeleted { get; set; }
 
