@@ -53,6 +53,9 @@ namespace RallaVel
     /// <summary>A reporting account of a dialer or IP dialer, whose panels can be chosen on a network.</summary>
     interface IReportingEntryWrapper
     {
+        /// <summary>The account's place in its dialer's table.</summary>
+        int Index { get; }
+
         bool IsAccountInUse { get; set; }
 
         /// <summary>The MC-1000 panels that report to the account: panel ID n is bit n - 1.</summary>

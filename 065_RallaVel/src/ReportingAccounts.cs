@@ -331,12 +331,44 @@ namespace RallaVel
         public bool AllowRemoteAccess { get { return Has(PF.EmailReportEventMask.AllowRemoteAccess); } set { Set(PF.EmailReportEventMask.AllowRemoteAccess, value, nameof(AllowRemoteAccess)); } }
     }
 
+    /// <summary>A dialer's table of reporting accounts.</summary>
+    internal sealed class ReportingAccountList<T> where T : IReportingEntryWrapper
+    {
+        readonly List<T> _accounts;
+        ListCollectionView _view;
+        int _shown = -1;
+
+        public ReportingAccountList(IEnumerable<T> accounts)
+        {
+            _accounts = accounts.ToList();
+        }
+
+        /// <summary>
+        /// The accounts in use, as the grids show them: the first limit accounts, or with -1 the
+        /// limit given last (all at first). Every call returns the same view.
+        /// </summary>
+        public ListCollectionView View(int limit)
+        {
+            if (limit >= 0) _shown = limit;
+            if (_view == null)
+            {
+                _view = new ListCollectionView(_accounts);
+                _view.Filter = o => ((T)o).IsAccountInUse && (_shown < 0 || ((T)o).Index < _shown);
+            }
+            return _view;
+        }
+
+        /// <summary>Puts the first count accounts in use.</summary>
+        public void UseFirst(int count)
+        {
+            _accounts.Take(count).ToList().ForEach(a => a.IsAccountInUse = true);
+        }
+    }
+
     internal partial class PDOflash_dialer
     {
         PF.Dialer _model;
-        List<ReportingAccountWrapper> _accounts;
-        ListCollectionView _view;
-        int _shown = -1;
+        ReportingAccountList<ReportingAccountWrapper> _accounts;
 
         /// <summary>The record's fields; they go back into the record when it is written.</summary>
         public PF.Dialer Model => _model ?? (_model = FlashRecordModel.Read<flash_dialer, PF.Dialer>(it));
@@ -347,37 +379,20 @@ namespace RallaVel
             base.WriteStruct(ms);
         }
 
-        List<ReportingAccountWrapper> Accounts =>
-            _accounts ?? (_accounts = Enumerable.Range(0, PF.Dialer.DialerTableEntries).Select(i => new ReportingAccountWrapper(this, i)).ToList());
+        ReportingAccountList<ReportingAccountWrapper> Accounts =>
+            _accounts ?? (_accounts = new ReportingAccountList<ReportingAccountWrapper>(Enumerable.Range(0, PF.Dialer.DialerTableEntries).Select(i => new ReportingAccountWrapper(this, i))));
 
-        /// <summary>
-        /// The accounts in use, as the grids show them: the first limit accounts, or with -1 the
-        /// limit given last (all at first). Every call returns the same view.
-        /// </summary>
-        public ListCollectionView GetReportingAccountData(int limit)
-        {
-            if (limit >= 0) _shown = limit;
-            if (_view == null)
-            {
-                _view = new ListCollectionView(Accounts);
-                _view.Filter = o => ((ReportingAccountWrapper)o).IsAccountInUse && (_shown < 0 || ((ReportingAccountWrapper)o).Index < _shown);
-            }
-            return _view;
-        }
+        /// <summary>The accounts in use, as the grids show them (see <see cref="ReportingAccountList{T}.View"/>).</summary>
+        public ListCollectionView GetReportingAccountData(int limit) => Accounts.View(limit);
 
         /// <summary>A first-generation panel without dialer reporting starts with its default accounts in use.</summary>
-        public void SetDefaultNumberOfReportingAccountsGen1()
-        {
-            Accounts.Take(FlashRecordModel.Gen1ReportingAccounts).ToList().ForEach(a => a.IsAccountInUse = true);
-        }
+        public void SetDefaultNumberOfReportingAccountsGen1() => Accounts.UseFirst(FlashRecordModel.Gen1ReportingAccounts);
     }
 
     internal partial class PDOflash_ip_dialer
     {
         PF.IPDialer _model;
-        List<IPReportingEntryWrapper> _accounts;
-        ListCollectionView _view;
-        int _shown = -1;
+        ReportingAccountList<IPReportingEntryWrapper> _accounts;
 
         /// <summary>The record's fields; they go back into the record when it is written.</summary>
         public PF.IPDialer Model => _model ?? (_model = FlashRecordModel.Read<flash_ip_dialer, PF.IPDialer>(it));
@@ -388,29 +403,14 @@ namespace RallaVel
             base.WriteStruct(ms);
         }
 
-        List<IPReportingEntryWrapper> Accounts =>
-            _accounts ?? (_accounts = Enumerable.Range(0, PF.IPDialer.MaximumIPReportingTables).Select(i => new IPReportingEntryWrapper(this, i)).ToList());
+        ReportingAccountList<IPReportingEntryWrapper> Accounts =>
+            _accounts ?? (_accounts = new ReportingAccountList<IPReportingEntryWrapper>(Enumerable.Range(0, PF.IPDialer.MaximumIPReportingTables).Select(i => new IPReportingEntryWrapper(this, i))));
 
-        /// <summary>
-        /// The accounts in use, as the grids show them: the first limit accounts, or with -1 the
-        /// limit given last (all at first). Every call returns the same view.
-        /// </summary>
-        public ListCollectionView GetReportingAccountData(int limit)
-        {
-            if (limit >= 0) _shown = limit;
-            if (_view == null)
-            {
-                _view = new ListCollectionView(Accounts);
-                _view.Filter = o => ((IPReportingEntryWrapper)o).IsAccountInUse && (_shown < 0 || ((IPReportingEntryWrapper)o).Index < _shown);
-            }
-            return _view;
-        }
+        /// <summary>The accounts in use, as the grids show them (see <see cref="ReportingAccountList{T}.View"/>).</summary>
+        public ListCollectionView GetReportingAccountData(int limit) => Accounts.View(limit);
 
         /// <summary>A first-generation panel without IP reporting starts with its default accounts in use.</summary>
-        public void SetDefaultNumberOfReportingAccountsGen1()
-        {
-            Accounts.Take(FlashRecordModel.Gen1ReportingAccounts).ToList().ForEach(a => a.IsAccountInUse = true);
-        }
+        public void SetDefaultNumberOfReportingAccountsGen1() => Accounts.UseFirst(FlashRecordModel.Gen1ReportingAccounts);
     }
 
     internal partial class PDOflash_email_reporting
