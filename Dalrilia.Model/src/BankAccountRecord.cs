@@ -27,8 +27,8 @@ namespace Dalrilia.Model
         private BudgetData SumOf<T>() where T : BudgetData
         {
             BudgetData total = new BudgetData { Record = this, Forecast = Forecast };
-            IEnumerable<Node> nodes = Forecast == null || Forecast.Node == null ? new List<Node>() : Forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)));
-            foreach (Record record in nodes.Select(n => n.ForecastEntity).OfType<Record>().Where(r => r.BankAccount == this && r.DisplayedBudgetData != null))
+            IEnumerable<Record> records = Forecast == null ? Enumerable.Empty<Record>() : Forecast.RecordsBelow();
+            foreach (Record record in records.Where(r => r.BankAccount == this && r.DisplayedBudgetData != null))
             {
                 foreach (KeyValuePair<Tuple<object, object>, ValueList> list in record.DisplayedBudgetData.OfType<T>().SelectMany(d => d.Lists))
                 {

@@ -27,7 +27,7 @@ namespace Dalrilia.Model
         /// <summary>The data's values (as set, else those in the forecast's local currency for its budget).</summary>
         public Result Result
         {
-            get { return result ?? (Forecast == null ? null : this[Forecast.LocalCurrency, Forecast.Budget ?? Forecast.CurrentBudget as Budget]); }
+            get { return result ?? (Forecast == null ? null : this[Forecast.LocalCurrency, Forecast.Budget ?? Forecast.CurrentBudget]); }
             set { result = value; }
         }
 

@@ -47,8 +47,8 @@ namespace Dalrilia.Model
         /// </summary>
         public static void UpdateEmployeeMemo(Forecast forecast)
         {
-            Budget budget = forecast.CurrentBudget as Budget ?? (forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault());
-            List<ForecastEntity> entities = forecast.Node == null ? new List<ForecastEntity>() : forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).ToList();
+            Budget budget = forecast.CurrentBudget;
+            List<ForecastEntity> entities = forecast.EntitiesBelow().ToList();
             foreach (MemoRecord memo in entities.OfType<MemoRecord>().Where(m => m.Memo != null))
             {
                 List<Employee> employees = entities.OfType<Employee>().Where(e => string.Equals(e.Name, memo.Name, StringComparison.OrdinalIgnoreCase)).ToList();

@@ -92,7 +92,7 @@ namespace Dalrilia.Model
         public void ResetWhatIfsKeepChanges()
         {
             Budget whatIf = WhatIfBudget;
-            Budget current = CurrentBudget as Budget;
+            Budget current = CurrentBudget;
             if (whatIf != null && current != null && current != whatIf)
             {
                 foreach (Record record in RecordsBelow())
@@ -148,10 +148,6 @@ namespace Dalrilia.Model
                 .SelectMany(d => d.Lists.Where(l => budget == null || l.Key.Item2 == budget).Select(l => l.Value));
         }
 
-        internal IEnumerable<Record> RecordsBelow()
-        {
-            return Node == null ? Enumerable.Empty<Record>() : Node.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().ToArray()).Select(n => n.ForecastEntity).OfType<Record>();
-        }
     }
 
     public partial class ForecastSettings
@@ -189,7 +185,18 @@ namespace Dalrilia.Model
 
         private IEnumerable<Record> RecordsBelowEntity()
         {
-            return Node == null ? Enumerable.Empty<Record>() : Node.GetNodesOfType(Enum.GetValues(typeof(NodeType)).Cast<NodeType>().ToArray()).Select(n => n.ForecastEntity).OfType<Record>().Reverse();
+            return RecordsBelow().Reverse();
+        }
+
+        internal IEnumerable<Record> RecordsBelow()
+        {
+            return EntitiesBelow().OfType<Record>();
+        }
+
+        /// <summary>The entities of the nodes below this entity's node, at any depth, in tree order.</summary>
+        internal IEnumerable<ForecastEntity> EntitiesBelow()
+        {
+            return Node == null ? Enumerable.Empty<ForecastEntity>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity);
         }
     }
 

@@ -23,8 +23,8 @@ namespace Dalrilia.Model
         /// </summary>
         public void AddSampleData()
         {
-            List<Section> sections = Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).OfType<Section>().ToList();
-            Budget budget = CurrentBudget as Budget ?? (Budgets == null ? null : Budgets.FirstOrDefault());
+            List<Section> sections = EntitiesBelow().OfType<Section>().ToList();
+            Budget budget = CurrentBudget;
             foreach (Section section in sections.Count == 0 ? new List<Section> { (Section)AddSection() } : sections)
             {
                 Record record = (Record)EntityFactory.CreateEntity(NodeType.Record, section.Node, "Sample Record");
@@ -350,14 +350,12 @@ namespace Dalrilia.Model
         /// <summary>Sets every what-if multiplier below the forecast, in every what-if budget, back to 1.</summary>
         public void ResetWhatIfMultiplier()
         {
-            foreach (WhatIfable entity in (Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)))).Select(n => n.ForecastEntity).OfType<WhatIfable>())
+            foreach (WhatIfable entity in EntitiesBelow().OfType<WhatIfable>())
             {
-                foreach (System.Collections.IDictionary multipliers in new object[] { entity.WhatIfMultiplier, entity.TotalWhatIfMultiplier }.OfType<System.Collections.IDictionary>())
+                // The total multipliers are made from these, so they follow.
+                foreach (Budget budget in entity.WhatIfMultiplier.Keys.ToList())
                 {
-                    foreach (object budget in multipliers.Keys.Cast<object>().ToList())
-                    {
-                        multipliers[budget] = 1m;
-                    }
+                    entity.WhatIfMultiplier[budget] = 1m;
                 }
             }
         }
@@ -404,7 +402,7 @@ namespace Dalrilia.Model
 
         private T RecordBelow<T>() where T : Record
         {
-            return NodesOf<T>().Select(n => (T)n.ForecastEntity).FirstOrDefault();
+            return EntitiesBelow().OfType<T>().FirstOrDefault();
         }
 
         private List<Node> NodesOf<T>()

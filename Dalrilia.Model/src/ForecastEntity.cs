@@ -64,7 +64,7 @@ namespace Dalrilia.Model
         /// <summary>Calculates again each hot-linked entity below this one that has a data source, and what totals it.</summary>
         public void RefreshAllHotlinks()
         {
-            foreach (IHotLink hotLink in (Node == null ? new List<Node>() : Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType)))).Select(n => n.ForecastEntity).OfType<IHotLink>())
+            foreach (IHotLink hotLink in EntitiesBelow().OfType<IHotLink>())
             {
                 HotLinkDetails details = hotLink.HotLinkDetails as HotLinkDetails;
                 Record record = hotLink as Record ?? ((ForecastEntity)hotLink).Record;

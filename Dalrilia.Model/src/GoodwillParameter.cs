@@ -45,12 +45,12 @@ namespace Dalrilia.Model
 
             TempValueList total = new TempValueList();
             foreach (Record record in forecast.Node.GetNodesOfType(NodeType.ShareCapitalRecord, NodeType.CapitalChanges, NodeType.CapitalReserve).Select(n => n.ForecastEntity).OfType<Record>()
-                .Concat(forecast.Node.GetNodesOfType((NodeType[])Enum.GetValues(typeof(NodeType))).Select(n => n.ForecastEntity).OfType<RetainedEarningsRecord>()))
+                .Concat(forecast.EntitiesBelow().OfType<RetainedEarningsRecord>()))
             {
                 BudgetData data = record.DisplayedBudgetData == null ? null : record.DisplayedBudgetData.FirstOrDefault();
                 if (data != null)
                 {
-                    total.Sum(data[forecast.LocalCurrency, forecast.CurrentBudget as Budget]);
+                    total.Sum(data[forecast.LocalCurrency, forecast.CurrentBudget]);
                 }
             }
 

@@ -46,7 +46,7 @@ namespace Dalrilia.Model
         /// <summary>Puts the forecast's records on the clipboard: names only for a record list, else with their values.</summary>
         public static void ExportToClipboard(Forecast forecast, ImportDetailLevel detailLevel)
         {
-            Budget budget = CurrentBudget(forecast);
+            Budget budget = forecast.CurrentBudget;
             List<string> lines = new List<string>();
             foreach (Record record in Records(forecast.Node))
             {
@@ -71,7 +71,7 @@ namespace Dalrilia.Model
         /// <summary>Sets the values of the forecast's records that the lines name, from period 0 on.</summary>
         public static void ImportFromIntegrationClipboard(Forecast forecast, string data)
         {
-            Budget budget = CurrentBudget(forecast);
+            Budget budget = forecast.CurrentBudget;
             List<Record> records = Records(forecast.Node).ToList();
             foreach (string[] cells in data.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')))
             {
@@ -180,11 +180,6 @@ namespace Dalrilia.Model
             }
 
             return node;
-        }
-
-        private static Budget CurrentBudget(Forecast forecast)
-        {
-            return forecast.CurrentBudget as Budget ?? (forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault());
         }
 
         private static bool HasValues(Record record)
