@@ -28,7 +28,7 @@ namespace Dalrilia.Model
         {
             BudgetData total = new BudgetData { Record = this, Forecast = Forecast };
             IEnumerable<Record> records = Forecast == null ? Enumerable.Empty<Record>() : Forecast.RecordsBelow();
-            foreach (Record record in records.Where(r => r.BankAccount == this && r.DisplayedBudgetData != null))
+            foreach (Record record in records.Where(r => r.BankAccount == this))
             {
                 foreach (KeyValuePair<Tuple<object, object>, ValueList> list in record.DisplayedBudgetData.OfType<T>().SelectMany(d => d.Lists))
                 {

@@ -51,7 +51,7 @@ namespace Dalrilia.Model
         {
             foreach (Record record in RecordsBelow())
             {
-                if (record.DisplayedBudgetData == null || record.DisplayedBudgetData.Count == 0 || Budgets == null)
+                if (record.DisplayedBudgetData.Count == 0)
                 {
                     continue;
                 }
@@ -65,8 +65,8 @@ namespace Dalrilia.Model
                         Forecast forecast = (Forecast)member.ForecastEntity;
                         Node mapped = GetMappedNode(record.Node, member);
                         Record part = mapped == null ? null : mapped.ForecastEntity as Record;
-                        Budget same = forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault(b => b.BudgetType == budget.BudgetType && b.NodeType == budget.NodeType);
-                        if (part != null && same != null && part.DisplayedBudgetData != null && part.DisplayedBudgetData.Count > 0)
+                        Budget same = forecast.Budgets.FirstOrDefault(b => b.BudgetType == budget.BudgetType && b.NodeType == budget.NodeType);
+                        if (part != null && same != null && part.DisplayedBudgetData.Count > 0)
                         {
                             total.Sum(part.DisplayedBudgetData[0][forecast.LocalCurrency, same]);
                         }

@@ -79,7 +79,7 @@ namespace Dalrilia.Model
                 DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId);
             }
 
-            if (record != null && record.DisplayedBudgetData != null)
+            if (record != null)
             {
                 foreach (BudgetData data in record.DisplayedBudgetData)
                 {

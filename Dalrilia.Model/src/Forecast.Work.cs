@@ -59,7 +59,7 @@ namespace Dalrilia.Model
         /// <summary>Clears the actual values from the period on (all of them when keepActualsAsBudget is set, and actuals stop).</summary>
         public void ResetActuals(int periodIndex, bool isPnl)
         {
-            Clear(Budgets == null ? null : Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals), periodIndex);
+            Clear(Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals), periodIndex);
             CurrentActualsIndex = Math.Min(CurrentActualsIndex, periodIndex);
         }
 
@@ -97,7 +97,7 @@ namespace Dalrilia.Model
             {
                 foreach (Record record in RecordsBelow())
                 {
-                    foreach (BudgetData data in record.DisplayedBudgetData ?? new List<BudgetData>())
+                    foreach (BudgetData data in record.DisplayedBudgetData)
                     {
                         foreach (KeyValuePair<int, decimal> value in data[LocalCurrency, whatIf].Values)
                         {
@@ -127,7 +127,7 @@ namespace Dalrilia.Model
 
         private Budget WhatIfBudget
         {
-            get { return Budgets == null ? null : Budgets.FirstOrDefault(b => b.BudgetType == BudgetType.What); }
+            get { return Budgets.FirstOrDefault(b => b.BudgetType == BudgetType.What); }
         }
 
         private void Clear(Budget budget, int fromPeriod)
@@ -144,7 +144,7 @@ namespace Dalrilia.Model
         /// <summary>The value lists of the forecast's records in the budget (every budget when null).</summary>
         private IEnumerable<ValueList> Lists(Budget budget)
         {
-            return RecordsBelow().SelectMany(r => r.DisplayedBudgetData ?? new List<BudgetData>())
+            return RecordsBelow().SelectMany(r => r.DisplayedBudgetData)
                 .SelectMany(d => d.Lists.Where(l => budget == null || l.Key.Item2 == budget).Select(l => l.Value));
         }
 
@@ -210,7 +210,7 @@ namespace Dalrilia.Model
         public void Calculate(bool force = false)
         {
             List<Record> parts = Node == null ? new List<Record>() : Node.Children.Select(c => c.ForecastEntity).OfType<Record>().ToList();
-            if (parts.Count == 0 || DisplayedBudgetData == null)
+            if (parts.Count == 0)
             {
                 CalculateWhatIfs();
                 return;
@@ -223,7 +223,7 @@ namespace Dalrilia.Model
                     list.Value.Values.Clear();
                 }
 
-                foreach (Record part in parts.Where(p => p.DisplayedBudgetData != null && p.DisplayedBudgetData.Count > i))
+                foreach (Record part in parts.Where(p => p.DisplayedBudgetData.Count > i))
                 {
                     foreach (KeyValuePair<Tuple<object, object>, ValueList> list in part.DisplayedBudgetData[i].Lists)
                     {
@@ -280,13 +280,13 @@ namespace Dalrilia.Model
         {
             Node record = Record == null || Forecast == null ? null : Forecast.GetMappedNode(Record.Node, referenced);
             Record mapped = record == null ? null : record.ForecastEntity as Record;
-            return mapped == null || mapped.DisplayedBudgetData == null ? null : mapped.DisplayedBudgetData.FirstOrDefault(d => d.NodeType == NodeType);
+            return mapped == null ? null : mapped.DisplayedBudgetData.FirstOrDefault(d => d.NodeType == NodeType);
         }
 
         /// <summary>Sets the actual value of the period, in the currency, in the forecast's actuals budget.</summary>
         public void SetActualFromDialog(Currency currency, int periodIndex, decimal value, bool calculate)
         {
-            Budget actuals = Forecast == null || Forecast.Budgets == null ? null : Forecast.Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals);
+            Budget actuals = Forecast == null ? null : Forecast.Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals);
             if (actuals != null)
             {
                 this[currency, actuals][periodIndex] = value;

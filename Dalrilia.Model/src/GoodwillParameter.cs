@@ -47,7 +47,7 @@ namespace Dalrilia.Model
             foreach (Record record in forecast.Node.GetNodesOfType(NodeType.ShareCapitalRecord, NodeType.CapitalChanges, NodeType.CapitalReserve).Select(n => n.ForecastEntity).OfType<Record>()
                 .Concat(forecast.EntitiesBelow().OfType<RetainedEarningsRecord>()))
             {
-                BudgetData data = record.DisplayedBudgetData == null ? null : record.DisplayedBudgetData.FirstOrDefault();
+                BudgetData data = record.DisplayedBudgetData.FirstOrDefault();
                 if (data != null)
                 {
                     total.Sum(data[forecast.LocalCurrency, forecast.CurrentBudget]);

@@ -107,7 +107,7 @@ namespace Dalrilia.Model
         private static DataTable ImportValues(DataSet data, Forecast forecast, int startPeriod, NodeType budgetType, bool useFullGLCode = false)
         {
             DataTable failed = data.Tables[0].Clone();
-            Budget budget = forecast == null || forecast.Budgets == null ? null : forecast.Budgets.FirstOrDefault(b => b.NodeType == budgetType);
+            Budget budget = forecast == null ? null : forecast.Budgets.FirstOrDefault(b => b.NodeType == budgetType);
             List<Record> records = forecast == null ? new List<Record>() : Below(forecast.Node).Select(n => n.ForecastEntity).OfType<Record>().ToList();
             foreach (DataTable table in data.Tables)
             {
@@ -123,7 +123,7 @@ namespace Dalrilia.Model
                         numbers &= text.Length == 0 || decimal.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out values[i - 1]);
                     }
 
-                    if (budget == null || record == null || !numbers || record.DisplayedBudgetData == null || record.DisplayedBudgetData.Count == 0)
+                    if (budget == null || record == null || !numbers || record.DisplayedBudgetData.Count == 0)
                     {
                         failed.ImportRow(row);
                         continue;

@@ -184,7 +184,7 @@ namespace Dalrilia.Model
 
         private static bool HasValues(Record record)
         {
-            return record.DisplayedBudgetData != null && record.DisplayedBudgetData.Count > 0;
+            return record.DisplayedBudgetData.Count > 0;
         }
 
         private static IEnumerable<Record> Records(Node node)

@@ -20,7 +20,7 @@ namespace Dalrilia.Model
         /// </summary>
         public void CorrectingPayeeBalance(Currency currency, Budget budget)
         {
-            List<BudgetData> data = DisplayedBudgetData ?? new List<BudgetData>();
+            List<BudgetData> data = DisplayedBudgetData;
             List<ValueList> movements = data.Where(d => !d.IsBalance).Select(d => (ValueList)d[currency, budget]).ToList();
             int last = Math.Max(movements.SelectMany(m => m.Values.Keys).DefaultIfEmpty(-1).Max(), Forecast == null ? -1 : Forecast.Periods.Count - 1);
             foreach (BudgetData balance in data.Where(d => d.IsBalance))

@@ -42,7 +42,7 @@ namespace Dalrilia.Model
         {
             Budget whatIf = Forecast == null ? null : Forecast.CurrentWhatIfBudget;
             Budget current = whatIf == null ? null : Forecast.CurrentBudget;
-            if (DisplayedBudgetData == null || current == null || current == whatIf)
+            if (current == null || current == whatIf)
             {
                 return;
             }
