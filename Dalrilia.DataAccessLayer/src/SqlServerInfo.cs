@@ -4,6 +4,7 @@ namespace Dalrilia.DataAccessLayer
     using System.Data;
     using System.Data.Sql;
     using System.Data.SqlClient;
+    using System.Linq;
 
     /// <summary>Lists the SQL Server instances on the network and the databases of one server.</summary>
     public class SqlServerInfo
@@ -46,21 +47,30 @@ namespace Dalrilia.DataAccessLayer
                 builder.Password = Password;
             }
 
-            List<object> catalogs = new List<object>();
             using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
-            using (SqlCommand command = new SqlCommand("SELECT name FROM sys.databases ORDER BY name", connection))
             {
                 connection.Open();
+                return GetDatabaseNames(connection, 0).Cast<object>().ToList();
+            }
+        }
+
+        /// <summary>The names of the databases on the open connection's server whose id is above the given one (above 4: no system database).</summary>
+        public static List<string> GetDatabaseNames(SqlConnection connection, int aboveId)
+        {
+            List<string> names = new List<string>();
+            using (SqlCommand command = new SqlCommand("SELECT name FROM sys.databases WHERE database_id > @aboveId ORDER BY name", connection))
+            {
+                command.Parameters.AddWithValue("@aboveId", aboveId);
                 using (SqlDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        catalogs.Add(reader.GetString(0));
+                        names.Add(reader.GetString(0));
                     }
                 }
             }
 
-            return catalogs;
+            return names;
         }
     }
 }

@@ -79,21 +79,10 @@ namespace Dalrilia.Model
         /// <summary>The companies: the databases on the connection's server.</summary>
         public List<string> GetCompanyList()
         {
-            List<string> companies = new List<string>();
             using (SqlConnection connection = Open())
-            using (SqlCommand command = new SqlCommand("SELECT name FROM sys.databases WHERE database_id > @systemDatabases ORDER BY name", connection))
             {
-                command.Parameters.AddWithValue("@systemDatabases", 4);
-                using (SqlDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        companies.Add(reader.GetString(0));
-                    }
-                }
+                return DataAccessLayer.SqlServerInfo.GetDatabaseNames(connection, 4);
             }
-
-            return companies;
         }
 
         /// <summary>The dimension at the index, or null.</summary>
