@@ -127,22 +127,40 @@ public class ProjectTests
 		}
 	}
 
+	/// <summary>Exports the minutes as the CSV export window does; the file's lines.</summary>
+	static string[] ExportCsv(Project project, int fromMinute, int toMinute, TimeResolutionForExport resolution)
+	{
+		var export = new ExportToCsvDataContext();
+		export.Init(project.Context, "site");
+		export.StartDate = Project.Start.AddMinutes(fromMinute);
+		export.EndDate = Project.Start.AddMinutes(toMinute);
+		export.TimeResolution = resolution;
+		string file = Path.Combine(project.Folder, "site.csv");
+		export.ExportData(file, new Progress<int>(), CancellationToken.None);
+		return File.ReadAllLines(file);
+	}
+
 	[Fact]
 	public void CsvExportWritesARowPerIntervalWithTheLoggedLevels()
 	{
 		using (var project = new Project())
 		{
-			var export = new ExportToCsvDataContext();
-			export.Init(project.Context, "site");
-			export.StartDate = Project.Start.AddMinutes(19);
-			export.EndDate = Project.Start.AddMinutes(21);
-			export.TimeResolution = TimeResolutionForExport.OneMinute;
-			string file = Path.Combine(project.Folder, "site.csv");
-			export.ExportData(file, new Progress<int>(), CancellationToken.None);
-			string[] lines = File.ReadAllLines(file);
+			string[] lines = ExportCsv(project, 19, 21, TimeResolutionForExport.OneMinute);
 			Assert.StartsWith("Text_DateAndTime", lines[0]);
 			// Rows are stamped at the end of their minute: the first loud minute ends at 10:21.
 			Assert.Equal(new[] { "2024-03-04 10:20:00,60,65,", "2024-03-04 10:21:00,70,75," }, lines.Skip(1));
+		}
+	}
+
+	[Fact]
+	public void CsvExportAtACoarserIntervalMergesTheRowsOfEachIntervalAndWritesTheLast()
+	{
+		using (var project = new Project())
+		{
+			project.Context.AddMarker(Project.Start.AddMinutes(20), Project.Start.AddMinutes(25), 1);
+			// No table holds 10-minute rows: the 5-minute rows are merged, each group stamped at its
+			// end; the marker covers half of the loud interval.
+			Assert.Equal(new[] { "2024-03-04 10:20:00,60,65,,", "2024-03-04 10:30:00,70,75,,0.5" }, ExportCsv(project, 10, 30, TimeResolutionForExport.TenMinutes).Skip(1));
 		}
 	}
 

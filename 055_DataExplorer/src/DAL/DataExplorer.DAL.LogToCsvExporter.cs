@@ -115,9 +115,9 @@ namespace DataExplorer.DAL
             //Content:
             if (exportInterval != this.logInterval)
             {
-                // Rows are grouped by the export interval containing them. The first group starts
-                // at minDate rounded down to that interval.
-                currentExportTime = DateTimeCalculations.RoundDown(this.minDate, exportInterval);
+                // Rows are grouped by the export interval containing them. The first group ends
+                // at minDate rounded up to that interval.
+                currentExportTime = TimeHelper.Ceiling(this.minDate, exportInterval);
                 markerFeatures = new ProcessedData(this.parents);
             }
 
@@ -141,6 +141,8 @@ namespace DataExplorer.DAL
                 }
             }
             reader.Close();
+            if (exportInterval != this.logInterval && countReadRows > 0)
+                writeGroup(midsCount);
             this.progressEvent.Report(100);
         }
 
@@ -177,21 +179,26 @@ namespace DataExplorer.DAL
                 return;
             }
 
-            DateTime exportTime = DateTimeCalculations.RoundDown(dateTime, exportInterval);
-            // When a row falls into a new interval, the finished group is written first, stamped
-            // with its own start time. The last group is never flushed after the loop.
+            // Rows are stamped at the end of their interval, and so is each group.
+            DateTime exportTime = TimeHelper.Ceiling(dateTime, exportInterval);
+            // When a row falls into a new interval, the finished group is written first; the last
+            // group is written after the loop.
             if (currentExportTime != exportTime)
             {
-                List<float?> data = markerFeatures.GetValues();
-                if (this.includeMarkers)
-                    handleMarkers(currentExportTime, data);
-                writeRow(currentExportTime, data, valuesColumnCount);
-
+                writeGroup(valuesColumnCount);
                 currentExportTime = exportTime;
-                markerFeatures.Reset();
             }
 
             markerFeatures.Add(values, 1d);
+        }
+
+        private void writeGroup(int valuesColumnCount)
+        {
+            List<float?> data = markerFeatures.GetValues();
+            if (this.includeMarkers)
+                handleMarkers(currentExportTime, data);
+            writeRow(currentExportTime, data, valuesColumnCount);
+            markerFeatures.Reset();
         }
 
         private void handleMarkers(DateTime dateTime, List<float?> values)

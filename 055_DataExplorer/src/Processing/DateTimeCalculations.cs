@@ -9,11 +9,5 @@ namespace DataExplorer.DAL
 		{
 			return span.Ticks / (double)TimeSpan.TicksPerSecond;
 		}
-
-		/// <summary>The start of the interval (on the grid from tick zero) that holds the time.</summary>
-		public static DateTime RoundDown(DateTime value, TimeSpan interval)
-		{
-			return new DateTime(value.Ticks - value.Ticks % interval.Ticks, value.Kind);
-		}
 	}
 }
