@@ -115,6 +115,27 @@ public class ProjectTests
 	}
 
 	[Fact]
+	public void TheRatingLevelCountsAndMeasuresTheMarkersOfEachType()
+	{
+		using (var project = new Project())
+		{
+			project.Context.RatingPeriods = new List<RatingPeriod> { new RatingPeriod("Day", DayOfWeek.Monday, DayOfWeek.Friday, TimeSpan.FromHours(6), TimeSpan.FromHours(16), Audit.None) };
+			project.Context.AddMarker(Project.Start.AddMinutes(15), Project.Start.AddMinutes(25), 1);
+			project.Context.AddMarker(Project.Start.AddMinutes(40), Project.Start.AddMinutes(45), 1);
+			project.Context.MarkersFeature = MarkersFeature.CounterDuration;
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			MarkersFeatureCalculation traffic = project.Context.Rating.Single().MarkersFeatureList.Single(f => f.MarkerType.ID == 1);
+			Assert.Equal(2, traffic.MarkerCounter);
+			Assert.Equal(TimeSpan.FromMinutes(15), traffic.MarkerDuration);
+
+			project.Context.MarkersFeature = MarkersFeature.LAeqDuration;
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			// Five minutes at 60 dB and five at 70 dB, then five at 60 dB.
+			Assert.Equal(66.02, project.Context.Rating.Single().MarkersFeatureList.Single(f => f.MarkerType.ID == 1).LAeq, 2);
+		}
+	}
+
+	[Fact]
 	public void LdenWeighsTheDayPeriodAndLeavesAnIncompleteDayOpen()
 	{
 		using (var project = new Project())

@@ -481,12 +481,15 @@ namespace DataExplorer.DAL
 
 		/// <summary>
 		/// Per occurrence of each rating period: LAeq of the included time, the penalties of the
-		/// marker types present (the largest one) and the impulse penalty, Lr = LAeq + penalties.
+		/// marker types present (the largest one) and the impulse penalty, Lr = LAeq + penalties;
+		/// per marker type the features of its markers in the included time.
 		/// </summary>
 		public List<RatingResult> CalculateRating(List<RatingPenalty> penalties, ImpulsePenalty impulsePenalty, MarkersFeature markersFeature, List<RatingPeriod> periods,
 			IList<MarkerRow> markers, IList<MarkerTypeRow> markerTypes, CancellationToken token)
 		{
 			var results = new List<RatingResult>();
+			int laeq = _children.IndexOf(LAeq) < 0 ? -1 : _childParent[_children.IndexOf(LAeq)];
+			var ops = new TordeZo.BroadbandSetOperations(Rows.Select(row => row.Date).ToList(), Rows.Select(row => laeq < 0 ? null : row.Values[laeq]).ToList(), Interval);
 			foreach (RatingPeriod period in periods)
 				foreach (Range r in PeriodOccurrences(new[] { period }))
 				{
@@ -495,7 +498,10 @@ namespace DataExplorer.DAL
 					double value = LevelOf(data);
 					double penalty = penalties.Where(p => markers.Any(m => m.TypeId == p.MarkerType && m.EndDate > r.From && m.StartDate < r.To)).Select(p => p.Penalty).DefaultIfEmpty(0).Max();
 					double impulse = ImpulsePenaltyOf(impulsePenalty, data);
-					var features = new List<MarkersFeatureCalculation>();
+					var features = markerTypes.Select(type => new MarkersFeatureCalculation(markersFeature, type, markers, new TordeZo.LAeqMerger(), ops)).ToList();
+					foreach (Range range in Included(markers, r.From, r.To))
+						features.ForEach(feature => feature.Add(range.From, range.To));
+					features.ForEach(feature => feature.LAeq = feature.GetMerger().LAeq);
 					results.Add(new RatingResult(period.Name, r.From, r.To - r.From, period.Subperiod, value, penalty, impulse, value + penalty + impulse, features));
 				}
 			return results;
