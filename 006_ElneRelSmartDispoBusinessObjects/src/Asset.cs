@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Asset()
 		{
 			_AssetID = -1;
+			_ErpID = _Name = _State = _Identifier = _Origin = _CostCenter = "";
 		}
 
 		public Asset(Asset o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public AssetAvailability()
 		{
 			_AssetAvailabilityID = -1;
+			_Description = "";
 		}
 
 		public AssetAvailability(AssetAvailability o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public AssetType()
 		{
 			_AssetTypeID = -1;
+			_Name = _Manufacturer = _Symbol = "";
 		}
 
 		public AssetType(AssetType o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public AttributeGroup()
 		{
 			_AttributeGroupID = -1;
+			_Name = "";
 		}
 
 		public AttributeGroup(AttributeGroup o)

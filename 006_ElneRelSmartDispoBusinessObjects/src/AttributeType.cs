@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public AttributeType()
 		{
 			_AttributeTypeID = -1;
+			_Name = "";
 		}
 
 		public AttributeType(AttributeType o)

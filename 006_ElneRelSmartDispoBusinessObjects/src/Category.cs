@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Category()
 		{
 			_CategoryID = -1;
+			_Name = _Description = "";
 		}
 
 		public Category(Category o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Configuration()
 		{
 			_ConfigurationID = -1;
+			_Name = _Value = "";
 		}
 
 		public Configuration(Configuration o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Crew()
 		{
 			_CrewID = -1;
+			_Name = _Description = _CostCenter = "";
 		}
 
 		public Crew(Crew o)

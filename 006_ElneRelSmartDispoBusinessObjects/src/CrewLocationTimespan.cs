@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public CrewLocationTimespan()
 		{
 			_CrewLocationTimespanID = -1;
+			_Comment = "";
 		}
 
 		public CrewLocationTimespan(CrewLocationTimespan o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Delivery()
 		{
 			_DeliveryID = -1;
+			_Name = _Comment = "";
 		}
 
 		public Delivery(Delivery o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public DeliveryItem()
 		{
 			_DeliveryItemID = -1;
+			_Comment = "";
 		}
 
 		public DeliveryItem(DeliveryItem o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Employee()
 		{
 			_EmployeeID = -1;
+			_PersonnelNumber = _Salutation = _Title = _FirstName = _LastName = _EMail = _Phone = _CostCenter = _Role = _ReasonForAbsence = "";
 		}
 
 		public Employee(Employee o)

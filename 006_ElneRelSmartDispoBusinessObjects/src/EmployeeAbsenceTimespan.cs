@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public EmployeeAbsenceTimespan()
 		{
 			_EmployeeAbsenceTimespanID = -1;
+			_Comment = "";
 		}
 
 		public EmployeeAbsenceTimespan(EmployeeAbsenceTimespan o)

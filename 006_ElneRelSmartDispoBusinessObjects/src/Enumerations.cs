@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Enumerations()
 		{
 			_EnumerationID = -1;
+			_EnumTypeKey = _LanguageKey = _Caption = "";
 		}
 
 		public Enumerations(Enumerations o)

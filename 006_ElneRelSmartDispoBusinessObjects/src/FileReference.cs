@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public FileReference()
 		{
 			_FileReferenceID = -1;
+			_Name = _FullFilePath = _FileName = _FileExtension = _FileHash = "";
 		}
 
 		public FileReference(FileReference o)

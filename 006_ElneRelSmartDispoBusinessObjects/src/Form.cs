@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Form()
 		{
 			_FormID = -1;
+			_Name = _Description = _Config = "";
 		}
 
 		public Form(Form o)

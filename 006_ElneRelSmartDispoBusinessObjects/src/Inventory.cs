@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Inventory()
 		{
 			_InventoryID = -1;
+			_Name = _Comment = "";
 		}
 
 		public Inventory(Inventory o)

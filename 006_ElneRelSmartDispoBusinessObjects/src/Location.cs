@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Location()
 		{
 			_LocationID = -1;
+			_Name = _Description = _Address = _ContactPerson = _CostCenter = "";
 		}
 
 		public Location(Location o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Order()
 		{
 			_OrderID = -1;
+			_Name = _Comment = "";
 		}
 
 		public Order(Order o)

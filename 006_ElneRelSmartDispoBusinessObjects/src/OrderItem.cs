@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public OrderItem()
 		{
 			_OrderItemID = -1;
+			_Position = _Comment = "";
 		}
 
 		public OrderItem(OrderItem o)

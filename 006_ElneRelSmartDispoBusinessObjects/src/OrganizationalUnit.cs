@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public OrganizationalUnit()
 		{
 			_OrganizationalUnitID = -1;
+			_Name = _Comment = "";
 		}
 
 		public OrganizationalUnit(OrganizationalUnit o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public ServiceReport()
 		{
 			_ServiceReportID = -1;
+			_Subject = _Description = _Comment = "";
 		}
 
 		public ServiceReport(ServiceReport o)

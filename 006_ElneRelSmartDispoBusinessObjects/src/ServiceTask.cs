@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public ServiceTask()
 		{
 			_ServiceTaskID = -1;
+			_Name = _Description = _WhereText = _Ticketnumber = _FreeText = "";
 		}
 
 		public ServiceTask(ServiceTask o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public ServiceType()
 		{
 			_ServiceTypeID = -1;
+			_Name = _Description = _DocumentVirtualPath = "";
 		}
 
 		public ServiceType(ServiceType o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Tracker()
 		{
 			_TrackerID = -1;
+			_TrackerIdentifier = _Name = "";
 		}
 
 		public Tracker(Tracker o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public TrackerType()
 		{
 			_TrackerTypeID = -1;
+			_Name = _Type = "";
 		}
 
 		public TrackerType(TrackerType o)

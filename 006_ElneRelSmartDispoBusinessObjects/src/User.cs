@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public User()
 		{
 			_UserID = -1;
+			_Username = _Password = _Firstname = _Surname = _Salutation = _EMail = _Mobile = _Title = _Comments = "";
 		}
 
 		public User(User o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public UserGroup()
 		{
 			_UserGroupID = -1;
+			_Name = "";
 		}
 
 		public UserGroup(UserGroup o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public WorkTimeShift()
 		{
 			_WorkTimeShiftID = -1;
+			_Name = _Comment = _ShortName = "";
 		}
 
 		public WorkTimeShift(WorkTimeShift o)

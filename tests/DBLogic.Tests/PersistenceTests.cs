@@ -55,6 +55,22 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void EntitiesSavedWithoutTheirOptionalTextReadBack()
+		{
+			using (var t = new TestDatabase()) {
+				var category = new Category { Name = "Cranes" };
+				Assert.True(t.Reader.InsertCategory(ref category));
+				Assert.Equal("", t.Reader.GetCategory(category.CategoryID).Description);
+				var crew = new Crew { Name = "North" };
+				Assert.True(t.Reader.InsertCrew(ref crew));
+				Assert.Equal("", t.Reader.GetCrew(crew.CrewID).CostCenter);
+				var employee = new Employee { FirstName = "Ada", LastName = "Berg" };
+				Assert.True(t.Reader.InsertEmployee(ref employee));
+				Assert.Equal("", t.Reader.GetEmployee(employee.EmployeeID).EMail);
+			}
+		}
+
+		[Fact]
 		public void EmployeeSpansCollideUnlessTheyOnlyTouch()
 		{
 			using (var t = new TestDatabase()) {
