@@ -259,7 +259,8 @@ namespace PELLERIX.Maps
 			}
 			if (go is PointObject po)
 				Add(po.Point, p => po.Point = p);
-			foreach (LineObject lo in go is RouteNetwork rn ? rn.RouteSegments.ToList() : go is LineObject l ? new List<LineObject> { l } : new List<LineObject>())
+			List<LineObject> lines = go is RouteNetwork rn ? rn.RouteSegments.ToList() : go is LineObject l ? new List<LineObject> { l } : new List<LineObject>();
+			foreach (LineObject lo in lines)
 				foreach (WayPointObject wp in lo.Points)
 					Add(wp.Point, p => wp.Point = p);
 			if (points.Count == 0)
@@ -274,9 +275,13 @@ namespace PELLERIX.Maps
 					: await RestServices.GetElevationAsync2(UseSession && BingSessionKey != null ? BingSessionKey : BingMapsKey, points);
 				if (result == null || result.Count != points.Count)
 					return false;
-				StoreUndoStep(go);
 				for (int i = 0; i < result.Count; i++)
 					targets[i](result[i].Z);
+				// Recorded as a finished point edit records them, then stored as the other edits are.
+				foreach (LineObject lo in lines)
+					lo.ChangedPoints.AddRange(lo.Points.Select((wp, i) => new UndoObjectListState(UndoObjectListOperation.Changed, i, wp, wp.ChangedValues)));
+				(go as RouteNetwork)?.ChangedSegments.AddRange(lines.Select(lo => new UndoObjectListState(UndoObjectListOperation.Changed, 0, lo, null)));
+				StoreUndoStep(go);
 				go.InvalidateVisual();
 				_heightDataLoaded?.Invoke(this, EventArgs.Empty);
 				return true;
