@@ -1,6 +1,7 @@
 // Stand-in for the Visual Studio Tools for Office runtime (Microsoft.Office.Tools, .Ribbon, .Word), which needs Office
-// and is not served: plain types that the add-in host hands to the framework (029) and its modules. They hold nothing
-// of Office's; the host that creates the real ones is not here.
+// and is not served: plain types that the add-in host hands to the framework (029) and its modules, and the base of
+// the add-in's start-up class (029's PfxOfficeAddIn). They hold nothing of Office's; the host that creates the real
+// ones is not here.
 using System.Collections.Generic;
 
 namespace Microsoft.Office.Tools
@@ -18,6 +19,38 @@ namespace Microsoft.Office.Tools
     /// <summary>The host's factory for VSTO host items.</summary>
     public interface Factory
     {
+    }
+
+    /// <summary>
+    /// The base of an add-in's start-up class. Office's add-in runtime creates that class with its factory and the Office
+    /// application, calls Initialize, then asks it for its ribbon object (CreateRibbonExtensibilityObject).
+    /// </summary>
+    public abstract class AddInBase
+    {
+        protected AddInBase(Factory factory, object application)
+        {
+            Factory = factory;
+            Application = application;
+            CustomTaskPanes = new CustomTaskPaneCollection();
+            VstoSmartTags = new SmartTagCollection();
+        }
+
+        public Factory Factory { get; private set; }
+
+        public object Application { get; private set; }
+
+        public CustomTaskPaneCollection CustomTaskPanes { get; private set; }
+
+        public SmartTagCollection VstoSmartTags { get; private set; }
+
+        public virtual void Initialize()
+        {
+        }
+
+        public virtual Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject()
+        {
+            return null;
+        }
     }
 }
 

@@ -18,6 +18,12 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         readonly ServiceHost host;
         public readonly List<string> Calls = new List<string>();
 
+        // Mono looks the client's contract up by the endpoint's name for it in the loaded assemblies, and stops at the WPF ones.
+        static DocumentService() { Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests.MonoWcfContracts.Register(typeof(IContractName)); }
+
+        [ServiceContract(ConfigurationName = "MELRILIX.Pfx.Document.Services.FileService.IDocumentService")]
+        interface IContractName { }
+
         public DocumentService()
         {
             host = new ServiceHost(this);

@@ -58,9 +58,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         public bool Close(XL.Workbook workbook) { bool cancel = false; WorkbookBeforeClose(workbook, ref cancel); return cancel; }
     }
 
-    /// <summary>The framework's sign-in as it stands once the user is signed in.</summary>
+    /// <summary>The framework's sign-in as it stands once the user is signed in; LogOn raises the suite's completed logon.</summary>
     public class SignedIn : IAuthenticationService
     {
+        public void LogOn() { LogonCompleted(this, new AuthenticationEventArgs { LogonType = LogonType.AuthenticatedModules }); }
         public bool IsAuthenticated { get { return true; } }
         public bool IsNonAuthenticatedModulesInitialized { get { return true; } }
         public bool UserCancelled { get { return false; } }
@@ -69,7 +70,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         public void LogOff() { }
         public void PsiLogOff() { }
         public bool EnsureApplicationIntialized(bool isSuiteAuthenticationRequired) { return true; }
-        public event EventHandler<AuthenticationEventArgs> LogonCompleted { add { } remove { } }
+        public event EventHandler<AuthenticationEventArgs> LogonCompleted;
         public event EventHandler<AuthenticationEventArgs> LogonCancelled { add { } remove { } }
         public event EventHandler<AuthenticationEventArgs> LogOffCompleted { add { } remove { } }
         public void AddRef() { }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using Melrilix.Pfx.OfficeAddin.Tests;
 using Melrilix.Pfx.OfficeAddin.Types;
 using MELRILIX.Document.UI.Common.UIClasses;
 using MELRILIX.Pfx.Document.Services.FileService;
@@ -23,13 +24,15 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
             return XDocument.Parse(customUI).Descendants().Select(e => (string)e.Attribute("id")).Where(id => id != null).ToArray();
         }
 
+        /// <summary>The Excel add-in started as Office's add-in runtime starts it: it loads the module, then Office asks for the ribbon.</summary>
         static DocumentPfxOfficeModule Start(ExcelApplication excel)
         {
             Main.AuthenticationService = new SignedIn();
             LoginInfo.Instance = new LoginInfo { UserName = "user", SessionGuid = Guid.NewGuid().ToString() };
-            var module = new DocumentPfxOfficeModule();
-            module.GetRibbon();
-            module.Intialize(null, null, excel);
+            var addIn = new AddIn(AppType.Excel, null, excel);
+            addIn.Initialize();
+            addIn.CreateRibbonExtensibilityObject();
+            var module = DocumentPfxOfficeModule.Instance;
             typeof(DocumentPfxOfficeModule).GetField("_uiService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, new UiService());
             return module;
         }
@@ -128,7 +131,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
             {
                 var excel = new ExcelApplication();
                 var module = Start(excel);
-                module.OnLogonCompleted();
+                ((SignedIn)Main.AuthenticationService).LogOn();
                 var ui = (UiService)module.UiService;
                 var files = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
                 var answers = new[] { MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Yes, MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.No, MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Cancel };

@@ -1,9 +1,10 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Melrilix.Pfx.OfficeAddin.Core.Library;
-using Melrilix.Pfx.OfficeAddin.Core.Library.Config;
+using Melrilix.Pfx.OfficeAddin.Core.Library.Authentication;
 using Melrilix.Pfx.OfficeAddin.Tracker;
 using Melrilix.Pfx.OfficeAddin.Types;
 using Xunit;
@@ -16,9 +17,7 @@ namespace Melrilix.Pfx.OfficeAddin.Tests
         [Fact]
         public void ModulesLoadFromTheConfigForTheirOfficeVersionsOnly()
         {
-            // Intialize reads this file beside the host, then starts WPF (not under Mono): the test reads it the same way.
-            var map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrilix.Pfx.OfficeAddin.config") };
-            AddinServices.AddinConfig = (AddinConfig)ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).Sections["addinconfig"];
+            AddIn.ReadAddinConfig();
 
             var modules = AddinServices.LoadAddins(AppType.Excel, OfficeVersion.Office2013);
             Assert.Equal(new[] { "Document" }, modules.Keys);
@@ -26,6 +25,32 @@ namespace Melrilix.Pfx.OfficeAddin.Tests
             // Configured for 2007, but the module's assembly supports 2010 and 2013 only.
             Assert.Empty(AddinServices.LoadAddins(AppType.Excel, OfficeVersion.Office2007));
             Assert.Empty(AddinServices.LoadAddins(AppType.Outlook, OfficeVersion.Office2013));
+        }
+
+        [Fact]
+        public void TheAddInStartsItsModulesHandsThemTheirLogonAndAnswersOfficesRibbonRequest()
+        {
+            var service = new AuthenticationService();
+            Main.AuthenticationService = service;
+            var office = new Office { Version = "15.0.4420" };
+            var factory = new VstoFactory();
+            var addIn = new AddIn(AppType.Excel, factory, office);
+            addIn.Initialize();
+            var module = DocumentModule.Started;
+            Assert.Same(office, module.ApplicationObject);
+            Assert.Same(factory, module.AppFactory);
+
+            // The logon of the modules that need no suite sign-in is not this module's; the suite's is (sign-in stops at the
+            // integrator licence here, so the test raises it as PsiAuthenticate does).
+            service.EnsureApplicationIntialized(false);
+            Assert.Equal(0, module.LogonsCompleted);
+            var logonCompleted = (EventHandler<AuthenticationEventArgs>)typeof(AuthenticationService).GetField("LogonCompleted", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
+            logonCompleted(service, new AuthenticationEventArgs { LogonType = LogonType.AuthenticatedModules });
+            Assert.Equal(1, module.LogonsCompleted);
+
+            // Office's ribbon request: the core ribbon over the module's ribbon, in the Office 2013 markup.
+            var ribbon = XDocument.Parse(addIn.CreateRibbonExtensibilityObject().GetCustomUI("Microsoft.Excel.Workbook"));
+            Assert.Contains(ribbon.Descendants(), e => (string)e.Attribute("id") == "tabDocument");
         }
 
         [Fact]

@@ -14,9 +14,23 @@ namespace Melrilix.Pfx.OfficeAddin.Tests
 {
     public class DocumentModule : PfxOfficeModule
     {
+        public static DocumentModule Started;
+        public int LogonsCompleted;
         public override PfxOfficeRibbon GetRibbon() { return new ModuleRibbon(); }
         public override string DisplayName { get { return "Document"; } }
         public override string Key { get { return "Document"; } }
+        public override void OnAddinStartUp() { Started = this; }
+        public override void OnLogonCompleted() { LogonsCompleted++; }
+    }
+
+    /// <summary>What the add-in runtime hands the add-in: Office's application (its version) and the host-item factory.</summary>
+    public class Office
+    {
+        public string Version { get; set; }
+    }
+
+    public class VstoFactory : Microsoft.Office.Tools.Factory
+    {
     }
 
     public class ModuleRibbon : PfxOfficeRibbon
