@@ -1,4 +1,5 @@
-// What the tests stand in for: Outlook's mail items as the module reads them (a message in a folder).
+// What the tests stand in for: Outlook as it hands itself to the add-in, and its mail items as the module reads them
+// (a message in a folder).
 using System.Collections;
 using System.Collections.Generic;
 using OL = Microsoft.Office.Interop.Outlook;
@@ -10,8 +11,33 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         public string Name { get { return "Inbox"; } }
         public string StoreID { get { return "store-1"; } }
         public OL.OlItemType DefaultItemType { get { return OL.OlItemType.olMailItem; } }
-        public OL.Items Items { get { return null; } }
+        public OL.Items Items { get; } = new Items();
         public OL.Folders Folders { get { return null; } }
+    }
+
+    public class Items : List<object>, OL.Items
+    {
+        public event OL.ItemsEvents_ItemAddEventHandler ItemAdd;
+    }
+
+    /// <summary>Outlook 2013 as it hands itself to the add-in, with no explorer open; it is its own session.</summary>
+    public class OutlookApplication : OL.Application, OL.NameSpace
+    {
+        public OL.NameSpace Session { get { return this; } }
+        public string Version { get { return "15.0.4420"; } }
+        public OL.Explorers Explorers { get { return null; } }
+        public OL.Explorer ActiveExplorer() { return null; }
+        public OL.Inspector ActiveInspector() { return null; }
+        public OL.NameSpace GetNamespace(string type) { return this; }
+        public event OL.ApplicationEvents_11_ItemSendEventHandler ItemSend;
+        public event OL.ApplicationEvents_11_ItemContextMenuDisplayEventHandler ItemContextMenuDisplay;
+        public event OL.ApplicationEvents_11_ContextMenuCloseEventHandler ContextMenuClose;
+
+        public OL.Recipient CurrentUser { get { return null; } }
+        public OL.Folders Folders { get { return null; } }
+        public object GetItemFromID(string entryIDItem, object entryIDStore) { return null; }
+        public OL.MAPIFolder GetDefaultFolder(OL.OlDefaultFolders folderType) { return new MailFolder(); }
+        public OL.AddressEntry GetAddressEntryFromID(string id) { return null; }
     }
 
     /// <summary>A message without attachments: each attachment Outlook hands over is a COM object that the module releases, which only Outlook can give.</summary>

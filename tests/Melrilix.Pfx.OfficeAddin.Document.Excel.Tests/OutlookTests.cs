@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Melrilix.Pfx.OfficeAddin.Document.Outlook;
+using Melrilix.Pfx.OfficeAddin.Tests;
+using Melrilix.Pfx.OfficeAddin.Types;
 using MELRILIX.Pfx.Document.Services.FileService;
 using MELRILIX.Document.UI.DocumentCentral.Interface;
 using MELRILIX.Document.UI.DocumentCentral.Interface.FileTypeProcessor;
@@ -18,6 +20,15 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
     [Collection("Document modules")]
     public class OutlookTests
     {
+        [Fact]
+        public void TheOutlookAddInLoadsAndStartsTheDocumentModuleForOutlook2013()
+        {
+            Main.AuthenticationService = new SignedIn();
+            var outlook = new OutlookApplication();
+            new AddIn(AppType.Outlook, null, outlook).Initialize();
+            Assert.Same(outlook, DocumentOutlookPfxOfficeModule.Instance.ApplicationObject);
+        }
+
         [Fact]
         public void TheMsgProcessorRemembersAMessageByItsIdsAndFlagsDeletedChildren()
         {
