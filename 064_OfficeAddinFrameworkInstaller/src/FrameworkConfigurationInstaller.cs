@@ -231,7 +231,7 @@ namespace OfficeAddinFrameworkInstaller
         }
 
         /// <summary>
-        /// Returns the plug_ins folder of the first Acrobat version, in descending name order,
+        /// Returns the plug_ins folder of the first Acrobat version, in descending number order,
         /// whose InstallPath folder exists. Throws ApplicationException when Acrobat is not
         /// registered or no candidate matches.
         /// </summary>
@@ -261,9 +261,8 @@ namespace OfficeAddinFrameworkInstaller
                 }
             }
 
-            // Ordered by name, then reversed, so "11.0" is tried before "10.0".
-            acrobatVersions.Sort();
-            acrobatVersions.Reverse();
+            // Newest first by number, so "11.0" is tried before "9.0".
+            acrobatVersions = acrobatVersions.OrderByDescending(v => Double.Parse(v)).ToList();
 
             foreach (string version in acrobatVersions)
             {

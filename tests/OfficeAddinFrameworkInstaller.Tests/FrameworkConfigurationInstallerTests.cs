@@ -4,6 +4,7 @@ using System.Configuration.Install;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Microsoft.Win32;
 using Xunit;
 
 namespace OfficeAddinFrameworkInstaller.Tests
@@ -15,6 +16,8 @@ namespace OfficeAddinFrameworkInstaller.Tests
             "Melrilix.Pfx.OfficeAddin.Core.Excel.dll.config", "Melrilix.Pfx.OfficeAddin.Core.Outlook.dll.config",
             "Melrilix.Pfx.OfficeAddin.Core.PowerPoint.dll.config", "Melrilix.Pfx.OfficeAddin.Core.Word.dll.config",
         };
+
+        const string AcrobatPlugin = "Melrilix.Pfx.Document.AcrobatPlugin.api";
 
         /// <summary>
         /// Windows Installer's InstallUtil step: Install and Uninstall raise these two events, which Mono's
@@ -33,7 +36,7 @@ namespace OfficeAddinFrameworkInstaller.Tests
         }
 
         [Fact]
-        public void InstallWritesTheAddinAndServiceConfigsAndUninstallRemovesThem()
+        public void InstallWritesTheAddinAndServiceConfigsAndTheNewestAcrobatsPlugInAndUninstallRemovesThem()
         {
             string folder = Path.Combine(Path.GetTempPath(), "addinframework-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -47,6 +50,18 @@ namespace OfficeAddinFrameworkInstaller.Tests
                     .Save(Path.Combine(folder, "MELRILIX.CommonUIFramework.Shell.exe.config"));
                 string serviceConfig = Path.Combine(folder, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config");
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config"), serviceConfig);
+                // The Acrobat plug-in beside the shell, and Acrobat 9.0 and 11.0 installed; Mono reads MONO_REGISTRY_PATH when the
+                // registry is first used.
+                File.WriteAllText(Path.Combine(folder, AcrobatPlugin), "plug-in");
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
+                foreach (string version in new[] { "9.0", "11.0" })
+                {
+                    Directory.CreateDirectory(Path.Combine(folder, "Acrobat " + version, "plug_ins"));
+                    using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\Adobe\Adobe Acrobat\" + version + @"\InstallPath"))
+                    {
+                        key.SetValue(string.Empty, Path.Combine(folder, "Acrobat " + version));
+                    }
+                }
 
                 var state = new Hashtable();
                 Installer(folder).Install(state);
@@ -60,10 +75,14 @@ namespace OfficeAddinFrameworkInstaller.Tests
                 var service = XDocument.Load(serviceConfig).Root;
                 Assert.Equal(folder, (string)service.Element("appSettings").Elements("add").Single(e => (string)e.Attribute("key") == "7zLocation").Attribute("value"));
                 Assert.Equal("http://127.0.0.1:8080/OfficePlugIn.asmx", service.Descendants("value").Single().Value);
+                // The plug-in goes into the newest Acrobat.
+                Assert.True(File.Exists(Path.Combine(folder, "Acrobat 11.0", "plug_ins", AcrobatPlugin)));
+                Assert.False(File.Exists(Path.Combine(folder, "Acrobat 9.0", "plug_ins", AcrobatPlugin)));
 
                 Installer(folder).Uninstall(state);
                 Assert.DoesNotContain(AddinConfigs, name => File.Exists(Path.Combine(folder, name)));
                 Assert.True(File.Exists(serviceConfig));
+                Assert.False(File.Exists(Path.Combine(folder, "Acrobat 11.0", "plug_ins", AcrobatPlugin)));
             }
             finally
             {
