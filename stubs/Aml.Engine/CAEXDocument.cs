@@ -44,7 +44,7 @@ namespace Aml.Engine.CAEX
         {
             var root = schema == CAEXSchema.CAEX3_0
                 ? new XElement(CAEX3Namespace + "CAEXFile", new XAttribute("SchemaVersion", "3.0"), new XAttribute("FileName", ""),
-                    new XElement(CAEX3Namespace + "SourceDocumentInformation", new XAttribute("OriginName", "AMLEditor"), new XAttribute("OriginID", ""), new XAttribute("OriginVersion", "1.0"), new XAttribute("LastWritingDateTime", DateTime.Now.ToString("s"))))
+                    new XElement(CAEX3Namespace + "SourceDocumentInformation", new XAttribute("OriginName", ""), new XAttribute("OriginID", ""), new XAttribute("OriginVersion", "1.0"), new XAttribute("LastWritingDateTime", DateTime.Now.ToString("s"))))
                 : new XElement("CAEXFile", new XAttribute("SchemaVersion", "2.15"), new XAttribute("FileName", ""));
             return new CAEXDocument(new XDocument(root));
         }

@@ -379,19 +379,19 @@ namespace Aml.Engine.CAEX
         public CAEXObject Master => IsMirror ? Document?.FindByID(RefBaseSystemUnitPath) : null;
     }
 
-    /// <summary>A link between two interfaces, named "element-ID:interface-name".</summary>
+    /// <summary>A link between two interfaces, named by the interface ID (CAEX 3.0) or "element-ID:interface-name" (CAEX 2.15).</summary>
     public partial class InternalLinkType : CAEXObject
     {
         public InternalLinkType(XElement node) : base(node) { }
 
         public string RefPartnerSideA { get => Attr("RefPartnerSideA"); set => SetAttr("RefPartnerSideA", value); }
         public string RefPartnerSideB { get => Attr("RefPartnerSideB"); set => SetAttr("RefPartnerSideB", value); }
-        /// <summary>The partner interfaces; set, the side refers to the interface as "ownerID:name".</summary>
+        /// <summary>The partner interfaces; set, the side refers to the interface by its ID in CAEX 3.0, as "ownerID:name" in CAEX 2.15.</summary>
         public ExternalInterfaceType AInterface { get => Partner(RefPartnerSideA); set => RefPartnerSideA = PartnerReference(value); }
         public ExternalInterfaceType BInterface { get => Partner(RefPartnerSideB); set => RefPartnerSideB = PartnerReference(value); }
 
         private static string PartnerReference(ExternalInterfaceType partner) =>
-            partner == null ? null : $"{(string)partner.Node.Parent?.Attribute("ID")}:{partner.Name}";
+            partner == null ? null : partner.Node.Name.Namespace == CAEXDocument.CAEX3Namespace ? partner.ID : $"{(string)partner.Node.Parent?.Attribute("ID")}:{partner.Name}";
 
         private ExternalInterfaceType Partner(string reference)
         {

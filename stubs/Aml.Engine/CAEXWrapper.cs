@@ -98,12 +98,9 @@ namespace Aml.Engine.CAEX
         public CAEXWrapper Insert(CAEXWrapper child, bool asCopy = false)
         {
             var element = asCopy ? new XElement(child.Node) : child.Node;
-            element.Remove();
-            var last = Node.Elements(element.Name).LastOrDefault();
-            if (last != null)
-                last.AddAfterSelf(element);
-            else
-                Node.Add(element);
+            if (element.Parent != null)
+                element.Remove();
+            CAEXFactory.Place(Node, element);
             return CAEXFactory.Wrap(element);
         }
 
@@ -178,7 +175,8 @@ namespace Aml.Engine.CAEX
         public T Insert(T element, bool asCopy = false, bool b_bAlwaysRefreshPath_in = true)
         {
             var node = asCopy ? new XElement(element.Node) : element.Node;
-            node.Remove();
+            if (node.Parent != null)
+                node.Remove();
             Place(node);
             return (T)CAEXFactory.Wrap(node);
         }
@@ -192,14 +190,7 @@ namespace Aml.Engine.CAEX
             return true;
         }
 
-        private void Place(XElement e)
-        {
-            var last = _owner.Node.Elements(Name).LastOrDefault();
-            if (last != null)
-                last.AddAfterSelf(e);
-            else
-                _owner.Node.Add(e);
-        }
+        private void Place(XElement e) => CAEXFactory.Place(_owner.Node, e);
 
         public IEnumerator<T> GetEnumerator() =>
             _owner.Node.Elements(Name).Select(CAEXFactory.Wrap).OfType<T>().ToList().GetEnumerator();
@@ -249,6 +240,24 @@ namespace Aml.Engine.CAEX
 
         internal static bool HasId(string tag) =>
             tag == "InternalElement" || tag == "ExternalInterface" || tag == "InternalLink" || tag == "SystemUnitClass" || tag == "InterfaceClass" || tag == "RoleClass" || tag == "AttributeType" || tag == "RoleRequirements";
+
+        /// <summary>
+        /// Places the element among the parent's children in CAEX order: after the children of its
+        /// tag, else before the first child of a tag that the schema puts after it, else last.
+        /// </summary>
+        internal static void Place(XElement parent, XElement e)
+        {
+            var order = Schema.AMLSchemaManager.Content.TryGetValue(parent.Name.LocalName, out var tags) ? tags.ToList() : new List<string>();
+            var index = order.IndexOf(e.Name.LocalName);
+            var last = parent.Elements(e.Name).LastOrDefault();
+            var next = index < 0 ? null : parent.Elements().FirstOrDefault(c => order.IndexOf(c.Name.LocalName) > index);
+            if (last != null)
+                last.AddAfterSelf(e);
+            else if (next != null)
+                next.AddBeforeSelf(e);
+            else
+                parent.Add(e);
+        }
 
         /// <summary>The wrapper of the element (the same object on each call).</summary>
         public static CAEXWrapper Wrap(XElement e)

@@ -177,7 +177,7 @@ namespace Aml.Engine.AmlObjects
             if (library == null)
             {
                 library = new XElement(ns + tag, new XAttribute("Name", name));
-                file.Add(library);
+                CAEXFactory.Place(file, library);
             }
 
             foreach (var path in paths)

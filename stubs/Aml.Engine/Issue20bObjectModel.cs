@@ -80,7 +80,8 @@ namespace Aml.Engine.CAEX
             var at = index >= 0 && index < Count ? this[index] : null;
             if (at == null)
                 return Insert(element);
-            element.Node.Remove();
+            if (element.Node.Parent != null)
+                element.Node.Remove();
             at.Node.AddBeforeSelf(element.Node);
             return element;
         }

@@ -80,7 +80,9 @@ namespace Aml.Engine.Services
 
         public bool Merge(CAEXDocument document, ExternalReferenceType externalReference, out string log, bool removeReference)
         {
-            var folder = Path.GetDirectoryName(document.CAEXFile.FileName ?? document.FilePath ?? "") ?? "";
+            // Paths are relative to the file the document names with its full path, else to the file it was read from.
+            var fileName = document.CAEXFile.FileName;
+            var folder = Path.GetDirectoryName(fileName != null && Path.IsPathRooted(fileName) ? fileName : document.FilePath ?? "") ?? "";
             var path = Path.Combine(folder, (externalReference.Path ?? "").TrimStart('/'));
             if (!File.Exists(path))
             {
@@ -175,8 +177,11 @@ namespace Aml.Engine.CAEX
             return (InternalLinkType)CAEXFactory.Wrap(link);
         }
 
+        /// <summary>The partner side: in CAEX 3.0 the interface's ID, in CAEX 2.15 "ownerID:name".</summary>
         private static string Side(ExternalInterfaceType i)
         {
+            if (i.CAEXSchema() == CAEXDocument.CAEXSchema.CAEX3_0)
+                return i.ID;
             var owner = i.Node.Ancestors().FirstOrDefault(e => e.Attribute("ID") != null && e.Name.LocalName != "ExternalInterface");
             return $"{(string)owner?.Attribute("ID")}:{i.Name}";
         }

@@ -174,7 +174,7 @@ namespace Aml.Engine.Services
         }
     }
 
-    /// <summary>Checks names (required, unique among siblings) and IDs (required for elements and interfaces, unique in the document).</summary>
+    /// <summary>Checks names (required but for role requirements, unique among siblings) and IDs (required for elements and interfaces, unique in the document).</summary>
     public partial class ValidatorService : IValidator
     {
         public static ValidatorService Register()
@@ -186,8 +186,9 @@ namespace Aml.Engine.Services
 
         public (bool, string) NameValidation(CAEXObject caex, string name)
         {
+            // A role requirement has no name in CAEX 2.15 or 3.0.
             if (string.IsNullOrEmpty(name))
-                return (false, "A name is required.");
+                return caex is RoleRequirementsType ? (true, "") : (false, "A name is required.");
             var twin = caex.Node.Parent?.Elements(caex.Node.Name).Any(e => e != caex.Node && (string)e.Attribute("Name") == name) == true;
             return twin ? (false, $"The name '{name}' is not unique.") : (true, "");
         }

@@ -1,5 +1,5 @@
 // Stand-in for Aml.Engine (not served): which CAEX elements the schema of a document's CAEX
-// version allows inside an element, written from the CAEX 2.15 and 3.0 element content.
+// version allows inside an element, in their order, written from the CAEX 2.15 and 3.0 element content.
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -12,7 +12,7 @@ namespace Aml.Engine.Schema
     {
         private static readonly string[] Header = { "Revision" };
 
-        private static readonly Dictionary<string, string[]> Content = new Dictionary<string, string[]>
+        internal static readonly Dictionary<string, string[]> Content = new Dictionary<string, string[]>
         {
             ["CAEXFile"] = new[] { "ExternalReference", "InstanceHierarchy", "InterfaceClassLib", "RoleClassLib", "SystemUnitClassLib", "AttributeTypeLib" },
             ["InstanceHierarchy"] = new[] { "InternalElement" },
@@ -24,8 +24,8 @@ namespace Aml.Engine.Schema
             ["InterfaceClassLib"] = new[] { "InterfaceClass" },
             ["InterfaceClass"] = new[] { "Attribute", "ExternalInterface", "InterfaceClass" },
             ["AttributeTypeLib"] = new[] { "AttributeType" },
-            ["AttributeType"] = new[] { "Attribute", "Constraint", "RefSemantic", "AttributeType" },
-            ["Attribute"] = new[] { "Attribute", "Constraint", "RefSemantic" },
+            ["AttributeType"] = new[] { "RefSemantic", "Constraint", "Attribute", "AttributeType" },
+            ["Attribute"] = new[] { "RefSemantic", "Constraint", "Attribute" },
             ["ExternalInterface"] = new[] { "Attribute", "ExternalInterface" },
             ["RoleRequirements"] = new[] { "Attribute", "ExternalInterface", "MappingObject" },
             ["SupportedRoleClass"] = new[] { "MappingObject" },

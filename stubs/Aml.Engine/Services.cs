@@ -62,7 +62,8 @@ namespace Aml.Engine.Services
                 return;
             var state = from.Pop().Item2;
             to.Push((document, new XElement(document.XDocument.Root)));
-            document.XDocument.Root.ReplaceWith(state);
+            // The root element stays, so the views over it keep following the document.
+            document.XDocument.Root.ReplaceAll(state.Attributes(), state.Nodes());
         }
     }
 }

@@ -13,6 +13,10 @@ namespace Aml.Editor.Util
         internal static void ShowError(string message, string title) =>
             MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Error);
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ShowWarning(string message, string title) =>
+            MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Warning);
+
         /// <summary>
         /// Asks a yes/no/cancel question: true for yes, false for no, null for cancel.
         /// </summary>

@@ -236,6 +236,11 @@ namespace Aml.Editor.ViewModels
                 CurrentPartEditor = null;
             }
 
+            if (CAEXDocument is null || EditorApi.ActiveDocument?.FilePath != FilePath)
+            {
+                EditorApi.ActiveDocument = CAEXDocument is null ? null : new AML.Editor.API.AMLDocument(FilePath);
+            }
+
             CAEXFileEditor.SetDocument(CAEXDocument, AMLContainerEditor);
             UpdateLibrarySignatures();
             UpdateReferenceViews();
@@ -337,35 +342,24 @@ namespace Aml.Editor.ViewModels
         }
 
         /// <summary>
-        /// Copies the content of the referenced document into this one and drops the reference.
-        /// The objects that referred to it by its alias refer to the copies.
+        /// Merges the libraries of the referenced document into this one (through the engine's
+        /// merge service) and drops the reference. The objects that referred to it by its alias
+        /// refer to the copies.
         /// </summary>
         internal void MergeExternal(ExternalReferenceType external)
         {
-            var path = external.Path;
-            var fullPath = Path.IsPathRooted(path) ? path : Path.Combine(CurrentOpenedAmlFileDirectory, path.TrimStart('/'));
-            if (!File.Exists(fullPath))
+            var alias = external.Alias + "@";
+            var merged = ServiceLocator.GetService<IMerge>().Merge(CAEXDocument, external, out var log, true);
+            StatusText = log;
+            if (!merged)
             {
-                StatusText = $"{path} cannot be merged: the file was not found.";
                 return;
             }
 
-            var source = CAEXDocument.LoadFromFile(fullPath);
-            foreach (var library in source.CAEXFile.Node.Elements().Where(e => e.Name.LocalName.EndsWith("Lib") || e.Name.LocalName == "InstanceHierarchy").ToList())
-            {
-                if (CAEXDocument.CAEXFile.Node.Elements(library.Name).All(e => (string)e.Attribute("Name") != (string)library.Attribute("Name")))
-                {
-                    CAEXDocument.CAEXFile.Node.Add(new System.Xml.Linq.XElement(library));
-                }
-            }
-
-            var alias = external.Alias + "@";
             foreach (var attribute in CAEXDocument.XDocument.Descendants().Attributes().Where(a => a.Value.StartsWith(alias)).ToList())
             {
                 attribute.Value = attribute.Value.Substring(alias.Length);
             }
-
-            external.Remove();
         }
 
         #endregion

@@ -6,7 +6,8 @@ namespace Aml.Editor.ViewModels
 {
     /// <summary>
     /// The editor's side of the add-in API (001): the main view model creates the AMLEditor, answers
-    /// its open and close commands with its own load and unload, and keeps ActiveDocument current.
+    /// its open and close commands with its own load and unload; ActiveDocument follows every load,
+    /// new document and unload (DocumentLoadActions).
     /// </summary>
     public partial class MainViewModel
     {
@@ -55,7 +56,6 @@ namespace Aml.Editor.ViewModels
                         Load(path, true, false);
                     }
 
-                    EditorApi.ActiveDocument = CAEXDocument is null ? null : document;
                     break;
                 case AMLEditorComandType.CloseDocument:
                     if (!UnloadFile(out _, false, true))
@@ -63,7 +63,6 @@ namespace Aml.Editor.ViewModels
                         return;
                     }
 
-                    EditorApi.ActiveDocument = null;
                     break;
             }
 

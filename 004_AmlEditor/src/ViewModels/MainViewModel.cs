@@ -400,7 +400,7 @@ namespace Aml.Editor.ViewModels
             }
             catch
             {
-                MessageBox.Show("Import of standard libraries not successful", "AMLEditor", MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageDialogs.ShowWarning("Import of standard libraries not successful", "AMLEditor");
             }
 
             FileModificationDate = DateTime.Now;

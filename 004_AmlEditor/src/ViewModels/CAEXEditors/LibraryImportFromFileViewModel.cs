@@ -118,7 +118,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
         if (ex.InnerException != null)
           stringBuilder.AppendLine(ex.InnerException.Message);
         stringBuilder.AppendLine("\n\rThe document is not loaded!\n\r");
-        MessageBox.Show(stringBuilder.ToString(), "AutomationML Editor", MessageBoxButton.OK, MessageBoxImage.Error);
+        MessageDialogs.ShowError(stringBuilder.ToString(), "AutomationML Editor");
       }
     }
 

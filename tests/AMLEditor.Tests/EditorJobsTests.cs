@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Linq;
+using Aml.Editor.ViewModels;
+using Aml.Editor.ViewModels.CAEXEditors;
+using Aml.Engine.CAEX;
+using Aml.Toolkit.ViewModel;
+using Xunit;
+
+namespace AMLEditor.Tests
+{
+    /// <summary>
+    /// The editor's document jobs over the engine stand-in: paste, import, check, merge with undo,
+    /// New and the add-in API's active document; all of them work on the one main view model.
+    /// </summary>
+    [Collection("MainViewModel")]
+    public class EditorJobsTests : IDisposable
+    {
+        private const string Library =
+            "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='library.aml'>" +
+            "<InstanceHierarchy Name='Plant'><InternalElement Name='Line' ID='l'>" +
+            "<InternalElement Name='Motor' ID='m'><ExternalInterface Name='Out' ID='mo'/><RoleRequirements RefBaseRoleClassPath='Roles/Drive'/></InternalElement>" +
+            "<InternalElement Name='Pump' ID='p'><ExternalInterface Name='In' ID='pi'/></InternalElement>" +
+            "</InternalElement></InstanceHierarchy>" +
+            "<RoleClassLib Name='Roles'><RoleClass Name='Drive'/></RoleClassLib>" +
+            "</CAEXFile>";
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "AMLEditor.Tests." + Guid.NewGuid().ToString("N"));
+
+        public EditorJobsTests() => Directory.CreateDirectory(_folder);
+
+        public void Dispose() => Directory.Delete(_folder, true);
+
+        private string Write(string name, string xml)
+        {
+            var path = Path.Combine(_folder, name);
+            File.WriteAllText(path, xml);
+            return path;
+        }
+
+        private static AMLNodeViewModel Node(CAEXDocument document, string name) =>
+            new AMLNodeViewModel(null, document.XDocument.Descendants().First(e => (string)e.Attribute("Name") == name), null);
+
+        private static void Paste(AMLNodeViewModel source, AMLNodeViewModel target, string option = null)
+        {
+            var actions = PasteActions.GetActions(null, source, target, out _);
+            var action = option == null ? actions.DefaultAction ?? actions.First() : actions.First(a => a.Option.Name == option);
+            action.Paste(source.CAEXObject, target, action);
+        }
+
+        [Fact]
+        public void Paste_ARoleOnAnElementAddsItsRequirement_AndALinkIn3_0ReferencesTheInterfaceIDs()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+            var document = viewModel.CAEXDocument;
+
+            Paste(Node(document, "Drive"), Node(document, "Pump"));
+            Paste(Node(document, "Out"), Node(document, "In"), "Create InternalLink");
+
+            var pump = document.CAEXFile.InstanceHierarchy.First.InternalElement.First.InternalElement["Pump"];
+            Assert.Equal("Roles/Drive", pump.RoleRequirements.First.RefBaseRoleClassPath);
+            var link = Assert.Single(document.XDocument.Descendants(CAEXDocument.CAEX3Namespace + "InternalLink").Select(CAEXFactory.Wrap).Cast<InternalLinkType>());
+            Assert.Equal(new[] { "mo", "pi" }, new[] { link.RefPartnerSideA, link.RefPartnerSideB });
+        }
+
+        [Fact]
+        public void Import_CopiesAValidLibraryWithARoleRequirement_InCAEXOrder()
+        {
+            var viewModel = new MainViewModel();
+            var target = CAEXDocument.New_CAEXDocument();
+            target.CAEXFile.InstanceHierarchy.Append("Target");
+            target.CAEXFile.SystemUnitClassLib.Append("Units");
+            var import = new LibraryImportFromFileViewModel(target, Write("library.aml", Library));
+
+            import.ImportLibraries();
+
+            Assert.Equal(new[] { "SourceDocumentInformation", "InstanceHierarchy", "InstanceHierarchy", "RoleClassLib", "SystemUnitClassLib" },
+                target.CAEXFile.Node.Elements().Select(e => e.Name.LocalName));
+            Assert.NotNull(target.CAEXFile.InstanceHierarchy["Plant"].InternalElement.First.InternalElement["Motor"].RoleRequirements.First.RoleClass);
+            Assert.NotNull(import.SourceDocument.CAEXFile.RoleClassLib["Roles"]);
+        }
+
+        [Fact]
+        public void Check_OfAValidFileWithARoleRequirement_FindsNothing()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+
+            Assert.True(viewModel.Validate(viewModel.CAEXDocument, false));
+        }
+
+        [Fact]
+        public void Merge_ConvertsA2_15LibraryInCAEXOrder_AndUndoTakesItOutOfTheTree()
+        {
+            Write("roles.aml", "<CAEXFile SchemaVersion='2.15' FileName='roles.aml'><RoleClassLib Name='ExtRoles'><RoleClass Name='Drive'/></RoleClassLib></CAEXFile>");
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml",
+                "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='plant.aml'><ExternalReference Path='roles.aml' Alias='Roles'/>" +
+                "<InstanceHierarchy Name='Plant'><InternalElement Name='Motor' ID='m'><RoleRequirements RefBaseRoleClassPath='Roles@ExtRoles/Drive'/></InternalElement></InstanceHierarchy>" +
+                "<AttributeTypeLib Name='Types'/></CAEXFile>"), false, false);
+            var file = viewModel.CAEXDocument.CAEXFile;
+
+            viewModel.MergeCommand.Execute(null);
+
+            Assert.Equal(new[] { "InstanceHierarchy", "RoleClassLib", "AttributeTypeLib" }, file.Node.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("Drive", file.InstanceHierarchy.First.InternalElement.First.RoleRequirements.First.RoleClass.Name);
+            Assert.Equal(new[] { "ExtRoles" }, viewModel.RoleClassLib.Root.Children.Select(n => n.Name));
+
+            viewModel.UndoCommand.Execute(null);
+
+            Assert.Same(viewModel.CAEXDocument.XDocument.Root, viewModel.RoleClassLib.Root.CAEXNode);
+            Assert.Empty(viewModel.RoleClassLib.Root.Children);
+            Assert.Equal("roles.aml", file.ExternalReference.First.Path);
+        }
+
+        [Fact]
+        public void New3_0_HasOneWriterEntry_TheLibrariesInCAEXOrder_AndNoFileAsActiveDocument()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+
+            viewModel.NewDocumentCommand.Execute(1);
+
+            var file = viewModel.CAEXDocument.CAEXFile;
+            var writer = Assert.Single(file.SourceDocumentInformation);
+            Assert.Equal("AutomationML Editor", writer.OriginName);
+            Assert.Equal("916578CA-FE0D-474E-A4FC-9E1719892369", writer.OriginID);
+            Assert.Equal(new[] { "SourceDocumentInformation", "InterfaceClassLib", "RoleClassLib", "AttributeTypeLib" },
+                file.Node.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("", viewModel.EditorApi.ActiveDocument.FilePath);
+        }
+
+        [Fact]
+        public void Open_MakesTheFileTheAddInsActiveDocument()
+        {
+            var viewModel = new MainViewModel();
+            var path = Write("plant.aml", Library);
+
+            viewModel.Load(path, false, false);
+
+            Assert.Equal(path, viewModel.EditorApi.ActiveDocument.FilePath);
+        }
+    }
+}
