@@ -20,5 +20,24 @@ namespace Dalrilia.Common
         public const NodeType Record = NodeType.Record;
 
         public const NodeType Unknown = NodeType.Unknown;
+
+        /// <summary>
+        /// The kind of budget that the node type asks for, as the callers name them: the plan (Budget)
+        /// is also asked for as Forecast and ForecastBaseline, the actuals (BudgetActuals) as Actual and Actuals.
+        /// </summary>
+        public static NodeType BudgetKind(NodeType budgetType)
+        {
+            switch (budgetType)
+            {
+                case NodeType.Forecast:
+                case NodeType.ForecastBaseline:
+                    return NodeType.Budget;
+                case NodeType.Actual:
+                case NodeType.Actuals:
+                    return NodeType.BudgetActuals;
+                default:
+                    return budgetType;
+            }
+        }
     }
 }

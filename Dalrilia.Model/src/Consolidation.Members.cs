@@ -7,7 +7,7 @@ namespace Dalrilia.Model
     /// <summary>
     /// The forecasts a consolidation adds up. Written from its callers alone: a forecast joins the
     /// checklist when it is valid (a forecast, not the consolidation itself, not yet in); refreshing
-    /// sets each of the consolidation's records, in each budget (of the same kind and type), to the sum of the records at
+    /// sets each of the consolidation's records, in each budget (of the same kind), to the sum of the records at
     /// the same place in the forecasts of the checklist.
     /// </summary>
     public partial class Consolidation
@@ -65,7 +65,7 @@ namespace Dalrilia.Model
                         Forecast forecast = (Forecast)member.ForecastEntity;
                         Node mapped = GetMappedNode(record.Node, member);
                         Record part = mapped == null ? null : mapped.ForecastEntity as Record;
-                        Budget same = forecast.Budgets.FirstOrDefault(b => b.BudgetType == budget.BudgetType && b.NodeType == budget.NodeType);
+                        Budget same = forecast.BudgetOfKind(budget.NodeType);
                         if (part != null && same != null && part.DisplayedBudgetData.Count > 0)
                         {
                             total.Sum(part.DisplayedBudgetData[0][forecast.LocalCurrency, same]);

@@ -10,7 +10,7 @@ namespace Dalrilia.Model
     /// <summary>
     /// Work on a whole forecast. Written from its callers alone (the product's calculation rules are
     /// not here): a record with records below it totals them, period by period; what-if, actual and
-    /// opening values are those of the budget of that kind (BudgetType.What, NodeType.Actuals) and
+    /// opening values are those of the budget of that kind (BudgetType.What, the actuals) and
     /// period -1.
     /// </summary>
     public partial class Forecast
@@ -59,7 +59,7 @@ namespace Dalrilia.Model
         /// <summary>Clears the actual values from the period on (all of them when keepActualsAsBudget is set, and actuals stop).</summary>
         public void ResetActuals(int periodIndex, bool isPnl)
         {
-            Clear(Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals), periodIndex);
+            Clear(BudgetOfKind(NodeType.Actuals), periodIndex);
             CurrentActualsIndex = Math.Min(CurrentActualsIndex, periodIndex);
         }
 
@@ -128,6 +128,12 @@ namespace Dalrilia.Model
         private Budget WhatIfBudget
         {
             get { return Budgets.FirstOrDefault(b => b.BudgetType == BudgetType.What); }
+        }
+
+        /// <summary>The forecast's budget of the kind asked for (the same NodeTypeCategory.BudgetKind), or null.</summary>
+        internal Budget BudgetOfKind(NodeType kind)
+        {
+            return Budgets.FirstOrDefault(b => NodeTypeCategory.BudgetKind(b.NodeType) == NodeTypeCategory.BudgetKind(kind));
         }
 
         private void Clear(Budget budget, int fromPeriod)
@@ -286,7 +292,7 @@ namespace Dalrilia.Model
         /// <summary>Sets the actual value of the period, in the currency, in the forecast's actuals budget.</summary>
         public void SetActualFromDialog(Currency currency, int periodIndex, decimal value, bool calculate)
         {
-            Budget actuals = Forecast == null ? null : Forecast.Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals);
+            Budget actuals = Forecast == null ? null : Forecast.BudgetOfKind(NodeType.Actuals);
             if (actuals != null)
             {
                 this[currency, actuals][periodIndex] = value;

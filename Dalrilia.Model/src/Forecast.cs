@@ -58,7 +58,7 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs, numbered by their kind, by which its values are stored).
-        /// Written from its callers alone, who tell them apart by NodeType.Forecast, NodeType.Actuals and BudgetType.What.
+        /// Written from its callers alone, who ask for them by kind (NodeTypeCategory.BudgetKind: NodeType.Budget, NodeType.BudgetActuals) and BudgetType.What.
         /// </summary>
         public List<Budget> Budgets
         {
@@ -66,9 +66,9 @@ namespace Dalrilia.Model
             {
                 return budgets ?? (budgets = new List<Budget>
                 {
-                    new Budget { NodeType = NodeType.Forecast, NodeId = (int)NodeType.Forecast, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
-                    new Budget { NodeType = NodeType.Actuals, NodeId = (int)NodeType.Actuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
-                    new Budget { NodeType = NodeType.Budget, NodeId = (int)NodeType.Budget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
+                    new Budget { NodeType = NodeType.Budget, NodeId = (int)NodeType.Budget, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
+                    new Budget { NodeType = NodeType.BudgetActuals, NodeId = (int)NodeType.BudgetActuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
+                    new Budget { NodeType = NodeType.CalculatedBudget, NodeId = (int)NodeType.CalculatedBudget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
                 });
             }
 

@@ -12,7 +12,7 @@ namespace Dalrilia.Model
     /// (they show only a table of text cells, a start period and a budget): in a cost or sales sheet
     /// the first column is a record's GL code (RecordCode01) or name and each further column the
     /// value of the next period from the start period on, into the record's first budget data in the
-    /// open forecast's budget of the chosen type, in its local currency. The forecast data sheets put
+    /// open forecast's budget of the chosen kind, in its local currency. The forecast data sheets put
     /// the forecast's name before the code, and match the full GL code when asked. In an employee
     /// sheet the first column names the employee and each other column header names the employee's
     /// field that it sets. Rows that match nothing, or hold a value that is no number, are returned.
@@ -107,7 +107,7 @@ namespace Dalrilia.Model
         private static DataTable ImportValues(DataSet data, Forecast forecast, int startPeriod, NodeType budgetType, bool useFullGLCode = false)
         {
             DataTable failed = data.Tables[0].Clone();
-            Budget budget = forecast == null ? null : forecast.Budgets.FirstOrDefault(b => b.NodeType == budgetType);
+            Budget budget = forecast == null ? null : forecast.BudgetOfKind(budgetType);
             List<Record> records = forecast == null ? new List<Record>() : Below(forecast.Node).Select(n => n.ForecastEntity).OfType<Record>().ToList();
             foreach (DataTable table in data.Tables)
             {

@@ -12,9 +12,8 @@ namespace Dalrilia.Model.Tests
         [Fact]
         public void ForecastDataImport_FindsEachNamedForecastAndMatchesTheFullGLCodeWhenAsked()
         {
-            Budget actuals = new Budget { NodeType = NodeType.Actuals };
             Currency pound = new Currency();
-            StandardForecast shop = new StandardForecast { Budgets = new List<Budget> { actuals }, LocalCurrency = pound };
+            StandardForecast shop = new StandardForecast { LocalCurrency = pound };
             shop.Node = new Node { Name = "Corner Shop", ForecastEntity = shop };
             Record rent = new Record { RecordCode01 = "4000", FullGLCode = "4000-10", DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
             rent.Node = new Node { Name = "Rent", ForecastEntity = rent };
@@ -31,10 +30,11 @@ namespace Dalrilia.Model.Tests
             data.Tables.Add(sheet);
 
             ImportForecastDataExcel import = new ImportForecastDataExcel();
-            import.ImportForecastDataFromExcel(data, 6, NodeType.Actuals, true);
+            // "Budget" in the dialog asks for NodeType.Budget: the plan, not the what-ifs.
+            import.ImportForecastDataFromExcel(data, 6, NodeType.Budget, true);
 
-            ValueList values = rent.DisplayedBudgetData[0][pound, actuals];
-            Assert.Equal(new[] { 20m, 30m }, new[] { values[6], values[7] });
+            ValueList values = rent.DisplayedBudgetData[0][pound, shop.Budgets[0]];
+            Assert.Equal(new[] { 20m, 30m, 0m }, new[] { values[6], values[7], rent.DisplayedBudgetData[0][pound, shop.Budgets[2]][6] });
             Assert.Equal(new[] { 2, 1 }, new[] { import.TotalForecastCount, import.ForecastCount });
             shop.Node.DeleteTree();
         }

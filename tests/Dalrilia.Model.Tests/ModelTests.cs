@@ -102,7 +102,7 @@ namespace Dalrilia.Model.Tests
                 Currency local = forecast.LocalCurrency;
                 Assert.Same(forecast.Settings.CurrencyCollection[0], local);
                 Assert.Same(forecast.Budgets[0], forecast.CurrentBudget);
-                Assert.Equal(new[] { NodeType.Forecast, NodeType.Actuals }, forecast.Budgets.Take(2).Select(b => b.NodeType).ToArray());
+                Assert.Equal(new[] { NodeType.Budget, NodeType.BudgetActuals }, forecast.Budgets.Take(2).Select(b => b.NodeType).ToArray());
                 Assert.Equal("", forecast.IntegrationSettings.Dimension1SelectedSegments);
 
                 forecast.Node.NodeId = 9101;

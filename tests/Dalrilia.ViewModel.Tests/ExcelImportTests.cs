@@ -16,13 +16,13 @@ namespace Dalrilia.ViewModel.Tests
         [Fact]
         public void CostImport_PutsEachRowsValuesFromTheStartPeriodAndWritesTheRowsThatFailed()
         {
-            Budget budget = new Budget { NodeType = NodeType.ForecastBaseline };
             Currency pound = new Currency();
             Record rent = new Record { RecordCode01 = "4000", Name = "Rent", DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
             Node forecastNode = new Node { Name = "Shop" };
             Node recordNode = new Node { Name = "Rent", ForecastEntity = rent };
             forecastNode.AddChild(recordNode);
-            forecastNode.ForecastEntity = new StandardForecast { Node = forecastNode, Budgets = new List<Budget> { budget }, LocalCurrency = pound };
+            StandardForecast forecast = new StandardForecast { Node = forecastNode, LocalCurrency = pound };
+            forecastNode.ForecastEntity = forecast;
 
             string folder = Path.Combine(Path.GetTempPath(), "dalrilia-cost-import");
             Directory.CreateDirectory(folder);
@@ -39,10 +39,11 @@ namespace Dalrilia.ViewModel.Tests
             CostImportViewModel dialog = new CostImportViewModel { SelectedFilePath = path, StartPeriod = 3 };
             DataSet data = new DataSet();
             data.Tables.Add(dialog.ConvertWorkSheettoDatatable(dialog.ReadExcel(path).Worksheets[0]));
+            // "Budget" in the dialog asks for NodeType.ForecastBaseline: the forecast's plan.
             DataTable failed = dialog.ImportModel.ImportCostDataFromExcel(data, dialog.StartPeriod, NodeType.ForecastBaseline);
             dialog.WriteExcelFile(failed, path);
 
-            ValueList values = rent.DisplayedBudgetData[0][pound, budget];
+            ValueList values = rent.DisplayedBudgetData[0][pound, forecast.Budgets[0]];
             Assert.Equal(new[] { 0m, 12.5m, 7m }, new[] { values[2], values[3], values[4] });
             Assert.Equal(new[] { "\"Code\",\"Jan\",\"Feb\"", "\"9999\",\"1\",\"1\"", "\"Rent\",\"n/a\",\"2\"" }, File.ReadAllLines(Path.Combine(folder, "costs_FailedRecords.csv")));
             ((Forecast)forecastNode.ForecastEntity).Close();
