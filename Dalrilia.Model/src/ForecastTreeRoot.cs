@@ -12,9 +12,10 @@ namespace Dalrilia.Model
 
         public static EntityCollection<Region> RegionCollection { get; set; } = new EntityCollection<Region>();
 
-        public static UserCollection UserCollection { get; set; }
+        /// <summary>The users (empty at the start, as after ClearCache), which the log-in at the start reads.</summary>
+        public static UserCollection UserCollection { get; set; } = new UserCollection();
 
-        public static UserGroupCollection UserGroupCollection { get; set; }
+        public static UserGroupCollection UserGroupCollection { get; set; } = new UserGroupCollection();
     }
 }
 

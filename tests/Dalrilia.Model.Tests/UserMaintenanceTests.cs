@@ -8,8 +8,10 @@ namespace Dalrilia.Model.Tests
         [Fact]
         public void LogIn_ChecksNameAndPasswordAndKeepsOneSessionPerUser()
         {
+            // At the start, before any database is chosen, the log-in dialog's user is refused, not a crash.
+            Assert.Throws<InvalidUsernameOrPasswordException>(() => UserMaintenance.UserLogIn("anna", "s3cret", false));
+
             User anna = new User { Name = "Anna", Password = UserMaintenance.ComputePassword("s3cret") };
-            ForecastTreeRoot.UserCollection = new UserCollection();
             UserMaintenance.SaveUser(anna);
 
             Assert.Throws<InvalidUsernameOrPasswordException>(() => UserMaintenance.UserLogIn("anna", "wrong", false));
