@@ -29,7 +29,21 @@ namespace Dalrilia.Model
 
         public string LocalizedLabel { get; set; }
 
-        public string Name { get; set; }
+        private string name;
+
+        /// <summary>The entity's name: its node's where that has one (the tree's rename sets it), so the imports and the clipboard find it by the name shown; setting it names both.</summary>
+        public string Name
+        {
+            get { return Node == null || Node.Name == null ? name : Node.Name; }
+            set
+            {
+                name = value;
+                if (Node != null)
+                {
+                    Node.Name = value;
+                }
+            }
+        }
 
         public Node Node { get; set; }
 

@@ -38,5 +38,34 @@ namespace Dalrilia.Model.Tests
             Assert.Equal(new[] { 2, 1 }, new[] { import.TotalForecastCount, import.ForecastCount });
             shop.Node.DeleteTree();
         }
+
+        [Fact]
+        public void RecordsRenamedInTheTree_AreFoundByTheImportsAndTheClipboardUnderTheirNewNames()
+        {
+            Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            Record rent = (Record)((Section)shop.AddSection()).AddRecord();
+            try
+            {
+                // The explorer's rename sets the node's name.
+                shop.Node.Name = "Shop B";
+                rent.Node.Name = "Rent";
+                DataTable sheet = new DataTable("Data 0");
+                foreach (string column in new[] { "Forecast", "Code", "P1", "P2" })
+                    sheet.Columns.Add(column, typeof(string));
+                sheet.Rows.Add("Shop B", "Rent", "40", "50");
+                DataSet data = new DataSet();
+                data.Tables.Add(sheet);
+
+                new ImportForecastDataExcel().ImportForecastDataFromExcel(data, 3, NodeType.Budget, false);
+                Importer.ImportFromIntegrationClipboard(shop, "rent\t10\t20\t30");
+
+                ValueList values = rent.DisplayedBudgetData[0][shop.LocalCurrency, shop.Budgets[0]];
+                Assert.Equal(new[] { 10m, 20m, 30m, 40m, 50m }, new[] { values[0], values[1], values[2], values[3], values[4] });
+            }
+            finally
+            {
+                shop.Delete();
+            }
+        }
     }
 }
