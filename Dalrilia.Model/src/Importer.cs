@@ -10,7 +10,8 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// Moves forecasts and values in and out. Written from its callers alone: the XML file holds
-    /// the forecast's tree (a Node element with Name and NodeType for each node, its budgets, and each
+    /// the forecast's tree (a Node element with Name and NodeType for each node, the forecast's with its start
+    /// date, years and frequencies, its budgets, and each
     /// record's values by budget and period); the clipboard holds a line for each record, its name and
     /// then its values in the forecast's current budget by period, separated by tabs.
     /// </summary>
@@ -110,6 +111,8 @@ namespace Dalrilia.Model
             List<Budget> budgets = forecast.Budgets ?? new List<Budget>();
             XElement root = ToXml(forecastNode, forecast, budgets, withValues);
             root.AddFirst(budgets.Select(b => new XElement("Budget", new XAttribute("Name", b.Name ?? string.Empty), new XAttribute("NodeType", b.NodeType), new XAttribute("BudgetType", b.BudgetType))));
+            root.Add(new XAttribute("ForecastStartDate", forecast.ForecastStartDate), new XAttribute("NumberOfYears", forecast.NumberOfYears),
+                forecast.PeriodFrequency == null ? null : new XAttribute("PeriodFrequency", forecast.PeriodFrequency.Id), forecast.CycleFrequency == null ? null : new XAttribute("CycleFrequency", forecast.CycleFrequency.Id));
             return new XDocument(root);
         }
 
@@ -145,6 +148,10 @@ namespace Dalrilia.Model
             forecastNode.Name = forecastNode.ForecastEntity.Name = name;
             Forecast forecast = (Forecast)forecastNode.ForecastEntity;
             forecast.Budgets = budgets;
+            forecast.ForecastStartDate = (DateTime)document.Root.Attribute("ForecastStartDate");
+            forecast.NumberOfYears = (int)document.Root.Attribute("NumberOfYears");
+            forecast.PeriodFrequency = Frequency.ToObject((int?)document.Root.Attribute("PeriodFrequency") ?? 0);
+            forecast.CycleFrequency = Frequency.ToObject((int?)document.Root.Attribute("CycleFrequency") ?? 0);
             Node.ROOT.AddChild(forecastNode);
             forecast.Save();
             latestForecastNodeId = forecastNode.NodeId;
@@ -167,7 +174,7 @@ namespace Dalrilia.Model
             Record record = entity as Record;
             if (record != null && element.Elements("Value").Any())
             {
-                record.DisplayedBudgetData = new List<BudgetData> { new BudgetData() };
+                record.DisplayedBudgetData = new List<BudgetData> { new BudgetData { Record = record, Forecast = forecast } };
                 foreach (XElement value in element.Elements("Value"))
                 {
                     record.DisplayedBudgetData[0][currency, budgets[(int)value.Attribute("Budget")]][(int)value.Attribute("Period")] = (decimal)value;

@@ -57,7 +57,8 @@ namespace Dalrilia.Model.Tests
         public void XmlExportThenImport_GivesTheTreeAndValuesUnderTheNewName()
         {
             Budget budget = new Budget { Name = "Budget", NodeType = NodeType.Budget, BudgetType = BudgetType.Initial };
-            Node forecast = Add(Node.ROOT, "Shop", NodeType.StandardForecast, new StandardForecast { Budgets = new List<Budget> { budget }, LocalCurrency = new Currency() });
+            Node forecast = Add(Node.ROOT, "Shop", NodeType.StandardForecast, new StandardForecast { Budgets = new List<Budget> { budget }, LocalCurrency = new Currency(),
+                NumberOfYears = 2, PeriodFrequency = Frequency.Quarterly, CycleFrequency = Frequency.Annually, ForecastStartDate = new System.DateTime(2024, 4, 1) });
             forecast.NodeId = 9101;
             Node.Register(forecast);
             Record rent = new Record { DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
@@ -72,7 +73,8 @@ namespace Dalrilia.Model.Tests
             Forecast copied = (Forecast)copy.ForecastEntity;
             Node copiedRent = copy.Children[0].Children[0];
             Assert.Equal(new object[] { NodeType.Section, "Rent", BudgetType.Initial }, new object[] { copy.Children[0].NodeType, copiedRent.Name, copied.Budgets[0].BudgetType });
-            Assert.Equal(450m, ((Record)copiedRent.ForecastEntity).DisplayedBudgetData[0][copied.LocalCurrency, copied.Budgets[0]][2]);
+            Assert.Equal(450m, ((Record)copiedRent.ForecastEntity).DisplayedBudgetData[0].Result[2]);
+            Assert.Equal(new object[] { 8, new System.DateTime(2025, 1, 1), Frequency.Annually }, new object[] { copied.Periods.Count, copied.Periods[3].Date, copied.CycleFrequency });
             forecast.DeleteTree();
             copy.DeleteTree();
         }
