@@ -6,13 +6,20 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// The forecasts a consolidation adds up. Written from its callers alone: a forecast joins the
-    /// checklist when it is valid (a forecast, not the consolidation itself, not yet in); refreshing
-    /// sets each of the consolidation's records, in each budget (of the same kind), to the sum of the records at
-    /// the same place in the forecasts of the checklist.
+    /// checklist when it is valid (a forecast, not the consolidation itself, not yet in), with the
+    /// conversion that holds its interests; refreshing (also on opening) builds the consolidation from
+    /// them: each record of each forecast has its place there (by GL code, the record with its
+    /// RecordCode01, else, and by name, the node at the same path of names, made with those on the way
+    /// where there is none) and each place gets, in each budget, the sum of its records' values in the
+    /// forecasts' budgets of the same kind, each forecast's less its minority interest (a percentage).
+    /// Values are added as they are: IsCurrencyConvertionNeeded tells that rates must be set.
     /// </summary>
     public partial class Consolidation
     {
-        private readonly List<Node> checklist = new List<Node>();
+        private readonly List<ForecastConversion> checklist = new List<ForecastConversion>();
+
+        /// <summary>Whether a forecast it adds up has another currency than its own.</summary>
+        public bool IsCurrencyConvertionNeeded => checklist.Any(c => ((Forecast)c.TargetNode.ForecastEntity).LocalCurrency.Tla != LocalCurrency.Tla);
 
         /// <summary>Empty when the forecast can join (it then joins the checklist), else the reason it can't.</summary>
         public string isForecastValidForConsolidation(ForecastConversion conversion)
@@ -28,18 +35,18 @@ namespace Dalrilia.Model
                 return "A consolidation cannot include itself.";
             }
 
-            if (checklist.Contains(source))
+            if (checklist.Any(c => c.TargetNode == source))
             {
                 return "The forecast is already in this consolidation.";
             }
 
-            checklist.Add(source);
+            checklist.Add(conversion);
             return "";
         }
 
         public void removeFromConsolidationChecklist(ForecastConversion conversion)
         {
-            checklist.Remove(conversion.TargetNode);
+            checklist.RemoveAll(c => c.TargetNode == conversion.TargetNode);
         }
 
         public void ForcedRefreshConsolidationValues()
@@ -51,24 +58,30 @@ namespace Dalrilia.Model
         {
             foreach (Record record in RecordsBelow())
             {
-                if (record.DisplayedBudgetData.Count == 0)
-                {
-                    continue;
-                }
-
                 foreach (Budget budget in Budgets)
                 {
-                    ValueList total = record.DisplayedBudgetData[0][LocalCurrency, budget];
-                    total.Values.Clear();
-                    foreach (Node member in checklist)
+                    record.DisplayedBudgetData[0][LocalCurrency, budget].Values.Clear();
+                }
+            }
+
+            foreach (ForecastConversion conversion in checklist)
+            {
+                Forecast forecast = (Forecast)conversion.TargetNode.ForecastEntity;
+                foreach (Record part in forecast.RecordsBelow().ToList())
+                {
+                    Record total = (ConsolidationOptions.ConsolidationType == ConsolidationType.ByGLCode && !string.IsNullOrEmpty(part.RecordCode01)
+                        ? RecordsBelow().FirstOrDefault(r => r.RecordCode01 == part.RecordCode01) : null) ?? (Record)GetMappedNode(part.Node, Node, true).ForecastEntity;
+                    total.RecordCode01 = total.RecordCode01 ?? part.RecordCode01;
+                    foreach (Budget budget in Budgets)
                     {
-                        Forecast forecast = (Forecast)member.ForecastEntity;
-                        Node mapped = GetMappedNode(record.Node, member);
-                        Record part = mapped == null ? null : mapped.ForecastEntity as Record;
                         Budget same = forecast.BudgetOfKind(budget.NodeType);
-                        if (part != null && same != null && part.DisplayedBudgetData.Count > 0)
+                        if (same != null)
                         {
-                            total.Sum(part.DisplayedBudgetData[0][forecast.LocalCurrency, same]);
+                            ValueList sum = total.DisplayedBudgetData[0][LocalCurrency, budget];
+                            foreach (KeyValuePair<int, decimal> value in part.DisplayedBudgetData[0][forecast.LocalCurrency, same].Values)
+                            {
+                                sum[value.Key] += value.Value * (100m - conversion.MinorityInterest) / 100m;
+                            }
                         }
                     }
                 }

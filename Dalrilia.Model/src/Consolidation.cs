@@ -2,6 +2,7 @@ namespace Dalrilia.Model
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Dalrilia.Common;
 
     /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
@@ -33,14 +34,12 @@ namespace Dalrilia.Model
             }
         }
 
-        public bool IsCurrencyConvertionNeeded { get; set; }
-
         private IEnumerable<Node> referencedForecasts;
 
         /// <summary>The forecasts' nodes the consolidation adds up (as set, else its checklist).</summary>
         public IEnumerable<Node> ReferencedForecasts
         {
-            get { return referencedForecasts ?? checklist; }
+            get { return referencedForecasts ?? checklist.Select(c => c.TargetNode).ToList(); }
             set { referencedForecasts = value; }
         }
 

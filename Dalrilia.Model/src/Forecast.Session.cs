@@ -6,7 +6,7 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
-    /// forecast's tree, saving writes its nodes and its records' values through DalriliaDb.
+    /// forecast's tree (a consolidation is built again from its forecasts), saving writes its nodes and its records' values through DalriliaDb.
     /// </summary>
     public partial class Forecast
     {
@@ -33,6 +33,11 @@ namespace Dalrilia.Model
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
+            if (forecast is Consolidation)
+            {
+                ((Consolidation)forecast).RefreshConsolidationValues();
+            }
+
             opened.Remove(forecast);
             opened.Add(forecast);
             return forecast;

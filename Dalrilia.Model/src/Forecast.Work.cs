@@ -18,16 +18,23 @@ namespace Dalrilia.Model
         /// <summary>The node in the other forecast at the same path of names, or null.</summary>
         public Node GetMappedNode(Node node, Node otherForecast)
         {
+            return GetMappedNode(node, otherForecast, false);
+        }
+
+        /// <summary>The node in the other forecast at the same path of names; where there is none, null, or with add the nodes on the way made there (of the same types and names).</summary>
+        internal static Node GetMappedNode(Node node, Node otherForecast, bool add)
+        {
             if (node == null || otherForecast == null)
             {
                 return null;
             }
 
-            List<string> path = new[] { node }.Concat(node.ParentNodes).TakeWhile(n => !(n.ForecastEntity is Forecast)).Select(n => n.Name).Reverse().ToList();
+            List<Node> path = new[] { node }.Concat(node.ParentNodes).TakeWhile(n => !(n.ForecastEntity is Forecast)).Reverse().ToList();
             Node mapped = otherForecast;
-            foreach (string name in path)
+            foreach (Node step in path)
             {
-                mapped = mapped.Children.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+                mapped = mapped.Children.FirstOrDefault(c => string.Equals(c.Name, step.Name, StringComparison.OrdinalIgnoreCase))
+                    ?? (add ? EntityFactory.CreateEntity(step.NodeType, mapped, step.Name).Node : null);
                 if (mapped == null)
                 {
                     return null;

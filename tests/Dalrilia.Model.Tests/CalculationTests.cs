@@ -90,6 +90,45 @@ namespace Dalrilia.Model.Tests
         }
 
         [Fact]
+        public void NewConsolidation_IsBuiltFromItsForecastsByGLCodeOrNameLessMinorityInterest()
+        {
+            Forecast[] shops = { (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT), (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT) };
+            Consolidation group = (Consolidation)EntityFactory.CreateEntity(NodeType.CONSOLIDATION, Node.ROOT);
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Record record = (Record)((Section)shops[i].AddSection()).AddRecord();
+                    record.Name = new[] { "Turnover", "Sales" }[i];
+                    record.RecordCode01 = "4000";
+                    record.DisplayedBudgetData[0][shops[i].LocalCurrency, shops[i].CurrentBudget][0] = new[] { 100m, 250m }[i];
+                    // The new consolidation dialog's selection tree checks each forecast.
+                    Assert.Equal("", group.isForecastValidForConsolidation((ForecastConversion)group.ForecastSelection.GetReferenceTo(shops[i].Node)));
+                }
+
+                group.ConsolidationOptions.ConsolidationType = ConsolidationType.ByGLCode;
+                Forecast.Open(group.Node);
+                Assert.Equal(new[] { "Turnover" }, group.Records.Select(n => n.Name));
+                Assert.Equal(350m, ((Record)group.Records[0].ForecastEntity).DisplayedBudgetData[0].Result[0]);
+                Assert.False(group.IsCurrencyConvertionNeeded);
+
+                ((ForecastConversion)group.ForecastSelection.GetReferenceTo(shops[1].Node)).MinorityInterest = 20m;
+                shops[1].LocalCurrency.Tla = "EUR";
+                group.ConsolidationOptions.ConsolidationType = ConsolidationType.ByName;
+                group.RefreshConsolidationValues();
+                Assert.Equal(new[] { 100m, 200m }, group.Records.Select(n => ((Record)n.ForecastEntity).DisplayedBudgetData[0].Result[0]));
+                Assert.True(group.IsCurrencyConvertionNeeded);
+            }
+            finally
+            {
+                group.Close();
+                group.Delete();
+                shops[0].Delete();
+                shops[1].Delete();
+            }
+        }
+
+        [Fact]
         public void BankAccount_TotalsTheDailyReceiptsAndPaymentsOfItsRecords()
         {
             Budget budget = new Budget();
