@@ -27,10 +27,17 @@ namespace Dalrilia.DataAccessLayer
                 "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
-        /// <summary>Removes the node, with its forecast or record row and its values.</summary>
+        /// <summary>Removes the node, with its forecast (and budgets) or record row and its values.</summary>
         public static void DeleteNode(int id)
         {
-            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Forecast WHERE ID = @id; DELETE FROM Node WHERE ID = @id", "@id", id);
+            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Budget WHERE ForecastID = @id; DELETE FROM Forecast WHERE ID = @id; DELETE FROM Node WHERE ID = @id", "@id", id);
+        }
+
+        /// <summary>The id of the forecast's budget of the kind (NodeTypeCategory.BudgetKind), made when it has none yet.</summary>
+        public static int GetBudgetId(int forecastId, NodeType budgetType)
+        {
+            return (int)Scalar("IF NOT EXISTS (SELECT * FROM Budget WHERE ForecastID = @forecast AND NodeType = @kind) INSERT INTO Budget (ForecastID, NodeType) VALUES (@forecast, @kind);" +
+                " SELECT ID FROM Budget WHERE ForecastID = @forecast AND NodeType = @kind", "@forecast", forecastId, "@kind", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
         /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>

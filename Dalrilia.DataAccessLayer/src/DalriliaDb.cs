@@ -9,16 +9,18 @@ namespace Dalrilia.DataAccessLayer
 
     /// <summary>
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
-    /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast,
+    /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast, Budget,
     /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
-    /// value of each record below the chosen nodes, one column a period (a tab is twelve periods); a value's budget is
-    /// the budget's kind (its NodeType), as a forecast's budgets are numbered.
+    /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
+    /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; no node
+    /// here is of a report's or entry grid's type, so those show every record of the forecast.
     /// </summary>
     public static partial class DalriliaDb
     {
         private const string Schema =
             "IF OBJECT_ID('Node') IS NULL CREATE TABLE Node (ID int IDENTITY PRIMARY KEY, ParentID int NULL, NodeType int NOT NULL, Name nvarchar(255) NOT NULL, OrderIndex int NOT NULL DEFAULT 0);" +
             "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0, NumberOfYears int NOT NULL DEFAULT 0, PeriodFrequency int NULL, CycleFrequency int NULL);" +
+            "IF OBJECT_ID('Budget') IS NULL CREATE TABLE Budget (ID int IDENTITY PRIMARY KEY, ForecastID int NOT NULL, NodeType int NOT NULL);" +
             "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
@@ -121,40 +123,46 @@ namespace Dalrilia.DataAccessLayer
                 .Rows.Cast<DataRow>().Select(r => (int)r[0]).ToList();
         }
 
-        /// <summary>The section's records in the budget of that type, for the tab's periods.</summary>
+        /// <summary>The section's records in its forecast's budget of that kind and the currency (none for values kept without one), for the tab's periods.</summary>
         public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            return Values("t.TopID = @top", "AND v.CurrencyID = @currency AND v.BudgetID = @budgetType", index * 12, index * 12 + 11, 1,
-                "@top", sectionId, "@currency", currencyId, "@budgetType", (int)budgetType);
+            return Values("t.TopID = @top", "AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)",
+                index * 12, index * 12 + 11, 1, "@top", sectionId, "@currency", currencyId, "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
-        /// <summary>A report's records (below every node of the report's type), kept until refresh or ClearCache.</summary>
-        public static DataView GetSectionDataView(NodeType reportType, int frequencyId, int index, bool refresh)
+        /// <summary>A report's records: those of the budget's forecast, with their values in the budget; kept until refresh or ClearCache.</summary>
+        public static DataView GetSectionDataView(int? budgetId, int frequencyId, int index, bool refresh)
         {
-            string key = reportType + "/" + frequencyId + "/" + index;
+            string key = budgetId + "/" + frequencyId + "/" + index;
             DataView view;
             if (refresh || !cache.TryGetValue(key, out view))
             {
-                cache[key] = view = Values("t.TopType = @type", "", index * 12, index * 12 + 11, 1, "@type", (int)reportType);
+                cache[key] = view = ForecastValues(budgetId, index * 12, index * 12 + 11);
             }
 
             return view;
         }
 
-        /// <summary>The records below the nodes of the category, with their value for the period in the budget.</summary>
+        /// <summary>The records of the budget's forecast, with their value for the period in the budget (the grid of every category).</summary>
         public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            return Values("t.TopType = @type", "AND v.BudgetID = @budget", periodIndex, periodIndex, 1, "@type", (int)category, "@budget", budgetId);
+            return ForecastValues(budgetId, periodIndex, periodIndex);
         }
 
         public static DataView GetPnlSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            return Values("t.TopType = @type", "AND v.BudgetID = @budget", index * 12, index * 12 + 11, 1, "@type", (int)NodeType.PROFITANDLOSS, "@budget", budgetId);
+            return ForecastValues(budgetId, index * 12, index * 12 + 11);
         }
 
         public static DataView GetBalanceSheetSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            return Values("t.TopType = @type", "AND v.BudgetID = @budget", index * 12, index * 12 + 11, 1, "@type", (int)NodeType.BALANCESHEET, "@budget", budgetId);
+            return ForecastValues(budgetId, index * 12, index * 12 + 11);
+        }
+
+        /// <summary>The records of the budget's forecast, with their values in the budget for the periods.</summary>
+        private static DataView ForecastValues(int? budgetId, int firstPeriod, int lastPeriod)
+        {
+            return Values("t.TopID = t.ForecastID", "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId);
         }
 
         /// <summary>The balance sheet's total at the period: zero when it balances.</summary>
@@ -166,12 +174,12 @@ namespace Dalrilia.DataAccessLayer
         }
 
         /// <summary>
-        /// The view's records in the chosen forecasts and budget type: format 0 a column a period,
+        /// The records of the chosen forecasts in their budgets of the kind: format 0 a column a period,
         /// 1 a column a year (twelve periods), 2 one total column.
         /// </summary>
         public static DataView GetForecastViewExportData(NodeType viewType, int format, NodeType budgetType, params int[] forecastIds)
         {
-            List<object> parameters = new List<object> { "@type", (int)viewType, "@budgetType", (int)budgetType };
+            List<object> parameters = new List<object> { "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType) };
             string ids = string.Join(", ", forecastIds.Select((id, i) => "@f" + i));
             for (int i = 0; i < forecastIds.Length; i++)
             {
@@ -179,8 +187,8 @@ namespace Dalrilia.DataAccessLayer
                 parameters.Add(forecastIds[i]);
             }
 
-            return Values("t.TopType = @type AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
-                "AND v.BudgetID = @budgetType", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
+            return Values("t.TopID = t.ForecastID AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
+                "AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
         /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>

@@ -30,6 +30,7 @@ namespace Dalrilia.Model
                 forecast.NumberOfYears = row[2] is int ? (int)row[2] : forecast.NumberOfYears;
                 forecast.PeriodFrequency = row[3] is int ? Frequency.ToObject((int)row[3]) : forecast.PeriodFrequency;
                 forecast.CycleFrequency = row[4] is int ? Frequency.ToObject((int)row[4]) : forecast.CycleFrequency;
+                forecast.NumberBudgets();
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
@@ -61,6 +62,15 @@ namespace Dalrilia.Model
             SaveTree(Node);
         }
 
+        /// <summary>Gives the forecast's budgets the ids the database keeps for its budgets of their kinds (by which the views find the forecast).</summary>
+        private void NumberBudgets()
+        {
+            foreach (Budget budget in Budgets)
+            {
+                budget.NodeId = DalriliaDb.GetBudgetId(NodeId.Value, budget.NodeType);
+            }
+        }
+
         /// <summary>Writes the node and those below it (a forecast with its row), giving new ones their ids.</summary>
         internal static void SaveTree(Node node)
         {
@@ -76,6 +86,7 @@ namespace Dalrilia.Model
             {
                 DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex,
                     forecast.NumberOfYears, forecast.PeriodFrequency == null ? (int?)null : forecast.PeriodFrequency.Id, forecast.CycleFrequency == null ? (int?)null : forecast.CycleFrequency.Id);
+                forecast.NumberBudgets();
             }
 
             Record record = node.ForecastEntity as Record;

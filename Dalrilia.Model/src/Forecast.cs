@@ -57,7 +57,7 @@ namespace Dalrilia.Model
         private List<Budget> budgets;
 
         /// <summary>
-        /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs, numbered by their kind, by which its values are stored).
+        /// The forecast's budgets (as set, else three it keeps: the plan, the actuals and the what-ifs, numbered by the database for the forecast and their kind, by which its values are stored and its views read).
         /// Written from its callers alone, who ask for them by kind (NodeTypeCategory.BudgetKind: NodeType.Budget, NodeType.BudgetActuals) and BudgetType.What.
         /// </summary>
         public List<Budget> Budgets
@@ -66,9 +66,9 @@ namespace Dalrilia.Model
             {
                 return budgets ?? (budgets = new List<Budget>
                 {
-                    new Budget { NodeType = NodeType.Budget, NodeId = (int)NodeType.Budget, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
-                    new Budget { NodeType = NodeType.BudgetActuals, NodeId = (int)NodeType.BudgetActuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
-                    new Budget { NodeType = NodeType.CalculatedBudget, NodeId = (int)NodeType.CalculatedBudget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
+                    new Budget { NodeType = NodeType.Budget, BudgetType = BudgetType.Initial, Name = "Forecast", Forecast = this },
+                    new Budget { NodeType = NodeType.BudgetActuals, BudgetType = BudgetType.Initial, Name = "Actuals", Forecast = this },
+                    new Budget { NodeType = NodeType.CalculatedBudget, BudgetType = BudgetType.What, Name = "What If", Forecast = this },
                 });
             }
 

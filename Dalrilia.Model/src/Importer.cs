@@ -143,7 +143,6 @@ namespace Dalrilia.Model
                 NodeType = (NodeType)Enum.Parse(typeof(NodeType), (string)b.Attribute("NodeType")),
                 BudgetType = (BudgetType)Enum.Parse(typeof(BudgetType), (string)b.Attribute("BudgetType")),
             }).ToList();
-            budgets.ForEach(b => b.NodeId = (int)b.NodeType);
             Node forecastNode = FromXml(document.Root, null, budgets, new Currency());
             forecastNode.Name = forecastNode.ForecastEntity.Name = name;
             Forecast forecast = (Forecast)forecastNode.ForecastEntity;

@@ -27,6 +27,7 @@ namespace Dalrilia.Model
                     report.ReportType = reportType;
                     report.Forecast = Forecast;
                     report.Name = reportType.ToString();
+                    report.Budget = budget as Budget;
                     report.BudgetType = budget is Budget ? ((Budget)budget).BudgetType : default(BudgetType);
                     reports[key] = report;
                 }

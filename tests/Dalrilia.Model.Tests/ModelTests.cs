@@ -133,6 +133,10 @@ namespace Dalrilia.Model.Tests
             Assert.Same(pnl, forecast.DefaultReportCollection[NodeType.ProfitAndLoss, budget, null, "", ""]);
             Assert.NotSame(pnl, forecast.DefaultReportCollection[NodeType.ProfitAndLoss, budget, null, "North", ""]);
             Assert.IsType<Report>(forecast.DefaultReportCollection[NodeType.ProfitAndLossVariance, budget, null, "", ""]);
+
+            // The report's data are its forecast's records in the budget it is made for (the database tells the forecast by that budget's id).
+            Report actuals = forecast.DefaultReportCollection[NodeType.ProfitAndLoss, forecast.Budgets[1], null, "", ""];
+            Assert.Equal(new[] { budget, forecast.Budgets[1] }, new[] { pnl.Budget, actuals.Budget });
         }
 
         [Fact]
