@@ -6,7 +6,7 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
-    /// forecast's tree, saving writes its nodes and its records' values through DalriliaDb.
+    /// forecast's tree (a consolidation is built again from its forecasts), saving writes its nodes and its records' values through DalriliaDb.
     /// </summary>
     public partial class Forecast
     {
@@ -30,9 +30,15 @@ namespace Dalrilia.Model
                 forecast.NumberOfYears = row[2] is int ? (int)row[2] : forecast.NumberOfYears;
                 forecast.PeriodFrequency = row[3] is int ? Frequency.ToObject((int)row[3]) : forecast.PeriodFrequency;
                 forecast.CycleFrequency = row[4] is int ? Frequency.ToObject((int)row[4]) : forecast.CycleFrequency;
+                forecast.NumberBudgets();
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
+            if (forecast is Consolidation)
+            {
+                ((Consolidation)forecast).RefreshConsolidationValues();
+            }
+
             opened.Remove(forecast);
             opened.Add(forecast);
             return forecast;
@@ -56,6 +62,15 @@ namespace Dalrilia.Model
             SaveTree(Node);
         }
 
+        /// <summary>Gives the forecast's budgets the ids the database keeps for its budgets of their kinds (by which the views find the forecast).</summary>
+        private void NumberBudgets()
+        {
+            foreach (Budget budget in Budgets)
+            {
+                budget.NodeId = DalriliaDb.GetBudgetId(NodeId.Value, budget.NodeType);
+            }
+        }
+
         /// <summary>Writes the node and those below it (a forecast with its row), giving new ones their ids.</summary>
         internal static void SaveTree(Node node)
         {
@@ -71,6 +86,7 @@ namespace Dalrilia.Model
             {
                 DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex,
                     forecast.NumberOfYears, forecast.PeriodFrequency == null ? (int?)null : forecast.PeriodFrequency.Id, forecast.CycleFrequency == null ? (int?)null : forecast.CycleFrequency.Id);
+                forecast.NumberBudgets();
             }
 
             Record record = node.ForecastEntity as Record;

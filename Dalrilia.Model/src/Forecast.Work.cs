@@ -10,7 +10,7 @@ namespace Dalrilia.Model
     /// <summary>
     /// Work on a whole forecast. Written from its callers alone (the product's calculation rules are
     /// not here): a record with records below it totals them, period by period; what-if, actual and
-    /// opening values are those of the budget of that kind (BudgetType.What, NodeType.Actuals) and
+    /// opening values are those of the budget of that kind (BudgetType.What, the actuals) and
     /// period -1.
     /// </summary>
     public partial class Forecast
@@ -18,16 +18,23 @@ namespace Dalrilia.Model
         /// <summary>The node in the other forecast at the same path of names, or null.</summary>
         public Node GetMappedNode(Node node, Node otherForecast)
         {
+            return GetMappedNode(node, otherForecast, false);
+        }
+
+        /// <summary>The node in the other forecast at the same path of names; where there is none, null, or with add the nodes on the way made there (of the same types and names).</summary>
+        internal static Node GetMappedNode(Node node, Node otherForecast, bool add)
+        {
             if (node == null || otherForecast == null)
             {
                 return null;
             }
 
-            List<string> path = new[] { node }.Concat(node.ParentNodes).TakeWhile(n => !(n.ForecastEntity is Forecast)).Select(n => n.Name).Reverse().ToList();
+            List<Node> path = new[] { node }.Concat(node.ParentNodes).TakeWhile(n => !(n.ForecastEntity is Forecast)).Reverse().ToList();
             Node mapped = otherForecast;
-            foreach (string name in path)
+            foreach (Node step in path)
             {
-                mapped = mapped.Children.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+                mapped = mapped.Children.FirstOrDefault(c => string.Equals(c.Name, step.Name, StringComparison.OrdinalIgnoreCase))
+                    ?? (add ? EntityFactory.CreateEntity(step.NodeType, mapped, step.Name).Node : null);
                 if (mapped == null)
                 {
                     return null;
@@ -59,7 +66,7 @@ namespace Dalrilia.Model
         /// <summary>Clears the actual values from the period on (all of them when keepActualsAsBudget is set, and actuals stop).</summary>
         public void ResetActuals(int periodIndex, bool isPnl)
         {
-            Clear(Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals), periodIndex);
+            Clear(BudgetOfKind(NodeType.Actuals), periodIndex);
             CurrentActualsIndex = Math.Min(CurrentActualsIndex, periodIndex);
         }
 
@@ -128,6 +135,12 @@ namespace Dalrilia.Model
         private Budget WhatIfBudget
         {
             get { return Budgets.FirstOrDefault(b => b.BudgetType == BudgetType.What); }
+        }
+
+        /// <summary>The forecast's budget of the kind asked for (the same NodeTypeCategory.BudgetKind), or null.</summary>
+        internal Budget BudgetOfKind(NodeType kind)
+        {
+            return Budgets.FirstOrDefault(b => NodeTypeCategory.BudgetKind(b.NodeType) == NodeTypeCategory.BudgetKind(kind));
         }
 
         private void Clear(Budget budget, int fromPeriod)
@@ -286,7 +299,7 @@ namespace Dalrilia.Model
         /// <summary>Sets the actual value of the period, in the currency, in the forecast's actuals budget.</summary>
         public void SetActualFromDialog(Currency currency, int periodIndex, decimal value, bool calculate)
         {
-            Budget actuals = Forecast == null ? null : Forecast.Budgets.FirstOrDefault(b => b.NodeType == NodeType.Actuals);
+            Budget actuals = Forecast == null ? null : Forecast.BudgetOfKind(NodeType.Actuals);
             if (actuals != null)
             {
                 this[currency, actuals][periodIndex] = value;

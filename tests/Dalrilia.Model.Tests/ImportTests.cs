@@ -12,9 +12,8 @@ namespace Dalrilia.Model.Tests
         [Fact]
         public void ForecastDataImport_FindsEachNamedForecastAndMatchesTheFullGLCodeWhenAsked()
         {
-            Budget actuals = new Budget { NodeType = NodeType.Actuals };
             Currency pound = new Currency();
-            StandardForecast shop = new StandardForecast { Budgets = new List<Budget> { actuals }, LocalCurrency = pound };
+            StandardForecast shop = new StandardForecast { LocalCurrency = pound };
             shop.Node = new Node { Name = "Corner Shop", ForecastEntity = shop };
             Record rent = new Record { RecordCode01 = "4000", FullGLCode = "4000-10", DisplayedBudgetData = new List<BudgetData> { new BudgetData() } };
             rent.Node = new Node { Name = "Rent", ForecastEntity = rent };
@@ -31,12 +30,42 @@ namespace Dalrilia.Model.Tests
             data.Tables.Add(sheet);
 
             ImportForecastDataExcel import = new ImportForecastDataExcel();
-            import.ImportForecastDataFromExcel(data, 6, NodeType.Actuals, true);
+            // "Budget" in the dialog asks for NodeType.Budget: the plan, not the what-ifs.
+            import.ImportForecastDataFromExcel(data, 6, NodeType.Budget, true);
 
-            ValueList values = rent.DisplayedBudgetData[0][pound, actuals];
-            Assert.Equal(new[] { 20m, 30m }, new[] { values[6], values[7] });
+            ValueList values = rent.DisplayedBudgetData[0][pound, shop.Budgets[0]];
+            Assert.Equal(new[] { 20m, 30m, 0m }, new[] { values[6], values[7], rent.DisplayedBudgetData[0][pound, shop.Budgets[2]][6] });
             Assert.Equal(new[] { 2, 1 }, new[] { import.TotalForecastCount, import.ForecastCount });
             shop.Node.DeleteTree();
+        }
+
+        [Fact]
+        public void RecordsRenamedInTheTree_AreFoundByTheImportsAndTheClipboardUnderTheirNewNames()
+        {
+            Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            Record rent = (Record)((Section)shop.AddSection()).AddRecord();
+            try
+            {
+                // The explorer's rename sets the node's name.
+                shop.Node.Name = "Shop B";
+                rent.Node.Name = "Rent";
+                DataTable sheet = new DataTable("Data 0");
+                foreach (string column in new[] { "Forecast", "Code", "P1", "P2" })
+                    sheet.Columns.Add(column, typeof(string));
+                sheet.Rows.Add("Shop B", "Rent", "40", "50");
+                DataSet data = new DataSet();
+                data.Tables.Add(sheet);
+
+                new ImportForecastDataExcel().ImportForecastDataFromExcel(data, 3, NodeType.Budget, false);
+                Importer.ImportFromIntegrationClipboard(shop, "rent\t10\t20\t30");
+
+                ValueList values = rent.DisplayedBudgetData[0][shop.LocalCurrency, shop.Budgets[0]];
+                Assert.Equal(new[] { 10m, 20m, 30m, 40m, 50m }, new[] { values[0], values[1], values[2], values[3], values[4] });
+            }
+            finally
+            {
+                shop.Delete();
+            }
         }
     }
 }
