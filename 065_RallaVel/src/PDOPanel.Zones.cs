@@ -15,7 +15,8 @@ namespace RallaVel
 
         /// <summary>
         /// Builds ZoneData and PointData from the records read, and links each point to the zones
-        /// that its run in the zone assignment pool names (count and start index in the point).
+        /// that its run in the zone assignment pool names (count and start index in the point; the
+        /// pool holds zone numbers, from 1).
         /// </summary>
         private void BuildZoneAndPointAssignmentCollections()
         {
@@ -38,7 +39,7 @@ namespace RallaVel
                     var pd = device.point[i];
                     for (int k = 0; k < pd.zone_assignment_count && pd.zone_assignment_index + k < pool.Length; k++)
                     {
-                        var z = ZoneData.FirstOrDefault(n => n.Index == pool[pd.zone_assignment_index + k]);
+                        var z = ZoneData.FirstOrDefault(n => n.Number == pool[pd.zone_assignment_index + k]);
                         if (z != null)
                         {
                             p.Zones.AddWithNoNotifyPropertyChange(z);
@@ -65,8 +66,9 @@ namespace RallaVel
         }
 
         /// <summary>
-        /// Before a write: the points' zone links go back into the zone assignment pool (a point's
-        /// run is shared with an equal run already in the pool), and the smoke control zones'
+        /// Before a write: the points' zone links go back into the zone assignment pool as zone
+        /// numbers (a point's run is shared with an equal run already in the pool, which ZonePool
+        /// keeps by zone index), and the smoke control zones'
         /// options back into the smoke control record.
         /// </summary>
         private void StoreZoneAssignments()
@@ -82,7 +84,7 @@ namespace RallaVel
                 p.PDevice.point[p.Index].zone_assignment_count = (ushort)zones.Count;
                 p.PDevice.point[p.Index].zone_assignment_index = zones.Count == 0 ? (ushort)0 : (ushort)pool.AppendPointsZonePool(zones);
             }
-            _PDOflash_zone_asssignment_pool.it.zone_pool = pool.Select(n => (ushort)n).ToArray();
+            _PDOflash_zone_asssignment_pool.it.zone_pool = pool.Select(n => (ushort)(n + 1)).ToArray();
             _PDOflash_zone_asssignment_pool.it.flash_header.length =
                 (ushort)(Marshal.SizeOf(typeof(flash_header)) + pool.Count * sizeof(ushort));
 

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using ClosedXML.Excel;
+using Fenrevel.Panels.Configuration.PanelFlash;
 using Fenrevel.DacrReport;
 using RallaVel;
 using Xunit;
@@ -125,6 +127,22 @@ namespace RallaVel.Tests
                 Assert.NotEmpty(Directory.GetFiles(folder, "Harbour DACR Report*.xlsx"));
                 Assert.Equal(DacrReportResult.NoAccounts, DacrReportRunner.Create(silent, null, "Quiet", folder, false));
             }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void APointKeepsItsZoneBetweenTheEditorAndTheDacrReport()
+        {
+            // The zone pool holds zone numbers from 1, as 066 reads them.
+            var panel = Panels.Read(Panels.Image(Panels.Panel(1, dialer: true)));
+            Assert.Equal(1, panel.PointData.Single(p => p.Name == "Lobby pull station").Zones.Single().Number);
+
+            panel.PDOflash_dialer.Model.DialerTables[0].PrimaryTarget.Flags = DialerTargetFlags.ReportByPoint;
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(new MemoryStream(Panels.Write(panel)), null, "Harbour", folder, false));
+            using (var workbook = new XLWorkbook(Path.Combine(folder, "Harbour DACR Report.xlsx")))
+                Assert.Contains(workbook.Worksheet(1).CellsUsed(), c => c.GetString() == "Lobby");
             Directory.Delete(folder, true);
         }
 

@@ -48,7 +48,7 @@ namespace RallaVel.Tests
             var zones = panel.Record<Zone>(FlashDataType.Zone);
             zones.ZoneData[0].Name = "Lobby";
             zones.ZoneData[0].ZoneStyle = ZoneStyle.Alarm;
-            panel.Record<ZoneAssignmentPool>(FlashDataType.ZoneAssignmentPool).ZonePools[0] = 0;
+            panel.Record<ZoneAssignmentPool>(FlashDataType.ZoneAssignmentPool).ZonePools[0] = 1;
             var drv50 = panel.Record<Drv50>(FlashDataType.Drv50);
             drv50.DeviceHeader.DeviceType = PLinkDeviceType.Drv50;
             drv50.DeviceHeader.Address = 1;
