@@ -3,13 +3,14 @@ using System;
 namespace Fenrevel.Panels.Configuration.PanelFlash
 {
     /// <summary>
-    /// Bit 0 marks an account entry as being in use.
+    /// Bit 0 marks an account entry as being in use: the table is present and
+    /// reported to (the editor sets nothing else on an account it adds).
     /// </summary>
     [Flags]
     public enum DialerTableEntryFlags : byte
     {
         AccountInUseFlag = 0x01,
         TablePresent = AccountInUseFlag,
-        ReportingEnabled = 0x02
+        ReportingEnabled = AccountInUseFlag
     }
 }

@@ -147,6 +147,30 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void AccountsAddedInTheEditorAreReported()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            // As FormDialer and FormIPReporting add a dialer and an account to it.
+            var phone = Panels.Read(Panels.Image(Panels.Panel(1)));
+            phone.DialerEnabled = true;
+            var account = phone.PDOflash_dialer.GetReportingAccountData(-1).SourceCollection.OfType<ReportingAccountWrapper>().First(a => !a.IsAccountInUse);
+            account.IsAccountInUse = true;
+            account.PrimaryPhoneNumber = "5550199";
+            account.PrimaryReportAccountId = "1234";
+            var ip = Panels.Read(Panels.Image(Panels.Panel(1)));
+            ip.IPReportingEnabled = true;
+            var entry = ip.PDOflash_ip_dialer.GetReportingAccountData(-1).SourceCollection.OfType<IPReportingEntryWrapper>().First(a => !a.IsAccountInUse);
+            entry.IsAccountInUse = true;
+            entry.AccountNumber = "1234";
+            entry.PrimaryPort = 9000;
+
+            foreach (var panel in new[] { phone, ip })
+                Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(new MemoryStream(Panels.Write(panel)), null, "Accounts", folder, false));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void DialerAccountsEditedInTheGridAreSaved()
         {
             var panel = Panels.Read(Panels.Image(Panels.Panel(1, dialer: true)));
