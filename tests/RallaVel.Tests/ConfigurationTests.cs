@@ -171,6 +171,20 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void FileNewMakesAPanelOfEachModelInUse()
+        {
+            foreach (var model in App.Current.PanelModels.Where(m => m.Enabled))
+            {
+                // What WindowMain.OnFileNew and WindowOptions.FileNew do with the model chosen.
+                var panel = new PDOPanel();
+                panel.ReadFromStream(new MemoryStream(model.Default), model.SoftwarePartNumber, null);
+                panel.PDOflash_ethernet_id.NetBIOS_name = "";
+                panel.DeepCopyToByteArray();
+                Assert.Equal(model.SoftwarePartNumber, panel.ModelNumber);
+            }
+        }
+
+        [Fact]
         public void DialerAccountsEditedInTheGridAreSaved()
         {
             var panel = Panels.Read(Panels.Image(Panels.Panel(1, dialer: true)));

@@ -1,24 +1,36 @@
+using System.IO;
+
 namespace RallaVel.Properties
 {
     /// <summary>
-    /// The default configuration image of each panel model, from which a new configuration starts.
-    /// The images did not ship with the code: each is a blank placeholder, an image of no records
-    /// (its 32-bit length covers only itself).
+    /// The default configuration image of each panel model, from which a new configuration starts:
+    /// src/Resources/&lt;name&gt;.bin, embedded. The images did not ship with the code, so each holds
+    /// what reading it, the model's specifics and File > New use, as 067 writes them: the software
+    /// and version (the image's model), an Ethernet record, the zones (blank; zone 1 is the model's
+    /// default zone) with their assignment pool, and in the PFC6006's image its dialer.
     /// </summary>
     internal static class Resources
     {
-        static byte[] Blank => new byte[] { 4, 0, 0, 0 };
+        static byte[] Image(string name)
+        {
+            using (var stream = typeof(Resources).Assembly.GetManifestResourceStream("RallaVel.Resources." + name + ".bin"))
+            using (var ms = new MemoryStream())
+            {
+                stream.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
 
-        internal static byte[] SmallFenrevelPanelDefault => Blank;
-        internal static byte[] LargeFenrevelPanelDefault => Blank;
-        internal static byte[] pfc6006_upload => Blank;
-        internal static byte[] arc100_default => Blank;
-        internal static byte[] ipa60_default => Blank;
-        internal static byte[] ipa100_default => Blank;
-        internal static byte[] ipa4000_default => Blank;
-        internal static byte[] pfc4064_defaults => Blank;
-        internal static byte[] AFC50_default => Blank;
-        internal static byte[] AFC100_default => Blank;
-        internal static byte[] AFC1000_default => Blank;
+        internal static byte[] SmallFenrevelPanelDefault => Image(nameof(SmallFenrevelPanelDefault));
+        internal static byte[] LargeFenrevelPanelDefault => Image(nameof(LargeFenrevelPanelDefault));
+        internal static byte[] pfc6006_upload => Image(nameof(pfc6006_upload));
+        internal static byte[] arc100_default => Image(nameof(arc100_default));
+        internal static byte[] ipa60_default => Image(nameof(ipa60_default));
+        internal static byte[] ipa100_default => Image(nameof(ipa100_default));
+        internal static byte[] ipa4000_default => Image(nameof(ipa4000_default));
+        internal static byte[] pfc4064_defaults => Image(nameof(pfc4064_defaults));
+        internal static byte[] AFC50_default => Image(nameof(AFC50_default));
+        internal static byte[] AFC100_default => Image(nameof(AFC100_default));
+        internal static byte[] AFC1000_default => Image(nameof(AFC1000_default));
     }
 }
