@@ -257,6 +257,8 @@ namespace Fenrevel.DacrReport
         public static bool IsMc1000Client(Stream stream)
         {
             var file = new PanelConfigurationFileReader().ReadFromStream(stream);
+            if (file.Count == 0 || file[0] == null)
+                return false;
             var config = new ConfigurationDetector(file);
             config.Core(file[0]);
             config.Targets = new DialerTargets(file[0]);
@@ -278,6 +280,8 @@ namespace Fenrevel.DacrReport
         public static bool IsMc1000HostWithReporting(Stream stream)
         {
             var file = new PanelConfigurationFileReader().ReadFromStream(stream);
+            if (file.Count == 0 || file[0] == null)
+                return false;
             var config = new ConfigurationDetector(file);
             config.Core(file[0]);
             config.Targets = new DialerTargets(file[0]);
@@ -423,6 +427,9 @@ namespace Fenrevel.DacrReport
             var file = new PanelConfigurationFileReader().ReadFromStream(stream);
             hostStream.Position = 0;
             var hostFile = new PanelConfigurationFileReader().ReadFromStream(hostStream);
+            // A file without a panel, or with a panel the reader could not read (null), is bad.
+            if (file.Count == 0 || hostFile.Count == 0 || file.Concat(hostFile).Contains(null))
+                return DacrReportResult.BadFile;
             // With a single panel there is no network map. An MC1000 client takes its dialer
             // targets from the first panel of the host file, so the reported accounts are the
             // host's. Any other panel uses its own. A panel number of -1 gives the un-numbered

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using ClosedXML.Excel;
 using Fenrevel.Panels.Configuration;
 using Fenrevel.Panels.Configuration.PanelFlash;
@@ -107,9 +108,15 @@ namespace Fenrevel.DacrReport.Tests
             panel.AddDialer(DialerTargetFlags.ReportByPoint);
             var bytes = Panels.Write(panel).ToArray();
             // Damage the application name: the panel model can no longer be told.
-            bytes[4 + (int)StructureSize.FlashHeader] = (byte)'X';
+            var renamed = (byte[])bytes.Clone();
+            renamed[4 + (int)StructureSize.FlashHeader] = (byte)'X';
 
-            Assert.Equal(DacrReportResult.BadFile, Generate(new MemoryStream(bytes)));
+            // Also a file cut short, a file that is no panel file and an empty file.
+            foreach (var damaged in new[] { renamed, bytes.Take(bytes.Length / 2).ToArray(), Encoding.ASCII.GetBytes("Not a panel file"), new byte[0] })
+            {
+                Assert.Equal(DacrReportResult.BadFile, Generate(new MemoryStream(damaged)));
+                Assert.False(DacrReport.IsMc1000HostWithReporting(new MemoryStream(damaged)));
+            }
             Assert.Empty(Directory.GetFiles(_dir));
         }
 

@@ -77,7 +77,7 @@ namespace Fenrevel.Panels.Configuration.Tests
         }
 
         [Fact]
-        public void CutFileKeepsTheRecordsBeforeTheCut()
+        public void CutFileReadsAsADamagedPanel()
         {
             var software = New<SoftwareAndVersion>(FlashDataType.SoftwareAndVersion);
             software.ApplicationName = "AFC50";
@@ -88,7 +88,7 @@ namespace Fenrevel.Panels.Configuration.Tests
 
             var file = new PanelConfigurationFileReader().ReadFromStream(cut);
 
-            Assert.Equal("AFC50", file[0].GetStruct<SoftwareAndVersion>().ApplicationName);
+            Assert.Null(Assert.Single(file));
             Assert.Equal(1000, cut.Position);
         }
     }

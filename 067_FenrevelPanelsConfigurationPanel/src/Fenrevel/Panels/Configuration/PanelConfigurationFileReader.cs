@@ -8,8 +8,9 @@ namespace Fenrevel.Panels.Configuration
     /// <summary>
     /// Reads a configuration file: for each panel a 32-bit byte count, then that many bytes of
     /// flash records, each starting with its FlashHeader. Records of a type without a class here
-    /// are skipped by their header length; a record that is cut short is kept partly filled, like
-    /// StreamExtensions.ReadStruct does.
+    /// are skipped by their header length. A damaged panel (its bytes run past the end of the
+    /// stream, a header or record does not read, or no record is known) is read as null, which is
+    /// what the DACR report checks for.
     /// </summary>
     public sealed class PanelConfigurationFileReader : IPanelConfigurationFileReader
     {
@@ -66,13 +67,16 @@ namespace Fenrevel.Panels.Configuration
             while (stream.Length - stream.Position >= 4)
             {
                 var end = stream.Position + 4 + stream.DeserializeInt<uint>(typeof(uint));
-                var panel = new PanelConfiguration();
-                while (end - stream.Position >= (int)StructureSize.FlashHeader)
+                var panel = end <= stream.Length ? new PanelConfiguration() : null;
+                while (panel != null && end - stream.Position >= (int)StructureSize.FlashHeader)
                 {
                     var start = stream.Position;
                     var header = stream.ReadStruct<FlashHeader>();
                     if (header.Length < (int)StructureSize.FlashHeader)
+                    {
+                        panel = null;
                         break;
+                    }
                     stream.Position = start;
                     if (RecordTypes.TryGetValue(header.DataType, out var type))
                     {
@@ -80,16 +84,17 @@ namespace Fenrevel.Panels.Configuration
                         try
                         {
                             record.Deserialize(stream);
+                            panel.Add(record);
                         }
                         catch
                         {
+                            panel = null;
                         }
-                        panel.Add(record);
                     }
                     stream.Position = Math.Min(start + header.Length, end);
                 }
                 stream.Position = Math.Min(end, stream.Length);
-                file.Add(panel);
+                file.Add(panel?.Count > 0 ? panel : null);
             }
             return file;
         }
