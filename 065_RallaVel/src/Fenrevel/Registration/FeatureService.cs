@@ -5,10 +5,11 @@ using System.Runtime.Serialization;
 namespace Fenrevel.Registration
 {
     /// <summary>
-    /// This computer's registration (computer id and key from the licence server) and the local
-    /// copy of its licensed features, kept in a file under the local application data. Features
-    /// change only through the licence server; offline codes are checked by the server's key,
-    /// which is not here, so every offline code is refused.
+    /// This computer's registration (computer id and key from the licence server), kept in a file
+    /// under the local application data, and the features the licence server granted in this run.
+    /// The file holds no features: a plain file can be written by hand, and nothing here can tell
+    /// the server's copy from another, so only the server's answer turns a feature on. Offline
+    /// codes are checked by the server's key, which is not here, so every offline code is refused.
     /// </summary>
     public class FeatureService
     {
@@ -21,7 +22,6 @@ namespace Fenrevel.Registration
             [DataMember]
             public string AuthKey { get; set; }
 
-            [DataMember]
             public Features Features { get; set; }
         }
 

@@ -1,18 +1,14 @@
 using System;
-using System.IO;
-using System.Net;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Json;
 using System.Threading;
 using System.Threading.Tasks;
 
 namespace Fenrevel.Registration
 {
     /// <summary>
-    /// Talks to the licence server: each request is posted as JSON to its own address and the
-    /// JSON answer read back, off the caller's thread; the success or failure action then runs on
-    /// the caller's synchronization context (the UI thread). Any error, a refusal included,
-    /// reaches the failure action.
+    /// Stands in for the licence server, which is not here: every request is refused, whatever
+    /// address the settings give. The failure action runs on the caller's synchronization context
+    /// (the UI thread), after the caller has returned, as the server's answer would.
     /// </summary>
     public static class LicenseServer
     {
@@ -41,42 +37,12 @@ namespace Fenrevel.Registration
 
         public static void Post<TResponse>(RegistrationDTO request, Action<TResponse> success, Action<Exception> failure)
         {
+            var refusal = new InvalidOperationException("The licence server is not here: the request was refused.");
             SynchronizationContext context = SynchronizationContext.Current;
-            Action<Action> post = action =>
-            {
-                if (context != null)
-                    context.Post(_ => action(), null);
-                else
-                    action();
-            };
-            Task.Run(() =>
-            {
-                try
-                {
-                    TResponse response = Send<TResponse>(request);
-                    post(() => success?.Invoke(response));
-                }
-                catch (Exception ex)
-                {
-                    post(() => failure?.Invoke(ex));
-                }
-            });
-        }
-
-        private static TResponse Send<TResponse>(RegistrationDTO request)
-        {
-            var web = (HttpWebRequest)WebRequest.Create(request.GetPostUrl());
-            web.Method = "POST";
-            web.ContentType = "application/json";
-            using (Stream body = web.GetRequestStream())
-            {
-                new DataContractJsonSerializer(request.GetType()).WriteObject(body, request);
-            }
-            using (var answer = (HttpWebResponse)web.GetResponse())
-            using (Stream stream = answer.GetResponseStream())
-            {
-                return (TResponse)new DataContractJsonSerializer(typeof(TResponse)).ReadObject(stream);
-            }
+            if (context != null)
+                context.Post(_ => failure?.Invoke(refusal), null);
+            else
+                Task.Run(() => failure?.Invoke(refusal));
         }
     }
 }
