@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using ClosedXML.Excel;
+using Fenrevel.Panels.Configuration.PanelFlash;
 using Fenrevel.DacrReport;
 using RallaVel;
 using Xunit;
@@ -126,6 +128,60 @@ namespace RallaVel.Tests
                 Assert.Equal(DacrReportResult.NoAccounts, DacrReportRunner.Create(silent, null, "Quiet", folder, false));
             }
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void APointKeepsItsZoneBetweenTheEditorAndTheDacrReport()
+        {
+            // The zone pool holds zone numbers from 1, as 066 reads them.
+            var panel = Panels.Read(Panels.Image(Panels.Panel(1, dialer: true)));
+            Assert.Equal(1, panel.PointData.Single(p => p.Name == "Lobby pull station").Zones.Single().Number);
+
+            panel.PDOflash_dialer.Model.DialerTables[0].PrimaryTarget.Flags = DialerTargetFlags.ReportByPoint;
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(new MemoryStream(Panels.Write(panel)), null, "Harbour", folder, false));
+            using (var workbook = new XLWorkbook(Path.Combine(folder, "Harbour DACR Report.xlsx")))
+                Assert.Contains(workbook.Worksheet(1).CellsUsed(), c => c.GetString() == "Lobby");
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AccountsAddedInTheEditorAreReported()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            // As FormDialer and FormIPReporting add a dialer and an account to it.
+            var phone = Panels.Read(Panels.Image(Panels.Panel(1)));
+            phone.DialerEnabled = true;
+            var account = phone.PDOflash_dialer.GetReportingAccountData(-1).SourceCollection.OfType<ReportingAccountWrapper>().First(a => !a.IsAccountInUse);
+            account.IsAccountInUse = true;
+            account.PrimaryPhoneNumber = "5550199";
+            account.PrimaryReportAccountId = "1234";
+            var ip = Panels.Read(Panels.Image(Panels.Panel(1)));
+            ip.IPReportingEnabled = true;
+            var entry = ip.PDOflash_ip_dialer.GetReportingAccountData(-1).SourceCollection.OfType<IPReportingEntryWrapper>().First(a => !a.IsAccountInUse);
+            entry.IsAccountInUse = true;
+            entry.AccountNumber = "1234";
+            entry.PrimaryPort = 9000;
+
+            foreach (var panel in new[] { phone, ip })
+                Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(new MemoryStream(Panels.Write(panel)), null, "Accounts", folder, false));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void FileNewMakesAPanelOfEachModelInUse()
+        {
+            foreach (var model in App.Current.PanelModels.Where(m => m.Enabled))
+            {
+                // What WindowMain.OnFileNew and WindowOptions.FileNew do with the model chosen.
+                var panel = new PDOPanel();
+                panel.ReadFromStream(new MemoryStream(model.Default), model.SoftwarePartNumber, null);
+                panel.PDOflash_ethernet_id.NetBIOS_name = "";
+                panel.DeepCopyToByteArray();
+                Assert.Equal(model.SoftwarePartNumber, panel.ModelNumber);
+            }
         }
 
         [Fact]
