@@ -34,8 +34,11 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
             // the container's lifetime; the others get a new instance on each resolve.
             Container.RegisterType<IForceUpgrade, ForceUpgradeManager>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IUpgradeService, UpgradeManager>();
+            Container.RegisterType<IOPUpdateService, UpgradeManager>();
             Container.RegisterType<IViewPastDownloadsService, ViewPastDownloadsService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IInstallProductService, InstallProductService>(new ContainerControlledLifetimeManager());
+            // One InstallProductService for both names: the shell reads InstallDataInfo from the class after refreshing through the interface.
+            Container.RegisterType<InstallProductService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IInstallProductService, InstallProductService>();
             Container.RegisterType<Infrastructure.Interfaces.ISyncService, SyncManager>();
             Container.RegisterType<IShell, Shell>();
             // One UpdateService for both names: the shell reads UpdateData from the class after refreshing through the interface.

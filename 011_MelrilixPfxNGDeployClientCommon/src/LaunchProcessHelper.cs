@@ -129,7 +129,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 }
 
                 //// ReSharper disable once InconsistentNaming
-                if (osInfo.Version.Major != 5 && osInfo.Version.Minor != 1)
+                if (!(osInfo.Version.Major == 5 && (osInfo.Version.Minor == 1 || osInfo.Version.Minor == 2)))
                 {
                     myProcess.StartInfo.Verb = "runas";
                 }

@@ -1,7 +1,7 @@
 // Stand-in for Prism 4's Unity bootstrapper and module catalog (Microsoft.Practices.Prism.UnityExtensions,
 // .Modularity): Run makes the container (the served Unity), registers the region manager and the event
-// aggregator as single instances, lets the program register its services, then creates the shell. No module
-// class exists in this code base, so the catalog is only read: each module listed is initialised by type name.
+// aggregator as single instances, lets the program register its services, creates the shell, then
+// initialises each module of the catalog, by type name, in the catalog's order.
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,6 +1,6 @@
-// The WPF types that 010's shell window names, for the tests only: Mono has no PresentationCore or
-// PresentationFramework. Elements hold their values and draw nothing; the dispatcher runs what it is
-// given at once, as WPF's would once the window has loaded.
+// The WPF types that 010's shell window and 021's update list name, for the tests only: Mono has no
+// PresentationCore or PresentationFramework. Elements hold their values and draw nothing; the dispatcher
+// runs what it is given at once, as WPF's would once the window has loaded.
 using System.Collections.Generic;
 using System.Windows.Threading;
 
@@ -172,6 +172,10 @@ namespace System.Windows.Controls
         public object SelectedItem { get; set; }
 
         public event RoutedPropertyChangedEventHandler<object> SelectedItemChanged;
+    }
+
+    public class UserControl : FrameworkElement
+    {
     }
 
     public class TreeViewItem : ItemsControl

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Xunit;
@@ -90,6 +91,19 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
             // An unknown or unsupported kind is refused.
             Assert.False(Client.DeleteFileWithPrivilege("Other", file, RunningUpdateService.Agent()));
             Assert.False(Client.DeleteFileWithPrivilege("Nonsense", file, RunningUpdateService.Agent()));
+        }
+
+        [Fact]
+        public void TheServiceAlsoListensAtTheNamedPipeAddressThatTheAgentsHelpersCall()
+        {
+            // 011's service restart and 024's privileged delete call net.pipe://localhost/IUUpdateService/UpdateWcfService
+            // (the agent's IUUpdateServiceURL). Mono's WCF listens there, on the pipe named after the path, but its
+            // net.pipe client cannot call (it has no duplex session channel): the test only connects.
+            using (var pipe = new NamedPipeClientStream(".", @"IUUpdateService\UpdateWcfService"))
+            {
+                pipe.Connect(5000);
+                Assert.True(pipe.IsConnected);
+            }
         }
     }
 }

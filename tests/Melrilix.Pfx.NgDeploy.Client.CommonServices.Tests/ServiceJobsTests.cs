@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
 using Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming;
+using Melrilix.Pfx.NGDeploy.Shared.Helper.NamedPipe;
 using Melrilix.Pfx.NgDeploy.Client.OPServerCommon;
 using Xunit;
 
@@ -86,17 +89,37 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
         }
 
         [Fact]
-        public void A_forced_upgrade_removes_the_installed_products_of_the_list_kept_by_the_update_service()
+        public void A_forced_upgrade_removes_the_installed_products_one_at_a_time_each_after_the_update_services_answer()
         {
+            // The agent's shell hands the service's answers on its pipe to the force upgrade, as here.
+            var answers = new List<string>();
+            var agentPipe = new NamedPipeServerService();
+            agentPipe.MessageReceived += message =>
+            {
+                string answer = Encoding.ASCII.GetString(message);
+                lock (answers) answers.Add(answer);
+                ForceUpgradeManager.SetUnInstallTier3Status(answer);
+            };
+            agentPipe.Start(NamedPipeHelper.IUMANAGER_PIPE_NAME);
             var upgrade = new ForceUpgradeManager();
             Assert.True(upgrade.SaveUpgradeList(new List<ProductDataInfo>
             {
                 new ProductDataInfo { ProductName = "Tax 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = true },
-                new ProductDataInfo { ProductName = "Engagement 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = false },
+                new ProductDataInfo { ProductName = "Engagement 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = true },
+                new ProductDataInfo { ProductName = "Document 2019", ProductCode = Guid.NewGuid().ToString("B"), IsInstalled = false },
             }));
 
-            upgrade.ApplyUpgrade();
+            try
+            {
+                // 018 keeps one pending product; msiexec is not here, so each uninstall counts as done.
+                Assert.True(Task.Run(() => upgrade.ApplyUpgrade()).Wait(TimeSpan.FromSeconds(60)));
+            }
+            finally
+            {
+                agentPipe.CleanUp();
+            }
 
+            Assert.Equal(new[] { "FourceUpgradeMSI:True", "FourceUpgradeMSI:True" }, answers);
             Assert.True(upgrade.UpgradesCompleted);
             Assert.False(upgrade.UpgradesFailed);
             Assert.Equal(100.0, upgrade.UpgradeProgress);

@@ -10,6 +10,7 @@ using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.DBExecution;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
 using Melrilix.Pfx.NGDeploy.Shared.Helper;
+using Melrilix.Pfx.NgDeploy.Client.CommonServices;
 using Melrilix.Pfx.NgDeploy.Client.CommonServices.UpdateWcfServiceProxy;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
@@ -22,8 +23,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
     /// (StartUninstall), installs the new release's products (ApplyUpgrade) and applies the updates
     /// (StartUpdate); the server wizard first checks the database backup and hotfixes and runs the alters.
     /// Each page resolves its own manager, so the upgrade's state is kept for the process.
+    /// The OP server's update wizard (IOPUpdateService) is the same server wizard.
     /// </summary>
-    public class UpgradeManager : IUpgradeService, INotifyPropertyChanged
+    public class UpgradeManager : IUpgradeService, IOPUpdateService, INotifyPropertyChanged
     {
         public const string UpgradeListFileName = "UpgradeList.xml";
         private const string CommonDatabase = "MDSCommonDB";
@@ -132,6 +134,34 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
             }
         }
 
+        /// <summary>The shell's update wizard on an OP server: the server wizard over the products installed now.</summary>
+        public void LaunchUpdateWizard()
+        {
+            IInstallProductService install = _container.Resolve<IInstallProductService>();
+            install.Refresh();
+            ShowUpgradeWindow(install.InstallDataInfo);
+        }
+
+        public Visibility IUUpdateExecutionInProgress { get; set; }
+
+        public Visibility IUExecutionFailure { get; set; }
+
+        // The update wizard's steps below have no caller: the server wizard's pages run the upgrade's own.
+        bool IOPUpdateService.IsBackupValid(DBProductType productType) { throw new NotSupportedException(); }
+        bool IOPUpdateService.IsAltersExecuted(DBProductType productType) { throw new NotSupportedException(); }
+        bool IOPUpdateService.PublishUpdates() { throw new NotSupportedException(); }
+        bool IOPUpdateService.EnterMaintenanceMode() { throw new NotSupportedException(); }
+        bool IOPUpdateService.ExitMaintenanceModeAfterRollback() { throw new NotSupportedException(); }
+        bool IOPUpdateService.ExitMaintenanceMode() { throw new NotSupportedException(); }
+        bool IOPUpdateService.StartIUUpdate() { throw new NotSupportedException(); }
+        ObservableCollection<UpdateMonitorInfo> IOPUpdateService.GetMaintenanceStatus() { throw new NotSupportedException(); }
+        ObservableCollection<UpdateMonitorInfo> IOPUpdateService.UpdateOfficeMaintenance(MaintenanceStatusEnum maintenanceStatus) { throw new NotSupportedException(); }
+        bool IOPUpdateService.UpdateOfficeMaintenanceAfterRollback(MaintenanceStatusEnum maintenanceStatus) { throw new NotSupportedException(); }
+        bool IOPUpdateService.StartUpdates(ObservableCollection<UpdateProductInfo> updateList) { throw new NotSupportedException(); }
+        bool IOPUpdateService.PublishPreviousRelease() { throw new NotSupportedException(); }
+        bool IOPUpdateService.RollbackUpdates() { throw new NotSupportedException(); }
+        bool IOPUpdateService.UpgradeFailedProducts() { throw new NotSupportedException(); }
+
         /// <summary>Removes the listed products; the wizard moves on when all are removed.</summary>
         public bool StartUninstall()
         {
@@ -147,15 +177,15 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
                 UNInstallText = product.ProductName;
                 try
                 {
-                    using (var client = new UpdateWcfServiceClient())
-                    {
-                        client.UnInstallMSI(product.ProductCode);
-                    }
-                    product.IsInstalled = false;
+                    // One at a time: the update service answers each over the IU manager's pipe.
+                    product.IsInstalled = !ForceUpgradeManager.UnInstallMSI(product.ProductCode);
                 }
                 catch (Exception ex)
                 {
                     LogHelper.LogHelperInstance.WriteErrorLog("UpgradeManager.StartUninstall", ex);
+                }
+                if (product.IsInstalled)
+                {
                     UpgradeFailedList.Add(product);
                     success = false;
                 }

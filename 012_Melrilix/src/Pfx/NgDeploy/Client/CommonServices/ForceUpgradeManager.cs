@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Infrastructure.Interfaces;
 using Melrilix.Pfx.NGDeploy.Client.Common;
@@ -14,11 +15,14 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
     /// <summary>
     /// Forced upgrade: the products that must be removed before the new release are kept in the
     /// update service's isolated storage (ForceUpgradeList.xml); StartUninstall removes them one by one
-    /// through the update service, with progress, and ShowUpgradeWindow shows the FourceUpgrade dialog.
+    /// through the update service, each after the service has answered for the one before, with progress, and
+    /// ShowUpgradeWindow shows the FourceUpgrade dialog.
     /// </summary>
     public class ForceUpgradeManager : IForceUpgrade
     {
         public const string UpgradeListFileName = "ForceUpgradeList.xml";
+
+        private static readonly AutoResetEvent UnInstallAnswered = new AutoResetEvent(false);
 
         public bool UpgradesFailed { get; set; }
 
@@ -42,6 +46,23 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         {
             UnInstallTier3Status = message.Substring(message.IndexOf(':') + 1).Trim();
             SetRunAppMessage(message);
+            if (message.Contains("FourceUpgradeMSI")) UnInstallAnswered.Set();
+        }
+
+        /// <summary>
+        /// Has the update service uninstall one product and waits for its answer, which comes over the IU
+        /// manager's pipe (SetUnInstallTier3Status): the service keeps one pending product at a time.
+        /// True when the product was uninstalled.
+        /// </summary>
+        public static bool UnInstallMSI(string productCode)
+        {
+            UnInstallAnswered.Reset();
+            using (var client = new UpdateWcfServiceClient())
+            {
+                client.UnInstallMSI(productCode);
+            }
+            UnInstallAnswered.WaitOne();
+            return UnInstallTier3Status == "True";
         }
 
         public ProductDataList GetUpgradeList()
@@ -60,7 +81,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             }
         }
 
-        /// <summary>Removes the installed products of the saved list, then marks the upgrade completed or failed.</summary>
+        /// <summary>Removes the installed products of the saved list, then marks the upgrade completed, or failed where one stays.</summary>
         public void ApplyUpgrade()
         {
             UpgradesRunning = true;
@@ -76,15 +97,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 foreach (ProductDataInfo product in products)
                 {
                     UpgradeStatusText = product.ProductName;
-                    using (var client = new UpdateWcfServiceClient())
-                    {
-                        client.UnInstallMSI(product.ProductCode);
-                    }
-                    product.IsInstalled = false;
+                    product.IsInstalled = !UnInstallMSI(product.ProductCode);
+                    UpgradesFailed |= product.IsInstalled;
                     UpgradeProgress = 100.0 * ++done / products.Count;
                 }
                 SaveUpgradeList(list == null ? new List<ProductDataInfo>() : list.ProductDataInfoList);
-                UpgradesCompleted = true;
+                UpgradesCompleted = !UpgradesFailed;
             }
             catch (Exception ex)
             {
