@@ -23,7 +23,8 @@ namespace Microsoft.Office.Tools
 
     /// <summary>
     /// The base of an add-in's start-up class. Office's add-in runtime creates that class with its factory and the Office
-    /// application, calls Initialize, then asks it for its ribbon object (CreateRibbonExtensibilityObject).
+    /// application, calls Initialize, then asks it for its ribbon object (CreateRibbonExtensibilityObject); OnShutdown
+    /// when the application unloads it.
     /// </summary>
     public abstract class AddInBase
     {
@@ -50,6 +51,10 @@ namespace Microsoft.Office.Tools
         public virtual Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
             return null;
+        }
+
+        public virtual void OnShutdown()
+        {
         }
     }
 }

@@ -55,6 +55,14 @@ namespace Melrilix.Pfx.OfficeAddin.Core
             }
         }
 
+        public override void OnShutdown()
+        {
+            foreach (var module in _modules.Values)
+            {
+                module.OnAddinShutDown();
+            }
+        }
+
         public override IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
             // Each module's ribbon once: the core ribbon walks the list again for every ribbon Office asks for.
