@@ -39,5 +39,35 @@ namespace Dalrilia.Common
                     return budgetType;
             }
         }
+
+        /// <summary>
+        /// The node type that marks the records of the statement a view or report asks for: a record is in the profit
+        /// and loss when it or a node above it is a ProfitAndLossRecord, in the balance sheet when a BalanceSheetRecord
+        /// (the actuals entry's sign rules read the record's section so, and the integration import types the profit
+        /// and loss's records and the balance sheet's sections so); null where no line names them (the cash flow, funds
+        /// flow, schedules, statistics and charts, which show all the forecast's records).
+        /// </summary>
+        public static NodeType? StatementNodeType(NodeType viewType)
+        {
+            switch (viewType)
+            {
+                case NodeType.PROFITANDLOSS:
+                case NodeType.ProfitAndLoss:
+                case NodeType.ProfitAndLossVariance:
+                case NodeType.ProfitAndLossDepartment:
+                case NodeType.ProfitAndLossVarianceDepartment:
+                case NodeType.ProfitAndLossTrackingReport:
+                case NodeType.EliminationPnL:
+                case NodeType.PlanningPNLDetail:
+                    return NodeType.ProfitAndLossRecord;
+                case NodeType.BALANCESHEET:
+                case NodeType.BalanceSheet:
+                case NodeType.BalanceSheetVariance:
+                case NodeType.EliminationBS:
+                    return NodeType.BalanceSheetRecord;
+                default:
+                    return null;
+            }
+        }
     }
 }

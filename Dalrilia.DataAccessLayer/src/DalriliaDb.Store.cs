@@ -27,10 +27,11 @@ namespace Dalrilia.DataAccessLayer
                 "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
-        /// <summary>Removes the node, with its forecast (and budgets) or record row and its values.</summary>
+        /// <summary>Removes the node, with its forecast (and budgets) or record row (and its budget data's node) and its values.</summary>
         public static void DeleteNode(int id)
         {
-            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Budget WHERE ForecastID = @id; DELETE FROM Forecast WHERE ID = @id; DELETE FROM Node WHERE ID = @id", "@id", id);
+            Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Budget WHERE ForecastID = @id; DELETE FROM Forecast WHERE ID = @id;" +
+                " DELETE FROM Node WHERE ParentID = @id AND NodeType = @budgetData; DELETE FROM Node WHERE ID = @id", "@id", id, "@budgetData", (int)NodeType.BudgetData);
         }
 
         /// <summary>The id of the forecast's budget of the kind (NodeTypeCategory.BudgetKind), made when it has none yet.</summary>
@@ -40,11 +41,11 @@ namespace Dalrilia.DataAccessLayer
                 " SELECT ID FROM Budget WHERE ForecastID = @forecast AND NodeType = @kind", "@forecast", forecastId, "@kind", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
-        /// <summary>Keeps the record's currency, bank account and sales tax rate nodes.</summary>
-        public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId)
+        /// <summary>Keeps the record's currency, bank account and sales tax rate nodes and its codes.</summary>
+        public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId, string recordCode01, string recordCode02, string recordCode03)
         {
-            Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID) VALUES (@id, @currency, @bank, @tax)",
-                "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId);
+            Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID, RecordCode01, RecordCode02, RecordCode03) VALUES (@id, @currency, @bank, @tax, @code1, @code2, @code3)",
+                "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId, "@code1", recordCode01, "@code2", recordCode02, "@code3", recordCode03);
         }
 
         /// <summary>Replaces the node's values in the budget and currency by the given ones, by period.</summary>

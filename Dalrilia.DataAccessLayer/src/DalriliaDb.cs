@@ -12,8 +12,9 @@ namespace Dalrilia.DataAccessLayer
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast, Budget,
     /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
-    /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; no node
-    /// here is of a report's or entry grid's type, so those show every record of the forecast.
+    /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; the profit
+    /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType), the others every
+    /// record of the forecast.
     /// </summary>
     public static partial class DalriliaDb
     {
@@ -21,7 +22,8 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('Node') IS NULL CREATE TABLE Node (ID int IDENTITY PRIMARY KEY, ParentID int NULL, NodeType int NOT NULL, Name nvarchar(255) NOT NULL, OrderIndex int NOT NULL DEFAULT 0);" +
             "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0, NumberOfYears int NOT NULL DEFAULT 0, PeriodFrequency int NULL, CycleFrequency int NULL);" +
             "IF OBJECT_ID('Budget') IS NULL CREATE TABLE Budget (ID int IDENTITY PRIMARY KEY, ForecastID int NOT NULL, NodeType int NOT NULL);" +
-            "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL);" +
+            "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL," +
+            " RecordCode01 nvarchar(255) NULL, RecordCode02 nvarchar(255) NULL, RecordCode03 nvarchar(255) NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
             "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
@@ -58,10 +60,10 @@ namespace Dalrilia.DataAccessLayer
             Execute("ALTER INDEX ALL ON Node REBUILD; ALTER INDEX ALL ON Forecast REBUILD; ALTER INDEX ALL ON Record REBUILD");
         }
 
-        /// <summary>Every node, parents first, with its parent, type, name and place.</summary>
+        /// <summary>Every node, parents first, with its parent, type, name and place (and a record's codes).</summary>
         public static DataTable GetNodes()
         {
-            return Query("SELECT ID, ParentID, NodeType, Name, OrderIndex FROM Node ORDER BY ParentID, OrderIndex");
+            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID ORDER BY n.ParentID, n.OrderIndex");
         }
 
         /// <summary>The forecasts the user may open (or that belong to nobody): NodeId, Name, Type, ForecastStartDate, CurrentActualsIndex.</summary>
@@ -130,56 +132,77 @@ namespace Dalrilia.DataAccessLayer
                 index * 12, index * 12 + 11, 1, "@top", sectionId, "@currency", currencyId, "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
-        /// <summary>A report's records: those of the budget's forecast, with their values in the budget; kept until refresh or ClearCache.</summary>
-        public static DataView GetSectionDataView(int? budgetId, int frequencyId, int index, bool refresh)
+        /// <summary>A report's records: those of its statement in the budget's forecast, with their values in the budget; kept until refresh or ClearCache.</summary>
+        public static DataView GetSectionDataView(NodeType reportType, int? budgetId, int frequencyId, int index, bool refresh)
         {
-            string key = budgetId + "/" + frequencyId + "/" + index;
+            string key = reportType + "/" + budgetId + "/" + frequencyId + "/" + index;
             DataView view;
             if (refresh || !cache.TryGetValue(key, out view))
             {
-                cache[key] = view = ForecastValues(budgetId, index * 12, index * 12 + 11);
+                cache[key] = view = ForecastValues(reportType, budgetId, index * 12, index * 12 + 11);
             }
 
             return view;
         }
 
-        /// <summary>The records of the budget's forecast, with their value for the period in the budget (the grid of every category).</summary>
+        /// <summary>
+        /// The actuals-entry grid of the budget's forecast: the records of the category's statement (the profit and loss, the
+        /// balance sheet), else those below its nodes (adjustment folders), with the nodes that hold them. A row a node, in tree
+        /// order, as the grid's readers take it: NodePath (the place of each node from the forecast down, four digits each,
+        /// "/" between), Name, NodeType, Id; for a record RecordNodeId, its codes, the node of the budget data it enters
+        /// (BudgetDataNodeId, BudgetDataType) and LocalCurrency, its value for the period in the budget; Mul 1 and Pos false,
+        /// as the model keeps no sign of its own for a record.
+        /// </summary>
         public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            return ForecastValues(budgetId, periodIndex, periodIndex);
+            return Query(Tree("t.TopType = @type AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") +
+                ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
+                " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)" +
+                " SELECT p.NodePath, n.Name, n.NodeType, n.ID AS Id, r.ID AS RecordNodeId, b.ID AS BudgetDataNodeId, b.NodeType AS BudgetDataType, CAST(0 AS bit) AS Pos, 1 AS Mul," +
+                " CASE WHEN r.ID IS NULL THEN NULL ELSE (SELECT ISNULL(SUM(v.Value), 0) FROM Value v WHERE v.NodeID = n.ID AND v.BudgetID = @budget AND v.PeriodIndex = @period) END AS LocalCurrency," +
+                " r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
+                " LEFT JOIN Node b ON b.ParentID = r.ID AND b.NodeType = @budgetData WHERE n.NodeType <> @budgetData ORDER BY p.NodePath",
+                "@type", (int)(NodeTypeCategory.StatementNodeType(category) ?? category), "@budget", budgetId, "@period", periodIndex, "@budgetData", (int)NodeType.BudgetData).DefaultView;
         }
 
         public static DataView GetPnlSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            return ForecastValues(budgetId, index * 12, index * 12 + 11);
+            return ForecastValues(NodeType.PROFITANDLOSS, budgetId, index * 12, index * 12 + 11);
         }
 
         public static DataView GetBalanceSheetSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
         {
-            return ForecastValues(budgetId, index * 12, index * 12 + 11);
+            return ForecastValues(NodeType.BALANCESHEET, budgetId, index * 12, index * 12 + 11);
         }
 
-        /// <summary>The records of the budget's forecast, with their values in the budget for the periods.</summary>
-        private static DataView ForecastValues(int? budgetId, int firstPeriod, int lastPeriod)
+        /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods.</summary>
+        private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod)
         {
-            return Values("t.TopID = t.ForecastID", "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId);
+            return Values(StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@statement", (int?)NodeTypeCategory.StatementNodeType(viewType));
         }
 
-        /// <summary>The balance sheet's total at the period: zero when it balances.</summary>
+        /// <summary>The tree filter of the records of the view's statement (below or at its nodes, @statement), else of all the forecast's records.</summary>
+        private static string StatementFilter(NodeType viewType)
+        {
+            return NodeTypeCategory.StatementNodeType(viewType) == null ? "t.TopID = t.ForecastID" : "t.TopType = @statement";
+        }
+
+        /// <summary>The balance sheet's total at the period, in the currency (none for values kept without one): zero when it balances.</summary>
         public static decimal GetBalanceSheetDifference(int? budgetId, int? currencyId, int periodIndex)
         {
-            object sum = Scalar(Tree("t.TopType = @type") + " SELECT SUM(v.Value) FROM Value v JOIN Tree t ON t.ID = v.NodeID WHERE v.BudgetID = @budget AND v.CurrencyID = @currency AND v.PeriodIndex = @period",
-                "@type", (int)NodeType.BALANCESHEET, "@budget", budgetId, "@currency", currencyId, "@period", periodIndex);
+            object sum = Scalar(Tree(StatementFilter(NodeType.BALANCESHEET)) + " SELECT SUM(v.Value) FROM Value v JOIN Tree t ON t.ID = v.NodeID WHERE v.BudgetID = @budget" +
+                " AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.PeriodIndex = @period",
+                "@statement", (int?)NodeTypeCategory.StatementNodeType(NodeType.BALANCESHEET), "@budget", budgetId, "@currency", currencyId, "@period", periodIndex);
             return sum is decimal ? (decimal)sum : 0m;
         }
 
         /// <summary>
-        /// The records of the chosen forecasts in their budgets of the kind: format 0 a column a period,
-        /// 1 a column a year (twelve periods), 2 one total column.
+        /// The records of the view's statement (all where it names none) of the chosen forecasts in their budgets of the kind:
+        /// format 0 a column a period, 1 a column a year (twelve periods), 2 one total column.
         /// </summary>
         public static DataView GetForecastViewExportData(NodeType viewType, int format, NodeType budgetType, params int[] forecastIds)
         {
-            List<object> parameters = new List<object> { "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType) };
+            List<object> parameters = new List<object> { "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType), "@statement", (int?)NodeTypeCategory.StatementNodeType(viewType) };
             string ids = string.Join(", ", forecastIds.Select((id, i) => "@f" + i));
             for (int i = 0; i < forecastIds.Length; i++)
             {
@@ -187,7 +210,7 @@ namespace Dalrilia.DataAccessLayer
                 parameters.Add(forecastIds[i]);
             }
 
-            return Values("t.TopID = t.ForecastID AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
+            return Values(StatementFilter(viewType) + " AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
                 "AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
@@ -215,12 +238,12 @@ namespace Dalrilia.DataAccessLayer
             return view.DefaultView;
         }
 
-        /// <summary>A CTE "Tree" of the nodes below the chosen top nodes (ID, TopID, TopType, ForecastID).</summary>
+        /// <summary>A CTE "Tree" of the chosen top nodes and the nodes below them (ID, TopID, TopType, ForecastID).</summary>
         private static string Tree(string topFilter)
         {
             return "WITH Up AS (SELECT ID, ParentID, ID AS ForecastID FROM Node WHERE ParentID IS NULL UNION ALL SELECT n.ID, n.ParentID, u.ForecastID FROM Node n JOIN Up u ON n.ParentID = u.ID)," +
                 " Tops AS (SELECT n.ID, n.NodeType, u.ForecastID FROM Node n JOIN Up u ON u.ID = n.ID)," +
-                " Below AS (SELECT n.ID, p.ID AS TopID, p.NodeType AS TopType, p.ForecastID FROM Tops p JOIN Node n ON n.ParentID = p.ID" +
+                " Below AS (SELECT p.ID, p.ID AS TopID, p.NodeType AS TopType, p.ForecastID FROM Tops p" +
                 " UNION ALL SELECT n.ID, b.TopID, b.TopType, b.ForecastID FROM Node n JOIN Below b ON n.ParentID = b.ID)," +
                 " Tree AS (SELECT * FROM Below t WHERE " + topFilter + ")";
         }

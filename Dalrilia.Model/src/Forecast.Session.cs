@@ -2,11 +2,13 @@ namespace Dalrilia.Model
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Dalrilia.Common;
     using Dalrilia.DataAccessLayer;
 
     /// <summary>
     /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
-    /// forecast's tree (a consolidation is built again from its forecasts), saving writes its nodes and its records' values through DalriliaDb.
+    /// forecast's tree (a consolidation is built again from its forecasts), saving writes its nodes, its records' codes, the nodes of
+    /// the budget data they are entered in and their values through DalriliaDb.
     /// </summary>
     public partial class Forecast
     {
@@ -92,7 +94,11 @@ namespace Dalrilia.Model
             Record record = node.ForecastEntity as Record;
             if (record != null)
             {
-                DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId);
+                DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId, record.RecordCode01, record.RecordCode02, record.RecordCode03);
+                Node data = record.BudgetDataNode;
+                data.Name = node.Name;
+                data.NodeId = DalriliaDb.SaveNode(data.NodeId, node.NodeId, NodeType.BudgetData, node.Name, 0);
+                Node.Register(data);
             }
 
             if (record != null)

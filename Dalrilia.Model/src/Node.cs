@@ -232,7 +232,7 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// Loads the tree below the node from the database (when it is reached), making each node
-        /// known to GetNode; with refresh the node's children are taken off first and hung again as
+        /// known to GetNode (a record's budget-data node is the record's, not a child; a new record takes its codes); with refresh the node's children are taken off first and hung again as
         /// the database has them, the nodes already known keeping their entities (open forecasts stay open).
         /// </summary>
         public static void LoadTree(Node root, bool refresh)
@@ -266,6 +266,13 @@ namespace Dalrilia.Model
                     node.ForecastEntity.Node = node;
                     node.ForecastEntity.NodeId = id;
                     node.ForecastEntity.Name = node.Name;
+                    Record record = node.ForecastEntity as Record;
+                    if (record != null)
+                    {
+                        record.RecordCode01 = row["RecordCode01"] as string;
+                        record.RecordCode02 = row["RecordCode02"] as string;
+                        record.RecordCode03 = row["RecordCode03"] as string;
+                    }
                 }
 
                 Register(node);
@@ -276,7 +283,11 @@ namespace Dalrilia.Model
             {
                 Node node = read[(int)row["ID"]];
                 Node parent = row["ParentID"] is DBNull ? ROOT : GetNode((int)row["ParentID"]);
-                if (parent != null && node.Parent != parent && (parent == root || parent.ParentNodes.Contains(root)))
+                if (node.NodeType == NodeType.BudgetData && parent != null && parent.ForecastEntity is Record)
+                {
+                    ((Record)parent.ForecastEntity).BudgetDataNode = node;
+                }
+                else if (parent != null && node.Parent != parent && (parent == root || parent.ParentNodes.Contains(root)))
                 {
                     parent.AddChild(node);
                 }

@@ -61,11 +61,38 @@ namespace Dalrilia.Model
 
         private List<BudgetData> displayedBudgetData;
 
-        /// <summary>The record's budget data shown for entry (as set, else one it keeps).</summary>
+        /// <summary>The record's budget data shown for entry (as set, else one it keeps; its budget-data node follows the first).</summary>
         public List<BudgetData> DisplayedBudgetData
         {
             get { return displayedBudgetData ?? (displayedBudgetData = new List<BudgetData> { new BudgetData { Record = this, Forecast = Forecast } }); }
-            set { displayedBudgetData = value; }
+            set
+            {
+                displayedBudgetData = value;
+                if (budgetDataNode != null)
+                {
+                    Entering(budgetDataNode);
+                }
+            }
+        }
+
+        private Node budgetDataNode;
+
+        /// <summary>
+        /// The node of the budget data the record's values are entered in (the first shown), below the record's node in the database
+        /// but not among its children (the tree shows records, not their data): the actuals-entry grid finds that budget data by its id.
+        /// </summary>
+        public Node BudgetDataNode
+        {
+            get { return Entering(budgetDataNode ?? new Node { NodeType = NodeType.BudgetData }); }
+            set { Entering(value); }
+        }
+
+        private Node Entering(Node node)
+        {
+            budgetDataNode = node;
+            node.ForecastEntity = DisplayedBudgetData[0];
+            node.ForecastEntity.Node = node;
+            return node;
         }
 
         public string FullGLCode { get; set; }

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using Dalrilia.Common;
     using Dalrilia.DataAccessLayer;
 
-    /// <summary>A report's data for one frequency and period, from the database's report views: its forecast's records in its budget (else in the forecast's current budget).</summary>
+    /// <summary>A report's data for one frequency and period, from the database's report views: its forecast's records of its statement in its budget (else in the forecast's current budget).</summary>
     public partial class Report
     {
         /// <summary>The budget its forecast's report collection made the report for.</summary>
@@ -12,7 +12,7 @@ namespace Dalrilia.Model
 
         public DataView this[Frequency frequency, int? index, bool refresh]
         {
-            get { return DalriliaDb.GetSectionDataView((Budget ?? Forecast.CurrentBudget).NodeId, frequency.Id, index ?? 0, refresh); }
+            get { return DalriliaDb.GetSectionDataView(ReportType, (Budget ?? Forecast.CurrentBudget).NodeId, frequency.Id, index ?? 0, refresh); }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Dalrilia.Common;
 using Dalrilia.Model;
@@ -137,6 +138,45 @@ namespace Dalrilia.Model.Tests
             // The report's data are its forecast's records in the budget it is made for (the database tells the forecast by that budget's id).
             Report actuals = forecast.DefaultReportCollection[NodeType.ProfitAndLoss, forecast.Budgets[1], null, "", ""];
             Assert.Equal(new[] { budget, forecast.Budgets[1] }, new[] { pnl.Budget, actuals.Budget });
+        }
+
+        [Fact]
+        public void Statements_TheProfitAndLossAndBalanceSheetViewsTakeTheirMarkedRecordsTheOthersAllTheForecasts()
+        {
+            NodeType? pnl = NodeType.ProfitAndLossRecord, bs = NodeType.BalanceSheetRecord;
+            NodeType[] views =
+            {
+                NodeType.PROFITANDLOSS, NodeType.ProfitAndLoss, NodeType.ProfitAndLossVariance, NodeType.PlanningPNLDetail,
+                NodeType.BALANCESHEET, NodeType.BalanceSheet, NodeType.BalanceSheetVariance,
+                NodeType.CashFlow, NodeType.PlanningCashFlow, NodeType.FundsFlow, NodeType.AdjustmentFolder,
+            };
+            Assert.Equal(new[] { pnl, pnl, pnl, pnl, bs, bs, bs, null, null, null, null }, views.Select(NodeTypeCategory.StatementNodeType).ToArray());
+        }
+
+        [Fact]
+        public void BudgetDataNode_FindsTheBudgetDataTheRecordIsEnteredInByItsIdOutsideTheTree()
+        {
+            Node recordNode = NewNode(9301, NodeType.Record, new Record());
+            Record record = (Record)recordNode.ForecastEntity;
+
+            // Saving numbers the node (here by hand); the entry grid's readers find the budget data and its record by that id.
+            Node data = record.BudgetDataNode;
+            data.NodeId = 9302;
+            Node.Register(data);
+            BudgetData found = Assert.IsType<BudgetData>(Node.GetNode(9302).Entity);
+            Assert.Same(record.DisplayedBudgetData[0], found);
+            Assert.Same(record, found.Record);
+            Assert.Equal(new object[] { NodeType.BudgetData, 9302 }, new object[] { data.NodeTypeCategory, found.NodeId });
+            Assert.Empty(recordNode.Children);
+
+            // Shown data made again keep the node and its id; a node loaded for the record is its handle for them.
+            record.DisplayedBudgetData = new List<BudgetData> { new BudgetData { Record = record } };
+            Assert.Same(record.DisplayedBudgetData[0], Node.GetNode(9302).Entity);
+            Assert.Same(data, record.BudgetDataNode);
+            Node loaded = new Node { NodeId = 9303, NodeType = NodeType.BudgetData, ForecastEntity = new BudgetData() };
+            record.BudgetDataNode = loaded;
+            Assert.Same(record.DisplayedBudgetData[0], loaded.Entity);
+            Node.ClearCache();
         }
 
         [Fact]
