@@ -41,11 +41,11 @@ namespace Dalrilia.Common
         }
 
         /// <summary>
-        /// The node type that marks the records of the statement a view or report asks for: a record is in the profit
-        /// and loss when it or a node above it is a ProfitAndLossRecord, in the balance sheet when a BalanceSheetRecord
-        /// (the actuals entry's sign rules read the record's section so, and the integration import types the profit
-        /// and loss's records and the balance sheet's sections so); null where no line names them (the cash flow, funds
-        /// flow, schedules, statistics and charts, which show all the forecast's records).
+        /// The statement a view or report asks for, by the node type of its records (the actuals entry's sign rules read a
+        /// record's section so, and the integration import types the profit and loss's records and the balance sheet's
+        /// sections so): a record is in the balance sheet when it or a node above it is a BalanceSheetRecord, else in the
+        /// profit and loss (ProfitAndLossRecord); null where no line names them (the cash flow, funds flow, schedules,
+        /// statistics and charts, which show all the forecast's records).
         /// </summary>
         public static NodeType? StatementNodeType(NodeType viewType)
         {

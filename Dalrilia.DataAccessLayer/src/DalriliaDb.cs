@@ -13,8 +13,8 @@ namespace Dalrilia.DataAccessLayer
     /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
     /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; the profit
-    /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType), the others every
-    /// record of the forecast.
+    /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType; the profit and
+    /// loss every record outside the balance sheet), the others every record of the forecast.
     /// </summary>
     public static partial class DalriliaDb
     {
@@ -155,14 +155,14 @@ namespace Dalrilia.DataAccessLayer
         /// </summary>
         public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            return Query(Tree("t.TopType = @type AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") +
+            return Query(Tree((NodeTypeCategory.StatementNodeType(category) == null ? "t.TopType = @type" : StatementFilter(category)) + " AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") +
                 ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
                 " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)" +
                 " SELECT p.NodePath, n.Name, n.NodeType, n.ID AS Id, r.ID AS RecordNodeId, b.ID AS BudgetDataNodeId, b.NodeType AS BudgetDataType, CAST(0 AS bit) AS Pos, 1 AS Mul," +
                 " CASE WHEN r.ID IS NULL THEN NULL ELSE (SELECT ISNULL(SUM(v.Value), 0) FROM Value v WHERE v.NodeID = n.ID AND v.BudgetID = @budget AND v.PeriodIndex = @period) END AS LocalCurrency," +
                 " r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
                 " LEFT JOIN Node b ON b.ParentID = r.ID AND b.NodeType = @budgetData WHERE n.NodeType <> @budgetData ORDER BY p.NodePath",
-                "@type", (int)(NodeTypeCategory.StatementNodeType(category) ?? category), "@budget", budgetId, "@period", periodIndex, "@budgetData", (int)NodeType.BudgetData).DefaultView;
+                "@type", (int)category, "@balanceSheet", (int)NodeType.BalanceSheetRecord, "@budget", budgetId, "@period", periodIndex, "@budgetData", (int)NodeType.BudgetData).DefaultView;
         }
 
         public static DataView GetPnlSummaryDataView(int? budgetId, int currencyId, int index, object frequency)
@@ -178,13 +178,24 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods.</summary>
         private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod)
         {
-            return Values(StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@statement", (int?)NodeTypeCategory.StatementNodeType(viewType));
+            return Values(StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@balanceSheet", (int)NodeType.BalanceSheetRecord);
         }
 
-        /// <summary>The tree filter of the records of the view's statement (below or at its nodes, @statement), else of all the forecast's records.</summary>
+        /// <summary>
+        /// The tree filter of the records of the view's statement: the balance sheet's below or at its nodes (@balanceSheet), the
+        /// profit and loss's every record of the forecast outside the balance sheet, else all the forecast's records.
+        /// </summary>
         private static string StatementFilter(NodeType viewType)
         {
-            return NodeTypeCategory.StatementNodeType(viewType) == null ? "t.TopID = t.ForecastID" : "t.TopType = @statement";
+            switch (NodeTypeCategory.StatementNodeType(viewType))
+            {
+                case NodeType.BalanceSheetRecord:
+                    return "t.TopType = @balanceSheet";
+                case NodeType.ProfitAndLossRecord:
+                    return "t.TopID = t.ForecastID AND NOT EXISTS (SELECT 1 FROM Below s WHERE s.ID = t.ID AND s.TopType = @balanceSheet)";
+                default:
+                    return "t.TopID = t.ForecastID";
+            }
         }
 
         /// <summary>The balance sheet's total at the period, in the currency (none for values kept without one): zero when it balances.</summary>
@@ -192,7 +203,7 @@ namespace Dalrilia.DataAccessLayer
         {
             object sum = Scalar(Tree(StatementFilter(NodeType.BALANCESHEET)) + " SELECT SUM(v.Value) FROM Value v JOIN Tree t ON t.ID = v.NodeID WHERE v.BudgetID = @budget" +
                 " AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.PeriodIndex = @period",
-                "@statement", (int?)NodeTypeCategory.StatementNodeType(NodeType.BALANCESHEET), "@budget", budgetId, "@currency", currencyId, "@period", periodIndex);
+                "@balanceSheet", (int)NodeType.BalanceSheetRecord, "@budget", budgetId, "@currency", currencyId, "@period", periodIndex);
             return sum is decimal ? (decimal)sum : 0m;
         }
 
@@ -202,7 +213,7 @@ namespace Dalrilia.DataAccessLayer
         /// </summary>
         public static DataView GetForecastViewExportData(NodeType viewType, int format, NodeType budgetType, params int[] forecastIds)
         {
-            List<object> parameters = new List<object> { "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType), "@statement", (int?)NodeTypeCategory.StatementNodeType(viewType) };
+            List<object> parameters = new List<object> { "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType), "@balanceSheet", (int)NodeType.BalanceSheetRecord };
             string ids = string.Join(", ", forecastIds.Select((id, i) => "@f" + i));
             for (int i = 0; i < forecastIds.Length; i++)
             {
