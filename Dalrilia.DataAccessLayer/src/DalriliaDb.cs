@@ -66,6 +66,12 @@ namespace Dalrilia.DataAccessLayer
             return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID ORDER BY n.ParentID, n.OrderIndex");
         }
 
+        /// <summary>The values kept in the forecast's budgets (NodeID, BudgetID, CurrencyID, PeriodIndex, Value), as SaveValues wrote them.</summary>
+        public static DataTable GetValues(int forecastId)
+        {
+            return Query("SELECT v.NodeID, v.BudgetID, v.CurrencyID, v.PeriodIndex, v.Value FROM Value v JOIN Budget b ON b.ID = v.BudgetID WHERE b.ForecastID = @forecast", "@forecast", forecastId);
+        }
+
         /// <summary>The forecasts the user may open (or that belong to nobody): NodeId, Name, Type, ForecastStartDate, CurrentActualsIndex.</summary>
         public static DataView GetForecastList(int? userId)
         {

@@ -7,7 +7,7 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
-    /// forecast's tree (a consolidation is built again from its forecasts), saving writes its nodes, its records' codes, the nodes of
+    /// forecast's tree, gives its entities the forecast and reads back its records' values (a consolidation is built again from its forecasts), saving writes its nodes, its records' codes, the nodes of
     /// the budget data they are entered in and their values through DalriliaDb.
     /// </summary>
     public partial class Forecast
@@ -33,6 +33,10 @@ namespace Dalrilia.Model
                 forecast.PeriodFrequency = row[3] is int ? Frequency.ToObject((int)row[3]) : forecast.PeriodFrequency;
                 forecast.CycleFrequency = row[4] is int ? Frequency.ToObject((int)row[4]) : forecast.CycleFrequency;
                 forecast.NumberBudgets();
+                if (!opened.Contains(forecast))
+                {
+                    forecast.ReadValues();
+                }
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
@@ -70,6 +74,29 @@ namespace Dalrilia.Model
             foreach (Budget budget in Budgets)
             {
                 budget.NodeId = DalriliaDb.GetBudgetId(NodeId.Value, budget.NodeType);
+            }
+        }
+
+        /// <summary>
+        /// Gives the entities below the forecast, and the budget data their records are entered in, the forecast (the tree's loading makes
+        /// them without one), and reads back into each record the values saving wrote, by budget and currency (none: the forecast's own).
+        /// </summary>
+        private void ReadValues()
+        {
+            foreach (ForecastEntity entity in EntitiesBelow())
+            {
+                entity.Forecast = this;
+                foreach (BudgetData data in entity is Record ? ((Record)entity).DisplayedBudgetData : new List<BudgetData>())
+                {
+                    data.Forecast = this;
+                }
+            }
+
+            foreach (System.Data.DataRow row in DalriliaDb.GetValues(NodeId.Value).Rows)
+            {
+                Budget budget = Budgets.FirstOrDefault(b => b.NodeId == (int)row["BudgetID"]);
+                Currency currency = row["CurrencyID"] is int ? Record.EntityOf<Currency>((int)row["CurrencyID"]) : LocalCurrency;
+                ((Record)Node.GetNode((int)row["NodeID"]).ForecastEntity).DisplayedBudgetData[0][currency, budget][(int)row["PeriodIndex"]] = (decimal)row["Value"];
             }
         }
 

@@ -43,7 +43,7 @@ namespace Dalrilia.Model
             set { currency = value; }
         }
 
-        private static T EntityOf<T>(int? nodeId) where T : ForecastEntity
+        internal static T EntityOf<T>(int? nodeId) where T : ForecastEntity
         {
             Node node = Node.GetNode(nodeId);
             return node == null ? null : node.ForecastEntity as T;
