@@ -79,13 +79,14 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// Gives the entities below the forecast, and the budget data their records are entered in, the forecast (the tree's loading makes
-        /// them without one), and reads back into each record the values saving wrote, by budget and currency (none: the forecast's own).
+        /// them without one, and without their parent entity, which they get too), and reads back into each record the values saving wrote, by budget and currency (none: the forecast's own).
         /// </summary>
         private void ReadValues()
         {
             foreach (ForecastEntity entity in EntitiesBelow())
             {
                 entity.Forecast = this;
+                entity.ParentEntity = entity.Node.Parent.ForecastEntity;
                 foreach (BudgetData data in entity is Record ? ((Record)entity).DisplayedBudgetData : new List<BudgetData>())
                 {
                     data.Forecast = this;
