@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public FormPage()
 		{
 			_FormPageID = -1;
+			_Name = _Config = "";
 		}
 
 		public FormPage(FormPage o)

@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public Location_NavPoint()
 		{
 			_Location_NavPointID = -1;
+			_Name = _ShortName = "";
 		}
 
 		public Location_NavPoint(Location_NavPoint o)

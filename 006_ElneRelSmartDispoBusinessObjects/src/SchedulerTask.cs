@@ -15,6 +15,7 @@ namespace ElneRel.SmartDispo.BusinessObjects
 		public SchedulerTask()
 		{
 			_TaskID = -1;
+			_Name = _Command = _Parameter = _ResultMessage = "";
 		}
 
 		public SchedulerTask(SchedulerTask o)

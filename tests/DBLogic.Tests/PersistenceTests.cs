@@ -67,6 +67,15 @@ namespace DBLogic.Tests
 				var employee = new Employee { FirstName = "Ada", LastName = "Berg" };
 				Assert.True(t.Reader.InsertEmployee(ref employee));
 				Assert.Equal("", t.Reader.GetEmployee(employee.EmployeeID).EMail);
+				var task = new SchedulerTask { Name = "Sync", Command = "sync" };
+				Assert.True(t.Reader.InsertSchedulerTask(ref task));
+				Assert.Equal("", t.Reader.GetSchedulerTask(task.TaskID).ResultMessage);
+				var point = new Location_NavPoint { LocationID = 1, Name = "Gate" };
+				Assert.True(t.Reader.InsertLocation_NavPoint(ref point));
+				Assert.Equal("", t.Reader.GetLocation_NavPoints(1).Single().ShortName);
+				var page = new FormPage { FormID = 1, Name = "Checks" };
+				Assert.True(t.Reader.InsertFormPage(ref page));
+				Assert.Equal("", t.Reader.GetFormPages(1).Single().Config);
 			}
 		}
 
