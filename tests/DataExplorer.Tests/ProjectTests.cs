@@ -136,6 +136,26 @@ public class ProjectTests
 	}
 
 	[Fact]
+	public void TheRatingLevelRatesEachSubperiodAndKeepsASubperiodWithoutData()
+	{
+		using (var project = new Project())
+		{
+			project.Context.RatingPeriods = new List<RatingPeriod> { new RatingPeriod("Day", DayOfWeek.Monday, DayOfWeek.Friday, TimeSpan.FromHours(6), TimeSpan.FromHours(16), Audit.ThirtyMins) };
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			Assert.Equal(new[] { Project.Start, Project.Start.AddMinutes(30) }, project.Context.Rating.Select(r => r.FromDateTime));
+			// Twenty minutes at 60 dB and ten at 70 dB, then thirty at 60 dB.
+			Assert.Equal(66.02, project.Context.Rating[0].Value, 2);
+			Assert.Equal(60.0, project.Context.Rating[1].Value, 2);
+
+			project.Context.SaveMarkerTypes(new List<MarkerTypeRow> { new MarkerTypeRow(1, "Traffic", true, 255) });
+			project.Context.AddMarker(Project.Start.AddMinutes(30), Project.Start.AddMinutes(60), 1);
+			project.Context.CalculateRatingLevel(CancellationToken.None);
+			Assert.Equal(2, project.Context.Rating.Count);
+			Assert.Equal(double.NaN, project.Context.Rating[1].Value);
+		}
+	}
+
+	[Fact]
 	public void LdenWeighsTheDayPeriodAndLeavesAnIncompleteDayOpen()
 	{
 		using (var project = new Project())

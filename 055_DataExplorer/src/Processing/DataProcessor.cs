@@ -480,9 +480,10 @@ namespace DataExplorer.DAL
 		}
 
 		/// <summary>
-		/// Per occurrence of each rating period: LAeq of the included time, the penalties of the
-		/// marker types present (the largest one) and the impulse penalty, Lr = LAeq + penalties;
-		/// per marker type the features of its markers in the included time.
+		/// Per occurrence of each rating period, or per subperiod slot of it where the period has
+		/// subperiods: LAeq of the included time, the penalties of the marker types present (the
+		/// largest one) and the impulse penalty, Lr = LAeq + penalties; per marker type the features
+		/// of its markers in the included time.
 		/// </summary>
 		public List<RatingResult> CalculateRating(List<RatingPenalty> penalties, ImpulsePenalty impulsePenalty, MarkersFeature markersFeature, List<RatingPeriod> periods,
 			IList<MarkerRow> markers, IList<MarkerTypeRow> markerTypes, CancellationToken token)
@@ -491,7 +492,8 @@ namespace DataExplorer.DAL
 			int laeq = _children.IndexOf(LAeq) < 0 ? -1 : _childParent[_children.IndexOf(LAeq)];
 			var ops = new TordeZo.BroadbandSetOperations(Rows.Select(row => row.Date).ToList(), Rows.Select(row => laeq < 0 ? null : row.Values[laeq]).ToList(), Interval);
 			foreach (RatingPeriod period in periods)
-				foreach (Range r in PeriodOccurrences(new[] { period }))
+				foreach (Range occurrence in PeriodOccurrences(new[] { period }))
+				foreach (Range r in Subperiods(occurrence, period.Subperiod))
 				{
 					if (token.IsCancellationRequested) return results;
 					ProcessedData data = Calculate(markers, r.From, r.To, null, false);
@@ -505,6 +507,24 @@ namespace DataExplorer.DAL
 					results.Add(new RatingResult(period.Name, r.From, r.To - r.From, period.Subperiod, value, penalty, impulse, value + penalty + impulse, features));
 				}
 			return results;
+		}
+
+		/// <summary>
+		/// The subperiod slots (on the grid from tick zero) of an occurrence, each cut to it, a slot
+		/// without data too; the whole occurrence where there are no subperiods.
+		/// </summary>
+		private IEnumerable<Range> Subperiods(Range occurrence, Audit subperiod)
+		{
+			if (subperiod == Audit.None)
+			{
+				yield return occurrence;
+				yield break;
+			}
+			var interval = new TimeSpan((long)subperiod);
+			// One logging interval on keeps an occurrence that starts on a slot boundary from
+			// opening an empty slot before it.
+			for (DateTime slot = TimeHelper.Ceiling(occurrence.From + Interval, interval) - interval; slot < occurrence.To; slot += interval)
+				yield return new Range(slot > occurrence.From ? slot : occurrence.From, slot + interval < occurrence.To ? slot + interval : occurrence.To);
 		}
 
 		/// <summary>
