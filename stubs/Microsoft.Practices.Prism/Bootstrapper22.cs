@@ -32,14 +32,18 @@ namespace Microsoft.Practices.Prism.Modularity
     }
 
     // Reads the <modules> section (<module moduleType="…"/>) of the program's configuration, where there is one.
-    public class ConfigurationModuleCatalog : ModuleCatalog, IConfigurationSectionHandler
+    public class ConfigurationModuleCatalog : ModuleCatalog
     {
         public ConfigurationModuleCatalog()
         {
             var listed = ConfigurationManager.GetSection("modules") as List<string>;
             if (listed != null) TypeNames.AddRange(listed);
         }
+    }
 
+    // The handler that the configuration names for the <modules> section: the module types it lists, in order.
+    public class ModulesConfigurationSection : IConfigurationSectionHandler
+    {
         public object Create(object parent, object configContext, XmlNode section)
         {
             var names = new List<string>();

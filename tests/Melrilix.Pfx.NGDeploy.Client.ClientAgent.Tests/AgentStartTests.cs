@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using System.Xml;
 using Infrastructure.Interfaces;
 using MELRILIX.CommonUIFramework.Controls;
 using Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views;
@@ -23,9 +21,9 @@ using Xunit;
 
 /// <summary>
 /// The agent's start as far as Mono loads it: 010's bootstrapper (over the Prism stand-in's Run) builds the
-/// container and the shell, then initialises the modules that 010's App.config lists. WPF is the shims'
-/// (WpfTypes.cs): the shell is made but not shown, the main region is the tests', and a tree item is opened
-/// through the shell's selection handler, as WPF's tree calls it.
+/// container, its module catalog and the shell, then initialises the modules that 010's App.config (the
+/// tests' configuration) lists. WPF is the shims' (WpfTypes.cs): the shell is made but not shown, the main
+/// region is the tests', and a tree item is opened through the shell's selection handler, as WPF's tree calls it.
 /// </summary>
 public class AgentStartTests
 {
@@ -39,11 +37,13 @@ public class AgentStartTests
     }
 
     [Fact]
-    public void TheTabsModulesFillTheShellsTreeInTheOrderItReadsAndOpenTheirViewsInTheMainRegion()
+    public void TheCatalogReadsAppConfigsModulesWhichFillTheShellsTreeInTheOrderItReadsAndOpenTheirViewsInTheMainRegion()
     {
-        // Each module that App.config lists is in its view assembly, beside the agent.
-        foreach (string listed in AgentModules.Listed)
-            Assert.NotNull(Type.GetType(listed, true).GetInterface(typeof(IModule).FullName));
+        // The catalog that the bootstrapper makes holds App.config's four modules, each in its view assembly
+        // beside the agent, in the order of the section.
+        List<Type> modules = Agent.Catalog.ModuleTypeNames.Select(listed => Type.GetType(listed, true)).ToList();
+        Assert.Equal(new[] { "InstallModule", "UpdateModule", "UpdateUILayoutModule", "PreferencesModule" }, modules.Select(module => module.Name));
+        Assert.All(modules, module => Assert.NotNull(module.GetInterface(typeof(IModule).FullName)));
 
         Shell shell = Agent.Shell;
         List<PFXTreeViewItem> tree = shell.trvLeftNav.Items.Cast<PFXTreeViewItem>().ToList();
@@ -95,17 +95,21 @@ public class AgentStartTests
     }
 
     /// <summary>010's bootstrapper, with what is not here replaced: the window is made but not shown, the
-    /// main region is the tests' and the product's update service answers from a list.</summary>
+    /// main region is the tests' and the product's update service answers from a list. Its catalog's modules
+    /// are compiled here from their sources, so each is found by its type name.</summary>
     private sealed class AgentStart : Bootstrapper
     {
         public readonly MainRegion Main = new MainRegion();
         public readonly UpdateLists Updates = new UpdateLists();
 
+        public IModuleCatalog Catalog;
+
         public new Shell Shell { get { return (Shell)base.Shell; } }
 
         protected override IModuleCatalog CreateModuleCatalog()
         {
-            return new AgentModules();
+            Catalog = base.CreateModuleCatalog();
+            return new CompiledModules { Catalog = Catalog };
         }
 
         protected override void ConfigureContainer()
@@ -121,20 +125,11 @@ public class AgentStartTests
         }
     }
 
-    /// <summary>The modules section of 010's App.config, read by the stand-in's section handler; the modules
-    /// are compiled here from their sources, so each is found by its type name.</summary>
-    private sealed class AgentModules : IModuleCatalog
+    private sealed class CompiledModules : IModuleCatalog
     {
-        public static readonly List<string> Listed = Read();
+        public IModuleCatalog Catalog;
 
-        public IEnumerable<string> ModuleTypeNames { get { return Listed.Select(name => name.Split(',')[0]); } }
-
-        private static List<string> Read()
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Agent.config"));
-            return (List<string>)new ConfigurationModuleCatalog().Create(null, null, config.SelectSingleNode("/configuration/modules"));
-        }
+        public IEnumerable<string> ModuleTypeNames { get { return Catalog.ModuleTypeNames.Select(name => name.Split(',')[0]); } }
     }
 
     private sealed class MainRegion : IRegionManager, IRegionCollection, IRegion
