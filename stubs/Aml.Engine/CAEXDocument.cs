@@ -30,8 +30,8 @@ namespace Aml.Engine.CAEX
         /// <summary>The XML of the document.</summary>
         public XDocument XDocument { get; }
 
-        /// <summary>The file the document was read from or last written to.</summary>
-        public string FilePath { get; private set; }
+        /// <summary>The file the document was read from (a container for its parts) or last written to.</summary>
+        public string FilePath { get; set; }
 
         /// <summary>The CAEX version of the document.</summary>
         public CAEXSchema Schema { get; }

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Packaging;
 using System.Linq;
 using System.Xml.Linq;
 using Aml.Engine.AmlObjects;
@@ -80,17 +81,13 @@ namespace Aml.Engine.Services
 
         public bool Merge(CAEXDocument document, ExternalReferenceType externalReference, out string log, bool removeReference)
         {
-            // Paths are relative to the file the document names with its full path, else to the file it was read from.
-            var fileName = document.CAEXFile.FileName;
-            var folder = Path.GetDirectoryName(fileName != null && Path.IsPathRooted(fileName) ? fileName : document.FilePath ?? "") ?? "";
-            var path = Path.Combine(folder, (externalReference.Path ?? "").TrimStart('/'));
-            if (!File.Exists(path))
+            var referenced = Referenced(document, (externalReference.Path ?? "").TrimStart('/'));
+            if (referenced == null)
             {
                 log = $"The referenced file '{externalReference.Path}' is not found.";
                 return false;
             }
 
-            var referenced = CAEXDocument.LoadFromFile(path);
             var merged = new List<string>();
             foreach (var library in referenced.CAEXFile.Node.Elements().Where(e => e.Name.LocalName.EndsWith("Lib")))
             {
@@ -108,6 +105,31 @@ namespace Aml.Engine.Services
                 externalReference.Remove();
             log = merged.Count == 0 ? "Nothing to merge." : "Merged: " + string.Join(", ", merged);
             return true;
+        }
+
+        /// <summary>
+        /// The referenced document, null when there is none: in a document read from a container
+        /// (.amlx) the part of that name from the container's root; else the file relative to the
+        /// file the document names with its full path, else to the file it was read from.
+        /// </summary>
+        private static CAEXDocument Referenced(CAEXDocument document, string reference)
+        {
+            if (document.FilePath?.EndsWith(".amlx", StringComparison.OrdinalIgnoreCase) == true)
+            {
+                using (var package = Package.Open(document.FilePath, FileMode.Open, FileAccess.Read))
+                {
+                    var part = PackUriHelper.CreatePartUri(new Uri(reference, UriKind.Relative));
+                    if (!package.PartExists(part))
+                        return null;
+                    using (var stream = package.GetPart(part).GetStream(FileMode.Open, FileAccess.Read))
+                        return CAEXDocument.LoadFromStream(stream);
+                }
+            }
+
+            var fileName = document.CAEXFile.FileName;
+            var origin = fileName != null && Path.IsPathRooted(fileName) ? fileName : document.FilePath;
+            var path = Path.Combine(string.IsNullOrEmpty(origin) ? "" : Path.GetDirectoryName(origin) ?? "", reference);
+            return File.Exists(path) ? CAEXDocument.LoadFromFile(path) : null;
         }
     }
 }
@@ -173,7 +195,7 @@ namespace Aml.Engine.CAEX
                 new XAttribute("RefPartnerSideA", Side(a)), new XAttribute("RefPartnerSideB", Side(b)));
             if (host.Document?.Annotation<CAEXDocument>()?.Schema == CAEXDocument.CAEXSchema.CAEX3_0)
                 link.SetAttributeValue("ID", Guid.NewGuid().ToString());
-            host.Add(link);
+            CAEXFactory.Place(host, link);
             return (InternalLinkType)CAEXFactory.Wrap(link);
         }
 

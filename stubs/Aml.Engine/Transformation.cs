@@ -21,6 +21,8 @@ namespace Aml.Engine.Services
                 return document;
             XNamespace ns = schema == CAEXDocument.CAEXSchema.CAEX3_0 ? CAEXDocument.CAEX3Namespace : XNamespace.None;
             var copy = new XElement(document.XDocument.Root);
+            // The old version's namespace declarations go with its names, or the copy would not save.
+            copy.DescendantsAndSelf().Attributes().Where(a => a.IsNamespaceDeclaration && a.Value == document.XDocument.Root.Name.NamespaceName).Remove();
             foreach (var element in copy.DescendantsAndSelf().Where(e => e.Name.Namespace == document.XDocument.Root.Name.Namespace))
                 element.Name = ns + element.Name.LocalName;
             copy.SetAttributeValue("SchemaVersion", schema == CAEXDocument.CAEXSchema.CAEX3_0 ? "3.0" : "2.15");

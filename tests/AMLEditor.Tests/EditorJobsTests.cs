@@ -65,6 +65,23 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void Paste_ALinkIn2_15_StandsBeforeTheRoleRequirements()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml",
+                "<CAEXFile SchemaVersion='2.15' FileName='plant.aml'><InstanceHierarchy Name='Plant'><InternalElement Name='Line' ID='l'>" +
+                "<InternalElement Name='Motor' ID='m'><ExternalInterface Name='Out' ID='mo'/></InternalElement>" +
+                "<InternalElement Name='Pump' ID='p'><ExternalInterface Name='In' ID='pi'/></InternalElement>" +
+                "<RoleRequirements RefBaseRoleClassPath='Roles/Drive'/></InternalElement></InstanceHierarchy></CAEXFile>"), false, false);
+            var document = viewModel.CAEXDocument;
+
+            Paste(Node(document, "Out"), Node(document, "In"), "Create InternalLink");
+
+            Assert.Equal(new[] { "InternalElement", "InternalElement", "InternalLink", "RoleRequirements" },
+                Node(document, "Line").CAEXNode.Elements().Select(e => e.Name.LocalName));
+        }
+
+        [Fact]
         public void Import_CopiesAValidLibraryWithARoleRequirement_InCAEXOrder()
         {
             var viewModel = new MainViewModel();
@@ -112,6 +129,55 @@ namespace AMLEditor.Tests
             Assert.Same(viewModel.CAEXDocument.XDocument.Root, viewModel.RoleClassLib.Root.CAEXNode);
             Assert.Empty(viewModel.RoleClassLib.Root.Children);
             Assert.Equal("roles.aml", file.ExternalReference.First.Path);
+        }
+
+        [Fact]
+        public void Switch_To2_15_GivesADocumentThatSaves()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+            try
+            {
+                viewModel.CAEX3Enabled = false;
+
+                viewModel.CAEXDocument.SaveToFile(Path.Combine(_folder, "plant215.aml"), true);
+            }
+            finally
+            {
+                viewModel.CAEX3Enabled = true;
+            }
+
+            var saved = CAEXDocument.LoadFromFile(Path.Combine(_folder, "plant215.aml"));
+            Assert.Equal(CAEXDocument.CAEXSchema.CAEX2_15, saved.Schema);
+            Assert.Equal("Motor", saved.CAEXFile.InstanceHierarchy.First.InternalElement.First.InternalElement.First.Name);
+        }
+
+        [Fact]
+        public void Merge_InAContainer_ReadsTheReferencedLibraryFromTheContainer()
+        {
+            var path = Path.Combine(_folder, "plant.amlx");
+            using (var package = System.IO.Packaging.Package.Open(path, FileMode.Create))
+            {
+                void Part(string name, string xml)
+                {
+                    using (var writer = new StreamWriter(package.CreatePart(new Uri(name, UriKind.Relative), "model/vnd.automationml+xml").GetStream()))
+                        writer.Write(xml);
+                }
+
+                Part("/plant.aml", "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='plant.aml'><ExternalReference Path='lib/roles.aml' Alias='Roles'/>" +
+                    "<InstanceHierarchy Name='Plant'><InternalElement Name='Motor' ID='m'><RoleRequirements RefBaseRoleClassPath='Roles@ExtRoles/Drive'/></InternalElement></InstanceHierarchy></CAEXFile>");
+                Part("/lib/roles.aml", "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='roles.aml'><RoleClassLib Name='ExtRoles'><RoleClass Name='Drive'/></RoleClassLib></CAEXFile>");
+                package.CreateRelationship(new Uri("/plant.aml", UriKind.Relative), System.IO.Packaging.TargetMode.Internal, MainViewModel.RootDocumentRelationship);
+            }
+
+            var viewModel = new MainViewModel();
+            viewModel.LoadContainer(path, false);
+
+            viewModel.MergeCommand.Execute(null);
+
+            var file = viewModel.CAEXDocument.CAEXFile;
+            Assert.Equal("Drive", file.InstanceHierarchy.First.InternalElement.First.RoleRequirements.First.RoleClass.Name);
+            Assert.Empty(file.ExternalReference);
         }
 
         [Fact]

@@ -215,7 +215,9 @@ namespace Aml.Editor.ViewModels
                     var part = package.GetPart(PackUriHelper.ResolvePartUri(new Uri("/", UriKind.Relative), root.TargetUri));
                     using (var stream = part.GetStream(FileMode.Open, FileAccess.Read))
                     {
+                        // Read from the container, whose parts its references name (merge reads them there).
                         CAEXDocument = CAEXDocument.LoadFromStream(stream);
+                        CAEXDocument.FilePath = filePath;
                     }
                 }
 

@@ -548,6 +548,7 @@ namespace Aml.Editor.ViewModels
             using (var stream = package.GetPart(part.PartURI).GetStream(FileMode.Open, FileAccess.Read))
             {
                 CAEXDocument = CAEXDocument.LoadFromStream(stream);
+                CAEXDocument.FilePath = container.FilePath;
             }
 
             CurrentPartEditor = part;
