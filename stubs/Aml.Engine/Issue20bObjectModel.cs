@@ -420,12 +420,16 @@ namespace Aml.Engine.CAEX
 
         public static T Create<T>(CAEXDocument document) where T : CAEXObject => (T)Create(document, Tags[typeof(T)]);
 
-        public static CAEXObject Create(CAEXDocument document, string tagName)
+        /// <summary>A new element of the tag, named after it where it is a CAEX object.</summary>
+        public static CAEXWrapper Create(CAEXDocument document, string tagName)
         {
-            var e = new XElement((document?.XDocument.Root?.Name.Namespace ?? XNamespace.None) + tagName, new XAttribute("Name", tagName));
+            var e = new XElement((document?.XDocument.Root?.Name.Namespace ?? XNamespace.None) + tagName);
             if (CAEXFactory.HasId(tagName))
                 e.SetAttributeValue("ID", Guid.NewGuid().ToString());
-            return (CAEXObject)CAEXFactory.Wrap(e);
+            var created = CAEXFactory.Wrap(e);
+            if (created is CAEXObject)
+                e.SetAttributeValue("Name", tagName);
+            return created;
         }
     }
 

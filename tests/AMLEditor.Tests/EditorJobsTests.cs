@@ -82,6 +82,40 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void NodeCommands_CopyInOneTree_PasteAndAddInAnother()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+            var file = viewModel.CAEXDocument.CAEXFile;
+            var pump = file.InstanceHierarchy.First.InternalElement.First.InternalElement["Pump"];
+            AMLNodeCommand Command(AMLLibraryViewModel tree, string name) => tree.Commands.Single(c => c.Name == name);
+
+            var roles = viewModel.Select(file.RoleClassLib.First.RoleClass.First, activate: false);
+            Command(roles, "Copy").Command.Execute(null);
+            var plant = viewModel.Select(pump, activate: false);
+            Command(plant, "Paste").Command.Execute(null);
+            var add = Command(plant, "Add").Commands.Single(c => c.Name == "InternalElement");
+            add.Command.Execute(add.Parameter);
+
+            Assert.Same(roles.SelectedNode, viewModel.CopiedNode);
+            Assert.Equal("Roles/Drive", pump.RoleRequirements.First.RefBaseRoleClassPath);
+            Assert.Equal(new[] { "ExternalInterface", "InternalElement", "RoleRequirements" }, pump.Node.Elements().Select(e => e.Name.LocalName));
+        }
+
+        [Fact]
+        public void Select_WithActivate_TellsTheTreesPane()
+        {
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml", Library), false, false);
+            var changes = new System.Collections.Generic.List<string>();
+            viewModel.InstanceHierarchy.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
+
+            viewModel.Select(viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.InternalElement.First);
+
+            Assert.Contains("Activate", changes);
+        }
+
+        [Fact]
         public void Import_CopiesAValidLibraryWithARoleRequirement_InCAEXOrder()
         {
             var viewModel = new MainViewModel();

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Aml.Editor.ViewModels.CAEXEditors;
 using Aml.Engine.CAEX;
+using Aml.Engine.CAEX.Extensions;
 using Aml.Toolkit.ViewModel;
 
 namespace Aml.Editor.ViewModels
@@ -92,7 +93,7 @@ namespace Aml.Editor.ViewModels
 
         /// <summary>
         /// Opens the nodes down to the element, selects it and, with activate, brings the tree's
-        /// view forward.
+        /// view forward (the pane listens for "Activate").
         /// </summary>
         public void SelectAndActivate(XElement element, bool activate = true, bool expand = true)
         {
@@ -112,23 +113,23 @@ namespace Aml.Editor.ViewModels
             }
 
             node.IsSelected = true;
-            if (activate && View is Infragistics.Windows.DockManager.ContentPane pane)
+            if (activate)
             {
-                pane.Activate();
+                RaisePropertyChanged("Activate");
             }
         }
 
         /// <summary>
         /// True when the paste rules offer an action for the source node dropped on the target.
         /// </summary>
-        protected bool DragDropCanExecute(AMLLibraryViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target) =>
+        public override bool DragDropCanExecute(AMLTreeViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target) =>
             source != null && PasteActions.GetActions(source.CAEXObject, source, target, out _).Any(a => a != null);
 
         /// <summary>
         /// Carries out the default paste action (else the first) of the source on the target as
         /// one transaction.
         /// </summary>
-        protected void DragDropExecute(AMLLibraryViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target)
+        public override void DragDropExecute(AMLTreeViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target)
         {
             var actions = PasteActions.GetActions(source.CAEXObject, source, target, out _);
             var action = actions.DefaultAction ?? actions.FirstOrDefault(a => a != null);
@@ -142,5 +143,69 @@ namespace Aml.Editor.ViewModels
             MainViewModel.EndTransaction();
         }
 
+        /// <summary>The node that was copied last may be pasted on the selected node (else the root) as it may be dropped there.</summary>
+        protected override bool PasteCommandCanExecute(object parameter) =>
+            !IsReadonly && DragDropCanExecute(this, MainViewModel.Instance?.CopiedNode, SelectedNode ?? Root);
+
+        protected override void PasteCommandExecute(object parameter) => DragDropExecute(this, MainViewModel.Instance.CopiedNode, SelectedNode ?? Root);
+
+        /// <summary>
+        /// Offers the editor's node commands beside the paste: copy (the node the trees paste), and
+        /// for the selected node the add commands of the elements it takes and its edit command,
+        /// as the editor's command sets give them.
+        /// </summary>
+        internal void OfferCommands(CreatorCommands creators, EditorCommands editors)
+        {
+            var add = new AMLNodeCommand { Name = "Add" };
+            var addElement = new RelayCommand<object>(p => AddElement((string)p), p => SelectedNode != null && creators.UpdateCommandStatus(SelectedNode, SelectedNode.CAEXObject as CAEXBasicObject, (string)p));
+            var edit = new RelayCommand<object>(p => EditorActions.EditElementDictionary[(string)p](SelectedNode, (string)p), _ => SelectedNode != null);
+            Commands.Insert(0, new AMLNodeCommand(new RelayCommand<object>(_ => MainViewModel.Instance.CopiedNode = SelectedNode, _ => SelectedNode != null)) { Name = "Copy" });
+            Commands.Add(add);
+            SelectionChanged += (s, e) =>
+            {
+                add.Commands.Clear();
+                foreach (var command in e.Node == null ? Enumerable.Empty<AMLNodeCommand>() : creators.CAEXObjectCreatorCommands(e.Node))
+                {
+                    var offered = CreatorCommands.CreateAddObjectCommand(command.Name, addElement);
+                    offered.Info = command.Info;
+                    add.Commands.Add(offered);
+                }
+
+                add.IsEnabled = add.Commands.Count > 0;
+                foreach (var old in Commands.Where(c => c.Command == edit).ToList())
+                {
+                    Commands.Remove(old);
+                }
+
+                if (e.Node != null && editors.CAEXObjectEditorCommand(e.Node) is AMLNodeCommand editor)
+                {
+                    Commands.Add(EditorCommands.CreateEditObjectCommand(editor.Name, (string)editor.Parameter, edit));
+                }
+            };
+        }
+
+        /// <summary>
+        /// Adds a new element of the tag to the selected node as one undo step; a kind of
+        /// constraint comes in a new constraint.
+        /// </summary>
+        private void AddElement(string tag)
+        {
+            if (SelectedNode?.CAEXObject is not CAEXBasicObject parent)
+            {
+                return;
+            }
+
+            MainViewModel.BeginTransaction($"Add {tag} to {parent.TagName}");
+            var element = CAEXElementFactory.Create(parent.CAEXDocument(), tag);
+            if (parent.AMLSchemaManager().ChildElementNames(parent.Node.Parent?.Name, parent.Node.Name).All(n => n.LocalName != tag))
+            {
+                var constraint = CAEXElementFactory.Create(parent.CAEXDocument(), "Constraint");
+                constraint.Insert(element);
+                element = constraint;
+            }
+
+            parent.Insert(element);
+            MainViewModel.EndTransaction();
+        }
     }
 }

@@ -75,6 +75,13 @@ namespace Aml.Editor.ViewModels
         public AMLNodeViewModel CopiedNode { get; set; }
 
         /// <summary>
+        /// The add and edit commands of the nodes, made once; the library trees offer them.
+        /// </summary>
+        internal CreatorCommands CreatorCommands { get; } = new CreatorCommands();
+
+        internal EditorCommands EditorCommands { get; } = new EditorCommands();
+
+        /// <summary>
         /// The properties pane of the open file.
         /// </summary>
         public CAEXFileEditorViewModel CAEXFileEditor => _fileEditor ??= new CAEXFileEditorViewModel(this);
@@ -247,8 +254,17 @@ namespace Aml.Editor.ViewModels
             UpdateBindings();
         }
 
-        private static AMLLibraryViewModel Tree(CAEXFileType file, HashSet<string> tags) =>
-            file == null ? null : new AMLLibraryViewModel(new AMLNodeViewModel(null, file.Node, null), tags);
+        private AMLLibraryViewModel Tree(CAEXFileType file, HashSet<string> tags)
+        {
+            if (file == null)
+            {
+                return null;
+            }
+
+            var tree = new AMLLibraryViewModel(new AMLNodeViewModel(null, file.Node, null), tags);
+            tree.OfferCommands(CreatorCommands, EditorCommands);
+            return tree;
+        }
 
         /// <summary>
         /// Tells the views that every property may have changed.

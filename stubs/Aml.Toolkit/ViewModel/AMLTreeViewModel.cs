@@ -1,6 +1,6 @@
 // Stand-in for the tree view models of the Aml.Toolkit library (not served): a tree of node view
 // models over the CAEX XML elements of the given tag names, with selection, expansion, node commands
-// and change events.
+// (paste by default, through the tree's paste hooks), drop hooks and change events.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -40,7 +40,7 @@ namespace Aml.Toolkit.ViewModel
         public object Parameter { get; set; }
         public int Identifier { get; set; }
         public string Info { get; set; }
-        public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
+        public ObservableCollection<AMLNodeCommand> Commands { get; } = new ObservableCollection<AMLNodeCommand>();
 
         public bool IsEnabled
         {
@@ -74,7 +74,7 @@ namespace Aml.Toolkit.ViewModel
         public AMLTreeViewModel Tree { get; }
         public CAEXWrapper CAEXObject => CAEXFactory.Wrap(CAEXNode);
         public string Name => (string)CAEXNode.Attribute("Name") ?? CAEXNode.Name.LocalName;
-        public List<AMLNodeCommand> Commands => Tree?.Commands;
+        public ObservableCollection<AMLNodeCommand> Commands => Tree?.Commands;
 
         /// <summary>True for nodes shown as inherited from a base class.</summary>
         public bool IsDerived { get; set; }
@@ -169,6 +169,7 @@ namespace Aml.Toolkit.ViewModel
         {
             CAEXTagNames = caexTagNames;
             Root = new AMLNodeViewModel(null, rootNode, this);
+            Commands.Add(new AMLNodeCommand(new NodeCommand(PasteCommandExecute, PasteCommandCanExecute)) { Name = "Paste" });
             rootNode.Changed += (s, e) => OnCAEXElementChanged(s, new CAEXElementChangeEventArgs(s as XElement ?? (s as XObject)?.Parent,
                 e.ObjectChange == XObjectChange.Add ? ChangeModes.Appended : e.ObjectChange == XObjectChange.Remove ? ChangeModes.Deleted : ChangeModes.VariableChange));
         }
@@ -179,7 +180,8 @@ namespace Aml.Toolkit.ViewModel
 
         public HashSet<string> CAEXTagNames { get; }
         public AMLNodeViewModel Root { get; }
-        public List<AMLNodeCommand> Commands { get; } = new List<AMLNodeCommand>();
+        /// <summary>The commands offered on the tree's nodes; paste to begin with.</summary>
+        public ObservableCollection<AMLNodeCommand> Commands { get; } = new ObservableCollection<AMLNodeCommand>();
         public virtual string DisplayName { get; set; }
         public System.Windows.DependencyObject View { get; set; }
 
@@ -242,5 +244,34 @@ namespace Aml.Toolkit.ViewModel
         protected virtual bool PasteCommandCanExecute(object parameter) => false;
 
         protected virtual void PasteCommandExecute(object parameter) { }
+
+        /// <summary>Whether the source node may be dropped on the target node of the tree; the tree view asks it.</summary>
+        public virtual bool DragDropCanExecute(AMLTreeViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target) => false;
+
+        /// <summary>Drops the source node on the target node of the tree; the tree view hands its drops here.</summary>
+        public virtual void DragDropExecute(AMLTreeViewModel tree, AMLNodeViewModel source, AMLNodeViewModel target) { }
+
+        /// <summary>A node command that calls the tree's hooks.</summary>
+        private sealed class NodeCommand : ICommand
+        {
+            private readonly Action<object> _execute;
+            private readonly Predicate<object> _canExecute;
+
+            public NodeCommand(Action<object> execute, Predicate<object> canExecute)
+            {
+                _execute = execute;
+                _canExecute = canExecute;
+            }
+
+            public event EventHandler CanExecuteChanged
+            {
+                add => CommandManager.RequerySuggested += value;
+                remove => CommandManager.RequerySuggested -= value;
+            }
+
+            public bool CanExecute(object parameter) => _canExecute(parameter);
+
+            public void Execute(object parameter) => _execute(parameter);
+        }
     }
 }
