@@ -19,7 +19,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         const string ExcelGuid = "{66771074-C02A-41a2-8BD3-6C3042452524}";
         const string WordGuid = "{6648F7C7-814F-45ee-9557-BA45ADE66CB2}";
 
-        static string[] Ids(string customUI)
+        internal static string[] Ids(string customUI)
         {
             return XDocument.Parse(customUI).Descendants().Select(e => (string)e.Attribute("id")).Where(id => id != null).ToArray();
         }

@@ -1,5 +1,6 @@
 // What the tests stand in for: Outlook as it hands itself to the add-in, and its mail items as the module reads them
-// (a message in a folder).
+// (a message in a folder), and the base of the Add Files window, which the Outlook ribbon's field names.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using OL = Microsoft.Office.Interop.Outlook;
@@ -20,11 +21,11 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         public event OL.ItemsEvents_ItemAddEventHandler ItemAdd;
     }
 
-    /// <summary>Outlook 2013 as it hands itself to the add-in, with no explorer open; it is its own session.</summary>
+    /// <summary>Outlook (2013 unless a test sets its version) as it hands itself to the add-in, with no explorer open; it is its own session.</summary>
     public class OutlookApplication : OL.Application, OL.NameSpace
     {
         public OL.NameSpace Session { get { return this; } }
-        public string Version { get { return "15.0.4420"; } }
+        public string Version { get; set; } = "15.0.4420";
         public OL.Explorers Explorers { get { return null; } }
         public OL.Explorer ActiveExplorer() { return null; }
         public OL.Inspector ActiveInspector() { return null; }
@@ -72,4 +73,19 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         public object Copy() { return this; }
         public object Move(OL.MAPIFolder destination) { return this; }
     }
+
+    /// <summary>Mono has no PresentationFramework: asked for it, the runtime is given this assembly, whose Window is the
+    /// Add Files window's base, so that the Outlook ribbon, which keeps that window in a field, loads.</summary>
+    public static class Wpf
+    {
+        public static void Stand()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) => e.Name.StartsWith("PresentationFramework,") ? typeof(System.Windows.Window).Assembly : null;
+        }
+    }
+}
+
+namespace System.Windows
+{
+    public class Window { }
 }

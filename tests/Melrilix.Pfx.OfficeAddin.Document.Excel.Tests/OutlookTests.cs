@@ -14,8 +14,9 @@ using Xunit;
 namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
 {
     /// <summary>
-    /// The Outlook module (032). Its ribbon and its licence refusal are not run here: DocumentOutlookRibbon holds a WPF
-    /// view (the AddFiles window) that Mono cannot load, and the share-safe send dialog is WPF too.
+    /// The Outlook module (032). Its ribbon's markup is merged here (the AddFiles window that DocumentOutlookRibbon
+    /// holds is given a base from OutlookHost.cs); its callbacks and licence refusal are not run: they open WPF views,
+    /// and the share-safe send dialog is WPF too.
     /// </summary>
     [Collection("Document modules")]
     public class OutlookTests
@@ -27,6 +28,29 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
             var outlook = new OutlookApplication();
             new AddIn(AppType.Outlook, null, outlook).Initialize();
             Assert.Same(outlook, DocumentOutlookPfxOfficeModule.Instance.ApplicationObject);
+        }
+
+        [Fact]
+        public void EachOutlookWindowsRibbonComesBackWithTheModulesGroupsInOutlook2007To2013()
+        {
+            Wpf.Stand();
+            Main.AuthenticationService = new SignedIn();
+            var windows = new[]
+            {
+                ("Microsoft.Outlook.Mail.Read", "btnDocumentOutlookSaveToDocument"),
+                ("Microsoft.Outlook.Mail.Compose", "btnDocumentOutlookMailComposeAttachFiles"),
+                ("Microsoft.Outlook.Explorer", "btnDocumentOutlookSaveToDocumentExplorer"),
+                ("Microsoft.Outlook.Explorer", "btnDocumentOutlookMailComposeAttachFilesInline"),
+            };
+            // Outlook 2007's explorer has no ribbon; the 2013 explorer adds the inline reply's group.
+            foreach (var (version, count) in new[] { ("12.0.6425", 2), ("14.0.4760", 3), ("15.0.4420", 4) })
+            {
+                var addIn = new AddIn(AppType.Outlook, null, new OutlookApplication { Version = version });
+                addIn.Initialize();
+                var ribbon = addIn.CreateRibbonExtensibilityObject();
+                foreach (var (window, control) in windows.Take(count))
+                    Assert.Contains(control, ModuleTests.Ids(ribbon.GetCustomUI(window)));
+            }
         }
 
         [Fact]
