@@ -41,8 +41,23 @@ namespace PELLERIX.Maps
 				return;
 			if (operation == UndoObjectListOperation.Changed)
 				foreach (GeoObject go in objects)
+				{
+					if (go is LineObject lo)
+						RecordPointChanges(lo);
 					go.Store();
+				}
 			_undoQueue.Push(new UndoStep(new List<GeoObject>(objects), operation));
+		}
+
+		/// <summary>
+		/// Records the line's point edits that no finished point edit has recorded yet, as PointCoordChanged records
+		/// them: a dragged point's mouse-up stores its step before it records the move, and the line's checkpoint
+		/// clears its points' old values.
+		/// </summary>
+		private static void RecordPointChanges(LineObject lo)
+		{
+			lo.ChangedPoints.AddRange(lo.Points.Select((wp, i) => new UndoObjectListState(UndoObjectListOperation.Changed, i, wp, wp.ChangedValues))
+				.Where(s => s.Properties.Count > 0 && !lo.ChangedPoints.Any(c => c.Properties == s.Properties)).ToList());
 		}
 
 		/// <summary>
@@ -277,9 +292,9 @@ namespace PELLERIX.Maps
 					return false;
 				for (int i = 0; i < result.Count; i++)
 					targets[i](result[i].Z);
-				// Recorded as a finished point edit records them, then stored as the other edits are.
+				// A network's segments are stored through its own checkpoint, so their points are recorded here.
 				foreach (LineObject lo in lines)
-					lo.ChangedPoints.AddRange(lo.Points.Select((wp, i) => new UndoObjectListState(UndoObjectListOperation.Changed, i, wp, wp.ChangedValues)));
+					RecordPointChanges(lo);
 				(go as RouteNetwork)?.ChangedSegments.AddRange(lines.Select(lo => new UndoObjectListState(UndoObjectListOperation.Changed, 0, lo, null)));
 				StoreUndoStep(go);
 				go.InvalidateVisual();
