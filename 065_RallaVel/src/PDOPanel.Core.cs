@@ -68,11 +68,22 @@ namespace RallaVel
         /// <summary>
         /// Writes the configuration image that ReadFromStream reads: a 32-bit length of what
         /// follows (not of itself, as NetworkFileHelper and 066/067 read it), then the panel's
-        /// records and the network records. The panel is audited first:
+        /// records and the network records, in the layouts that ReadFromStream reads for the
+        /// panel's model. The panel is audited first:
         /// audit errors throw an AuditException unless saveInvalid is set.
         /// </summary>
         public void WriteToStream(MemoryStream ms, bool saveInvalid)
         {
+            WriteToStream(ms, saveInvalid, ModelNumber);
+        }
+
+        /// <summary>
+        /// As WriteToStream, in the layouts that ReadFromStream reads for the model given: a
+        /// first-generation model (PanelModels.IsGen2 unset) has its older layouts (Version1Flash).
+        /// </summary>
+        public void WriteToStream(MemoryStream ms, bool saveInvalid, string layoutModel)
+        {
+            bool gen2 = App.Current.PanelModels.IsGen2(layoutModel);
             if (!saveInvalid)
             {
                 AuditPanel(null);
@@ -83,7 +94,10 @@ namespace RallaVel
             bw.Write(0u);
             foreach (var item in PDOFlashItems.Concat(PDONetworkFlashItems))
             {
-                item.WriteStruct(ms);
+                if (gen2 || !Version1Flash.Gen1Writer.Write(item, ms))
+                {
+                    item.WriteStruct(ms);
+                }
             }
             long end = ms.Position;
             ms.Position = start;

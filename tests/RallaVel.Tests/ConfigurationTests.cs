@@ -175,12 +175,46 @@ namespace RallaVel.Tests
         {
             foreach (var model in App.Current.PanelModels.Where(m => m.Enabled))
             {
-                // What WindowMain.OnFileNew and WindowOptions.FileNew do with the model chosen.
-                var panel = new PDOPanel();
-                panel.ReadFromStream(new MemoryStream(model.Default), model.SoftwarePartNumber, null);
-                panel.PDOflash_ethernet_id.NetBIOS_name = "";
+                var panel = Panels.New(model.SoftwarePartNumber);
                 panel.DeepCopyToByteArray();
                 Assert.Equal(model.SoftwarePartNumber, panel.ModelNumber);
+            }
+        }
+
+        [Fact]
+        public void AFirstGenerationPanelSavedOpensAgainUnchanged()
+        {
+            // Both are read in the older record layouts, which their saved files keep.
+            foreach (var model in new[] { ModelNumbers.PFC6006, ModelNumbers.PFC6075 })
+            {
+                var panel = Panels.New(model);
+                panel.ZoneData[0].name = "Lobby";
+                Assert.Equal("", panel.AddDevice(pdevice_flash_header.EnumDeviceTypes.PLINK_DRV_50_DEV_TYPE, 0));
+                panel.PointData.Last().Name = "Lobby pull station";
+                var path = Panels.TempFile(new byte[0]);
+                panel.WriteToFile(path, false);
+
+                var reopened = new PDOPanel();
+                reopened.ReadFromFile(path);
+                Assert.Equal("Lobby", reopened.ZoneData[0].name);
+                Assert.Single(reopened.PointData, p => p.Name == "Lobby pull station");
+                // Saved again (the records in the order reading leaves them), it stays the same.
+                var saved = Panels.Write(reopened, false);
+                Assert.Equal(saved, Panels.Write(Panels.Read(saved), false));
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FileConvertTakesAFirstGenerationPanelToEitherGeneration()
+        {
+            var panel = Panels.New(ModelNumbers.PFC6075);
+            panel.ZoneData[0].name = "Lobby";
+            foreach (var model in new[] { ModelNumbers.PFC6006, ModelNumbers.AFC100 })
+            {
+                var converted = RallaVel.PanelConvert.PanelConvert.ConvertPanel(App.Current.PanelModels, panel, model);
+                Assert.Equal(model, converted.ModelNumber);
+                Assert.Equal("Lobby", converted.ZoneData[0].name);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Fenrevel.Panels.Configuration;
 using Fenrevel.Panels.Configuration.PanelFlash;
@@ -20,6 +21,15 @@ namespace RallaVel.Tests
             app.PanelModels.EnableDefaultPanelModels();
             App.Current = app;
             System.Windows.Application.Current = app;
+        }
+
+        /// <summary>A panel as File > New makes it (WindowMain.OnFileNew, WindowOptions.FileNew): the model's default image read as that model.</summary>
+        public static PDOPanel New(string model)
+        {
+            var panel = new PDOPanel();
+            panel.ReadFromStream(new MemoryStream(App.Current.PanelModels.First(m => m.SoftwarePartNumber == model).Default), model, null);
+            panel.PDOflash_ethernet_id.NetBIOS_name = "";
+            return panel;
         }
 
         static T Record<T>(this PanelConfiguration panel, FlashDataType type) where T : IFlashRecord, new()

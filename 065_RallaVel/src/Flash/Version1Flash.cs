@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Fenrevel.Panels.Configuration.PanelFlash;
@@ -24,6 +26,19 @@ namespace RallaVel.Version1Flash
             return new point_data
             {
                 address = (byte)(index + 1),
+                name = point.name,
+                function = point.function,
+                flags = point.flags,
+                zone_assignment_count = point.zone_assignment_count,
+                zone_assignment_index = point.zone_assignment_index,
+            };
+        }
+
+        /// <summary>The point in the Gen1 layout, as ConvertToGen2 reads it back.</summary>
+        public static point_dataV1 FromGen2(point_data point)
+        {
+            return new point_dataV1
+            {
                 name = point.name,
                 function = point.function,
                 flags = point.flags,
@@ -79,6 +94,32 @@ namespace RallaVel.Version1Flash
                 restore_delay_timer = restore_delay_timer,
                 predischarge_output_pattern = predischarge_output_pattern,
                 output_pattern = output_pattern,
+            };
+        }
+
+        /// <summary>The zone in the Gen1 layout, as ToGen2Zone reads it back.</summary>
+        public static zoneV1 FromGen2(zone zone)
+        {
+            return new zoneV1
+            {
+                name = zone.name,
+                style = zone.style,
+                abort_switch_style = zone.abort_switch_style,
+                flags = zone.flags,
+                alarm_count = zone.alarm_count,
+                day_sensitivity = zone.day_sensitivity,
+                night_sensitivity = zone.night_sensitivity,
+                heat_sensitivity = zone.heat_sensitivity,
+                combo_heat_sensitivity = zone.combo_heat_sensitivity,
+                predischarge_sec_timer = (byte)zone.predischarge_sec_timer,
+                man_rel_predischarge_sec_timer = zone.man_rel_predischarge_sec_timer,
+                soak_time = zone.soak_time,
+                auto_silence_timer = zone.auto_silence_timer,
+                auto_unsilence_timer = (byte)zone.auto_unsilence_timer,
+                silence_inhibit_timer = (byte)zone.silence_inhibit_timer,
+                restore_delay_timer = zone.restore_delay_timer,
+                predischarge_output_pattern = zone.predischarge_output_pattern,
+                output_pattern = zone.output_pattern,
             };
         }
     }
@@ -239,6 +280,38 @@ namespace RallaVel.Version1Flash
                 remote_access_password = v1.remote_access_password,
             };
         }
+
+        /// <summary>The options in the Gen1 layout, as ConvertToGen2 reads them back.</summary>
+        public static flash_system_options ConvertToGen1(RallaVel.flash_system_options options)
+        {
+            var header = options.flash_header;
+            header.length = (ushort)Marshal.SizeOf(typeof(flash_system_options));
+            return new flash_system_options
+            {
+                flash_header = header,
+                remote_access_user_name = options.remote_access_user_name,
+                remote_access_password = options.remote_access_password,
+                panel_name = options.panel_name,
+                default_outgoing_email_addr = options.default_outgoing_email_addr,
+                default_outgoing_phone_number = options.default_outgoing_phone_number,
+                flags = options.flags,
+                system_display_options = options.system_display_options,
+                slc_blink_options = options.slc_blink_options,
+                time_zone = options.time_zone,
+                alarm_verification_time = options.alarm_verification_time,
+                water_flow_delay = options.water_flow_delay,
+                ac_report_delay = options.ac_report_delay,
+                low_ac_dh_delay = options.low_ac_dh_delay,
+                holiday_schedule = options.holiday_schedule,
+                work_week = options.work_week,
+                night_start = options.night_start,
+                night_end = options.night_end,
+                autotest_time = options.autotest_time,
+                dst_start = options.dst_start,
+                dst_end = options.dst_end,
+                system_idle_msg_line_1 = options.system_idle_msg_line_1,
+            };
+        }
     }
 
     /// <summary>The Gen1 dialer record, laid out as 067's Gen1 Dialer, the same size as the current one.</summary>
@@ -280,6 +353,82 @@ namespace RallaVel.Version1Flash
             var header = v1.pdevice_flash_hdr;
             header.flash_hdr.length = (ushort)Marshal.SizeOf(typeof(RallaVel.flash_ip_dialer));
             return new RallaVel.flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[RallaVel.flash_ip_dialer.BodyLength] };
+        }
+
+        /// <summary>The record in the Gen1 layout as ConvertToGen2 reads it: the device header, the table empty.</summary>
+        public static flash_ip_dialer ConvertToGen1(RallaVel.flash_ip_dialer dialer)
+        {
+            var header = dialer.pdevice_flash_hdr;
+            header.flash_hdr.length = (ushort)Marshal.SizeOf(typeof(flash_ip_dialer));
+            return new flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[flash_ip_dialer.BodyLength] };
+        }
+    }
+
+    /// <summary>
+    /// Writes the records of a first-generation panel in the layouts that PDOPanel.ReadFromStream
+    /// reads for its model, the conversions above taken back: the system options, the zones, the
+    /// IP dialer, and the power supplies, the SLC loop of the older record type, the DRV-50, LED-16
+    /// and RLY-5 with their points. The dialer and every other record have one layout.
+    /// </summary>
+    internal static class Gen1Writer
+    {
+        /// <summary>Writes the item in its Gen1 layout; false, and nothing written, for a record of one layout.</summary>
+        public static bool Write(IPDOFlashItem item, MemoryStream ms)
+        {
+            switch (item)
+            {
+                case RallaVel.PDOflash_system_options options:
+                    Write(PDOflash_system_options.ConvertToGen1(options.it), ms);
+                    return true;
+                case PDOflash_zone zones:
+                    var header = zones.it.flash_header;
+                    header.length = (ushort)(Marshal.SizeOf(typeof(flash_header)) + zones.it.zone.Length * Marshal.SizeOf(typeof(zoneV1)));
+                    Write(header, ms);
+                    foreach (var zone in zones.it.zone)
+                    {
+                        Write(zoneV1.FromGen2(zone), ms);
+                    }
+                    return true;
+                case RallaVel.PDOflash_ip_dialer dialer:
+                    Write(PDOflash_ip_dialer.ConvertToGen1(dialer.it), ms);
+                    return true;
+                case PDOflash_pwr_supply device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_pwr_supplyV1), ms);
+                case PDOflash_pfc_6006_smp device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_pfc_6006_smpV1), ms);
+                case PDOflash_pfc_6500_pwr_supply device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_pfc_6500_pwr_supplyV1), ms);
+                case PDOflash_psn_1000_pwr_supply device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_psn_1000_pwr_supplyV1), ms);
+                case PDOflash_drv_50 device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_drv_50V1), ms);
+                case PDOflash_led_16 device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_led_16V1), ms);
+                case PDOflash_rly_5 device:
+                    return Device(device.it.pdevice_flash_hdr, device.it.point, typeof(flash_rly_5V1), ms);
+                case PDOflash_slc_loop loop when loop.it.pdevice_flash_hdr.flash_hdr.data_type == flash_header.EnumFlashDataTypes.FLASH_SLC_LOOP_TYPE:
+                    return Device(loop.it.pdevice_flash_hdr, loop.it.point, typeof(flash_slc_loopV1), ms);
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>A device record of the Gen1 layout given: its header, then as many Gen1 points as the layout holds.</summary>
+        static bool Device(pdevice_flash_header header, point_data[] points, Type layout, MemoryStream ms)
+        {
+            header.flash_hdr.length = (ushort)Marshal.SizeOf(layout);
+            Write(header, ms);
+            int count = (header.flash_hdr.length - Marshal.SizeOf(typeof(pdevice_flash_header))) / Marshal.SizeOf(typeof(point_dataV1));
+            for (int i = 0; i < count; i++)
+            {
+                Write(point_dataV1.FromGen2(i < points.Length ? points[i] : new point_data()), ms);
+            }
+            return true;
+        }
+
+        static void Write(object value, MemoryStream ms)
+        {
+            PDOPanel.WriteStruct(value, ms, value.GetType());
         }
     }
 }

@@ -7,8 +7,8 @@ namespace RallaVel.PanelConvert
     internal static class PanelConvert
     {
         /// <summary>
-        /// The panel's image read again as the target model (ReadFromStream's altModelNumber), or
-        /// null when the model table has no such model.
+        /// The panel's image, in the record layouts of the target model, read again as that model
+        /// (ReadFromStream's altModelNumber), or null when the model table has no such model.
         /// </summary>
         public static PDOPanel ConvertPanel(PanelModels panelModels, PDOPanel panel, string softwarePartNumber)
         {
@@ -16,7 +16,7 @@ namespace RallaVel.PanelConvert
                 return null;
             using (var ms = new MemoryStream())
             {
-                panel.WriteToStream(ms, true);
+                panel.WriteToStream(ms, true, softwarePartNumber);
                 ms.Position = 0;
                 var converted = new PDOPanel();
                 converted.ReadFromStream(ms, softwarePartNumber);

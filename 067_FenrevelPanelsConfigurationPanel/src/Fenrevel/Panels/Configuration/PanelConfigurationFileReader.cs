@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Fenrevel.Panels.Configuration.PanelFlash;
 
 namespace Fenrevel.Panels.Configuration
@@ -61,6 +62,24 @@ namespace Fenrevel.Panels.Configuration
             { FlashDataType.Fft1000, typeof(Fft1000) },
         };
 
+        /// <summary>
+        /// The records that a first-generation panel keeps in their older layouts, as 065 reads and
+        /// writes them by model: read in their Gen1 classes, and handed on in the current classes
+        /// that the DACR report reads (the IP dialer, whose older table it does not read, as it is).
+        /// </summary>
+        internal static readonly Dictionary<FlashDataType, Type> Gen1RecordTypes = new Dictionary<FlashDataType, Type>
+        {
+            { FlashDataType.SystemOptions, typeof(PanelFlash.Gen1.SystemOptions) },
+            { FlashDataType.Zone, typeof(PanelFlash.Gen1.Zone) },
+            { FlashDataType.IPDialer, typeof(PanelFlash.Gen1.IPDialer) },
+            { FlashDataType.Drv50, typeof(PanelFlash.Gen1.Drv50) },
+            { FlashDataType.Rly5, typeof(PanelFlash.Gen1.Rly5) },
+            { FlashDataType.Led16, typeof(PanelFlash.Gen1.Led16) },
+        };
+
+        /// <summary>The first-generation model among those the DACR report names (its ConfigurationDetector).</summary>
+        static readonly string[] Gen1Models = { "PFC6006" };
+
         public PanelConfigurationFile ReadFromStream(Stream stream)
         {
             var file = new PanelConfigurationFile();
@@ -68,6 +87,7 @@ namespace Fenrevel.Panels.Configuration
             {
                 var end = stream.Position + 4 + stream.DeserializeInt<uint>(typeof(uint));
                 var panel = end <= stream.Length ? new PanelConfiguration() : null;
+                var gen1 = false;
                 while (panel != null && end - stream.Position >= (int)StructureSize.FlashHeader)
                 {
                     var start = stream.Position;
@@ -78,13 +98,17 @@ namespace Fenrevel.Panels.Configuration
                         break;
                     }
                     stream.Position = start;
-                    if (RecordTypes.TryGetValue(header.DataType, out var type))
+                    if ((gen1 && Gen1RecordTypes.TryGetValue(header.DataType, out var type)) || RecordTypes.TryGetValue(header.DataType, out type))
                     {
                         var record = (IFlashRecord)Activator.CreateInstance(type, true);
                         try
                         {
                             record.Deserialize(stream);
-                            panel.Add(record);
+                            panel.Add(Current(record));
+                            if (record is SoftwareAndVersion software)
+                            {
+                                gen1 = Gen1Models.Contains(software.ApplicationName?.Split(' ')[0]);
+                            }
                         }
                         catch
                         {
@@ -97,6 +121,67 @@ namespace Fenrevel.Panels.Configuration
                 file.Add(panel?.Count > 0 ? panel : null);
             }
             return file;
+        }
+
+        /// <summary>
+        /// A first-generation record in its current class: the same fields, what the older layout
+        /// lacks left zero (no panel id), and each point numbered by its place from 1, as 065 reads
+        /// them. Any other record is handed on as it is.
+        /// </summary>
+        static IFlashRecord Current(IFlashRecord record)
+        {
+            switch (record)
+            {
+                case PanelFlash.Gen1.SystemOptions options:
+                    return new SystemOptions { Header = options.Header, PanelName = options.PanelName, SystemOptionFlags = options.SystemOptionFlags };
+                case PanelFlash.Gen1.Zone zone:
+                    return new Zone { Header = zone.Header, ZoneData = zone.ZoneData.Select(z => new ZoneData
+                    {
+                        Name = z.Name,
+                        ZoneStyle = z.ZoneStyle,
+                        AbortSwitchStyle = z.AbortSwitchStyle,
+                        Flags = z.Flags,
+                        AlarmCount = z.AlarmCount,
+                        DaySensitivity = z.DaySensitivity,
+                        NightSensitivity = z.NightSensitivity,
+                        HeatSensitivity = z.HeatSensitivity,
+                        ComboHeatSensitivity = z.ComboHeatSensitivity,
+                        PreDischargeTimer = z.PreDischargeTimer,
+                        ManualReleaseDischargeTimer = z.ManualReleaseDischargeTimer,
+                        SoakTime = z.SoakTime,
+                        AutoSilenceTimer = z.AutoSilenceTimer,
+                        AutoUnsilenceTimer = z.AutoUnsilenceTimer,
+                        SilenceInhibitTimer = z.SilenceInhibitTimer,
+                        RestoreDelayTimer = z.RestoreDelayTimer,
+                        PreDischargeOutputPattern = z.PreDischargeOutputPattern,
+                        OutputPattern = z.OutputPattern,
+                    }).ToArray() };
+                case PanelFlash.Gen1.Drv50 device:
+                    return Device<Drv50>(device, device.Points);
+                case PanelFlash.Gen1.Rly5 device:
+                    return Device<Rly5>(device, device.Points);
+                case PanelFlash.Gen1.Led16 device:
+                    return Device<Led16>(device, device.Points);
+                default:
+                    return record;
+            }
+        }
+
+        static T Device<T>(IFlashDeviceRecord device, PanelFlash.Gen1.PointData[] points) where T : IFlashDeviceWithPointsRecord, new()
+        {
+            return new T
+            {
+                DeviceHeader = device.DeviceHeader,
+                Points = points.Select((p, i) => new PointData
+                {
+                    Address = (byte)(i + 1),
+                    Name = p.Name,
+                    Function = p.Function,
+                    Flags = (byte)p.Flags,
+                    ZoneAssignmentCount = p.ZoneAssignmentCount,
+                    ZoneAssignmentIndex = p.ZoneAssignmentIndex,
+                }).ToArray(),
+            };
         }
 
         public PanelConfigurationFile ReadFromFileSystemFile(string filePath)
