@@ -206,6 +206,19 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void ANewSecondGenerationPanelWithAnSlcLoopPassesItsAudit()
+        {
+            var panel = Panels.New(ModelNumbers.AFC100);
+            var ex = Assert.Throws<AuditException>(() => panel.WriteToStream(new MemoryStream(), false));
+            Assert.Equal("Panel must have at least one SLC Loop", Assert.Single(ex.AuditErrors));
+
+            // As the SLC loop form's device grid adds one.
+            Assert.Equal("", panel.AddDevice(pdevice_flash_header.EnumDeviceTypes.PLINK_GEN2_SLC_LOOP_DEV_TYPE, 0));
+            var saved = Panels.Write(panel, false);
+            Assert.Equal(127, Panels.Read(saved).PDOFlashItems.OfType<PDOflash_slc_loop>().Single().point.Length);
+        }
+
+        [Fact]
         public void FileConvertTakesAFirstGenerationPanelToEitherGeneration()
         {
             var panel = Panels.New(ModelNumbers.PFC6075);

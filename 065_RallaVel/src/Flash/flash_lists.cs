@@ -147,10 +147,17 @@ namespace RallaVel
         public byte[] body;
     }
 
-    /// <summary>An SLC loop record: the device header, then as many points as its length holds.</summary>
+    /// <summary>
+    /// An SLC loop record: the device header, then as many points as its length holds; a new loop
+    /// holds PointCount, as 067's SlcLoop and the older layout's loop do.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct flash_slc_loop
     {
+        public const int PointCount = 127;
+
         public pdevice_flash_header pdevice_flash_hdr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = PointCount)]
         public point_data[] point;
     }
 }
