@@ -80,7 +80,8 @@ namespace RallaVel.Tests
         {
             var network = new NetworkSetupViewModel();
             network.AddBuilding(1);
-            network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 1);
+            // As the network setup adds a new panel of a model, then one from a file.
+            network.AddPanel(Panels.New(ModelNumbers.AFC100), 1);
             network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 2);
             var path = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid() + ".fpcf");
             network.SaveToFile(path, () => true);
@@ -126,6 +127,34 @@ namespace RallaVel.Tests
                 Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(reporting, null, "Harbour", folder, false));
                 Assert.NotEmpty(Directory.GetFiles(folder, "Harbour DACR Report*.xlsx"));
                 Assert.Equal(DacrReportResult.NoAccounts, DacrReportRunner.Create(silent, null, "Quiet", folder, false));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ANewPanelSavedGetsItsDacrReport()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            // The PFC6006's records keep the older layouts, which 067 reads for it.
+            foreach (var model in new[] { ModelNumbers.PFC4064, ModelNumbers.PFC6006 })
+            {
+                var panel = Panels.New(model);
+                panel.PDOflash_system_options.panel_name = "Gatehouse";
+                // As FormDialer adds an account.
+                panel.DialerEnabled = true;
+                var account = panel.PDOflash_dialer.GetReportingAccountData(-1).SourceCollection.OfType<ReportingAccountWrapper>().First(a => !a.IsAccountInUse);
+                account.IsAccountInUse = true;
+                account.PrimaryPhoneNumber = "5550199";
+                account.PrimaryReportAccountId = "1234";
+                var path = Panels.TempFile(new byte[0]);
+                panel.WriteToFile(path, false);
+
+                using (var file = File.OpenRead(path))
+                    Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(file, null, model, folder, false));
+                using (var workbook = new XLWorkbook(Path.Combine(folder, model + " DACR Report.xlsx")))
+                    Assert.Contains(workbook.Worksheet(1).CellsUsed(), c => c.GetString() == "Gatehouse");
+                File.Delete(path);
             }
             Directory.Delete(folder, true);
         }

@@ -5,9 +5,11 @@ namespace RallaVel.Properties
     /// <summary>
     /// The default configuration image of each panel model, from which a new configuration starts:
     /// src/Resources/&lt;name&gt;.bin, embedded. The images did not ship with the code, so each holds
-    /// what reading it, the model's specifics and File > New use, as 067 writes them: the software
-    /// and version (the image's model), an Ethernet record, the zones (blank; zone 1 is the model's
-    /// default zone) with their assignment pool, and in the PFC6006's image its dialer.
+    /// what reading it, the model's specifics, File > New and what follows it use: as 067 writes
+    /// them, the software and version (the image's model), an Ethernet record, the zones (blank;
+    /// zone 1 is the model's default zone) with their assignment pool, and in the PFC6006's image
+    /// its dialer; as 065 writes them, in the layout the model is read in, the system options
+    /// (panel ID 1) and the job details (blank).
     /// </summary>
     internal static class Resources
     {
