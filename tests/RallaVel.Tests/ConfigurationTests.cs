@@ -80,7 +80,8 @@ namespace RallaVel.Tests
         {
             var network = new NetworkSetupViewModel();
             network.AddBuilding(1);
-            network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 1);
+            // As the network setup adds a new panel of a model, then one from a file.
+            network.AddPanel(Panels.New(ModelNumbers.AFC100), 1);
             network.AddPanel(Panels.Read(Panels.Image(Panels.Panel(9))), 2);
             var path = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid() + ".fpcf");
             network.SaveToFile(path, () => true);
@@ -131,6 +132,34 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void ANewPanelSavedGetsItsDacrReport()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            // The PFC6006's records keep the older layouts, which 067 reads for it.
+            foreach (var model in new[] { ModelNumbers.PFC4064, ModelNumbers.PFC6006 })
+            {
+                var panel = Panels.New(model);
+                panel.PDOflash_system_options.panel_name = "Gatehouse";
+                // As FormDialer adds an account.
+                panel.DialerEnabled = true;
+                var account = panel.PDOflash_dialer.GetReportingAccountData(-1).SourceCollection.OfType<ReportingAccountWrapper>().First(a => !a.IsAccountInUse);
+                account.IsAccountInUse = true;
+                account.PrimaryPhoneNumber = "5550199";
+                account.PrimaryReportAccountId = "1234";
+                var path = Panels.TempFile(new byte[0]);
+                panel.WriteToFile(path, false);
+
+                using (var file = File.OpenRead(path))
+                    Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(file, null, model, folder, false));
+                using (var workbook = new XLWorkbook(Path.Combine(folder, model + " DACR Report.xlsx")))
+                    Assert.Contains(workbook.Worksheet(1).CellsUsed(), c => c.GetString() == "Gatehouse");
+                File.Delete(path);
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void APointKeepsItsZoneBetweenTheEditorAndTheDacrReport()
         {
             // The zone pool holds zone numbers from 1, as 066 reads them.
@@ -175,12 +204,59 @@ namespace RallaVel.Tests
         {
             foreach (var model in App.Current.PanelModels.Where(m => m.Enabled))
             {
-                // What WindowMain.OnFileNew and WindowOptions.FileNew do with the model chosen.
-                var panel = new PDOPanel();
-                panel.ReadFromStream(new MemoryStream(model.Default), model.SoftwarePartNumber, null);
-                panel.PDOflash_ethernet_id.NetBIOS_name = "";
+                var panel = Panels.New(model.SoftwarePartNumber);
                 panel.DeepCopyToByteArray();
                 Assert.Equal(model.SoftwarePartNumber, panel.ModelNumber);
+            }
+        }
+
+        [Fact]
+        public void AFirstGenerationPanelSavedOpensAgainUnchanged()
+        {
+            // Both are read in the older record layouts, which their saved files keep.
+            foreach (var model in new[] { ModelNumbers.PFC6006, ModelNumbers.PFC6075 })
+            {
+                var panel = Panels.New(model);
+                panel.ZoneData[0].name = "Lobby";
+                Assert.Equal("", panel.AddDevice(pdevice_flash_header.EnumDeviceTypes.PLINK_DRV_50_DEV_TYPE, 0));
+                panel.PointData.Last().Name = "Lobby pull station";
+                var path = Panels.TempFile(new byte[0]);
+                panel.WriteToFile(path, false);
+
+                var reopened = new PDOPanel();
+                reopened.ReadFromFile(path);
+                Assert.Equal("Lobby", reopened.ZoneData[0].name);
+                Assert.Single(reopened.PointData, p => p.Name == "Lobby pull station");
+                // Saved again (the records in the order reading leaves them), it stays the same.
+                var saved = Panels.Write(reopened, false);
+                Assert.Equal(saved, Panels.Write(Panels.Read(saved), false));
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ANewSecondGenerationPanelWithAnSlcLoopPassesItsAudit()
+        {
+            var panel = Panels.New(ModelNumbers.AFC100);
+            var ex = Assert.Throws<AuditException>(() => panel.WriteToStream(new MemoryStream(), false));
+            Assert.Equal("Panel must have at least one SLC Loop", Assert.Single(ex.AuditErrors));
+
+            // As the SLC loop form's device grid adds one.
+            Assert.Equal("", panel.AddDevice(pdevice_flash_header.EnumDeviceTypes.PLINK_GEN2_SLC_LOOP_DEV_TYPE, 0));
+            var saved = Panels.Write(panel, false);
+            Assert.Equal(127, Panels.Read(saved).PDOFlashItems.OfType<PDOflash_slc_loop>().Single().point.Length);
+        }
+
+        [Fact]
+        public void FileConvertTakesAFirstGenerationPanelToEitherGeneration()
+        {
+            var panel = Panels.New(ModelNumbers.PFC6075);
+            panel.ZoneData[0].name = "Lobby";
+            foreach (var model in new[] { ModelNumbers.PFC6006, ModelNumbers.AFC100 })
+            {
+                var converted = RallaVel.PanelConvert.PanelConvert.ConvertPanel(App.Current.PanelModels, panel, model);
+                Assert.Equal(model, converted.ModelNumber);
+                Assert.Equal("Lobby", converted.ZoneData[0].name);
             }
         }
 
