@@ -254,9 +254,9 @@ namespace Dalrilia.ViewModel
                         // fit the selection's data type. Forecasts not in the current user's list
                         // are hidden, and so are branches with no offspring of the data type.
                         if (
-                             node != Referenceable.SourceNode &&
-                             node != Referenceable.SourceNode.GetParentNodeOfType(Referenceable.Selection.SelectableNodeType) &&
-                             !(
+                             node == Referenceable.SourceNode ||
+                             node == Referenceable.SourceNode.GetParentNodeOfType(Referenceable.Selection.SelectableNodeType) ||
+                             (
                                 (Referenceable.Selection.DataNodeType == NodeType.Analysis_Transient && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_FinancialStatements) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.ModelDef_Variable_Transient && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_AccountGroups) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.ModelDef_Variable_ConvTransient_SO &&
