@@ -10,7 +10,8 @@ namespace Dalrilia.Model
         /// <summary>A new entity of the node type's class (a plain ForecastEntity where none is written).</summary>
         internal static ForecastEntity NewEntity(NodeType nodeType)
         {
-            Type type = GetType(nodeType);
+            // A plain section is one the user adds, which takes departments.
+            Type type = nodeType == NodeType.Section ? typeof(CustomizableAddableSection) : GetType(nodeType);
             ForecastEntity entity = type == null || type.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(type, new object[0]);
             entity.NodeType = nodeType;
             return entity;
@@ -88,7 +89,7 @@ namespace Dalrilia.Model
         }
     }
 
-    public partial class Section : ICanAddFolder, ICanAddRecord, ICanAddDepartment
+    public partial class Section : ICanAddFolder, ICanAddRecord
     {
         public ForecastEntity AddFolder()
         {
@@ -98,11 +99,6 @@ namespace Dalrilia.Model
         public ForecastEntity AddRecord()
         {
             return EntityFactory.CreateEntity(NodeType.Record, Node, "New Record");
-        }
-
-        public ForecastEntity AddDepartment(string name)
-        {
-            return EntityFactory.CreateEntity(NodeType.Department, Node, name);
         }
 
         /// <summary>Ties the section to the department, showing the gross profit percentage when asked.</summary>
@@ -127,8 +123,14 @@ namespace Dalrilia.Model
         }
     }
 
-    public partial class CustomizableAddableSection
+    /// <summary>A section the user adds (Add Section), or a department's sales or cost section: departments can be added below it.</summary>
+    public partial class CustomizableAddableSection : ICanAddDepartment
     {
+        public ForecastEntity AddDepartment(string name)
+        {
+            return EntityFactory.CreateEntity(NodeType.Department, Node, name);
+        }
+
         /// <summary>A new section of the type under the department node, at the index among its children.</summary>
         public Section AddSection(Node department, string name, NodeType nodeType, int index)
         {

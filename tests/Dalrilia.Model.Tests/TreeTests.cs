@@ -103,6 +103,32 @@ namespace Dalrilia.Model.Tests
         }
 
         [Fact]
+        public void AddDepartment_OnASectionTheUserAdded_PutsTheDepartmentAndItsSalesAndCostSectionsBelowIt()
+        {
+            Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            try
+            {
+                Node section = ((ForecastEntity)shop.AddSection()).Node;
+                Assert.True(section.CanAddDepartment);
+
+                // As the explorer's Add Department does, with the dialog's name and gross profit choice.
+                Node department = ((ForecastEntity)((ICanAddDepartment)section.Entity).AddDepartment("North")).Node;
+                ForecastEntity sales = ((CustomizableAddableSection)section.Entity).AddSection(department, "North Sales", NodeType.SalesSection, department.OrderIndex + 1);
+                ForecastEntity cost = ((CustomizableAddableSection)section.Entity).AddSection(department, "North Cost", NodeType.CostSection, department.OrderIndex + 1);
+                ((Section)sales).AddNewDepartment(department.NodeId, true);
+                ((Section)cost).AddNewDepartment(department.NodeId, true);
+
+                Assert.Equal(new[] { section, department, department }, new[] { department.ParentNode, sales.Node.ParentNode, cost.Node.ParentNode });
+                Assert.True(sales is SalesSection && cost is CostSection && ((Section)cost).ShowDepartmentPercentage);
+                Assert.False(new Node { ForecastEntity = new PnLSection() }.CanAddDepartment);
+            }
+            finally
+            {
+                shop.Delete();
+            }
+        }
+
+        [Fact]
         public void SelectionSearch_DoesNotLookBelowNodesOfTheMaxSearchDepth()
         {
             Node forecast = Add(new Node(), "Shop", NodeType.StandardForecast, new StandardForecast());
