@@ -11,8 +11,8 @@ namespace Dalrilia.Model
     /// <summary>
     /// Moves forecasts and values in and out. Written from its callers alone: the XML file holds
     /// the forecast's tree (a Node element with Name and NodeType for each node, the forecast's with its start
-    /// date, years and frequencies, its budgets, and each
-    /// record's values by budget and period); the clipboard holds a line for each record, its name and
+    /// date, years and frequencies, its currency, its budgets, and each
+    /// record's codes and values by budget and period); the clipboard holds a line for each record, its name and
     /// then its values in the forecast's current budget by period, separated by tabs.
     /// </summary>
     public partial class Importer
@@ -111,6 +111,8 @@ namespace Dalrilia.Model
             List<Budget> budgets = forecast.Budgets ?? new List<Budget>();
             XElement root = ToXml(forecastNode, forecast, budgets, withValues);
             root.AddFirst(budgets.Select(b => new XElement("Budget", new XAttribute("Name", b.Name ?? string.Empty), new XAttribute("NodeType", b.NodeType), new XAttribute("BudgetType", b.BudgetType))));
+            Currency currency = forecast.LocalCurrency;
+            root.AddFirst(new XElement("Currency", Attributes(new[] { "Name", "Tla", "Symbol" }, currency.Name, currency.Tla, currency.Symbol)));
             root.Add(new XAttribute("ForecastStartDate", forecast.ForecastStartDate), new XAttribute("NumberOfYears", forecast.NumberOfYears),
                 forecast.PeriodFrequency == null ? null : new XAttribute("PeriodFrequency", forecast.PeriodFrequency.Id), forecast.CycleFrequency == null ? null : new XAttribute("CycleFrequency", forecast.CycleFrequency.Id));
             return new XDocument(root);
@@ -120,6 +122,11 @@ namespace Dalrilia.Model
         {
             XElement element = new XElement("Node", new XAttribute("Name", node.Name ?? string.Empty), new XAttribute("NodeType", node.NodeType));
             Record record = node.ForecastEntity as Record;
+            if (record != null)
+            {
+                element.Add(Attributes(Codes, record.RecordCode01, record.RecordCode02, record.RecordCode03, record.FullGLCode));
+            }
+
             if (withValues && record != null && HasValues(record))
             {
                 for (int b = 0; b < budgets.Count; b++)
@@ -143,7 +150,9 @@ namespace Dalrilia.Model
                 NodeType = (NodeType)Enum.Parse(typeof(NodeType), (string)b.Attribute("NodeType")),
                 BudgetType = (BudgetType)Enum.Parse(typeof(BudgetType), (string)b.Attribute("BudgetType")),
             }).ToList();
-            Node forecastNode = FromXml(document.Root, null, budgets, new Currency());
+            XElement currency = document.Root.Element("Currency");
+            Node forecastNode = FromXml(document.Root, null, budgets, currency == null ? new Currency()
+                : new Currency { Name = (string)currency.Attribute("Name"), Tla = (string)currency.Attribute("Tla"), Symbol = (string)currency.Attribute("Symbol") });
             forecastNode.Name = forecastNode.ForecastEntity.Name = name;
             Forecast forecast = (Forecast)forecastNode.ForecastEntity;
             forecast.Budgets = budgets;
@@ -171,6 +180,14 @@ namespace Dalrilia.Model
 
             entity.Forecast = forecast;
             Record record = entity as Record;
+            if (record != null)
+            {
+                record.RecordCode01 = (string)element.Attribute(Codes[0]);
+                record.RecordCode02 = (string)element.Attribute(Codes[1]);
+                record.RecordCode03 = (string)element.Attribute(Codes[2]);
+                record.FullGLCode = (string)element.Attribute(Codes[3]);
+            }
+
             if (record != null && element.Elements("Value").Any())
             {
                 record.DisplayedBudgetData = new List<BudgetData> { new BudgetData { Record = record, Forecast = forecast } };
@@ -186,6 +203,15 @@ namespace Dalrilia.Model
             }
 
             return node;
+        }
+
+        /// <summary>The record's codes, as the XML keeps them.</summary>
+        private static readonly string[] Codes = { "RecordCode01", "RecordCode02", "RecordCode03", "FullGLCode" };
+
+        /// <summary>An attribute for each name whose value is set.</summary>
+        private static IEnumerable<XAttribute> Attributes(string[] names, params string[] values)
+        {
+            return names.Select((n, i) => values[i] == null ? null : new XAttribute(n, values[i])).Where(a => a != null).ToList();
         }
 
         private static bool HasValues(Record record)

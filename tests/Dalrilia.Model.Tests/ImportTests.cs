@@ -67,5 +67,42 @@ namespace Dalrilia.Model.Tests
                 shop.Delete();
             }
         }
+
+        [Fact]
+        public void SaveAsCopy_KeepsTheCodesAndTheCurrency_SoACostImportByGLCodeFindsTheCopysRecords()
+        {
+            Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            Record rent = (Record)((Section)shop.AddSection()).AddRecord();
+            shop.Node.NodeId = 9401;
+            Node.Register(shop.Node);
+            shop.LocalCurrency.Tla = "EUR";
+            rent.RecordCode01 = "4000";
+            rent.RecordCode02 = "North";
+            rent.FullGLCode = "4000-10";
+            // As Save As copies the open forecast.
+            Importer.Copy(9401, "Shop copy", true);
+            Node copy = Node.ROOT.Children.Single(n => n.Name == "Shop copy");
+            Forecast copied = Forecast.Open(copy);
+            try
+            {
+                DataTable sheet = new DataTable("Costs");
+                foreach (string column in new[] { "Code", "P1" })
+                    sheet.Columns.Add(column, typeof(string));
+                sheet.Rows.Add("4000", "12");
+                DataSet data = new DataSet();
+                data.Tables.Add(sheet);
+
+                Assert.Empty(new ImportForecastDataExcel().ImportCostDataFromExcel(data, 0, NodeType.Budget).Rows);
+                Record copiedRent = (Record)copy.Children[0].Children[0].ForecastEntity;
+                Assert.Equal(12m, copiedRent.DisplayedBudgetData[0][copied.LocalCurrency, copied.Budgets[0]][0]);
+                Assert.Equal(new[] { "EUR", "North", "4000-10" }, new[] { copied.LocalCurrency.Tla, copiedRent.RecordCode02, copiedRent.FullGLCode });
+            }
+            finally
+            {
+                copied.Close();
+                copied.Delete();
+                shop.Delete();
+            }
+        }
     }
 }
