@@ -30,6 +30,10 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
             "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
 
+        /// <summary>A CTE "Paths" of each node's place (NodePath): four digits a level from the top, "/" between, to follow a "Tree" CTE.</summary>
+        private const string Paths = ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
+            " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)";
+
         private static readonly Dictionary<string, DataView> cache = new Dictionary<string, DataView>();
 
         /// <summary>Creates the tables that are missing and notes the client's version in a new database.</summary>
@@ -134,7 +138,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>The section's records in its forecast's budget of that kind and the currency (none for values kept without one), for the tab's periods.</summary>
         public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            return Values("t.TopID = @top", "AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)",
+            return Values(false, "t.TopID = @top", "AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)",
                 index * 12, index * 12 + 11, 1, "@top", sectionId, "@currency", currencyId, "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
@@ -145,7 +149,7 @@ namespace Dalrilia.DataAccessLayer
             DataView view;
             if (refresh || !cache.TryGetValue(key, out view))
             {
-                cache[key] = view = ForecastValues(reportType, budgetId, index * 12, index * 12 + 11);
+                cache[key] = view = ForecastValues(reportType, budgetId, index * 12, index * 12 + 11, true);
             }
 
             return view;
@@ -161,9 +165,7 @@ namespace Dalrilia.DataAccessLayer
         /// </summary>
         public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            return Query(Tree((NodeTypeCategory.StatementNodeType(category) == null ? "t.TopType = @type" : StatementFilter(category)) + " AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") +
-                ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
-                " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)" +
+            return Query(Tree((NodeTypeCategory.StatementNodeType(category) == null ? "t.TopType = @type" : StatementFilter(category)) + " AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") + Paths +
                 " SELECT p.NodePath, n.Name, n.NodeType, n.ID AS Id, r.ID AS RecordNodeId, b.ID AS BudgetDataNodeId, b.NodeType AS BudgetDataType, CAST(0 AS bit) AS Pos, 1 AS Mul," +
                 " CASE WHEN r.ID IS NULL THEN NULL ELSE (SELECT ISNULL(SUM(v.Value), 0) FROM Value v WHERE v.NodeID = n.ID AND v.BudgetID = @budget AND v.PeriodIndex = @period) END AS LocalCurrency," +
                 " r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
@@ -181,10 +183,10 @@ namespace Dalrilia.DataAccessLayer
             return ForecastValues(NodeType.BALANCESHEET, budgetId, index * 12, index * 12 + 11);
         }
 
-        /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods.</summary>
-        private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod)
+        /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods (and their places, for a report).</summary>
+        private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod, bool places = false)
         {
-            return Values(StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@balanceSheet", (int)NodeType.BalanceSheetRecord);
+            return Values(places, StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@balanceSheet", (int)NodeType.BalanceSheetRecord);
         }
 
         /// <summary>
@@ -227,19 +229,28 @@ namespace Dalrilia.DataAccessLayer
                 parameters.Add(forecastIds[i]);
             }
 
-            return Values(StatementFilter(viewType) + " AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
+            return Values(false, StatementFilter(viewType) + " AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
                 "AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
-        /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>
-        private static DataView Values(string topFilter, string valueFilter, int firstPeriod, int lastPeriod, int periodsPerColumn, params object[] parameters)
+        /// <summary>
+        /// Rows NodeId, Name, then one column of summed values for each group of periods. With places, as the report grids read
+        /// them: NodeId, NodePath, Name, NodeType, BudgetDataType (of the budget data the record is entered in), RecordNodeId, then
+        /// the periods, in tree order.
+        /// </summary>
+        private static DataView Values(bool places, string topFilter, string valueFilter, int firstPeriod, int lastPeriod, int periodsPerColumn, params object[] parameters)
         {
-            DataTable read = Query(Tree(topFilter) + " SELECT n.ID, n.Name, v.PeriodIndex, SUM(v.Value) AS Value FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Value v ON v.NodeID = n.ID" +
-                " WHERE v.PeriodIndex BETWEEN @first AND @last " + valueFilter + " GROUP BY n.ID, n.Name, n.OrderIndex, v.PeriodIndex ORDER BY n.OrderIndex, n.ID",
-                parameters.Concat(new object[] { "@first", firstPeriod, "@last", lastPeriod }).ToArray());
+            DataTable read = Query(Tree(topFilter) + Paths + " SELECT n.ID, p.NodePath, n.Name, n.NodeType, (SELECT MAX(b.NodeType) FROM Node b WHERE b.ParentID = n.ID AND b.NodeType = @budgetData) AS BudgetDataType," +
+                " r.ID AS RecordNodeId, v.PeriodIndex, SUM(v.Value) AS Value FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID JOIN Value v ON v.NodeID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
+                " WHERE v.PeriodIndex BETWEEN @first AND @last " + valueFilter + " GROUP BY n.ID, p.NodePath, n.Name, n.NodeType, r.ID, n.OrderIndex, v.PeriodIndex ORDER BY " + (places ? "p.NodePath" : "n.OrderIndex, n.ID"),
+                parameters.Concat(new object[] { "@first", firstPeriod, "@last", lastPeriod, "@budgetData", (int)NodeType.BudgetData }).ToArray());
             DataTable view = new DataTable();
-            view.Columns.Add("NodeId", typeof(int));
-            view.Columns.Add("Name", typeof(string));
+            string[] columns = places ? new[] { "NodeId", "NodePath", "Name", "NodeType", "BudgetDataType", "RecordNodeId" } : new[] { "NodeId", "Name" };
+            foreach (string column in columns)
+            {
+                view.Columns.Add(column, column == "NodePath" || column == "Name" ? typeof(string) : typeof(int));
+            }
+
             foreach (DataRow row in read.Rows)
             {
                 string column = "P" + ((int)row["PeriodIndex"] - firstPeriod) / periodsPerColumn;
@@ -248,7 +259,7 @@ namespace Dalrilia.DataAccessLayer
                     view.Columns.Add(column, typeof(decimal)).DefaultValue = 0m;
                 }
 
-                DataRow line = view.Rows.Cast<DataRow>().FirstOrDefault(r => (int)r["NodeId"] == (int)row["ID"]) ?? view.Rows.Add((int)row["ID"], row["Name"]);
+                DataRow line = view.Rows.Cast<DataRow>().FirstOrDefault(r => (int)r["NodeId"] == (int)row["ID"]) ?? view.Rows.Add(columns.Select(c => row[c == "NodeId" ? "ID" : c]).ToArray());
                 line[column] = (line[column] is decimal ? (decimal)line[column] : 0m) + (decimal)row["Value"];
             }
 
