@@ -27,10 +27,11 @@ namespace Dalrilia.DataAccessLayer
                 "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
-        /// <summary>Removes the node, with its forecast (and budgets) or record row (and its budget data's node) and its values.</summary>
+        /// <summary>Removes the node, with its forecast (and budgets, and as a consolidation or its forecast) or record row (and its budget data's node) and its values.</summary>
         public static void DeleteNode(int id)
         {
             Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Budget WHERE ForecastID = @id; DELETE FROM Forecast WHERE ID = @id;" +
+                " DELETE FROM ConsolidationMember WHERE ConsolidationID = @id OR ForecastID = @id; DELETE FROM Consolidation WHERE ID = @id;" +
                 " DELETE FROM Node WHERE ParentID = @id AND NodeType = @budgetData; DELETE FROM Node WHERE ID = @id", "@id", id, "@budgetData", (int)NodeType.BudgetData);
         }
 
@@ -46,6 +47,24 @@ namespace Dalrilia.DataAccessLayer
         {
             Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID, RecordCode01, RecordCode02, RecordCode03) VALUES (@id, @currency, @bank, @tax, @code1, @code2, @code3)",
                 "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId, "@code1", recordCode01, "@code2", recordCode02, "@code3", recordCode03);
+        }
+
+        /// <summary>Keeps the consolidation's way of matching records and its forecasts (ids) with their minority and associate interests.</summary>
+        public static void SaveConsolidation(int id, int consolidationType, IEnumerable<System.Tuple<int, decimal, decimal>> members)
+        {
+            Execute("DELETE FROM Consolidation WHERE ID = @id; INSERT INTO Consolidation (ID, ConsolidationType) VALUES (@id, @type); DELETE FROM ConsolidationMember WHERE ConsolidationID = @id",
+                "@id", id, "@type", consolidationType);
+            foreach (System.Tuple<int, decimal, decimal> member in members)
+            {
+                Execute("INSERT INTO ConsolidationMember (ConsolidationID, ForecastID, MinorityInterest, AssociateInterest) VALUES (@id, @forecast, @minority, @associate)",
+                    "@id", id, "@forecast", member.Item1, "@minority", member.Item2, "@associate", member.Item3);
+            }
+        }
+
+        /// <summary>Each consolidation's way of matching records and its forecasts: ID, ConsolidationType, ForecastID, MinorityInterest, AssociateInterest (no forecast in a row of one that has none).</summary>
+        public static System.Data.DataTable GetConsolidations()
+        {
+            return Query("SELECT c.ID, c.ConsolidationType, m.ForecastID, m.MinorityInterest, m.AssociateInterest FROM Consolidation c LEFT JOIN ConsolidationMember m ON m.ConsolidationID = c.ID");
         }
 
         /// <summary>Replaces the node's values in the budget and currency by the given ones, by period.</summary>

@@ -10,7 +10,7 @@ namespace Dalrilia.DataAccessLayer
     /// <summary>
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast, Budget,
-    /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
+    /// Record, Value, Label, GLAccountSectionMapping, Consolidation, ConsolidationMember, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
     /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; the profit
     /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType; the profit and
@@ -27,6 +27,8 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
             "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
+            "IF OBJECT_ID('Consolidation') IS NULL CREATE TABLE Consolidation (ID int PRIMARY KEY, ConsolidationType int NOT NULL);" +
+            "IF OBJECT_ID('ConsolidationMember') IS NULL CREATE TABLE ConsolidationMember (ConsolidationID int NOT NULL, ForecastID int NOT NULL, MinorityInterest decimal(19,4) NOT NULL, AssociateInterest decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
             "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
 

@@ -3,6 +3,7 @@ namespace Dalrilia.Model
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Dalrilia.DataAccessLayer;
 
     /// <summary>
     /// The forecasts a consolidation adds up. Written from its callers alone: a forecast joins the
@@ -11,7 +12,9 @@ namespace Dalrilia.Model
     /// them: each record of each forecast has its place there (by GL code, the record with its
     /// RecordCode01, else, and by name, the node at the same path of names, made with those on the way
     /// where there is none) and each place gets, in each budget, the sum of its records' values in the
-    /// forecasts' budgets of the same kind, each forecast's less its minority interest (a percentage).
+    /// forecasts' budgets of the same kind, each forecast's less its minority interest (a percentage). The
+    /// database keeps the forecasts, their interests and the way of matching with the consolidation: saving
+    /// writes them, and a consolidation loaded from it takes them, its forecasts' values being read on opening.
     /// Values are added as they are: IsCurrencyConvertionNeeded tells that rates must be set.
     /// </summary>
     public partial class Consolidation
@@ -84,6 +87,31 @@ namespace Dalrilia.Model
                             }
                         }
                     }
+                }
+            }
+        }
+
+        /// <summary>Keeps its way of matching records and its forecasts, with their interests, with it in the database.</summary>
+        internal void SaveMembers()
+        {
+            DalriliaDb.SaveConsolidation(NodeId.Value, (int)ConsolidationOptions.ConsolidationType,
+                checklist.Where(c => c.TargetNode.NodeId.HasValue).Select(c => Tuple.Create(c.TargetNode.NodeId.Value, c.MinorityInterest, c.AssociateInterest)).ToList());
+        }
+
+        /// <summary>Takes its way of matching records and its forecasts as the database keeps them (its rows of DalriliaDb.GetConsolidations), each checked in its selection with its interests.</summary>
+        internal void ReadMembers(IEnumerable<System.Data.DataRow> rows)
+        {
+            foreach (System.Data.DataRow row in rows)
+            {
+                ConsolidationOptions.ConsolidationType = (ConsolidationType)(int)row["ConsolidationType"];
+                Node member = row["ForecastID"] is int ? Node.GetNode((int)row["ForecastID"]) : null;
+                if (member != null && member.ForecastEntity is Forecast)
+                {
+                    ForecastConversion conversion = (ForecastConversion)ForecastSelection.GetReferenceTo(member);
+                    conversion.MinorityInterest = (decimal)row["MinorityInterest"];
+                    conversion.AssociateInterest = (decimal)row["AssociateInterest"];
+                    conversion.IsSelected = true;
+                    isForecastValidForConsolidation(conversion);
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace Dalrilia.Model
 
     /// <summary>
     /// Opening, saving and closing a forecast. Written from its callers alone: opening loads the
-    /// forecast's tree, gives its entities the forecast and reads back its records' values (a consolidation is built again from its forecasts), saving writes its nodes, its records' codes, the nodes of
+    /// forecast's tree, gives its entities the forecast and reads back its records' values (a consolidation is built again from its forecasts, whose values it reads), saving writes its nodes, its records' codes (a consolidation's forecasts), the nodes of
     /// the budget data they are entered in and their values through DalriliaDb.
     /// </summary>
     public partial class Forecast
@@ -40,9 +40,17 @@ namespace Dalrilia.Model
             }
 
             forecast.ExceptionsOnLoading = new List<System.Exception>();
-            if (forecast is Consolidation)
+            Consolidation consolidation = forecast as Consolidation;
+            if (consolidation != null)
             {
-                ((Consolidation)forecast).RefreshConsolidationValues();
+                // Its forecasts' values, unless they are open (opening reads a forecast's own).
+                foreach (Forecast member in consolidation.ReferencedForecasts.Select(n => (Forecast)n.ForecastEntity).Where(f => DalriliaDb.IsValid && f.NodeId.HasValue && !opened.Contains(f)))
+                {
+                    member.NumberBudgets();
+                    member.ReadValues();
+                }
+
+                consolidation.RefreshConsolidationValues();
             }
 
             opened.Remove(forecast);
@@ -117,6 +125,10 @@ namespace Dalrilia.Model
                 DalriliaDb.SaveForecast(node.NodeId.Value, forecast.ForecastStartDate == System.DateTime.MinValue ? (System.DateTime?)null : forecast.ForecastStartDate, forecast.CurrentActualsIndex,
                     forecast.NumberOfYears, forecast.PeriodFrequency == null ? (int?)null : forecast.PeriodFrequency.Id, forecast.CycleFrequency == null ? (int?)null : forecast.CycleFrequency.Id);
                 forecast.NumberBudgets();
+                if (forecast is Consolidation)
+                {
+                    ((Consolidation)forecast).SaveMembers();
+                }
             }
 
             Record record = node.ForecastEntity as Record;

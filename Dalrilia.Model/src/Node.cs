@@ -232,7 +232,7 @@ namespace Dalrilia.Model
 
         /// <summary>
         /// Loads the tree below the node from the database (when it is reached), making each node
-        /// known to GetNode (a record's budget-data node is the record's, not a child; a new record takes its codes); with refresh the node's children are taken off first and hung again as
+        /// known to GetNode (a record's budget-data node is the record's, not a child; a new record takes its codes, a new consolidation its forecasts); with refresh the node's children are taken off first and hung again as
         /// the database has them, the nodes already known keeping their entities (open forecasts stay open).
         /// </summary>
         public static void LoadTree(Node root, bool refresh)
@@ -254,6 +254,7 @@ namespace Dalrilia.Model
 
             System.Data.DataTable rows = DalriliaDb.GetNodes();
             Dictionary<int, Node> read = new Dictionary<int, Node>();
+            List<Consolidation> consolidations = new List<Consolidation>();
             foreach (System.Data.DataRow row in rows.Rows)
             {
                 int id = (int)row["ID"];
@@ -266,6 +267,11 @@ namespace Dalrilia.Model
                     node.ForecastEntity.Node = node;
                     node.ForecastEntity.NodeId = id;
                     node.ForecastEntity.Name = node.Name;
+                    if (node.ForecastEntity is Consolidation)
+                    {
+                        consolidations.Add((Consolidation)node.ForecastEntity);
+                    }
+
                     Record record = node.ForecastEntity as Record;
                     if (record != null)
                     {
@@ -291,6 +297,12 @@ namespace Dalrilia.Model
                 {
                     parent.AddChild(node);
                 }
+            }
+
+            System.Data.DataTable members = consolidations.Count == 0 ? null : DalriliaDb.GetConsolidations();
+            foreach (Consolidation consolidation in consolidations)
+            {
+                consolidation.ReadMembers(members.Rows.Cast<System.Data.DataRow>().Where(r => (int)r["ID"] == consolidation.NodeId));
             }
         }
 
