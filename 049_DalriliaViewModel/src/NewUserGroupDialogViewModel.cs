@@ -304,6 +304,7 @@ namespace Dalrilia.ViewModel
                     user.Membership.Remove(du.FirstOrDefault());
                 }
             }
+            UserMaintenance.SaveUserGroup(CurrentForecastGroup);
             this.ValidOK = true;
         }
 

@@ -3,7 +3,7 @@ namespace Dalrilia.Common
     using System;
     using System.Collections.Generic;
 
-    /// <summary>NodeType values, as the Dalrilia client uses them.</summary>
+    /// <summary>NodeType values, as the Dalrilia client uses them (users and groups are nodes too: User, UserGroup).</summary>
     public enum NodeType
     {
         Forecast,
@@ -366,6 +366,8 @@ namespace Dalrilia.Common
         cashflowstatementRecordStandSection,
         cashflowstatementSection,
         Unknown,
-        FactoringSection
+        FactoringSection,
+        User,
+        UserGroup
     }
 }

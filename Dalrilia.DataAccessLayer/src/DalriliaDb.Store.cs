@@ -27,11 +27,12 @@ namespace Dalrilia.DataAccessLayer
                 "@id", id, "@start", startDate, "@actuals", currentActualsIndex, "@years", numberOfYears, "@period", periodFrequency, "@cycle", cycleFrequency);
         }
 
-        /// <summary>Removes the node, with its forecast (and budgets, and as a consolidation or its forecast) or record row (and its budget data's node) and its values.</summary>
+        /// <summary>Removes the node, with its forecast (and budgets, and as a consolidation or its forecast), record row (and its budget data's node), user or group (and memberships) and its values.</summary>
         public static void DeleteNode(int id)
         {
             Execute("DELETE FROM Value WHERE NodeID = @id; DELETE FROM Record WHERE ID = @id; DELETE FROM Budget WHERE ForecastID = @id; DELETE FROM Forecast WHERE ID = @id;" +
                 " DELETE FROM ConsolidationMember WHERE ConsolidationID = @id OR ForecastID = @id; DELETE FROM Consolidation WHERE ID = @id;" +
+                " DELETE FROM UserMembership WHERE UserID = @id OR UserGroupID = @id; DELETE FROM UserAccount WHERE ID = @id; DELETE FROM UserGroup WHERE ID = @id;" +
                 " DELETE FROM Node WHERE ParentID = @id AND NodeType = @budgetData; DELETE FROM Node WHERE ID = @id", "@id", id, "@budgetData", (int)NodeType.BudgetData);
         }
 

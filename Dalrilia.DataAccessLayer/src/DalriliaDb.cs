@@ -10,7 +10,7 @@ namespace Dalrilia.DataAccessLayer
     /// <summary>
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast, Budget,
-    /// Record, Value, Label, GLAccountSectionMapping, Consolidation, ConsolidationMember, DatabaseVersion); every value goes in as a parameter; a report view is the
+    /// Record, Value, Label, GLAccountSectionMapping, Consolidation, ConsolidationMember, UserAccount, UserGroup, UserMembership, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
     /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; the profit
     /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType; the profit and
@@ -29,8 +29,16 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
             "IF OBJECT_ID('Consolidation') IS NULL CREATE TABLE Consolidation (ID int PRIMARY KEY, ConsolidationType int NOT NULL);" +
             "IF OBJECT_ID('ConsolidationMember') IS NULL CREATE TABLE ConsolidationMember (ConsolidationID int NOT NULL, ForecastID int NOT NULL, MinorityInterest decimal(19,4) NOT NULL, AssociateInterest decimal(19,4) NOT NULL);" +
+            "IF OBJECT_ID('UserAccount') IS NULL CREATE TABLE UserAccount (ID int PRIMARY KEY, Guid uniqueidentifier NOT NULL, Password nvarchar(64) NULL, UserType int NOT NULL);" +
+            "IF OBJECT_ID('UserGroup') IS NULL CREATE TABLE UserGroup (ID int PRIMARY KEY, Guid uniqueidentifier NOT NULL, IsActive bit NOT NULL);" +
+            "IF OBJECT_ID('UserMembership') IS NULL CREATE TABLE UserMembership (UserID int NOT NULL, UserGroupID int NOT NULL);" +
+            "IF NOT EXISTS (SELECT * FROM Node WHERE NodeType = @user AND Name = @builtIn) BEGIN INSERT INTO Node (ParentID, NodeType, Name, OrderIndex) VALUES (NULL, @user, @builtIn, 0);" +
+            " INSERT INTO UserAccount (ID, Guid, Password, UserType) VALUES (SCOPE_IDENTITY(), NEWID(), NULL, @admin) END;" +
             "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
             "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
+
+        /// <summary>The built-in administrator account every database holds (the user lists hide it; it is in no group).</summary>
+        private const string BuiltInUser = "4CASTFIVE";
 
         /// <summary>A CTE "Paths" of each node's place (NodePath): four digits a level from the top, "/" between, to follow a "Tree" CTE.</summary>
         private const string Paths = ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
@@ -38,10 +46,10 @@ namespace Dalrilia.DataAccessLayer
 
         private static readonly Dictionary<string, DataView> cache = new Dictionary<string, DataView>();
 
-        /// <summary>Creates the tables that are missing and notes the client's version in a new database.</summary>
+        /// <summary>Creates the tables that are missing, and in a new database notes the client's version and puts the built-in administrator account, with no password until its first log-in.</summary>
         public static void Seed()
         {
-            Execute(Schema, "@version", ProgramVersion);
+            Execute(Schema, "@version", ProgramVersion, "@user", (int)NodeType.User, "@builtIn", BuiltInUser, "@admin", (int)UserType.Admin);
         }
 
         /// <summary>A view over the values of every record, for reporting tools outside Dalrilia.</summary>
@@ -66,10 +74,11 @@ namespace Dalrilia.DataAccessLayer
             Execute("ALTER INDEX ALL ON Node REBUILD; ALTER INDEX ALL ON Forecast REBUILD; ALTER INDEX ALL ON Record REBUILD");
         }
 
-        /// <summary>Every node, parents first, with its parent, type, name and place (and a record's codes).</summary>
+        /// <summary>Every node of the tree (users and groups aside), parents first, with its parent, type, name and place (and a record's codes).</summary>
         public static DataTable GetNodes()
         {
-            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID ORDER BY n.ParentID, n.OrderIndex");
+            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID" +
+                " WHERE n.NodeType NOT IN (@user, @group) ORDER BY n.ParentID, n.OrderIndex", "@user", (int)NodeType.User, "@group", (int)NodeType.UserGroup);
         }
 
         /// <summary>The values kept in the forecast's budgets (NodeID, BudgetID, CurrencyID, PeriodIndex, Value), as SaveValues wrote them.</summary>

@@ -142,17 +142,33 @@ namespace Dalrilia.Model
 
     public partial class UserCollection
     {
+        /// <summary>Takes the user out of the list, and out of the database in use.</summary>
         public bool Remove(User user)
         {
+            DeleteStored(user);
             return items.Remove(user);
         }
     }
 
     public partial class UserGroupCollection
     {
+        /// <summary>Takes the group out of the list, and out of the database in use.</summary>
         public bool Remove(UserGroup group)
         {
+            DeleteStored(group);
             return items.Remove(group);
+        }
+    }
+
+    public partial class EntityCollection<T>
+    {
+        /// <summary>Removes the item's node from the database in use, where it is stored.</summary>
+        protected static void DeleteStored(ForecastEntity item)
+        {
+            if (item != null && item.NodeId.HasValue && DalriliaDb.IsValid)
+            {
+                DalriliaDb.DeleteNode(item.NodeId.Value);
+            }
         }
     }
 

@@ -1,14 +1,52 @@
 namespace Dalrilia.Model
 {
-    /// <summary>The root's cached user lists, and the user signed in from them.</summary>
+    using System.Data;
+    using Dalrilia.Common;
+    using Dalrilia.DataAccessLayer;
+
+    /// <summary>The root's user lists, read from the database and kept until ClearCache, and the user signed in from them.</summary>
     public static partial class ForecastTreeRoot
     {
-        /// <summary>Forgets the user and group lists and the signed-in user, as when another database is chosen.</summary>
+        /// <summary>Forgets the user and group lists (read again from the database at their next use) and the signed-in user, as when another database is chosen.</summary>
         public static void ClearCache()
         {
             UserMaintenance.UserLogOut();
-            UserCollection = new UserCollection();
-            UserGroupCollection = new UserGroupCollection();
+            UserCollection = null;
+            UserGroupCollection = null;
+        }
+
+        /// <summary>Reads the groups, then the users with the groups they are in, from the database in use (none while no database is reached), each a node known to Node.GetNode.</summary>
+        private static void ReadUsers()
+        {
+            userCollection = new UserCollection();
+            userGroupCollection = new UserGroupCollection();
+            if (DalriliaDb.IsValid)
+            {
+                foreach (DataRow row in DalriliaDb.GetUserGroups().Rows)
+                {
+                    userGroupCollection.AddItem(Known(new UserGroup { Name = (string)row["Name"], Guid = (System.Guid)row["Guid"], IsActive = (bool)row["IsActive"] }, row, NodeType.UserGroup));
+                }
+
+                foreach (DataRow row in DalriliaDb.GetUsers().Rows)
+                {
+                    userCollection.AddItem(Known(new User { Guid = (System.Guid)row["Guid"], Password = row["Password"] as string, UserType = (UserType)(int)row["UserType"] }, row, NodeType.User));
+                }
+
+                foreach (DataRow row in DalriliaDb.GetUserMemberships().Rows)
+                {
+                    User user = (User)Node.GetNode((int)row["UserID"]).ForecastEntity;
+                    user.Membership.Add(new UserMembership { UserNodeId = user.NodeId, UserGroupNodeId = (int)row["UserGroupID"], UserGroup = Node.GetNode((int)row["UserGroupID"]).ForecastEntity as UserGroup });
+                }
+            }
+        }
+
+        /// <summary>Puts the user or group on a node of its row's id and name, known to Node.GetNode, as the user dialogs find them.</summary>
+        internal static T Known<T>(T entity, DataRow row, NodeType nodeType) where T : ForecastEntity
+        {
+            entity.Node = new Node { NodeId = (int)row["ID"], Name = (string)row["Name"], NodeType = nodeType, ForecastEntity = entity };
+            entity.NodeType = nodeType;
+            Node.Register(entity.Node);
+            return entity;
         }
     }
 }

@@ -12,10 +12,41 @@ namespace Dalrilia.Model
 
         public static EntityCollection<Region> RegionCollection { get; set; } = new EntityCollection<Region>();
 
-        /// <summary>The users (empty at the start, as after ClearCache), which the log-in at the start reads.</summary>
-        public static UserCollection UserCollection { get; set; } = new UserCollection();
+        private static UserCollection userCollection;
 
-        public static UserGroupCollection UserGroupCollection { get; set; } = new UserGroupCollection();
+        private static UserGroupCollection userGroupCollection;
+
+        /// <summary>The users (as set, else those of the database in use, read at their first use after the start or ClearCache), which the log-in reads.</summary>
+        public static UserCollection UserCollection
+        {
+            get
+            {
+                if (userCollection == null)
+                {
+                    ReadUsers();
+                }
+
+                return userCollection;
+            }
+
+            set { userCollection = value; }
+        }
+
+        /// <summary>The groups (as set, else those of the database in use, read with the users).</summary>
+        public static UserGroupCollection UserGroupCollection
+        {
+            get
+            {
+                if (userGroupCollection == null)
+                {
+                    ReadUsers();
+                }
+
+                return userGroupCollection;
+            }
+
+            set { userGroupCollection = value; }
+        }
     }
 }
 

@@ -11,10 +11,11 @@ namespace Dalrilia.Model
         {
         }
 
-        /// <summary>A new group in the collection.</summary>
+        /// <summary>A new group in the collection, stored at once in the database in use, so it has the id its members take.</summary>
         public UserGroup(UserGroupCollection collection)
         {
             collection.AddItem(this);
+            UserMaintenance.SaveUserGroup(this);
         }
 
         public Guid Guid { get; set; } = Guid.NewGuid();

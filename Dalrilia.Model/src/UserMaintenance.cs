@@ -1,12 +1,17 @@
 namespace Dalrilia.Model
 {
     using System;
+    using System.Linq;
     using System.Security.Cryptography;
     using System.Text;
+    using Dalrilia.Common;
+    using Dalrilia.DataAccessLayer;
 
     /// <summary>
     /// Signs users in and out of the database's user list (ForecastTreeRoot.UserCollection): one
-    /// session per user, which a new log-in may take over when asked.
+    /// session per user, which a new log-in may take over when asked. A user with no password yet (the
+    /// built-in account of a new database, a user made in Administration) takes the one given at its
+    /// first log-in. Users and groups are kept in the database in use.
     /// </summary>
     public static class UserMaintenance
     {
@@ -41,6 +46,12 @@ namespace Dalrilia.Model
                 throw new UserAlreadyInUseException();
             }
 
+            if (user.Password == null)
+            {
+                user.Password = ComputePassword(password);
+                SaveUser(user);
+            }
+
             UserLogOut();
             user.IsInUse = true;
             CurrentUser = user;
@@ -62,18 +73,44 @@ namespace Dalrilia.Model
             Find(userName, password).IsInUse = false;
         }
 
-        /// <summary>Adds a new user to the user list; a listed user keeps its place.</summary>
+        /// <summary>Adds a new user to the user list (a listed user keeps its place) and keeps it, with the groups it is in, in the database in use.</summary>
         public static void SaveUser(User user)
         {
-            foreach (User listed in ForecastTreeRoot.UserCollection)
+            if (!ForecastTreeRoot.UserCollection.Contains(user))
             {
-                if (ReferenceEquals(listed, user))
-                {
-                    return;
-                }
+                ForecastTreeRoot.UserCollection.AddItem(user);
             }
 
-            ForecastTreeRoot.UserCollection.AddItem(user);
+            if (DalriliaDb.IsValid)
+            {
+                bool isNew = !user.NodeId.HasValue;
+                user.NodeType = NodeType.User;
+                user.NodeId = DalriliaDb.SaveUser(user.NodeId, user.Name, user.Guid, user.Password, (int)user.UserType,
+                    user.Membership.Where(m => m.UserGroupNodeId.HasValue).Select(m => m.UserGroupNodeId.Value).ToList());
+                if (isNew)
+                {
+                    user.Node = new Node { NodeId = user.NodeId, Name = user.Name, NodeType = NodeType.User, ForecastEntity = user };
+                    Node.Register(user.Node);
+                }
+
+                user.Membership.ForEach(m => m.UserNodeId = user.NodeId);
+            }
+        }
+
+        /// <summary>Keeps the group, with the users in it, in the database in use (a new group gets its id).</summary>
+        public static void SaveUserGroup(UserGroup group)
+        {
+            if (DalriliaDb.IsValid)
+            {
+                bool isNew = !group.NodeId.HasValue;
+                group.NodeId = DalriliaDb.SaveUserGroup(group.NodeId, group.Name, group.Guid, group.IsActive, ForecastTreeRoot.UserCollection
+                    .Where(u => u.NodeId.HasValue && group.NodeId.HasValue && u.Membership.Any(m => m.UserGroupNodeId == group.NodeId)).Select(u => u.NodeId.Value).ToList());
+                if (isNew)
+                {
+                    group.Node = new Node { NodeId = group.NodeId, Name = group.Name, NodeType = NodeType.UserGroup, ForecastEntity = group };
+                    Node.Register(group.Node);
+                }
+            }
         }
 
         private static User Find(string userName, string password)
@@ -81,7 +118,7 @@ namespace Dalrilia.Model
             string hash = ComputePassword(password);
             foreach (User user in ForecastTreeRoot.UserCollection)
             {
-                if (string.Equals(user.Name, userName, StringComparison.OrdinalIgnoreCase) && user.Password == hash)
+                if (string.Equals(user.Name, userName, StringComparison.OrdinalIgnoreCase) && (user.Password == hash || user.Password == null))
                 {
                     return user;
                 }
