@@ -10,7 +10,7 @@ namespace Dalrilia.DataAccessLayer
     /// <summary>
     /// The forecast store on SQL Server, through DalriliaDb_SQL2008. Written from its callers alone
     /// (the product's schema is not here): Seed makes the plainest schema the calls need (Node, Forecast, Budget,
-    /// Record, Value, Label, GLAccountSectionMapping, DatabaseVersion); every value goes in as a parameter; a report view is the
+    /// Record, Value, Label, GLAccountSectionMapping, Consolidation, ConsolidationMember, UserAccount, UserGroup, UserMembership, DatabaseVersion); every value goes in as a parameter; a report view is the
     /// value of each record of the forecast (below the chosen section), one column a period (a tab is twelve periods); a value's
     /// budget is its forecast's budget of its kind (the Budget table numbers them), so a budget's id tells the forecast; the profit
     /// and loss and balance sheet views take the records of their statement (NodeTypeCategory.StatementNodeType; the profit and
@@ -27,15 +27,29 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
             "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
+            "IF OBJECT_ID('Consolidation') IS NULL CREATE TABLE Consolidation (ID int PRIMARY KEY, ConsolidationType int NOT NULL);" +
+            "IF OBJECT_ID('ConsolidationMember') IS NULL CREATE TABLE ConsolidationMember (ConsolidationID int NOT NULL, ForecastID int NOT NULL, MinorityInterest decimal(19,4) NOT NULL, AssociateInterest decimal(19,4) NOT NULL);" +
+            "IF OBJECT_ID('UserAccount') IS NULL CREATE TABLE UserAccount (ID int PRIMARY KEY, Guid uniqueidentifier NOT NULL, Password nvarchar(64) NULL, UserType int NOT NULL);" +
+            "IF OBJECT_ID('UserGroup') IS NULL CREATE TABLE UserGroup (ID int PRIMARY KEY, Guid uniqueidentifier NOT NULL, IsActive bit NOT NULL);" +
+            "IF OBJECT_ID('UserMembership') IS NULL CREATE TABLE UserMembership (UserID int NOT NULL, UserGroupID int NOT NULL);" +
+            "IF NOT EXISTS (SELECT * FROM Node WHERE NodeType = @user AND Name = @builtIn) BEGIN INSERT INTO Node (ParentID, NodeType, Name, OrderIndex) VALUES (NULL, @user, @builtIn, 0);" +
+            " INSERT INTO UserAccount (ID, Guid, Password, UserType) VALUES (SCOPE_IDENTITY(), NEWID(), NULL, @admin) END;" +
             "IF OBJECT_ID('DatabaseVersion') IS NULL CREATE TABLE DatabaseVersion (Version nvarchar(32) NOT NULL);" +
             "IF NOT EXISTS (SELECT * FROM DatabaseVersion) INSERT INTO DatabaseVersion (Version) VALUES (@version);";
 
+        /// <summary>The built-in administrator account every database holds (the user lists hide it; it is in no group).</summary>
+        private const string BuiltInUser = "4CASTFIVE";
+
+        /// <summary>A CTE "Paths" of each node's place (NodePath): four digits a level from the top, "/" between, to follow a "Tree" CTE.</summary>
+        private const string Paths = ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
+            " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)";
+
         private static readonly Dictionary<string, DataView> cache = new Dictionary<string, DataView>();
 
-        /// <summary>Creates the tables that are missing and notes the client's version in a new database.</summary>
+        /// <summary>Creates the tables that are missing, and in a new database notes the client's version and puts the built-in administrator account, with no password until its first log-in.</summary>
         public static void Seed()
         {
-            Execute(Schema, "@version", ProgramVersion);
+            Execute(Schema, "@version", ProgramVersion, "@user", (int)NodeType.User, "@builtIn", BuiltInUser, "@admin", (int)UserType.Admin);
         }
 
         /// <summary>A view over the values of every record, for reporting tools outside Dalrilia.</summary>
@@ -60,10 +74,11 @@ namespace Dalrilia.DataAccessLayer
             Execute("ALTER INDEX ALL ON Node REBUILD; ALTER INDEX ALL ON Forecast REBUILD; ALTER INDEX ALL ON Record REBUILD");
         }
 
-        /// <summary>Every node, parents first, with its parent, type, name and place (and a record's codes).</summary>
+        /// <summary>Every node of the tree (users and groups aside), parents first, with its parent, type, name and place (and a record's codes).</summary>
         public static DataTable GetNodes()
         {
-            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID ORDER BY n.ParentID, n.OrderIndex");
+            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID" +
+                " WHERE n.NodeType NOT IN (@user, @group) ORDER BY n.ParentID, n.OrderIndex", "@user", (int)NodeType.User, "@group", (int)NodeType.UserGroup);
         }
 
         /// <summary>The values kept in the forecast's budgets (NodeID, BudgetID, CurrencyID, PeriodIndex, Value), as SaveValues wrote them.</summary>
@@ -134,7 +149,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>The section's records in its forecast's budget of that kind and the currency (none for values kept without one), for the tab's periods.</summary>
         public static DataView GetSectionDataView(int? sectionId, int? currencyId, NodeType budgetType, int index, params NodeType[] budgetDataTypes)
         {
-            return Values("t.TopID = @top", "AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)",
+            return Values(false, "t.TopID = @top", "AND (v.CurrencyID = @currency OR (v.CurrencyID IS NULL AND @currency IS NULL)) AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)",
                 index * 12, index * 12 + 11, 1, "@top", sectionId, "@currency", currencyId, "@budgetType", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
@@ -145,7 +160,7 @@ namespace Dalrilia.DataAccessLayer
             DataView view;
             if (refresh || !cache.TryGetValue(key, out view))
             {
-                cache[key] = view = ForecastValues(reportType, budgetId, index * 12, index * 12 + 11);
+                cache[key] = view = ForecastValues(reportType, budgetId, index * 12, index * 12 + 11, true);
             }
 
             return view;
@@ -161,9 +176,7 @@ namespace Dalrilia.DataAccessLayer
         /// </summary>
         public static DataView GetEntryDataView(NodeType category, int periodIndex, int? budgetId)
         {
-            return Query(Tree((NodeTypeCategory.StatementNodeType(category) == null ? "t.TopType = @type" : StatementFilter(category)) + " AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") +
-                ", Paths AS (SELECT ID, CAST(RIGHT('000' + CAST(OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) AS NodePath FROM Node WHERE ParentID IS NULL" +
-                " UNION ALL SELECT n.ID, CAST(p.NodePath + '/' + RIGHT('000' + CAST(n.OrderIndex AS varchar(10)), 4) AS nvarchar(4000)) FROM Node n JOIN Paths p ON n.ParentID = p.ID)" +
+            return Query(Tree((NodeTypeCategory.StatementNodeType(category) == null ? "t.TopType = @type" : StatementFilter(category)) + " AND t.ForecastID = (SELECT ForecastID FROM Budget WHERE ID = @budget)") + Paths +
                 " SELECT p.NodePath, n.Name, n.NodeType, n.ID AS Id, r.ID AS RecordNodeId, b.ID AS BudgetDataNodeId, b.NodeType AS BudgetDataType, CAST(0 AS bit) AS Pos, 1 AS Mul," +
                 " CASE WHEN r.ID IS NULL THEN NULL ELSE (SELECT ISNULL(SUM(v.Value), 0) FROM Value v WHERE v.NodeID = n.ID AND v.BudgetID = @budget AND v.PeriodIndex = @period) END AS LocalCurrency," +
                 " r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
@@ -181,10 +194,10 @@ namespace Dalrilia.DataAccessLayer
             return ForecastValues(NodeType.BALANCESHEET, budgetId, index * 12, index * 12 + 11);
         }
 
-        /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods.</summary>
-        private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod)
+        /// <summary>The records of the view's statement (all where it names none) in the budget's forecast, with their values in the budget for the periods (and their places, for a report).</summary>
+        private static DataView ForecastValues(NodeType viewType, int? budgetId, int firstPeriod, int lastPeriod, bool places = false)
         {
-            return Values(StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@balanceSheet", (int)NodeType.BalanceSheetRecord);
+            return Values(places, StatementFilter(viewType), "AND v.BudgetID = @budget", firstPeriod, lastPeriod, 1, "@budget", budgetId, "@balanceSheet", (int)NodeType.BalanceSheetRecord);
         }
 
         /// <summary>
@@ -227,19 +240,28 @@ namespace Dalrilia.DataAccessLayer
                 parameters.Add(forecastIds[i]);
             }
 
-            return Values(StatementFilter(viewType) + " AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
+            return Values(false, StatementFilter(viewType) + " AND t.ForecastID IN (" + (ids.Length == 0 ? "NULL" : ids) + ")",
                 "AND v.BudgetID IN (SELECT ID FROM Budget WHERE NodeType = @budgetType)", 0, int.MaxValue, format == 0 ? 1 : format == 1 ? 12 : int.MaxValue, parameters.ToArray());
         }
 
-        /// <summary>Rows NodeId, Name, then one column of summed values for each group of periods.</summary>
-        private static DataView Values(string topFilter, string valueFilter, int firstPeriod, int lastPeriod, int periodsPerColumn, params object[] parameters)
+        /// <summary>
+        /// Rows NodeId, Name, then one column of summed values for each group of periods. With places, as the report grids read
+        /// them: NodeId, NodePath, Name, NodeType, BudgetDataType (of the budget data the record is entered in), RecordNodeId, then
+        /// the periods, in tree order.
+        /// </summary>
+        private static DataView Values(bool places, string topFilter, string valueFilter, int firstPeriod, int lastPeriod, int periodsPerColumn, params object[] parameters)
         {
-            DataTable read = Query(Tree(topFilter) + " SELECT n.ID, n.Name, v.PeriodIndex, SUM(v.Value) AS Value FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Value v ON v.NodeID = n.ID" +
-                " WHERE v.PeriodIndex BETWEEN @first AND @last " + valueFilter + " GROUP BY n.ID, n.Name, n.OrderIndex, v.PeriodIndex ORDER BY n.OrderIndex, n.ID",
-                parameters.Concat(new object[] { "@first", firstPeriod, "@last", lastPeriod }).ToArray());
+            DataTable read = Query(Tree(topFilter) + Paths + " SELECT n.ID, p.NodePath, n.Name, n.NodeType, (SELECT MAX(b.NodeType) FROM Node b WHERE b.ParentID = n.ID AND b.NodeType = @budgetData) AS BudgetDataType," +
+                " r.ID AS RecordNodeId, v.PeriodIndex, SUM(v.Value) AS Value FROM Tree t JOIN Node n ON n.ID = t.ID JOIN Paths p ON p.ID = n.ID JOIN Value v ON v.NodeID = n.ID LEFT JOIN Record r ON r.ID = n.ID" +
+                " WHERE v.PeriodIndex BETWEEN @first AND @last " + valueFilter + " GROUP BY n.ID, p.NodePath, n.Name, n.NodeType, r.ID, n.OrderIndex, v.PeriodIndex ORDER BY " + (places ? "p.NodePath" : "n.OrderIndex, n.ID"),
+                parameters.Concat(new object[] { "@first", firstPeriod, "@last", lastPeriod, "@budgetData", (int)NodeType.BudgetData }).ToArray());
             DataTable view = new DataTable();
-            view.Columns.Add("NodeId", typeof(int));
-            view.Columns.Add("Name", typeof(string));
+            string[] columns = places ? new[] { "NodeId", "NodePath", "Name", "NodeType", "BudgetDataType", "RecordNodeId" } : new[] { "NodeId", "Name" };
+            foreach (string column in columns)
+            {
+                view.Columns.Add(column, column == "NodePath" || column == "Name" ? typeof(string) : typeof(int));
+            }
+
             foreach (DataRow row in read.Rows)
             {
                 string column = "P" + ((int)row["PeriodIndex"] - firstPeriod) / periodsPerColumn;
@@ -248,7 +270,7 @@ namespace Dalrilia.DataAccessLayer
                     view.Columns.Add(column, typeof(decimal)).DefaultValue = 0m;
                 }
 
-                DataRow line = view.Rows.Cast<DataRow>().FirstOrDefault(r => (int)r["NodeId"] == (int)row["ID"]) ?? view.Rows.Add((int)row["ID"], row["Name"]);
+                DataRow line = view.Rows.Cast<DataRow>().FirstOrDefault(r => (int)r["NodeId"] == (int)row["ID"]) ?? view.Rows.Add(columns.Select(c => row[c == "NodeId" ? "ID" : c]).ToArray());
                 line[column] = (line[column] is decimal ? (decimal)line[column] : 0m) + (decimal)row["Value"];
             }
 

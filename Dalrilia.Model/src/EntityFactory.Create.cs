@@ -10,7 +10,8 @@ namespace Dalrilia.Model
         /// <summary>A new entity of the node type's class (a plain ForecastEntity where none is written).</summary>
         internal static ForecastEntity NewEntity(NodeType nodeType)
         {
-            Type type = GetType(nodeType);
+            // A plain section is one the user adds, which takes departments.
+            Type type = nodeType == NodeType.Section ? typeof(CustomizableAddableSection) : GetType(nodeType);
             ForecastEntity entity = type == null || type.IsAbstract ? new ForecastEntity() : (ForecastEntity)Activator.CreateInstance(type, new object[0]);
             entity.NodeType = nodeType;
             return entity;
@@ -88,7 +89,7 @@ namespace Dalrilia.Model
         }
     }
 
-    public partial class Section : ICanAddFolder, ICanAddRecord, ICanAddDepartment
+    public partial class Section : ICanAddFolder, ICanAddRecord
     {
         public ForecastEntity AddFolder()
         {
@@ -98,11 +99,6 @@ namespace Dalrilia.Model
         public ForecastEntity AddRecord()
         {
             return EntityFactory.CreateEntity(NodeType.Record, Node, "New Record");
-        }
-
-        public ForecastEntity AddDepartment(string name)
-        {
-            return EntityFactory.CreateEntity(NodeType.Department, Node, name);
         }
 
         /// <summary>Ties the section to the department, showing the gross profit percentage when asked.</summary>
@@ -127,8 +123,14 @@ namespace Dalrilia.Model
         }
     }
 
-    public partial class CustomizableAddableSection
+    /// <summary>A section the user adds (Add Section), or a department's sales or cost section: departments can be added below it.</summary>
+    public partial class CustomizableAddableSection : ICanAddDepartment
     {
+        public ForecastEntity AddDepartment(string name)
+        {
+            return EntityFactory.CreateEntity(NodeType.Department, Node, name);
+        }
+
         /// <summary>A new section of the type under the department node, at the index among its children.</summary>
         public Section AddSection(Node department, string name, NodeType nodeType, int index)
         {
@@ -140,17 +142,33 @@ namespace Dalrilia.Model
 
     public partial class UserCollection
     {
+        /// <summary>Takes the user out of the list, and out of the database in use.</summary>
         public bool Remove(User user)
         {
+            DeleteStored(user);
             return items.Remove(user);
         }
     }
 
     public partial class UserGroupCollection
     {
+        /// <summary>Takes the group out of the list, and out of the database in use.</summary>
         public bool Remove(UserGroup group)
         {
+            DeleteStored(group);
             return items.Remove(group);
+        }
+    }
+
+    public partial class EntityCollection<T>
+    {
+        /// <summary>Removes the item's node from the database in use, where it is stored.</summary>
+        protected static void DeleteStored(ForecastEntity item)
+        {
+            if (item != null && item.NodeId.HasValue && DalriliaDb.IsValid)
+            {
+                DalriliaDb.DeleteNode(item.NodeId.Value);
+            }
         }
     }
 
