@@ -24,12 +24,12 @@ namespace Dalrilia.Model
             {
                 foreach (DataRow row in DalriliaDb.GetUserGroups().Rows)
                 {
-                    userGroupCollection.AddItem(Known(new UserGroup { Name = (string)row["Name"], Guid = (System.Guid)row["Guid"], IsActive = (bool)row["IsActive"] }, row, NodeType.UserGroup));
+                    userGroupCollection.AddItem(Known(new UserGroup { Name = (string)row["Name"], Guid = (System.Guid)row["Guid"], IsActive = (bool)row["IsActive"] }, (int)row["ID"], (string)row["Name"], NodeType.UserGroup));
                 }
 
                 foreach (DataRow row in DalriliaDb.GetUsers().Rows)
                 {
-                    userCollection.AddItem(Known(new User { Guid = (System.Guid)row["Guid"], Password = row["Password"] as string, UserType = (UserType)(int)row["UserType"] }, row, NodeType.User));
+                    userCollection.AddItem(Known(new User { Guid = (System.Guid)row["Guid"], Password = row["Password"] as string, UserType = (UserType)(int)row["UserType"] }, (int)row["ID"], (string)row["Name"], NodeType.User));
                 }
 
                 foreach (DataRow row in DalriliaDb.GetUserMemberships().Rows)
@@ -40,10 +40,10 @@ namespace Dalrilia.Model
             }
         }
 
-        /// <summary>Puts the user or group on a node of its row's id and name, known to Node.GetNode, as the user dialogs find them.</summary>
-        internal static T Known<T>(T entity, DataRow row, NodeType nodeType) where T : ForecastEntity
+        /// <summary>Puts the user or group on a node of its id and name, known to Node.GetNode, as the user dialogs find them.</summary>
+        internal static T Known<T>(T entity, int id, string name, NodeType nodeType) where T : ForecastEntity
         {
-            entity.Node = new Node { NodeId = (int)row["ID"], Name = (string)row["Name"], NodeType = nodeType, ForecastEntity = entity };
+            entity.Node = new Node { NodeId = id, Name = name, NodeType = nodeType, ForecastEntity = entity };
             entity.NodeType = nodeType;
             Node.Register(entity.Node);
             return entity;

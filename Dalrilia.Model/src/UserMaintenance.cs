@@ -84,13 +84,11 @@ namespace Dalrilia.Model
             if (DalriliaDb.IsValid)
             {
                 bool isNew = !user.NodeId.HasValue;
-                user.NodeType = NodeType.User;
-                user.NodeId = DalriliaDb.SaveUser(user.NodeId, user.Name, user.Guid, user.Password, (int)user.UserType,
+                int id = DalriliaDb.SaveUser(user.NodeId, user.Name, user.Guid, user.Password, (int)user.UserType,
                     user.Membership.Where(m => m.UserGroupNodeId.HasValue).Select(m => m.UserGroupNodeId.Value).ToList());
                 if (isNew)
                 {
-                    user.Node = new Node { NodeId = user.NodeId, Name = user.Name, NodeType = NodeType.User, ForecastEntity = user };
-                    Node.Register(user.Node);
+                    ForecastTreeRoot.Known(user, id, user.Name, NodeType.User);
                 }
 
                 user.Membership.ForEach(m => m.UserNodeId = user.NodeId);
@@ -103,12 +101,11 @@ namespace Dalrilia.Model
             if (DalriliaDb.IsValid)
             {
                 bool isNew = !group.NodeId.HasValue;
-                group.NodeId = DalriliaDb.SaveUserGroup(group.NodeId, group.Name, group.Guid, group.IsActive, ForecastTreeRoot.UserCollection
+                int id = DalriliaDb.SaveUserGroup(group.NodeId, group.Name, group.Guid, group.IsActive, ForecastTreeRoot.UserCollection
                     .Where(u => u.NodeId.HasValue && group.NodeId.HasValue && u.Membership.Any(m => m.UserGroupNodeId == group.NodeId)).Select(u => u.NodeId.Value).ToList());
                 if (isNew)
                 {
-                    group.Node = new Node { NodeId = group.NodeId, Name = group.Name, NodeType = NodeType.UserGroup, ForecastEntity = group };
-                    Node.Register(group.Node);
+                    ForecastTreeRoot.Known(group, id, group.Name, NodeType.UserGroup);
                 }
             }
         }
