@@ -37,13 +37,16 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
             Main.AuthenticationService = new SignedIn();
             var windows = new[]
             {
+                ("Microsoft.Outlook.Appointment", "btnCoreConfiguration"),
+                ("Microsoft.Outlook.Appointment", "btnCoreConfigHelp"),
                 ("Microsoft.Outlook.Mail.Read", "btnDocumentOutlookSaveToDocument"),
                 ("Microsoft.Outlook.Mail.Compose", "btnDocumentOutlookMailComposeAttachFiles"),
                 ("Microsoft.Outlook.Explorer", "btnDocumentOutlookSaveToDocumentExplorer"),
                 ("Microsoft.Outlook.Explorer", "btnDocumentOutlookMailComposeAttachFilesInline"),
             };
-            // Outlook 2007's explorer has no ribbon; the 2013 explorer adds the inline reply's group.
-            foreach (var (version, count) in new[] { ("12.0.6425", 2), ("14.0.4760", 3), ("15.0.4420", 4) })
+            // A window the module has no markup for gets the suite tab alone; Outlook 2007's explorer has no ribbon;
+            // the 2013 explorer adds the inline reply's group.
+            foreach (var (version, count) in new[] { ("12.0.6425", 4), ("14.0.4760", 5), ("15.0.4420", 6) })
             {
                 var addIn = new AddIn(AppType.Outlook, null, new OutlookApplication { Version = version });
                 addIn.Initialize();

@@ -22,13 +22,13 @@ namespace Melrilix.Pfx.OfficeAddin.Tests
         {
             var ribbon2010 = XDocument.Parse(((IRibbonExtensibility)new HostRibbon(OfficeVersion.Office2010, new ModuleRibbon())).GetCustomUI("Microsoft.Excel.Workbook"));
             var core = Tab(ribbon2010, "rtabCorePfxSuite");
-            // The module's group joins the core tab by its label, before the help group, and the label is dropped.
-            Assert.Equal(new[] { "grpDocument", "rgroupCorePfxSuiteHelp" }, core.Elements().Select(e => (string)e.Attribute("id")));
+            // The module's group joins the core tab by its label, between configuration and the help group, and the label is dropped.
+            Assert.Equal(new[] { "rtabCorePfxSuiteCommon", "grpDocument", "rgroupCorePfxSuiteHelp" }, core.Elements().Select(e => (string)e.Attribute("id")));
             Assert.Null(core.Attribute("label"));
             Assert.Null(ribbon2010.Descendants().FirstOrDefault(e => (string)e.Attribute("id") == "tabDocument"));
 
             var ribbon2013 = XDocument.Parse(((IRibbonExtensibility)new HostRibbon(OfficeVersion.Office2013, new ModuleRibbon())).GetCustomUI("Microsoft.Excel.Workbook"));
-            Assert.Equal("grpDocument", (string)Tab(ribbon2013, "rtabCorePfxSuite").Elements().First().Attribute("id"));
+            Assert.Equal("grpDocument", (string)Tab(ribbon2013, "rtabCorePfxSuite").Elements().ElementAt(1).Attribute("id"));
             Assert.Equal("Document", (string)Tab(ribbon2013, "tabDocument").Attribute("label"));
         }
 
