@@ -120,7 +120,7 @@ namespace Aml.Engine.CAEX
                 return;
             }
             if (e == null)
-                Node.Add(e = new XElement(name));
+                CAEXFactory.Place(Node, e = new XElement(name));
             e.Value = value;
         }
 
@@ -243,14 +243,16 @@ namespace Aml.Engine.CAEX
 
         /// <summary>
         /// Places the element among the parent's children in CAEX order: after the children of its
-        /// tag, else before the first child of a tag that the schema puts after it, else last.
+        /// tag, else before the first child of a tag that the schema puts after it (a header tag
+        /// before any other child), else last.
         /// </summary>
         internal static void Place(XElement parent, XElement e)
         {
-            var order = Schema.AMLSchemaManager.Content.TryGetValue(parent.Name.LocalName, out var tags) ? tags.ToList() : new List<string>();
+            var header = Schema.AMLSchemaManager.HeaderOrder;
+            var order = header.Concat(Schema.AMLSchemaManager.Content.TryGetValue(parent.Name.LocalName, out var tags) ? tags : new string[0]).ToList();
             var index = order.IndexOf(e.Name.LocalName);
             var last = parent.Elements(e.Name).LastOrDefault();
-            var next = index < 0 ? null : parent.Elements().FirstOrDefault(c => order.IndexOf(c.Name.LocalName) > index);
+            var next = index < 0 ? null : parent.Elements().FirstOrDefault(c => order.IndexOf(c.Name.LocalName) is var i && (i > index || i < 0 && index < header.Length));
             if (last != null)
                 last.AddAfterSelf(e);
             else if (next != null)

@@ -12,6 +12,9 @@ namespace Aml.Engine.Schema
     {
         private static readonly string[] Header = { "Revision" };
 
+        /// <summary>The header of a CAEX object, in its order; it comes before the element's content.</summary>
+        internal static readonly string[] HeaderOrder = { "Description", "Version", "Revision", "Copyright", "AdditionalInformation" };
+
         internal static readonly Dictionary<string, string[]> Content = new Dictionary<string, string[]>
         {
             ["CAEXFile"] = new[] { "ExternalReference", "InstanceHierarchy", "InterfaceClassLib", "RoleClassLib", "SystemUnitClassLib", "AttributeTypeLib" },

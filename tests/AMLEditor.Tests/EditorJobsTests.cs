@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Aml.Editor.ViewModels;
 using Aml.Editor.ViewModels.CAEXEditors;
+using Aml.Editor.ViewModels.PropertyEditor;
 using Aml.Engine.CAEX;
 using Aml.Toolkit.ViewModel;
 using Xunit;
@@ -100,6 +101,45 @@ namespace AMLEditor.Tests
             Assert.Same(roles.SelectedNode, viewModel.CopiedNode);
             Assert.Equal("Roles/Drive", pump.RoleRequirements.First.RefBaseRoleClassPath);
             Assert.Equal(new[] { "ExternalInterface", "InternalElement", "RoleRequirements" }, pump.Node.Elements().Select(e => e.Name.LocalName));
+        }
+
+        [Fact]
+        public void Add_ARevisionInAnElementTree_AndAVersionFromTheHeader_StandBeforeTheContent()
+        {
+            var viewModel = new MainViewModel();
+            var path = Write("plant.aml", "<CAEXFile SchemaVersion='2.15' FileName='plant.aml'><InstanceHierarchy Name='Plant'>" +
+                "<InternalElement Name='Line' ID='l'><Attribute Name='Length'/><InternalElement Name='Motor' ID='m'/></InternalElement></InstanceHierarchy></CAEXFile>");
+            viewModel.Load(path, false, false);
+            var line = viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.InternalElement.First;
+            var add = viewModel.Select(line, activate: false).Commands.Single(c => c.Name == "Add").Commands.Single(c => c.Name == "Revision");
+
+            add.Command.Execute(add.Parameter);
+            ((CAEXHeaderEditor)new CAEXHeaderEditorViewModel(viewModel, line).PropertyEditor).Version = "1.1";
+            viewModel.CAEXDocument.SaveToFile(path, true);
+            viewModel.Load(path, false, false);
+
+            Assert.Equal(new[] { "Version", "Revision", "Attribute", "InternalElement" },
+                viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.InternalElement.First.Node.Elements().Select(e => e.Name.LocalName));
+        }
+
+        [Fact]
+        public void Add_AConstraintKindInAnAttributeTypeTree_ComesInANewConstraint()
+        {
+            var viewModel = new MainViewModel();
+            var path = Write("types.aml", "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='types.aml'><AttributeTypeLib Name='Types'>" +
+                "<AttributeType Name='Length' ID='t'><Attribute Name='Unit'/></AttributeType></AttributeTypeLib></CAEXFile>");
+            viewModel.Load(path, false, false);
+            var add = viewModel.Select(viewModel.CAEXDocument.CAEXFile.AttributeTypeLib.First.AttributeType.First, activate: false)
+                .Commands.Single(c => c.Name == "Add").Commands.Single(c => c.Name == "NominalScaledType");
+
+            Assert.True(add.Command.CanExecute(add.Parameter));
+            add.Command.Execute(add.Parameter);
+            viewModel.CAEXDocument.SaveToFile(path, true);
+            viewModel.Load(path, false, false);
+
+            var type = viewModel.CAEXDocument.CAEXFile.AttributeTypeLib.First.AttributeType.First.Node;
+            Assert.Equal(new[] { "Constraint", "Attribute" }, type.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("NominalScaledType", type.Elements().First().Elements().Single().Name.LocalName);
         }
 
         [Fact]

@@ -16,8 +16,9 @@ namespace Aml.Editor.Util
     {
         /// <summary>
         /// True when an element of the tag may be added inside the target: the schema of the
-        /// target's CAEX version allows it there, the target is not inside the pasted source, and
-        /// the target belongs to the edited document unless external documents are resolved.
+        /// target's CAEX version allows it there (a kind of constraint wherever a constraint is
+        /// allowed), the target is not inside the pasted source, and the target belongs to the
+        /// edited document unless external documents are resolved.
         /// A given command is enabled or disabled to match.
         /// </summary>
         internal static bool CanAddNewObject(CAEXWrapper source, CAEXWrapper target, string tagName, CAEXWrapper targetParent,
@@ -25,7 +26,8 @@ namespace Aml.Editor.Util
         {
             var allowed = target != null
                           && !string.IsNullOrEmpty(tagName)
-                          && target.AMLSchemaManager().ChildElementNames(target.Node.Parent?.Name, target.Node.Name).Any(n => n.LocalName == tagName)
+                          && target.AMLSchemaManager().ChildElementNames(target.Node.Parent?.Name, target.Node.Name).Any(n => n.LocalName == tagName
+                              || n.LocalName == "Constraint" && target.AMLSchemaManager().ChildElementNames(target.Node.Name, n).Any(k => k.LocalName == tagName))
                           && (source == null || !IsInside(target, source))
                           && (resolveExternals || IsInEditedDocument(target));
             if (command != null)
