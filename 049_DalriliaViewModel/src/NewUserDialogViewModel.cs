@@ -99,7 +99,7 @@ namespace Dalrilia.ViewModel
                 return;
             }
 
-            User user = _user ?? new User();
+            User user = _user ?? new User { UserType = Common.UserType.Standard };
             user.Name = UserName;
             user.Membership.Clear();
             foreach (CodeListViewModel group in ValidGroups)

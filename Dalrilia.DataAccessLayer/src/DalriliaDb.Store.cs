@@ -43,11 +43,11 @@ namespace Dalrilia.DataAccessLayer
                 " SELECT ID FROM Budget WHERE ForecastID = @forecast AND NodeType = @kind", "@forecast", forecastId, "@kind", (int)NodeTypeCategory.BudgetKind(budgetType));
         }
 
-        /// <summary>Keeps the record's currency, bank account and sales tax rate nodes and its codes.</summary>
-        public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId, string recordCode01, string recordCode02, string recordCode03)
+        /// <summary>Keeps the record's currency, bank account and sales tax rate nodes and its codes (RecordCode01-03, FullGLCode).</summary>
+        public static void SaveRecord(int id, int? currencyNodeId, int? bankNodeId, int? salesTaxRateNodeId, string recordCode01, string recordCode02, string recordCode03, string fullGLCode)
         {
-            Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID, RecordCode01, RecordCode02, RecordCode03) VALUES (@id, @currency, @bank, @tax, @code1, @code2, @code3)",
-                "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId, "@code1", recordCode01, "@code2", recordCode02, "@code3", recordCode03);
+            Execute("DELETE FROM Record WHERE ID = @id; INSERT INTO Record (ID, CurrencyNodeID, BankNodeID, SalesTaxRateNodeID, RecordCode01, RecordCode02, RecordCode03, FullGLCode) VALUES (@id, @currency, @bank, @tax, @code1, @code2, @code3, @fullCode)",
+                "@id", id, "@currency", currencyNodeId, "@bank", bankNodeId, "@tax", salesTaxRateNodeId, "@code1", recordCode01, "@code2", recordCode02, "@code3", recordCode03, "@fullCode", fullGLCode);
         }
 
         /// <summary>Keeps the consolidation's way of matching records and its forecasts (ids) with their minority and associate interests.</summary>

@@ -23,7 +23,7 @@ namespace Dalrilia.DataAccessLayer
             "IF OBJECT_ID('Forecast') IS NULL CREATE TABLE Forecast (ID int PRIMARY KEY, UserID int NULL, ForecastStartDate datetime NULL, CurrentActualsIndex int NOT NULL DEFAULT 0, NumberOfYears int NOT NULL DEFAULT 0, PeriodFrequency int NULL, CycleFrequency int NULL);" +
             "IF OBJECT_ID('Budget') IS NULL CREATE TABLE Budget (ID int IDENTITY PRIMARY KEY, ForecastID int NOT NULL, NodeType int NOT NULL);" +
             "IF OBJECT_ID('Record') IS NULL CREATE TABLE Record (ID int PRIMARY KEY, CurrencyNodeID int NULL, BankNodeID int NULL, SalesTaxRateNodeID int NULL, DerivationType int NULL," +
-            " RecordCode01 nvarchar(255) NULL, RecordCode02 nvarchar(255) NULL, RecordCode03 nvarchar(255) NULL);" +
+            " RecordCode01 nvarchar(255) NULL, RecordCode02 nvarchar(255) NULL, RecordCode03 nvarchar(255) NULL, FullGLCode nvarchar(255) NULL);" +
             "IF OBJECT_ID('Value') IS NULL CREATE TABLE Value (NodeID int NOT NULL, BudgetID int NOT NULL, CurrencyID int NULL, PeriodIndex int NOT NULL, Value decimal(19,4) NOT NULL);" +
             "IF OBJECT_ID('Label') IS NULL CREATE TABLE Label (English nvarchar(255) NOT NULL, Culture nvarchar(16) NOT NULL, Text nvarchar(255) NOT NULL);" +
             "IF OBJECT_ID('GLAccountSectionMapping') IS NULL CREATE TABLE GLAccountSectionMapping (IntegrationMappingID int NOT NULL, GLAccountID nvarchar(64) NULL, GLAccountCode nvarchar(64) NULL, GLAccountName nvarchar(255) NULL, ParentCode nvarchar(64) NULL, Level nvarchar(16) NULL, Postable nvarchar(8) NULL, ForecastSectionType int NOT NULL);" +
@@ -49,7 +49,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>Creates the tables that are missing, and in a new database notes the client's version and puts the built-in administrator account, with no password until its first log-in.</summary>
         public static void Seed()
         {
-            Execute(Schema, "@version", ProgramVersion, "@user", (int)NodeType.User, "@builtIn", BuiltInUser, "@admin", (int)UserType.Admin);
+            Execute(Schema, "@version", ProgramVersion, "@user", (int)NodeType.User, "@builtIn", BuiltInUser, "@admin", (int)UserType.SystemAdministrator);
         }
 
         /// <summary>A view over the values of every record, for reporting tools outside Dalrilia.</summary>
@@ -77,7 +77,7 @@ namespace Dalrilia.DataAccessLayer
         /// <summary>Every node of the tree (users and groups aside), parents first, with its parent, type, name and place (and a record's codes).</summary>
         public static DataTable GetNodes()
         {
-            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03 FROM Node n LEFT JOIN Record r ON r.ID = n.ID" +
+            return Query("SELECT n.ID, n.ParentID, n.NodeType, n.Name, n.OrderIndex, r.RecordCode01, r.RecordCode02, r.RecordCode03, r.FullGLCode FROM Node n LEFT JOIN Record r ON r.ID = n.ID" +
                 " WHERE n.NodeType NOT IN (@user, @group) ORDER BY n.ParentID, n.OrderIndex", "@user", (int)NodeType.User, "@group", (int)NodeType.UserGroup);
         }
 

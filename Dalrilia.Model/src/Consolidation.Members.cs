@@ -3,6 +3,7 @@ namespace Dalrilia.Model
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Xml.Linq;
     using Dalrilia.DataAccessLayer;
 
     /// <summary>
@@ -14,7 +15,8 @@ namespace Dalrilia.Model
     /// where there is none) and each place gets, in each budget, the sum of its records' values in the
     /// forecasts' budgets of the same kind, each forecast's less its minority interest (a percentage). The
     /// database keeps the forecasts, their interests and the way of matching with the consolidation: saving
-    /// writes them, and a consolidation loaded from it takes them, its forecasts' values being read on opening.
+    /// writes them, and a consolidation loaded from it takes them, its forecasts' values being read on opening;
+    /// the forecast XML (export/import, the Save As copy) carries them too, and the copy takes them so.
     /// Values are added as they are: IsCurrencyConvertionNeeded tells that rates must be set.
     /// </summary>
     public partial class Consolidation
@@ -104,15 +106,40 @@ namespace Dalrilia.Model
             foreach (System.Data.DataRow row in rows)
             {
                 ConsolidationOptions.ConsolidationType = (ConsolidationType)(int)row["ConsolidationType"];
-                Node member = row["ForecastID"] is int ? Node.GetNode((int)row["ForecastID"]) : null;
-                if (member != null && member.ForecastEntity is Forecast)
+                if (row["ForecastID"] is int)
                 {
-                    ForecastConversion conversion = (ForecastConversion)ForecastSelection.GetReferenceTo(member);
-                    conversion.MinorityInterest = (decimal)row["MinorityInterest"];
-                    conversion.AssociateInterest = (decimal)row["AssociateInterest"];
-                    conversion.IsSelected = true;
-                    isForecastValidForConsolidation(conversion);
+                    ReadMember(Node.GetNode((int)row["ForecastID"]), (decimal)row["MinorityInterest"], (decimal)row["AssociateInterest"]);
                 }
+            }
+        }
+
+        /// <summary>Its way of matching records and its forecasts (ids), with their interests, as the forecast XML carries them.</summary>
+        internal XElement MembersToXml()
+        {
+            return new XElement("Consolidation", new XAttribute("ConsolidationType", ConsolidationOptions.ConsolidationType), checklist.Where(c => c.TargetNode.NodeId.HasValue)
+                .Select(c => new XElement("Member", new XAttribute("ForecastID", c.TargetNode.NodeId.Value), new XAttribute("MinorityInterest", c.MinorityInterest), new XAttribute("AssociateInterest", c.AssociateInterest))));
+        }
+
+        /// <summary>Takes its way of matching records and its forecasts as the forecast XML carries them (MembersToXml), as ReadMembers takes them from the database.</summary>
+        internal void ReadMembers(XElement element)
+        {
+            ConsolidationOptions.ConsolidationType = (ConsolidationType)Enum.Parse(typeof(ConsolidationType), (string)element.Attribute("ConsolidationType"));
+            foreach (XElement member in element.Elements("Member"))
+            {
+                ReadMember(Node.GetNode((int)member.Attribute("ForecastID")), (decimal)member.Attribute("MinorityInterest"), (decimal)member.Attribute("AssociateInterest"));
+            }
+        }
+
+        /// <summary>Checks the forecast (none when it is not known) in its selection, with its interests.</summary>
+        private void ReadMember(Node member, decimal minorityInterest, decimal associateInterest)
+        {
+            if (member != null && member.ForecastEntity is Forecast)
+            {
+                ForecastConversion conversion = (ForecastConversion)ForecastSelection.GetReferenceTo(member);
+                conversion.MinorityInterest = minorityInterest;
+                conversion.AssociateInterest = associateInterest;
+                conversion.IsSelected = true;
+                isForecastValidForConsolidation(conversion);
             }
         }
 

@@ -134,7 +134,7 @@ namespace Dalrilia.Model
             Record record = node.ForecastEntity as Record;
             if (record != null)
             {
-                DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId, record.RecordCode01, record.RecordCode02, record.RecordCode03);
+                DalriliaDb.SaveRecord(node.NodeId.Value, record.CurrencyNodeId, record.BankNodeId, record.SalesTaxRateNodeId, record.RecordCode01, record.RecordCode02, record.RecordCode03, record.FullGLCode);
                 Node data = record.BudgetDataNode;
                 data.Name = node.Name;
                 data.NodeId = DalriliaDb.SaveNode(data.NodeId, node.NodeId, NodeType.BudgetData, node.Name, 0);

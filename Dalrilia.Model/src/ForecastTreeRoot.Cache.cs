@@ -35,7 +35,7 @@ namespace Dalrilia.Model
                 foreach (DataRow row in DalriliaDb.GetUserMemberships().Rows)
                 {
                     User user = (User)Node.GetNode((int)row["UserID"]).ForecastEntity;
-                    user.Membership.Add(new UserMembership { UserNodeId = user.NodeId, UserGroupNodeId = (int)row["UserGroupID"], UserGroup = Node.GetNode((int)row["UserGroupID"]).ForecastEntity as UserGroup });
+                    user.Membership.Add(new UserMembership { UserNodeId = user.NodeId, UserGroupNodeId = (int)row["UserGroupID"] });
                 }
             }
         }

@@ -11,8 +11,8 @@ namespace Dalrilia.Model
     /// <summary>
     /// Moves forecasts and values in and out. Written from its callers alone: the XML file holds
     /// the forecast's tree (a Node element with Name and NodeType for each node, the forecast's with its start
-    /// date, years and frequencies, its currency, its budgets, and each
-    /// record's codes and values by budget and period); the clipboard holds a line for each record, its name and
+    /// date, years and frequencies, its currency, its budgets, a consolidation's way of matching and forecasts with their
+    /// interests, and each record's codes and values by budget and period); the clipboard holds a line for each record, its name and
     /// then its values in the forecast's current budget by period, separated by tabs.
     /// </summary>
     public partial class Importer
@@ -113,6 +113,7 @@ namespace Dalrilia.Model
             root.AddFirst(budgets.Select(b => new XElement("Budget", new XAttribute("Name", b.Name ?? string.Empty), new XAttribute("NodeType", b.NodeType), new XAttribute("BudgetType", b.BudgetType))));
             Currency currency = forecast.LocalCurrency;
             root.AddFirst(new XElement("Currency", Attributes(new[] { "Name", "Tla", "Symbol" }, currency.Name, currency.Tla, currency.Symbol)));
+            root.AddFirst(forecast is Consolidation ? ((Consolidation)forecast).MembersToXml() : null);
             root.Add(new XAttribute("ForecastStartDate", forecast.ForecastStartDate), new XAttribute("NumberOfYears", forecast.NumberOfYears),
                 forecast.PeriodFrequency == null ? null : new XAttribute("PeriodFrequency", forecast.PeriodFrequency.Id), forecast.CycleFrequency == null ? null : new XAttribute("CycleFrequency", forecast.CycleFrequency.Id));
             return new XDocument(root);
@@ -160,6 +161,11 @@ namespace Dalrilia.Model
             forecast.NumberOfYears = (int)document.Root.Attribute("NumberOfYears");
             forecast.PeriodFrequency = Frequency.ToObject((int?)document.Root.Attribute("PeriodFrequency") ?? 0);
             forecast.CycleFrequency = Frequency.ToObject((int?)document.Root.Attribute("CycleFrequency") ?? 0);
+            if (forecast is Consolidation && document.Root.Element("Consolidation") != null)
+            {
+                ((Consolidation)forecast).ReadMembers(document.Root.Element("Consolidation"));
+            }
+
             Node.ROOT.AddChild(forecastNode);
             forecast.Save();
             latestForecastNodeId = forecastNode.NodeId;

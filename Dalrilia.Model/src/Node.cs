@@ -278,6 +278,7 @@ namespace Dalrilia.Model
                         record.RecordCode01 = row["RecordCode01"] as string;
                         record.RecordCode02 = row["RecordCode02"] as string;
                         record.RecordCode03 = row["RecordCode03"] as string;
+                        record.FullGLCode = row["FullGLCode"] as string;
                     }
                 }
 

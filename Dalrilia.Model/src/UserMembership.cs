@@ -17,7 +17,11 @@ namespace Dalrilia.Model
             memberships.Add(this);
         }
 
-        public UserGroup UserGroup { get; set; }
+        /// <summary>The group whose node UserGroupNodeId names.</summary>
+        public UserGroup UserGroup
+        {
+            get { return Node.GetNode(UserGroupNodeId) == null ? null : Node.GetNode(UserGroupNodeId).ForecastEntity as UserGroup; }
+        }
 
         public int? UserGroupNodeId { get; set; }
 

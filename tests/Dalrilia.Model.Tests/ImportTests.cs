@@ -104,5 +104,43 @@ namespace Dalrilia.Model.Tests
                 shop.Delete();
             }
         }
+
+        [Fact]
+        public void SaveAsCopyOfAConsolidation_KeepsItsForecastsInterestsAndMatching_SoOpeningTheCopyAddsThemUp()
+        {
+            Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            Record rent = (Record)((Section)shop.AddSection()).AddRecord();
+            Consolidation group = (Consolidation)EntityFactory.CreateEntity(NodeType.CONSOLIDATION, Node.ROOT);
+            shop.Node.NodeId = 9501;
+            group.Node.NodeId = 9502;
+            Node.Register(shop.Node);
+            Node.Register(group.Node);
+            rent.RecordCode01 = "4000";
+            rent.DisplayedBudgetData[0][shop.LocalCurrency, shop.Budgets[0]][0] = 100m;
+            // As the consolidation dialog checks the shop and sets its interests and way of matching.
+            ForecastConversion member = (ForecastConversion)group.ForecastSelection.GetReferenceTo(shop.Node);
+            member.MinorityInterest = 20m;
+            member.AssociateInterest = 30m;
+            group.isForecastValidForConsolidation(member);
+            group.ConsolidationOptions.ConsolidationType = ConsolidationType.ByGLCode;
+
+            // As Save As copies the open consolidation.
+            Importer.Copy(9502, "Group copy", true);
+            Consolidation copied = (Consolidation)Forecast.Open(Node.ROOT.Children.Single(n => n.Name == "Group copy"));
+            try
+            {
+                Assert.Equal(new[] { shop.Node }, copied.ReferencedForecasts);
+                Assert.Equal(new object[] { ConsolidationType.ByGLCode, 20m, 30m },
+                    new object[] { copied.ConsolidationOptions.ConsolidationType, copied.GetMinorityInterest(9501), ((ForecastConversion)copied.ForecastSelection.GetReferenceTo(shop.Node)).AssociateInterest });
+                Assert.Equal(80m, copied.RecordsBelow().Single().DisplayedBudgetData[0][copied.LocalCurrency, copied.Budgets[0]][0]);
+            }
+            finally
+            {
+                copied.Close();
+                copied.Delete();
+                group.Delete();
+                shop.Delete();
+            }
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Reflection;
+using Dalrilia.Common;
 using Dalrilia.Model;
 using Dalrilia.ViewModel;
 using Xunit;
@@ -9,12 +11,55 @@ namespace Dalrilia.ViewModel.Tests
     public class UserTests
     {
         [Fact]
+        public void NewUser_IsOfferedToGroupsAndHasNoAdminButtons()
+        {
+            try
+            {
+                Ok(new NewUserDialogViewModel { UserName = "Dora" });
+
+                Assert.Contains("Dora", new NewUserGroupDialogViewModel().AvailableUserListCollection.Select(u => u.Name));
+                UserMaintenance.UserLogIn("Dora", "pw", false);
+                Assert.False(new SelectDatabaseForecastViewModel().AdminButtonsVisible);
+            }
+            finally
+            {
+                ForecastTreeRoot.ClearCache();
+            }
+        }
+
+        [Fact]
+        public void NewForecast_ByAUserMadeInTheSameRun_BelongsToTheUsersGroup()
+        {
+            // A group as the database gives it in a later run.
+            UserGroup shop = new UserGroup { Name = "Shop", IsActive = true };
+            shop.Node = new Node { NodeId = 9401, Name = "Shop", NodeType = NodeType.UserGroup, ForecastEntity = shop };
+            Node.Register(shop.Node);
+            Forecast forecast = null;
+            try
+            {
+                ForecastTreeRoot.UserGroupCollection.AddItem(shop);
+                NewUserDialogViewModel dialog = new NewUserDialogViewModel { UserName = "Eve", AvailableSelectedIndex = 0 };
+                dialog.AddGroup();
+                Ok(dialog);
+                UserMaintenance.UserLogIn("Eve", "pw", false);
+
+                forecast = new NewForecastDialogViewModel().Forecast;
+                Assert.Equal(new[] { UserMaintenance.CurrentUser.Guid, shop.Guid }, new[] { forecast.Owner, forecast.UserGroup });
+            }
+            finally
+            {
+                if (forecast != null)
+                    forecast.Delete();
+                ForecastTreeRoot.ClearCache();
+            }
+        }
+
+        [Fact]
         public void NewUser_SignsInWithThePasswordGivenAtItsFirstLogInAndOnlyWithThatOne()
         {
             try
             {
-                NewUserDialogViewModel dialog = new NewUserDialogViewModel { UserName = "Carol" };
-                typeof(NewUserDialogViewModel).GetMethod("OnClosingOk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+                Ok(new NewUserDialogViewModel { UserName = "Carol" });
 
                 UserMaintenance.UserLogIn("carol", "first", false);
                 Assert.Equal("Carol", UserMaintenance.CurrentUser.Name);
@@ -27,6 +72,12 @@ namespace Dalrilia.ViewModel.Tests
                 // As when another database is chosen.
                 ForecastTreeRoot.ClearCache();
             }
+        }
+
+        /// <summary>The dialog's OK, as the dialog window calls it.</summary>
+        private static void Ok(DialogViewModel dialog)
+        {
+            dialog.GetType().GetMethod("OnClosingOk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
         }
     }
 }
