@@ -235,6 +235,50 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void AFirstGenerationPanelKeepsItsIPReportingAccounts()
+        {
+            var panel = Panels.New(ModelNumbers.PFC6200);
+            // As FormIPReportingGen1 does: its check box adds the record, its grid shows the accounts in use.
+            panel.IPReportingEnabled = true;
+            var entry = panel.PDOflash_ip_dialer.GetReportingAccountData(-1).OfType<IPReportingEntryWrapper>().First();
+            entry.AccountNumber = "0456";
+            entry.PrimaryPort = 9000;
+            var path = Panels.TempFile(new byte[0]);
+            panel.WriteToFile(path, false);
+
+            var reopened = new PDOPanel();
+            reopened.ReadFromFile(path);
+            var accounts = reopened.PDOflash_ip_dialer.GetReportingAccountData(-1).OfType<IPReportingEntryWrapper>().ToList();
+            Assert.Equal(FlashRecordModel.Gen1ReportingAccounts, accounts.Count);
+            Assert.Equal("0456", accounts[0].AccountNumber);
+            Assert.Equal(9000, accounts[0].PrimaryPort);
+            // Saved again (the records in the order reading leaves them), it stays the same.
+            var saved = Panels.Write(reopened, false);
+            Assert.Equal(saved, Panels.Write(Panels.Read(saved), false));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ANewPfc6006IsGivenADialerAccount()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "RallaVel.Tests " + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            var panel = Panels.New(ModelNumbers.PFC6006);
+            // FormDialerGen1: the dialer is installed, so its grid (FormReportingAccountsGen1) shows the accounts in use.
+            Assert.True(panel.DialerEnabled);
+            var account = panel.PDOflash_dialer.GetReportingAccountData(-1).OfType<ReportingAccountWrapper>().First();
+            account.PrimaryPhoneNumber = "5550199";
+            account.PrimaryReportAccountId = "1234";
+            var path = Panels.TempFile(new byte[0]);
+            panel.WriteToFile(path, false);
+
+            using (var file = File.OpenRead(path))
+                Assert.Equal(DacrReportResult.NoError, DacrReportRunner.Create(file, null, "Gatehouse", folder, false));
+            File.Delete(path);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void ANewSecondGenerationPanelWithAnSlcLoopPassesItsAudit()
         {
             var panel = Panels.New(ModelNumbers.AFC100);

@@ -344,23 +344,62 @@ namespace RallaVel.Version1Flash
 
     internal static class PDOflash_ip_dialer
     {
+        /// <summary>The Gen1 table's entries (067's Gen1 IPDialer).</summary>
+        const int Entries = 5;
+
         /// <summary>
-        /// The Gen1 IP reporting table has another layout than the current one: only the device
-        /// header is kept, and the record starts with an empty table of the current size.
+        /// A Gen1 target (145 bytes) is the current one (104 bytes) with a receiver name of 41
+        /// bytes after the receiver number, account prefix and id, and static IP.
+        /// </summary>
+        const int TargetHead = 7 + 7 + 11 + 4, ReceiverName = 41, TargetTail = 2 + 2 + 65 + 1 + 1 + 1 + 2 + 1;
+
+        /// <summary>
+        /// The record in the current layout: the UDP port, then the five Gen1 entries as the first
+        /// of the current table, their first byte (in use), event mask and targets as they were;
+        /// the receiver name, which the current target has not, is left out.
         /// </summary>
         public static RallaVel.flash_ip_dialer ConvertToGen2(flash_ip_dialer v1)
         {
             var header = v1.pdevice_flash_hdr;
             header.flash_hdr.length = (ushort)Marshal.SizeOf(typeof(RallaVel.flash_ip_dialer));
-            return new RallaVel.flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[RallaVel.flash_ip_dialer.BodyLength] };
+            var dialer = new RallaVel.flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[RallaVel.flash_ip_dialer.BodyLength] };
+            CopyTable(v1.body, dialer.body, true);
+            return dialer;
         }
 
-        /// <summary>The record in the Gen1 layout as ConvertToGen2 reads it: the device header, the table empty.</summary>
+        /// <summary>The record in the Gen1 layout as ConvertToGen2 reads it: the port and the first five entries of the table.</summary>
         public static flash_ip_dialer ConvertToGen1(RallaVel.flash_ip_dialer dialer)
         {
             var header = dialer.pdevice_flash_hdr;
             header.flash_hdr.length = (ushort)Marshal.SizeOf(typeof(flash_ip_dialer));
-            return new flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[flash_ip_dialer.BodyLength] };
+            var v1 = new flash_ip_dialer { pdevice_flash_hdr = header, body = new byte[flash_ip_dialer.BodyLength] };
+            CopyTable(v1.body, dialer.body, false);
+            return v1;
+        }
+
+        /// <summary>Copies the port and the entries' fields between a Gen1 body and a current one, the way given.</summary>
+        static void CopyTable(byte[] v1, byte[] current, bool toGen2)
+        {
+            int atV1 = 0, atCurrent = 0;
+            void Copy(int count)
+            {
+                if (toGen2) Array.Copy(v1, atV1, current, atCurrent, count);
+                else Array.Copy(current, atCurrent, v1, atV1, count);
+                atV1 += count;
+                atCurrent += count;
+            }
+            Copy(sizeof(ushort));
+            for (int i = 0; i < Entries; i++)
+            {
+                Copy(2);
+                for (int target = 0; target < 2; target++)
+                {
+                    Copy(TargetHead);
+                    atV1 += ReceiverName;
+                    Copy(TargetTail);
+                }
+                atCurrent += sizeof(ulong); // the panel mask, which Gen1 has not
+            }
         }
     }
 
@@ -390,6 +429,7 @@ namespace RallaVel.Version1Flash
                     }
                     return true;
                 case RallaVel.PDOflash_ip_dialer dialer:
+                    dialer.WriteStruct(new MemoryStream()); // puts the accounts edited (its Model) back into it
                     Write(PDOflash_ip_dialer.ConvertToGen1(dialer.it), ms);
                     return true;
                 case PDOflash_pwr_supply device:

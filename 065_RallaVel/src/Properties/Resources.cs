@@ -9,7 +9,8 @@ namespace RallaVel.Properties
     /// them, the software and version (the image's model), an Ethernet record, the zones (blank;
     /// zone 1 is the model's default zone) with their assignment pool, and in the PFC6006's image
     /// its dialer; as 065 writes them, in the layout the model is read in, the system options
-    /// (panel ID 1) and the job details (blank).
+    /// (panel ID 1) and the job details (blank), and the PFC6006's dialer with its first-generation
+    /// default accounts in use (SetDefaultNumberOfReportingAccountsGen1).
     /// </summary>
     internal static class Resources
     {
