@@ -397,9 +397,15 @@ namespace RallaVel
         /// <summary>The record's fields; they go back into the record when it is written.</summary>
         public PF.IPDialer Model => _model ?? (_model = FlashRecordModel.Read<flash_ip_dialer, PF.IPDialer>(it));
 
-        public override void WriteStruct(MemoryStream ms)
+        /// <summary>Puts the fields edited (its Model) back into the record.</summary>
+        public void StoreModel()
         {
             if (_model != null) it = FlashRecordModel.Write<flash_ip_dialer>(_model);
+        }
+
+        public override void WriteStruct(MemoryStream ms)
+        {
+            StoreModel();
             base.WriteStruct(ms);
         }
 

@@ -4,7 +4,7 @@ namespace Dalrilia.Model
     using System.Collections.Generic;
     using Dalrilia.Common;
 
-    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given.</summary>
+    /// <summary>Known from its callers in the Dalrilia client only: properties keep what they are given, UserGroup being the group whose node UserGroupNodeId names.</summary>
     public partial class UserMembership : ForecastEntity
     {
         public UserMembership(params object[] args)
@@ -17,10 +17,13 @@ namespace Dalrilia.Model
             memberships.Add(this);
         }
 
-        /// <summary>The group whose node UserGroupNodeId names.</summary>
         public UserGroup UserGroup
         {
-            get { return Node.GetNode(UserGroupNodeId) == null ? null : Node.GetNode(UserGroupNodeId).ForecastEntity as UserGroup; }
+            get
+            {
+                Node node = Node.GetNode(UserGroupNodeId);
+                return node == null ? null : node.ForecastEntity as UserGroup;
+            }
         }
 
         public int? UserGroupNodeId { get; set; }

@@ -429,7 +429,7 @@ namespace RallaVel.Version1Flash
                     }
                     return true;
                 case RallaVel.PDOflash_ip_dialer dialer:
-                    dialer.WriteStruct(new MemoryStream()); // puts the accounts edited (its Model) back into it
+                    dialer.StoreModel();
                     Write(PDOflash_ip_dialer.ConvertToGen1(dialer.it), ms);
                     return true;
                 case PDOflash_pwr_supply device:
