@@ -244,12 +244,13 @@ namespace Aml.Engine.CAEX
         /// <summary>
         /// Places the element among the parent's children in CAEX order: after the children of its
         /// tag, else before the first child of a tag that the schema puts after it (a header tag
-        /// before any other child), else last.
+        /// before any other child; an attribute's values after its header), else last.
         /// </summary>
         internal static void Place(XElement parent, XElement e)
         {
             var header = Schema.AMLSchemaManager.HeaderOrder;
-            var order = header.Concat(Schema.AMLSchemaManager.Content.TryGetValue(parent.Name.LocalName, out var tags) ? tags : new string[0]).ToList();
+            var values = parent.Name.LocalName == "Attribute" || parent.Name.LocalName == "AttributeType" ? Schema.AMLSchemaManager.ValueOrder : new string[0];
+            var order = header.Concat(values).Concat(Schema.AMLSchemaManager.Content.TryGetValue(parent.Name.LocalName, out var tags) ? tags : new string[0]).ToList();
             var index = order.IndexOf(e.Name.LocalName);
             var last = parent.Elements(e.Name).LastOrDefault();
             var next = index < 0 ? null : parent.Elements().FirstOrDefault(c => order.IndexOf(c.Name.LocalName) is var i && (i > index || i < 0 && index < header.Length));

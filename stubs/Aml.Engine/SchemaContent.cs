@@ -15,6 +15,9 @@ namespace Aml.Engine.Schema
         /// <summary>The header of a CAEX object, in its order; it comes before the element's content.</summary>
         internal static readonly string[] HeaderOrder = { "Description", "Version", "Revision", "Copyright", "AdditionalInformation" };
 
+        /// <summary>An attribute's (or attribute type's) values, in their order after its header and before its content; not added as children.</summary>
+        internal static readonly string[] ValueOrder = { "DefaultValue", "Value" };
+
         internal static readonly Dictionary<string, string[]> Content = new Dictionary<string, string[]>
         {
             ["CAEXFile"] = new[] { "ExternalReference", "InstanceHierarchy", "InterfaceClassLib", "RoleClassLib", "SystemUnitClassLib", "AttributeTypeLib" },

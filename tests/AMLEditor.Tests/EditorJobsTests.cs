@@ -143,6 +143,28 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void EditValues_OfAnAttributeWithContent_StandAfterTheHeaderAndBeforeTheContent()
+        {
+            var viewModel = new MainViewModel();
+            var path = Write("valve.aml", "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='valve.aml'><InstanceHierarchy Name='Plant'><InternalElement Name='Valve' ID='v'>" +
+                "<Attribute Name='Mode'><Description>state</Description><Constraint Name='Modes'><NominalScaledType><RequiredValue>Open</RequiredValue></NominalScaledType></Constraint></Attribute>" +
+                "<Attribute Name='Size'><Attribute Name='Width'/></Attribute></InternalElement></InstanceHierarchy></CAEXFile>");
+            viewModel.Load(path, false, false);
+            var updater = new PropertyEditorUpdater(null);
+            var attributes = viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.InternalElement.First.Attribute;
+
+            var mode = new CAEXAttributeGridEditor(updater, attributes.First) { Value = "Open" };
+            mode.DefaultValue = "Closed";
+            new CAEXAttributeGridEditor(updater, attributes.Last()).Value = "20x30";
+            viewModel.CAEXDocument.SaveToFile(path, true);
+            viewModel.Load(path, false, false);
+
+            var saved = viewModel.CAEXDocument.CAEXFile.InstanceHierarchy.First.InternalElement.First.Node.Elements().Select(a => a.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal(new[] { "Description", "DefaultValue", "Value", "Constraint" }, saved.First());
+            Assert.Equal(new[] { "Value", "Attribute" }, saved.Last());
+        }
+
+        [Fact]
         public void Select_WithActivate_TellsTheTreesPane()
         {
             var viewModel = new MainViewModel();
