@@ -315,60 +315,12 @@ namespace RallaVel
         #region Commands
         private void cmdAddAccountExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var pdoPanel = (PDOPanel)this.DataContext;
-            // Accounts are never created or removed. The first unused slot in the fixed pool is
-            // marked in use. Refresh re-applies the view's filtering so the row appears.
-            var item = pdoPanel.PDOflash_ip_dialer.GetReportingAccountData(-1).SourceCollection.OfType<IPReportingEntryWrapper>().FirstOrDefault(n => !n.IsAccountInUse);
-            if (item != null)
-            {
-                item.IsAccountInUse = true;
-                pdoPanel.PDOflash_ip_dialer.GetReportingAccountData(-1).Refresh();
-            }
-            else
-            {
-                MessageBox.Show("Unable to add an additional Reporting Account. All accounts are in use.");
-            }
+            DataGridHelpers.AddReportingAccount(((PDOPanel)this.DataContext).PDOflash_ip_dialer.GetReportingAccountData(-1));
         }
 
         private void cmdDeleteAccountExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var pdoPanel = DataContext as PDOPanel;
-            var bResetSelectionToRow = false;
-            IEnumerable<IPReportingEntryWrapper> items = null;
-
-            // Cell selection takes priority over record selection. Duplicate rows from several
-            // cells in one record are simply cleared again.
-            if (xamDataGrid1.SelectedItems.Cells.Count > 0)
-            {
-                items = xamDataGrid1.SelectedItems.Cells.Cast<Cell>().Select(n => n.Record.DataItem as IPReportingEntryWrapper).ToList();
-            }
-            else if(xamDataGrid1.SelectedItems.Records.Count > 0)
-            {
-                items = xamDataGrid1.SelectedItems.Records.Cast<DataRecord>().Select(n => n.DataItem as IPReportingEntryWrapper).ToList();
-                bResetSelectionToRow = true;
-            }
-
-            // The active field name is captured before the refresh so selection can be restored to
-            // the same column afterward.
-            string selectedField = string.Empty;
-            if(xamDataGrid1.ActiveCell != null)
-            {
-                selectedField = xamDataGrid1.ActiveCell.Field.Name;
-            }
-
-            if (items != null)
-            {
-                foreach (var item in items)
-                {
-                    // Deleting only marks the slot unused, returning it to the pool for
-                    // cmdAddAccountExecuted. The entry's other values are left as they are here.
-                    item.IsAccountInUse = false;
-                }
-            }
-            
-            pdoPanel.PDOflash_ip_dialer.GetReportingAccountData(-1).Refresh();
-
-            DataGridHelpers.FixupSelectionAfterDelete(xamDataGrid1, bResetSelectionToRow, selectedField);
+            DataGridHelpers.DeleteSelectedReportingAccounts(xamDataGrid1, (DataContext as PDOPanel).PDOflash_ip_dialer.GetReportingAccountData(-1));
         }
 
         private void cmdDeleteAccountCanExecute(object sender, CanExecuteRoutedEventArgs e)
