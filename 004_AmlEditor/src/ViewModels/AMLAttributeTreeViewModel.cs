@@ -112,7 +112,7 @@ namespace Aml.Editor.ViewModels
 
             // A mirror shown with its mirror data lists the master's attributes; if the master is
             // not a class with a base class reference, the mirror's own class is used.
-            if (node is IMirror mirror && mirror.IsMirror && node.ShowMirrorData)
+            if (node.CAEXObject is IMirror mirror && mirror.IsMirror && node.ShowMirrorData)
             {
                 if (mirror.Master is IClassWithBaseClassReference mirrorMaster)
                 {
