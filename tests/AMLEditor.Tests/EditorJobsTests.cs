@@ -277,6 +277,20 @@ namespace AMLEditor.Tests
         }
 
         [Fact]
+        public void ContainerParts_FindALibraryNamedFromTheRootBesideTheDocument()
+        {
+            Write("roles.aml", Library);
+            var viewModel = new MainViewModel();
+            viewModel.Load(Write("plant.aml",
+                "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='plant.aml'><ExternalReference Path='/roles.aml' Alias='Roles'/></CAEXFile>"), false, false);
+
+            var link = new ExternalLinkViewModel(viewModel.CAEXDocument.CAEXFile.ExternalReference.First);
+
+            Assert.True(link.IsLocated);
+            Assert.True(link.AddAsPart);
+        }
+
+        [Fact]
         public void New3_0_HasOneWriterEntry_TheLibrariesInCAEXOrder_AndNoFileAsActiveDocument()
         {
             var viewModel = new MainViewModel();

@@ -188,7 +188,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
             var possibleFile = Path.GetFullPath(FilePath.TrimStart('/'));
             if (!File.Exists(possibleFile))
             {
-                possibleFile = string.IsNullOrEmpty(documentPath) ? "" : Path.Combine(documentPath, FilePath);
+                possibleFile = string.IsNullOrEmpty(documentPath) ? "" : Path.Combine(documentPath, FilePath.TrimStart('/'));
             }
 
             IsLocated = !string.IsNullOrEmpty(possibleFile) && File.Exists(possibleFile);
