@@ -255,13 +255,14 @@ namespace Aml.Editor.ViewModels.CAEXEditors
             }
             else
             {
-                if (_selectedLibrary.SourceFileName.EndsWith(".zip"))
+                var selected = _selectedLibrary;
+                if (selected.SourceFileName.EndsWith(".zip"))
                 {
-                    await WebAccess.DownloadStream(_selectedLibrary.SourceFileName, LoadZipContent, () => StartPageViewModel.AccessToLinkedDataNotPossible(_selectedLibrary.SourceFileName));
+                    await WebAccess.DownloadStream(selected.SourceFileName, stream => MainViewModel.Instance.View.Dispatcher.Invoke(() => { _selectedLibrary = selected; LoadZipContent(stream); }), () => StartPageViewModel.AccessToLinkedDataNotPossible(selected.SourceFileName));
                 }
-                else if (_selectedLibrary.SourceFileName.EndsWith(".aml"))
+                else if (selected.SourceFileName.EndsWith(".aml"))
                 {
-                    await WebAccess.DownloadStream(_selectedLibrary.SourceFileName, LoadAMLFile, () => StartPageViewModel.AccessToLinkedDataNotPossible(_selectedLibrary.SourceFileName));
+                    await WebAccess.DownloadStream(selected.SourceFileName, stream => MainViewModel.Instance.View.Dispatcher.Invoke(() => { _selectedLibrary = selected; LoadAMLFile(stream); }), () => StartPageViewModel.AccessToLinkedDataNotPossible(selected.SourceFileName));
                 }
             }
         }
