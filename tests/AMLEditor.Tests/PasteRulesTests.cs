@@ -21,7 +21,7 @@ namespace AMLEditor.Tests
             "<CAEXFile xmlns='http://www.dke.de/CAEX' SchemaVersion='3.0' FileName='paste.aml'>" +
             "<InstanceHierarchy Name='Plant'>" +
             "<InternalElement Name='A' ID='a'><ExternalInterface Name='x' ID='ax'/><ExternalInterface Name='y' ID='ay'/></InternalElement>" +
-            "<InternalElement Name='B' ID='b'><ExternalInterface Name='z' ID='bz'/></InternalElement>" +
+            "<InternalElement Name='B' ID='b'><Attribute Name='p'/><ExternalInterface Name='z' ID='bz'/></InternalElement>" +
             "</InstanceHierarchy>" +
             "<InterfaceClassLib Name='Interfaces'>" +
             "<InterfaceClass Name='Base'><InterfaceClass Name='Child'/></InterfaceClass>" +
@@ -85,6 +85,15 @@ namespace AMLEditor.Tests
             Assert.Contains(PasteActions.COPY_ACTION, Names(actions));
             Assert.Equal("Assign reference", actions.DefaultAction.Option.Name);
             Assert.Equal("Other", actions.First(a => a.Option.Name == PasteActions.CREATE_VERSION_ACTION).Option.DefaultName);
+        }
+
+        [Fact]
+        public void AnAttributeOnAnInterface_OffersMoveAndCopyOnce_CopyByDefault()
+        {
+            var actions = PasteActions.GetActions(null, Node(null, "p"), Node("bz"), out _);
+
+            Assert.Equal(new[] { PasteActions.MOVE_ACTION, PasteActions.COPY_ACTION }, Names(actions));
+            Assert.Same(actions[1], actions.DefaultAction);
         }
 
         [Fact]

@@ -263,12 +263,11 @@ namespace Aml.Editor.ViewModels.CAEXEditors
                     new List<PasteAction>
                         { moveAction.Copy(), copyAction.Copy() },
                     1));
-            // Here the list starts from copyAction and its items are added by collection
-            // initializer, unlike the list-based entries above.
+            // These entries use the same list-based form as the entries above.
             ElementPasteActions.Add(("Attribute", "ExternalInterface"),
-              new PasteActionList(copyAction) { moveAction.Copy(), copyAction.Copy() });
+              new PasteActionList(new List<PasteAction> { moveAction.Copy(), copyAction.Copy() }, 1));
             ElementPasteActions.Add(("Attribute", "RoleRequirements"),
-              new PasteActionList(copyAction) { moveAction.Copy(), copyAction.Copy() });
+              new PasteActionList(new List<PasteAction> { moveAction.Copy(), copyAction.Copy() }, 1));
 
             ElementPasteActions.Add(("InterfaceClass", "InterfaceClassLib"),
                 new PasteActionList(
