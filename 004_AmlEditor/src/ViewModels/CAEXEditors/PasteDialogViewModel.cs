@@ -107,6 +107,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
                 if (selectedOption != null)
                     option.IsSelected = option.Name == selectedOption?.Name;
                 PasteOptions.Add(option);
+                option.Dialog = this;
                 // The target is taken from the incoming dialog so PasteLabel reflects the new
                 // paste target.
                 TargetNode = dialog.TargetNode;
