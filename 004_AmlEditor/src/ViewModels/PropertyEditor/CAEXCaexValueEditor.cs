@@ -102,7 +102,7 @@ namespace Aml.Editor.ViewModels.PropertyEditor
         if (base.Value != null)
           return base.Value;
 
-        if (Element.Parent?.Name != Element.XName("NominalScaledType"))
+        if (Element is null || Element.Parent?.Name != Element.XName("NominalScaledType"))
           return null;
 
         NominalScaledTypeType type =
