@@ -201,7 +201,7 @@ namespace Aml.Editor.ViewModels.PropertyEditor
     }
 
     /// <summary>
-    /// NameResults is not in this list, so a grid bound to it is not told about a new sequence.
+    /// Every result sequence is in this list, so a grid bound to any of them is told about a new sequence.
     /// </summary>
     internal void Refresh()
     {
@@ -210,6 +210,7 @@ namespace Aml.Editor.ViewModels.PropertyEditor
       RaisePropertyChanged("IDResults");
       RaisePropertyChanged("ClassPathResults");
       RaisePropertyChanged("IDReferenceResults");
+      RaisePropertyChanged("NameResults");
       RaisePropertyChanged("PathReferenceResults");
       RaisePropertyChanged("NameReferenceResults");
       RaisePropertyChanged("AliasReferenceResults");
