@@ -44,23 +44,23 @@ public partial class ProblemReport : MetroWindow
                 var reproTextRange = new TextRange(ReproText.Document.ContentStart, ReproText.Document.ContentEnd);
 
                 sb.AppendLine(ReportViewModel.EditorVersion);
-                // "%0D%0A" is a literal CRLF escape inserted as a paragraph break in the mail
+                // "\r\n" is a CRLF inserted as a paragraph break in the mail
                 // body, next to the plain line breaks from AppendLine.
-                sb.Append("%0D%0A");
+                sb.Append("\r\n");
                 sb.AppendLine(ReportViewModel.OSversion);
                 sb.AppendLine(ReportViewModel.CLRversion);
-                sb.Append("%0D%0A");
+                sb.Append("\r\n");
                 sb.AppendLine("Description");
                 sb.AppendLine(desTextRange.Text);
-                sb.Append("%0D%0A");
+                sb.Append("\r\n");
                 sb.AppendLine("Steps to Reproduce");
                 sb.AppendLine(reproTextRange.Text);
-                sb.Append("%0D%0A");
+                sb.Append("\r\n");
 
                 string body = sb.ToString();
-                // The body is HTML-encoded, not URL-encoded, before it goes into the mailto URI.
+                // The body is URL-encoded before it goes into the mailto URI.
                 var mailto =
-                    $"mailto:{"support@editor-vendor.example"}?subject={"AutomationML Editor Problem"}&body={WebUtility.HtmlEncode(body)}";
+                    $"mailto:{"support@editor-vendor.example"}?subject={"AutomationML Editor Problem"}&body={Uri.EscapeDataString(body)}";
                 // open mail client
                 var ps = new ProcessStartInfo(mailto)
                 {
