@@ -356,7 +356,7 @@ namespace Aml.Editor.Views
 				// The filters are cleared first so the grid re-applies them even when the view
 				// model returns the same collection instance it returned before.
 				PropertyGrid.ItemFilters = null;
-				PropertyGrid.ItemFilters = (sender as PropertyEditorViewModel).FieldSelection;
+				PropertyGrid.ItemFilters = ((sender as PropertyEditorViewModel) ?? (PropertyGrid.DataContext as PropertyEditorViewModel))?.FieldSelection;
 			}
 		}
 
