@@ -25,7 +25,12 @@ namespace Aml.Editor.Xaml
             BehaviorCollection bc = Interaction.GetBehaviors(d);
 
             // Behaviors are only added and never removed. Setting the property again appends more,
-            // and a null new value throws.
+            // and a null new value adds nothing.
+            if (e.NewValue == null)
+            {
+                return;
+            }
+
             foreach (Behavior behavior in (BehaviorCollection)e.NewValue)
             {
                 bc.Add(behavior);
