@@ -94,6 +94,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 
 			if (SelectedItem != null && SelectedItem.Asset != null) selectedAssetId = SelectedItem.Asset.AssetID;
 
+			foreach (CategoryTreeNode node in _children)
+				node.Detach();
+
 			_children.Clear();
 
 			foreach (Category child in _category.Children)
@@ -102,9 +105,23 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			foreach (Asset child in _category.Assets)
 				_children.Add(new CategoryTreeNode(child, this) { IsSelected = selectedAssetId != null && child.AssetID == selectedAssetId.Value });
 
+			if (selectedCategoryId != null || selectedAssetId != null) {
+				CategoryTreeNode found = GetCategoryTreeNode(selectedAssetId, selectedCategoryId);
+
+				if (found != null && found != this) found.IsSelected = true;
+			}
+
 			_children.LargeUpdate = false;
 
 			internChildrenChange = false;
+		}
+
+		private void Detach()
+		{
+			if (_category != null) _category.PropertyChanged -= _category_PropertyChanged;
+
+			foreach (CategoryTreeNode node in _children)
+				node.Detach();
 		}
 
 		private void _category_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -69,6 +69,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 
 			_children.LargeUpdate = true;
 
+			foreach (OrganizationalUnitTreeNode node in _children)
+				node.Detach();
+
 			_children.Clear();
 
 			foreach (OrganizationalUnit child in _unit.Children)
@@ -77,6 +80,14 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			_children.LargeUpdate = false;
 
 			internChildrenChange = false;
+		}
+
+		private void Detach()
+		{
+			if (_unit != null) _unit.PropertyChanged -= _unit_PropertyChanged;
+
+			foreach (OrganizationalUnitTreeNode node in _children)
+				node.Detach();
 		}
 
 		private void _unit_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

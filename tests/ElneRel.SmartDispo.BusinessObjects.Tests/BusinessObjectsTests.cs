@@ -101,6 +101,27 @@ namespace ElneRel.SmartDispo.BusinessObjects.Tests
 		}
 
 		[Fact]
+		public void CategoryTreeRebuildKeepsADeepSelectionAndLetsOldNodesGo()
+		{
+			var root = new Category { CategoryID = 1 };
+			var child = new Category { CategoryID = 2, ParentID = 1 };
+			var leaf = new Category { CategoryID = 3, ParentID = 2 };
+			child.Children.Add(leaf);
+			root.Children.Add(child);
+			var tree = new CategoryTreeNode(root);
+			var old = tree.Children[0];
+			old.Children[0].IsSelected = true;
+
+			root.Children = new List<Category> { child };
+			Assert.True(tree.GetCategoryTreeNode(null, 3).IsSelected);
+
+			// The dropped node no longer follows its category.
+			child.Children = new List<Category>();
+			Assert.Single(old.Children);
+			Assert.Empty(tree.Children[0].Children);
+		}
+
+		[Fact]
 		public void EntityReferenceResolvesThroughTheHelper()
 		{
 			var loc = new Location { LocationID = 5, Name = "yard" };
