@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Text;
 
 namespace MELRILIX.Synelio.AccountRouting.DirectoryServiceClient
@@ -219,6 +220,11 @@ namespace MELRILIX.Synelio.AccountRouting.DirectoryServiceClient
                         DirectoryServiceClient.Helper.WriteLog("Trying to read existing DirSvc data file from " + _cacheStoragePath);
                         using (FileStream fs = File.Open(_cacheStoragePath, FileMode.Open))
                         {
+                            if (!IsOwnedByCurrentUser(fs))
+                            {
+                                DirectoryServiceClient.Helper.WriteLog("Cache data file is not owned by the current user. " + _cacheStoragePath);
+                                return t;
+                            }
                             BinaryFormatter bf = new BinaryFormatter();
                             t = (T)bf.Deserialize(fs);
                             fs.Close();
@@ -236,6 +242,20 @@ namespace MELRILIX.Synelio.AccountRouting.DirectoryServiceClient
                 DirectoryServiceClient.Helper.WriteLog("Error in reading file. " + _cacheStoragePath + ".  " + ex.Message);
             }
             return t;
+        }
+
+        private static bool IsOwnedByCurrentUser(FileStream fs)
+        {
+            // File owners are Windows security ids; elsewhere (Mono on Unix) there are none to compare.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return true;
+            }
+            SecurityIdentifier owner = fs.GetAccessControl().GetOwner(typeof(SecurityIdentifier)) as SecurityIdentifier;
+            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+            {
+                return owner != null && (owner.Equals(identity.User) || owner.Equals(identity.Owner));
+            }
         }
 
         private static int GetPersistInterval()
