@@ -99,6 +99,17 @@ public class ExcelExportTests : IDisposable
     }
 
     [Fact]
+    public void Without_actual_positions_headers_stand_over_their_cells()
+    {
+        string file = Path.Combine(_folder, "plain.xlsx");
+        new DataGridExcelExporter { IsActualPositionExist = false }.Export(Grid(), file);
+
+        List<string> rows = Rows(WorkbookFactory.Create(file));
+        Assert.Equal("1 hidden City", rows[2]);
+        Assert.Equal("1 hidden Oslo", rows[3]);
+    }
+
+    [Fact]
     public void Group_by_rows_carry_their_value_and_nest_the_records()
     {
         XamDataGrid grid = Grid();

@@ -179,9 +179,9 @@ namespace MELRILIX.CommonUIFramework.Controls.DataGrid.Export
                     }
                     else if (!record.FieldLayout.Fields[i].Label.ToString().ToUpperInvariant().Contains("guid".ToUpperInvariant()))
                     {
-                        // Columns shift right by the nesting level, so at level 2 a field in grid
-                        // column 3 lands in Excel column 5.
-                        excelWorkSheetRow.Cells[record.FieldLayout.Fields[i].ActualPosition.Column + currentLevel].Value = MitigateExcelInjection(record.FieldLayout.Fields[i].Label.ToString());
+                        // With actual positions, columns shift right by the nesting level, so at level 2 a
+                        // field in grid column 3 lands in Excel column 5; otherwise column i is used.
+                        excelWorkSheetRow.Cells[IsActualPositionExist ? record.FieldLayout.Fields[i].ActualPosition.Column + currentLevel : i].Value = MitigateExcelInjection(record.FieldLayout.Fields[i].Label.ToString());
                     }
                 }
 
@@ -199,8 +199,9 @@ namespace MELRILIX.CommonUIFramework.Controls.DataGrid.Export
         /// </summary>
         private WorksheetRow FormatHeaderCells(WorksheetRow excelWorkSheetRow, int level, int i, Record record)
         {
-            excelWorkSheetRow.Cells[record.FieldLayout.Fields[i].ActualPosition.Column + level].CellFormat.FillPatternForegroundColor = Colors.LightGray;
-            excelWorkSheetRow.Cells[record.FieldLayout.Fields[i].ActualPosition.Column + level].CellFormat.FillPattern = FillPatternStyle.Solid;
+            int column = IsActualPositionExist ? record.FieldLayout.Fields[i].ActualPosition.Column + level : i;
+            excelWorkSheetRow.Cells[column].CellFormat.FillPatternForegroundColor = Colors.LightGray;
+            excelWorkSheetRow.Cells[column].CellFormat.FillPattern = FillPatternStyle.Solid;
             return excelWorkSheetRow;
         }
         /// <summary>
