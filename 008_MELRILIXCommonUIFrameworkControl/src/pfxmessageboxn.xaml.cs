@@ -1083,9 +1083,12 @@ namespace MELRILIX.CommonUIFramework.Controls
             {
                 if (chkbx.IsChecked == true)
                 {
-                    // This only ever sets the status to true. Unchecking before closing does not
-                    // clear it.
+                    // The status follows the checkbox, so unchecking before closing clears it.
                     pfxMessageBox.IsShowCheckBoxStatus = true;
+                }
+                else
+                {
+                    pfxMessageBox.IsShowCheckBoxStatus = false;
                 }
             }
         }
@@ -1116,9 +1119,10 @@ namespace MELRILIX.CommonUIFramework.Controls
             PFXCheckBox chkbox = new PFXCheckBox();
             chkbox.IsChecked = false;
             chkbox.Content = content;
-            // The handler is attached only to Checked, so IsShowCheckBoxStatus is set only on a
-            // tick.
+            // The handler is attached to Checked and Unchecked, so IsShowCheckBoxStatus follows
+            // the tick.
             chkbox.Checked += MessageCheckBox_Checked;
+            chkbox.Unchecked += MessageCheckBox_Checked;
             Grid.SetColumn(chkbox, 3);
             // The checkbox goes in row 4 of the message column, the same cell the progress bar
             // uses.
