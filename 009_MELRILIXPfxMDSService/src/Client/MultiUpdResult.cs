@@ -86,7 +86,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        [System.Runtime.Serialization.DataMemberAttribute(Name="ShareableFlg", IsRequired=true)]
         public string ShareableFlag {
             get {
                 return this.ShareableFlgField;
