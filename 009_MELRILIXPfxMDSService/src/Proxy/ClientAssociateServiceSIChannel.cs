@@ -362,8 +362,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // Contact notes are localized here. The asynchronous End counterpart returns them
-                // without this step.
+                // Contact notes are localized here. The asynchronous End counterpart applies the
+                // same step.
                 return ClientLocalizationHelper.GetLocalizedDateForClientAssociateContactNote(Channel.GetAllCAContactNotesForCAContact(clAscContactGuid));
             }
             catch
@@ -420,7 +420,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             try
             {
                 // The contact info result goes through its own localizer. The asynchronous End
-                // counterpart returns it without localization.
+                // counterpart applies the same localizer.
                 return ClientLocalizationHelper.LocalizeManageClientAssociateContactInfo(Channel.ManageClientAssociateContactInfo(clientAssociateContactInfo));
             }
             catch
@@ -1024,9 +1024,9 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
         public CAContactNoteDetails EndGetAllCAContactNotesForCAContact(IAsyncResult result)
         {
-            // Returns the contact notes without the localization that
+            // Applies the same localization that
             // GetAllCAContactNotesForCAContact applies.
-            return Channel.EndGetAllCAContactNotesForCAContact(result);
+            return ClientLocalizationHelper.GetLocalizedDateForClientAssociateContactNote(Channel.EndGetAllCAContactNotesForCAContact(result));
         }
 
         public IAsyncResult BeginGetAllActiveClientAssociates(AsyncCallback callback, object asyncState)
@@ -1062,9 +1062,9 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
         public ClientAssociateContactInfo EndManageClientAssociateContactInfo(IAsyncResult result)
         {
-            // Returns the contact info without the localization that
+            // Applies the same localization that
             // ManageClientAssociateContactInfo applies.
-            return Channel.EndManageClientAssociateContactInfo(result);
+            return ClientLocalizationHelper.LocalizeManageClientAssociateContactInfo(Channel.EndManageClientAssociateContactInfo(result));
         }
 
         public IAsyncResult BeginManageClientAssociateContacts(ClientAssociateContactList clientAssociateContactList, AsyncCallback callback, object asyncState)

@@ -779,9 +779,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <exception cref="System.ServiceModel.FaultException">A FaultException	 exception is sent to the caller when any runtime errors.</exception>
 		public MELRILIX.Pfx.MDS.Service.Notification.NotificationDeliveryMethod EndGetStaffNotificationDeliveryMethod(IAsyncResult result)
 		{
-			// This returns the raw delivery method. The synchronous version localizes it, so
-			// results from the two paths can differ.
-			return Channel.EndGetStaffNotificationDeliveryMethod(result);
+			return StaffLocalizationHelper.LocalizeNotificationDeliveryMethod(Channel.EndGetStaffNotificationDeliveryMethod(result));
 		}
 		#endregion
 
@@ -914,7 +912,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <exception cref="System.ServiceModel.FaultException``1">A FaultException`1 exception is sent to the caller </exception>
 		public MELRILIX.Pfx.MDS.Service.Notification.NotificationDeliveryMethod EndManageStaffNotificationDeliveryMethod(IAsyncResult result)
 		{
-			return Channel.EndManageStaffNotificationDeliveryMethod(result);
+			return StaffLocalizationHelper.LocalizeNotificationDeliveryMethod(Channel.EndManageStaffNotificationDeliveryMethod(result));
 		}
 		#endregion
 		#region INotificationService Members
