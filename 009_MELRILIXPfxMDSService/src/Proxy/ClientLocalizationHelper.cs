@@ -732,12 +732,12 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             if (response != null && response.ClientAssociateContactNotes != null)
             {
-                // Only LastUpdatedDateTime is passed through the helper here. CreatedDateTime is
-                // left as received.
+                // Both CreatedDateTime and LastUpdatedDateTime are passed through the helper here.
                 response.ClientAssociateContactNotes.ForEach(note =>
                   {
                       if (note != null)
                       {
+                          note.CreatedDateTime = DateTimeHelper.GetUTCDateTime(note.CreatedDateTime);
                           note.LastUpdatedDateTime = DateTimeHelper.GetUTCDateTime(note.LastUpdatedDateTime);
                       }
                   });
