@@ -85,9 +85,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // This calls the same remote operation as GetAllFirmRegions, so both methods
-                // return the same data.
-                return this.Channel.GetAllFirmRegions();
+                // This calls the DM remote operation for firm regions.
+                return this.Channel.GetAllFirmRegionsForDM();
             }
             catch
             {
@@ -487,9 +486,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // This calls the same remote operation as GetAllFirmClientStaffAssignments, so
-                // both methods return the same data.
-                return this.Channel.GetAllFirmClientStaffAssignments();
+                // This calls the DM remote operation for firm client staff assignments.
+                return this.Channel.GetAllFirmClientStaffAssignmentsForDM();
             }
             catch
             {
