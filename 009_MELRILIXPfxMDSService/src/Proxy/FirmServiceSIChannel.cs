@@ -204,8 +204,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             try
             {
                 // The value returned from the service is localized before it goes back to the
-                // caller. The plain read in GetWelcomeDetails passes the service value through
-                // without this step.
+                // caller. The plain read in GetWelcomeDetails applies the same step to the service
+                // value.
                 return FirmLocalizationHelper.LocalizeWelcomeDetails(Channel.SetWelcomeDetails(welcomeDetails));
             }
             catch
@@ -218,7 +218,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                return Channel.GetWelcomeDetails();
+                return FirmLocalizationHelper.LocalizeWelcomeDetails(Channel.GetWelcomeDetails());
             }
             catch
             {
@@ -620,8 +620,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // This sends the same service operation as GetAllFirmLineOfBusiness.
-                return Channel.GetAllFirmLineOfBusiness();
+                // This sends the DM-specific service operation.
+                return Channel.GetAllFirmLineOfBusinessForDM();
             }
             catch
             {
@@ -1006,8 +1006,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 
         public WelcomeDetails EndGetWelcomeDetails(IAsyncResult result)
         {
-            // The asynchronous read localizes the welcome details. The synchronous
-            // GetWelcomeDetails does not.
+            // The asynchronous read localizes the welcome details, as the synchronous
+            // GetWelcomeDetails does.
             return FirmLocalizationHelper.LocalizeWelcomeDetails(Channel.EndGetWelcomeDetails(result));
         }
 
