@@ -653,9 +653,10 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // The search date is not converted here, unlike
+                // The search date is converted here, the same as in
                 // BeginGetAllRecipientNotificationsWithDBTimeStamp. Results are localized first
                 // and then date-adjusted.
+                recipientNotificationSearch.ReceivedDtTm = DateTimeHelper.SetUTCDateTime(recipientNotificationSearch.ReceivedDtTm);
                 return StaffLocalizationHelper.GetDateForNotificationList(StaffLocalizationHelper.LocalizeNotification(Channel.GetAllRecipientNotificationsWithDBTimeStamp(out recordCount, out unreadNotificationCount, recipientNotificationSearch)));
             }
             catch
@@ -1320,8 +1321,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
 		/// <returns>IAsyncResult that references the asynchronous send</returns>
 		public IAsyncResult BeginGetAllRecipientNotificationsWithDBTimeStamp(MELRILIX.Pfx.MDS.Service.Notification.RecipientNotificationSearch recipientNotificationSearch, AsyncCallback callback, object asyncState)
 		{
-			// The async DBTimeStamp path converts the search date, but the synchronous path does
-			// not.
+			// The async DBTimeStamp path converts the search date, the same as the synchronous
+			// path.
 			recipientNotificationSearch.ReceivedDtTm = DateTimeHelper.SetUTCDateTime(recipientNotificationSearch.ReceivedDtTm);
 			return Channel.BeginGetAllRecipientNotificationsWithDBTimeStamp(recipientNotificationSearch, callback, asyncState);
 		}
