@@ -115,8 +115,8 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             try
             {
-                // Unlike the other list reads, this result is returned without localization.
-                return Channel.GetAllStaffCustomFieldsForUICategory(staffCustomFieldUICategoryCd);
+                // Like the other list reads, this result is localized before it is returned.
+                return StaffLocalizationHelper.LocalizeStaffCustomFieldList(Channel.GetAllStaffCustomFieldsForUICategory(staffCustomFieldUICategoryCd));
             }
             catch
             {
