@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.Threading;
 using MELRILIX.Pfx.MDS.Service.Notification;
@@ -52,6 +53,20 @@ namespace MELRILIX.Pfx.MDS.Service.Tests
                 var client = new UnauthenticatedNotificationServiceClient(new BasicHttpBinding(), new EndpointAddress(address));
                 Assert.True(client.SendIUEmail(new UnauthenticatedNotification.EmailDetail()));
                 Assert.Equal(new[] { "SendIUEmail" }, service.Calls);
+            }
+        }
+
+        [Fact]
+        public void A_silent_install_notification_names_its_products()
+        {
+            const string address = "http://127.0.0.1:18772/UnauthenticatedSilentNotification.svc";
+            using (var service = new StandInService(typeof(UnauthenticatedSilentNotificationService), address))
+            {
+                object[] sent = null;
+                service.On("SendSilentInstallNotifications", args => sent = args);
+                var client = new UnauthenticatedSilentNotificationServiceClient(new BasicHttpBinding(), new EndpointAddress(address));
+                client.SendSilentInstallNotifications(new List<WorkProduct> { WorkProduct.Tax, WorkProduct.MobilePortal });
+                Assert.Equal(new List<WorkProduct> { WorkProduct.Tax, WorkProduct.MobilePortal }, (List<WorkProduct>)sent[0]);
             }
         }
     }

@@ -255,6 +255,7 @@ namespace MELRILIX.Pfx.MDS.Service.UnauthenticatedNotification {
         MobilePortalTrial = 46,
         
         /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
         MobilePortal = 47,
         
         /// <remarks/>
