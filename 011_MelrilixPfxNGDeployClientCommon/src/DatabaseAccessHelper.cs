@@ -491,14 +491,14 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         sbConnectionStr.Append("Data Source=" + preferenceData.DBHostName);
                     }
 
-                    if (!string.IsNullOrEmpty(preferenceData.DBPort))
-                    {
-                        sbConnectionStr.Append("," + preferenceData.DBPort);
-                    }
-
                     if (!string.IsNullOrEmpty(preferenceData.DBInstanceName))
                     {
-                        sbConnectionStr.Append("\\" + preferenceData.DBInstanceName + ";");
+                        sbConnectionStr.Append("\\" + preferenceData.DBInstanceName);
+                    }
+
+                    if (!string.IsNullOrEmpty(preferenceData.DBPort))
+                    {
+                        sbConnectionStr.Append("," + preferenceData.DBPort + ";");
                     }
                     else
                     {

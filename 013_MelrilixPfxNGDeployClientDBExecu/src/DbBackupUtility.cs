@@ -240,16 +240,16 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
                     isWindowsAdmin = false;
                 }
 
-                // The resulting format is host[,port][\instance]; for example "db01,1433\SQLX;".
+                // The resulting format is host[\instance][,port]; for example "db01\SQLX,1433;".
                 sbConString.Append("Data Source=" + preferences.DBHostName);
-                if (!string.IsNullOrEmpty(preferences.DBPort))
-                {
-                    sbConString.Append("," + preferences.DBPort);
-                }
-
                 if (!string.IsNullOrEmpty(preferences.DBInstanceName))
                 {
-                    sbConString.Append("\\" + preferences.DBInstanceName + ";");
+                    sbConString.Append("\\" + preferences.DBInstanceName);
+                }
+
+                if (!string.IsNullOrEmpty(preferences.DBPort))
+                {
+                    sbConString.Append("," + preferences.DBPort + ";");
                 }
                 else
                     sbConString.Append(";");
