@@ -17,10 +17,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
             string controllerValue = string.Empty; 
             // Reads the DescriptionAttribute from the enum field whose name matches the value. A
             // value with no named field, such as an undefined number or a combination of flags,
-            // gives a null field; what the attribute lookup does with that null is not covered
-            // here.
-            DescriptionAttribute da = (DescriptionAttribute)
-                Attribute.GetCustomAttribute(currentEnum.GetType().GetField(currentEnum.ToString()), typeof(DescriptionAttribute)); // Return the description
+            // gives a null field, which is treated as having no description.
+            FieldInfo field = currentEnum.GetType().GetField(currentEnum.ToString());
+            DescriptionAttribute da = field == null ? null : (DescriptionAttribute)
+                Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute)); // Return the description
 
             // Without a description, the member name itself is returned.
             if (da != null)
