@@ -56,9 +56,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
         /// </summary>
         static string iuServerInstallationPath = string.Empty;
         /// <summary>
-        /// Set by SetOPIUManagerModes. IsPrimaryServerMode is reset there on each call, but
-        /// IsClientMode and IsRemoteServerMode are only ever set to true, so once set they stay
-        /// true for the life of the process.
+        /// Set by SetOPIUManagerModes, which resets all three on each call and then recomputes
+        /// them from the stored preferences.
         /// </summary>
         public static bool IsPrimaryServerMode;
         public static bool IsClientMode = false;
@@ -1004,6 +1003,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
         {
             OPPreferencesData pd = OPServerPreferenceManger.GetPreferencesData();
             IsPrimaryServerMode = false;
+            IsClientMode = false;
+            IsRemoteServerMode = false;
             if ((pd == null) || (string.IsNullOrEmpty(pd.AccountNumber)))
             {
                 IsClientMode = true;
