@@ -263,12 +263,11 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                                     isInstallPatchSuccess = false;
                                 }
 
-                                // A reboot-required exit code makes the install count as success
-                                // even when the post-install or product-level steps above returned
-                                // false. errorMessage is still overwritten with the install error
-                                // text and code 3010, so callers get true together with a
-                                // non-empty message.
-                                if (exitcode == (int)MsiExitCodes.RebootRequiredSuccessError)
+                                // A reboot-required exit code counts as success only when the
+                                // post-install and product-level steps above succeeded. errorMessage
+                                // is then overwritten with the install error text and code 3010,
+                                // so callers get true together with a non-empty message.
+                                if (exitcode == (int)MsiExitCodes.RebootRequiredSuccessError && isInstallPatchSuccess)
                                 {
                                     isInstallPatchSuccess = true;
                                     errorMessage = "InstallError;An error occurred during the install of the update - error code:;"
