@@ -17,15 +17,17 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.OPPreferences
     {
         /// <summary>
         /// Accepts only the OPPreferencesData type name and throws for anything else, so a stream
-        /// cannot name other types. The type is then loaded from the assembly named in the stream.
+        /// cannot name other types. The type is then bound to the current OPPreferencesData class.
         /// </summary>
         public override Type BindToType(string assemblyName, string typeName)
         {
-            if (typeName != typeof(OPPreferencesData).Name)
+            if (typeName != typeof(OPPreferencesData).Name
+                && typeName != typeof(OPPreferencesData).FullName
+                && typeName != "Melrilix.Pfx.NGDeploy.Client.PonctarFramework.OPPreferencesData")
             {
                 throw new SerializationException("Incorrect type");
             }
-            return Assembly.Load(assemblyName).GetType(typeName);
+            return typeof(OPPreferencesData);
         }
 
     }
