@@ -398,9 +398,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         LogHelper.LogHelperInstance.WriteTraceLog("ReadPrefDataRecursivelyFromIsolatedStorage()",
                                                                   "Trying to load UserPreferenceSettings file from = " +
                                                                   file);
-                        // Reset for each file, so the result after the loop comes from the last
-                        // file that parsed; earlier valid files are still deleted.
-                        userPreferences = new PreferenceManager();
+                        // Each file is read into its own object, so the result after the loop comes
+                        // from the last file that held an account number; every file is still deleted.
+                        PreferenceManager candidate = new PreferenceManager();
                         lock (LoadOrCreateLock())
                         {
 
@@ -411,9 +411,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
 
                                     XmlSerializer serializer = new XmlSerializer(typeof (PreferenceManager));
 
-                                    userPreferences = (PreferenceManager) serializer.Deserialize(reader);
-                                    if (userPreferences != null && !string.IsNullOrEmpty(userPreferences.AccountNumber))
+                                    candidate = (PreferenceManager) serializer.Deserialize(reader);
+                                    if (candidate != null && !string.IsNullOrEmpty(candidate.AccountNumber))
                                     {
+                                        userPreferences = candidate;
                                         LogHelper.LogHelperInstance.WriteTraceLog(
                                             "ReadPrefDataRecursivelyFromIsolatedStorage()",
                                             "Successfully loaded from " + file);
@@ -490,38 +491,70 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
         }
 
         /// <summary>
-        /// Writes a fresh default object over UserPreferenceSettings.xml and returns that default
-        /// instance. The recursive read below only updates the cache and does not change the
-        /// returned object.
+        /// Returns the preferences stored in UserPreferenceSettings.xml, or writes a fresh default
+        /// object there and returns that default instance when none can be read. The recursive
+        /// read below only updates the cache and does not change the returned object.
         /// </summary>
         private static PreferenceManager LoadOrCreatePreferencesInIsolatedStorage()
         {
 
             IsolatedStorageFile machineStore = IsolatedStorageFile.GetMachineStoreForAssembly();
 
-            IsolatedStorageFileStream stream =
-                new IsolatedStorageFileStream("UserPreferenceSettings.xml", FileMode.OpenOrCreate,
-                                              FileAccess.Write, machineStore);
-
-            PreferenceManager userPreferences = new PreferenceManager();
-            using (StreamWriter writer = new StreamWriter(stream))
+            PreferenceManager userPreferences = ReadPreferencesFromMachineStore(machineStore);
+            if (userPreferences != null)
             {
-
-                XmlSerializer serializer = new XmlSerializer(typeof(PreferenceManager));
-                serializer.Serialize(writer, userPreferences);
-                writer.Close();
-                machineStore.Dispose();
                 machineStore.Close();
+            }
+            else
+            {
+                IsolatedStorageFileStream stream =
+                    new IsolatedStorageFileStream("UserPreferenceSettings.xml", FileMode.Create,
+                                                  FileAccess.Write, machineStore);
 
+                userPreferences = new PreferenceManager();
+                using (StreamWriter writer = new StreamWriter(stream))
+                {
+
+                    XmlSerializer serializer = new XmlSerializer(typeof(PreferenceManager));
+                    serializer.Serialize(writer, userPreferences);
+                    writer.Close();
+                    machineStore.Dispose();
+                    machineStore.Close();
+
+                }
             }
 
-            // This is always true here, since a freshly constructed object has no account number.
+            // True when the returned object has no account number.
             if (userPreferences == null || String.IsNullOrEmpty(userPreferences.AccountNumber))
             {
                 ReadPrefDataRecursivelyFromIsolatedStorage();
             }
 
             return userPreferences;
+        }
+
+        /// <summary>
+        /// Reads the stored preferences from the given machine store, or null when absent or unreadable.
+        /// </summary>
+        private static PreferenceManager ReadPreferencesFromMachineStore(IsolatedStorageFile machineStore)
+        {
+            try
+            {
+                if (machineStore.GetFileNames("UserPreferenceSettings.xml").Length == 0)
+                {
+                    return null;
+                }
+                using (IsolatedStorageFileStream readStream = new IsolatedStorageFileStream("UserPreferenceSettings.xml", FileMode.Open, FileAccess.Read, machineStore))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(PreferenceManager));
+                    return (PreferenceManager)serializer.Deserialize(readStream);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogHelperInstance.WriteAuditLog("Preferences", ex.Message);
+            }
+            return null;
         }
 
         /// <summary>
