@@ -99,9 +99,8 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 // caller must check the state first.
                 service.Start();
                 LogHelper.LogHelperInstance.WriteTraceLog("StartService", "Waiting for Running status");
-                // This wait has no timeout and can block forever if the service never reaches
-                // Running.
-                service.WaitForStatus(ServiceControllerStatus.Running);
+                // The start wait is capped at 3 minutes, as in RestartService.
+                service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMinutes(3));
                 LogHelper.LogHelperInstance.WriteTraceLog("StartService", "Successfully Started service");
                 isStarted = true;
             }
