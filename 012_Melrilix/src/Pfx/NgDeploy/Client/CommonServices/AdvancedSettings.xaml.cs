@@ -107,7 +107,18 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 
                     // The list is not used here. If the fetch throws, the catch skips the save, so
                     // an account that fails the fetch is never stored.
-                    GetProductListFromServer(txtNewAcno.Text.Trim());
+                    try
+                    {
+                        GetProductListFromServer(txtNewAcno.Text.Trim());
+                    }
+                    catch
+                    {
+                        if (_IUClientType == "SAASClient")
+                        {
+                            PodHelper.PodHelperInstance.SetEndpoint(preference.AccountNumber, preference.PODName);
+                        }
+                        throw;
+                    }
 
                     preference.AccountNumber = txtNewAcno.Text.Trim();
 
