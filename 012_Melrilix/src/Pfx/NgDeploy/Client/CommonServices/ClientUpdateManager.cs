@@ -574,6 +574,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     }
                 }
             }
+            updateClient.Close();
         }
 
         private static void PrepareMissingInstallSourceList(Dictionary<string, string> copyFileList, Dictionary<string, string> downloadFileList, ProductMetaData productSourceInfo)
@@ -1087,6 +1088,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 // Runs under _lockObj. Ticks are stopped and both queues are emptied first, then
                 // the saved state is closed out.
                 _startTimer = false;
+                _IsInstallInProgress = false;
+                _IsInstallCompleted = false;
+                _IsInstallSuccess = false;
 
                 _fileStreamingClient.Cancel();
                 if (_selectedBatch != null && _downloadingBatchList != null && _downloadingBatchList.Count() > 0)
@@ -1142,14 +1146,14 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     {
                         // Starting from Success, any operation that never reached MsiInstalled
                         // switches the status to Error. The exception is a ClaimNotStarted
-                        // operation whose TargetVersion equals the product's current version,
+                        // operation whose UpdatedVersion equals the product's current version,
                         // which is counted as installed.
                         if (patchInfo.OperationResult != ProductUpdateOperationResultEnum.MsiInstalled)
                         {
                             if (patchInfo.OperationResult == ProductUpdateOperationResultEnum.ClaimNotStarted)
                             {
                                 // if the patch is installed then it matches the status 
-                                if (patchInfo.TargetVersion == patchInfo.TargetProductCode.GetVersionFromProductInfo("VersionString"))
+                                if (patchInfo.UpdatedVersion == patchInfo.TargetProductCode.GetVersionFromProductInfo("VersionString"))
                                 {
                                     patchInfo.OperationResult = ProductUpdateOperationResultEnum.MsiInstalled;
                                 }
@@ -1393,7 +1397,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                     }
 
                                     //Configure LatestProductVersion
-                                    Version latestVersion = batchInfo.UpdateOperations[batchInfo.UpdateOperations.Count - 1].UpdatedVersion;
+                                    Version latestVersion = batchInfo.UpdateOperations.Count > 0 ? batchInfo.UpdateOperations[batchInfo.UpdateOperations.Count - 1].UpdatedVersion : null;
                                     // Every operation records the final version of the chain,
                                     // taken from the last operation.
                                     for (int count = 0; count < batchInfo.UpdateOperations.Count; count++)
