@@ -49,6 +49,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         private static bool _doSilentDownload = false;
         private static bool _isRepair = false;
         private static string _repairsetupUri = string.Empty;
+        private static Dictionary<string, string> _repairMissingSourceFiles = new Dictionary<string, string>();
+        private static Dictionary<string, string> _repairFolderList = new Dictionary<string, string>();
         /// <summary>
         /// Shared result read by CurrentDownloadStatus. In silent mode it stays Downloading after
         /// StartDownload returns; Timer_Tick and the completion methods later move it to Completed
@@ -105,6 +107,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 LogHelper.LogHelperInstance.WriteAuditLog("DownloadWindow.StartDownload", "DownloadWindow show dialog called for " + productInfo.ProductToken);
                 _doSilentDownload = doSilentDownload;
                 _isRepair = false;
+                _selectedProducts = new List<SystemProductInfo> { productInfo };
                 Version tier1BaseVersion = null;
                 Version tier3BaseVersion = null;
                 // Fix for Tier 1 installed but not all Tier 3 products may be installed in some cases.
@@ -279,8 +282,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 
         /// <summary>
         /// Fills the header labels from _selectedProducts. For the single-product overload this
-        /// list still holds whatever an earlier multi-product call stored, or is empty on first
-        /// use.
+        /// list holds just that product.
         /// </summary>
         private static void LocalizeDownloadWindow(DownloadWindow downLoadWindow)
         {
@@ -422,6 +424,28 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         }
 
         /// <summary>
+        /// Re-queues the current download on the existing client after a retry.
+        /// </summary>
+        private static void RequeueDownload()
+        {
+            if (_isRepair)
+            {
+                if (_repairFolderList.Count > 0)
+                {
+                    _fileStreamingClient.QueueFileAndFolderDownload(_repairMissingSourceFiles, _repairFolderList, true);
+                }
+                else
+                {
+                    _fileStreamingClient.QueueFileDownload(_repairMissingSourceFiles, true);
+                }
+            }
+            else
+            {
+                QueueDownload(_selectedProducts);
+            }
+        }
+
+        /// <summary>
         /// Repair path: downloads only the missing source files the caller lists, plus component
         /// setup folders whose cached package cannot be read, the IU integration folder, and the
         /// proxy override file. The caller's missingSourceFiles dictionary is modified in place.
@@ -436,9 +460,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             _isRepair = true;
             if (productInfoList != null && productInfoList.Count > 0)
             {
-                // Each iteration replaces _fileStreamingClient with a new client, so only the
-                // queue built for the last product is polled by the window. Earlier clients are
-                // not referenced again.
+                // One client is created after the loop and queued with the files and folders
+                // gathered for all products.
                 foreach (var productInfo in productInfoList)
                 {
                     _selectedProductInfo = productInfo;
@@ -448,13 +471,16 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     tier1BaseVersion = DownloadWindow.GetBaseMsiVersion(productInfo.ProductCode.ToString("B"));
                     // Unlike the install path, a missing tier 1 base version does not abort a
                     // repair. It falls back to the full folder list of the product at its current
-                    // URIs.
+                    // URIs, added to the folders gathered for the products before it.
                     if (tier1BaseVersion == null)
                     {
                         LogHelper.LogHelperInstance.WriteAuditLog("DownloadWindow.StartDownload",
                                                                 "The base version of " + productInfo.Title +
                                                                 " (Tier1 Product) is null");
-                        remoteRelativeFolderList = DownloadWindow.GetDownloadFolderList(productInfo);
+                        foreach (var folder in DownloadWindow.GetDownloadFolderList(productInfo).Where(f => !remoteRelativeFolderList.Keys.Contains(f.Key) && !remoteRelativeFolderList.Values.Contains(f.Value)))
+                        {
+                            remoteRelativeFolderList.Add(folder.Key, folder.Value);
+                        }
                     }
                     else
                     {
@@ -551,16 +577,18 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         missingSourceFiles.Add(tier1POI, solutionPOI);
                     }
                     _productInfo = productInfo;
-                    _fileStreamingClient = new FileStreamingClient(new ServiceProxy(), FileStreamingUtility.GetPageSize());
-                    // The file-only queue is used when no folder needed a full download.
-                    if (remoteRelativeFolderList.Count > 0)
-                    {
-                        _fileStreamingClient.QueueFileAndFolderDownload(missingSourceFiles, remoteRelativeFolderList, true);
-                    }
-                    else
-                    {
-                        _fileStreamingClient.QueueFileDownload(missingSourceFiles, true);
-                    }
+                }
+                _fileStreamingClient = new FileStreamingClient(new ServiceProxy(), FileStreamingUtility.GetPageSize());
+                _repairMissingSourceFiles = new Dictionary<string, string>(missingSourceFiles);
+                _repairFolderList = remoteRelativeFolderList;
+                // The file-only queue is used when no folder needed a full download.
+                if (remoteRelativeFolderList.Count > 0)
+                {
+                    _fileStreamingClient.QueueFileAndFolderDownload(missingSourceFiles, remoteRelativeFolderList, true);
+                }
+                else
+                {
+                    _fileStreamingClient.QueueFileDownload(missingSourceFiles, true);
                 }
                 Window curWindow = null;
                 if (System.Windows.Application.Current != null)
@@ -766,9 +794,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         }
         /// <summary>
         /// Runs on the UI thread every 500 ms. IsBusy false while not Failed is read as "finished",
-        /// which also covers a queue that finished before the first tick. A failure is only acted
-        /// on after at least one busy tick has been seen; a failure before any progress leaves the
-        /// timer polling.
+        /// which also covers a queue that finished before the first tick. A failure is acted on
+        /// once a busy tick has been seen or the client is no longer busy.
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)
         {
@@ -902,7 +929,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 }
                 else
                 {
-                    if (_downloadStarted)
+                    if (_downloadStarted || !_fileStreamingClient.IsBusy)
                     {
                         if (_doSilentDownload)
                         {
@@ -910,16 +937,17 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             // Status is Failed.
                             if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.Failed)
                             {
+                                _timer.Stop();
                                 if (ShowInternetFailureMessage())
                                 {
                                     _result = DownloadResultEnum.Downloading;
                                     // The timer is paused so no tick sees the old failed client
-                                    // while the queue is rebuilt. The retry always re-queues the
-                                    // multi-product folder list, even if the download began
-                                    // through the single-product or repair entry points.
+                                    // while the queue is rebuilt. A repair re-queues its missing
+                                    // files and folders; other downloads re-queue the selected
+                                    // products.
                                     _timer.Stop();
                                     _fileStreamingClient.Cancel();
-                                    QueueDownload(_selectedProducts);
+                                    RequeueDownload();
                                     _timer.Start();
                                 }
                                 else
@@ -946,19 +974,20 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         }
                         else
                         {
+                            _timer.Stop();
                             if (ShowInternetFailureMessage())
                             {
                                 _result = DownloadResultEnum.Downloading;
                                 _timer.Stop();
                                 _fileStreamingClient.Cancel();
-                                QueueDownload(_selectedProducts);
+                                RequeueDownload();
                                 _timer.Start();
                             }
                             else
                             {
                                 _result = DownloadResultEnum.Cancel;
-                                // _downloadStarted is reset so a tick arriving before the window
-                                // closes does not prompt again.
+                                // _downloadStarted is reset and the timer stays stopped, so no
+                                // tick prompts again before the window closes.
                                 _downloadStarted = false;
                                 _isCancelClicked = true;
                                 Close();
@@ -1333,8 +1362,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         /// <summary>
         /// Runs for every Close, including the ones this class makes itself. It prompts only if
         /// neither a cancel nor completion has been recorded. Answering No keeps the window open
-        /// only while the result is Downloading; in modal mode the result is Cancel, so the window
-        /// closes anyway.
+        /// while the result is Downloading or the timer is still polling.
         /// </summary>
         private void DownloadWindow_Closing(object sender, CancelEventArgs e)
         {
@@ -1358,7 +1386,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         _downloadStarted = false;
                         LogHelper.LogHelperInstance.WriteAuditLog("DownloadWindow.DownloadWindow_Closing", "Cross button clicked");
                     }
-                    else if (_result == DownloadResultEnum.Downloading)
+                    else if (_result == DownloadResultEnum.Downloading || (_timer != null && _timer.IsEnabled))
                     {
                         e.Cancel = true;
                     }
