@@ -137,7 +137,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             DownloadPermKey();
                             if (dndSettings == null)
                             {
-                                dndSettings = PreferenceManager.ReadPreferences();
+                                dndSettings = new PreferenceManager();
                                 dndSettings.AutoCheckUpdate = true;
                                 dndSettings.AutoInstall = true;
                                 dndSettings.CheckUpdateApplicationLaunch = false;
