@@ -726,6 +726,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 // The streaming client is cancelled before the run restarts, so the retried
                 // downloads start on a client that is not still working on the failed transfer.
                 _fileStreamingClient.Cancel();
+                isHotfixExecutionInProcess = true;
                 DownloadAndInstallAllHotfixes();
             }
             else
