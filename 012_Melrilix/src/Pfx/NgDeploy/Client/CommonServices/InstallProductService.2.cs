@@ -30,6 +30,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
     /// </summary>
     public partial class InstallProductService : IInstallProductService
     {
+        private bool _missingSourceRetryActive;
+
         private void PrepareMissingSourceList(List<SystemProductInfo> systemProductInfoList)
         {
             UpdateWcfServiceProxy.UpdateWcfServiceClient updateServiceClient = new UpdateWcfServiceProxy.UpdateWcfServiceClient();
@@ -110,11 +112,22 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 // failed pass are kept.
                 copyFileList = null;
                 downloadFileList = null;
-                InstallSourceManager.CreateInstallSource(_installedProductsInfoList);
-                // The lists are rebuilt from scratch after the install source is recreated, so the
-                // retry sees the refreshed metadata rather than the partial dictionaries from the
-                // failed pass.
-                PrepareMissingSourceList(systemProductInfoList);
+                if (!_missingSourceRetryActive)
+                {
+                    _missingSourceRetryActive = true;
+                    try
+                    {
+                        InstallSourceManager.CreateInstallSource(_installedProductsInfoList);
+                        // The lists are rebuilt from scratch after the install source is recreated, so the
+                        // retry sees the refreshed metadata rather than the partial dictionaries from the
+                        // failed pass.
+                        PrepareMissingSourceList(systemProductInfoList);
+                    }
+                    finally
+                    {
+                        _missingSourceRetryActive = false;
+                    }
+                }
             }
 
         }
@@ -238,7 +251,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
 
                 if (File.Exists(patchSourceInfo.LocalPackage))
                 {
-                    copyFileList.Add(patchSourceInfo.LocalPackage, patchSourceInfo.InstallSource);
+                    if (!copyFileList.ContainsKey(patchSourceInfo.LocalPackage))
+                    {
+                        copyFileList.Add(patchSourceInfo.LocalPackage, patchSourceInfo.InstallSource);
+                    }
                 }
                 else
                 {
@@ -336,13 +352,16 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         PreferenceManager Preference = OpenBrowseFolder(systemProductInfo);
 
                         // For SaaS clients, Tax also downloads the Correspondence setup folder
-                        // into the install cache. This requires a Correspondence entry in
-                        // InstallDataInfo.
+                        // into the install cache. This happens only when InstallDataInfo has a
+                        // Correspondence entry.
                         if (_IUClientType == "SAASClient" && systemProductInfo.ShortName == "Tax")
                         {
                             SystemProductInfo correspondenceProduct = InstallDataInfo.FirstOrDefault(a => a.ShortName == "Correspondence");
 
-                            systemProductInfo.LocalTargetFolderMapping.Add(Path.Combine(_installCacheLocation, correspondenceProduct.SetupFolderUri), correspondenceProduct.SetupFolderUri);
+                            if (correspondenceProduct != null && !systemProductInfo.LocalTargetFolderMapping.ContainsKey(Path.Combine(_installCacheLocation, correspondenceProduct.SetupFolderUri)))
+                            {
+                                systemProductInfo.LocalTargetFolderMapping.Add(Path.Combine(_installCacheLocation, correspondenceProduct.SetupFolderUri), correspondenceProduct.SetupFolderUri);
+                            }
                         }
 
                         if (SystemTrayHelper.SystemTrayHelperInstance.DownloadMode || Preference != null)
@@ -589,8 +608,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     systemProductInfo.DownloadStatus = systemProductInfo.DownloadStatusText = DownloadStatus.Cancel.ToString();
                     // The timer is started again after a cancel so that the remaining queued
                     // products carry on.
-                    _timer.Start();
-                    _restartTimer = true;
+                    if (_timer != null)
+                    {
+                        _timer.Start();
+                        _restartTimer = true;
+                    }
                 }
             }
         }
