@@ -472,9 +472,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             string productInstalledLocation = MsiHelper.GetStringFromProductInfo(systemProductInfo.ProductCode, "InstallLocation");
             if ((!string.IsNullOrEmpty(productInstalledLocation)) && (!string.IsNullOrEmpty(installSourceFolder)))
             {
-                // Directory.GetFiles throws if the cache folder does not exist. The silent repair
-                // checks Directory.Exists first, but this method does not.
-                foreach (string filename in Directory.GetFiles(installSourceFolder))
+                // Directory.GetFiles throws if the cache folder does not exist, so a missing
+                // folder is treated as holding no files.
+                foreach (string filename in Directory.Exists(installSourceFolder) ? Directory.GetFiles(installSourceFolder) : new string[0])
                 {
                     FileInfo fileInfo = new FileInfo(filename);
                     // Only .xml files whose lower-cased name contains "variable" are copied into
