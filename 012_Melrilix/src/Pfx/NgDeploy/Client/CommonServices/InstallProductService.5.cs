@@ -196,10 +196,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         browseFolder.SelectedPath = strFolderPath;
                     }
 
-                    // This is silent DLM auto-update. The dialog is never shown and is disposed
+                    // This is silent download mode. The dialog is never shown and is disposed
                     // right away. The root comes from the SilentDownLoadPath application property
-                    // when set, otherwise it stays as the default root.
-                    if (SystemTrayHelper.SystemTrayHelperInstance.DownloadMode && _IUClientType == DownloadIUClientType.DLMDownLoadClient.ToString() && SystemTrayHelper.SystemTrayHelperInstance.AutoUpdateMode)
+                    // when set, otherwise from the saved per-user path for non-DLM clients, else
+                    // it stays as the default root.
+                    if (SystemTrayHelper.SystemTrayHelperInstance.DownloadMode)
                     {
                         browseFolder.Dispose();
                         if (SystemTrayHelper.SystemTrayHelperInstance.DownloadMode && Application.Current.Properties.Contains("SilentDownLoadPath") && Application.Current.Properties["SilentDownLoadPath"] != null && !string.IsNullOrWhiteSpace(Application.Current.Properties["SilentDownLoadPath"].ToString()))
