@@ -267,10 +267,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 switch (PFXMessageBoxN.Show(messages, IUManagerFields.IUM_ApplicationTitle, lstPFXMessageBoxCustomButtons, PFXMessageBoxImage.Warning).customSelectedButton)
                 {
                     case PFXMessageBoxSelectedCustomButton.btnOption1:
-                        // Only the third button maps to 1; the first, second and no selection all
-                        // give -1, so the 0 initial value is returned only from the auto-update
+                        // The first and third buttons map to 1; the second and no selection give
+                        // -1, so the 0 initial value is returned only from the auto-update
                         // shutdown path.
-                        retVal = -1;
+                        retVal = 1;
                         break;
                     case PFXMessageBoxSelectedCustomButton.btnOption2:
                         retVal = -1;
