@@ -379,8 +379,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             if (selectedProducts.Any(a => a.IsSelected && a.InstalledInSystem && a.ShortName == "Tax"))
             {
                 // Call correspondence after tax only if it is selected
-                this.InstallDataInfo.FirstOrDefault(p => p.ShortName == "Correspondence").IsSelected = true;
-                selectedProducts.Add(this.InstallDataInfo.FirstOrDefault(p => p.ShortName == "Correspondence"));
+                var correspondence = this.InstallDataInfo.FirstOrDefault(p => p.ShortName == "Correspondence");
+                if (correspondence != null && correspondence.InstalledInSystem && !selectedProducts.Contains(correspondence))
+                {
+                    correspondence.IsSelected = true;
+                    selectedProducts.Add(correspondence);
+                }
             }
 
             try
@@ -543,6 +547,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             }
             catch (Exception ex)
             {
+                IsInProgress = false;
+                IsInstallInProgress = false;
+
                 if (selectedProducts != null && selectedProducts.Count > 0)
                 {
                     LogHelper.LogHelperInstance.WriteErrorLog("InstallProductService.Repair." + selectedProducts[0].Title, ex.ToString());
