@@ -298,12 +298,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     //initially free disk space of 1 GB is there.
                     if (GetFreeSpace(Environment.ExpandEnvironmentVariables("%SYSTEMDRIVE%")) > 1)
                     {                    
-                        // Only the first selected product is checked for report-manager
-                        // prerequisites, so this check is skipped when report manager is selected
-                        // alongside another product that comes first in the list. The list is
-                        // never empty-checked here, so an empty selection throws and reaches the
-                        // general catch below.
-                        if (selectedProducts[0].ProductKey == IUProductKeyEnum.IntellidexReportManager)
+                        // Every selected product is checked for report manager, so its
+                        // prerequisites are verified wherever it appears in the selection.
+                        if (selectedProducts.Any(p => p.ProductKey == IUProductKeyEnum.IntellidexReportManager))
                         {
                             foreach (var installData in InstallData)
                             {
@@ -491,8 +488,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     IsInProgress = false;
                     InstallProductService.IsSilentErrorDisplayed = true;
                     // The force-upgrade run message is set to -2 only on a silent failure.
-                    // Interactive failures only log the error.
+                    // Interactive failures clear the busy state and show an error message.
                     ForceUpgradeManager.SetRunAppMessage("ForceUpgradeRunApp: -2");
+                }
+                else
+                {
+                    IsInProgress = false;
+                    ShowErrorMessage();
                 }
             }
 
