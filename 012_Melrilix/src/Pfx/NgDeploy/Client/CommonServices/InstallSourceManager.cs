@@ -157,10 +157,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             FileInfo localProduct = new FileInfo(product.LocalPackage);
                             productData.LocalPackageSize = localProduct.Length;
                         }
-                        // Path.Combine runs before the empty-source check below and throws when
-                        // InstallSource or AdvertisedPackageName is null.
-                        var installSource = Path.Combine(product.InstallSource, product.AdvertisedPackageName);
-                        var localvariableListPath = Path.Combine(product.InstallSource, "VariablesList.xml");
+                        // Path.Combine runs before the empty-source check below and treats a missing
+                        // InstallSource or AdvertisedPackageName as empty.
+                        var installSource = Path.Combine(product.InstallSource ?? string.Empty, product.AdvertisedPackageName ?? string.Empty);
+                        var localvariableListPath = Path.Combine(product.InstallSource ?? string.Empty, "VariablesList.xml");
                         if (!string.IsNullOrEmpty(product.InstallSource))
                         {
                             if (Directory.Exists(product.InstallSource))
@@ -184,7 +184,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                     // Whether or not the package file exists, the same paths are
                                     // recorded; only the original package size depends on the file
                                     // being present.
-                                    installSource = Path.Combine(product.InstallSource, product.AdvertisedPackageName);
+                                    installSource = Path.Combine(product.InstallSource, product.AdvertisedPackageName ?? string.Empty);
                                     localvariableListPath = Path.Combine(product.InstallSource, "VariablesList.xml");
 
                                     productData.InstallSource = installSource;
@@ -195,7 +195,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                             }
                             else
                             {
-                                installSource = Path.Combine(product.InstallSource, product.AdvertisedPackageName);
+                                installSource = Path.Combine(product.InstallSource, product.AdvertisedPackageName ?? string.Empty);
                                 localvariableListPath = Path.Combine(product.InstallSource, "VariablesList.xml");
 
                                 productData.InstallSource = installSource;
@@ -292,31 +292,34 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                     updateData.PatchName = ((Installation)patch).SourceList["PackageName"];
                                     Guid productGuid;
                                     Guid.TryParse(patch.ProductCode, out productGuid);
-                                    // The indexer throws when the service returned no entry for
+                                    // Patch info is skipped when the service returned no entry for
                                     // this product GUID.
-                                    var productPatchSet = patchInfoModel[productGuid];
-                                    var patchInfoList = productPatchSet.Where(p => p.PatchFileName == updateData.PatchName);
-                                    if (patchInfoList.Count() > 0)
+                                    var productPatchSet = patchInfoModel.ContainsKey(productGuid) ? patchInfoModel[productGuid] : null;
+                                    if (productPatchSet != null)
                                     {
-                                        // PatchUri is the server folder of the first known patch
-                                        // with the same file name, joined with that file name.
-                                        updateData.PatchUri = Path.Combine(patchInfoList.First().PatchFolderUri, updateData.PatchName);
-                                    }
-                                    else
-                                    {
-                                        updateData.PatchUri = string.Empty;
-                                    }
+                                        var patchInfoList = productPatchSet.Where(p => p.PatchFileName == updateData.PatchName);
+                                        if (patchInfoList.Count() > 0)
+                                        {
+                                            // PatchUri is the server folder of the first known patch
+                                            // with the same file name, joined with that file name.
+                                            updateData.PatchUri = Path.Combine(patchInfoList.First().PatchFolderUri, updateData.PatchName);
+                                        }
+                                        else
+                                        {
+                                            updateData.PatchUri = string.Empty;
+                                        }
 
-                                    // A patch that the service does not list for the product is
-                                    // marked as needing uninstall.
-                                    var activePatchInfoList = productPatchSet.Where(p => p.PatchGuid == new Guid(patch.PatchCode));
-                                    if (activePatchInfoList != null && activePatchInfoList.Count() > 0)
-                                    {
-                                        updateData.IsUninstallPatchRequired = false;
-                                    }
-                                    else
-                                    {
-                                        updateData.IsUninstallPatchRequired = true;
+                                        // A patch that the service does not list for the product is
+                                        // marked as needing uninstall.
+                                        var activePatchInfoList = productPatchSet.Where(p => p.PatchGuid == new Guid(patch.PatchCode));
+                                        if (activePatchInfoList != null && activePatchInfoList.Count() > 0)
+                                        {
+                                            updateData.IsUninstallPatchRequired = false;
+                                        }
+                                        else
+                                        {
+                                            updateData.IsUninstallPatchRequired = true;
+                                        }
                                     }
                                 }
                                 foreach (var product in installDataList.ProductMetaDataList)
