@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Security.Policy;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
@@ -93,6 +96,35 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
             Assert.True(service.DeleteServerMaintenance(done));
             Assert.DoesNotContain(service.GetMaintenanceInfoList(), m => m.MaintenanceId == done.MaintenanceId);
             Assert.Null(service.GetCurrentScheduledActiveMaintenance());
+        }
+
+        [Fact]
+        public void A_maintenance_file_that_cannot_be_read_is_kept_when_a_window_is_saved()
+        {
+            var service = new MaintenanceService();
+            Assert.True(service.AddorEditServerMaintenance(new ScheduleMaintenanceInfo { NotificationMessage = "Quarterly" }));
+            // The service's own store: the machine store of its assembly.
+            using (IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Machine | IsolatedStorageScope.Assembly, null, new Url(typeof(MaintenanceService).Assembly.CodeBase)))
+            {
+                string saved;
+                using (var reader = new StreamReader(store.OpenFile("MaintenanceInfo.xml", FileMode.Open)))
+                    saved = reader.ReadToEnd();
+                string cutShort = saved.Substring(0, saved.Length / 2);
+                try
+                {
+                    using (var writer = new StreamWriter(store.OpenFile("MaintenanceInfo.xml", FileMode.Create)))
+                        writer.Write(cutShort);
+
+                    Assert.False(service.AddorEditServerMaintenance(new ScheduleMaintenanceInfo { NotificationMessage = "Patch night" }));
+                    using (var reader = new StreamReader(store.OpenFile("MaintenanceInfo.xml", FileMode.Open)))
+                        Assert.Equal(cutShort, reader.ReadToEnd());
+                }
+                finally
+                {
+                    using (var writer = new StreamWriter(store.OpenFile("MaintenanceInfo.xml", FileMode.Create)))
+                        writer.Write(saved);
+                }
+            }
         }
 
         [Fact]

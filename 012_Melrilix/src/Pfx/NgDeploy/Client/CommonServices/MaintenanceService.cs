@@ -608,6 +608,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // above the highest remaining id. For example, with ids 1, 2, 3, editing 2 stores it
             // as 4, so callers must not keep the old id.
             ObservableCollection<ScheduleMaintenanceInfo> maintenanceInfoList = RemoveFromCollection(maintenanceInfo);
+            // A file that exists but cannot be read is kept, not replaced by this one record.
+            if (maintenanceInfoList == null && IsolatedStorageFile.GetMachineStoreForAssembly().GetFileNames(MAINTENANCE_INFO_FILENAME).Length > 0)
+            {
+                return false;
+            }
             maintenanceInfoList = AddToCollection(maintenanceInfo, maintenanceInfoList);
             if (SaveMaintenanceInfo(maintenanceInfoList))
             {
