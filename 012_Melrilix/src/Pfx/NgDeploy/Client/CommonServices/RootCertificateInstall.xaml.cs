@@ -37,6 +37,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         /// </summary>
         private static BackgroundWorker configureRootCertificateWorker;
 
+        /// <summary>
+        /// Set on the UI thread while the install window is shown, so only one is open at a time.
+        /// </summary>
+        private static bool _isInstallWindowOpen;
+
         public RootCertificateInstall()
         {
             InitializeComponent();
@@ -58,8 +63,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
             {
                 Hide();
-                // Reads the static result written by DoWork, so the error list shown is whatever
-                // the last failed validation built.
+                // Reads the static result written by DoWork, so the error list shown is the one
+                // built when the install window was opened.
                 if (!_isCertificateInstalled)
                 {
                     ShowCertificateError(_certificateString);
@@ -156,8 +161,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                      return _isCertificateInstalled;
                  }
 
-                // The log text and the displayed runs branch the same way: French culture, then
-                // SaaS client type, then the rest; the three branches must be kept matching.
+                // The log text and the displayed runs (SetCertificateString) branch the same way:
+                // French culture, then SaaS client type, then the rest; the three branches must be
+                // kept matching.
                 if (IULocalizationService.CultureName == IUCultureName.fr_FR)
                 {
                     // Text2 is a format string with four slots: policy errors, issuer, certificate
@@ -179,69 +185,93 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     }
                 }
 
-                 Inline run1 = new Run(localizationService.GetString("PFXIUM_CertErrorLog_Text1", null));
-
-                if (IULocalizationService.CultureName == IUCultureName.fr_FR)
-                {
-                    Inline run2 = new Run(" " + localizationService.GetString("PFXIU_UI_MELRILIX", null));
-                    Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
-                    Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
-
-                    _certificateString = new List<Inline>();
-                    _certificateString.Add(run1);
-                    _certificateString.Add(run2);
-                    _certificateString.Add(run4);
-                    _certificateString.Add(run5);
-                }
-                else
-                {
-                    if (_IUClientType == "SAASClient")
-                    {
-                        Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
-                        Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
-                        Inline run3 = new Run(" " + localizationService.GetString("MELRILIX_IUM_Title", null));
-                        
-                        _certificateString = new List<Inline>();
-                        _certificateString.Add(run1);
-                        _certificateString.Add(run3);
-                        _certificateString.Add(run4);
-                        _certificateString.Add(run5);
-                    }
-                    else
-                    {
-                        Inline run2 = new Run(" " + localizationService.GetString("PFXIU_UI_ProSystem", null));
-                        // Only this branch sets its product suffix in italics; the log text above
-                        // keeps it as plain text.
-                        Inline run3 = new Italic(new Run(" " + localizationService.GetString("PFXIU_UI_fx", null)));
-
-                        Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
-                        Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
-
-                        _certificateString = new List<Inline>();
-                        _certificateString.Add(run1);
-                        _certificateString.Add(run2);
-                        _certificateString.Add(run3);
-
-                        _certificateString.Add(run4);
-                        _certificateString.Add(run5);
-                    }
-                }
-
                  Melrilix.Pfx.NGDeploy.Shared.Helper.LogHelper.LogHelperInstance.WriteErrorLog("RootCertificateInstall", _certificatelogString);
                 // Only a failure that names the expected certificate brings up the error and then
-                // the modal install window; that window's worker may later raise the error again.
+                // the modal install window, queued on the UI thread and one window at a time; the
+                // error runs are built there too, as WPF elements belong to the thread that makes
+                // them. That window's worker may later raise the error again.
                 if (string.Empty != _certificatelogString && _certificatelogString.Contains(localizationService.GetString("PFXIUM_CertificateName", null)))
                 {
-                    ShowCertificateError(_certificateString);
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        if (_isInstallWindowOpen)
+                        {
+                            return;
+                        }
+                        _isInstallWindowOpen = true;
+                        try
+                        {
+                            SetCertificateString();
+                            ShowCertificateError(_certificateString);
 
-                    RootCertificateInstall rootCertWindow = new RootCertificateInstall();
-                    rootCertWindow.ShowDialog();
+                            RootCertificateInstall rootCertWindow = new RootCertificateInstall();
+                            rootCertWindow.ShowDialog();
+                        }
+                        finally
+                        {
+                            _isInstallWindowOpen = false;
+                        }
+                    }));
                 }
                  // Every failed validation is refused here, even after the install window closes;
                  // the next connection is validated afresh.
                  return false;
              };
             return _isCertificateInstalled;
+        }
+
+        /// <summary>
+        /// Builds the error runs shown for a failed handshake; called on the UI thread.
+        /// </summary>
+        private static void SetCertificateString()
+        {
+            Inline run1 = new Run(localizationService.GetString("PFXIUM_CertErrorLog_Text1", null));
+
+            if (IULocalizationService.CultureName == IUCultureName.fr_FR)
+            {
+                Inline run2 = new Run(" " + localizationService.GetString("PFXIU_UI_MELRILIX", null));
+                Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
+                Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
+
+                _certificateString = new List<Inline>();
+                _certificateString.Add(run1);
+                _certificateString.Add(run2);
+                _certificateString.Add(run4);
+                _certificateString.Add(run5);
+            }
+            else
+            {
+                if (_IUClientType == "SAASClient")
+                {
+                    Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
+                    Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
+                    Inline run3 = new Run(" " + localizationService.GetString("MELRILIX_IUM_Title", null));
+                    
+                    _certificateString = new List<Inline>();
+                    _certificateString.Add(run1);
+                    _certificateString.Add(run3);
+                    _certificateString.Add(run4);
+                    _certificateString.Add(run5);
+                }
+                else
+                {
+                    Inline run2 = new Run(" " + localizationService.GetString("PFXIU_UI_ProSystem", null));
+                    // Only this branch sets its product suffix in italics; the log text of
+                    // CheckCertificateInstall keeps it as plain text.
+                    Inline run3 = new Italic(new Run(" " + localizationService.GetString("PFXIU_UI_fx", null)));
+
+                    Inline run4 = new Run(" " + localizationService.GetString("PFXIUM_CertificateError", null));
+                    Inline run5 = new Run(" " + localizationService.GetString("PFXIUM_CertLogFile", null));
+
+                    _certificateString = new List<Inline>();
+                    _certificateString.Add(run1);
+                    _certificateString.Add(run2);
+                    _certificateString.Add(run3);
+
+                    _certificateString.Add(run4);
+                    _certificateString.Add(run5);
+                }
+            }
         }
     }
 }
