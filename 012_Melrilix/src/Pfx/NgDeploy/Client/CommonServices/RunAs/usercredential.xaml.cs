@@ -323,7 +323,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
         if(optData != null)
         {
             optData.UserName = txtUserName.Text.Trim();
-            optData.Password = txtPassword.Password.Trim();
+            optData.Password = txtPassword.Password;
 
             // A blank domain falls back to the machine name. In practice Apply cannot reach this
             // point with a blank domain, because CheckCredential rejects it first.
