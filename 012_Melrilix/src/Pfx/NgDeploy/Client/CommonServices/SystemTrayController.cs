@@ -26,12 +26,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
     {
         /// <summary>
         /// This is static, so the icon is shared by every instance. Only the first constructed
-        /// instance builds the menu and balloon tips. Later instances keep null fields, and calling
-        /// their notification methods or DisableMenu throws.
+        /// instance builds the menu and balloon tips, which are static too and so shared by
+        /// later instances.
         /// </summary>
         private static NotifyIcon _notifyIcon;
         
-        private BaseBalloonTips _balloonTips;
+        private static BaseBalloonTips _balloonTips;
 
         // Location of the icon file
         private const string NOTIFYICONPATH_SAAS = @"\Images\systemtray_SaaS.ico";
@@ -47,17 +47,17 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         /// <summary>
         /// Right click menu on system tray
         /// </summary>
-        private ContextMenu _contextMenu;
+        private static ContextMenu _contextMenu;
         /// <summary>
         /// "Open ProSystemfx Install & Update Manger(s)" item on right click menu
         /// </summary>
-        private MenuItem _menuItemApplication;
+        private static MenuItem _menuItemApplication;
         /// <summary>
         /// "Exit ProSystemfx Install & Update Manger(s)" item on right click menu
         /// </summary>
-        private MenuItem _menuItemExit;
+        private static MenuItem _menuItemExit;
 
-        private bool _disableMenu;
+        private static bool _disableMenu;
         /// <summary>
         /// Disable system tray menu to avoid changing the install/update settings(turn on/off auto background/autoinstall/autoupdate)
         /// after start the installation/update/silent update, based on defect 13529
@@ -309,7 +309,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 _currentContext = TrayIconContext.UpdateCompleted;
 
                 // if an autoupdate just finished, close the app after 10 seconds
-                Thread.Sleep(10 * 1000);
+                if (SystemTrayHelper.SystemTrayHelperInstance.AutoUpdateMode)
+                {
+                    Thread.Sleep(10 * 1000);
+                }
                 // The app closes itself only after an auto-update, when no IU manager is running
                 // and the main window is hidden. A window the user can see is left open.
                 if (SystemTrayHelper.SystemTrayHelperInstance.AutoUpdateMode && !IUManagerHelper.IUMangerIsRunning)
