@@ -19,11 +19,14 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         public ObservableCollection<UpdateMonitorInfo> Refresh()
         {
             ObservableCollection<UpdateMonitorInfo> updateMonitorDataPerServer = new ObservableCollection<UpdateMonitorInfo>();
+            ServerMaintenanceServiceProxy.ServerMaintenanceServiceClient proxy = null;
             try
             {
-                // A new client is created on every call and is not closed here.
-                var proxy = new ServerMaintenanceServiceProxy.ServerMaintenanceServiceClient();
+                // A new client is created on every call and is closed once the list is fetched.
+                proxy = new ServerMaintenanceServiceProxy.ServerMaintenanceServiceClient();
                 List<OfficeMaintenanceInfoBase> officeMaintatenanceStatus = proxy.GetOfficeMaintenanceInfoList();
+                proxy.Close();
+                proxy = null;
                 // A null list from the service throws here and ends up logged as a failure, with
                 // an empty result.
                 foreach (OfficeMaintenanceInfoBase officeInfo in officeMaintatenanceStatus)
@@ -34,6 +37,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             }
             catch (Exception ex)
             {
+                if (proxy != null)
+                {
+                    proxy.Abort();
+                }
                 //Write the logs
                 LogHelper.LogHelperInstance.WriteErrorLog("UpdateMonitorService-Refresh()", ex.ToString());
             }
