@@ -290,9 +290,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             {
 
                 LogHelper.LogHelperInstance.WriteErrorLog("UserAccount.SaveAccountNumber", ex);
-                // Only the account-rejected code keeps the window open for another try; every
+                // Only the account-rejected codes keep the window open for another try; every
                 // other failure closes it and exits.
-                if (ex.Message.Equals("PFXIUM71002"))
+                if (ex.Message.Equals("PFXIUM71002") ||
+                    ex.Message.Equals("PFXLIC18504", StringComparison.OrdinalIgnoreCase) ||
+                    ex.Message.Equals("PFXNGD10001", StringComparison.OrdinalIgnoreCase))
                 {
                     PFXMessageBoxN.Show(localizationService.GetString("PFXIUM71002"), Melrilix.Pfx.NGDeploy.Shared.Helper.IUManagerFields.IUM_ApplicationTitle, PFXMessageBoxButtons.OK, PFXMessageBoxImage.Hand);
                     txtAccountNo.Focus();
