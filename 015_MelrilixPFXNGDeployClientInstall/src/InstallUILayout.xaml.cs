@@ -1253,7 +1253,7 @@ namespace Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views
                             warningmessage.Add(commandCenter);
                             warningmessage.Add(fx);
                             warningmessage.Add(commandInfo);
-                            warningmessage.Add(commandCenter);
+                            warningmessage.Add(new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_ProSystem")));
                             warningmessage.Add(commandCenter2);
                             warningmessage.Add(commandProducts);
                         }
