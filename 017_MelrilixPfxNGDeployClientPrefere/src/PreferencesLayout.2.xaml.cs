@@ -375,6 +375,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
                 // Placed after SetPreferences, because that call clears the loading flag and would
                 // not enable Save on its own.
                 PreferenceManager.isSaveDisable = false;
+                prefererncecontrol.isLoadingFirstTime = true;
             }
         }
 
@@ -637,11 +638,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
                         break;
                     }
                 }
-                // Without a match, the entry is added to the new object's collection.
+                // Without a match, the entry is added to the stored collection, which is kept with other users' entries.
                 if (isRecordFound == false)
-                    currentUserPreferences.DownloadPathCollection.Add(userList);
-                else
-                    currentUserPreferences.DownloadPathCollection = PreferenceManagerData.DownloadPathCollection;
+                    PreferenceManagerData.DownloadPathCollection.Add(userList);
+                currentUserPreferences.DownloadPathCollection = PreferenceManagerData.DownloadPathCollection;
             }
             else
                 currentUserPreferences.DownloadPathCollection.Add(userList);
