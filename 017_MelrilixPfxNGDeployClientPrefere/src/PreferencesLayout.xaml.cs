@@ -375,6 +375,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
                 prefererncecontrol.btnBrowse.IsEnabled = true;
                 prefererncecontrol.txtSaveFile.IsEnabled = true;
                 prefererncecontrol.SetPreferences(currentUserPreferences);
+                prefererncecontrol.isLoadingFirstTime = true;
                 // Set after SetPreferences, because that call clears the loading flag and would
                 // otherwise leave Save in whatever state it was.
                 PreferenceManager.isSaveDisable = false;
@@ -643,11 +644,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
                         break;
                     }
                 }
-                // When no record matches, the new entry goes into the fresh object's collection.
+                // When no record matches, the new entry is added to the collection just read.
                 if (isRecordFound == false)
-                    currentUserPreferences.DownloadPathCollection.Add(userList);
-                else
-                    currentUserPreferences.DownloadPathCollection = PreferenceManagerData.DownloadPathCollection;
+                    PreferenceManagerData.DownloadPathCollection.Add(userList);
+                currentUserPreferences.DownloadPathCollection = PreferenceManagerData.DownloadPathCollection;
             }
             else
                 currentUserPreferences.DownloadPathCollection.Add(userList);

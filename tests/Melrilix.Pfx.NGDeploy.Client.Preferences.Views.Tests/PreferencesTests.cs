@@ -45,6 +45,20 @@ public class PreferencesTests : IDisposable
     }
 
     [Fact]
+    public void SaveForAUserWithoutAStoredPathKeepsTheOtherUsersPaths()
+    {
+        Store(new PreferenceManager { AccountNumber = "123456", DownloadPathCollection = new List<UserList> { new UserList { LogonUser = "colleague", DownloadPath = "/srv/colleague" } } });
+        PreferencesLayout view = Open();
+        view.ScheduleDayCombo.SelectedItem = Day + "Monday";
+        view.txtSaveFile.Text = "/tmp/mine";
+        Record.Exception(() => CommandManager.Run(PreferencesCommands.SaveCommand, view));
+
+        List<UserList> paths = PreferenceManager.ReadPreferences().DownloadPathCollection;
+        Assert.Equal("/srv/colleague", paths.Find(u => u.LogonUser == "colleague").DownloadPath);
+        Assert.Equal("/tmp/mine", paths.Find(u => u.LogonUser == Environment.UserName).DownloadPath);
+    }
+
+    [Fact]
     public void RestoreDefaultsFillsThePageWithTheDefaultsButStoresNothingUntilSave()
     {
         Store(new PreferenceManager { AccountNumber = "654321", ScheduleTime = new DateTime(1900, 1, 1, 14, 0, 0), AutoInstall = false, NotifyInstall = true, DisplaySystemTrayIcon = true, InstallAllUpdates = false });
