@@ -75,6 +75,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
 
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            bool restartTimer = true;
             try
             {
 
@@ -142,12 +143,38 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
             {
                 LogHelper.LogHelperInstance.WriteErrorLog("UpdateManager._timer_Elapsed", ex);
                 _IsInstallSuccess = false;
+                SendInstallFailure(ex.Message);
+                restartTimer = false;
                 _instance = null;
                 return;
             }
             finally
             {
-                _timer.Start();
+                if (restartTimer)
+                {
+                    _timer.Start();
+                }
+            }
+        }
+
+        private void SendInstallFailure(string errorMessage)
+        {
+            try
+            {
+                if (!_namedPipeIUManagerClient.Connected)
+                {
+                    _namedPipeIUManagerClient.Connect(NamedPipeHelper.IUMANAGER_PIPE_NAME);
+                }
+
+                if (_namedPipeIUManagerClient.Connected)
+                {
+                    _namedPipeIUManagerClient.SendMessage(new ASCIIEncoding().GetBytes(errorMessage));
+                    _namedPipeIUManagerClient.Disconnect();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogHelperInstance.WriteErrorLog("UpdateManager.SendInstallFailure", ex);
             }
         }
 
@@ -444,6 +471,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
             catch(Exception ex)
             {
                 LogHelper.LogHelperInstance.WriteErrorLog("UpdateManager.UnInstallMSI", ex.ToString());
+            }
+            finally
+            {
+                _uninstallIsrunning = false;
             }
         }
 
@@ -743,6 +774,10 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
             {
                 LogHelper.LogHelperInstance.WriteErrorLog("UpdateManager.Repair", ex.ToString());
             }
+            finally
+            {
+                repairIsrunning = false;
+            }
 
         }
 
@@ -817,11 +852,16 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
 
             MsiExecHelper msiexec = new MsiExecHelper();
 
-            msiexec.UninstallPatch(new Guid(patchGuid), new Guid(productGuid), productName);
+            try
+            {
+                msiexec.UninstallPatch(new Guid(patchGuid), new Guid(productGuid), productName);
 
-            unInstallPatchCompleted = true;
-
-            unInstallPatchRunning = false;
+                unInstallPatchCompleted = true;
+            }
+            finally
+            {
+                unInstallPatchRunning = false;
+            }
         }
 
         private void UninstallPatchtimer(object sender, ElapsedEventArgs e)

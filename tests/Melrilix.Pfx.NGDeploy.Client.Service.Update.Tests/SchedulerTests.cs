@@ -96,5 +96,16 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update.Tests
             Assert.Equal(DayOfWeek.Saturday, Call("GetModeOfDay", "Saturday"));
             Assert.Equal(DayOfWeek.Sunday, Call("GetModeOfDay", "Everyday"));
         }
+
+        [Fact]
+        public void AnUninstallAfterOneWithoutAProductCodeIsStillAnsweredOnTheManagersPipe()
+        {
+            var updates = new UpdateWcfService();
+            updates.UnInstallMSI("");
+            System.Threading.Thread.Sleep(1500);
+            updates.UnInstallMSI(Guid.NewGuid().ToString("B"));
+            Assert.True(received.TryTake(out var answer, 10000));
+            Assert.StartsWith("FourceUpgradeMSI:", answer);
+        }
     }
 }
