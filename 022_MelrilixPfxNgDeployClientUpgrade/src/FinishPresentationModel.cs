@@ -54,7 +54,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
         }
         public void Refresh()
         {
-            updateProductService.GetAllClientUpdateProductList();
+            UpdateProductList = updateProductService.GetAllClientUpdateProductList();
         }
         /// <summary>
         /// True only while the service reports updates running and a download in progress.
