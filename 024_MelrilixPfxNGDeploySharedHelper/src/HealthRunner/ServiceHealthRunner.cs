@@ -142,7 +142,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.HealthRunner
                     // logging of its exception.
                     runTimer.Stop();
 
-                    status.Uri = currentEndPoint.ServiceUri.ToString();
+                    status.Uri = currentEndPoint.ServiceUri == null ? string.Empty : currentEndPoint.ServiceUri.ToString();
                     status.IsHealthy = isHealthyStatus;
                     status.ReportAsFailed = reportAsFailed;
                     // UTC with invariant culture keeps the timestamp text the same whatever the
