@@ -197,6 +197,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
                 GetAllCurrentOfficePendingMaintenanceTaskHandlers();
 
                 int count = 0;
+                bool anyFailed = false;
                 foreach (IMaintenanceTaskHandler maintenanceTaskHandler in maintenanceTaskHandlers)
                 {
                     if (maintenanceTaskHandler.OfficePendingMaintenanceTaskInfo != null)
@@ -207,7 +208,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
                         // unless a later handler changes it.
                         if (!maintenanceTaskHandler.MaintenanceTaskContext.IsCentral)
                         {
-                            success = maintenanceTaskHandler.Execute();
+                            success = maintenanceTaskHandler.Execute() && !anyFailed;
+                            anyFailed = !success;
                             LogHelper.LogHelperInstance.WriteVerboseLog(functionName, string.Format("EXECUTE LOG for {0} is: {1}", maintenanceTaskHandler.MaintenanceTaskName, maintenanceTaskHandler.LogText));
                         }
                         else
@@ -224,8 +226,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
 
                 // The server round trip happens once per call here, so the flags read in the loop
                 // all come from one snapshot; success is true only when no handler had a pending
-                // task, otherwise it holds the result of the last handler executed, and earlier
-                // failures are overwritten.
+                // task, otherwise it is true only when every handler executed succeeded, and an
+                // earlier failure is kept.
                 if (maintenanceTaskHandlers.Count() == count)
                 {
                     success = true;
