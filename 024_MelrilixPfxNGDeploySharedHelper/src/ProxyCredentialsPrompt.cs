@@ -106,8 +106,10 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
                 // GetResponse throws on a failing status such as 407. That lands in the catch and
                 // leaves the result false. A missing RepositoryCloudUrl setting also gives false,
                 // without any request being made.
-                if (!string.IsNullOrEmpty(melrilixUrl) && WebRequest.Create(melrilixUrl).GetResponse() != null)
+                WebResponse response = null;
+                if (!string.IsNullOrEmpty(melrilixUrl) && (response = WebRequest.Create(melrilixUrl).GetResponse()) != null)
                 {
+                    response.Close();
                     LogHelper.LogHelperInstance.WriteAuditLog("ProxyCredentialsPrompt.IsUrlAccessible", "Able to access MELRILIX url with the proxy credentials");
                     accessible = true;
                 }
