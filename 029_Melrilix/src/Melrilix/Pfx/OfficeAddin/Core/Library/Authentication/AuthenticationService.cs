@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
+using System.Security.Policy;
 using System.ServiceModel;
 using Melrilix.Document.Ui.Resources;
 using Melrilix.Pfx.OfficeAddin.Common;
@@ -177,6 +178,8 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                 Logger.Write(ex);
             }
 
+            LoginInfo.Instance = LoginInfo.Empty;
+
             try
             {
                 if (LogOffCompleted != null)
@@ -329,9 +332,16 @@ namespace Melrilix.Pfx.OfficeAddin.Core.Library.Authentication
                         var pricipal = new RealPfxPrincipal(identity, new string[0]);
                         pricipal.LicenseChecker = AccountLicensedProductsDetailsProcessor.GetInstance();
                         // Sets the principal for this thread. SetThreadPrincipal below sets the
-                        // default for threads created later in the app domain.
+                        // default for threads created later in the app domain, when not already set.
                         System.Threading.Thread.CurrentPrincipal = pricipal;
-                        AppDomain.CurrentDomain.SetThreadPrincipal(pricipal);
+                        try
+                        {
+                            AppDomain.CurrentDomain.SetThreadPrincipal(pricipal);
+                        }
+                        catch (PolicyException ex)
+                        {
+                            Logger.Write(ex);
+                        }
                         {
                             PfxAuthenticationHandler h = new Permission.ClientPermissionAuthenticationHandler();
                             h.Process(pricipal);
