@@ -178,8 +178,9 @@ namespace Melrilix.Pfx.OfficeAddin
             // resource. Image.FromStream requires the stream to stay open for the life of the
             // image.
             using (var stream = Application.GetResourceStream(new Uri(packUriOfImage)).Stream)
+            using (var image = System.Drawing.Image.FromStream(stream, true, false))
             {
-                return (System.Drawing.Bitmap)System.Drawing.Image.FromStream(stream, true, false);
+                return new System.Drawing.Bitmap(image);
             }
         }
 
