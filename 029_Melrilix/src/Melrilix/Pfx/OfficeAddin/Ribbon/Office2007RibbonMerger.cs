@@ -177,8 +177,9 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                 }
                 catch (Exception ex)
                 {
-                    // Any exception skips this module only; mergedRibbonXml may hold partial
-                    // additions at this point, as no rollback runs here.
+                    // Any exception skips this module only; mergedRibbonXml is reset to the last
+                    // copy that passed validation, so partial additions are dropped.
+                    mergedRibbonXml = new XDocument(validXml);
                     Logger.Write(String.Format(CultureInfo.InvariantCulture, OfficeAddin.Ribbon_MergeFailed, addinRibbon.GetType().ToString(), addinRibbon.AddinGuid, ex.ToString()));
                     Main.FrameworkUiService.DisplayWarningMessage(Branding.Common_MessageBoxTitle,
                                                                   String.Format(CultureInfo.CurrentCulture, OfficeAddin.Ribbon_MergeFailed, addinRibbon.GetType().ToString(), addinRibbon.AddinGuid, string.Empty));
@@ -193,7 +194,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                 if (ribbonTab.Elements().Count() == 0)
                     ribbonTab.Remove();
                 //the suite tab loses its label
-                else if (ribbonTab.Attribute("id").Value == "rtabCorePfxSuite")
+                else if ((string)ribbonTab.Attribute("id") == "rtabCorePfxSuite")
                     ribbonTab.Attribute("label").Remove();
 
             }
@@ -202,18 +203,19 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
             {
                 if (ribbonTab.Elements().Count() == 0)
                     ribbonTab.Remove();
-                else if (ribbonTab.Attribute("id").Value == "mnuCorePfxSuite")//the suite menu loses its label
+                else if ((string)ribbonTab.Attribute("id") == "mnuCorePfxSuite")//the suite menu loses its label
                     ribbonTab.Attribute("label").Remove();
 
             }
 
             //put the help menu last in list
-            var helpTab = mergedRibbonXml.Root.Element(ribbonElementXName).Element(ribbonTabsElementXName).Elements(ribbonTabElementXName).FirstOrDefault(m => m.Attribute("id").Value == "rtabCorePfxSuite");
+            var helpTab = mergedRibbonXml.Root.Element(ribbonElementXName).Element(ribbonTabsElementXName).Elements(ribbonTabElementXName).FirstOrDefault(m => (string)m.Attribute("id") == "rtabCorePfxSuite");
 
-            // Assumes a tab with id rtabCorePfxSuite survives the empty-tab cleanup; if no module
-            // and no source tab gives it content, helpTab is null here. A null existingHelpMenu
-            // adds nothing.
-            helpTab.Add(existingHelpMenu);
+            // A tab with id rtabCorePfxSuite may not survive the empty-tab cleanup; if no module
+            // and no source tab gives it content, helpTab is null here and nothing is added. A null
+            // existingHelpMenu adds nothing.
+            if (helpTab != null)
+                helpTab.Add(existingHelpMenu);
 
             return mergedRibbonXml.ToString();
         }
