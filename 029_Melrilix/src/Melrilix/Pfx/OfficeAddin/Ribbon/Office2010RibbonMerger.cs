@@ -174,6 +174,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                 catch (Exception exception)
                 {
                     Logger.Write(String.Format(CultureInfo.InvariantCulture, Melrilix.Document.Ui.Resources.OfficeAddin.Ribbon_MergeFailed, addinRibbon.GetType().ToString(), addinRibbon.AddinGuid, exception.ToString()));
+                    consRibbonDoc = new XDocument(origRibbonDoc);
                     // The exception text goes to the log only; the user sees the message without
                     // it.
                     Main.FrameworkUiService.DisplayWarningMessage(Branding.Common_MessageBoxTitle, string.Format(CultureInfo.CurrentCulture, Melrilix.Document.Ui.Resources.OfficeAddin.Ribbon_MergeFailed, addinRibbon.GetType().ToString(), addinRibbon.AddinGuid, ""));                
@@ -185,13 +186,13 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
             //Cleanup the base file from empty tabs and incomplete ids so that the out file does not contain any garbage.
             foreach (var tabs in consRibbonDoc.Root.Element(xNameRibbon).Element(xNameTabs).Elements(xNameTab).ToList())
             {
-                if (tabs.Elements().Count() == 0)
+                if (tabs.Elements().Count() == 0 && !(toRemove != null && (string)tabs.Attribute("id") == "rtabCorePfxSuite"))
                     tabs.Remove();
                 else
                 {
                     // The label is dropped from the core tab once merging is done, since labels
                     // were only needed to match tabs during merging.
-                    if (tabs.Attribute("id").Value == "rtabCorePfxSuite")
+                    if ((string)tabs.Attribute("id") == "rtabCorePfxSuite")
                         tabs.Attribute("label").Remove();
                 }
             }
@@ -210,7 +211,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
                 }
             }
 
-            var rootTab = consRibbonDoc.Root.Element(xNameRibbon).Element(xNameTabs).Elements(xNameTab).Where(m => m.Attribute("id").Value == "rtabCorePfxSuite").FirstOrDefault();
+            var rootTab = consRibbonDoc.Root.Element(xNameRibbon).Element(xNameTabs).Elements(xNameTab).Where(m => (string)m.Attribute("id") == "rtabCorePfxSuite").FirstOrDefault();
             // The help group removed at the start is added back as the last element of the core
             // tab. If the base had no such group, toRemove is null and nothing is added.
             rootTab.Add(toRemove);
