@@ -105,6 +105,21 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         }
 
         [Fact]
+        public void SavingToDocumentAgainSavesTheEditsInPlaceBeforeTheUpload()
+        {
+            using (var psi = new PsiServer())
+            {
+                var book = new Workbook("Book1");
+                var module = Start(new ExcelApplication { ActiveWorkbook = book });
+                Ribbon(module).OnAction(new Control("btnDocumentExcelSave", ExcelGuid));
+                Ribbon(module).OnAction(new Control("btnDocumentExcelSave", ExcelGuid));
+                Assert.Empty(((UiService)module.UiService).Errors);
+                Assert.Equal(new[] { "SaveAs xlOpenXMLWorkbook", "Save" }, book.Calls);
+                Assert.Equal(2, psi.Requests.Count);
+            }
+        }
+
+        [Fact]
         public void AFileOpenedFromDocumentIsRecordedAndNotSavedAgain()
         {
             var excel = new ExcelApplication();

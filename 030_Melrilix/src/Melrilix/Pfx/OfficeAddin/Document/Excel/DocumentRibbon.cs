@@ -463,6 +463,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                     }
                     else
                     {
+                        // Saves first (in place, as at close), so the upload reads the latest edits.
+                        DocumentPfxOfficeModule.Instance.SaveActiveDocument(dataStore.SavedFilePath, dataStore.SavedFileName, false, false);
                         string filePath = Path.Combine(dataStore.SavedFilePath, dataStore.SavedFileName);
                         UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentRibbon.SaveToDocument - Start - Initiate Capture Metadata through PSI");
 
