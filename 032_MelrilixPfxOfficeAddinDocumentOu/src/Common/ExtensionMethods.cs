@@ -104,10 +104,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
         /// <returns>The valid file name.</returns>
         public static string GetValidFileNameForDragDrop(this MailItem mailItem)
         {
-            string result = mailItem.Subject;
-            // Indexing the first character throws when Subject is empty, and the Replace below
-            // throws when Subject is null, so callers must pass a mail with a non-empty subject.
-            var firstChar = result[0];
+            string result = mailItem.Subject ?? string.Empty;
+            // A missing subject is treated as empty, and the first character is only read when
+            // the subject is not empty.
+            var firstChar = result.Length > 0 ? result[0] : ' ';
 
             // All characters not allowed by Windows for file names: \ / : * ? " < > |
             foreach (char badChar in IllegalFileNameChars)
