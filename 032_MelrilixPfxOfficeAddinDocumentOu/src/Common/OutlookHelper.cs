@@ -63,9 +63,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
                     return null;
                 }
 
-                // Only the entry ID is used; the store ID parameter is ignored because null is
-                // passed, and the cast throws when the item is not a mail item.
-                return (MailItem)nameSpace.Value.GetItemFromID(EntryID, null);
+                // The entry ID and the store ID are both passed, and the cast throws when the item
+                // is not a mail item.
+                return (MailItem)nameSpace.Value.GetItemFromID(EntryID, ParentStoreID);
             }
         }
 
