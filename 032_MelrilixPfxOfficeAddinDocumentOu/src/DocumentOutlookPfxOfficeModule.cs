@@ -343,8 +343,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
 
 
         /// <summary>
-        /// Handles an item added to a watched folder. The cast assumes the item is a MailItem, and
-        /// any other item type throws here.
+        /// Handles an item added to a watched folder. Items that are not a MailItem are ignored.
         /// </summary>
         private void DocumentFolders_ItemAdd(object Item)
         {
@@ -362,7 +361,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
             }
             #endregion
 
-            Outlook.MailItem mailItem = (Outlook.MailItem)Item;
+            Outlook.MailItem mailItem = Item as Outlook.MailItem;
+            if (mailItem == null)
+                return;
 
             List<ExtendedMailItem> extendedMailItems = new List<ExtendedMailItem>();
             string senderSmtpEmailAddress = mailItem.GetSenderSmtpEmailAddress();
