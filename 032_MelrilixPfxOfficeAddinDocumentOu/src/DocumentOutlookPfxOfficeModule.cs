@@ -165,9 +165,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                         }
                     }
 
-                    // Only the first entry's EncryptedFlg decides whether keys are mailed. The
-                    // whole list is then passed to the service.
-                    if (encryptedFileDetailList != null && encryptedFileDetailList.Count > 0 && encryptedFileDetailList[0].EncryptedFlg)
+                    // Keys are mailed when any entry is encrypted, as the notice added at attach
+                    // time tells. The whole list is then passed to the service.
+                    if (encryptedFileDetailList != null && encryptedFileDetailList.Exists(e => e.EncryptedFlg))
                     {
                         UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Try to invoke DocumentServiceClient.EmailEncryptionKey");
 

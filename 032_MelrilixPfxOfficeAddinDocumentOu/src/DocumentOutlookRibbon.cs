@@ -534,12 +534,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                     }
                     else
                     {
-                        // For an inline reply, the first explorer in the Explorers collection is
-                        // used. ActiveInlineResponse is read through dynamic so the call is bound
-                        // at run time.
-                        var explorers = DocumentOutlookPfxOfficeModule.Instance.Application.Explorers.GetEnumerator();
-                        explorers.MoveNext();
-                        dynamic explorer = explorers.Current;
+                        // For an inline reply, the active explorer is used. ActiveInlineResponse
+                        // is read through dynamic so the call is bound at run time.
+                        dynamic explorer = DocumentOutlookPfxOfficeModule.Instance.Application.ActiveExplorer();
                         mailItem = new ComItem<MailItem>((MailItem)explorer.ActiveInlineResponse);
                     }
 
@@ -614,11 +611,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                     // actions add the encryption notice only once.
                     if (!mailItem.Value.Body.Contains("You will receive an encryption key for each", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        // Only the first entry's flag decides whether the notice is added. For
-                        // example, with two entries where only the second is encrypted, no notice
-                        // is added.
+                        // The notice is added when any entry in the list is encrypted.
                         var encryptionContent = encryptDataList.Count > 0
-                                                        ? encryptDataList[0].EncryptedFlg
+                                                        ? encryptDataList.Any(e => e.EncryptedFlg)
                                                             ? "\n\n" + GetEncryptionEmailAdditionalContent()
                                                             : string.Empty
                                                         : string.Empty;
@@ -794,10 +789,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                     foreach (var recipientEmail in email.EmailAssociations)
                     {
                         List<ClientBase> matchedEntities;
-                        // Null addresses were left out of the dictionary. A null key passed to
-                        // TryGetValue throws, and the outer catch then sends the error to
-                        // UiService.Handle.
-                        if (entityListByEmail.TryGetValue(recipientEmail.EmailAddress, out matchedEntities))
+                        // Null addresses were left out of the dictionary, so they are skipped
+                        // before the lookup.
+                        matchedEntities = null;
+                        if (recipientEmail.EmailAddress != null && entityListByEmail.TryGetValue(recipientEmail.EmailAddress, out matchedEntities))
                         {
                             // Exactly one client links that client to the mail. The Entities
                             // dictionary is keyed by client Guid, so a client matched through
