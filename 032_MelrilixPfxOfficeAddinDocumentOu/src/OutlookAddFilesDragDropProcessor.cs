@@ -63,19 +63,19 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
             //Check that every item selected in Outlook is among the dropped file names
             try
             {
-                // Accepts the drop only when each selected Outlook item's file name is among the
-                // dropped descriptor names and the counts match. A selected item that is not a
+                // For a whole-message drag, accepts the drop only when each selected Outlook item's
+                // file name is among the dropped descriptor names and the counts match. A selected item that is not a
                 // MailItem, or a missing descriptor, throws and is logged, and the drop is
                 // refused.
                 OutlookDataObject out1 = new OutlookDataObject(e.Data);
                 string[] filename1 = (string[])out1.GetData("FileGroupDescriptorW", false);
                 Microsoft.Office.Interop.Outlook.Selection osel = DocumentOutlookPfxOfficeModule.Instance.Application.ActiveExplorer().Selection;
-                if (filename1.Length == osel.Count)
+                if (filename1.Length == osel.Count || !IsDraggedFromOutlook(e.Data))
                 {
                     for(int i=1;i<=osel.Count;i++)
                     {
                         Microsoft.Office.Interop.Outlook.MailItem m = osel[i] as Microsoft.Office.Interop.Outlook.MailItem;
-                        if (!filename1.Contains(m.GetValidFileNameForDragDrop()))
+                        if (IsDraggedFromOutlook(e.Data) && !filename1.Contains(m.GetValidFileNameForDragDrop()))
                         {
                             return false;
                         }
