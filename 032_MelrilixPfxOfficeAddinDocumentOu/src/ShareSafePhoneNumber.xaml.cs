@@ -650,10 +650,9 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                             this.recipientList.Remove(dataItem);
                             this.deletedRecipients.Add(dataItem);
                             _activeHeaderCheckBoxInfo.SelectedRecordsCount--;
+                            count++;
                         }
-                        // Counts rows examined, not rows removed. It stays 0 only when the loop
-                        // exits before examining any row.
-                        count++;
+                        // Counts rows removed. It stays 0 when no ticked row was removed.
                     }
 
                     if (count == 0)
@@ -664,7 +663,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook
                 }
 
                 DataPresenterCommands.DeleteSelectedDataRecords.Execute(null, this.grdRecipientList);
-                _activeHeaderCheckBoxInfo.SelectedRecordsCount--;
+                _activeHeaderCheckBoxInfo.SelectedRecordsCount = this.recipientList.Count(r => r.IsSelected);
+                this._activeHeaderCheckBoxInfo.IsSelectAll = this._activeHeaderCheckBoxInfo.SelectedRecordsCount == this.recipientList.Count;
                 // The delete button stays enabled until the selected count reaches exactly zero.
                 if (this._activeHeaderCheckBoxInfo.SelectedRecordsCount == 0)
                 {
