@@ -466,7 +466,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Ui
                 {
                     do
                     {
-                        applyActionFunc(_selectionData.EmailItemEnumerator.Current);
+                        if (_selectionData.EmailItemEnumerator.Current.Action == EmailAction.None)
+                            applyActionFunc(_selectionData.EmailItemEnumerator.Current);
                     }
                     while (_selectionData.EmailItemEnumerator.MoveNext());
 
