@@ -16,6 +16,8 @@ namespace Melrilix.Prosystemfx.Osd.DataContracts
     /// One downloadable version of an application, linked back by AppID and ordered for display by
     /// DisplayOrder.
     /// </summary>
+    [Serializable]
+    [DataContract]
     public class ApplicationVersion
     {
 
