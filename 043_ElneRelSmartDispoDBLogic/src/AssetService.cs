@@ -87,6 +87,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 liRet = Reader.GetLocationCaches(locID, version);
+                if (importKey != null)
+                    liRet = liRet.FindAll(l => l.ImportKey == importKey);
             }
             finally
             {
@@ -159,6 +161,8 @@ namespace ElneRel.SmartDispo.DBLogic
                 else
                 {
                     liRet = Reader.GetAssetCaches(assetID, version,includeArchived);
+                    if (importKey != null)
+                        liRet = liRet.FindAll(a => a.ImportKey == importKey);
                 }
             }
             finally

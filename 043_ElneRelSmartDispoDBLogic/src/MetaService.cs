@@ -155,6 +155,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetAssetTypeCaches(typeID, version);
+                if (importKey != null)
+                    lst = lst.FindAll(t => t.ImportKey == importKey);
             }
             finally
             {
@@ -259,6 +261,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetEnumerationCaches(id, enumTypeKey, languageKey, version);
+                if (importKey != null)
+                    lst = lst.FindAll(e => e.ImportKey == importKey);
             }
             finally
             {
@@ -390,6 +394,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetServiceTypeCaches(typeID, version);
+                if (importKey != null)
+                    lst = lst.FindAll(t => t.ImportKey == importKey);
             }
             finally
             {
@@ -588,6 +594,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetCategoryCaches(id, parentID, false, version);
+                if (importKey != null)
+                    lst = lst.FindAll(c => c.ImportKey == importKey);
             }
             finally
             {
@@ -716,6 +724,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetOrganizationalUnitCaches(id, parentID, false, version);
+                if (importKey != null)
+                    lst = lst.FindAll(o => o.ImportKey == importKey);
             }
             finally
             {

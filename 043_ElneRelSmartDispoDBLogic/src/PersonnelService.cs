@@ -127,6 +127,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 				// Only employeeID and version are passed on. A null employeeID with a null version
 				// goes to the reader with both criteria unset.
 				column = Reader.GetEmployeeCaches(employeeID, version, true);
+				if (importKey != null)
+					column = column.FindAll(e => e.ImportKey == importKey);
 			}
 			finally {
 				// The unlock runs on every path, including when the reader throws, so an exception
@@ -413,6 +415,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 			try {
 				// Only crewID and version reach the reader.
 				column = Reader.GetCrewCaches(crewID, version, true);
+				if (importKey != null)
+					column = column.FindAll(c => c.ImportKey == importKey);
 			}
 			finally {
 				// The crew read never leaves the lock held, even when the reader throws.
@@ -538,6 +542,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 			try {
 				// Only workTimeShiftID and version are handed to the reader.
 				column = Reader.GetWorkTimeShiftCaches(workTimeShiftID, version);
+				if (importKey != null)
+					column = column.FindAll(w => w.ImportKey == importKey);
 			}
 			finally {
 				// Released on every path so a failing shift read leaves no lock behind.

@@ -52,7 +52,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // An ID or name lookup yields at most one user, and an empty list (not null) when
-                // none matches. Otherwise userID is null, so only version narrows the cached set.
+                // none matches. Otherwise userID is null, so version narrows the cached set. An
+                // import key narrows either result further.
                 if (userID != null || username != null)
                 {
                     var user = Reader.GetUserCache(userID, username);
@@ -64,6 +65,8 @@ namespace ElneRel.SmartDispo.DBLogic
                 }
                 else
                     tmpUsers = Reader.GetUserCaches(userID, version);
+                if (importKey != null)
+                    tmpUsers = tmpUsers.FindAll(u => u.ImportKey == importKey);
             }
             finally
             {
@@ -105,6 +108,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 tmpUserGroups = Reader.GetUserGroupCaches(userGroupID, version);
+                if (importKey != null)
+                    tmpUserGroups = tmpUserGroups.FindAll(g => g.ImportKey == importKey);
             }
             finally
             {

@@ -42,6 +42,17 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void CachedAssetIsFoundByItsImportKey()
+		{
+			using (var t = new TestDatabase(cache: true)) {
+				t.Reader.InsertAssetCache(new Asset { AssetID = 1, Name = "Crane", Version = 1, ImportKey = "K1" });
+				t.Reader.InsertAssetCache(new Asset { AssetID = 2, Name = "Truck", Version = 1, ImportKey = "K2" });
+
+				Assert.Equal(2, new AssetService(t.DB, t.Reader).GetAsset("K2").AssetID);
+			}
+		}
+
+		[Fact]
 		public void ReportServiceFindsAssetsWithPositionsOutsideEveryLocation()
 		{
 			using (var t = new TestDatabase()) {
