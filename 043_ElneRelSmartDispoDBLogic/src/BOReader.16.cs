@@ -193,8 +193,8 @@ namespace ElneRel.SmartDispo.DBLogic {
         }
 
         /// <summary>
-        /// Operation may be NULL in History, and GetString on a NULL value throws; the query does
-        /// not exclude NULL.
+        /// Operation may be NULL in History; such rows are skipped, as GetString on a NULL value
+        /// throws.
         /// </summary>
         public List<string> GetHistoryOperationNames(DateTime? startDate) {
             var comm = _db.CreateCommand("SELECT distinct Operation FROM history");
@@ -207,7 +207,8 @@ namespace ElneRel.SmartDispo.DBLogic {
             _reader = comm.ExecuteReader();
             var names = new List<string>();
             while(_reader.Read()) {
-                names.Add(_reader.GetString(0));
+                if(!_reader.IsDBNull(0))
+                    names.Add(_reader.GetString(0));
             }
             _reader.Close();
             return names;
@@ -550,13 +551,13 @@ namespace ElneRel.SmartDispo.DBLogic {
         public bool DeleteInventory(ref Inventory inv) {
             if(Database.IsCacheDB) {
                 try {
-                    //first delete InventoryItems 
-                    DbCommand comm = _db.CreateCommand("DELETE FROM " + InventoryItem.TableName + " WHERE InventoryID = @id");
+                    // Runs before the InventoryItem rows for this inventory are deleted, since
+                    // the subquery needs them to find the item IDs.
+                    DbCommand comm = _db.CreateCommand("DELETE FROM " + InventoryItem_Timestamp.TableName + " WHERE InventoryItemID IN (SELECT InventoryItemID FROM InventoryItem WHERE InventoryID = @id)");
                     _db.AddParameter(comm, "id", inv.InventoryID);
                     comm.ExecuteNonQuery();
-                    // Runs after InventoryItem rows for this inventory were already deleted, so
-                    // the subquery finds no item IDs and no timestamp rows match here.
-                    comm = _db.CreateCommand("DELETE FROM " + InventoryItem_Timestamp.TableName + " WHERE InventoryItemID IN (SELECT InventoryItemID FROM InventoryItem WHERE InventoryID = @id)");
+                    //then delete InventoryItems 
+                    comm = _db.CreateCommand("DELETE FROM " + InventoryItem.TableName + " WHERE InventoryID = @id");
                     _db.AddParameter(comm, "id", inv.InventoryID);
                     comm.ExecuteNonQuery();
                     comm = _db.CreateCommand("DELETE FROM " + InventoryTrackerType.TableName + " WHERE InventoryID = @id");
