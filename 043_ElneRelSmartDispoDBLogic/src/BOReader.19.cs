@@ -635,8 +635,8 @@ namespace ElneRel.SmartDispo.DBLogic
                     this._db.AddParameter(cmd, "DeletedBy", this.CurrentUserID);
                     this._db.AddParameter(cmd, "Version", order.Version);
                     this._db.AddParameter(cmd, "id", order.OrderID);
-                    // If no row matched, or an item delete failed, the method returns false
-                    // without committing or rolling back the open transaction.
+                    // If no row matched, or an item delete failed, the transaction is rolled
+                    // back and the method returns false.
                     if (cmd.ExecuteNonQuery() > 0)
                     {
                         order.DeletedAt = version;
@@ -646,10 +646,11 @@ namespace ElneRel.SmartDispo.DBLogic
                         return true;
                     }
                 }
+                this._db.RollbackTransaction();
             }
             catch (Exception)
             {
-                // Only an exception triggers a rollback here.
+                // An exception also triggers a rollback here.
                 this._db.RollbackTransaction();
             }
             return false;
