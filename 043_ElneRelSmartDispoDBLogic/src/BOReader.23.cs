@@ -215,15 +215,19 @@ namespace ElneRel.SmartDispo.DBLogic
             while (_reader.Read())
             {
                 TrackerTimestamp trackerTimestamp = loadTrackerTimestamp(0);
+                if (trackerTimestamp.AssetID == null)
+                {
+                    continue;
+                }
                 // A new group starts whenever the asset changes from the previous row, so each
                 // asset appears once in the result, in ascending AssetID order, with readings
                 // oldest first.
                 if (tt == null || tt.AssetID != trackerTimestamp.AssetID) //Liste pro Asset machen
                 {
                     tt = new TrackerTimestamps();
-                    // AssetID is nullable on the reading, but the WHERE clause always filters by
-                    // it only when IDs are given; a reading with no AssetID would make this cast
-                    // throw.
+                    // AssetID is nullable on the reading, but the WHERE clause filters by it only
+                    // when IDs are given; readings with no AssetID are skipped above, so this
+                    // cast is safe.
                     tt.AssetID = (long)trackerTimestamp.AssetID;
                     ret.Add(tt);
                 }
