@@ -181,8 +181,9 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <summary>
         /// Builds the lighter asset view for one customer login. Assets are loaded first and their
         /// child tables are read in separate queries. Only assets carrying an MTSLITECUSTOMER
-        /// attribute equal to username are returned, and that match is checked in memory, not in
-        /// SQL.
+        /// attribute equal to username are returned. On the central database the asset query is
+        /// narrowed to those assets first, so a limit pages through them; the match is checked
+        /// again in memory.
         /// </summary>
         public List<Asset> GetAssetsForLite(string username, long? assetID, List<OrderByItem> orderBy, SelectLimit limit)
         {
@@ -198,6 +199,13 @@ namespace ElneRel.SmartDispo.DBLogic
 			if(assetID.HasValue)
 			{
 				where += (where != "" ? " AND " : "") + "AssetID = " + assetID.Value.ToString();
+			}
+			if (!Database.IsCacheDB)
+			{
+				List<long> liteIDs = GetAssetIDsForLite(username);
+				if (liteIDs.Count == 0)
+					return ret;
+				where += " AND AssetID IN (" + string.Join(",", liteIDs.Select(x => x.ToString()).ToArray()) + ")";
 			}
 
 			DataTable tblAssets = null;
@@ -275,7 +283,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			        // Attributes are matched to the asset in memory with DataTable.Select on
 			        // EntityID. The asset ID is numeric text, so the filter expression stays
 			        // valid.
-			        foreach (DataRow dr in tblAttributes.Select("EntityID = " + asset.AssetID.ToString()))
+			        foreach (DataRow dr in (tblAttributes != null ? tblAttributes.Select("EntityID = " + asset.AssetID.ToString()) : new DataRow[0]))
 			        {
 			            BusinessObjects.Attribute i = new BusinessObjects.Attribute();
 			            

@@ -80,6 +80,23 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void LiteCustomerPagesThroughOnlyTheirOwnAssets()
+		{
+			using (var t = new TestDatabase()) {
+				var type = new AttributeType { Key = "MTSLITECUSTOMER", Name = "Customer", EntityType = EntityTypes.etAsset, DataType = AttributeDataTypes.adtText };
+				Assert.True(t.Reader.InsertAttributeType(ref type));
+				foreach (string customer in new[] { "other", "other", "jo" }) {
+					var asset = NewAsset("A-" + customer);
+					Assert.True(t.Reader.InsertAsset(ref asset));
+					var attr = new Attribute { EntityID = asset.AssetID, EntityType = EntityTypes.etAsset, AttributeTypeID = type.AttributeTypeID, TextAttribute = customer };
+					Assert.True(t.Reader.InsertAttribute(ref attr));
+				}
+
+				Assert.Equal(new[] { "A-jo" }, t.Reader.GetAssetsForLite("jo", null, null, new SelectLimit(0, 1)).Select(a => a.Name));
+			}
+		}
+
+		[Fact]
 		public void EmployeeSpansCollideUnlessTheyOnlyTouch()
 		{
 			using (var t = new TestDatabase()) {
