@@ -61,6 +61,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns></returns>
         public Location GetLocation(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var li = GetLocations(null, importKey, null, false, null, null);
             if (li.Count > 0)
                 return li[0];
@@ -122,6 +124,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns></returns>
         public Asset GetAsset(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var li = GetAssets(null, null, importKey, false, true, null, null);
             if (li.Count > 0)
                 return li[0];
@@ -781,6 +785,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns></returns>
         public ServiceTask GetServiceTask(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var li = GetServiceTasks(null, null, null, null, importKey, false, null, null, null);
             if (li.Count > 0)
                 return li[0];

@@ -465,6 +465,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
 		public Category GetCategory(string importKey)
 		{
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			List<Category> arrCat = GetCategories(null, null, false, importKey, null, null, false, null, null);
 			if (arrCat.Count > 0)
 				return arrCat[0];

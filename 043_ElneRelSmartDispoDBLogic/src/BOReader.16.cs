@@ -322,10 +322,11 @@ namespace ElneRel.SmartDispo.DBLogic {
         }
 
         /// <summary>
-        /// An empty or null importKey adds no key filter, so the first non-deleted inventory of the
-        /// table is returned.
+        /// An empty or null importKey matches no inventory and gives null.
         /// </summary>
         public Inventory GetInventory(string importKey) {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var li = GetInventories(null, importKey, null, false, null, null);
             return li.Count > 0 ? li[0] : null;
         }

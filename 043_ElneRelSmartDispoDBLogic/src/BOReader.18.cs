@@ -91,6 +91,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
         public Location GetLocation(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var l = GetLocations(null, importKey, null,false,null,null);
             if (l.Count > 0)
                 return l[0];

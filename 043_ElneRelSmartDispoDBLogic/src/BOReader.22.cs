@@ -210,6 +210,8 @@ public partial class BOReader : IDisposable
 
     public ServiceType GetServiceType(string importKey)
     {
+        if (string.IsNullOrEmpty(importKey))
+            return null;
         List<ServiceType> servTypes = GetServiceTypes(null, importKey, null, null, false, null, null);
 
         if (servTypes.Count > 0)

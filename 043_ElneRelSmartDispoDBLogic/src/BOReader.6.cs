@@ -345,6 +345,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
         public Asset GetAsset(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             // Looking up by import key binds the key as a parameter. The first match wins if
             // several assets share the key.
             List<Asset> l = GetAssets(null, importKey, null, false, true, null, null);

@@ -222,6 +222,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
     public AssetType GetAssetType(string importKey)
     {
+      if (string.IsNullOrEmpty(importKey))
+        return null;
       List<AssetType> assetTypes = this.GetAssetTypes(null, null, importKey, false, null, null);
       if (assetTypes.Count > 0)
         return assetTypes[0];

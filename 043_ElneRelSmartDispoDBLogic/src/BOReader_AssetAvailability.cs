@@ -47,11 +47,12 @@ namespace ElneRel.SmartDispo.DBLogic
 				return null;
 		}
 		/// <summary>
-		/// An empty or null importKey applies no key filter, so this returns the first non-deleted
-		/// availability of any kind.
+		/// An empty or null importKey matches no availability and gives null.
 		/// </summary>
 		public AssetAvailability GetAssetAvailability(string importKey)
 		{
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			List<AssetAvailability> assetAvailabilitys = GetAssetAvailabilities(null, null, null, null, null, null, null, importKey, null, false, null, null);
 			if (assetAvailabilitys.Count > 0)
 				return assetAvailabilitys[0];

@@ -128,6 +128,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns><see cref="AssetType"/></returns>
         public AssetType GetAssetType(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var lst = GetAssetTypes(null, null, importKey, false, null, null);
             if (lst.Count > 0)
                 return lst[0];
@@ -233,6 +235,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns><see cref="Enumerations"/></returns>
         public ElneRel.SmartDispo.BusinessObjects.Enumerations GetEnumeration(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             // The null check lets a null list from the reader come back as null instead of
             // throwing in FirstOrDefault.
             var enums = GetEnumerations(null, null, null, importKey, null, false, null, null, null);
@@ -354,6 +358,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns></returns>
         public ElneRel.SmartDispo.BusinessObjects.ServiceType GetServiceType(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var lst = GetServiceTypes(null, importKey, null, null, false, null, null);
             if (lst.Count > 0)
                 return lst[0];
@@ -546,6 +552,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns><see cref="Category"/></returns>
         public Category GetCategory(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             var lst = GetCategories(null, null, importKey, null, false, null, null);
             if (lst.Count > 0)
                 return lst[0];
@@ -686,6 +694,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns><see cref="OrganizationalUnit"/></returns>
         public ElneRel.SmartDispo.BusinessObjects.OrganizationalUnit GetOrganizationalUnit(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             return GetOrganizationalUnits(null, null, importKey, null, false, null, null, null).FirstOrDefault();
         }
 

@@ -72,6 +72,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 		/// </summary>
 		/// <param name="importKey">The import key of the employee</param>
 		public BO.Employee GetEmployee(string importKey) {
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			// A null or unmatched import key gives null here, not an exception.
 			return GetEmployees(null, null, importKey, false, null, null, null).FirstOrDefault();
 		}
@@ -156,6 +158,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 		/// </summary>
 		/// <param name="importKey">The import key of the employeeAbsenceTimespan</param>
 		public BO.EmployeeAbsenceTimespan GetEmployeeAbsenceTimespan(string importKey) {
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			// Lookup by import key alone. No match gives null, and several matches give the first
 			// in reader order.
 			return GetEmployeeAbsenceTimespans(null, null, null, null, null, null, importKey, false, null, null, null).FirstOrDefault();
@@ -305,6 +309,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 		/// </summary>
 		/// <param name="importKey">The import key of the employeeTimestamp</param>
 		public BO.EmployeeTimestamp GetEmployeeTimestamp(string importKey) {
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			// No match for the import key gives null.
 			return GetEmployeeTimestamps(null, null, null, null, null, importKey, false, null, null, null).FirstOrDefault();
 		}
@@ -377,6 +383,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 		/// </summary>
 		/// <param name="importKey">The import key of the crew</param>
 		public BO.Crew GetCrew(string importKey) {
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			// No crew with this import key gives null.
 			return GetCrews(null, null, importKey, false, null, null, null).FirstOrDefault();
 		}
@@ -505,6 +513,8 @@ namespace ElneRel.SmartDispo.DBLogic {
 		/// </summary>
 		/// <param name="importKey">The import key of the workTimeShift</param>
 		public BO.WorkTimeShift GetWorkTimeShift(string importKey) {
+			if (string.IsNullOrEmpty(importKey))
+				return null;
 			// No shift with this import key gives null.
 			return GetWorkTimeShifts(null, null, importKey, false, null, null, null).FirstOrDefault();
 		}

@@ -33,6 +33,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
         public User GetUser(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             List<User> users = GetUsers(null, null, importKey, null, false, true, null, null);
             if (users.Count > 0)
             {
@@ -90,6 +92,8 @@ namespace ElneRel.SmartDispo.DBLogic
 
         public UserGroup GetUserGroup(string importKey)
         {
+            if (string.IsNullOrEmpty(importKey))
+                return null;
             List<UserGroup> userGroups = GetUserGroups(null, importKey, null, false, null, null);
             if (userGroups.Count > 0)
             {
