@@ -213,8 +213,8 @@ namespace ElneRel.SmartDispo.DBLogic
                         _db.AddParameter(cmd, "Version", delivery.Version);
                         _db.AddParameter(cmd, "id", delivery.DeliveryID);
 
-                        // When no row matches, the method returns false without committing or
-                        // rolling back the transaction it opened.
+                        // When no row matches, the transaction is rolled back and the method
+                        // returns false.
                         if (cmd.ExecuteNonQuery() > 0)
                         {
                             delivery.DeletedAt = modifiedAt;
@@ -223,6 +223,7 @@ namespace ElneRel.SmartDispo.DBLogic
                             return true;
                         }
                     }
+                    _db.RollbackTransaction();
                 }
                 catch (Exception)
                 {

@@ -97,6 +97,19 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void DeletingAMissingOrderOrDeliveryLeavesNoTransactionOpen()
+		{
+			using (var t = new TestDatabase()) {
+				var order = new Order { OrderID = 5 };
+				Assert.False(t.Reader.DeleteOrder(ref order));
+				Assert.False(t.DB.HasTransaction);
+				var delivery = new Delivery { DeliveryID = 5 };
+				Assert.False(t.Reader.DeleteDelivery(ref delivery));
+				Assert.False(t.DB.HasTransaction);
+			}
+		}
+
+		[Fact]
 		public void EmployeeSpansCollideUnlessTheyOnlyTouch()
 		{
 			using (var t = new TestDatabase()) {
