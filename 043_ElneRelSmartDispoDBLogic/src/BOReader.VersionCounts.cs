@@ -37,7 +37,13 @@ namespace ElneRel.SmartDispo.DBLogic
                     _db.AddParameter(cmd, tv.Name + "Version", tv.Version);
                 }
             }
-            // When no name is recognised, s stays empty and the statement is just "SELECT ".
+            // When no name is recognised, s stays empty and every table is reported as zero without a query.
+            if (s == "")
+            {
+                foreach (BusinessObjects.TableVersion tv in tables)
+                    v.Counts.Add(new BusinessObjects.TableVersionCounts { Name = tv.Name, Count = 0, TotalCount = 0 });
+                return v;
+            }
             cmd.CommandText = "SELECT " + s;
 
             _reader = cmd.ExecuteReader();
