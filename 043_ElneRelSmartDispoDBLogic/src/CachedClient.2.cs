@@ -222,13 +222,20 @@ namespace ElneRel.SmartDispo.DBLogic
         public AssetType CreateAssetType(AssetType assetType)
         {
             // The caller's object is encrypted only for the duration of the server call and
-            // decrypted again right after, so the caller keeps plain values; if the call throws,
-            // the object stays encrypted because no try/finally restores it.
+            // decrypted again right after, so the caller keeps plain values; the finally restores
+            // it even if the call throws.
             ServiceBase.EncryptAttributes(assetType);
-            AssetType res = this._cache.InternalClient.CreateAssetType(assetType);
-            // Restores the caller's object whether or not the server returned a result, so a null
-            // result still leaves the input readable.
-            ServiceBase.DecryptAttributes(assetType);
+            AssetType res;
+            try
+            {
+                res = this._cache.InternalClient.CreateAssetType(assetType);
+            }
+            finally
+            {
+                // Restores the caller's object whether or not the server returned a result, so a null
+                // result still leaves the input readable.
+                ServiceBase.DecryptAttributes(assetType);
+            }
 
             if (res != null)
             {
