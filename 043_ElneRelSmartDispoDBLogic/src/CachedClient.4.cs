@@ -493,9 +493,11 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if(fromServer)
             {
-                // The remote path returns the server result directly, with no decrypt step in this
-                // method.
-                return await _cache.InternalClient.GetEmployeeAsync(employeeID);
+                // The remote path decrypts the server result before returning it, like the
+                // synchronous variant.
+                Employee ret = await _cache.InternalClient.GetEmployeeAsync(employeeID);
+                ServiceBase.DecryptAttributes(ret);
+                return ret;
             }
             // The local lookup is synchronous, so it runs on a thread pool task to keep the
             // caller's thread free.
