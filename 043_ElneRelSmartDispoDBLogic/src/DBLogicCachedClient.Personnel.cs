@@ -110,11 +110,15 @@ namespace ElneRel.SmartDispo.DBLogic
 			bool fromServer = false)
 		{
 			// Only the cache path runs on a worker thread, because GetWorkTimeShift is
-			// synchronous. Unlike the synchronous server path, the server result here is returned
-			// without DecryptAttributes.
-			return fromServer == true
-				? await _cache.InternalClient.GetWorkTimeShiftAsync(workTimeShiftID) 
-				: await Task.Factory.StartNew(() => { return GetWorkTimeShift( workTimeShiftID, false); });
+			// synchronous. As in the synchronous server path, the server result is passed
+			// through DecryptAttributes.
+			if( fromServer == true)
+			{
+				var workTimeShift = await _cache.InternalClient.GetWorkTimeShiftAsync(workTimeShiftID);
+				ServiceBase.DecryptAttributes( workTimeShift );
+				return workTimeShift;
+			}
+			return await Task.Factory.StartNew(() => { return GetWorkTimeShift( workTimeShiftID, false); });
 		}
 		
 		/// <summary>
