@@ -268,9 +268,11 @@ namespace ElneRel.SmartDispo.DBLogic {
         }
 
         /// <summary>
-        /// Same return codes as updateUserGroup. The DeleteFileReference call also runs on the
-        /// update path, so its second argument applies there as well. Attributes are inserted only
-        /// after the file reference row itself was inserted.
+        /// Same return codes as updateUserGroup, but with useTX false an exception reaches the
+        /// caller, so a nested file reference that fails fails its parent as a whole. The
+        /// DeleteFileReference call also runs on the update path, so its second argument applies
+        /// there as well. Attributes are inserted only after the file reference row itself was
+        /// inserted.
         /// </summary>
         private int updateFileReference(FileReference fr, bool useTX) {
             if (useTX) {
@@ -296,7 +298,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                         }
                     }
                 }
-            } catch (Exception) { }
+            } catch (Exception) when (useTX) { }
             if (useTX) {
                 _db.RollbackTransaction();
             }
@@ -312,8 +314,9 @@ namespace ElneRel.SmartDispo.DBLogic {
         }
 
         /// <summary>
-        /// Same batch rules as InsertUserGroupsToCache. Nested attribute file references are not
-        /// added to the returned list, only the top-level entries.
+        /// Same batch rules as InsertUserGroupsToCache, except that an entry that throws fails the
+        /// whole batch. Nested attribute file references are not added to the returned list, only
+        /// the top-level entries.
         /// </summary>
         private List<FileReference>? InsertFileReferencesToCache(List<FileReference> fileReferences) {
             List<FileReference> result = [];
