@@ -97,6 +97,14 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void EntityWithoutAContentTemplateRendersItsPage()
+		{
+			string html = new EntityRenderer(new Location { Name = "Yard" }, null).Render();
+
+			Assert.Contains("<title>Yard</title>", html);
+		}
+
+		[Fact]
 		public void ReportRendersEachCellInItsColumnFormat()
 		{
 			var table = new Table { Title = "Costs" };

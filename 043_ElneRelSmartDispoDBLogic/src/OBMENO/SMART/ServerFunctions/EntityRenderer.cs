@@ -91,7 +91,7 @@ namespace OBMENO.SMART.ServerFunctions
                                             continue;
                                         reportText += WebUtility.HtmlEncode(nl) + "<br/>";
                                     }
-                                    content.Assign("subject", subject);
+                                    content.Assign("subject", WebUtility.HtmlEncode(subject));
                                     content.Assign("reportText", reportText);
                                     switch (attrReport.IntAttribute)
                                     {
@@ -105,7 +105,7 @@ namespace OBMENO.SMART.ServerFunctions
                                             entityName = "";
                                             break;
                                     }
-                                    entityName += subject;
+                                    entityName += WebUtility.HtmlEncode(subject);
                                 }
 
                                 attachments = new List<FileReference>();
@@ -124,6 +124,12 @@ namespace OBMENO.SMART.ServerFunctions
             }
 
             tmpl.Assign("Title", entityName);
+
+            if (content == null)
+            {
+                tmpl.Assign("Content", "");
+                return tmpl.Render();
+            }
 
             content.Assign("entity", _entity);
             content.Assign("Form", _form);
