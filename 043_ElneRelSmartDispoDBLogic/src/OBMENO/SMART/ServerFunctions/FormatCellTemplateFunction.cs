@@ -70,12 +70,12 @@ namespace OBMENO.SMART.ServerFunctions
                 if (cell != null)
                 {
                     Table table = vtable as Table;
-                    if (table != null && vindex is int)
+                    if (table != null && (vindex is int || vindex is long))
                     {
-                        int index = (int)vindex;
+                        long index = Convert.ToInt64(vindex);
                         if (index >= 0 && index < table.Columns.Count)
                         {
-                            Column col = table.Columns[index];
+                            Column col = table.Columns[(int)index];
 
                             switch (col.DataType)
                             {
