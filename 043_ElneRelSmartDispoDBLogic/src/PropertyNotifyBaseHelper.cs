@@ -45,56 +45,59 @@ namespace ElneRel.SmartDispo.DBLogic
 				// because the user UI ist not pumping
 				// therefore we don't send another message if there is one pending!
 
-				// get the pending operations for this named property
-				List<DispatcherOperation> pending = null;
-				// A new list is only stored back in the dictionary after the loop, so the key
-				// exists from the first notice onward even if no operation was started.
-				if (pendingOperations.ContainsKey(propertyName))
+				lock (pendingOperations)
 				{
-					pending = pendingOperations[propertyName];
-				}
-				else
-				{
-					pending = new List<DispatcherOperation>();
-				}
+					// get the pending operations for this named property
+					List<DispatcherOperation> pending = null;
+					// A new list is only stored back in the dictionary after the loop, so the key
+					// exists from the first notice onward even if no operation was started.
+					if (pendingOperations.ContainsKey(propertyName))
+					{
+						pending = pendingOperations[propertyName];
+					}
+					else
+					{
+						pending = new List<DispatcherOperation>();
+					}
 				
 
-				// get events from invocationlist and call them
-				Delegate[] dl = propertyChanged.GetInvocationList();
-				// Pending slots are matched to handlers by position in the invocation list, so if
-				// handlers are added or removed between calls, a slot can belong to a different
-				// handler than before.
-				for (int i = 0; i < dl.Length; i++)
-				{
-					Delegate d = dl[i];
-
-					// check if there is an existing pending operation its not done yet
-					if (i >= pending.Count || pending[i] == null || pending[i].Status != DispatcherOperationStatus.Pending)
+					// get events from invocationlist and call them
+					Delegate[] dl = propertyChanged.GetInvocationList();
+					// Pending slots are matched to handlers by position in the invocation list, so if
+					// handlers are added or removed between calls, a slot can belong to a different
+					// handler than before.
+					for (int i = 0; i < dl.Length; i++)
 					{
-						// there is no existing pending operation for this invoke list, and as index
-						// Start a new pending operation
-						PropertyChangedEventArgs args = new PropertyChangedEventArgs(propertyName);
+						Delegate d = dl[i];
 
-						//*** Under some circumstances we get references to disposed objects
-						//*** when these control objects go out of scope. Therefore
-						//*** weak events are not an option!
-
-						DispatcherOperation op = PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args });
-						// A null operation means nothing was queued, so the slot keeps its earlier
-						// value and the next notice will try again.
-						if (op != null)
+						// check if there is an existing pending operation its not done yet
+						if (i >= pending.Count || pending[i] == null || pending[i].Status != DispatcherOperationStatus.Pending)
 						{
-							op.Completed += new EventHandler(Op_Completed);
-							// operation was started -- insert into pending list
-							if (i < pending.Count)
-								pending[i] = op;
-							else
-								pending.Add(op);
+							// there is no existing pending operation for this invoke list, and as index
+							// Start a new pending operation
+							PropertyChangedEventArgs args = new PropertyChangedEventArgs(propertyName);
+
+							//*** Under some circumstances we get references to disposed objects
+							//*** when these control objects go out of scope. Therefore
+							//*** weak events are not an option!
+
+							DispatcherOperation op = PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args });
+							// A null operation means nothing was queued, so the slot keeps its earlier
+							// value and the next notice will try again.
+							if (op != null)
+							{
+								op.Completed += new EventHandler(Op_Completed);
+								// operation was started -- insert into pending list
+								if (i < pending.Count)
+									pending[i] = op;
+								else
+									pending.Add(op);
+							}
 						}
 					}
+					// re-insert the stuff into our dictionary
+					pendingOperations[propertyName] = pending;
 				}
-				// re-insert the stuff into our dictionary
-				pendingOperations[propertyName] = pending;
 			}
 		}
 
@@ -107,6 +110,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			if (dispOp == null) return;
 
 			// find the operation in pending
+			lock (pendingOperations)
 			foreach (List<DispatcherOperation> li in pendingOperations.Values)
 			{
 				for (int i = 0; i < li.Count; i++)
@@ -135,50 +139,53 @@ namespace ElneRel.SmartDispo.DBLogic
 				// because the user UI ist not pumping
 				// therefore we don't send another message if there is one pending!
 
-				// get the pending operations for this named property
-				List<DispatcherOperation> pending = null;
-				// Changing notices use their own dictionary, so a queued changed notice never
-				// suppresses a changing notice for the same property, and the reverse.
-				if (pendingChangingOperations.ContainsKey(propertyName))
+				lock (pendingChangingOperations)
 				{
-					pending = pendingChangingOperations[propertyName];
-				}
-				else
-				{
-					pending = new List<DispatcherOperation>();
-				}
-
-				// get events from invocationlist and call them
-				Delegate[] dl = propertyChanging.GetInvocationList();
-				for (int i = 0; i < dl.Length; i++)
-				{
-					Delegate d = dl[i];
-
-					// check if there is an existing pending operation its not done yet
-					if (i >= pending.Count || pending[i] == null || pending[i].Status != DispatcherOperationStatus.Pending)
+					// get the pending operations for this named property
+					List<DispatcherOperation> pending = null;
+					// Changing notices use their own dictionary, so a queued changed notice never
+					// suppresses a changing notice for the same property, and the reverse.
+					if (pendingChangingOperations.ContainsKey(propertyName))
 					{
-						// there is no existing pending operation for this invoke list, and as index
-						// Start a new pending operation
-						PropertyChangingEventArgs args = new PropertyChangingEventArgs(propertyName);
+						pending = pendingChangingOperations[propertyName];
+					}
+					else
+					{
+						pending = new List<DispatcherOperation>();
+					}
 
-						//*** Under some circumstances we get references to disposed objects
-						//*** when these control objects go out of scope. Therefore
-						//*** weak events are not an option!
+					// get events from invocationlist and call them
+					Delegate[] dl = propertyChanging.GetInvocationList();
+					for (int i = 0; i < dl.Length; i++)
+					{
+						Delegate d = dl[i];
 
-						DispatcherOperation op= PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args }, DispatcherPriority.Input);
-						if (op != null)
+						// check if there is an existing pending operation its not done yet
+						if (i >= pending.Count || pending[i] == null || pending[i].Status != DispatcherOperationStatus.Pending)
 						{
-							op.Completed += new EventHandler(Op_Completed1);
-							// operation was started -- insert into pending list
-							if (i < pending.Count)
-								pending[i] = op;
-							else
-								pending.Add(op);
+							// there is no existing pending operation for this invoke list, and as index
+							// Start a new pending operation
+							PropertyChangingEventArgs args = new PropertyChangingEventArgs(propertyName);
+
+							//*** Under some circumstances we get references to disposed objects
+							//*** when these control objects go out of scope. Therefore
+							//*** weak events are not an option!
+
+							DispatcherOperation op= PELLERIX.Common.Helper.callDispatcherDelegate(d, new object[] { nb, args }, DispatcherPriority.Input);
+							if (op != null)
+							{
+								op.Completed += new EventHandler(Op_Completed1);
+								// operation was started -- insert into pending list
+								if (i < pending.Count)
+									pending[i] = op;
+								else
+									pending.Add(op);
+							}
 						}
 					}
+					// re-insert the stuff into our dictionary
+					pendingChangingOperations[propertyName] = pending;
 				}
-				// re-insert the stuff into our dictionary
-				pendingChangingOperations[propertyName] = pending;
 			}
 		}
 
@@ -191,6 +198,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			if (dispOp == null) return;
 
 			// find the operation in pending
+			lock (pendingChangingOperations)
 			foreach (List<DispatcherOperation> li in pendingChangingOperations.Values)
 			{
 				for (int i = 0; i < li.Count; i++)
