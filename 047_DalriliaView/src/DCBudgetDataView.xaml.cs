@@ -20,7 +20,10 @@ namespace Dalrilia.View
         /// </summary>
         private void mainDataGrid_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            foreach (DCValueListViewModel valuesVM in (DataContext as DCBudgetDataViewModel).DCValueListViewModels)
+            DCBudgetDataViewModel budgetVM = DataContext as DCBudgetDataViewModel;
+            if (budgetVM == null)
+                return;
+            foreach (DCValueListViewModel valuesVM in budgetVM.DCValueListViewModels)
             {
                 ContentPresenter cp = new ContentPresenter();
                 cp.Content = valuesVM;
