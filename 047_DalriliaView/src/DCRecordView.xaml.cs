@@ -30,7 +30,7 @@ namespace Dalrilia.View
             ObservableCollection<DCBudgetDataViewModel> dataContexts = new ObservableCollection<DCBudgetDataViewModel>();
 
             // A null DataContext leaves the panel as it is.
-            if (DataContext != null)
+            if (dataContext != null)
             {
                 if (dataContext.IsReceipt)
                 {
