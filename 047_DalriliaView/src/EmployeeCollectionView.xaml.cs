@@ -29,10 +29,13 @@ namespace Dalrilia.View
             // Clearing first keeps presenters from a previous group from piling up when the
             // context changes.
             dataPanel.Children.Clear();
-            // The DataContext must be an ObservableCollection<ValueListViewModel>; any other type
+            // The DataContext must be null or an ObservableCollection<ValueListViewModel>; any other type
             // throws here. One ContentPresenter is added per value list, so the view for each
             // comes from templates.
-            foreach (var child in (ObservableCollection<ValueListViewModel>)dataPanel.DataContext)
+            var lists = (ObservableCollection<ValueListViewModel>)dataPanel.DataContext;
+            if (lists == null)
+                return;
+            foreach (var child in lists)
             {
                 var cp = new ContentPresenter();
                 cp.Content = child;
