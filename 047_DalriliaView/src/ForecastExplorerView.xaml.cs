@@ -78,11 +78,11 @@ namespace Dalrilia.View
             {
                 if (e.SystemKey == Key.Up)
                 {
-                    ((TreeViewItemViewModel)((XamDataTree)sender).ActiveDataItem).MoveDataUp();
+                    ((TreeViewItemViewModel)((XamDataTree)sender).ActiveDataItem)?.MoveDataUp();
                 }
                 else if (e.SystemKey == Key.Down)
                 {
-                    ((TreeViewItemViewModel)((XamDataTree)sender).ActiveDataItem).MoveDataDown();
+                    ((TreeViewItemViewModel)((XamDataTree)sender).ActiveDataItem)?.MoveDataDown();
                 }
                 else
                     return;
