@@ -53,8 +53,12 @@ namespace Dalrilia.View
         /// </summary>
         private void XamDataGrid1_EditModeEnded(object sender, EditModeEndedEventArgs e)
         {
+            if (!e.ChangesAccepted)
+            {
+                return;
+            }
             e.Cell.Value = ((SelectDatabaseForecastViewModel) DataContext).Rename((int) e.Cell.Record.Cells[0].Value,
-                e.Cell.Value.ToString());
+                e.Cell.Value == null ? string.Empty : e.Cell.Value.ToString());
             e.Cell.Record.RefreshCellValue(e.Cell.Field);
         }
 
