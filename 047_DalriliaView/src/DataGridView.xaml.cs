@@ -318,11 +318,11 @@ namespace Dalrilia.View
                 // Zero leaves the page count down the sheet unconstrained while fitting to pages.
                 worksheet.PrintOptions.MaxPagesVertically = 0;
                 // The assumptions report has a fixed first column and a wide second column that
-                // wraps its text.
+                // wraps its text: 207 and 597 pixels, as Width takes 1/256 of a 7-pixel character.
                 if (report is AssumptionsReport)
                 {
-                    worksheet.Columns[0].Width = 207;
-                    worksheet.Columns[1].Width = 597;
+                    worksheet.Columns[0].Width = 207 * 256 / 7;
+                    worksheet.Columns[1].Width = 597 * 256 / 7;
                     worksheet.Columns[1].CellFormat.WrapText = ExcelDefaultableBoolean.True;
                 }
 

@@ -182,6 +182,7 @@ namespace Dalrilia.View
 
         private void Export(NodeType reportType)
         {
+            _reportType = reportType;
             try
             {
                 // Only IOException is caught below. Any other failure in building or exporting the
@@ -241,11 +242,12 @@ namespace Dalrilia.View
                     worksheet.PrintOptions.MaxPagesVertically = 0;
 
                     // Assumptions reports are two text columns, so they get fixed widths and
-                    // wrapped text instead of the grid's numeric layout.
+                    // wrapped text instead of the grid's numeric layout: 207 and 597 pixels, as
+                    // Width takes 1/256 of a 7-pixel character.
                     if (selectedReport is AssumptionsReport)
                     {
-                        worksheet.Columns[0].Width = 207;
-                        worksheet.Columns[1].Width = 597;
+                        worksheet.Columns[0].Width = 207 * 256 / 7;
+                        worksheet.Columns[1].Width = 597 * 256 / 7;
                         worksheet.Columns[1].CellFormat.WrapText = Infragistics.Documents.Excel.ExcelDefaultableBoolean.True;
                     }
 
