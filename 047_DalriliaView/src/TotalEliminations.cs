@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Infragistics.Windows.DataPresenter;
 
 namespace Dalrilia.View
@@ -55,7 +56,7 @@ namespace Dalrilia.View
 
             // The value goes through its string form, so any numeric type is accepted. A value
             // that is not numeric, or that falls outside decimal's range, throws.
-            decimal val = decimal.Parse(dataValue.ToString());
+            decimal val = decimal.Parse(dataValue.ToString(), NumberStyles.Number | NumberStyles.AllowExponent);
 
             // Assumes every record is a DataRecord whose item is a RecordViewModel; any other
             // record type throws. Records that are not eliminated are skipped, so a total of 0 can
