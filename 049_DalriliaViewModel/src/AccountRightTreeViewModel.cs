@@ -146,7 +146,8 @@ namespace Dalrilia.ViewModel
             long? totalItems = 1;
             var service = new AccountRegisterService(_configuration, null, _oAuthKeyService);
             // Pages are fetched with the blocking GetRange overload on the calling thread until
-            // the rows gathered equal the total Count the service reports for the filter.
+            // the rows gathered reach the total Count the service reports for the filter, or a
+            // page comes back empty.
             do
             {
                 // The register paging starts from the current value of _currentPage, which is
@@ -168,7 +169,11 @@ namespace Dalrilia.ViewModel
 
                 totalItems = result.Count;
                 _currentPage++;
-            } while (accountsRegister.Count != totalItems);
+                if (totalItems == null || !result.Items.Any())
+                {
+                    break;
+                }
+            } while (accountsRegister.Count < totalItems);
         }
 
 
@@ -305,6 +310,10 @@ namespace Dalrilia.ViewModel
             sb.AppendLine();
 
             var response = webEx.Response;
+            if (response == null)
+            {
+                return sb.ToString();
+            }
             var stream = response.GetResponseStream();
             var encoding = System.Text.Encoding.GetEncoding("utf-8");
             var streamReader = new System.IO.StreamReader(stream, encoding);

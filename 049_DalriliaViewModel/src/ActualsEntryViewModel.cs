@@ -311,8 +311,8 @@ namespace Dalrilia.ViewModel {
         }
 
         /// <summary>
-        /// Reads register pages one after another until the collected count equals the total the
-        /// service reports.
+        /// Reads register pages one after another until the collected count reaches the total the
+        /// service reports, or a page comes back empty.
         /// </summary>
         void PopulateAccountRegister() {
             Forecast forecast = MainWindowViewModel.MainWindowVM.SelectedForecastVM.Forecast;
@@ -347,7 +347,10 @@ namespace Dalrilia.ViewModel {
 
                 count = pageCollection.Count;
                 _currentPage = _currentPage + 1;
-            } while(accountsRegister.Count != count);
+                if(count == null || !pageCollection.Items.Any()) {
+                    break;
+                }
+            } while(accountsRegister.Count < count);
         }
 
         List<AccountRegister> accountsRegister { get; set; }
