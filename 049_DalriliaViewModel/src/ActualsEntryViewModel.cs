@@ -889,6 +889,8 @@ namespace Dalrilia.ViewModel {
                                     selectedDate = this.EnterActualsViewModel.SelectedIntegrationPeriod.ModelObject.ToString();
                                 }
                             }
+                        } else {
+                            continue;
                         }
 
                         // For Pronto retained earnings the forecast's retained profit and
