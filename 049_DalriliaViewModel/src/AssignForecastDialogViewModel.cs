@@ -110,8 +110,9 @@ namespace Dalrilia.ViewModel {
                 }
             }
             GroupListVM.Clear();
-            // If the owner is hidden or missing, _userSelectedIndex stays -1 and indexing
-            // UserListVM throws.
+            // If the owner is hidden or missing, _userSelectedIndex stays -1 and the group
+            // list stays empty until an owner is chosen.
+            if (_userSelectedIndex > -1)
             foreach (UserMembership membership in ((User)(Node.GetNode(UserListVM[_userSelectedIndex].Code).Entity)).Membership) {
                 UserGroup group = (UserGroup)Node.GetNode(membership.UserGroupNodeId).Entity;
                 indexCount++;

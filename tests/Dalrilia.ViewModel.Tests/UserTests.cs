@@ -11,6 +11,38 @@ namespace Dalrilia.ViewModel.Tests
     public class UserTests
     {
         [Fact]
+        public void ForecastAccess_OfAForecastWhoseOwnerIsNotListed_OpensAndListsTheChosenOwnersGroups()
+        {
+            // A user and its group as the database gives them.
+            UserGroup till = new UserGroup { Name = "Till", IsActive = true };
+            till.Node = new Node { NodeId = 9421, Name = "Till", NodeType = NodeType.UserGroup, ForecastEntity = till };
+            User fay = new User { Name = "Fay" };
+            fay.Node = new Node { NodeId = 9423, Name = "Fay", NodeType = NodeType.User, ForecastEntity = fay };
+            new UserMembership(fay.Membership) { UserGroupNodeId = 9421 };
+            Node.Register(till.Node);
+            Node.Register(fay.Node);
+            // Made with no one signed in: like a forecast of the built-in account, hidden from the list, its owner is no listed user.
+            Forecast forecast = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
+            forecast.Node.NodeId = 9422;
+            Node.Register(forecast.Node);
+            try
+            {
+                ForecastTreeRoot.UserGroupCollection.AddItem(till);
+                ForecastTreeRoot.UserCollection.AddItem(fay);
+
+                AssignForecastDialogViewModel access = new AssignForecastDialogViewModel("Update Access to Forecast", 9422);
+                Assert.Equal(-1, access.UserSelectedIndex);
+                access.UserSelectedIndex = access.UserListVM.Select(u => u.Name).ToList().IndexOf("Fay");
+                Assert.Equal(new[] { "Till" }, access.GroupListVM.Select(g => g.Name));
+            }
+            finally
+            {
+                forecast.Delete();
+                ForecastTreeRoot.ClearCache();
+            }
+        }
+
+        [Fact]
         public void NewUser_IsOfferedToGroupsAndHasNoAdminButtons()
         {
             try
