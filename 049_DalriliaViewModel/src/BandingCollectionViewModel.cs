@@ -16,7 +16,7 @@ namespace Dalrilia.ViewModel
             }
         }
 
-        private int _selectedBandingIndex;
+        private int _selectedBandingIndex = -1;
 
         public RelayCommand AddBandingCommand { get; set; }
         public RelayCommand DeleteBandingCommand { get; set; }
@@ -83,8 +83,9 @@ namespace Dalrilia.ViewModel
             {
                 this.OnPropertyChanged(() => this.BandingsVM);
                 // After a deletion the selection moves up one row; deleting row 0 keeps index 0,
-                // which now points at the next band.
+                // which now points at the next band, or -1 when no band remains.
                 if (index > 0) this.SelectedBandingIndex = index - 1;
+                else if (this.Collection.Count == 0) this.SelectedBandingIndex = -1;
             }
         }
         public bool CanDeleteBandingAt
