@@ -78,18 +78,18 @@ namespace Dalrilia.ViewModel
                 i = 0;
                 foreach (var c in DataView.Table.Columns)
                 {
-                    idx++;
-                    // idx is incremented before this test, so the columns taken are at zero-based
+                    // idx is incremented after this test, so the columns taken are at zero-based
                     // positions 10 through Count-2, the same range used by the other builders.
                     // Only 12 values are stored, so a table with more than 12 such columns
                     // overflows the array.
-                    if (idx >= 11 && idx < DataView.Table.Columns.Count - 1)
+                    if (idx >= 10 && idx < DataView.Table.Columns.Count - 1)
                     {
                         // If the cell holds DBNull rather than null, the check does not catch it
                         // and the cast throws.
                         debttos[i] = dv[0][idx] == null ? 0 : (decimal)dv[0][idx];
                         i++;
                     }
+                    idx++;
                 }
 
             }
@@ -101,12 +101,12 @@ namespace Dalrilia.ViewModel
                 i = 0;
                 foreach (var c in DataView.Table.Columns)
                 {
-                    idx++;
-                    if (idx >= 11 && idx < DataView.Table.Columns.Count - 1)
+                    if (idx >= 10 && idx < DataView.Table.Columns.Count - 1)
                     {
                         revenues[i] = dv[0][idx] == null ? 0 : (decimal)dv[0][idx];
                         i++;
                     }
+                    idx++;
                 }
             }
 
@@ -114,8 +114,7 @@ namespace Dalrilia.ViewModel
             i = 0;
             foreach (var c in DataView.Table.Columns)
             {
-                idx++;
-                if (idx >= 11 && idx < DataView.Table.Columns.Count - 1)
+                if (idx >= 10 && idx < DataView.Table.Columns.Count - 1)
                 {
                     // Debtor days equal debtors divided by revenue, times 30. For example, 5,000
                     // in debtors against 15,000 in revenue gives 10 days. A month with zero
@@ -128,6 +127,7 @@ namespace Dalrilia.ViewModel
                               });
                     i++;
                 }
+                idx++;
             }
             seriesSource.Add(new SeriesViewModel { Source = s, Type = SeriesType, Name = "Debtor Days", XPath = "Label", YPath = "Value" });
         }
