@@ -208,8 +208,8 @@ namespace Dalrilia.ViewModel
 
         public override void Refresh()
         {
-            // Throws NullReferenceException when nothing is selected.
-            SelectedItemVM.Refresh();
+            // Nothing is refreshed when no item is selected.
+            if (SelectedItemVM != null) SelectedItemVM.Refresh();
         }
 
     }
