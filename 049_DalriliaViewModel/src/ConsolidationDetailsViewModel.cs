@@ -98,8 +98,8 @@ namespace Dalrilia.ViewModel
             }
         }
         /// <summary>
-        /// The setter matches on the English labels; an unmatched string leaves the previous type
-        /// in place.
+        /// The setter matches on the English or localized labels; an unmatched string leaves the
+        /// previous type in place.
         /// </summary>
         public string SelectedConsolidaitonType
         {
@@ -113,6 +113,12 @@ namespace Dalrilia.ViewModel
                         break;
                     case "By G L Code":
                         _ConsolidaitonType = ConsolidationType.ByGLCode;
+                        break;
+                    default:
+                        if (value == Localization.GetLocalizedLabel(ConsolidationType.ByName))
+                            _ConsolidaitonType = ConsolidationType.ByName;
+                        else if (value == Localization.GetLocalizedLabel(ConsolidationType.ByGLCode))
+                            _ConsolidaitonType = ConsolidationType.ByGLCode;
                         break;
                 }
                 // The model is only written when the type actually changes, avoiding a needless
@@ -137,6 +143,7 @@ namespace Dalrilia.ViewModel
                 this.UpdateCurrencies();
             });
             IsConsolidaitonSelection = true;
+            _ConsolidaitonType = consolidation.ConsolidationOptions.ConsolidationType;
         }
 
         /// <summary>

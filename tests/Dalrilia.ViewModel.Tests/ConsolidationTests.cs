@@ -12,6 +12,25 @@ namespace Dalrilia.ViewModel.Tests
     public class ConsolidationTests
     {
         [Fact]
+        public void ConsolidationDetails_ShowTheStoredWayOfMatchingAndTakeTheOneChosenFromTheList()
+        {
+            Consolidation group = (Consolidation)EntityFactory.CreateEntity(NodeType.CONSOLIDATION, Node.ROOT);
+            try
+            {
+                group.ConsolidationOptions.ConsolidationType = ConsolidationType.ByGLCode;
+                ConsolidationDetailsViewModel details = new ConsolidationDetailsViewModel(group);
+                Assert.Equal(details.ConsolidationTypes.Last(), details.SelectedConsolidaitonType);
+
+                details.SelectedConsolidaitonType = details.ConsolidationTypes.First();
+                Assert.Equal(ConsolidationType.ByName, group.ConsolidationOptions.ConsolidationType);
+            }
+            finally
+            {
+                group.Delete();
+            }
+        }
+
+        [Fact]
         public void ConsolidationDialog_OffersTheUsersForecastsAndHidesItselfAndTheOthers()
         {
             Forecast[] shops = Enumerable.Range(0, 3).Select(i => (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT)).ToArray();
