@@ -48,6 +48,7 @@ namespace Dalrilia.ViewModel
                 // The comparison is against the cached field, so a stale cache can skip a write
                 // that is needed.
                 if (_minorityInterest == value) return;
+                _minorityInterest = value;
                 Node nw = Node.GetNode(consolidationNodeId);
                 foreach (Referenceable reference in ((Consolidation)nw.ForecastEntity).ForecastSelection.References)
                 {
@@ -99,6 +100,7 @@ namespace Dalrilia.ViewModel
             {
                 // Unlike MinorityInterest, this setter does not recalculate goodwill.
                 if (_associateInterest == value) return;
+                _associateInterest = value;
                 foreach (Referenceable reference in ((Consolidation)Node.GetNode(consolidationNodeId).ForecastEntity).ForecastSelection.References)
                 {
                     if (reference.TargetNodeId == _code && reference != null)
