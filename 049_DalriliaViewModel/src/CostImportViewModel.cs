@@ -114,8 +114,7 @@ namespace Dalrilia.ViewModel
         }
 
         /// <summary>
-        /// Returns null if the file cannot be opened or parsed; the caller then fails when it reads
-        /// Worksheets.
+        /// Passes the error on to the caller if the file cannot be opened or parsed.
         /// </summary>
         public Workbook ReadExcel(string strFile)
         {
@@ -123,16 +122,16 @@ namespace Dalrilia.ViewModel
             try
             {
                 // OpenOrCreate with Read access throws if the file does not exist, so that case
-                // also ends in the null return.
+                // also ends in the exception below.
                 using (var stream = File.Open(strFile, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
                 {
                     blankTemplate = Workbook.Load(stream);
 
                 }
             }
-            catch (Exception e1)
+            catch (Exception)
             {
-
+                throw;
             }
             return blankTemplate;
         }
