@@ -178,16 +178,16 @@ namespace Dalrilia.ViewModel
                     if (item.IsIncludedInGoodwill)
                     {
 
-                        // This writes back into the row, so minority interest is added each time
-                        // this runs. Pressing OK twice in one session adds it twice.
-                        item.GoodwillValue = CalculateMinorityInterest(item.GoodwillValue, item.SelectedGoodwillforecastVM.Forecast.NodeId.Value);
+                        // The minority interest is applied to a local value, so the row keeps the
+                        // entered goodwill. Rows with no selected forecast keep the entered value.
+                        var adjustedGoodwill = item.SelectedGoodwillforecastVM == null ? item.GoodwillValue : CalculateMinorityInterest(item.GoodwillValue, item.SelectedGoodwillforecastVM.Forecast.NodeId.Value);
 
-                        // The adjusted value is also stored on the cached parameter, so the next
+                        // The entered value is also stored on the cached parameter, so the next
                         // open of the dialog starts from it.
                         item.goodwillParameter().GoodwillValue = item.GoodwillValue;
 
                         int month = item.goodwillParameter().GoodwillMonth;
-                        goodwillValues[month] = goodwillValues[month] + item.GoodwillValue;
+                        goodwillValues[month] = goodwillValues[month] + adjustedGoodwill;
                     }
 
                 
