@@ -11,7 +11,8 @@ namespace Dalrilia.ViewModel
     public abstract class DialogViewModel : ViewModelBase, IDialogViewModel
     {
         /// <summary>
-        /// Built lazily with tab 0. Building it pushes another dialog onto the stack.
+        /// Built lazily with tab 0. Building it pushes another dialog onto the stack, which is
+        /// popped again at once, so this dialog stays on top.
         /// </summary>
         private AdministrationViewModel _adminVM;
         public RelayCommand OkCommand { get; set; }
@@ -66,6 +67,9 @@ namespace Dalrilia.ViewModel
             get {
                 if (_adminVM == null) {
                     _adminVM = new AdministrationViewModel(0);
+                    if (MainWindowViewModel.CurrentDialogsVM.Count > 0 && MainWindowViewModel.CurrentDialogsVM.Peek() == _adminVM) {
+                        MainWindowViewModel.CurrentDialogsVM.Pop();
+                    }
                 }
                 return _adminVM;
             }
@@ -129,9 +133,8 @@ namespace Dalrilia.ViewModel
         }
 
         public void Next() {
-            // Cancels whichever dialog is on top of the stack, which may not be this one, then
-            // runs OnNext.
-            MainWindowViewModel.CurrentDialogsVM.Peek().Cancel();
+            // Cancels this dialog, then runs OnNext.
+            Cancel();
             OnNext();
         }
 
