@@ -244,6 +244,7 @@ namespace Dalrilia.ViewModel
             int index = _selectedIndex + 1;
             // Employee group is added at indicated index
             EmployeeCollection.AddItemAt(index);
+            _canCancel = false;
             OnPropertyChanged(() => Employees);
             SelectedIndex = index;
         }
@@ -254,12 +255,14 @@ namespace Dalrilia.ViewModel
         /// </summary>
         private void DeleteEmployeesGroup()
         {
+            if (EmployeeCollection.Count <= 1) return;
             int index = _selectedIndex;
             Employee.Delete();
+            _canCancel = false;
             OnPropertyChanged(() => Employees);
             SelectedIndex = index - 1;
-            // Bonuses are recalculated for the newly selected group; this throws if no group is
-            // left.
+            // Bonuses are recalculated for the newly selected group; the last group is never
+            // deleted, so one is always left.
             Employee.CalculateBonuses();
         }
 
