@@ -95,20 +95,25 @@ namespace Dalrilia.ViewModel
                 ColumnCount++;
             }
 
-            for (int i = 1; i < worksheet.Rows.Count(); i++)
+            foreach (WorksheetRow row in worksheet.Rows)
             {
-                List<object> cells = new List<object>();
-                // Rows whose cell count differs from the header's are skipped without any notice.
-                if (worksheet.Rows[i].Cells.Count() == ColumnCount)
+                if (row.Index == 0)
                 {
-                    foreach (WorksheetCell cell in worksheet.Rows[i].Cells)
-                    {
-                        // Raw cell values are added to string columns, so DataTable converts each
-                        // one to a string when the row is added.
-                        cells.Add( cell.Value);
-                    }
+                    continue;
+                }
+                List<object> cells = new List<object>();
+                // Every row in use below the header is read, one value a header cell; an empty
+                // cell gives null, and a row with no value at all is left out.
+                foreach (WorksheetCell cell in headerRow.Cells)
+                {
+                    // Raw cell values are added to string columns, so DataTable converts each
+                    // one to a string when the row is added.
+                    cells.Add(row.Cells[cell.ColumnIndex].Value);
+                }
+                if (cells.Any(value => value != null))
+                {
                     table.Rows.Add(cells.ToArray());
-                }                
+                }
             }
             return table;
         }

@@ -66,8 +66,8 @@ namespace Dalrilia.ViewModel
                 MainWindowViewModel.DoWorkWithModal((progress) =>
                 {
                     progress.Report("Importing Data... \r\nPlease Wait.");
-                    // ReadExcel returns null when loading fails, so the Worksheets access here
-                    // throws inside the modal work.
+                    // ReadExcel throws when loading fails, so the original error surfaces inside
+                    // the modal work.
                     Workbook excelData = ReadExcel(SelectedFilePath);
                     DataTable dt = ConvertWorkSheettoDatatable(excelData.Worksheets[0]);                    
                     AllExcelData.Tables.Add(dt);
@@ -123,29 +123,41 @@ namespace Dalrilia.ViewModel
         #region Read Excel Files
         /// <summary>
         /// The first row supplies string-typed column names, so duplicate or empty header text
-        /// makes Columns.Add throw. A data row is kept only when its cell count equals the header's
-        /// cell count. Any other row is silently dropped.
+        /// makes Columns.Add throw. Every data row with at least one value under the header's
+        /// columns is kept. Empty cells become null values.
         /// </summary>
         public DataTable ConvertWorkSheettoDatatable(Worksheet worksheet)
         {
             DataTable dataTable = new DataTable();
             WorksheetRow headerRow = worksheet.Rows[0];
             int colCount = 0;
+            List<int> columnIndexes = new List<int>();
             foreach (var item in headerRow.Cells)
             {
                 string properties = "";
                 dataTable.Columns.Add(item.GetText(), properties.GetType());
+                columnIndexes.Add(item.ColumnIndex);
                 colCount++;
             }
-            for (int i = 1; i < worksheet.Rows.Count(); i++)
+            foreach (WorksheetRow row in worksheet.Rows)
             {
-                List<object> itemlist = new List<object>();
-                if (worksheet.Rows[i].Cells.Count() == colCount)
+                if (row.Index == 0)
                 {
-                    foreach (var item in worksheet.Rows[i].Cells)
+                    continue;
+                }
+                List<object> itemlist = new List<object>();
+                bool hasValue = false;
+                for (int j = 0; j < colCount; j++)
+                {
+                    object value = row.Cells[columnIndexes[j]].Value;
+                    if (value != null)
                     {
-                        itemlist.Add(item.Value);
+                        hasValue = true;
                     }
+                    itemlist.Add(value);
+                }
+                if (hasValue)
+                {
                     dataTable.Rows.Add(itemlist.ToArray());
                 }
             }
@@ -153,7 +165,7 @@ namespace Dalrilia.ViewModel
         }
         public Workbook ReadExcel(string strFile)
         {
-            // Stays null when opening or parsing fails, because the exception is swallowed.
+            // When opening or parsing fails, the exception is passed on to the caller.
             Workbook workbook = null;
             try
             {
@@ -166,7 +178,7 @@ namespace Dalrilia.ViewModel
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return workbook;

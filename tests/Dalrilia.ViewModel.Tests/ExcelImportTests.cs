@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Dalrilia.Common;
 using Dalrilia.Model;
 using Dalrilia.ViewModel;
@@ -13,6 +15,24 @@ namespace Dalrilia.ViewModel.Tests
     /// <summary>The cost import dialog's job: read the sheet, import into the open forecast, write the failed rows.</summary>
     public class ExcelImportTests
     {
+        [Fact]
+        public void EmployeeAndCostImports_ReadEveryRowInUseBelowTheHeader_AnEmptyCellAsNoValue()
+        {
+            // Bob's hours are left empty, row 3 is blank and Cy's row follows it.
+            object[][] rows = { new object[] { "Name", "HoursPerWeek" }, new object[] { "Ann", 38 }, new object[] { "Bob" }, new object[0], new object[] { "Cy", 20 } };
+            Func<Worksheet> sheet = () =>
+            {
+                Worksheet staff = new Workbook(WorkbookFormat.Excel2007).Worksheets.Add("Staff");
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++)
+                        staff.Rows[r].Cells[c].Value = rows[r][c];
+                return staff;
+            };
+
+            foreach (DataTable table in new[] { new EmployeeDetailImportViewModel().ConvertWorkSheettoDatatable(sheet()), new CostImportViewModel().ConvertWorkSheettoDatatable(sheet()) })
+                Assert.Equal(new[] { "Ann|38", "Bob|", "Cy|20" }, table.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
+        }
+
         [Fact]
         public void CostImport_PutsEachRowsValuesFromTheStartPeriodAndWritesTheRowsThatFailed()
         {
