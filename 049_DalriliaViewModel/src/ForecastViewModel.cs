@@ -740,9 +740,8 @@ namespace Dalrilia.ViewModel
                 // period shows a closing balance. Example: opening 100 with movements 10, -5 gives
                 // 110, 105.
                 sum = value[-1];
-                // The loop stops before EndIndex, so the value at EndIndex is left as a movement
-                // and never turned into a running total.
-                for (int j = 0; j < value.EndIndex; j++)
+                // The loop runs through EndIndex, so every period becomes a running total.
+                for (int j = 0; j <= value.EndIndex; j++)
                 {
                     sum = sum + value[j];
                     value[j] = sum;
@@ -760,7 +759,7 @@ namespace Dalrilia.ViewModel
                 // Index -1 is the opening retained earnings, and each later period becomes the
                 // opening balance plus all movements up to that period.
                 sum = value[-1];
-                for (int j = 0; j < value.EndIndex; j++)
+                for (int j = 0; j <= value.EndIndex; j++)
                 {
                     sum = sum + value[j];
                     value[j] = sum;
@@ -789,10 +788,9 @@ namespace Dalrilia.ViewModel
             {
                 TempValueList changeRecord = new TempValueList(((CapitalChangesRecord)node.ForecastEntity).ReceiptsPayments.Result);
                 totalAssets.Sum(changeRecord);
-                // A record's opening value joins the opening total only when it is positive; a
-                // zero or negative opening value still has its periods summed but leaves the
-                // opening total as it was.
-                if (changeRecord[-1] > 0)
+                // A record's non-zero opening value joins the opening total; a zero opening
+                // value still has its periods summed but leaves the opening total as it was.
+                if (changeRecord[-1] != 0)
                 {
                     totalAssets[-1] = decimal.Add(totalAssets[-1], changeRecord[-1]);
                 }
@@ -801,7 +799,7 @@ namespace Dalrilia.ViewModel
             {
                 TempValueList changeRecord = new TempValueList(((CapitalReserveRecord)node.ForecastEntity).CapitalReserves.Result);
                 totalAssets.Sum(changeRecord);
-                if (changeRecord[-1] > 0)
+                if (changeRecord[-1] != 0)
                 {
                     totalAssets[-1] = decimal.Add(totalAssets[-1], changeRecord[-1]);
                 }
@@ -809,10 +807,10 @@ namespace Dalrilia.ViewModel
 
             // This turns the period movements into closing balances seeded from the combined
             // opening. Example: opening 500 with movements 20, 30 gives 520, 550. The value at
-            // EndIndex stays a movement, as in the capital list.
+            // EndIndex is included, as in the capital list.
             decimal sum1 = 0;
             sum1 = totalAssets[-1];
-            for (int j = 0; j < totalAssets.EndIndex; j++)
+            for (int j = 0; j <= totalAssets.EndIndex; j++)
             {
                 sum1 = sum1 + totalAssets[j];
                 totalAssets[j] = sum1;
@@ -839,7 +837,7 @@ namespace Dalrilia.ViewModel
             {
                 TempValueList changeRecord = new TempValueList(((CapitalChangesRecord)node.ForecastEntity).ReceiptsPayments.Result);
                 totalAssets.Sum(changeRecord);
-                if (changeRecord[-1] > 0)
+                if (changeRecord[-1] != 0)
                 {
                     totalAssets[-1] = decimal.Add(totalAssets[-1], changeRecord[-1]);
                 }
@@ -848,7 +846,7 @@ namespace Dalrilia.ViewModel
             {
                 TempValueList changeRecord = new TempValueList(((CapitalReserveRecord)node.ForecastEntity).CapitalReserves.Result);
                 totalAssets.Sum(changeRecord);
-                if (changeRecord[-1] > 0)
+                if (changeRecord[-1] != 0)
                 {
                     totalAssets[-1] = decimal.Add(totalAssets[-1], changeRecord[-1]);
                 }
