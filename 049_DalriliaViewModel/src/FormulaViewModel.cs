@@ -271,6 +271,7 @@ namespace Dalrilia.ViewModel
             FormulaDetails.AddItem(NewNodeType, NewObject, SelectedNode);
             ResetValue();
             RefreshResult();
+            SelectedFormulaPartIndex = SelectedFormulaPartIndex + 1;
         }
 
         public bool CanAdd()
@@ -321,6 +322,7 @@ namespace Dalrilia.ViewModel
         {
             FormulaDetails.AddItem(NodeType.LEFT_PARENTHESIS, null, SelectedNode);
             RefreshResult();
+            SelectedFormulaPartIndex = SelectedFormulaPartIndex + 1;
         }
 
         private bool CanAddLeftParenthesis()
@@ -332,6 +334,7 @@ namespace Dalrilia.ViewModel
         {
             FormulaDetails.AddItem(NodeType.RIGHT_PARENTHESIS, null, SelectedNode);
             RefreshResult();
+            SelectedFormulaPartIndex = SelectedFormulaPartIndex + 1;
         }
 
         private bool CanAddRightParenthesis()
@@ -340,9 +343,8 @@ namespace Dalrilia.ViewModel
         }
 
         /// <summary>
-        /// Moves the selection one past the previous index so it follows the newly inserted part;
-        /// the SelectedFormulaPartVM getter clamps it if it overshoots, for example after a delete
-        /// at the end.
+        /// Keeps the selection at the previous index; the SelectedFormulaPartVM getter clamps it
+        /// if it overshoots, for example after a delete at the end.
         /// </summary>
         private void RefreshResult()
         {
@@ -350,7 +352,7 @@ namespace Dalrilia.ViewModel
             ResultVM.RefreshTotal();
             int selectedIndex = SelectedFormulaPartIndex;
             OnPropertyChanged(() => FormulaPartsVM);
-            SelectedFormulaPartIndex = ++selectedIndex;
+            SelectedFormulaPartIndex = selectedIndex;
         }
 
         public void ValueGotFocus()
