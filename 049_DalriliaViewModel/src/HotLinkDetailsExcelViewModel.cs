@@ -206,21 +206,22 @@ namespace Dalrilia.ViewModel
                     // open in Excel can be read; load errors are reported, not thrown.
                     if (HotLinkDetails.HotLinkDataSource != null)
                     {
-                        using (var stream = new FileStream(HotLinkDetails.HotLinkDataSource.ToString(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                        try
                         {
-                            try
+                            using (var stream = new FileStream(HotLinkDetails.HotLinkDataSource.ToString(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                             {
                                 _excelWorkbook = Workbook.Load(stream);
                             }
-                            catch (Exception ex)
-                            {
-                                DialogFactory.ShowMessageBoxOk(ex.Message);
-                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            DialogFactory.ShowMessageBoxOk(ex.Message);
                         }
                     }
-                    // Assigned after the load attempt whatever its result, so the cached workbook
-                    // is always the data source's own.
-                    _excelWorkbook = HotLinkDataSourceExcel.ExcelWorkbook;
+                    // Used only when the load attempt gave no workbook, so the cached workbook
+                    // falls back to the data source's own.
+                    if (_excelWorkbook == null)
+                        _excelWorkbook = HotLinkDataSourceExcel.ExcelWorkbook;
                 }
                 return _excelWorkbook;
             }
