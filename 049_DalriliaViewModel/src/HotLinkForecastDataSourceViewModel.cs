@@ -91,9 +91,8 @@ namespace Dalrilia.ViewModel
 								_HotLinkForecastListVM.Add(HotLinkForecastListVMItem);
 								if ((HotLinkDetails.HotLinkDataSource.Name != null) & (HotLinkDetails.HotLinkDataSource.FileName) != "New Forecast" && (((string)dataView[i]["Name"]) == HotLinkDetails.HotLinkDataSource.Name.Substring(HotLinkDetails.HotLinkDataSource.Name.LastIndexOf("\\") + 1).Replace("\\", "")))
 								{
-									// Uses the data view index less one, which matches the list
-									// position only when exactly one earlier row was skipped.
-									_theSelectedIndex = i - 1;
+									// Uses the position of the item just added to the list.
+									_theSelectedIndex = _HotLinkForecastListVM.Count - 1;
 								}
 							}
 						}
@@ -167,6 +166,7 @@ namespace Dalrilia.ViewModel
 					NodeViewModel viewModel = ViewModelFactory.GetNodeViewModel(nodeTemp.ForecastEntity);
 					viewModel.HotLinkForecastBudgetValue = ViewModelFactory.GetValueListViewModel(((MemoRecord)nodeTemp.ForecastEntity).Memo.Result);
 					list.Add(viewModel);
+					result = null;
 					foreach (BudgetData budgetData in recordForecastBudgetData)
 					{
 						// Only the last budget data's result is kept and passed on with each memo
