@@ -258,6 +258,7 @@ namespace Dalrilia.ViewModel
             if (_selectedHotLinkDataSource != null && ((ForecastEntity)_selectedHotLinkDataSource).CanDelete)
             {
                 ((ForecastEntity)_selectedHotLinkDataSource).Delete();
+                _selectedHotLinkDataSource = null;
                 RefreshHotLinkSources();
             }
         }
