@@ -262,7 +262,7 @@ namespace Dalrilia.ViewModel
                     integrationMap.isBudget = child.isBudget;
                     // Folder types are stored by label. ImportXMLFile matches them back by that
                     // label, so a renamed label will no longer match.
-                    integrationMap.SelectedSectionFolderType = child.SelectedSectionFolderType.Label;
+                    integrationMap.SelectedSectionFolderType = child.SelectedSectionFolderType?.Label;
                     integrationMap.ValidDepreciationRecordVM = LoadDepreciationRecordVM(child);
                     if (child.Children.Count > 0)
                     {
@@ -294,7 +294,7 @@ namespace Dalrilia.ViewModel
                     integrationMap.NodeType = child.NodeType.ToString();
                     integrationMap.Name = child.accountcode;
                     integrationMap.isBudget = child.isBudget;
-                    integrationMap.SelectedSectionFolderType = child.SelectedSectionFolderType.Label;
+                    integrationMap.SelectedSectionFolderType = child.SelectedSectionFolderType?.Label;
                     integrationMap.ValidDepreciationRecordVM = LoadDepreciationRecordVM(child);
                     if (child.Children.Count > 0)
                     {
@@ -335,20 +335,27 @@ namespace Dalrilia.ViewModel
 
         private void ImportXMLFile(string filename)
         {
-            string fileContentString = File.ReadAllText(filename);
-            StringReader reader = new StringReader(fileContentString);
-            XmlSerializer serializer = new XmlSerializer(typeof(IntegrationImportDatas));
-            // DTD processing is prohibited and no resolver is set, so the mapping file cannot pull
-            // in external entities.
-            XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
             IntegrationImportDatas IntegrationMappingInfo;
-            using (XmlReader xmlReader = XmlReader.Create(reader, settings))
+            try
             {
-                IntegrationMappingInfo = (IntegrationImportDatas)serializer.Deserialize(xmlReader);
+                string fileContentString = File.ReadAllText(filename);
+                StringReader reader = new StringReader(fileContentString);
+                XmlSerializer serializer = new XmlSerializer(typeof(IntegrationImportDatas));
+                // DTD processing is prohibited and no resolver is set, so the mapping file cannot pull
+                // in external entities.
+                XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+                using (XmlReader xmlReader = XmlReader.Create(reader, settings))
+                {
+                    IntegrationMappingInfo = (IntegrationImportDatas)serializer.Deserialize(xmlReader);
+                }
             }
-            // This only checks that a forecast id is present. It is not compared with the current
-            // forecast's id.
-            if (IntegrationMappingInfo.ForecastID.HasValue)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException || ex is XmlException)
+            {
+                DialogFactory.ShowMessageBoxOk("The selected file is not a valid mapping file.", "Forecast Mapping Import");
+                return;
+            }
+            // The forecast id in the file must be present and match the current forecast's id.
+            if (IntegrationMappingInfo.ForecastID.HasValue && IntegrationMappingInfo.ForecastID.Value == Forecast.Id)
             {
                 if (RootChartofAccountsVM != null && RootChartofAccountsVM.Children.Count > 0)
                 {
