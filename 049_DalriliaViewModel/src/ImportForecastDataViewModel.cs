@@ -168,7 +168,8 @@ namespace Dalrilia.ViewModel
                 dt.Columns.Add(c.GetText(), name.GetType());
                 maxcolumnscount = maxcolumnscount + 1;
             }
-            for (int i = 1; i < worksheet.Rows.Count(); i++)
+            int lastRowIndex = worksheet.Rows.Select(r => r.Index).DefaultIfEmpty(0).Max();
+            for (int i = 1; i <= lastRowIndex; i++)
             {
                 var rowdata = new List<object>();
                 // Rows whose cell count differs from the header's are skipped silently rather than
