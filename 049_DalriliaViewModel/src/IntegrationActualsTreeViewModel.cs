@@ -133,6 +133,9 @@ namespace Dalrilia.ViewModel
 
                     IntegrationActualsTreeViewModel treeViewModel =
                         new IntegrationActualsTreeViewModel(parent, name, detail, nodeType);
+                    treeViewModel.Id = rowNumber;
+                    NODEID_NODE_MAP[rowNumber] = treeViewModel;
+                    parent._children.Add(treeViewModel);
                 }
             }
             catch (Exception ex)
@@ -591,12 +594,13 @@ namespace Dalrilia.ViewModel
         protected string _budget = "N";
         protected string _parentSectionType = string.Empty;
         protected string _section = "N";
+        private string _isBlue;
         public string IsBlue
         {
             get { return "Black"; }
             set
             {
-                IsBlue = value; ;
+                _isBlue = value; ;
             }
         }
         public string Label
