@@ -59,11 +59,11 @@ namespace Dalrilia.ViewModel
             ExportForecastCommand = new RelayCommand(param => DialogFactory.ExportToXml(SelectedForecastVM.Forecast.NodeId), param => HasSelectedForecast);
 
             OpenConsolidationCommand = new RelayCommand(param => OpenForecast());
-            RecordEliminationsCommand = new RelayCommand(param => RecordEliminations(), param => HasSelectedForecast);
-            ReConsolidate = new RelayCommand(param => RecalcConsolidation(), param => HasSelectedForecast);
-            ReConsolidateForce = new RelayCommand(param => RecalcConsolidationForce(), param => HasSelectedForecast);
-            GoodwillCreateCommand = new RelayCommand(param => CreateGoodwill(), param => HasSelectedForecast);
-            ConsolidationSettingCommand = new RelayCommand(param => CreateConsolidationSetting(), param => HasSelectedForecast);
+            RecordEliminationsCommand = new RelayCommand(param => RecordEliminations(), param => IsConsolidation);
+            ReConsolidate = new RelayCommand(param => RecalcConsolidation(), param => IsConsolidation);
+            ReConsolidateForce = new RelayCommand(param => RecalcConsolidationForce(), param => IsConsolidation);
+            GoodwillCreateCommand = new RelayCommand(param => CreateGoodwill(), param => IsConsolidation);
+            ConsolidationSettingCommand = new RelayCommand(param => CreateConsolidationSetting(), param => IsConsolidation);
             ToggleShowingSystemDataCommand = new RelayCommand(param => ToggleShowingSystemData(), param => HasSelectedForecast);
             ExportRecordListCommand = new RelayCommand(param => ExportToClipboard(ImportDetailLevel.RecordList), param => HasSelectedForecast);
             ExportRecordDetailsCommand = new RelayCommand(param => ExportToClipboard(ImportDetailLevel.RecordDetails), param => HasSelectedForecast);
@@ -179,7 +179,7 @@ namespace Dalrilia.ViewModel
             MainWindowVM = this;
             Mediator.Register(this);
             var timer = new System.Timers.Timer();
-            timer.Elapsed += new ElapsedEventHandler(RefreshStatus);
+            timer.Elapsed += (s, args) => System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => RefreshStatus(s, args)));
             timer.Interval = 1000;
             timer.Enabled = true;
         }
@@ -309,6 +309,10 @@ namespace Dalrilia.ViewModel
                                       , MessageBoxButton.OK
                                       , MessageBoxImage.Error
                                       );
+                    }
+                    else
+                    {
+                        Utilities.ShowException(exception, "Error");
                     }
                 }
             }
@@ -897,15 +901,20 @@ namespace Dalrilia.ViewModel
         public static void DoWorkWithModal(Action<IProgress<string>> work, string message)
         {
             ProgressDialog splash = new ProgressDialog(message);
+            Exception workError = null;
             splash.Loaded += (_, args) =>
             {
                 var bgw = new BackgroundWorker();
                 Progress<string> progress = new Progress<string>(data => { splash.Text = data; });
                 bgw.DoWork += (s, workerArgs) => { work(progress); };
-                bgw.RunWorkerCompleted += (s, workerArgs) => { splash.Close(); };
+                bgw.RunWorkerCompleted += (s, workerArgs) => { workError = workerArgs.Error; splash.Close(); };
                 bgw.RunWorkerAsync();
             };
             splash.ShowDialog();
+            if (workError != null)
+            {
+                Utilities.ShowException(workError, "Error");
+            }
         }
 
         #region CanExtendForecast
