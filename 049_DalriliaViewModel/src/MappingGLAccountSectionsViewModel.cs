@@ -97,7 +97,7 @@ namespace Dalrilia.ViewModel
         {
             ObservableCollection<GLAccountTreeViewModel> glAccountTree = new ObservableCollection<GLAccountTreeViewModel>();
             int levels = level + 1;
-            if (maping.AccountMapping.Any(x => ((int)x.ForecastSectionType).ToString() == gLAccountCode && x.Level == levels.ToString()))
+            if (maping.AccountMapping.Any(x => ((int)x.ForecastSectionType).ToString() == gLAccountCode && x.Level == levels.ToString() && (levels == 1 || x.ParentCode == parentCode)))
             {
                 // At level 1 the parent code is ignored, so every level 1 entry of the section
                 // becomes a top-level child.
