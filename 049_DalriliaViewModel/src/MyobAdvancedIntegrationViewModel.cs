@@ -155,6 +155,7 @@ namespace Dalrilia.ViewModel
             set
             {
                 _SegmentValues = value;
+                OnPropertyChanged(() => SegmentValues);
             }
         }
 
