@@ -213,9 +213,9 @@ namespace Dalrilia.ViewModel
                     {
                         // A repeated label within the same parent gets the first four characters
                         // of the account code appended, so two accounts named "Rent" become "Rent"
-                        // and "Rent" plus code prefix. Substring throws when the code is shorter
-                        // than four characters.
-                        accountNode.Label = accountNode.Label + accountNode.accountcode.Substring(0, 4);
+                        // and "Rent" plus code prefix. A code shorter than four characters is
+                        // appended whole.
+                        accountNode.Label = accountNode.Label + accountNode.accountcode.Substring(0, Math.Min(4, accountNode.accountcode.Length));
                     }
                     parentNode.Children.Add(accountNode);
                 }
