@@ -169,7 +169,7 @@ namespace Dalrilia.ViewModel
                 return;
             }
             // This method reads CurrentForecastGroup, which only the edit constructor sets. Called
-            // from a dialog opened for a new group, it would throw a NullReferenceException.
+            // from a dialog opened for a new group, it is null and the group check is skipped.
             var node = ValidUsersVM[_validSelectedIndex].Code;
             var user = (User)Node.GetNode(node).Entity;
             // If User is owner of Forecasts, you cannot delete them.
@@ -183,7 +183,7 @@ namespace Dalrilia.ViewModel
                 var f = (Dalrilia.Model.Forecast)Node.GetNode((int)dr.ItemArray[0]).Entity;
                 if (user.Guid.Equals(f.Owner))
                 {
-                    if (CurrentForecastGroup.Guid.Equals(f.UserGroup))
+                    if (CurrentForecastGroup != null && CurrentForecastGroup.Guid.Equals(f.UserGroup))
                     {
                         s = s + (String)dr.ItemArray[1] + "\r\n";
                     }
