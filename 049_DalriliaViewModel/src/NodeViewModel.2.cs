@@ -125,12 +125,16 @@ namespace Dalrilia.ViewModel
         }
         public bool IsIncludedInGoodwill
         {
-            get { return _includedInGoodwill; }
+            get
+            {
+                var gw = goodwillParameter();
+                return gw != null ? gw.IsIncluded : _includedInGoodwill;
+            }
             set
             {
                 // Equal values return early so the goodwill parameter is not rewritten and no
                 // redundant notification is raised.
-                if (_includedInGoodwill == value)
+                if (IsIncludedInGoodwill == value)
                     return;
                 _includedInGoodwill = value;
                 // The matching goodwill parameter must exist for this node; a null result would
