@@ -647,10 +647,12 @@ namespace Dalrilia.ViewModel
                         // The budget is matched by BudgetType, not by instance, because the chosen
                         // budget may belong to a different forecast. If any forecast lacks that
                         // type, the whole export stops before the queue is published.
-                        Budget fBudget = forecast.Budgets.Where(x => x.BudgetType == selectedBudget.ModelObject.BudgetType).FirstOrDefault();
+                        Budget fBudget = forecast.Budgets.Where(x => x.BudgetType == selectedBudget?.ModelObject?.BudgetType).FirstOrDefault();
                         if (fBudget == null)
                         {
                             DialogFactory.ShowMessageBoxOk("Budget selection failed. Please contact support.", "One Touch Reporting Print");
+                            fvm.SelectedExportCycle = null;
+                            fvm.ReportsToExport.Clear();
                             return;
                         }
                         if (SelectedCycle == _allYears)
@@ -750,6 +752,8 @@ namespace Dalrilia.ViewModel
                     if (otrReportList.Count >= 255)
                     {
                         DialogFactory.ShowMessageBoxOk("Export exceeds the excel sheet limit. Please reduce the number of export List.", "One Touch Reporting Print");
+                        MainWindowViewModel.MainWindowVM.SelectedForecastVM.SelectedExportCycle = null;
+                        MainWindowViewModel.MainWindowVM.SelectedForecastVM.ReportsToExport.Clear();
                         return;
                     }
                     // The queue is published only after both limit checks pass. A refused export
