@@ -39,11 +39,12 @@ namespace Dalrilia.ViewModel
 
         protected override void OnClosingOk()
         {
-            // When the name is already taken by a sibling the user is told and the same dialog is
-            // shown again instead of applying it.
+            // When the name is already taken by a sibling the user may take the offered unique
+            // name; otherwise the user is told and the same dialog is shown again.
             string uniqueNode = DialogFactory.GetUniqueName(Node, Input);
             if (Node.IsUniqueSiblingName(uniqueNode))
             {
+                Input = uniqueNode;
                 base.OnClosingOk();
             }
             else
