@@ -110,7 +110,12 @@ namespace Dalrilia.ViewModel
         /// <summary>
         /// True when advancing once more would move past the last per-cycle page onto the summary.
         /// </summary>
-        public bool IsNextCycleSummary => (_currentIndex + 1) >= ReportDataVMs.Count();
+        public bool IsNextCycleSummary => (_currentIndex + 1) >= CyclePageCount;
+
+        /// <summary>
+        /// Number of per-cycle pages in ReportDataVMs, not counting the summary page.
+        /// </summary>
+        private int CyclePageCount => Report is VarianceReport ? 1 : (SelectedFrequency != Forecast.CycleFrequency ? Forecast.CyclePeriods.Count() : 0);
 
         public void ShowNextCycle()
         {
@@ -118,7 +123,7 @@ namespace Dalrilia.ViewModel
 
             // Past the last cycle, the summary is shown by switching to annual frequency; variance
             // reports have only one page and keep theirs.
-            if (_currentIndex >= ReportDataVMs.Count())
+            if (_currentIndex >= CyclePageCount)
             {
                 _hasDoneSummary = true;
                 if (!(Report is VarianceReport))
