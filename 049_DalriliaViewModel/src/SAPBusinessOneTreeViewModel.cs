@@ -1080,10 +1080,10 @@ namespace Dalrilia.ViewModel
                     for (int currentperiod = 0; currentperiod < totalcycles; currentperiod++)
                     {
                         DateTime PeriodStartDate = new DateTime();
-                        // Each cycle starts currentperiod * freq months after the forecast start.
-                        // Example: with freq 12, cycle 2 starts 24 months in. The cycle's periods
+                        // Each cycle starts currentperiod * 12 months after the forecast start.
+                        // Example: cycle 2 starts 24 months in. The cycle's periods
                         // fill Balance slots from currentperiod * freq onward.
-                        PeriodStartDate = _settings.Forecast.ForecastStartDate.AddMonths(currentperiod * freq);
+                        PeriodStartDate = _settings.Forecast.ForecastStartDate.AddMonths(currentperiod * 12);
                         // The period filter packs the start date, the data file location, the
                         // dimension WHERE fragment and the flag, in that order, separated by "$".
                         periodFilter = PeriodStartDate + "$" + filter + "$" + CreateDimensionFilter() + "$" + hasDimensionSelected.ToString();
