@@ -70,6 +70,8 @@ namespace Dalrilia.ViewModel
 
             _settings = settings;
 
+            _sqlAuth = SqlAuth;
+
             // The combo sources are built before the settings are read through the Selected
             // properties, since their getters search these lists.
             PopulateGLCodeSegments();
@@ -1335,13 +1337,13 @@ namespace Dalrilia.ViewModel
             }
 
             // This adds the code only when every segment of that dimension is selected and the
-            // code is not already listed. Otherwise it removes the code, so unticking one segment
-            // clears the "select all" state for its dimension.
+            // code is not already listed. When any segment is unselected it removes the code, so
+            // unticking one segment clears the "select all" state for its dimension.
             if ( isSetToTrue && !_settings.SelectedDimensions.Contains( dimensionCode ) )
             {
                 _settings.SelectedDimensions = _settings.SelectedDimensions + "," + dimensionCode;
             }
-            else
+            else if ( !isSetToTrue )
             {
                 _settings.SelectedDimensions = _settings.SelectedDimensions.Replace( "," + dimensionCode, "" );
             }
@@ -1526,8 +1528,8 @@ namespace Dalrilia.ViewModel
         {
             // The string is rebuilt from the new server, database, login and password fields on
             // every edit, so each setter writes the whole string. Before NewServer or NewDatabase
-            // is set, those parts are empty.
-            _settings.DbConnectionString = GetConnectionString( _newServer, _newDatabase, _sqlAuth, _login, _password );
+            // is set, those parts are taken from the current connection string.
+            _settings.DbConnectionString = GetConnectionString( _newServer ?? CurrentServer, _newDatabase ?? CurrentDatabase, _sqlAuth, LogIn, Password );
         }
 
         /// <summary>
