@@ -191,9 +191,9 @@ namespace Dalrilia.ViewModel
                     for (int i = 0; i < cycles; i++)
                     {
                         DateTime transDate = default(DateTime);
-                        // Cycle i starts i * freq months after the financial year start, so
-                        // consecutive cycles step by whole blocks of periods.
-                        transDate = _settings.FinancialYear.AddMonths(i * freq);
+                        // Cycle i starts i years after the financial year start, so
+                        // consecutive cycles step by whole years.
+                        transDate = _settings.FinancialYear.AddYears(i);
 
 
                         // The balance lookup key is year, department and cost centre joined with
@@ -203,10 +203,9 @@ namespace Dalrilia.ViewModel
                         foreach (DataRow balance in _db.GetGLAccountsBalance(info.Code, _par12, freq).Table.AsEnumerable())
                         {
                             _actualValue = Decimal.Parse(balance["ActualValue"].ToString().Trim());
-                            // The adjustment is summed across rows and across cycles, while the
-                            // actual value is replaced per row, so each stored balance is that
-                            // period's actual plus every adjustment read so far for this account.
-                            _adjustmentAfterYearEndClose += Decimal.Parse(balance["AdjustmentAfterYearEndClose"].ToString().Trim());
+                            // The adjustment and the actual value are both read per row, so each
+                            // stored balance is that period's actual plus that period's adjustment.
+                            _adjustmentAfterYearEndClose = Decimal.Parse(balance["AdjustmentAfterYearEndClose"].ToString().Trim());
 
                             periodNumber = int.Parse(balance["PeriodNumber"].ToString().Trim());
 
