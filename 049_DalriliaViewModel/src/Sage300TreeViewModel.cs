@@ -480,11 +480,11 @@ namespace Dalrilia.ViewModel
                         selctedSegments = selctedSegments + "'" + strSel[i].Replace("'", "''") + "'" + ",";
                     }
                 }
-                if (selctedSegments.StartsWith(","))
+                if (selctedSegments != null && selctedSegments.StartsWith(","))
                 {
                     selctedSegments = selctedSegments.Substring(1, selctedSegments.Length);
                 }
-                if (selctedSegments.EndsWith(","))
+                if (selctedSegments != null && selctedSegments.EndsWith(","))
                 {
                     selctedSegments = selctedSegments.Substring(0, selctedSegments.Length - 1);
                 }
@@ -493,6 +493,10 @@ namespace Dalrilia.ViewModel
                     // The appended empty literal lets accounts with a blank value in this segment
                     // pass the filter too. For example, "10,20" becomes '10','20',''.
                     selctedSegments = selctedSegments + ",''";
+                }
+                else
+                {
+                    selctedSegments = "''";
                 }
             }
             return selctedSegments;
