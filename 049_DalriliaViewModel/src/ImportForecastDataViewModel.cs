@@ -172,13 +172,13 @@ namespace Dalrilia.ViewModel
             for (int i = 1; i <= lastRowIndex; i++)
             {
                 var rowdata = new List<object>();
-                // Rows whose cell count differs from the header's are skipped silently rather than
-                // padded.
-                if (worksheet.Rows[i].Cells.Count() == maxcolumnscount)
+                // Rows with more cells than the header's are skipped silently; blank cells are
+                // read as empty.
+                if (worksheet.Rows[i].Cells.Count() <= maxcolumnscount)
                 {
-                    foreach (var c in worksheet.Rows[i].Cells)
+                    for (int j = 0; j < maxcolumnscount; j++)
                     {
-                        rowdata.Add(c.Value);
+                        rowdata.Add(worksheet.Rows[i].Cells[j].Value);
                     }
                     dt.Rows.Add(rowdata.ToArray());
                 }

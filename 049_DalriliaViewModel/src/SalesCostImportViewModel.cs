@@ -137,19 +137,19 @@ namespace Dalrilia.ViewModel
 				datatable.Columns.Add(cell.GetText(), str.GetType());
 				cellCount += 1;
 			}
-			//Parse the worksheet rows, skipping rows whose cell count differs from the header
+			//Parse the worksheet rows, skipping rows with more cells than the header
 			for (int i = 1; i < worksheet.Rows.Count(); i++)
 			{
 
 				List<object> newrow = new List<object>();
-				// Rows with a different cell count from the header are dropped silently and never
+				// Rows with more cells than the header are dropped silently and never
 				// reach the failed-records file.
-				if (worksheet.Rows[i].Cells.Count() == cellCount)
+				if (worksheet.Rows[i].Cells.Count() <= cellCount)
 				{
 					//Parse the worksheet row cells and create new datarow to add it to the datatable
-					foreach (WorksheetCell cell in worksheet.Rows[i].Cells)
+					for (int j = 0; j < cellCount; j++)
 					{
-						newrow.Add(cell.Value);
+						newrow.Add(worksheet.Rows[i].Cells[j].Value);
 					}
 					//Finally add new row to the appropriate datatable
 					datatable.Rows.Add(newrow.ToArray());
@@ -167,8 +167,7 @@ namespace Dalrilia.ViewModel
 			Workbook workbook = null;
 			try
 			{
-				// OpenOrCreate with read-only access is rejected by File.Open, so the call throws
-				// and null is returned.
+				// A file that cannot be opened or loaded throws to the caller.
 				using (Stream fileStreamIn = System.IO.File.Open(strFile, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
 				{
 					workbook = Workbook.Load(fileStreamIn);
@@ -176,6 +175,7 @@ namespace Dalrilia.ViewModel
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return workbook;
 		}
@@ -210,8 +210,8 @@ namespace Dalrilia.ViewModel
 
 					Workbook workbook = ReadExcel(SelectedFilePath);
 
-					// Only the first worksheet is imported; a null workbook from ReadExcel throws
-					// here.
+					// Only the first worksheet is imported; a load failure is thrown from
+					// ReadExcel.
 					DataTable dt1 = ConvertWorkSheettoDatatable(workbook.Worksheets[0]);
 					AllExcelData.Tables.Add(dt1);
 					// Actual is the default when SelectedBudget matches neither list entry.

@@ -34,6 +34,26 @@ namespace Dalrilia.ViewModel.Tests
         }
 
         [Fact]
+        public void SalesCostAndForecastDataImports_KeepARowWithABlankPeriod()
+        {
+            object[] expected = { "4000", System.DBNull.Value, "7" };
+            Assert.Equal(expected, new SalesCostImportViewModel().ConvertWorkSheettoDatatable(SheetWithABlankCell()).Rows[0].ItemArray);
+            Assert.Equal(expected, new ImportForecastDataViewModel().ConvertWorkSheettoDatatable(SheetWithABlankCell(), 0).Rows[0].ItemArray);
+        }
+
+        /// <summary>A header and one row whose January cell was left blank (a fresh sheet each time: reading a cell makes it).</summary>
+        private static Worksheet SheetWithABlankCell()
+        {
+            Worksheet sheet = new Workbook(WorkbookFormat.Excel2007).Worksheets.Add("Sales");
+            object[][] rows = { new object[] { "Code", "Jan", "Feb" }, new object[] { "4000", null, 7 } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 3; c++)
+                    if (rows[r][c] != null)
+                        sheet.Rows[r].Cells[c].Value = rows[r][c];
+            return sheet;
+        }
+
+        [Fact]
         public void CostImport_PutsEachRowsValuesFromTheStartPeriodAndWritesTheRowsThatFailed()
         {
             Currency pound = new Currency();
