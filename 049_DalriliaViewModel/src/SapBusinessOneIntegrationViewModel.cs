@@ -821,6 +821,7 @@ namespace Dalrilia.ViewModel
             TestConnectionCommand = new RelayCommand((param) => TestConnection());
             
             _settings = settings;
+            _sqlAuth = SqlAuth;
 
             // HANA strings are the only ones GetLogInString writes with "DSN=", so the database
             // type is inferred from the saved string. The setter pushes the result into
@@ -981,7 +982,7 @@ namespace Dalrilia.ViewModel
             // dimension is added once all of its segments are selected, and removed otherwise.
             if (allSelected && !_settings.SelectedDimensions.Contains(dimensionCode))
                 _settings.SelectedDimensions = _settings.SelectedDimensions + "," + dimensionCode;
-            else
+            else if (!allSelected)
                 _settings.SelectedDimensions = _settings.SelectedDimensions.Replace("," + dimensionCode, "");
 
             // One segment change can flip any of the five select-all boxes, so all five are
@@ -1155,20 +1156,21 @@ namespace Dalrilia.ViewModel
         }
 
         /// <summary>
-        /// Rebuilds and stores the whole connection string from the "new" fields on every edit, so
-        /// a field left null is written as empty text ("Data Source=;"). HANA uses the server node
-        /// as the server and also records the database name separately.
+        /// Rebuilds and stores the whole connection string from the "new" fields on every edit; a
+        /// field not yet edited is taken from the current string (HANA keeps its log-in as UID and
+        /// PWD). HANA uses the server node as the server and also records the database name
+        /// separately.
         /// </summary>
         private void SaveConnectionString()
         {
             if (HanaDatabase)
             {
-                _settings.DbConnectionString = GetConnectionString(_newServerNode, _newDNS, _newHanaDatabase, _sqlAuth, _login, _password, HanaDatabase);
-                _settings.DatabaseName = _newHanaDatabase;
+                _settings.DbConnectionString = GetConnectionString(_newServerNode ?? CurrentServerNode, _newDNS ?? CurrentDns, _newHanaDatabase ?? CurrentHanaDatabase, _sqlAuth, LogIn ?? GetValue("UID"), Password ?? GetValue("PWD"), HanaDatabase);
+                _settings.DatabaseName = _newHanaDatabase ?? CurrentHanaDatabase;
             }
             else
             {
-                _settings.DbConnectionString = GetConnectionString(_newServer, _newDNS, _newDatabase, _sqlAuth, _login, _password, HanaDatabase);
+                _settings.DbConnectionString = GetConnectionString(_newServer ?? CurrentServer, _newDNS, _newDatabase ?? CurrentDatabase, _sqlAuth, LogIn, Password, HanaDatabase);
             }
         }
 
