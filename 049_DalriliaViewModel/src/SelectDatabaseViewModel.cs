@@ -36,9 +36,9 @@ namespace Dalrilia.ViewModel
                 catch (Exception e)
                 {
                     Utilities.ShowException(e, "Error");
-                    // Returning null means CanOk and SelectedItem in the base class will throw
-                    // when Items.Count() is called.
-                    return null;
+                    // Returning an empty list keeps CanOk and SelectedItem in the base class
+                    // working when Items.Count() is called.
+                    return new List<object>();
                 }
             }
         }
