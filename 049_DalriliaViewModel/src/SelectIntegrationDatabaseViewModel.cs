@@ -18,6 +18,7 @@ namespace Dalrilia.ViewModel
             : base(null)
         {
             _parent = parent;
+            _sqlAuth = SqlAuth;
 			BrowseServerCommand = new RelayCommand(param => BrowseServer());
 			BrowseDatabaseCommand = new RelayCommand(param => BrowseDatabase());
 		}
@@ -126,9 +127,10 @@ namespace Dalrilia.ViewModel
 
 		private void SaveConnectionString()
 		{
-			// Called by every setter, so the stored string is rebuilt from the fields at each
-			// edit, including any still null.
-			_parent.Forecast.IntegrationSettings.DbConnectionString = GetConnectionString(_newServer, _newDatabase, _sqlAuth, _login, _password);
+			// Called by every setter, so the stored string is rebuilt at each edit; values not
+			// yet edited are taken from the stored string.
+			string server = string.IsNullOrEmpty(_newServer) ? CurrentServer : _newServer;
+			_parent.Forecast.IntegrationSettings.DbConnectionString = GetConnectionString(server, NewDatabase, _sqlAuth, LogIn, Password);
 		}
 		#endregion
 
@@ -308,9 +310,8 @@ namespace Dalrilia.ViewModel
 
 		protected override void OnClosingOk()
         {
-            // Uses the backing fields, so values only cached by the getters but never set come
-            // through as null.
-            _parent.Forecast.IntegrationSettings.DbConnectionString = GetConnectionString(_newServer, _newDatabase, _sqlAuth, _login, _password);
+            // Values not edited are taken from the stored string.
+            SaveConnectionString();
         }
 
 		protected override void OnClosingCancel()
