@@ -262,11 +262,11 @@ namespace Dalrilia.ViewModel
                                 (Referenceable.Selection.DataNodeType == NodeType.ModelDef_Variable_ConvTransient_SO &&
                                     node.ForecastEntity is Section && node.NodeType != NodeType.Sections_AccountTypes) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.Variable_Function_Transient && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_FinancialStatements) ||
-                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_DebtorsCreditors) ||
-                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_AccountTypes) ||
-                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_FinancialStatements) ||
-                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_MiscGenericVariables) ||
-                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_RevenueExpensesAssets) ||
+                                (Referenceable.Selection.DataNodeType == NodeType.Variable_Function && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_DebtorsCreditors &&
+                                    node.NodeType != NodeType.Sections_AccountTypes &&
+                                    node.NodeType != NodeType.Sections_FinancialStatements &&
+                                    node.NodeType != NodeType.Sections_MiscGenericVariables &&
+                                    node.NodeType != NodeType.Sections_RevenueExpensesAssets) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.Variable_TransientBank && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_MiscGenericVariables) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.Variable_TransientBank_ConvTransient_SO && node.ForecastEntity is Section && node.NodeType != NodeType.Sections_MiscGenericVariables) ||
                                 (Referenceable.Selection.DataNodeType == NodeType.Variable_TransientBank && node.ForecastEntity is Record && node.NodeType != NodeType.Debtor && node.NodeType != NodeType.Creditor) ||
