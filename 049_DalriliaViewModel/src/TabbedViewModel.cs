@@ -87,7 +87,7 @@ namespace Dalrilia.ViewModel
 
               if ((ViewboxType)SelectedViewboxTypeVM.ModelObject == ViewboxType.Annual)
                   {
-                      return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>(Forecast.CyclePeriods);
+                      return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>(Forecast.CyclePeriods.Where((c, i) => i % Forecast.CyclesPerYear == 0).Cast<object>());
                   }
               return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>(Forecast.CyclePeriods);
           }
@@ -172,7 +172,7 @@ namespace Dalrilia.ViewModel
                   return;
               _selectedIndex = value;
               OnPropertyChanged(() => SelectedIndex);
-              OnPropertyChanged(() => SelectedTab.ModelObject);
+              OnPropertyChanged(() => SelectedTab);
               SelectionChanged();
               MainWindowViewModel.MainWindowVM.RefreshAllViews();
           }

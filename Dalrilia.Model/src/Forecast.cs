@@ -130,7 +130,8 @@ namespace Dalrilia.Model
             }
         }
 
-        public int CyclesPerYear { get; set; }
+        /// <summary>The forecast's cycles in a year (its cycle frequency, as CyclePeriods counts them).</summary>
+        public int CyclesPerYear => (CycleFrequency ?? Frequency.Annually).Id;
 
         private DateTime? dailyCashFlowStartDate;
 
