@@ -19,7 +19,7 @@ namespace Dalrilia.ViewModel
 
         public override bool CanOk { get { return true; } }
         public override bool CanCancel { get { return true; } }
-        public override bool HasCommand1 { get { return true; } }
+        public override bool HasCommand1 { get { return _selectDatabaseForecastVM != null; } }
 
         public override string EnglishName
         {
