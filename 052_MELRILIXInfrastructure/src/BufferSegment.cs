@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace MELRILIX.Infrastructure
 {
 /// <summary>
-/// A view of one range of a pool buffer that holds a lock on that range until disposed. It is its
-/// own enumerator, so only one enumeration can run at a time.
+/// A view of one range of a pool buffer that holds a lock on that range until disposed. Each
+/// enumeration gets its own enumerator.
 /// </summary>
 public class BufferSegment : IEnumerable<byte>, IEnumerator<byte>
 {
@@ -80,12 +80,18 @@ public class BufferSegment : IEnumerable<byte>, IEnumerator<byte>
 
 	public IEnumerator<byte> GetEnumerator()
 	{
-		return this;
+		return EnumerateBytes();
 	}
 
 	IEnumerator IEnumerable.GetEnumerator()
 	{
-		return this;
+		return EnumerateBytes();
+	}
+
+	private IEnumerator<byte> EnumerateBytes()
+	{
+		for( int i = 0 ; i < _buffer.Count ; ++i )
+			yield return _buffer.Array[ _buffer.Offset + i ];
 	}
 
 	public byte Current
