@@ -89,8 +89,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 liRet = Reader.GetLocationCaches(locID, version);
-                if (importKey != null)
-                    liRet = liRet.FindAll(l => l.ImportKey == importKey);
+                liRet = WithImportKey(liRet, importKey);
             }
             finally
             {
@@ -165,8 +164,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 else
                 {
                     liRet = Reader.GetAssetCaches(assetID, version,includeArchived);
-                    if (importKey != null)
-                        liRet = liRet.FindAll(a => a.ImportKey == importKey);
+                    liRet = WithImportKey(liRet, importKey);
                 }
             }
             finally

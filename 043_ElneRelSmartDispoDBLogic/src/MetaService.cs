@@ -157,8 +157,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetAssetTypeCaches(typeID, version);
-                if (importKey != null)
-                    lst = lst.FindAll(t => t.ImportKey == importKey);
+                lst = WithImportKey(lst, importKey);
             }
             finally
             {
@@ -265,8 +264,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetEnumerationCaches(id, enumTypeKey, languageKey, version);
-                if (importKey != null)
-                    lst = lst.FindAll(e => e.ImportKey == importKey);
+                lst = WithImportKey(lst, importKey);
             }
             finally
             {
@@ -400,8 +398,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetServiceTypeCaches(typeID, version);
-                if (importKey != null)
-                    lst = lst.FindAll(t => t.ImportKey == importKey);
+                lst = WithImportKey(lst, importKey);
             }
             finally
             {
@@ -602,8 +599,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetCategoryCaches(id, parentID, false, version);
-                if (importKey != null)
-                    lst = lst.FindAll(c => c.ImportKey == importKey);
+                lst = WithImportKey(lst, importKey);
             }
             finally
             {
@@ -734,8 +730,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetOrganizationalUnitCaches(id, parentID, false, version);
-                if (importKey != null)
-                    lst = lst.FindAll(o => o.ImportKey == importKey);
+                lst = WithImportKey(lst, importKey);
             }
             finally
             {

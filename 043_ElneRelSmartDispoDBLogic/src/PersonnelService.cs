@@ -129,8 +129,7 @@ namespace ElneRel.SmartDispo.DBLogic {
 				// Only employeeID and version are passed on. A null employeeID with a null version
 				// goes to the reader with both criteria unset.
 				column = Reader.GetEmployeeCaches(employeeID, version, true);
-				if (importKey != null)
-					column = column.FindAll(e => e.ImportKey == importKey);
+				column = WithImportKey(column, importKey);
 			}
 			finally {
 				// The unlock runs on every path, including when the reader throws, so an exception
@@ -423,8 +422,7 @@ namespace ElneRel.SmartDispo.DBLogic {
 			try {
 				// Only crewID and version reach the reader.
 				column = Reader.GetCrewCaches(crewID, version, true);
-				if (importKey != null)
-					column = column.FindAll(c => c.ImportKey == importKey);
+				column = WithImportKey(column, importKey);
 			}
 			finally {
 				// The crew read never leaves the lock held, even when the reader throws.
@@ -552,8 +550,7 @@ namespace ElneRel.SmartDispo.DBLogic {
 			try {
 				// Only workTimeShiftID and version are handed to the reader.
 				column = Reader.GetWorkTimeShiftCaches(workTimeShiftID, version);
-				if (importKey != null)
-					column = column.FindAll(w => w.ImportKey == importKey);
+				column = WithImportKey(column, importKey);
 			}
 			finally {
 				// Released on every path so a failing shift read leaves no lock behind.

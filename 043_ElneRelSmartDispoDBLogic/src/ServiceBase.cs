@@ -15,6 +15,15 @@ namespace ElneRel.SmartDispo.DBLogic
 	/// </summary>
 	public class ServiceBase
 	{
+		/// <summary>
+		/// The entities of a cache read that carry the given import key (all of them when it is null), as
+		/// the server's lookups filter them by it.
+		/// </summary>
+		protected static List<T> WithImportKey<T>(List<T> entities, string importKey) where T : EntityBase
+		{
+			return importKey == null ? entities : entities.FindAll(e => e.ImportKey == importKey);
+		}
+
 		private readonly Database _db;
 		private readonly BOReader _reader;
 

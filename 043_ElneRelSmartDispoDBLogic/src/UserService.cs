@@ -67,8 +67,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 }
                 else
                     tmpUsers = Reader.GetUserCaches(userID, version);
-                if (importKey != null)
-                    tmpUsers = tmpUsers.FindAll(u => u.ImportKey == importKey);
+                tmpUsers = WithImportKey(tmpUsers, importKey);
             }
             finally
             {
@@ -112,8 +111,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 tmpUserGroups = Reader.GetUserGroupCaches(userGroupID, version);
-                if (importKey != null)
-                    tmpUserGroups = tmpUserGroups.FindAll(g => g.ImportKey == importKey);
+                tmpUserGroups = WithImportKey(tmpUserGroups, importKey);
             }
             finally
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -20,34 +19,27 @@ namespace Dalrilia.ViewModel.Tests
         {
             // Bob's hours are left empty, row 3 is blank and Cy's row follows it.
             object[][] rows = { new object[] { "Name", "HoursPerWeek" }, new object[] { "Ann", 38 }, new object[] { "Bob" }, new object[0], new object[] { "Cy", 20 } };
-            Func<Worksheet> sheet = () =>
-            {
-                Worksheet staff = new Workbook(WorkbookFormat.Excel2007).Worksheets.Add("Staff");
-                for (int r = 0; r < rows.Length; r++)
-                    for (int c = 0; c < rows[r].Length; c++)
-                        staff.Rows[r].Cells[c].Value = rows[r][c];
-                return staff;
-            };
 
-            foreach (DataTable table in new[] { new EmployeeDetailImportViewModel().ConvertWorkSheettoDatatable(sheet()), new CostImportViewModel().ConvertWorkSheettoDatatable(sheet()) })
+            foreach (DataTable table in new[] { new EmployeeDetailImportViewModel().ConvertWorkSheettoDatatable(Sheet(rows)), new CostImportViewModel().ConvertWorkSheettoDatatable(Sheet(rows)) })
                 Assert.Equal(new[] { "Ann|38", "Bob|", "Cy|20" }, table.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
         }
 
         [Fact]
         public void SalesCostAndForecastDataImports_KeepARowWithABlankPeriod()
         {
+            // A header and one row whose January cell was left blank (a fresh sheet each time: reading a cell makes it).
+            object[][] rows = { new object[] { "Code", "Jan", "Feb" }, new object[] { "4000", null, 7 } };
             object[] expected = { "4000", System.DBNull.Value, "7" };
-            Assert.Equal(expected, new SalesCostImportViewModel().ConvertWorkSheettoDatatable(SheetWithABlankCell()).Rows[0].ItemArray);
-            Assert.Equal(expected, new ImportForecastDataViewModel().ConvertWorkSheettoDatatable(SheetWithABlankCell(), 0).Rows[0].ItemArray);
+            Assert.Equal(expected, new SalesCostImportViewModel().ConvertWorkSheettoDatatable(Sheet(rows)).Rows[0].ItemArray);
+            Assert.Equal(expected, new ImportForecastDataViewModel().ConvertWorkSheettoDatatable(Sheet(rows), 0).Rows[0].ItemArray);
         }
 
-        /// <summary>A header and one row whose January cell was left blank (a fresh sheet each time: reading a cell makes it).</summary>
-        private static Worksheet SheetWithABlankCell()
+        /// <summary>A new sheet holding the given rows' values; a null leaves its cell blank.</summary>
+        private static Worksheet Sheet(object[][] rows)
         {
-            Worksheet sheet = new Workbook(WorkbookFormat.Excel2007).Worksheets.Add("Sales");
-            object[][] rows = { new object[] { "Code", "Jan", "Feb" }, new object[] { "4000", null, 7 } };
+            Worksheet sheet = new Workbook(WorkbookFormat.Excel2007).Worksheets.Add("Sheet1");
             for (int r = 0; r < rows.Length; r++)
-                for (int c = 0; c < 3; c++)
+                for (int c = 0; c < rows[r].Length; c++)
                     if (rows[r][c] != null)
                         sheet.Rows[r].Cells[c].Value = rows[r][c];
             return sheet;
