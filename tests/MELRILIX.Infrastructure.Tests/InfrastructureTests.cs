@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Threading.Tasks;
 using System.Linq;
+using System.Threading;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Diagnostics;
@@ -167,6 +168,49 @@ namespace MELRILIX.Infrastructure.Tests
         }
 
         public class Counter { public int Calls; }
+
+        [Fact]
+        public void A_transient_failure_asks_the_callers_ShouldRetry_and_retries_on_yes()
+        {
+            var counter = new Counter();
+            string asked = null;
+            string reply = ServiceClientWrapper.UseService<IEcho, string>(e => FailingTimes(1, new TimeoutException(), counter)(), "echo",
+                ServiceClientWrapper.ActionBehavior.Retry, message => { asked = message; return true; }, "Try again?", 3, 0, 0);
+            Assert.Equal("done", reply);
+            Assert.Equal("Try again?", asked);
+        }
+
+        [Fact]
+        public void A_null_answer_while_the_retry_still_runs_does_not_return_the_default_value()
+        {
+            var gate = new ManualResetEventSlim();
+            var closed = new ManualResetEventSlim();
+            int calls = 0, asked = 0;
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                int result = ServiceClientWrapper.UseService<object, int>(null, c =>
+                {
+                    if (Interlocked.Increment(ref calls) == 1) throw new FaultException<PfxTransientServerFault>(new PfxTransientServerFault(101, "busy", Guid.Empty));
+                    gate.Wait();
+                    return 42;
+                }, "op", ServiceClientWrapper.ActionBehavior.Retry, message =>
+                {
+                    // The first answer comes while the retry waits; the second question lets it end first.
+                    if (++asked != 2) return null;
+                    gate.Set();
+                    closed.Wait(10000);
+                    return true;
+                }, "Contacting", () => closed.Set(), 3, 0, 0);
+                Assert.Equal(42, result);
+            }
+            finally
+            {
+                gate.Set();
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
 
         [Fact]
         public void Transient_failures_are_retried_until_the_call_succeeds()

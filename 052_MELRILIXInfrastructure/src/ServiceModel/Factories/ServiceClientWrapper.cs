@@ -209,7 +209,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
         public static TReturn UseService<TChannel, TReturn>(Func<TChannel, TReturn> code, string actionInfo, ActionBehavior actionBehavior, Func<string, bool> ShouldRetry, string retryConfirmationMsg, int MaxRetry = 3, int initialIntervalSeconds = 15, int retryIncrementSeconds = 15)
         {
             TChannel channel = serviceClientFactory.GetInstance<TChannel>();
-            return UseService<TChannel, TReturn>(code, actionInfo, actionBehavior, MaxRetry, initialIntervalSeconds, retryIncrementSeconds, channel, retryConfirmationMsg);
+            return UseService<TChannel, TReturn>(channel, code, actionInfo, actionBehavior, ShouldRetry, retryConfirmationMsg, MaxRetry, initialIntervalSeconds, retryIncrementSeconds);
         }
 
         /// <summary>
@@ -817,6 +817,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 // process; no answer sequence falls through to the code after it.
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     // A new worker is made on each pass, because RunWorkerAsync on
@@ -839,7 +840,10 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                         // on any error from the retry run, not only on a timeout.
                                         // CloseMSG runs on both outcomes.
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -868,7 +872,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                         // UNABLE_TO_CONTACTING_SERVER_MSG after a worker error or
                                         // with DO_YOU_WANT_TO_EXIT_MSG when no result is there
                                         // yet.
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
@@ -940,13 +944,17 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 }
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     BackgroundWorker retryWorker = new BackgroundWorker();
                                     retryWorker.RunWorkerCompleted += (sender, eventArgs) =>
                                     {
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -961,7 +969,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
                                     if (!result1.HasValue)
                                     {
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
@@ -1084,13 +1092,17 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 // before asking again.
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     BackgroundWorker retryWorker = new BackgroundWorker();
                                     retryWorker.RunWorkerCompleted += (sender, eventArgs) =>
                                     {
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -1105,7 +1117,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
                                     if (!result1.HasValue)
                                     {
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
@@ -1163,13 +1175,17 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 }
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     BackgroundWorker retryWorker = new BackgroundWorker();
                                     retryWorker.RunWorkerCompleted += (sender, eventArgs) =>
                                     {
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -1184,7 +1200,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
                                     if (!result1.HasValue)
                                     {
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
@@ -1308,13 +1324,17 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 // handed to each retry run.
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     BackgroundWorker retryWorker = new BackgroundWorker();
                                     retryWorker.RunWorkerCompleted += (sender, eventArgs) =>
                                     {
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -1329,7 +1349,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
                                     if (!result1.HasValue)
                                     {
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
@@ -1387,13 +1407,17 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
                                 }
                                 bool? result1 = true;
                                 bool isTimeOut = false;
+                                bool isCompleted = false;
                                 while (result1 == true)
                                 {
                                     BackgroundWorker retryWorker = new BackgroundWorker();
                                     retryWorker.RunWorkerCompleted += (sender, eventArgs) =>
                                     {
                                         if (null == eventArgs.Error)
+                                        {
                                             result = (TReturn)eventArgs.Result;
+                                            isCompleted = true;
+                                        }
                                         else
                                             isTimeOut = true;
                                         CloseMSG();
@@ -1408,7 +1432,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
 
                                     if (!result1.HasValue)
                                     {
-                                        if (!isTimeOut && null != result)
+                                        if (!isTimeOut && isCompleted && null != result)
                                         {
                                             return result;
                                         }
