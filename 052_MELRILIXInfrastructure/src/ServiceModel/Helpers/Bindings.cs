@@ -71,7 +71,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
 
             // Reader quotas are raised to int.MaxValue so large or deeply nested messages are not
             // rejected by the default limits.
-            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            binding.MaxReceivedMessageSize = int.MaxValue;
             binding.ReaderQuotas.MaxDepth = int.MaxValue;
             binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
             binding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
@@ -118,7 +118,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
                 binding.ReceiveTimeout = endpoint.TimeSpan;
             }
 
-            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            binding.MaxReceivedMessageSize = int.MaxValue;
             binding.ReaderQuotas.MaxDepth = int.MaxValue;
             binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
             binding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
@@ -154,22 +154,25 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
             // transport. WCF requires the transport element to be last.
             var binding = new CustomBinding();
 
-            binding.CloseTimeout = endpoint.TimeSpan;
-            binding.OpenTimeout = endpoint.TimeSpan;
-            binding.SendTimeout = endpoint.TimeSpan;
+            if (endpoint != null)
+            {
+                binding.CloseTimeout = endpoint.TimeSpan;
+                binding.OpenTimeout = endpoint.TimeSpan;
+                binding.SendTimeout = endpoint.TimeSpan;
 
-            if (endpoint.TimeSpan == System.TimeSpan.FromMinutes(1))
-            {
-                binding.ReceiveTimeout = new System.TimeSpan(0, 10, 0);
-            }
-            else
-            {
-                binding.ReceiveTimeout = endpoint.TimeSpan;
+                if (endpoint.TimeSpan == System.TimeSpan.FromMinutes(1))
+                {
+                    binding.ReceiveTimeout = new System.TimeSpan(0, 10, 0);
+                }
+                else
+                {
+                    binding.ReceiveTimeout = endpoint.TimeSpan;
+                }
             }
 
             // Compression is added only when the endpoint enables it, and always at the maximum
             // level.
-            if (endpoint.EnableCompression)
+            if (endpoint != null && endpoint.EnableCompression)
             {
                 var compression = new CompressionBindingElement();
                 compression.Level = CompressionLevel.Maximum;
@@ -178,7 +181,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
 
             // Text adds no encoder element here; the HTTP transport then supplies its default text
             // encoder.
-            if (endpoint.Encoding == Encoding.Binary)
+            if (endpoint != null && endpoint.Encoding == Encoding.Binary)
             {
                 var encoding = new BinaryMessageEncodingBindingElement();
                 encoding.ReaderQuotas.MaxDepth = int.MaxValue;
@@ -188,7 +191,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
                 encoding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
                 binding.Elements.Add(encoding);
             }
-            else if (endpoint.Encoding == Encoding.Mtom)
+            else if (endpoint != null && endpoint.Encoding == Encoding.Mtom)
             {
                 var encoding = new MtomMessageEncodingBindingElement();
                 encoding.ReaderQuotas.MaxDepth = int.MaxValue;
@@ -209,7 +212,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
                 // equal, so both are set to int.MaxValue.
                 messaging.MaxBufferSize = int.MaxValue;
                 messaging.MaxReceivedMessageSize = int.MaxValue;
-                messaging.TransferMode = endpoint.TransferMode == Configuration.TransferMode.Buffered
+                messaging.TransferMode = endpoint == null || endpoint.TransferMode == Configuration.TransferMode.Buffered
                                              ? System.ServiceModel.TransferMode.Buffered
                                              : System.ServiceModel.TransferMode.Streamed;
                 binding.Elements.Add(messaging);
