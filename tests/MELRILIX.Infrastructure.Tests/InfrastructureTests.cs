@@ -48,6 +48,7 @@ namespace MELRILIX.Infrastructure.Tests
             var plain = EnvironmentManager.GetEndpointInfo("IEcho", "");
             var basic = Assert.IsType<BasicHttpBinding>(EnvironmentManager.GetBinding(plain));
             Assert.Equal(new Uri("http://127.0.0.1:18731/echo"), EnvironmentManager.GetEndpointAddress(plain).Uri);
+            Assert.Equal(new Uri("http://127.0.0.1/echo"), EnvironmentManager.GetEndpointAddress(EnvironmentManager.GetEndpointInfo("IEcho", "local")).Uri);
             Assert.Equal(TimeSpan.FromMinutes(10), basic.ReceiveTimeout);
             Assert.Equal(int.MaxValue, basic.MaxReceivedMessageSize);
             Assert.Equal(BasicHttpSecurityMode.None, basic.Security.Mode);

@@ -175,6 +175,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Helpers
                 case "returnstorage": return returnstorageBaseUri;
                 case "download": return downloadBaseUri;
                 case "portal": return portalBaseUri;
+                case "localhost": return localBaseUri;
                 default: return string.Empty;
             }
         }
