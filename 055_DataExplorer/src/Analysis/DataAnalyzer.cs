@@ -1475,6 +1475,7 @@ namespace Analysis
                             break;
                         }
                         from = ranges[index].From;
+                        to = (ranges[index].To > to) ? ranges[index].To : to;
                         ranges.RemoveAt(index);
                     }
                     ranges.Add(new RangeWithTones(from, to));
@@ -1491,6 +1492,7 @@ namespace Analysis
                 return null;
             }
             TimeSpan longest;
+            var lastDay = rangeEnd;
             if (periods.Count == 0)
             {
                 var from = rangeStart;
@@ -1498,6 +1500,7 @@ namespace Analysis
                 // With no periods defined, the whole project becomes a single period.
                 periods = new List<RatingPeriod> { new RatingPeriod("Project", from.DayOfWeek, from.DayOfWeek, from.TimeOfDay, to - from, Audit.None) };
                 longest = TimeSpan.Zero;
+                lastDay = from.Date.AddDays(1.0);
             }
             else
             {
@@ -1506,7 +1509,7 @@ namespace Analysis
             var byDay = GroupByDay(periods);
             var penalties = SumPenalties(ratingPenalties);
             var results = new List<RatingResult>();
-            for (var day = rangeStart.Add(-longest).Date; day < rangeEnd; day = day.AddDays(1.0))
+            for (var day = rangeStart.Add(-longest).Date; day < lastDay; day = day.AddDays(1.0))
             {
                 foreach (var period in byDay[day.DayOfWeek])
                 {
