@@ -62,9 +62,9 @@ namespace DataExplorer.Behaviours
                     {
                         WindowPlacementSettings loadedSettings =
                             (WindowPlacementSettings)Serializer.Deserialize(reader);
-                        // Only Placements is taken from the file, so Sizes is empty after every
-                        // load.
+                        // Placements and Sizes are both taken from the file.
                         settings.Placements = loadedSettings.Placements;
+                        settings.Sizes = loadedSettings.Sizes;
                     }
                 }
             }
@@ -132,10 +132,11 @@ namespace DataExplorer.Behaviours
             // lock.
             lock (this)
             {
-                // StreamWriter does not create the folder. If it is absent, or any write fails,
-                // the error is swallowed and nothing is kept.
+                // StreamWriter does not create the folder, so it is created first. If any write
+                // fails, the error is swallowed and nothing is kept.
                 try
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(ConfigurationFilePath));
                     using (StreamWriter writer = new StreamWriter(ConfigurationFilePath))
                     {
                         Serializer.Serialize(writer, this);
