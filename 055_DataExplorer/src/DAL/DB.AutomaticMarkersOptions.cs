@@ -93,8 +93,8 @@ namespace DataExplorer.DAL
         }
 
         /// <summary>
-        /// Issues create table before updating, so it only succeeds against a database where the
-        /// table does not yet exist; where it does exist, the create throws and nothing is updated.
+        /// Creates the table and its row through CreateTable when the table does not yet exist;
+        /// where it does exist, the existing row is updated.
         /// </summary>
         internal void UpdateTable(AutomaticMarkersOptions rule)
         {
@@ -105,7 +105,12 @@ namespace DataExplorer.DAL
             string sqlCreate = $"create table {tableName} (SelectedMethod integer, LevelMidOrder integer, LevelStart float, LevelStartFor float, LevelStop float, LevelStopFor float, LevelPreTrigger float, LevelPostTrigger float, PureToneMethod integer, PureToneDifference float, PureToneDifferenceFor float, PureToneFirstBandMidOrder integer, PureToneLastBandMidOrder integer, ImpulseMethod integer, ImpulseDifference float, SelectedMarkerTypeID integer, DeleteMarkersBeforeAdding bit)";
 
             SqlCeCommand cmdCreate = new SqlCeCommand(sqlCreate, conn);
-            cmdCreate.ExecuteNonQuery();
+            SqlCeCommand cmdExists = new SqlCeCommand($"select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME = '{tableName}'", conn);
+            if (Convert.ToInt32(cmdExists.ExecuteScalar()) == 0)
+            {
+                CreateTable(rule);
+                return;
+            }
 
             // Without a where clause the statement sets every row, and it leaves the sub-method,
             // "to" difference, time and weather columns untouched.
