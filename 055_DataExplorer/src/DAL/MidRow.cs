@@ -742,12 +742,13 @@ namespace DataExplorer.DAL
             {
                 Type = MidType.RTA;
                 // The "Oct" marker is removed before the prefix and suffix are cut, so octave and
-                // third-octave MIDs get the same prefix and differ only by OneOctave; index still
-                // refers to the unmodified name.
+                // third-octave MIDs get the same prefix and differ only by OneOctave; index is
+                // taken again from the shortened name.
                 if (queryParamName.Contains("Oct"))
                 {
                     OneOctave = true;
                     queryParamName = queryParamName.Replace("Oct", string.Empty);
+                    index = queryParamName.IndexOf('@');
                 }
                 if (Math)
                 {
