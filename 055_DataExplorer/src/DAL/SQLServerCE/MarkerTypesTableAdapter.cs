@@ -82,7 +82,7 @@ namespace DataExplorer.DAL.SQLServerCE
       using (SqlCeDataReader sqlCeDataReader = command.ExecuteReader())
       {
         while (sqlCeDataReader.Read())
-          markerTypeRowList.Add(new MarkerTypeRow((int) sqlCeDataReader["ID"], (string) sqlCeDataReader["Description"], (bool) sqlCeDataReader["Exclude"], (int) sqlCeDataReader["Color"]));
+          markerTypeRowList.Add(new MarkerTypeRow((int) sqlCeDataReader["ID"], sqlCeDataReader["Description"] as string, (bool) sqlCeDataReader["Exclude"], (int) sqlCeDataReader["Color"]));
         return (IList<MarkerTypeRow>) markerTypeRowList;
       }
     }
