@@ -23,11 +23,12 @@ namespace DataExplorer.DAL.SqlCe
         /// </summary>
         internal void EnsureTablesExist()
         {
-            SqlCeCommand command = new SqlCeCommand(@"
-                IF NOT EXISTS (SELECT *
+            SqlCeCommand command = new SqlCeCommand(@"SELECT COUNT(*)
                  FROM  INFORMATION_SCHEMA.TABLES 
-                 WHERE TABLE_SCHEMA = 'dbo' 
-                 AND  TABLE_NAME = 'WaveFile') 
+                 WHERE TABLE_NAME = 'WaveFile'", this._connection);
+            if (Convert.ToInt32(command.ExecuteScalar()) == 0)
+            {
+            command = new SqlCeCommand(@"
             CREATE TABLE [dbo].[WaveFile]
             (
                 [ID] int identity(1,1) primary key,
@@ -39,19 +40,22 @@ namespace DataExplorer.DAL.SqlCe
                 [WAV_BLOCKALIGN] int,
                 [WAV_BITSPERSAMPLE] int,
                 [WAV_WAVEFORMAT] smallint,
-                [WAV_ORIGINALFILE] nvarchar(max),
-                [WAV_ORIGINALFILENAME] nvarchar(max),
+                [WAV_ORIGINALFILE] ntext,
+                [WAV_ORIGINALFILENAME] ntext,
                 [WAV_FREQUENCY] int,
-                [WAV_STRING1] nvarchar(max),
+                [WAV_STRING1] ntext,
                 [WAV_INT1] bigint
             )", this._connection);
 
             command.ExecuteNonQuery();
+            }
             // A new command object is needed because each one holds a single statement.
-            command = new SqlCeCommand(@"IF NOT EXISTS (SELECT *
+            command = new SqlCeCommand(@"SELECT COUNT(*)
                  FROM  INFORMATION_SCHEMA.TABLES 
-                 WHERE TABLE_SCHEMA = 'dbo' 
-                 AND  TABLE_NAME = 'WaveFileTemp') 
+                 WHERE TABLE_NAME = 'WaveFileTemp'", this._connection);
+            if (Convert.ToInt32(command.ExecuteScalar()) == 0)
+            {
+            command = new SqlCeCommand(@"
             CREATE TABLE [dbo].[WaveFileTemp]
             (
                 [ID] int identity(1,1) primary key,
@@ -63,14 +67,15 @@ namespace DataExplorer.DAL.SqlCe
                 [WAV_BLOCKALIGN] int,
                 [WAV_BITSPERSAMPLE] int,
                 [WAV_WAVEFORMAT] smallint,
-                [WAV_ORIGINALFILE] nvarchar(max),
-                [WAV_ORIGINALFILENAME] nvarchar(max),
+                [WAV_ORIGINALFILE] ntext,
+                [WAV_ORIGINALFILENAME] ntext,
                 [WAV_FREQUENCY] int,
-                [WAV_STRING1] nvarchar(max),
+                [WAV_STRING1] ntext,
                 [WAV_INT1] bigint
             )", this._connection);
 
             command.ExecuteNonQuery();
+            }
 
         }
 
@@ -159,9 +164,9 @@ namespace DataExplorer.DAL.SqlCe
             {
                 while (reader.Read())
                 {
-                    // The wave format is unboxed as Int32 and narrowed through UInt16 before the
+                    // The wave format is unboxed as Int16 and converted through UInt16 before the
                     // enum cast; a NULL in any column makes its cast throw.
-                    result.Add(new AudioRow((int)reader["ID"], (DateTime)reader["WAV_TIME"], (DateTime)reader["WAV_BROADCASTE_TIME"], (Int32)reader["WAV_LENGTH"], (Int32)reader["WAV_CHANNELS"], (Int32)reader["WAV_BITRATE"], (Int32)reader["WAV_BLOCKALIGN"], (Int32)reader["WAV_BITSPERSAMPLE"], (WaveFormat)(UInt16)(Int32)reader["WAV_WAVEFORMAT"], (string)reader["WAV_ORIGINALFILE"], (string)reader["WAV_ORIGINALFILENAME"], (Int32)reader["WAV_FREQUENCY"], (string)reader["WAV_STRING1"], (Int64)reader["WAV_INT1"]));
+                    result.Add(new AudioRow((int)reader["ID"], (DateTime)reader["WAV_TIME"], (DateTime)reader["WAV_BROADCASTE_TIME"], (Int32)reader["WAV_LENGTH"], (Int32)reader["WAV_CHANNELS"], (Int32)reader["WAV_BITRATE"], (Int32)reader["WAV_BLOCKALIGN"], (Int32)reader["WAV_BITSPERSAMPLE"], (WaveFormat)(UInt16)(Int16)reader["WAV_WAVEFORMAT"], (string)reader["WAV_ORIGINALFILE"], (string)reader["WAV_ORIGINALFILENAME"], (Int32)reader["WAV_FREQUENCY"], (string)reader["WAV_STRING1"], (Int64)reader["WAV_INT1"]));
                 }
             }
 
