@@ -36,29 +36,27 @@ namespace DataExplorer.DAL.SqlCe
         }
         
         /// <summary>
-        /// Runs as one batch: the channel columns are added only when the table lacks the metadata
-        /// column, so calling it again does nothing.
+        /// The channel columns are added only when the table lacks the metadata column, so calling
+        /// it again does nothing. The engine runs no IF and one statement a command.
         /// </summary>
         internal void CreateColumnsIfNeeable ()
         {
-            StringBuilder sql = new StringBuilder(String.Format(@"
-                IF NOT EXISTS( 
-	                SELECT * 
+            SqlCeCommand command = new SqlCeCommand(String.Format(@"
+	                SELECT COUNT(*) 
 		                FROM   INFORMATION_SCHEMA.COLUMNS 
 		                WHERE  TABLE_NAME = '{0}' 
 		                AND    COLUMN_NAME = '" + Constants.MARKERSMETADATACHANNELNAMECOLUMN + @"' 
-	                )
-                BEGIN ", Constants.MARKERSCALCULATEDTABLENAME));
+	                ", Constants.MARKERSCALCULATEDTABLENAME), this._connection);
+            if (Convert.ToInt32(command.ExecuteScalar()) != 0)
+                return;
             foreach (String channelName in this._channelNames)
             {
-                sql.AppendFormat(
+                command = new SqlCeCommand(String.Format(
                     @"
                     ALTER TABLE [{0}] ADD [{1}] REAL          
-                    ", EscapeIdentifier(channelName), Constants.MARKERSCOLUMN);
+                    ", Constants.MARKERSCALCULATEDTABLENAME, EscapeIdentifier(channelName)), this._connection);
+                command.ExecuteNonQuery();
             }
-            sql.Append(@"END");
-            SqlCeCommand command = new SqlCeCommand(sql.ToString(), this._connection);
-            command.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -131,9 +129,9 @@ namespace DataExplorer.DAL.SqlCe
                 return;
             foreach (MarkerRow markerRow in markerRows)
             {
-                // Passes IntervalDuration into the duration slot and Duration into the interval
+                // Passes Duration into the duration slot and IntervalDuration into the interval
                 // slot.
-                this.DoBulkInsert (markerRow.StartDate, markerRow.IntervalDuration, markerRow.Duration, markerRow.Values);
+                this.DoBulkInsert (markerRow.StartDate, markerRow.Duration, markerRow.IntervalDuration, markerRow.Values);
             }
         }
 
