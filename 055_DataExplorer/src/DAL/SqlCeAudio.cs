@@ -20,7 +20,7 @@ namespace DataExplorer.DAL
         internal void CreateAudioTable()
         {
             // Every column apart from ID and the dates allows NULL, but GetAudioData casts each
-            // one directly, so a NULL in any of them makes reading throw.
+            // non-string one directly, so a NULL in any of those makes reading throw.
             var createTableCommand = new SqlCeCommand(
                 "CREATE TABLE [AudioTable] (" +
                 "[ID] int NOT NULL PRIMARY KEY IDENTITY (1,1), " +
@@ -114,10 +114,10 @@ namespace DataExplorer.DAL
                                     (int)r["BlockAlign"],
                                     (int)r["AverageBytesPerSecond"],
                                     (WaveFormat)(ushort)(int)r["WaveFormat"],
-                                    (string)r["Description"],
-                                    (string)r["Originator"],
+                                    r["Description"] as string,
+                                    r["Originator"] as string,
                                     (int)r["Version"],
-                                    (string)r["CodingHistory"],
+                                    r["CodingHistory"] as string,
                                     (long)r["DataPosition"]
                                     ));
                 }
