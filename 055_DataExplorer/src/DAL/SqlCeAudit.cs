@@ -110,12 +110,16 @@ namespace DataExplorer.DAL
                 this.insertIntervalCommand.Parameters[i + 3].Value = extraQuantities[i] != null ? (dynamic)extraQuantities[i]! : System.DBNull.Value;
             }
 
+            this.insertIntervalCommand.Transaction = this.replaceTransaction_;
             this.insertIntervalCommand.ExecuteNonQuery();
         }
         #endregion
 
         #region Delete Data Methods
         private SqlCeCommand? deleteAuditIntervalsCommand;
+
+        /// <summary>The transaction in use while intervals are being replaced, otherwise null.</summary>
+        private SqlCeTransaction? replaceTransaction_;
 
         /// <summary>
         /// Removes all the rows from the AuditIntervalsTable and adds new intervals.
@@ -127,23 +131,39 @@ namespace DataExplorer.DAL
         {
             if (this.deleteAuditIntervalsCommand == null)
             {
-                // The rows are deleted before the new ones are inserted with no transaction, so a
-                // failed insert leaves the table only partly filled.
+                // The rows are deleted and the new ones inserted in one transaction, so a
+                // failed insert leaves the previous rows in place.
                 this.deleteAuditIntervalsCommand = new SqlCeCommand("DELETE FROM [AuditIntervalsTable]", this.sqlCeConnection_);
             }
-            this.deleteAuditIntervalsCommand.ExecuteNonQuery();
-
-            // A null list just empties the table.
-            if (intervals is null)
+            using (var transaction = this.sqlCeConnection_.BeginTransaction())
             {
-                return;
-            }
+                this.replaceTransaction_ = transaction;
+                try
+                {
+                    this.deleteAuditIntervalsCommand.Transaction = transaction;
+                    this.deleteAuditIntervalsCommand.ExecuteNonQuery();
 
-            foreach (var interval in intervals)
-            {
-                // Each StartDate is the primary key, so duplicate start dates in the list make the
-                // insert throw.
-                this.InsertAuditInterval(interval.StartDate, interval.IntervalDuration, interval.Duration, interval.Values.ToList());
+                    // A null list just empties the table.
+                    if (intervals is null)
+                    {
+                        transaction.Commit();
+                        return;
+                    }
+
+                    foreach (var interval in intervals)
+                    {
+                        // Each StartDate is the primary key, so duplicate start dates in the list make the
+                        // insert throw.
+                        this.InsertAuditInterval(interval.StartDate, interval.IntervalDuration, interval.Duration, interval.Values.ToList());
+                    }
+
+                    transaction.Commit();
+                }
+                finally
+                {
+                    this.replaceTransaction_ = null;
+                    this.deleteAuditIntervalsCommand.Transaction = null;
+                }
             }
         }
         #endregion
