@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 
@@ -28,6 +29,6 @@ namespace DataExplorer
         /// A list wins when one was given. A record is read one column further on, so stream index
         /// 0 maps to record column 1. Both sources are narrowed to float.
         /// </summary>
-        internal float this[int c] => (_list != null) ? (float)_list[c] : (float)_reader[c + 1];
+        internal float this[int c] => (_list != null) ? (float)_list[c] : Convert.ToSingle(_reader[c + 1]);
     }
 }
