@@ -60,18 +60,19 @@ namespace DataExplorer
 					list.Add(provider);
 				}
 			}
-			// Drops the first listed resolution when the source interval is one second or more;
-			// this relies on that entry being the finest resolution.
-			if (MainViewDataContext.Interval >= TimeSpan.FromSeconds(1))
+			// Drops the first listed resolution when the source interval is one second or more
+			// and another resolution remains; this relies on that entry being the finest resolution.
+			if (MainViewDataContext.Interval >= TimeSpan.FromSeconds(1) && list.Count > 1)
 			{
 				list.RemoveAt(0);
 			}
 
 			AvailableTimeResolution = list;
 			OnPropertyChanged("AvailableTimeResolution");
-			// Throws if no resolution passed the span test, since First() needs at least one
-			// entry.
-			TimeResolution = AvailableTimeResolution.First().Value;
+			// None is chosen if no resolution passed the span test; the export then reports the
+			// range as too short.
+			if (AvailableTimeResolution.Count > 0)
+				TimeResolution = AvailableTimeResolution.First().Value;
 		}
 
 		DateTime _minStartDate;
