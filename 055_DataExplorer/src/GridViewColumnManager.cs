@@ -18,6 +18,7 @@ namespace DataExplorer
         /// column stays here until it is shown again or restored by LoadHeaderColumnsInfo.
         /// </summary>
         static readonly List<GridViewColumn> HiddenColumns = new List<GridViewColumn>();
+        static readonly Dictionary<GridViewColumn, GridView> HiddenOwners = new Dictionary<GridViewColumn, GridView>();
         /// <summary>
         /// Gets or sets the visibility
         /// </summary>
@@ -42,6 +43,7 @@ namespace DataExplorer
         {
             var index = gv.Columns.IndexOf(gvc);
             HiddenColumns.Add(gv.Columns[index]);
+            HiddenOwners[gv.Columns[index]] = gv;
             // The column is moved to the shared hidden list before it leaves the grid, so sorting,
             // menus and saved layouts can still reach it while it is hidden.
             gv.Columns.RemoveAt(index);
@@ -382,7 +384,7 @@ namespace DataExplorer
             cm.Items.Clear();
             // Hidden columns are listed too, so they can be ticked back on. Entries keep the same
             // order as the columns' ViewOrder.
-            foreach (var column in gv.Columns.Union(HiddenColumns).OrderBy(GetViewOrder))
+            foreach (var column in gv.Columns.Union(HiddenColumns.Where(c => HiddenOwners.TryGetValue(c, out var o) && o == gv)).OrderBy(GetViewOrder))
             {
                 var mi = new MenuItem()
                 {
@@ -474,7 +476,7 @@ namespace DataExplorer
             foreach (var x in columns)
             {
                 // Saved entries with no matching hidden column are ignored.
-                var column = HiddenColumns.FirstOrDefault(c => GetViewOrder(c) == x.ViewOrder);
+                var column = HiddenColumns.FirstOrDefault(c => GetViewOrder(c) == x.ViewOrder && HiddenOwners.TryGetValue(c, out var o) && o == gv);
                 if (column != null)
                 {
                     column.Width = x.Width;
