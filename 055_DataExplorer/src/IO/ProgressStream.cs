@@ -39,14 +39,13 @@ namespace DataExplorer.IO
             return bytesRead;
         }
 
-        public override Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
+        public override async Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
         {
-            // Result blocks until the read completes, so this async path actually waits
-            // synchronously before reporting.
-            Task<int> readTask = innerStream.ReadAsync(buffer, offset, count, cancellationToken);
+            // Awaits the read without blocking the caller and reports once it completes.
+            int bytesRead = await innerStream.ReadAsync(buffer, offset, count, cancellationToken).ConfigureAwait(false);
             if (progress != null)
-                progress.Report(readTask.Result);
-            return readTask;
+                progress.Report(bytesRead);
+            return bytesRead;
         }
 
         public override void Write(byte[] buffer, int offset, int count)
