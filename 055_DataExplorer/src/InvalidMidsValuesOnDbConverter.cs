@@ -14,8 +14,7 @@ namespace DataExplorer
         {
             if (value == null) return Binding.DoNothing;
             if (value.Length != 2) return Binding.DoNothing;
-            bool cantEdit = (bool)value[0];
-            bool thereAreErrors = (bool)value[1];                                    
+            if (!(value[0] is bool cantEdit) || !(value[1] is bool thereAreErrors)) return Binding.DoNothing;
             return cantEdit && !thereAreErrors;
         }
 
