@@ -15,15 +15,17 @@ namespace DataExplorer
 
             int count = values.Count();
 
-            // Unlike the visibility converter, this one casts without a type check, so a non-bool
-            // value such as UnsetValue throws.
+            // This one checks each value's type, so a non-bool
+            // value such as UnsetValue yields Binding.DoNothing.
             if (count != 2)
                 return Binding.DoNothing;
 
-            bool first = (bool)values[0];
-            bool second = (bool)values[1];
+            bool? first = values[0] as bool?;
+            bool? second = values[1] as bool?;
+            if (first == null || second == null)
+                return Binding.DoNothing;
             // Returns a boxed bool, true only when the first is true and the second false.
-            return first && !second;
+            return first.Value && !second.Value;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
