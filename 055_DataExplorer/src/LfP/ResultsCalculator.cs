@@ -1426,6 +1426,7 @@ namespace LfP
                             break;
                         }
                         from = result[i].From;
+                        if (result[i].To > to) to = result[i].To;
                         result.RemoveAt(i);
                     }
 
@@ -1441,15 +1442,17 @@ namespace LfP
             if (index == -1) return null;
 
             TimeSpan longestPeriod;
+            DateTime lastDay = _end;
             if (periods.Count == 0)
             {
                 DateTime from = _start;
                 DateTime to = _end;
                 // With no periods given, one period covering all the data is made up, and no days
-                // are added before the start.
+                // are added before the start or after its first day, where the weekday recurs.
                 periods = new List<RatingPeriod>() { new RatingPeriod(
                     TDXX.UDXD.zDXx(~-1940336946 ^ 1940361179), from.DayOfWeek, from.DayOfWeek, from.TimeOfDay, to - from, Audit.None) };
                 longestPeriod = TimeSpan.Zero;
+                lastDay = from.Date.AddDays(1);
             }
             else
             {
@@ -1463,7 +1466,7 @@ namespace LfP
 
             // Going back by the longest period picks up periods that begin before the data and
             // reach into it.
-            for (DateTime day = _start.Add(-longestPeriod).Date; day < _end; day = day.Date.AddDays(1))
+            for (DateTime day = _start.Add(-longestPeriod).Date; day < lastDay; day = day.Date.AddDays(1))
             {
                 foreach (RatingPeriod period in periodByDay[day.DayOfWeek])
                 {
