@@ -643,9 +643,11 @@ internal static class LightningChartUltimateExtensions
       using (MemoryStream memoryStream = new MemoryStream())
       {
         b.SaveToStream((Stream) memoryStream, (TargetImageFormat) 1);
-        // The bitmap is decoded while the stream is still open, because the returned image needs
-        // its source stream.
-        data.SetData(DataFormats.Bitmap, (object) System.Drawing.Image.FromStream((Stream) memoryStream));
+        memoryStream.Position = 0L;
+        // The bitmap is decoded and copied while the stream is still open, because the decoded
+        // image needs its source stream.
+        using (System.Drawing.Image image = System.Drawing.Image.FromStream((Stream) memoryStream))
+          data.SetData(DataFormats.Bitmap, (object) new System.Drawing.Bitmap(image));
       }
       try
       {
