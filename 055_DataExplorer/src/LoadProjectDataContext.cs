@@ -205,15 +205,15 @@ namespace DataExplorer
         {
             try
             {
-                // A new writer is created only when wav7 output is requested; otherwise the
-                // previous writer is reused.
-                if (createWav7)
+                // A new writer is created when wav7 output is requested or none exists yet;
+                // otherwise the previous writer is reused.
+                if (createWav7 || _stereoWavWriter == null)
                     _stereoWavWriter = new StereoWavWriter();
                 return _stereoWavWriter.ProcessSQLiteFile(file, createLog, this.Folder, outputFolder, createWav7, setCorrectDates, progress, ct);
             }
             catch (Exception)
             {
-                this._stereoWavWriter.Delete();
+                this._stereoWavWriter?.Delete();
                 throw;
             }
         }
