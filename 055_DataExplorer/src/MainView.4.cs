@@ -485,6 +485,7 @@ namespace DataExplorer
             }
             foreach (MidRow mid in dataContext.MidsList.All)
             {
+                mid.Visible = true;
                 if (dataContext.IsWritable)
                 {
                     dataContext.UpdateMid(mid);
