@@ -114,8 +114,8 @@ namespace DataExplorer
             }
             else
             {
-                var mids2 = context.MidsList.Children.Where(z => z.ResultValue != null).ToList();
-                for (int index = context.RtaParentsFromIndex; index < context.RtaParentsToIndex; index++) context.Cursor.RtaData.Add(mids2[index].ResultValue ?? double.NaN);
+                // Each band's result is read from the child of its RTA parent (the same name without "_dt").
+                for (int index = context.RtaParentsFromIndex; index < context.RtaParentsToIndex; index++) context.Cursor.RtaData.Add(context.MidsList.AllDictionary.TryGetValue(context.RtaParents[index].Name.Replace("_dt", string.Empty), out MidRow child) ? child.ResultValue ?? double.NaN : double.NaN);
                 context.Cursor.RtaTitle = string.Format(Properties.Resources.Text_ProjectResultRta, context.RtaPrefix);
                 context.Cursor.RtaHeader = string.Empty;
                 // Project results draw every band in the shared result background colour instead
