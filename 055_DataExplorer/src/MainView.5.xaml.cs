@@ -147,7 +147,8 @@ namespace DataExplorer
                     // RtaParents[13].
                     DataExplorer.DAL.MidRow rtaParent = dataContext.RtaParents[dataContext.RtaParentsFromIndex + fi];
                     dataContext.Cursor.RtaFrequency = rtaParent.Frequency;
-					dataContext.Cursor.RtaValue = dataContext.ExtendedData[rtaParent][i];
+					if (dataContext.Cursor.InsideCharts)
+					    dataContext.Cursor.RtaValue = dataContext.ExtendedData[rtaParent][i];
 				}
                 SpectrogramChart.BeginUpdate();
                 _verticalMarkerSeries.Visible = true; // always ensure cursor line is visible upon mouse enter
