@@ -191,7 +191,7 @@ namespace DataExplorer
                 // picks a band, for example 12.4 gives band 12. Values outside
                 // 0..RtaParentsCount-1, including NaN, reset the horizontal cursor.
                 var hzValueInt = (int)Math.Round(hzValue);
-                if (hzValueInt < 0 || hzValueInt >= data.RtaParentsCount)
+                if (hzValueInt < 0 || hzValueInt >= data.RtaParentsCount || data.Cursor.InsideCharts == false)
                 {
                     data.Cursor.ResetHorizontalCursor();
                 }
@@ -202,8 +202,7 @@ namespace DataExplorer
                     // list.
                     var rtaParent = data.RtaParents[data.RtaParentsFromIndex + hzValueInt];
                     data.Cursor.RtaFrequency = rtaParent.Frequency;
-                    // This reuses the sample index from above, so it assumes the cursor is inside
-                    // the charts whenever a band is hit.
+                    // This reuses the sample index from above, which holds only inside the charts.
                     data.Cursor.RtaValue = data.ExtendedData[rtaParent][index];
                 }
 
