@@ -471,8 +471,8 @@ namespace DataExplorer
         #region Marker editing
         private void CreateMarkerBand(MarkerRowDataContext marker)
         {
-            // The band is found by an int Tag equal to marker.ID. First throws if no band matches.
-            var band = MainChart.ViewXY.Bands.First(o => ((int)o.Tag) == marker.ID);
+            // The band is found by a key-list Tag containing marker.Index. First throws if no band matches.
+            var band = MainChart.ViewXY.Bands.First(o => o.Tag is List<int> ids && ids.Contains(marker.Index));
 
             // allow editing
             band.AllowResizeByUser = true;
@@ -498,7 +498,7 @@ namespace DataExplorer
             string prop = e.PropertyName;
             if (prop == "StartDate" || prop == "EndDate" || prop == "Type")
             {
-                var band = MainChart.ViewXY.Bands.First(o => o.Tag == dc.EditMarker);
+                var band = MainChart.ViewXY.Bands.First(o => o.Tag is List<int> ids && ids.Contains(dc.EditMarker.Index));
 
                 // avoid firing the event while updating
                 band.ValuesChanged -= band_ValuesChanged;
@@ -547,7 +547,7 @@ namespace DataExplorer
             if (DataContext is not MainViewDataContext dc)
                 return;
 
-            var band = MainChart.ViewXY.Bands.First(o => o.Tag == marker);
+            var band = MainChart.ViewXY.Bands.First(o => o.Tag is List<int> ids && ids.Contains(marker.Index));
 
             band.AllowResizeByUser = false;
             band.AllowMoveByUser = false;
@@ -591,7 +591,7 @@ namespace DataExplorer
             // values set below.
             e.CancelRendering = true;
 
-            Band band = MainChart.ViewXY.Bands.First(o => o.Tag == dc.EditMarker);
+            Band band = MainChart.ViewXY.Bands.First(o => o.Tag is List<int> ids && ids.Contains(dc.EditMarker.Index));
 
             DateTime start = MainChart.ViewXY.XAxes[0].AxisValueToDateTime(e.NewBeginValue);
             DateTime end = MainChart.ViewXY.XAxes[0].AxisValueToDateTime(e.NewEndValue);
@@ -780,7 +780,7 @@ namespace DataExplorer
             Ah5 = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);
             MainChart.ViewXY.Bands.Add(Ah5);
 
-            dc.NewMarker = new MarkerRowDataContext(-1, clickPositionDate, clickPositionDate.Add(dc.SelectedInterval), type.ID, null, -1, dc.MinDateSelectedTable, dc.MaxDateSelectedTable, dc.SelectedInterval);
+            dc.NewMarker = new MarkerRowDataContext(-1, clickPositionDate.Add(-dc.SelectedInterval), clickPositionDate, type.ID, null, -1, dc.MinDateSelectedTable, dc.MaxDateSelectedTable, dc.SelectedInterval);
 
             _grdNewMarkerBar.Visibility = Visibility.Visible;
             _grdNavigationBar.Visibility = Visibility.Hidden;
