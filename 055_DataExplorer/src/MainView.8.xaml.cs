@@ -993,7 +993,7 @@ public partial class MainView : UserControl
             }
             else if (totalRow.ID == 1002)
             {
-                MarkerRow? fileMarker = context.FileMarkers.First(a => a.StartDate == totalRow.StartDate.Value);
+                MarkerRow? fileMarker = context.FileMarkers.FirstOrDefault(a => a.StartDate == totalRow.StartDate.Value);
                 if (fileMarker != null)
                 {
                     context.SelectedFileMarker = fileMarker;
