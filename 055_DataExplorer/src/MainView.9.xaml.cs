@@ -159,7 +159,7 @@ namespace DataExplorer
                     }
                     else
                     {
-                        value = cell.Value.ToString();
+                        value = cell.Value == null ? string.Empty : cell.Value.ToString();
                     }
                     
                     if (first == true)
