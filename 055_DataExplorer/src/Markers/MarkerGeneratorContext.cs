@@ -188,9 +188,9 @@ namespace DataExplorer.Markers
 
             MarkerTypes = MainViewDataContext.MarkerTypes;
             OnPropertyChanged(nameof(MarkerTypes));
-            // First throws if the stored marker type ID is not in MarkerTypes. The selection is
-            // kept as an index into MarkerTypes, not as an ID.
-            SelectedMarkerType = MarkerTypes.IndexOf(MarkerTypes.First(x => x.ID == op.SelectedMarkerTypeID));
+            // If the stored marker type ID is not in MarkerTypes, the first marker type is used
+            // instead. The selection is kept as an index into MarkerTypes, not as an ID.
+            SelectedMarkerType = Math.Max(0, MarkerTypes.IndexOf(MarkerTypes.FirstOrDefault(x => x.ID == op.SelectedMarkerTypeID)));
 
             DeleteMarkersBeforeAdding = op.DeleteMarkersBeforeAdding;
 
