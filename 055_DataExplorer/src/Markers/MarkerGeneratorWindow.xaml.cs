@@ -110,6 +110,7 @@ namespace DataExplorer.Markers
                     txtStatus.Text = Properties.Resources.Text_OperationCancelled;
                     _source.Dispose();
                     _source = null;
+                    context.Calculating = false;
 
                     return;
                 }
