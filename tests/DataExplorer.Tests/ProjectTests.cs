@@ -248,6 +248,23 @@ public class ProjectTests
 	}
 
 	[Fact]
+	public void AnotherWeatherLogSelectsOneOfItsOwnLevels()
+	{
+		using (var project = new Project())
+		{
+			string windAndTemperature = Path.Combine(project.Folder, "a.txt"), windOnly = Path.Combine(project.Folder, "b.txt");
+			File.WriteAllLines(windAndTemperature, new[] { "Weather station", "# Weather log", "\tDate\tTime\tWind\tTemp", "\t\t\t[m/s]\t[C]", "\t2024-03-04\t10:01:00\t2.0\t5.0" });
+			File.WriteAllLines(windOnly, new[] { "Weather station", "# Weather log", "\tDate\tTime\tWind", "\t\t\t[m/s]", "\t2024-03-04\t10:01:00\t2.0" });
+			var settings = new DataExplorer.Markers.WeatherSettings { WorkingDirectory = project.Folder, SourceProjectName = "site", Name = windAndTemperature };
+			settings.SelectedLevel = settings.Levels[1];
+			settings.Name = windAndTemperature;
+			Assert.Same(settings.Levels[1], settings.SelectedLevel);
+			settings.Name = windOnly;
+			Assert.Same(settings.Levels[0], settings.SelectedLevel);
+		}
+	}
+
+	[Fact]
 	public void RecalculatingAGlidingMidStoresTheLAeqOfItsWindow()
 	{
 		using (var project = new Project(gliding: true))

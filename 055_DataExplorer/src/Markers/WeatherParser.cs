@@ -311,13 +311,10 @@ namespace DataExplorer.Markers
                 {
                     levels.Add(item);
                 }
-                // An existing selection is kept across reloads, even though it may belong to the
-                // previous file.
-                if (SelectedLevel == null)
-                {
-                    SelectedLevel = levels.FirstOrDefault();
-                }
             }
+            // An existing selection is kept across reloads only while the new list has the same
+            // level (column and name); otherwise the first level is selected.
+            SelectedLevel = levels.FirstOrDefault(l => l.Index == SelectedLevel?.Index && l.Name == SelectedLevel?.Name) ?? levels.FirstOrDefault();
         }
 
         public System.Collections.ObjectModel.ObservableCollection<WeatherLevel> Levels
