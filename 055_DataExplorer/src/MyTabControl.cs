@@ -23,6 +23,11 @@ namespace DataExplorer
         /// True while the selection is being reset to a tabitem with invalid data.
         /// </summary>
         private bool UserClicked;
+
+        /// <summary>
+        /// The tabitem being left while its data is checked, null otherwise.
+        /// </summary>
+        private TabItem CheckedTab;
         #endregion fields
 
         /// <summary>
@@ -46,9 +51,10 @@ namespace DataExplorer
                     return false;
             }
 
-            // The selected item's data context is checked on every level of the recursion, so a
-            // model error fails the check even when every control is valid.
-            TabItem ti = this.SelectedItem as TabItem;
+            // The data context of the tab being checked (or else the selected item) is checked on
+            // every level of the recursion, so a model error fails the check even when every
+            // control is valid.
+            TabItem ti = this.CheckedTab ?? this.SelectedItem as TabItem;
             if (ti != null)
             {
                 IDexErrorInfo ide = ti.DataContext as IDexErrorInfo;
@@ -69,7 +75,7 @@ namespace DataExplorer
         public ValidationError GetError(DependencyObject d)
         {
             // Mirrors IsValid step by step: control errors first, depth first, then the model
-            // error of the selected tab.
+            // error of the tab being checked.
             ReadOnlyObservableCollection<ValidationError> errors = Validation.GetErrors(d);
             
             if (errors.Any())
@@ -84,7 +90,7 @@ namespace DataExplorer
                     return error;
             }
 
-            TabItem ti = this.SelectedItem as TabItem;
+            TabItem ti = this.CheckedTab ?? this.SelectedItem as TabItem;
             if (ti != null)
             {
                 IDexErrorInfo ide = ti.DataContext as IDexErrorInfo;
@@ -126,11 +132,13 @@ namespace DataExplorer
                     // the check below sees the value just typed.
                     this.Focus(); // Focus tabcontrol
 
+                    this.CheckedTab = TheLostTab;
                     if (!this.IsValid((DependencyObject)TheLostTab.Content))
                     {
                         // If IsValid failed only on HasError while ErrorMessage is null, this is
                         // null and the message box line below throws.
                         ValidationError ve = GetError((DependencyObject)TheLostTab.Content);
+                        this.CheckedTab = null;
                         
                         // The flag makes the nested selection change caused by the next line skip
                         // validation, so it neither loops nor shows a second message.
@@ -143,6 +151,7 @@ namespace DataExplorer
                         // tab is never raised to listeners.
                         return;
                     }
+                    this.CheckedTab = null;
                 }
             }
             base.OnSelectionChanged(e);
