@@ -11,6 +11,9 @@ namespace PenaltyStorage
         /// </summary>
         private readonly SqlCeConnection connection;
 
+        // Transaction that InsertPenalties commands join while ReplacePenalties runs; null otherwise.
+        private SqlCeTransaction transaction;
+
         
         internal RatingPenaltiesTable(SqlCeConnection c)
         {
@@ -22,11 +25,24 @@ namespace PenaltyStorage
         {
             // Delete current penalties.
             string query = TDXX.UDXD.zDXx(-164791913 ^ -164787527);
-            // The delete and the inserts run as separate commands with no transaction, so if an
-            // insert fails, some penalties may already be gone.
+            // The delete and the inserts run in one transaction, so if an
+            // insert fails, the old penalties are kept.
             SqlCeCommand command = new SqlCeCommand(query, connection);
-            command.ExecuteNonQuery();
-            InsertPenalties(penalties);
+            using (SqlCeTransaction tx = connection.BeginTransaction())
+            {
+                transaction = tx;
+                try
+                {
+                    command.Transaction = tx;
+                    command.ExecuteNonQuery();
+                    InsertPenalties(penalties);
+                    tx.Commit();
+                }
+                finally
+                {
+                    transaction = null;
+                }
+            }
         }
 
         /// <summary>
@@ -37,12 +53,14 @@ namespace PenaltyStorage
         {
             string query = TDXX.UDXD.zDXx(unchecked(607850267 + -1383383076) ^ -775504609);
             SqlCeCommand sqlCommand = new SqlCeCommand(query, connection);
+            sqlCommand.Transaction = transaction;
             // This parameterless statement runs before each batch of inserts.
             sqlCommand.ExecuteNonQuery();
 
             // Now populate them.
             query = TDXX.UDXD.zDXx(944966980 ^ 945027444);
             SqlCeCommand command = new SqlCeCommand(query, connection);
+            command.Transaction = transaction;
             command.Parameters.Add(new SqlCeParameter(TDXX.UDXD.zDXx(-167704616 >> 5 ^ -5192462), System.Data.SqlDbType.Int));
             command.Parameters.Add(new SqlCeParameter(TDXX.UDXD.zDXx(177663112 << 3 ^ 1421322390), System.Data.SqlDbType.Float));
 
