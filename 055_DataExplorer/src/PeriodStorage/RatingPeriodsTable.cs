@@ -13,6 +13,9 @@ namespace PeriodStorage
         /// </summary>
         private readonly SqlCeConnection connection;
 
+        // Transaction that InsertPeriods commands join while ReplacePeriods runs; null otherwise.
+        private SqlCeTransaction currentTransaction;
+
         
         internal RatingPeriodsTable(SqlCeConnection c)
         {
@@ -25,22 +28,41 @@ namespace PeriodStorage
         {
             // Delete current periods.
             string query = TDXX.UDXD.zDXx(unchecked(-2075471443 + 1854049585) ^ -221402190);
-            // The delete is not wrapped together with the inserts, so if an insert fails, the
-            // periods may be left only partly written.
-            SqlCeCommand sqlCommand = new SqlCeCommand(query, connection);
-            sqlCommand.ExecuteNonQuery();
-            InsertPeriods(periods);
+            // The delete and the inserts run in one transaction, so if an insert fails, the
+            // old periods are kept.
+            SqlCeTransaction tx = connection.BeginTransaction();
+            try
+            {
+                SqlCeCommand sqlCommand = new SqlCeCommand(query, connection);
+                sqlCommand.Transaction = tx;
+                sqlCommand.ExecuteNonQuery();
+                currentTransaction = tx;
+                InsertPeriods(periods);
+                tx.Commit();
+            }
+            catch
+            {
+                tx.Rollback();
+                throw;
+            }
+            finally
+            {
+                currentTransaction = null;
+                tx.Dispose();
+            }
         }
 
         internal void InsertPeriods(IEnumerable<RatingPeriod> periods)
         {
             string query = TDXX.UDXD.zDXx(862028365 ^ 862024885);
             SqlCeCommand sqlCommand = new SqlCeCommand(query, connection);
+            sqlCommand.Transaction = currentTransaction;
             sqlCommand.ExecuteNonQuery();
             // Six parameters are created once and reused, with only their values changing for each
             // period.
             query = TDXX.UDXD.zDXx(1346382162 ^ 1346428526);
             SqlCeCommand command = new SqlCeCommand(query, connection);
+            command.Transaction = currentTransaction;
             command.Parameters.Add(new SqlCeParameter(TDXX.UDXD.zDXx(unchecked(-(1108225255)) ^ -1108271147), System.Data.SqlDbType.NVarChar));
             command.Parameters.Add(new SqlCeParameter(TDXX.UDXD.zDXx(411675990 ^ 411656576), System.Data.SqlDbType.Int));
             command.Parameters.Add(new SqlCeParameter(TDXX.UDXD.zDXx(~-1287561890 ^ 1287548481), System.Data.SqlDbType.Int));
