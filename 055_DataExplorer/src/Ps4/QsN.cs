@@ -31,12 +31,12 @@ namespace Ps4
 		}
 
 		/// <summary>
-		/// Compacts the database, passing the same connection string as the destination.
+		/// Compacts the database in place.
 		/// </summary>
 		internal static void csi(string connectionString)
 		{
 			SqlCeEngine engine = new SqlCeEngine(connectionString);
-            engine.Compact(connectionString);
+            engine.Compact(null);
 		}
 
         /// <summary>
@@ -94,9 +94,13 @@ namespace Ps4
             }
 
             cmdInsert += ") values (@ts";
+            for (int i = 0; i < columnNames.Count; i++)
+            {
+                cmdInsert += ", @c" + (i + 2).ToString();
+            }
+            cmdInsert += ")";
 
             SqlCeCommand cmd = new SqlCeCommand(cmdInsert, connection);
-            cmd.ExecuteNonQuery();
 
             SqlCeCommand cmd2 = new SqlCeCommand("alter table " + QuoteIdentifier(tableName) +
                                                     " add T datetime not null", connection);
@@ -105,25 +109,20 @@ namespace Ps4
             string cmdAlter = "alter table " + QuoteIdentifier(tableName) + " alter column ";
             for (int i = 0; i < columnNames.Count; i++)
             {
-                cmdAlter += QuoteIdentifier(columnNames[i]) + " real";
+                cmdAlter += (i > 0 ? ", alter column " : "") + QuoteIdentifier(columnNames[i]) + " real null";
             }
-            cmdAlter += " null";
-            for (int i = 0; i < columnNames.Count; i++)
-            {
-                cmdAlter += ", alter column c" + (i + 2).ToString();
-            }
-            cmdAlter += " real null";
             SqlCeCommand cmd3 = new SqlCeCommand(cmdAlter, connection);
+            cmd3.ExecuteNonQuery();
 
             // Parameters are added in a fixed order: the time stamp first, then one per column
             // named @c2, @c3 and so on. With two columns that gives @ts, @c2 and @c3. lDRw fills
             // them by position, so this order must not change.
-            cmd3.Parameters.Add(new SqlCeParameter("@ts", System.Data.SqlDbType.DateTime));
+            cmd.Parameters.Add(new SqlCeParameter("@ts", System.Data.SqlDbType.DateTime));
             for (int i = 0; i < columnNames.Count; i++)
             {
-                cmd3.Parameters.Add(new SqlCeParameter("@c" + (i + 2).ToString(), System.Data.SqlDbType.Real));
+                cmd.Parameters.Add(new SqlCeParameter("@c" + (i + 2).ToString(), System.Data.SqlDbType.Real));
             }
-            insertCommands[tableName] = cmd3;
+            insertCommands[tableName] = cmd;
         }
 
         /// <summary>
@@ -208,8 +207,8 @@ namespace Ps4
             cmdProperties.Parameters.Add(new SqlCeParameter("@audioLibVersion", System.Data.SqlDbType.NVarChar)).Value = string.Format("{0}.{1}", version.Major, version.Minor);
             // The duration is stored as ticks of 100 ns, so 1 s is written as 10,000,000.
             cmdProperties.Parameters.Add(new SqlCeParameter("@excitationDuration", System.Data.SqlDbType.BigInt)).Value = excitationDuration.Ticks; 
-            cmdProperties.Parameters.Add(new SqlCeParameter("@spectralLayout", System.Data.SqlDbType.Bit)).Value = useSmoothing;
-            cmdProperties.Parameters.Add(new SqlCeParameter("@useSmoothing", System.Data.SqlDbType.Int)).Value = spectralLayout; 
+            cmdProperties.Parameters.Add(new SqlCeParameter("@spectralLayout", System.Data.SqlDbType.Int)).Value = spectralLayout;
+            cmdProperties.Parameters.Add(new SqlCeParameter("@useSmoothing", System.Data.SqlDbType.Bit)).Value = useSmoothing; 
             cmdProperties.Parameters.Add(new SqlCeParameter("@minimumSpectralResolution", System.Data.SqlDbType.Bit)).Value = useMinimumSpectralResolution; 
             cmdProperties.Parameters.Add(new SqlCeParameter("@allowedSpectrumExceedance", System.Data.SqlDbType.Real)).Value = minimumSpectralResolution; 
             cmdProperties.Parameters.Add(new SqlCeParameter("@excitationSignal", System.Data.SqlDbType.Real)).Value = allowedSpectrumExceedance; 
