@@ -27,6 +27,11 @@ namespace DataExplorer.RatingLevel
         /// </summary>
         private CancellationTokenSource CancellationTokenSource = default!;
         /// <summary>
+        /// The running calculation, and whether the window should close once it has ended.
+        /// </summary>
+        private Task? _calculationTask;
+        private bool _closeAfterCalculation;
+        /// <summary>
         /// Help page parameter for the current Help command; the hit test may overwrite it before
         /// it is passed on.
         /// </summary>
@@ -66,7 +71,8 @@ namespace DataExplorer.RatingLevel
                     CancellationTokenSource = new CancellationTokenSource();
                     // The calculation runs on a worker thread; the code after the await continues
                     // on the UI thread, so txtStatus can be set directly.
-                    await Task.Run(() => denWindowDataContext.CalculateDen(CancellationTokenSource.Token));
+                    _calculationTask = Task.Run(() => denWindowDataContext.CalculateDen(CancellationTokenSource.Token));
+                    await _calculationTask;
                     // The token is checked after the task ends, so a cancellation request that
                     // arrives while the work is finishing still shows the cancelled text.
                     if(CancellationTokenSource.IsCancellationRequested)
@@ -78,6 +84,10 @@ namespace DataExplorer.RatingLevel
                         txtStatus.Text = string.Empty;
                         CancellationTokenSource.Dispose();
                         CancellationTokenSource = null;
+                    }
+                    if (_closeAfterCalculation)
+                    {
+                        Close();
                     }
                 }
             }
@@ -145,6 +155,12 @@ namespace DataExplorer.RatingLevel
         {
             // Cancels any running calculation before the results are saved.
             CancelCalculationCommand();
+            if (_calculationTask != null && !_calculationTask.IsCompleted)
+            {
+                _closeAfterCalculation = true;
+                e.Cancel = true;
+                return;
+            }
 
             if(DataContext is DenWindowDataContext denWindowDataContext)
             {

@@ -17,6 +17,7 @@ namespace DataExplorer.RatingLevel
 	{
 		private readonly WidthLabelConverter _widthLabelConverter;
 		private CancellationTokenSource _cancellationTokenSource;
+		private bool _closeAfterCalculation;
 		private DateTime _lastClickTime;
 
 		public RatingWindow()
@@ -44,6 +45,9 @@ namespace DataExplorer.RatingLevel
 			// before the task starts, the await throws instead of reaching the cancelled branch
 			// below.
 			await Task.Run(() => dataContext.CalculateRating(_cancellationTokenSource.Token), _cancellationTokenSource.Token);
+			// A close asked for while the calculation ran comes once this handler has ended.
+			if (_closeAfterCalculation)
+				Dispatcher.BeginInvoke(new Action(Close));
 
 			// Cancellation is read from the source, not from an exception, so a calculation that
 			// stops early and returns normally is reported as cancelled and its partial result is
@@ -169,9 +173,15 @@ namespace DataExplorer.RatingLevel
 
 		private void Window_Closing(object sender, CancelEventArgs e)
 		{
-			// Closing during a calculation requests cancellation but does not wait for the
-			// background task to finish.
+			// Closing during a calculation requests cancellation and waits for the background task
+			// to finish before the rating is written back.
 			this.CancelIfPossible();
+			if (_cancellationTokenSource != null)
+			{
+				_closeAfterCalculation = true;
+				e.Cancel = true;
+				return;
+			}
 
 			var viewDataContextParent = this.DataContext as RatingWindowDataContext;
 
