@@ -75,10 +75,15 @@ namespace DataExplorer.RatingLevel
         {
             Calculating = true;
 
-            MainViewDataContext.CalculateDen(cancellationToken);
-
-            // Not reached if the calculation throws, in which case Calculating stays true.
-            Calculating = false;
+            try
+            {
+                MainViewDataContext.CalculateDen(cancellationToken);
+            }
+            finally
+            {
+                // Runs even if the calculation throws or is cancelled.
+                Calculating = false;
+            }
 
             return MainViewDataContext.Den;
         }
