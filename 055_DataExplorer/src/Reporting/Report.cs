@@ -1119,6 +1119,10 @@ namespace DataExplorer.Reporting
                         top += image.DesiredSize.Height - image.Margin.Top - image.Margin.Bottom;
                     }
                 }
+                else
+                {
+                    page.Children.Add(image);
+                }
             }
 
             // Add page to pager anyway
@@ -1810,6 +1814,7 @@ namespace DataExplorer.Reporting
                             (int)(targetWidth) * 2, (int)(targetHeight) * 2, true);
 
                 mStream.Flush();
+                mStream.Seek(0, System.IO.SeekOrigin.Begin);
 
                 bi.BeginInit();
                 bi.StreamSource = mStream;
@@ -1818,7 +1823,6 @@ namespace DataExplorer.Reporting
                 bi.CacheOption = BitmapCacheOption.OnLoad;
                 bi.CreateOptions = BitmapCreateOptions.IgnoreColorProfile;
                 bi.EndInit();
-                bi.StreamSource.Seek(0, System.IO.SeekOrigin.Begin);
 
                 bi.Freeze();
             }
