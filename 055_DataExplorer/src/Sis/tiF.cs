@@ -107,6 +107,8 @@ namespace Sis
                 else throw;
             }
 
+            try
+            {
             SqlCeCommand cmd = new SqlCeCommand(TDXX.UDXD.zDXx(1495006206 ^ 1494941094), connection);
 
             // ExecuteScalar turns DBNull into null, and Version.Parse(null) throws
@@ -1158,6 +1160,12 @@ namespace Sis
 
             methodologyDistributionTable = new hs1.xs3(connection);
             rtaMathOnDbTable = new riS.wiU(connection);
+            }
+            catch
+            {
+                connection.Close();
+                throw;
+            }
         }
 
         /// <summary>
