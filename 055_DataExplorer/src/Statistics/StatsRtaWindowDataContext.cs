@@ -115,7 +115,7 @@ namespace DataExplorer.Statistics
                 return null;
             // Every band in the selected range needs its own entry in Stats, because the inner
             // loop indexes Stats by each band's Order without a key check.
-            if (selected_rta == null || selected_rta.Any(mid => !MainViewDataContext.Stats.ContainsKey(mid.Order)))
+            if (selected_rta == null || selected_rta.Count == 0 || selected_rta.Any(mid => !MainViewDataContext.Stats.ContainsKey(mid.Order)))
                 return null;
             var l = new List<RtaStatsLine>();
             // The first band alone decides which marker types and start times get rows; the
