@@ -345,10 +345,10 @@ namespace DataExplorer.Statistics
             if (dataContext.AutoSize)
             {
                 // Rows with zero duration carry no samples and would distort the bounds.
-                var list = dataContext.Stats.Where(x => x.Duration > TimeSpan.Zero).ToList();
+                var list = dataContext.Stats?.Where(x => x.Duration > TimeSpan.Zero).ToList();
                 // Only the first row's Probability is checked. A later row with an empty
                 // Probability would throw at [0] or [^1].
-                if (!list.Any() || !list.First().Probability.Any())
+                if (list == null || !list.Any() || !list.First().Probability.Any())
                 {
                     return;
                 }
