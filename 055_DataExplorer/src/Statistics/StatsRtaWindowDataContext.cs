@@ -94,11 +94,16 @@ namespace DataExplorer.Statistics
                 ToFrequency = f;
             }
 
-            // Calculating stays true until the call returns. If the calculation throws, the flag
-            // is not reset.
+            // Calculating stays true until the call returns, whether it completes or throws.
             Calculating = true;
-            MainViewDataContext.CalculateRtaPercentiles(FromFrequency, ToFrequency, progress, token);
-            Calculating = false;
+            try
+            {
+                MainViewDataContext.CalculateRtaPercentiles(FromFrequency, ToFrequency, progress, token);
+            }
+            finally
+            {
+                Calculating = false;
+            }
             // The rows are rebuilt after the calculation, because build_rta returns null while
             // Stats was built for other settings.
             RtaStats = build_rta();

@@ -183,14 +183,20 @@ namespace DataExplorer.Statistics
 
         public void CalculatePercentiles(IProgress<int> pm, CancellationToken cancellationToken)
         {
-            // Calculating is reset only on normal completion. If CalculatePercentiles throws,
-            // including on cancellation, the flag stays true.
+            // Calculating is reset when the calculation ends, whether it completes, throws or is
+            // cancelled.
             Calculating = true;
-            MainViewDataContext.CalculatePercentiles(StatsMid, pm, cancellationToken);
-            // Stats is refreshed after the calculation so the list reflects the new results. It
-            // may still be null if the audit settings changed during the calculation.
-            Stats = GetDistributions();
-            Calculating = false;
+            try
+            {
+                MainViewDataContext.CalculatePercentiles(StatsMid, pm, cancellationToken);
+                // Stats is refreshed after the calculation so the list reflects the new results. It
+                // may still be null if the audit settings changed during the calculation.
+                Stats = GetDistributions();
+            }
+            finally
+            {
+                Calculating = false;
+            }
         }
         internal List<StatisticalDistribution> GetDistributions()
         {
