@@ -287,6 +287,7 @@ public class ProjectTests
 	[Theory]
 	[InlineData(ResultDateTimeFormat.Iso, "2024-03-04 14:05:09")]
 	[InlineData(ResultDateTimeFormat.DaySlash, "04/03 14:05:09")]
+	[InlineData(ResultDateTimeFormat.DayPoint, "04.03 14:05:09")]
 	public void ResultDatesShowMonthsAndTwentyFourHours(ResultDateTimeFormat format, string expected)
 	{
 		Assert.Equal(expected, new DateTime(2024, 3, 4, 14, 5, 9).ToString(format.GetFormatString(), System.Globalization.CultureInfo.InvariantCulture));

@@ -31,7 +31,7 @@ namespace DataExplorer.DAL
         case ResultDateTimeFormat.DaySlash:
           return "dd/MM HH:mm:ss";
         case ResultDateTimeFormat.DayPoint:
-          return "MM.dd HH:mm:ss";
+          return "dd.MM HH:mm:ss";
         case ResultDateTimeFormat.TimeOnly:
           return "HH:mm:ss";
         default:

@@ -390,7 +390,7 @@ namespace DataExplorer.DAL
         [Description("dd'/'MM HH:mm:ss.FFF")]
         DaySlash,
 
-        [Description("MM'.'dd HH:mm:ss.FFF")]
+        [Description("dd'.'MM HH:mm:ss.FFF")]
         DayPoint,
 
         [Description("HH:mm:ss.FFF")]
