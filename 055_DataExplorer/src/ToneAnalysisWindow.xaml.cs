@@ -951,9 +951,12 @@ namespace DataExplorer
                 return;
             }
 
-            // Linear search over all points on every mouse move. It expects the point series to be
-            // non-empty, which holds only after a result has been applied.
-            var minDistanceSeriesPoint = FftSpectrum.ViewXY.PointLineSeries[0].Points.Aggregate((minItem, nextItem) => Math.Abs(minItem.X - x) < Math.Abs(nextItem.X - x) ? minItem : nextItem);
+            // Linear search over all points on every mouse move. The point series is empty until
+            // a result has been applied, and then there is nothing to track.
+            var seriesPoints = FftSpectrum.ViewXY.PointLineSeries[0].Points;
+            if (seriesPoints.Length == 0)
+                return;
+            var minDistanceSeriesPoint = seriesPoints.Aggregate((minItem, nextItem) => Math.Abs(minItem.X - x) < Math.Abs(nextItem.X - x) ? minItem : nextItem);
             dataContext.RtaFrequency = minDistanceSeriesPoint.X;
             dataContext.RtaValue = minDistanceSeriesPoint.Y;
 
