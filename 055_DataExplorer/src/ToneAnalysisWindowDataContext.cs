@@ -1478,7 +1478,7 @@ namespace DataExplorer
             foreach (NoisePause pause in forwardPauses)
             {
                 int maxIndex = pause.StartIndex;
-                for (int k = pause.StartIndex; k < pause.EndIndex; k++)
+                for (int k = pause.StartIndex; k <= pause.EndIndex; k++)
                 {
                     // Using >= gives ties to the later line.
                     if (ASpectrum[k] >= ASpectrum[maxIndex])

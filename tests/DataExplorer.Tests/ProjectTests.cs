@@ -344,4 +344,13 @@ public class ToneAnalysisTests
 		// Lpt 60 - 1.8 dB over the noise of the 201 lines from 900 to 1100 Hz, 30 + 10·log10(201 · 2/3) dB, plus 2 + log10(1 + (1000/502)^2.5).
 		Assert.Equal(9.75, tone.DeltaLta, 2);
 	}
+
+	[Fact]
+	public void Bs4142TakesTheTopLineOfATwoLineToneAsItsFrequency()
+	{
+		var context = new ToneAnalysisWindowDataContext { SamplingFrequency = 8000, ToneAnalysisStandard = ToneAnalysisStandard.Bs4142 };
+		context.ASpectrum = Enumerable.Range(0, 4000).Select(i => i == 999 ? 57f : i == 1000 ? 60f : 30f).ToArray();
+		context.CalculateTones(CancellationToken.None);
+		Assert.Equal(1000, context.Tones.Single(t => t.IsMax).Frequency);
+	}
 }
