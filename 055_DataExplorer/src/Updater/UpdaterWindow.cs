@@ -31,6 +31,7 @@ namespace DataExplorer.Updater {
       if (this.DataContext is not UpdaterDataContext dataContext || dataContext.StaticLoadData)
         return;
       dataContext.State = State.Checking;
+      cancellationTokenSource ??= new();
       await dataContext.CheckForUpdatesAsync(cancellationTokenSource.Token);
       if (!cancellationTokenSource.Token.IsCancellationRequested)
         dataContext.State = State.Checked;
@@ -39,7 +40,7 @@ namespace DataExplorer.Updater {
     }
 
     private void OnCancelCheckClick(object sender, RoutedEventArgs e) {
-      cancellationTokenSource.Cancel();
+      cancellationTokenSource?.Cancel();
     }
 
     private void OnOkClick(object sender, RoutedEventArgs e) {
