@@ -1688,6 +1688,7 @@ namespace DataExplorer.ViewModels
                         // This assumes the ranges are kept in order of start.
                         if (ranges[index].To < periodFrom) { break; }
                         periodFrom = ranges[index].From;
+                        if (ranges[index].To > periodTo) { periodTo = ranges[index].To; }
                         ranges.RemoveAt(index);
                     }
 
@@ -1805,6 +1806,7 @@ namespace DataExplorer.ViewModels
             int laeqIndex = mids.FindIndex((MidRow x) => x.Name == "LAeq");
             if (laeqIndex == -1) return null;
             TimeSpan longest;
+            DateTime lastDay = maxDate;
             // Without rating periods, one period named Project covers the whole data span, from
             // minDate to maxDate.
             if (periods.Count == 0)
@@ -1816,6 +1818,7 @@ namespace DataExplorer.ViewModels
                     new RatingPeriod("Project", projectStart.DayOfWeek, projectStart.DayOfWeek, projectStart.TimeOfDay, projectEnd - projectStart, Audit.None)
                 };
                 longest = TimeSpan.Zero;
+                lastDay = projectStart.Date.AddDays(1d);
             }
             else
             {
@@ -1826,7 +1829,7 @@ namespace DataExplorer.ViewModels
             Dictionary<int, double> penaltySums = SumPenalties(penalties);
 
             List<RatingResult> results = new List<RatingResult>();
-            for (DateTime day = minDate.Add(-longest).Date; day < maxDate; day = day.Date.AddDays(1d))
+            for (DateTime day = minDate.Add(-longest).Date; day < lastDay; day = day.Date.AddDays(1d))
             {
                 foreach (RatingPeriod period in periodsByDay[day.DayOfWeek])
                 {
