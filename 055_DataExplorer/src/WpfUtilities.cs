@@ -120,7 +120,7 @@ namespace DataExplorer
             // Starts at the parent, so the reference itself is never returned, unlike the
             // non-generic overload.
             DependencyObject parent = VisualTreeHelper.GetParent(reference);
-            while (!(parent is T))
+            while (parent != null && !(parent is T))
             {
                 parent = VisualTreeHelper.GetParent(parent);
             }
