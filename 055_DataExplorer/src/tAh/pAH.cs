@@ -497,7 +497,7 @@ namespace tAh
             }
             this.database.dP8X(this.firstDates, this.lastDates, this.rowCounts);
 
-            if (this.auditInterval != TimeSpan.Zero)
+            if (this.auditInterval != TimeSpan.Zero && this.auditPeriodStart != DateTime.MinValue)
             {
                 this.database.XP8K(this.auditPeriodStart - this.auditInterval, this.auditInterval, this.auditAccumulator.UvG(), this.auditAccumulator.Tv7());
             }
