@@ -39,6 +39,18 @@ public class SampleReaderTests
     }
 
     [Fact]
+    public void AdpcmReaderSeekingBackToTheStartDecodesTheBlockAgain()
+    {
+        var data = AdpcmBlock(100, 0, 0, 0x77, 0x0F);
+        var reader = new ADPCMReader(new BinaryReader(new MemoryStream(data)), 0, 8000, 256);
+        Read(reader, 3);
+
+        reader.SeekAndReturnSamples(TimeSpan.Zero);
+
+        Assert.Equal(new float[] { 100, 111, 141, 78, 87 }, Array.ConvertAll(Read(reader, 5).Buffer, s => s * 32768));
+    }
+
+    [Fact]
     public void AdpcmDecodingClampsToSixteenBitsAndStopsAtABadBlockHeader()
     {
         var stream = new MemoryStream();

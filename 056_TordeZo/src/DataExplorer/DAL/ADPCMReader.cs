@@ -43,6 +43,8 @@ namespace DataExplorer.DAL{
 
 			state.fX3				= 0;
 
+			buffer.Clear();
+
 			stream.Position			= dataStart;
 
 			long samples			= (long)(time.TotalSeconds * samplerate);
