@@ -160,6 +160,7 @@ namespace TordeZo.Media
             // The base format block is 16 bytes: format tag, channels, rate, byte rate, block
             // align and bits per sample.
             if (length < 16) throw new ArgumentException(Resources.ResourceDecryptor.LoadResourceString(~-853191533 ^ 853190662));
+            var chunkStart = br.BaseStream.Position;
             WaveFormat = (WaveFormat)br.ReadUInt16();
             Channels = br.ReadInt16();
             SampleRate = br.ReadInt32();
@@ -183,6 +184,7 @@ namespace TordeZo.Media
                     new Guid(br.ReadBytes(16));//subformat
                     break;
             }
+            br.BaseStream.Position = chunkStart + length;
         }
 
         /// <summary>
