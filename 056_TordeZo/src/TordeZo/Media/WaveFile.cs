@@ -134,6 +134,7 @@ namespace TordeZo.Media
                     ecT.gcy.GcX(unchecked(-(-1678461458)) ^ 1678461304));
             }
 
+            long chunkStart = input.BaseStream.Position;
             WaveFormat = (WaveFormat)input.ReadUInt16();
             Channels = input.ReadInt16();
             SampleRate = input.ReadInt32();
@@ -154,6 +155,8 @@ namespace TordeZo.Media
                     Guid guid = new Guid(input.ReadBytes(16));
                     break;
             }
+
+            input.BaseStream.Position = chunkStart + chunkLength;
         }
 
         private void ParseBroadcastExtensionChunk(BinaryReader input,
