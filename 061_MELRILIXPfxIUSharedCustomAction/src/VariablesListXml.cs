@@ -299,8 +299,9 @@ namespace MELRILIX.Pfx.IUSharedCustomAction
                     VariablesListXml vlXML = new VariablesListXml(path);
                     string cultureName;
 
-                    // A missing or one-character culture falls back to "US"; otherwise the last
-                    // two characters are used, so "de_DE-Formal" gives "al".
+                    // A missing or one-character culture falls back to "US"; otherwise the two
+                    // characters after an underscore are used, so "de_DE-Formal" gives "DE", and
+                    // without an underscore the last two characters are used.
                     if (!vlXML.GetConfigVariable("{CultureName}", out cultureName) || cultureName.Length < 2)
                     {
                         cultureName = "US";
@@ -308,7 +309,10 @@ namespace MELRILIX.Pfx.IUSharedCustomAction
                     else
                     {
                         //Hardcoding to recognize the locale as its tagged as de_DE-Formal, de_DE-Informal
-                        cultureName = cultureName.Substring(cultureName.Length - 2);
+                        int underscore = cultureName.IndexOf('_');
+                        cultureName = underscore >= 0 && cultureName.Length >= underscore + 3
+                            ? cultureName.Substring(underscore + 1, 2)
+                            : cultureName.Substring(cultureName.Length - 2);
                     }
 
                     //For each Key-Value in the _configVariableList, get value for Key from xml file

@@ -77,7 +77,10 @@ namespace MELRILIX.Pfx.IUSharedCustomAction.Tests
                 "<ConfigVariable Name=\"{Kept}\" value=\"old\"/>" +
                 "<ConfigVariable Name=\"{Title}\" value=\"Title\"/>");
 
-            source.Sync(new[] { destination, Path.Combine(dir, "missing.xml") });
+            // A tagged locale such as de_DE-Formal reads as DE too.
+            var formal = List("Formal.xml", "<ConfigVariable Name=\"{CultureName}\" value=\"de_DE-Formal\"/><ConfigVariable Name=\"{Title}\" value=\"Title\"/>");
+
+            source.Sync(new[] { destination, formal, Path.Combine(dir, "missing.xml") });
 
             var synced = new VariablesListXml(destination);
             string value;
@@ -88,6 +91,8 @@ namespace MELRILIX.Pfx.IUSharedCustomAction.Tests
             synced.GetConfigVariable("{Kept}", out value);
             Assert.Equal("old", value);
             synced.GetConfigVariable("{Title}", out value);
+            Assert.Equal("Titel", value);
+            new VariablesListXml(formal).GetConfigVariable("{Title}", out value);
             Assert.Equal("Titel", value);
         }
     }
