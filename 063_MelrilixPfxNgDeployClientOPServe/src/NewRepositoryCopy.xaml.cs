@@ -211,7 +211,21 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             {
                 SyncMissingReleasesToLocalRepository();
             }
+            else
+            {
+                ShowRemoteConfigurationFailure();
+            }
             return cts;
+        }
+
+        private void ShowRemoteConfigurationFailure()
+        {
+            this.Dispatcher.Invoke(DispatcherPriority.Render, (MethodInvoker)delegate
+            {
+                PFXMessageBoxN.Show(localizationService.GetString("PFXIUM_NewRepository_Failure"), IUManagerFields.IUM_ApplicationTitle,
+                    PFXMessageBoxButtons.OK, PFXMessageBoxImage.Information);
+                Close();
+            });
         }
 
         private void SyncMissingReleasesToLocalRepository()
@@ -232,6 +246,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             catch (Exception ex)
             {
                 LogHelper.LogHelperInstance.WriteErrorLog("OPServerHelper.GetRepositoryRootPath", ex);
+                if (LocalRepositoryServiceClientProxy != null)
+                {
+                    LocalRepositoryServiceClientProxy.Abort();
+                }
+                ShowRemoteConfigurationFailure();
             }
         }
 
@@ -515,6 +534,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             bool copyStatus = false;
             try
             {
+                Directory.CreateDirectory(targetDirectory);
                 ClearFolder(targetDirectory, cts);
                 _timer.Start();
                 DirectoryInfo source = new DirectoryInfo(sourceDirectory);
