@@ -67,6 +67,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
         private static double _localProgress = 0;
         private static bool _publishMissingproducts = false;
         private static int _currentdownloadrelase = 0;
+        private static ObservableCollection<SyncDetail> _missingSyncDetails;
+        private static int _missingSyncDetailNo = 0;
 
         private bool _isHotFixedFolderSynced;
         private static SyncDetail _currentSyncDetail;
@@ -458,6 +460,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             diffSyncDetailList.SyncDetailData = new ObservableCollection<SyncDetail>();
             foreach (SyncDetail localsyncdetail in syncdetail.SyncDetailData)
             {
+                syncDetail = new SyncDetail();
                 //get all the side by side releases from MelriLix Server
                 List<ProductInfo> newReleaseProductList = syncInfo.ProductInfoList.FindAll(a => a.ReleaseGroup == localsyncdetail.Release);
                 if (newReleaseProductList != null && newReleaseProductList.Count > 0)
@@ -507,15 +510,18 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
 
                 foreach (SyncDetail syncDetail in syncDetaliList.SyncDetailData)
                 {
-                    _productCount = syncDetail.ProductInfoList.Count;
+                    _productCount += syncDetail.ProductInfoList.Count;
                 }
                 LogHelper.LogHelperInstance.WriteTraceLog("SyncManager.DownloadMissingProducts :Product list count", _productCount.ToString());
+                _missingSyncDetails = syncDetaliList.SyncDetailData;
+                _missingSyncDetailNo = 0;
                 foreach (SyncDetail syncDetail in syncDetaliList.SyncDetailData)
                 {
                     _currentSyncDetail = syncDetail;
                     _currentSyncDetail.DownloadStatus = "Downloading";
                     PreformDownload();
-
+                    // Later releases start one at a time from SetPreferenceData.
+                    break;
                 }
             }
             catch (Exception ex)
@@ -582,7 +588,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
             //Reading past release list from local file.
             SyncDetailList pastReleaseList = GetPastCheckUpdateList(CHECK_CURRENTUPDATE_FILENAME);
 
-            if (newReleaseList != null)
+            if (newReleaseList != null && newReleaseList.SyncDetailData != null)
             {
                 if (pastReleaseList != null)
                 {
@@ -1008,7 +1014,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
                     // service's sequence number for it is used. Example: service releases 4, 5, 6
                     // and 7, with the firm on 5, yield 6 and 7. If the name is not in the service
                     // list, Find returns null and the general catch below returns null.
-                    firmsequenceno = syncInfo.ReleaseNameList.Find(a => a.Name == firmcurrentreleasename).SequenceNo;
+                    if (!string.IsNullOrEmpty(firmcurrentreleasename))
+                    {
+                        firmsequenceno = syncInfo.ReleaseNameList.Find(a => a.Name == firmcurrentreleasename).SequenceNo;
+                    }
                     sidebysideReleaseName = syncInfo.ReleaseNameList.FindAll(releaseNameList => releaseNameList.SequenceNo > firmsequenceno);
                 }
                 if (sidebysideReleaseName != null && sidebysideReleaseName.Count > 0)
@@ -1242,13 +1251,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
                                 }
                                 catch (Exception ex)
                                 {
-                                    // A folder creation error shows a message, but the step goes
-                                    // on and still queues the transfer below.
+                                    // A folder creation error shows a message and ends the step.
                                     LogHelper.LogHelperInstance.WriteErrorLog("SyncManager.PreformDownload-CreatingFolder", ex.ToString());
                                     _timer.Stop();
                                     IsSyncInProgress = false;
                                     isDownloadFailed = true;
                                     PFXMessageBoxN.Show(localizationService.GetString("PFXIUM_Default_ERROR"), IUManagerFields.IUM_ApplicationTitle, PFXMessageBoxButtons.Ok, PFXMessageBoxImage.Error);
+                                    return;
                                 }
 
 
@@ -1477,7 +1486,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
         /// <summary>
         /// Chooses which service products go into syncDetail. Each is added when the firm has no
         /// sync info or no products. Otherwise it is added once for every firm product with the
-        /// same ProductCode and a greater ProductVersion than the service one. Codes the firm list
+        /// same ProductCode and a lower ProductVersion than the service one. Codes the firm list
         /// does not hold are not added on this path.
         /// </summary>
         private void GetProductList(SyncProductInfo syncProductInfo, SyncDetail syncDetail, SyncProductInfo localSyncInfo)
@@ -1500,7 +1509,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
                         LogHelper.LogHelperInstance.WriteTraceLog("SyncManager.GetProductList", " <localSyncInfo>: " + localSyncInfo.ProductInfoList.Count.ToString());
                         foreach (ProductInfo localSyncproductInfoList in localSyncInfo.ProductInfoList)
                         {
-                            if ((localSyncproductInfoList.ProductCode == productInfo.ProductCode) && (localSyncproductInfoList.ProductVersion > productInfo.ProductVersion))
+                            if ((localSyncproductInfoList.ProductCode == productInfo.ProductCode) && (productInfo.ProductVersion > localSyncproductInfoList.ProductVersion))
                             {
                                 LogHelper.LogHelperInstance.WriteTraceLog("SyncManager.GetProductList", "Adding in syncDetail. <productInfo.ProductShortName>" + productInfo.ShortName);
                                 AddProductList(productInfo, syncDetail);
@@ -1591,8 +1600,8 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
                         else
                         {
                             // Every component type other than IUManager is compared against the
-                            // firm's single RPA entry, under the same exactly-one rule.
-                            iuComponentDataInfo = firmSyncProductInfo.IUComponentInfoList.Single(O => O.IUComponentType.Equals(IUComponentType.RPA));
+                            // firm's RPA entry; with no such entry it is not added.
+                            iuComponentDataInfo = firmSyncProductInfo.IUComponentInfoList.SingleOrDefault(O => O.IUComponentType.Equals(IUComponentType.RPA));
                             if (iuComponentDataInfo != null && iuComponentInfo.ReleaseVersion != null && iuComponentDataInfo.ReleaseVersion != null)
                             {
                                 LogHelper.LogHelperInstance.WriteAuditLog("SyncManager.GetIUManagerList", "<iuManagerDataInfo.ReleaseVersion>: " + iuComponentDataInfo.ReleaseVersion);
@@ -2006,6 +2015,15 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
         private void SetPreferenceData(OPPreferencesData preferencedata)
         {
             _currentSyncDetail.DownloadStatus = localizationService.GetString("PFXIU_UI_SUCCESSFUL");
+            if (_publishMissingproducts && _missingSyncDetails != null && _missingSyncDetailNo < _missingSyncDetails.Count - 1)
+            {
+                _missingSyncDetailNo++;
+                _currentSyncDetail = _missingSyncDetails[_missingSyncDetailNo];
+                _currentSyncDetail.DownloadStatus = "Downloading";
+                _productInfoNo = 0;
+                PreformDownload();
+                return;
+            }
             // An automatic update run reports completion to the tray and leaves auto-update mode.
             if (SystemTrayHelper.SystemTrayHelperInstance.AutoUpdateMode)
             {
