@@ -135,10 +135,13 @@ namespace OfficeAddinFrameworkInstaller
                     XDocument updateServerConfig = XDocument.Load(updateServiceConfigPath);
                     // Only the first setting element under this section receives the update server
                     // URL read from the shell config.
-                    updateServerConfig.Root.Element("applicationSettings")
-                        .Element("Melrilix.Pfx.OfficeAddin.PluginUpdaterService.Properties.Settings")
-                        .Element("setting")
-                        .Element("value").Value = updateServerURL;
+                    if (updateServerURL != null)
+                    {
+                        updateServerConfig.Root.Element("applicationSettings")
+                            .Element("Melrilix.Pfx.OfficeAddin.PluginUpdaterService.Properties.Settings")
+                            .Element("setting")
+                            .Element("value").Value = updateServerURL;
+                    }
                     
                     updateServerConfig.Save(updateServiceConfigPath);
                 }

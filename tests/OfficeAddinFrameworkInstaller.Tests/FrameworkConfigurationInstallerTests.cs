@@ -91,6 +91,30 @@ namespace OfficeAddinFrameworkInstaller.Tests
         }
 
         [Fact]
+        public void InstallKeepsTheServicesUpdateUrlWhenTheShellConfigNamesNone()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "addinframework-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "MELRILIX.CommonUIFramework.Shell.exe.config"), "<configuration><appSettings/><system.serviceModel><client>" +
+                    "<endpoint name=\"SSOClient\" address=\"https://127.0.0.1:8443/sso\"/></client></system.serviceModel></configuration>");
+                string serviceConfig = Path.Combine(folder, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrilix.Pfx.OfficeAddin.PluginUpdaterService.exe.config"), serviceConfig);
+                string url = XDocument.Load(serviceConfig).Root.Descendants("value").Single().Value;
+
+                Installer(folder).Install(new Hashtable());
+
+                Assert.True(File.Exists(Path.Combine(folder, AddinConfigs[0])));
+                Assert.Equal(url, XDocument.Load(serviceConfig).Root.Descendants("value").Single().Value);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void InstallStopsWhenTheShellIsNotInTheTargetFolder()
         {
             Assert.Throws<InstallException>(() => Installer(Path.GetTempPath()).Install(new Hashtable()));
