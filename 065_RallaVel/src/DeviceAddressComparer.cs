@@ -21,13 +21,15 @@ namespace RallaVel
             {
                 byte xx = Convert.ToByte(x);
                 byte yy = Convert.ToByte(y);
+                if (xx == yy)
+                    return 0;
                 if (xx == 255)
                     return -1;
                 if (yy == 255)
                     return 1;
                 if (xx < yy)
                     return -1;
-                // Two different boxed objects with the same value still return 1, never 0.
+                // Equal values have already returned 0, so x is greater here.
                 return 1;
             }
             return result;
