@@ -182,7 +182,15 @@ namespace RallaVel
 				{
 					var auditErrors = new AuditErrors();
 					var networkSetupViewModel = new NetworkSetupViewModel();
-					networkSetupViewModel.ReadFromFile(t.Filename);
+					try
+					{
+						networkSetupViewModel.ReadFromFile(t.Filename);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(ex.Message);
+						return;
+					}
 
 					foreach (var p in networkSetupViewModel.PanelList)
 					{
