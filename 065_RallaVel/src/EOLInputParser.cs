@@ -40,7 +40,7 @@ namespace RallaVel
             }
             //round to nearest 100
             if (EOL_input != 0)
-                EOL_input = (ushort)(Math.Round((decimal)EOL_input / 100, 0) * 100);
+                EOL_input = (ushort)(Math.Round((decimal)EOL_input / 100, 0, MidpointRounding.AwayFromZero) * 100);
             // Also rejects values that round outside the range, e.g. 1960 rounds to 2000 and
             // stays, 1940 becomes 0.
             if (EOL_input < 2000 || EOL_input > 27000)
