@@ -8,6 +8,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Put.PublicSafety.Data;
 using System.Collections.Specialized;
+using System.Globalization;
 using Fenrevel.Core.Extensions;
 using Put.PublicSafety.Data.Network;
 using System.Windows.Controls;
@@ -450,10 +451,10 @@ namespace RallaVel
                 {
                     // month/day formatted date
                     DateTime t;
-                    // A fixed leap year is appended so that 2/29 parses. How the month and day
-                    // order is read depends on the current culture. Only the month and day are
+                    // A fixed leap year is appended so that 2/29 parses. The month and day
+                    // order is always read as month/day. Only the month and day are
                     // kept.
-                    if (DateTime.TryParse(value + "/2008", out t))
+                    if (DateTime.TryParse(value + "/2008", CultureInfo.InvariantCulture, DateTimeStyles.None, out t))
                     {
                         PDOflash_system_options.it.holiday_schedule[index].month = (byte)t.Month;
                         PDOflash_system_options.it.holiday_schedule[index]._date = (byte)t.Day;
