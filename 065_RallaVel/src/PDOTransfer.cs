@@ -1236,7 +1236,7 @@ namespace RallaVel
             else if (!this.IsNetwork ||
                      (this.IsNetwork && (this.TransferType == EnumTransfer.History || this.TransferType == EnumTransfer.Status)))
             {
-                if (File.ReadAllText(this.Filename).Contains("Login Failed"))
+                if (File.ReadAllText(ltempFilename).Contains("Login Failed"))
                 {
                     File.Delete(ltempFilename);
                     if (this.Filename == ltempFilename)

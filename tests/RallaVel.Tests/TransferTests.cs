@@ -85,6 +85,18 @@ namespace RallaVel.Tests
         }
 
         [Fact]
+        public void ARefusedUploadLeavesTheFileThatWasThere()
+        {
+            var path = Panels.TempFile(Text("saved panel"));
+            _panel.Files["Fenrevel_Fenrevel.Fenrevel_cfg"] = Text("Login Failed\0");
+
+            var upload = Run(PDOTransfer.EnumTransfer.Upload, path);
+            Assert.Equal(PDOTransfer.EnumStatus.Failed, upload.Status);
+            Assert.Equal("saved panel", File.ReadAllText(path));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void ClearDcrNeedsAnEnabledPanel()
         {
             _panel.Files["Fenrevel_Fenrevel.Fenrevel_oem"] = Text("OK\0");
