@@ -33,8 +33,10 @@ namespace RallaVel
                     // Steps back over the header just read so the record bytes kept include the
                     // header.
                     ms.Seek(-Marshal.SizeOf(typeof(flash_header)), SeekOrigin.Current);
-                    // A header length of zero would never advance the stream and loop forever; a
-                    // short tail makes ReadBytes return fewer bytes.
+                    // A header length of zero could never advance the stream, so reading stops
+                    // there; a short tail makes ReadBytes return fewer bytes.
+                    if (flashHeader.length == 0)
+                        break;
                     byte[] bytes = reader.ReadBytes(flashHeader.length);
                     var fi = new FlashRecord() { FlashHeader = flashHeader, Bytes = bytes };
                     flashRecords.Add(fi);
