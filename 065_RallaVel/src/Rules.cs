@@ -174,6 +174,7 @@ namespace RallaVel {
                 case point_data.EnumPointFunction.PFUNC_CONV_NAC_CITY_TIE:
                 case point_data.EnumPointFunction.PFUNC_CONV_NAC_RELEASE_SOLENOID:
                 case point_data.EnumPointFunction.PFUNC_ADDR_RELAY_GENERAL_PURPOSE:
+                case point_data.EnumPointFunction.PFUNC_ADDR_RELAY_GENERAL_PURPOSE_STEADY:
                 case point_data.EnumPointFunction.PFUNC_ADDR_NAC_GENERAL_PURPOSE:
                 case point_data.EnumPointFunction.PFUNC_ADDR_SOUNDER_BASE:
                 case point_data.EnumPointFunction.PFUNC_ADDR_RELAY_BASE:
