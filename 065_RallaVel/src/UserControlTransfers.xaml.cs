@@ -93,6 +93,7 @@ namespace RallaVel
                         {
                             string usf = String.Format("Network Config ID {0} {1:yyyy-MM-dd HH-mm-ss-ff}{2}", t.NetworkId, DateTime.Now, ".fpcf");
                             usf = Path.Combine(Utils.GetDefaultFilePath(), usf);
+                            t.Filename = usf;
                         }
                         string filename = string.Format("{0}_{1}.Fenrevel_network", t.User, t.Password);
                         TFTPClient tft = new TFTPClient(NetworkNameHelper.MakeNetworkName(t.NetworkId, 1));
@@ -143,7 +144,7 @@ namespace RallaVel
                                         string newfilename = t.Filename;
                                         if (!string.IsNullOrWhiteSpace(newfilename))
                                         {
-                                            newfilename = string.Format("{0}_{1}{2}", Path.GetFileNameWithoutExtension(newfilename), (i + 1).ToString(), Path.GetExtension(newfilename));
+                                            newfilename = Path.Combine(Path.GetDirectoryName(newfilename) ?? string.Empty, string.Format("{0}_{1}{2}", Path.GetFileNameWithoutExtension(newfilename), (i + 1).ToString(), Path.GetExtension(newfilename)));
                                         }
                                         PDOTransfer nt = new PDOTransfer
                                         {
@@ -263,7 +264,7 @@ namespace RallaVel
             {
                 foreach (PDOTransfer pdo in pdol)
                 {
-                    if (pdo != null)
+                    if (pdo != null && pdo.Status != PDOTransfer.EnumStatus.Connecting)
                     {
                         transfers.Remove(pdo);
                     }
@@ -272,7 +273,7 @@ namespace RallaVel
             else
             {
                 PDOTransfer pdo = xamDataGrid1.ActiveDataItem as PDOTransfer;
-                if (pdo != null)
+                if (pdo != null && pdo.Status != PDOTransfer.EnumStatus.Connecting)
                 {
                     transfers.Remove(pdo);
                 }
@@ -315,7 +316,7 @@ namespace RallaVel
         }
         private void cmdRedoExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            List<PDOTransfer> pdol = (xamDataGrid1.SelectedItems.Cells.Cast<Cell>().Select(n => n.Record.DataItem as PDOTransfer)).ToList();
+            List<PDOTransfer> pdol = (xamDataGrid1.SelectedItems.Cells.Cast<Cell>().Select(n => n.Record.DataItem as PDOTransfer)).Distinct().ToList();
             foreach (PDOTransfer t in pdol)
             {
                 if (t != null)
@@ -377,7 +378,7 @@ namespace RallaVel
         /// </summary>
         private PDOTransfer GetTheOneSelectedTransfer()
         {
-            List<PDOTransfer> pdol = (xamDataGrid1.SelectedItems.Cells.Cast<Cell>().Select(n => n.Record.DataItem as PDOTransfer)).ToList();
+            List<PDOTransfer> pdol = (xamDataGrid1.SelectedItems.Cells.Cast<Cell>().Select(n => n.Record.DataItem as PDOTransfer)).Distinct().ToList();
             if (pdol.Count() == 1)
             {
                 return pdol.ElementAt(0);
