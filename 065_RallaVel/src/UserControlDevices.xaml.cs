@@ -83,7 +83,7 @@ namespace RallaVel
                 SelectedDevices = (
                         from n in xamDataGrid1.SelectedItems.Cells.Cast<Infragistics.Windows.DataPresenter.Cell>()
                         select n.Record.DataItem as IPDODevice
-                    ).ToList();
+                    ).Distinct().ToList();
             }
             else if (xamDataGrid1.SelectedItems.Records.Count > 0)
             {

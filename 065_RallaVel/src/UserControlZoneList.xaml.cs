@@ -130,9 +130,9 @@ namespace RallaVel
         {
             string strError = string.Empty;
 
-            // Lazy query over the current selection; it is enumerated several times and must be
-            // materialised before zones are deleted, since deleting can change the selection.
-            var zones = XamDataGrid1.SelectedItems.Cells.Cast<Infragistics.Windows.DataPresenter.Cell>().Select(z => z.Record.DataItem as ZoneWrapper);
+            // Distinct zones of the current selection, materialised once since the list is enumerated
+            // several times and deleting can change the selection.
+            var zones = XamDataGrid1.SelectedItems.Cells.Cast<Infragistics.Windows.DataPresenter.Cell>().Select(z => z.Record.DataItem as ZoneWrapper).Distinct().ToList();
 
             if (zones.Any())
             {

@@ -72,7 +72,7 @@ namespace RallaVel
             if (xamDataGrid1.SelectedItems.Cells.Count > 0)
             {
                 devicesCollection = xamDataGrid1.SelectedItems.Cells.Cast<Cell>()
-                           .Select(n => n.Record.DataItem as IPDODevice).ToList();
+                           .Select(n => n.Record.DataItem as IPDODevice).Distinct().ToList();
             }
             else
             if (xamDataGrid1.SelectedItems.Records.Count > 0)
