@@ -68,7 +68,8 @@ namespace RallaVel
             {
                 var child = VisualTreeHelper.GetChild(header, i);
                 var sortInd = Utilities.GetDescendantFromName(child, "SortIndicator") as SortIndicator;
-                sortInd.Visibility = Visibility.Collapsed;
+                if (sortInd != null)
+                    sortInd.Visibility = Visibility.Collapsed;
             }
         }
 
