@@ -245,8 +245,9 @@ namespace RallaVel
             SaveFile();
         }
         /// <summary>
-        /// A file that exists on disk is saved in place, and this returns true even if SaveToFile
-        /// throws. Any other name, including an empty one or "Untitled", goes through Save As.
+        /// A file that exists on disk is saved in place, and this returns false if SaveToFile
+        /// throws or the audit errors dialog is declined. Any other name, including an empty one
+        /// or "Untitled", goes through Save As.
         /// </summary>
         public bool SaveFile()
         {
@@ -255,11 +256,12 @@ namespace RallaVel
             {
                 try
                 {
-                    it.SaveToFile(FileName, () => RunAuditErrorsDialog());
+                    it.SaveToFile(FileName, () => result = RunAuditErrorsDialog());
                 }
                 catch (Exception ex)  // ACE-2675
                 {
                     MessageBox.Show(ex.Message);
+                    result = false;
                 }
             }
             else
