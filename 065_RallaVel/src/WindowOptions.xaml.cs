@@ -702,9 +702,11 @@ namespace RallaVel
                             for (int i = 0; i < 30000; i++)
                             {
                                 Thread.Sleep(1);
+                                this.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() => { }));
                                 if (theForms.ElementAt(theListBox.SelectedIndex) != null)
                                 {
                                     found = true;
+                                    currentForm = theForms.ElementAt(theListBox.SelectedIndex);
                                     break;
                                 }
                             }
@@ -746,9 +748,9 @@ namespace RallaVel
                 // The download is audited from the file read back from disk into a separate panel
                 // object, so it checks what was saved rather than the window's current state.
                 var p = new PDOPanel();
-                p.ReadFromFile(FileName);
                 try
                 {
+                    p.ReadFromFile(FileName);
                     p.AuditPanel(null);
                 }
                 catch (AuditException)
