@@ -72,15 +72,15 @@ namespace Fenrevel.DacrReport {
                     if ((host.Clients[0].ClientFlags & PF.ClientDataClientFlags.InUse) !=0) {
                         // Client slot is address*2 plus the client index, e.g. address 3 uses
                         // slots 6 and 7.
-                        MC1000ClientsInstalled[host.DeviceHeader.Address * 2] = true;
+                        MC1000ClientsInstalled[(host.DeviceHeader.Address == 255 ? 0 : host.DeviceHeader.Address) * 2] = true;
                         hasClients = true;
                     }
                     if ((host.Clients[1].ClientFlags & PF.ClientDataClientFlags.InUse) != 0) {
-                        MC1000ClientsInstalled[host.DeviceHeader.Address * 2 + 1] = true;
+                        MC1000ClientsInstalled[(host.DeviceHeader.Address == 255 ? 0 : host.DeviceHeader.Address) * 2 + 1] = true;
                         hasClients = true;
                     }
                     // A label is kept only for hosts that have at least one client installed.
-                    if (hasClients) MC1000Labels[host.DeviceHeader.Address] = host.DeviceHeader.Name;
+                    if (hasClients) MC1000Labels[host.DeviceHeader.Address == 255 ? 0 : host.DeviceHeader.Address] = host.DeviceHeader.Name;
                 }
             } else if (data.GetStructList<PF.Mc1000Client>().Count() > 0) {
                 PF.Mc1000Client thisClient = data.GetStructList<PF.Mc1000Client>().FirstOrDefault();
@@ -229,7 +229,7 @@ namespace Fenrevel.DacrReport {
                         var panelList = _data.GetStruct<PF.NetworkDialerPanels>().Panels[index].PanelAssignments;
                         // Both targets use the primary target's flags; the secondary is still
                         // tried when the primary handled some panel.
-                        if (UpdateDialers(configs, entry.PrimaryTarget.Flags, panelList, entry.PrimaryTarget) ||
+                        if (UpdateDialers(configs, entry.PrimaryTarget.Flags, panelList, entry.PrimaryTarget) |
                             UpdateDialers(configs, entry.PrimaryTarget.Flags, panelList, entry.SecondaryTarget)) {
                             NetworkPanelId = mainId;
                         }

@@ -58,6 +58,19 @@ namespace Fenrevel.DacrReport.Tests
         }
 
         [Fact]
+        public void ABuiltInMc1000HostHasItsClientsAtAddressZero()
+        {
+            var host = Panels.Panel(1);
+            host.Device<Mc1000Host>(FlashDataType.Mc1000HostSide, PLinkDeviceType.Mc1000HostSide, 255).Clients[0].ClientFlags = ClientDataClientFlags.InUse;
+            var config = new ConfigurationDetector(new PanelConfigurationFile { host });
+
+            config.Core(host);
+
+            Assert.Equal(Enumerable.Range(0, 64).Select(i => i == 0), config.MC1000ClientsInstalled);
+            Assert.Equal("Mc1000HostSide 255", config.MC1000Labels[0]);
+        }
+
+        [Fact]
         public void ReportingPanelListsTheClientsItsTablesAssign()
         {
             var host = Panels.Panel(1);
