@@ -151,9 +151,8 @@ namespace Fenrevel.Panel.Database
             var smokeControl = panel.GetStruct<SmokeControl>();
             if (smokeControl != null)
             {
-                // First throws when no option has this parent zone, so a smoke control record
-                // without a match fails rather than returning null.
-                result = smokeControl.SmokeControlZoneOptions.First(s => s.ParentZone == zoneNumber);
+                // A smoke control record with no option for this parent zone gives null.
+                result = smokeControl.SmokeControlZoneOptions.FirstOrDefault(s => s.ParentZone == zoneNumber);
             }
 
             return result;
