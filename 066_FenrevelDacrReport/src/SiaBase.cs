@@ -633,7 +633,7 @@ namespace Fenrevel.DacrReport
                     {
                         if (el.IPDialerTargets[0].UdpPortNumber != 0)
                             this.Write(cd, addr, "//YSYK", (ii + 101).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, this.Cache.Lookup("IPPrimaryTargetTroubleAccount") + (ii + 1).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, string.Empty, string.Empty, "IP Dialer");
-                        if (el.IPDialerTargets[0].UdpPortNumber != 0)
+                        if (el.IPDialerTargets[1].UdpPortNumber != 0)
                             this.Write(cd, addr, "//YSYK", (ii + 201).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, this.Cache.Lookup("IPSecondaryTargetTroubleAccount") + (ii + 1).ToString(System.Globalization.CultureInfo.InvariantCulture), string.Empty, string.Empty, string.Empty, "IP Dialer");
                     }
                 }
