@@ -53,8 +53,9 @@ namespace Fenrevel.Panels.Configuration.PanelFlash
 
         public void Init()
         {
-            // Only InitFields runs here; ReservedBytes gets no array.
+            // InitFields runs here; ReservedBytes gets a zeroed array of ReservedSize.
             Structure.InitFields(this);
+            _reservedBytes = new ushort[ReservedSize];
         }
     }
 }
