@@ -82,6 +82,15 @@ namespace Fenrevel.Panels.Configuration.Tests
         }
 
         [Fact]
+        public void AnAddressEndingAbove127ReadsBack()
+        {
+            var target = new IPDialerTarget();
+            target.Init();
+            target.ReceiverStaticIP = System.Net.IPAddress.Parse("192.168.1.200");
+            Assert.Equal("192.168.1.200", target.ReceiverStaticIP.ToString());
+        }
+
+        [Fact]
         public void ShortStreamThrowsAndReadStructKeepsWhatWasRead()
         {
             var header = new FlashHeader { DataType = FlashDataType.Zone, Length = 9 };

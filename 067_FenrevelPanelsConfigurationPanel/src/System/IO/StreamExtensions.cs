@@ -43,7 +43,10 @@ namespace System.IO
             var structures = new List<TArray>();
             while (stream.Position - startPosition < structLength)
             {
+                var entryPosition = stream.Position;
                 structures.Add(ReadStruct<TArray>(stream));
+                if (stream.Position == entryPosition)
+                    break;
             }
             structLength -= (int)(stream.Position - startPosition);
             if (structLength != 0)
@@ -73,10 +76,12 @@ namespace System.IO
             {
                 var itemBytes = new byte[2];
                 // Each value is two bytes in the machine's byte order as used by BitConverter.
-                stream.Read(itemBytes, 0, itemBytes.Length);
+                var bytesRead = stream.Read(itemBytes, 0, itemBytes.Length);
 
                 var itemValue = BitConverter.ToUInt16(itemBytes, 0);
                 itemValues.Add((TItem)(object)itemValue);
+                if (bytesRead == 0)
+                    break;
             }
             // Works the same way as ReadStructList: an odd leftover byte drops the last value and
             // moves the stream back.
@@ -131,7 +136,7 @@ namespace System.IO
             // This swaps the bytes into network order in the upper half of a long, then shifts
             // them down, so the stored uint becomes an address with its bytes reversed compared
             // with host order.
-            return new IPAddress(IPAddress.HostToNetworkOrder((long)value) >> 32);
+            return new IPAddress((IPAddress.HostToNetworkOrder((long)value) >> 32) & 0xFFFFFFFFL);
         }
 
         public static uint ToUInt(this IPAddress value)
