@@ -705,9 +705,25 @@ namespace OBMENO.Controls.TimelineControls
                 NeedRefreshFilteredRows = null;
             }
 
+            if (NeedRefreshFilteredRows == null)
+            {
+                RefreshTimer.Stop();
+            }
         }
 
-        DateTime? NeedRefreshFilteredRows { get; set; }
+        DateTime? _needRefreshFilteredRows;
+        DateTime? NeedRefreshFilteredRows
+        {
+            get { return _needRefreshFilteredRows; }
+            set
+            {
+                _needRefreshFilteredRows = value;
+                if (value != null && RefreshTimer != null)
+                {
+                    RefreshTimer.Start();
+                }
+            }
+        }
 
 
         private void FilteredRows_AfterRefresh(FilterCollection<RowData> sender)
@@ -832,7 +848,7 @@ namespace OBMENO.Controls.TimelineControls
                             }
                             else if (column.PropertyName != null && column._PropertyInfo != null)
                             {
-                                val = column._PropertyInfo.GetValue(row);
+                                val = column._PropertyInfo.GetValue(row.Data);
                             }
 
                             if (val != null)
