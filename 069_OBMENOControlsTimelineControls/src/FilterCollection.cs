@@ -76,6 +76,7 @@ namespace OBMENO.Controls.TimelineControls
 				restartFilter = true;
 				return;
 			}
+			filterRunning = true;
 
 			if (_beforeRefresh != null)
 				await Helper.callDispatcherDelegate(_beforeRefresh, this);
@@ -120,7 +121,6 @@ namespace OBMENO.Controls.TimelineControls
 							}
 						}
 						while (restartFilter && !wasRefreshed);
-						filterRunning = false;
 						if (wasRefreshed)
 						{
 							needRestart = true;
@@ -151,6 +151,12 @@ namespace OBMENO.Controls.TimelineControls
 
 			if (_afterRefresh != null)
 				await Helper.callDispatcherDelegate(_afterRefresh, this);
+			filterRunning = false;
+			if (restartFilter)
+			{
+				restartFilter = false;
+				await Refresh();
+			}
 		}
 
 	}
