@@ -376,6 +376,7 @@ namespace OBMENO.Controls.TimelineControls
 							AdornerLayer adornerLayer = this.InitializeAdornerLayer(header);
 							DragDrop.DoDragDrop(this, header, DragDropEffects.Move);
 							FinishDragOperation(header, adornerLayer);
+							leftDown = false;
 						}
 					}
 				}
