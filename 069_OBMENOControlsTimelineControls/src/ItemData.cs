@@ -40,6 +40,11 @@ namespace OBMENO.Controls.TimelineControls
                     }
                 }
                 _item = value;
+                startPI = null;
+                endPI = null;
+                _start = null;
+                _end = null;
+                _endSet = false;
                 // An IDataItem only gets the interface handler, never the reflection one, even
                 // though IDataItem raises PropertyChanged.
                 IDataItem newItem = _item as IDataItem;
@@ -236,8 +241,8 @@ namespace OBMENO.Controls.TimelineControls
                 {
                     if (Item != null)
                     {
-                        // A start is cached once it has been read. It is only cleared when the
-                        // entry raises a change for the configured start member.
+                        // A start is cached once it has been read. It is cleared when the entry
+                        // raises a change for the configured start member or Item is replaced.
                         if (_start != null)
                         {
                             return _start;
@@ -247,8 +252,8 @@ namespace OBMENO.Controls.TimelineControls
                         if (startPI == null)
                         {
                             // The PropertyInfo is looked up once, on the type of the entry held at
-                            // that time. It is not reset when Item or ItemStartMember changes, so
-                            // a later entry of another type still uses the old lookup.
+                            // that time. It is reset when Item changes, but not when
+                            // ItemStartMember changes.
                             startPI = Item.GetType().GetProperty(_dataManager.ItemStartMember);
                             if (startPI != null && startPI.PropertyType != typeof(DateTime))
                             {
