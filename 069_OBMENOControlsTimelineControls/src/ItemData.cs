@@ -254,7 +254,7 @@ namespace OBMENO.Controls.TimelineControls
                             // The PropertyInfo is looked up once, on the type of the entry held at
                             // that time. It is reset when Item changes, but not when
                             // ItemStartMember changes.
-                            startPI = Item.GetType().GetProperty(_dataManager.ItemStartMember);
+                            startPI = _dataManager.ItemStartMember == null ? null : Item.GetType().GetProperty(_dataManager.ItemStartMember);
                             if (startPI != null && startPI.PropertyType != typeof(DateTime))
                             {
                                 startPI = null;
@@ -342,7 +342,7 @@ namespace OBMENO.Controls.TimelineControls
                         //Get the end property
                         if (endPI == null)
                         {
-                            endPI = Item.GetType().GetProperty(_dataManager.ItemEndMember);
+                            endPI = _dataManager.ItemEndMember == null ? null : Item.GetType().GetProperty(_dataManager.ItemEndMember);
                             if (endPI != null && endPI.PropertyType != typeof(DateTime) && endPI.PropertyType != typeof(DateTime?))
                             {
                                 endPI = null;

@@ -163,11 +163,11 @@ namespace OBMENO.Controls.TimelineControls
                     {
                         return _items;
                     }
-                    // itemsPI is looked up once, from the data type seen first. It is not reset
-                    // when Data or ItemsMember changes.
-                    if (itemsPI == null)
+                    // itemsPI is looked up again when the type of Data differs from the one it
+                    // was taken from. It is not reset when ItemsMember changes.
+                    if (itemsPI == null || itemsPI.ReflectedType != Data.GetType())
                     {
-                        itemsPI = Data.GetType().GetProperty(ItemsMember);
+                        itemsPI = ItemsMember == null ? null : Data.GetType().GetProperty(ItemsMember);
                     }
                     if (itemsPI != null)
                     {
@@ -204,7 +204,7 @@ namespace OBMENO.Controls.TimelineControls
         }
 
         /// <summary>
-        /// If Items is null the old cache is kept as it is rather than cleared.
+        /// If Items is null the cache is cleared.
         /// </summary>
         internal void UpdateCache()
         {
@@ -216,15 +216,18 @@ namespace OBMENO.Controls.TimelineControls
                     lst.Add(new ItemData(this, o));
                 }
 
-                // Sorting reads Start.Value, so any entry whose start cannot be read makes the
-                // rebuild throw.
-                lst.Sort((a, b) => { return DateTime.Compare(a.Start.Value, b.Start.Value); });
+                // Entries whose start cannot be read sort before the others.
+                lst.Sort((a, b) => { return Nullable.Compare(a.Start, b.Start); });
                 // The clear and add are batched. Listeners get a single Reset when LargeUpdate is
                 // turned off again.
                 _itemsCache.LargeUpdate = true;
                 _itemsCache.Clear();
                 _itemsCache.AddRange(lst);
                 _itemsCache.LargeUpdate = false;
+            }
+            else
+            {
+                _itemsCache.Clear();
             }
         }
 

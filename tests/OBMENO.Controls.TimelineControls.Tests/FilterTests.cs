@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using PELLERIX.Common;
@@ -49,6 +50,28 @@ public class FilterTests
 		Assert.True(keeps(new DateTime(2024, 5, 3), new DateTime(2024, 5, 4, 1, 0, 0)));
 		Assert.False(keeps(new DateTime(2024, 5, 3), new DateTime(2024, 5, 3, 19, 0, 0)));
 		Assert.False(keeps(new DateTime(2024, 4, 3), new DateTime(2024, 4, 5)));
+	}
+
+	public class Shift { public System.Collections.Generic.List<Job> Jobs { get; set; } }
+	public class Crew { public System.Collections.Generic.List<Job> Jobs { get; set; } }
+
+	[Fact]
+	public void NestedItemsFollowTheDataAndItsMembers()
+	{
+		object members = New("NestedDataManager");
+		Set(members, "ItemsMember", "Jobs");
+		var late = new Job { From = new DateTime(2024, 5, 3), To = new DateTime(2024, 5, 4) };
+		var early = new Job { From = new DateTime(2024, 5, 1), To = new DateTime(2024, 5, 2) };
+		// Two items while the start member is not set yet, then data of another type.
+		Set(members, "Data", new Shift { Jobs = new System.Collections.Generic.List<Job> { late, early } });
+		Set(members, "ItemStartMember", "From");
+		Set(members, "ItemEndMember", "To");
+		Set(members, "Data", new Crew { Jobs = new System.Collections.Generic.List<Job> { late, early } });
+		var cache = (System.Collections.IList)members.GetType().GetProperty("ItemsCache").GetValue(members);
+		Assert.Equal(new object[] { early, late }, cache.Cast<object>().Select(i => i.GetType().GetProperty("Item").GetValue(i)));
+
+		Set(members, "Data", null);
+		Assert.Empty(cache);
 	}
 
 	[Theory]
