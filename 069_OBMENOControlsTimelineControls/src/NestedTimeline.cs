@@ -25,7 +25,7 @@ namespace OBMENO.Controls.TimelineControls
         /// start out equal, and nothing is shown until they are set.
         /// </summary>
         public static readonly DependencyProperty StartDateProperty =
-            DependencyProperty.Register("StartDate", typeof(DateTime), typeof(NestedTimeline), new PropertyMetadata(DateTime.Now));
+            DependencyProperty.Register("StartDate", typeof(DateTime), typeof(NestedTimeline), new PropertyMetadata(DateTime.Now, (o, e) => ((NestedTimeline)o).UpdateVisualChilds()));
 
         public DateTime StartDate
         {
@@ -34,7 +34,7 @@ namespace OBMENO.Controls.TimelineControls
         }
 
         public static readonly DependencyProperty EndDateProperty =
-            DependencyProperty.Register("EndDate", typeof(DateTime), typeof(NestedTimeline), new PropertyMetadata(DateTime.Now));
+            DependencyProperty.Register("EndDate", typeof(DateTime), typeof(NestedTimeline), new PropertyMetadata(DateTime.Now, (o, e) => ((NestedTimeline)o).UpdateVisualChilds()));
 
         public DateTime EndDate
         {
@@ -170,7 +170,7 @@ namespace OBMENO.Controls.TimelineControls
             this.IsHitTestVisible = false;
             _dataMangaer = new NestedDataManager();
             // Every change to the cache rebuilds the visible children. Changes to StartDate or
-            // EndDate alone do not trigger this.
+            // EndDate also trigger this.
             _dataMangaer.ItemsCache.CollectionChanged += ItemsCache_CollectionChanged;
         }
 
@@ -236,7 +236,7 @@ namespace OBMENO.Controls.TimelineControls
                 // for that value.
                 if ((item.Start >= StartDate && item.Start < EndDate) ||
                     (item.End >= StartDate && item.End < EndDate) ||
-                    (item.Start < StartDate && item.End > EndDate))
+                    (item.Start < StartDate && item.End >= EndDate))
                 {
                     if (timelineItem != null)
                     {
