@@ -35,6 +35,8 @@ namespace OBMENO.Controls.TimelineControls
                         }
                     }
                 _item = value;
+                _start = null;
+                _end = null;
                 IDataRange newItem = _item as IDataRange;
                 if (newItem != null)
                 {
