@@ -35,6 +35,7 @@ namespace OBMENO.Controls.TimelineControls
         private bool _maxDateTimeLoaded;
         private bool _isPinned;
         private int _rowCount = 1;
+        private PropertyChangedEventHandler _managerHandler;
         private SimpleFilterCollection<ItemData> filteredItems;
         private ConditionTerm currentFilterCondition;
 
@@ -45,7 +46,7 @@ namespace OBMENO.Controls.TimelineControls
         public RowData(DataManager manager, object data)
         {
             _dataManager = manager;
-            _dataManager.PropertyChanged += new PropertyChangedEventHandler(_dataManager_PropertyChanged);
+            _managerHandler = SubscribeWeak(manager, this);
             Data = data;
 
             filteredItems = new SimpleFilterCollection<ItemData>(_itemsCache, ItemFilter);
@@ -54,13 +55,33 @@ namespace OBMENO.Controls.TimelineControls
         }
 
         /// <summary>
-        /// The handler added in the constructor keeps this row reachable from the DataManager. For
-        /// that reason this finalizer does not run while the manager is alive.
+        /// The handler added in the constructor holds this row only weakly, so the DataManager
+        /// does not keep it reachable. This finalizer removes that handler.
         /// </summary>
         ~RowData()
         {
-            _dataManager.PropertyChanged -= new PropertyChangedEventHandler(_dataManager_PropertyChanged);
+            _dataManager.PropertyChanged -= _managerHandler;
 
+        }
+
+        private static PropertyChangedEventHandler SubscribeWeak(DataManager manager, RowData row)
+        {
+            WeakReference<RowData> weakRow = new WeakReference<RowData>(row);
+            PropertyChangedEventHandler handler = null;
+            handler = (sender, e) =>
+            {
+                RowData target;
+                if (weakRow.TryGetTarget(out target))
+                {
+                    target._dataManager_PropertyChanged(sender, e);
+                }
+                else
+                {
+                    manager.PropertyChanged -= handler;
+                }
+            };
+            manager.PropertyChanged += handler;
+            return handler;
         }
 
         private void _dataManager_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -131,6 +152,16 @@ namespace OBMENO.Controls.TimelineControls
                     // again for the new object. Note that itemsPI stays cached from the first
                     // object's type.
                     _items = null;
+
+                    if (_ranges != null)
+                    {
+                        INotifyCollectionChanged rc = _ranges as INotifyCollectionChanged;
+                        if (rc != null)
+                        {
+                            rc.CollectionChanged -= new NotifyCollectionChangedEventHandler(Ranges_CollectionChanged);
+                        }
+                    }
+                    _ranges = null;
                 }
 
                 _data = value;
