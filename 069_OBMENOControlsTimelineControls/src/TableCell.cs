@@ -109,8 +109,7 @@ namespace OBMENO.Controls.TimelineControls
         }
 
         /// <summary>
-        /// Changing the column rebuilds the content; the new label starts empty until the row next
-        /// raises a change for that property.
+        /// Changing the column rebuilds the content and fills the new label from the current row.
         /// </summary>
         public static readonly DependencyProperty ColumnProperty = DependencyProperty.Register("Column", typeof(DataColumn), typeof(TableCell),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure, 
@@ -118,6 +117,7 @@ namespace OBMENO.Controls.TimelineControls
             {
                 var thiso = o as TableCell;
                 thiso.GenerateContent();
+                thiso.UpdateContent();
             })));
 
         public DataColumn Column
