@@ -227,13 +227,13 @@ namespace OBMENO.Controls.TimelineControls
                 dc.DrawRectangle(WeekBackgroundBrush, null, new Rect(x1, 0, weekX, height));
                 // Week numbers use ISO-style rules (first four-day week, Monday start) on the
                 // invariant calendar, whatever the UI culture.
-                FormattedText ftWeek = CreateFT("KW" + CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(dateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString(), true, WeekNumberFontSize, WeekNumberBrush);
+                FormattedText ftWeek = CreateFT("KW" + CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(dateTime.AddDays(3), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString(), true, WeekNumberFontSize, WeekNumberBrush);
                 if (ftWeek.Width < weekX)
                     dc.DrawText(ftWeek, new Point(x1 + 2, 0));
                 else
                 {
                     //Try again without "KW" for some space
-                    ftWeek = CreateFT(CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(dateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString(), true, WeekNumberFontSize, WeekNumberBrush);
+                    ftWeek = CreateFT(CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(dateTime.AddDays(3), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString(), true, WeekNumberFontSize, WeekNumberBrush);
                     dc.DrawText(ftWeek, new Point(x1 + 2, 0));
                 }
                 
