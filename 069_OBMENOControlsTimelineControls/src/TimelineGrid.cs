@@ -658,6 +658,9 @@ namespace OBMENO.Controls.TimelineControls
                             case TimelineMouseModes.SelectRow:
                                 Manager.SelectedRow = CurrentRow.RowData;
                                 break;
+                            case TimelineMouseModes.MovingGrid:
+                                CurrentMouseMode = TimelineMouseModes.MovingGrid;
+                                break;
                         }
                         // The mouse is captured for every left press that reaches here, even when
                         // no drag mode was set, so a following release is always seen by this
