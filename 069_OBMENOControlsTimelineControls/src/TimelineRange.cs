@@ -89,7 +89,12 @@ namespace OBMENO.Controls.TimelineControls
                 var template = ContentTemplateSelector.SelectTemplate(DataItem, this);
                 if (template != _lastTemplate && template != null)
                 {
+                    if (_content != null)
+                    {
+                        RemoveVisualChild(_content);
+                    }
                     _content = (FrameworkElement)template.LoadContent();
+                    AddVisualChild(_content);
                     _content.DataContext = this;
                     _content.InvalidateVisual();
                     _lastTemplate = template;
@@ -98,6 +103,7 @@ namespace OBMENO.Controls.TimelineControls
             else if (ContentTemplate != null && _content == null)
             {
                 _content = (FrameworkElement)ContentTemplate.LoadContent();
+                AddVisualChild(_content);
                 _content.DataContext = this;
                 _content.InvalidateVisual();
             }
