@@ -116,7 +116,7 @@ namespace OBMENO.Controls.TimelineControls
 
         
         /// <summary>
-        /// This property throws if RowData has not been set yet. OnRender reads it unconditionally.
+        /// This property throws if RowData has not been set yet. OnRender reads it only when RowData is set.
         /// </summary>
         public Boolean IsSelected
         {
@@ -444,7 +444,7 @@ namespace OBMENO.Controls.TimelineControls
                 // exactly, with nothing inside, is treated as not visible.
                 if ((range.Start > ParentRows.Manager.TimelineMinimum && range.Start < ParentRows.Manager.TimelineMaximum) ||
                         (range.End > ParentRows.Manager.TimelineMinimum && range.End < ParentRows.Manager.TimelineMaximum)
-                    || (range.Start < ParentRows.Manager.TimelineMinimum && range.End > ParentRows.Manager.TimelineMaximum))
+                    || (range.Start <= ParentRows.Manager.TimelineMinimum && range.End >= ParentRows.Manager.TimelineMaximum))
                 {
                     // inside-range is visible now, add it to visual childs
                     if (rangeToAdd != null && rangeToAdd.Parent == null)
@@ -492,7 +492,7 @@ namespace OBMENO.Controls.TimelineControls
 
                 if ((item.Start > ParentRows.Manager.TimelineMinimum && item.Start < ParentRows.Manager.TimelineMaximum) ||
                         (item.End > ParentRows.Manager.TimelineMinimum && item.End < ParentRows.Manager.TimelineMaximum)
-                    || (item.Start < ParentRows.Manager.TimelineMinimum && item.End > ParentRows.Manager.TimelineMaximum))
+                    || (item.Start <= ParentRows.Manager.TimelineMinimum && item.End >= ParentRows.Manager.TimelineMaximum))
                 {
                     // inside-item is visible now, add it to visual childs
                     if (itemToAdd != null && itemToAdd.Parent == null)
@@ -633,7 +633,7 @@ namespace OBMENO.Controls.TimelineControls
                 dc.DrawRectangle(AlternateBackgroundBrush, null, new Rect(RenderSize));
 
 
-            if (IsSelected)
+            if (_rowData != null && IsSelected)
             {
                 dc.DrawRectangle(RowSelectedBackgroundBrush, null, new Rect(RenderSize));
             }
