@@ -198,8 +198,8 @@ namespace OBMENO.Controls.TimelineControls
             }
 
             Manager.ScrollMaximum = Math.Max(0, curScroll - adaptedPageScrollSize + 1);
-            // With no rows, curScroll is 0 and this divides by zero.
-            Manager.ScrollThumbLength = (adaptedPageScrollSize / curScroll) * Manager.ScrollMaximum;
+            // With no rows, curScroll is 0 and the thumb length is set to 0.
+            Manager.ScrollThumbLength = curScroll > 0 ? (adaptedPageScrollSize / curScroll) * Manager.ScrollMaximum : 0;
 
             InvalidateMeasure();
 
