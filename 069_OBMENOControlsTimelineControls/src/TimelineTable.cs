@@ -122,10 +122,12 @@ namespace OBMENO.Controls.TimelineControls
             if (e.PropertyName == nameof(DataColumn.Width))
             {
                 InvalidateMeasure();
+                InvalidateVisual();
             }
             if (e.PropertyName == nameof(DataColumn.Visible))
             {
                 UpdateColumns();
+                InvalidateVisual();
             }
         }
 
@@ -267,8 +269,9 @@ namespace OBMENO.Controls.TimelineControls
 
             foreach (var c in _cells.Keys)
             {
-                foreach (var cell in _cells[c])
+                for (int i = 0; i < _cells[c].Count && i < visibleRows.Count; i++)
                 {
+                    var cell = _cells[c][i];
                     currY = (cell.DataItem.ScrollIndex - Manager.ScrollValue) * Manager.ItemHeight;
 
                     // The hit width includes the splitter, so a click on a splitter selects the
