@@ -30,6 +30,13 @@ namespace ELDETEC.OpenTelemetry.Shared.Tests
         }
 
         [Fact]
+        public void HttpFilterIgnoresEmptyEntryOfExclusionList()
+        {
+            var filter = new HttpFilter(new WKInstrumentationOptions { HttpFilterExclusions = "healthcheckservice," });
+            Assert.True(filter.FilterExclusionsForHttp(WebRequest.CreateHttp("http://api/orders")));
+        }
+
+        [Fact]
         public void AspNetFilterSkipsListedPathsAndSuppressedRequests()
         {
             var options = new WKInstrumentationOptions();

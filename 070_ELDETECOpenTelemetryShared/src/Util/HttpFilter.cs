@@ -62,7 +62,7 @@ namespace ELDETEC.OpenTelemetry.Shared.Util
             bool isMatch = false;
             // The exclusion list is one comma-separated string; an entry with surrounding spaces
             // will not match, because entries are not trimmed.
-            bool isBuiltInMatch = Array.Exists(_wkInstrumentationOptions.HttpFilterExclusions.Split(','), (a) => uri.Contains(a.ToLower()));
+            bool isBuiltInMatch = Array.Exists(_wkInstrumentationOptions.HttpFilterExclusions.Split(','), (a) => a.Length > 0 && uri.Contains(a.ToLower()));
             // The custom filter runs only when no built-in exclusion matched, so it never sees
             // requests already excluded.
             if (!isBuiltInMatch)
