@@ -46,6 +46,13 @@ namespace ELDETEC.OpenTelemetry.Shared.Tests
                     OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = request;
                     Assert.Equal("203.0.113.7", channel.ClientIp());
                 }
+                using (new OperationContextScope((IContextChannel)channel))
+                {
+                    var request = new HttpRequestMessageProperty();
+                    request.Headers["X-Forwarded-For"] = "198.51.100.9";
+                    OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = request;
+                    Assert.Equal("198.51.100.9", channel.ClientIp());
+                }
                 factory.Close();
             }
         }

@@ -101,7 +101,7 @@ namespace ELDETEC.OpenTelemetry.Shared.Util
             var httpRequestProperty = properties.Where(w => w.Value is HttpRequestMessageProperty).Select(s => s.Value as HttpRequestMessageProperty).FirstOrDefault();
 
             // Get the X_FORWARDED_FOR header
-            string forwardHeader = httpRequestProperty?.Headers?.AllKeys != null ? Array.Find(httpRequestProperty.Headers.AllKeys, p => p.Equals(X_FORWARDED_FOR, StringComparison.InvariantCultureIgnoreCase)) : null;
+            string forwardHeader = httpRequestProperty?.Headers?.AllKeys != null ? Array.Find(httpRequestProperty.Headers.AllKeys, p => p != null && p.Replace('-', '_').Equals(X_FORWARDED_FOR, StringComparison.InvariantCultureIgnoreCase)) : null;
 
             if (!string.IsNullOrEmpty(forwardHeader))
             {
