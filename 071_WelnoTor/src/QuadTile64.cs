@@ -44,7 +44,7 @@ namespace WelnoTor
             {
                 return false;
             }
-            if(getLevel() >= 32)
+            if(getLevel() >= 31)
             {
                 return false;
             }
@@ -106,8 +106,8 @@ namespace WelnoTor
                 uh <<= 2;
             }
 
-            // If no marker is found the loop gives 31, and isValid treats 31 as valid because it
-            // only rejects 32 and above.
+            // If no marker is found the loop gives 31, and isValid treats 31 as invalid because no
+            // well-formed handle has that level.
             return 31;
         }
         public QuadTile64 getParent()

@@ -32,6 +32,7 @@ namespace WelnoTor.Tests
             Assert.Equal("0312", t.Childs[2].Name);
             Assert.Equal("4", QuadTile64.Root.Name);
             Assert.Equal(t.UInt, new QuadTile64(t.UInt).UInt);
+            Assert.False(new QuadTile64(QuadTile64.Root.UInt | 2).Valid);
             ulong child = t.Childs[3].Childs[0].UInt;
             Assert.InRange(child, t.MinUInt, t.MaxUInt);
             Assert.NotInRange(new QuadTile64("032").UInt, t.MinUInt, t.MaxUInt);
