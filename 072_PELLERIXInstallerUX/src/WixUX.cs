@@ -94,8 +94,8 @@ namespace PELLERIX.InstallerUX
 
         public static void PlanLayout()
         {
-            // Plans whatever action the command line requested.
-            Plan(Model.Command.Action);
+            // Plans a layout of the bundle.
+            Plan(LaunchAction.Layout);
         }
 
         protected override void Run()
