@@ -186,7 +186,7 @@ namespace PELLERIX.Maps.GeoObjects
                 return;
             // On left-button release the drag ends. If an elevation source exists, Z is refreshed
             // at the new position, and then an undo step is stored.
-            if ((e.ChangedButton == MouseButton.Left) && (e.ButtonState == MouseButtonState.Released))
+            if ((e.ChangedButton == MouseButton.Left) && (e.ButtonState == MouseButtonState.Released) && _mouseDown)
             {
                 _mouseDown = false;
                 mouseRadiusAction = false;
@@ -212,12 +212,13 @@ namespace PELLERIX.Maps.GeoObjects
                     if ((e.ButtonState == MouseButtonState.Pressed) && (_map.CurrentMouseAction == MouseAction.None) && this.IsMouseOver)
                     {
                         _map.SelectedObject = this;
-                        _mouseDown = true;
+                        _mouseDown = _map.EnableEdit;
                         Point p = e.GetPosition(_map.ObjectCanvas);
                         mouseStartPos = new Point2D(p.X, p.Y);
                         // Whether this press resizes or moves is fixed here, at press time, for
                         // the whole drag.
-                        if (IsMouseOverBorder(mouseStartPos))
+                        mouseRadiusAction = false;
+                        if (_map.EnableEdit && IsMouseOverBorder(mouseStartPos))
                         {
                             mouseRadiusAction = true;
                         }
@@ -434,10 +435,10 @@ namespace PELLERIX.Maps.GeoObjects
                     obj = f.Geometry;
                     if (f.Properties.ContainsKey("Radius"))
                     {
-                        // The radius is applied only when Json.NET produced a double. An integer
-                        // value such as 50 is read as a long and is skipped.
-                        if (f.Properties["Radius"] is double)
-                            this.Radius = (double)f.Properties["Radius"];
+                        // The radius is applied when Json.NET produced a double, or a long for an
+                        // integer value such as 50.
+                        if (f.Properties["Radius"] is double || f.Properties["Radius"] is long || f.Properties["Radius"] is int)
+                            this.Radius = Convert.ToDouble(f.Properties["Radius"]);
                     }
                 }
             }
@@ -471,8 +472,8 @@ namespace PELLERIX.Maps.GeoObjects
             var obj = f.Geometry;
             if (f.Properties.ContainsKey("Radius"))
             {
-                if (f.Properties["Radius"] is double)
-                    this.Radius = (double)f.Properties["Radius"];
+                if (f.Properties["Radius"] is double || f.Properties["Radius"] is long || f.Properties["Radius"] is int)
+                    this.Radius = Convert.ToDouble(f.Properties["Radius"]);
             }
             if (obj != null)
             {
