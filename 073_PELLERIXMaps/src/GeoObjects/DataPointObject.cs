@@ -98,8 +98,8 @@ namespace PELLERIX.Maps.GeoObjects
           }
           if (UTMZone == int.MinValue)
           {
-            // The throw leaves internPointChange set and _pointUTM already replaced, so every
-            // later coordinate assignment on this object is silently ignored.
+            // The flag is cleared before the throw, but _pointUTM has already been replaced.
+            internPointChange = false;
             throw new Exception("No UTM Zone is set!");
           }
           int zone = UTMZone;

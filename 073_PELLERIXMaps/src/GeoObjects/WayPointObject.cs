@@ -128,7 +128,10 @@ namespace PELLERIX.Maps.GeoObjects
                     // A UTM position cannot be converted without a zone, so a waypoint without a
                     // parent line, or on a line without a zone, throws here.
                     if (zone == int.MinValue)
+                    {
+                        internPointChange = false;
                         throw new Exception("No UTM Zone is set!");
+                    }
                     int myZone = zone;
                     Point2D geo = CoordConvert.UTMToGeo(new Point2D(local.X, local.Y), myZone);
                     StoreValue(UndoProperties.Point, Point);
