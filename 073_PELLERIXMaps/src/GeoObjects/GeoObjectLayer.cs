@@ -429,11 +429,14 @@ namespace PELLERIX.Maps.GeoObjects
             // for undo.
             List<GeoObject> undoObjectList = new List<GeoObject>();
 
-            // Objects are only detached from this layer here; RemoveFromMap is not called for
-            // them.
+            // Objects are detached from this layer and, when on a map, removed from it here.
             foreach (GeoObject go in _geoObjectList)
             {
                 go.ParentGeoObject = null;
+                if (_map != null)
+                {
+                    go.RemoveFromMap();
+                }
                 undoObjectList.Add(go);
             }
 
