@@ -110,10 +110,9 @@ namespace PELLERIX.Maps.GeoObjects
             Point2D p1 = _map.MercatorToView(this.PointMercator);
             Point pm = this._map.GeneralTransform.Transform(new Point(p1.X, p1.Y));
             // Center is a fraction of the image size, so (0.5, 0.5) puts the image middle on the
-            // point; with a 32x32 image the rect starts at (pm.X - 16, pm.Y - 16). The offset uses
-            // the unscaled ImageSize while width and height use Scale, so with Scale other than 1
-            // the anchor moves off the chosen point.
-            this.Arrange(new Rect(pm.X - ImageSize.Width * Center.X, pm.Y - ImageSize.Height * Center.Y, ImageSize.Width * Scale.X, ImageSize.Height * Scale.Y));
+            // point; with a 32x32 image the rect starts at (pm.X - 16, pm.Y - 16). The offset is
+            // scaled like width and height, so the anchor stays on the chosen point at any Scale.
+            this.Arrange(new Rect(pm.X - ImageSize.Width * Scale.X * Center.X, pm.Y - ImageSize.Height * Scale.Y * Center.Y, ImageSize.Width * Scale.X, ImageSize.Height * Scale.Y));
         }
         protected override void OnRender(DrawingContext dc)
         {
