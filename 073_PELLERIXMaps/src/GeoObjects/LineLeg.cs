@@ -114,6 +114,8 @@ namespace PELLERIX.Maps.GeoObjects
             // within the current maximum and the change is still announced.
             set { if (value > 0.0)
                 _max = value;
+                if (_start > _max)
+                    StartDistance = _max;
                 if (_target > _max)
                     TargetDistance = _max;
                 if (_start > _target)
