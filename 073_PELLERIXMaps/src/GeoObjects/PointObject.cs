@@ -190,6 +190,7 @@ namespace PELLERIX.Maps.GeoObjects
                          }
                          if (me.UTMZone == int.MinValue)
                          {
+                             me.internPointChange = false;
                              throw new Exception("No UTM Zone is set!");
                          }
                          me.PointUTM2D = new WelnoTor.Point2D(value.X, value.Y);
