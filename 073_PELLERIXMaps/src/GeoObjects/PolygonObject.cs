@@ -266,8 +266,8 @@ namespace PELLERIX.Maps.GeoObjects
 
         public override string ToJSON(bool asFeature = true, bool asLineString = true)
         {
-            // This needs at least four points. A triangle of three points returns null here.
-            if (Points.Count < 4)
+            // This needs at least three points. Fewer points return null here.
+            if (Points.Count < 3)
             {
                 return null;
             }
@@ -311,7 +311,7 @@ namespace PELLERIX.Maps.GeoObjects
 
         public override Feature GetJSONFeature()
         {
-            if (Points.Count < 4)
+            if (Points.Count < 3)
             {
                 return null;
             }
