@@ -985,11 +985,11 @@ DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new
                     {
                         Ranges.Remove(r);
                     }
-                    // Points after selectedIndex+1 are removed, so this line keeps the original
-                    // start through the selected point plus one point beyond it; the new segment
+                    // Points after selectedIndex are removed, so this line keeps the original
+                    // start through the selected point; the new segment
                     // starts at the selected point. Example: 10 points split at index 4 leaves
-                    // indices 0..5 here and gives the new segment indices 4..9.
-                    for (int i = Points.Count - 1; i > selectedIndex + 1; i--) // One waypoint in the middle is the new destination point and shares the point with NRS (only one destination point!)
+                    // indices 0..4 here and gives the new segment indices 4..9.
+                    for (int i = Points.Count - 1; i > selectedIndex; i--) // One waypoint in the middle is the new destination point and shares the point with NRS (only one destination point!)
                     {
                         Points.RemoveAt(i);
                     }
