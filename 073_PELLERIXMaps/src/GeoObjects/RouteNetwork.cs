@@ -1060,6 +1060,8 @@ DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new
             }
         }
 
+        private object _routeRequest;
+
         /// <summary>
         /// Does nothing once routed or when either end point cannot be found; the result arrives
         /// later through the callback, so the segment stays unrouted until then.
@@ -1072,7 +1074,10 @@ DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new
                 ShapeObject ep = ParentNetwork.GetRoutePoint(EndPointID);
                 if (sp != null && ep != null)
                 {
-                    RestServices.CalculateRouteAsync(ParentNetwork._map.UseSession ? Map.BingSessionKey : Map.BingMapsKey, Map.MapCulture, sp.PointGeo2D, ep.PointGeo2D, ParentNetwork._map.UseWalkingMode, ParentNetwork._map.UseShortestWay, this, CalculateRouteAsync_Callback);
+                    // Only the reply to the latest request is applied.
+                    object request = _routeRequest = new object();
+                    RestServices.CalculateRouteAsync(ParentNetwork._map.UseSession ? Map.BingSessionKey : Map.BingMapsKey, Map.MapCulture, sp.PointGeo2D, ep.PointGeo2D, ParentNetwork._map.UseWalkingMode, ParentNetwork._map.UseShortestWay, this,
+                        (state, route) => { if (_routeRequest == request) CalculateRouteAsync_Callback(state, route); });
                 }
             }
         }

@@ -28,6 +28,7 @@ namespace PELLERIX.Maps.GeoObjects
     public ObservableCollectionEx<RouteWayPointObject> WayPoints => _wayPoints;
 
     private List<RouteSegment> _routeSegments = new List<RouteSegment>();
+    private Dictionary<RouteSegment, object> _routeRequests = new Dictionary<RouteSegment, object>();
     public List<RouteSegment> RouteSegments => _routeSegments;
 
     public override string TypeName => "Route";
@@ -118,7 +119,18 @@ namespace PELLERIX.Maps.GeoObjects
           // Each unrouted segment is sent on its own request and passed as userState, so the
           // callback knows which leg the returned path belongs to.
           if (!segment.IsRouted)
-            RestServices.CalculateRouteAsync(_map.UseSession ? Map.BingSessionKey : Map.BingMapsKey, Map.MapCulture, segment.Start.PointGeo2D, segment.End.PointGeo2D, _map.UseWalkingMode, _map.UseShortestWay, segment, CalculateRouteAsync_Callback);
+          {
+            // Only the reply to the latest request for a segment is applied.
+            object request = new object();
+            _routeRequests[segment] = request;
+            RestServices.CalculateRouteAsync(_map.UseSession ? Map.BingSessionKey : Map.BingMapsKey, Map.MapCulture, segment.Start.PointGeo2D, segment.End.PointGeo2D, _map.UseWalkingMode, _map.UseShortestWay, segment,
+              (state, route) =>
+              {
+                object current;
+                if (_routeRequests.TryGetValue(segment, out current) && current == request)
+                  CalculateRouteAsync_Callback(state, route);
+              });
+          }
         }
       }
     }
