@@ -894,12 +894,12 @@ namespace PELLERIX.Maps
 
 		private void UpdateChartScaling()
 		{
-			// A negative minimum is rounded to a multiple of 10 toward zero and forced negative:
-			// -37 becomes -30. A positive one gets 25 m of margin, clamped at 0.
+			// A negative minimum is rounded down to a multiple of 10 and forced negative:
+			// -37 becomes -40. A positive one gets 25 m of margin, clamped at 0.
 			double lMin = AvMinMaxHeight.Minimum;
 			if (lMin < 0)
 			{
-				lMin = (int)(lMin / 10) + 1;
+				lMin = Math.Floor(lMin / 10);
 				lMin = lMin * 10;
 
 				if (lMin > 0)
@@ -1111,7 +1111,15 @@ namespace PELLERIX.Maps
 					// Cleared before the work starts, so a change that arrives during UpdateData
 					// triggers another pass.
 					NeedUpdate = false;
-					UpdateData();
+					try
+					{
+						UpdateData();
+					}
+					catch (Exception)
+					{
+						// The line was changed by the UI thread during this pass; that change
+						// raises NeedUpdate again, so the next pass rebuilds the data.
+					}
 				}
 				Thread.Sleep(50);
 			}
