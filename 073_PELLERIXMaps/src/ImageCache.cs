@@ -41,7 +41,7 @@ namespace PELLERIX.Maps
 
 		private int mapServNum;
 		private Map parent;
-		private static bool abortThreads = false;
+		private bool abortThreads = false;
 		#endregion
 
 		private EventHandler _tileReady;
@@ -76,7 +76,7 @@ namespace PELLERIX.Maps
 
 		public void Dispose()
 		{
-			// abortThreads is static, so this stops the workers of every ImageCache instance. A
+			// This stops the workers of this ImageCache instance. A
 			// worker finishes its current tile before it sees the flag.
 			abortThreads = true;
 		}
@@ -87,6 +87,8 @@ namespace PELLERIX.Maps
 		{
 			try
 			{
+				lock (imageCache)
+				{
 				if (imageCache.ContainsKey(hnd))
 				{
 					if (!usedImageKeys.Contains(hnd))
@@ -178,6 +180,7 @@ namespace PELLERIX.Maps
 
 					return it;
 				}
+				}
 			}
 			catch (Exception ex)
 			{
@@ -231,6 +234,8 @@ namespace PELLERIX.Maps
 						}
 						else
 						{
+							try
+							{
 							if (tileData != null)
 							{
 								MemoryStream st = new MemoryStream(tileData);
@@ -313,10 +318,15 @@ namespace PELLERIX.Maps
 									st.Close();
 								}
 							}
+							}
+							catch (Exception)
+							{
+								tileData = null;
+							}
 						}
-						// InQueue is cleared only when the cache produced a result. Otherwise the
-						// tile falls through to the network download below.
-						if (tileData != null || iti.NoTile)
+						// InQueue is cleared only when the cache produced the tile and any overlay
+						// it needs. Otherwise the tile falls through to the network download below.
+						if ((tileData != null && (iti.OverlayURL == null || overlayTileData != null)) || iti.NoTile)
 						{
 							// REM: Also wenn man "no-tile"-Kacheln nicht anzeigen will 
 							// müssen die Images "dennoch" zugewiesen werden!
@@ -481,7 +491,12 @@ namespace PELLERIX.Maps
 						catch (Exception ex)
 						{
 							// rausnehmen, ist irgendwie falsch gelaufen...	
-							imageCache.Remove(iti.TileID);
+							// A base tile already read from the offline cache is kept and shown
+							// without its overlay.
+							if (iti.Image == null)
+								lock (imageCache) imageCache.Remove(iti.TileID);
+							else if (_tileReady != null)
+								Helper.callDelegate(_tileReady, this, null);
 						}
 						finally
 						{
@@ -514,7 +529,7 @@ namespace PELLERIX.Maps
 			downloadQueue.Clear();
 			downloadQueueMutex.ReleaseMutex();
 
-			imageCache.Clear();
+			lock (imageCache) imageCache.Clear();
 		}
 		#endregion
 
@@ -531,6 +546,8 @@ namespace PELLERIX.Maps
 			// millisecond.
 			if ((force) || (DateTime.Now.Ticks - GarbageCollector > 1000000000/10))
 			{
+				lock (imageCache)
+				{
 				GarbageCollector = DateTime.Now.Ticks;
 
 				// alle im Cache befindlichen, wenn seit 30 Sekunden nicht mehr aktiv und nicht in Benutzung: Entsorgung!
@@ -580,6 +597,7 @@ namespace PELLERIX.Maps
 				}
 				downloadQueue = nQueue;
 				downloadQueueMutex.ReleaseMutex();
+				}
 			}
 		}
 		#endregion
