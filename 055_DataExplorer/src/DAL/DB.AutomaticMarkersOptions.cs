@@ -100,12 +100,8 @@ namespace DataExplorer.DAL
         {
             var tableName = "AutomaticMarkersOptions";
 
-            // This column set is a subset of the one in CreateTable and lacks the sub-method, the
-            // "to" difference, the time and the weather columns.
-            string sqlCreate = $"create table {tableName} (SelectedMethod integer, LevelMidOrder integer, LevelStart float, LevelStartFor float, LevelStop float, LevelStopFor float, LevelPreTrigger float, LevelPostTrigger float, PureToneMethod integer, PureToneDifference float, PureToneDifferenceFor float, PureToneFirstBandMidOrder integer, PureToneLastBandMidOrder integer, ImpulseMethod integer, ImpulseDifference float, SelectedMarkerTypeID integer, DeleteMarkersBeforeAdding bit)";
-
-            SqlCeCommand cmdCreate = new SqlCeCommand(sqlCreate, conn);
-            SqlCeCommand cmdExists = new SqlCeCommand($"select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME = '{tableName}'", conn);
+            SqlCeCommand cmdExists = new SqlCeCommand("select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME = @TableName", conn);
+            cmdExists.Parameters.Add(new SqlCeParameter("@TableName", SqlDbType.NVarChar)).Value = tableName;
             if (Convert.ToInt32(cmdExists.ExecuteScalar()) == 0)
             {
                 CreateTable(rule);
