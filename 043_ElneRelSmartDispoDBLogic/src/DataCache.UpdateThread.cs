@@ -57,7 +57,7 @@ namespace ElneRel.SmartDispo.DBLogic
                             // during this pass sets the flag again and causes one more pass.
                             this._doSync = false;
                             this.IsWorking = true;
-                            DateTime now2 = DateTime.UtcNow;
+                            DateTime syncStart = DateTime.UtcNow;
                             // Versions the client currently holds, sent in one request. Every
                             // table whose counts are read below by GetCounts must appear in this
                             // list.
@@ -117,9 +117,9 @@ namespace ElneRel.SmartDispo.DBLogic
                                 // by hand with the same incremental-then-full scheme as
                                 // UpdateCache.
                                 TableVersionCounts counts = versionCounts.GetCounts("AssetTimestamp");
-                                bool flag = false;
-                                List<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp> list2 = new List<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp>();
-                                int num2 = 0;
+                                bool assetTimestampsChanged = false;
+                                List<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp> insertedAssetTimestamps = new List<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp>();
+                                int timestampOffset = 0;
                                 // Page size is capped at ObjectsPerCall. With ObjectsPerCall 500
                                 // and Count 1200 the calls fetch 500, 500 and 200, then the limit
                                 // becomes 0 and the loop ends.
@@ -134,11 +134,11 @@ namespace ElneRel.SmartDispo.DBLogic
                                     }
                                     while (itemLimit > 0)
                                     {
-                                        List<AssetTimestamps> assetTimestampsList = InternalClient.GetAssetTimestamps(new long?(this.CurrentAssetTimestampVersion), true, null, new ElneRel.SmartDispo.BusinessObjects.SelectLimit(num2, itemLimit));
+                                        List<AssetTimestamps> assetTimestampsList = InternalClient.GetAssetTimestamps(new long?(this.CurrentAssetTimestampVersion), true, null, new ElneRel.SmartDispo.BusinessObjects.SelectLimit(timestampOffset, itemLimit));
                                         if (assetTimestampsList.Count > 0)
                                         {
                                             this._db.Lock();
-                                            list2.AddRange(this.InsertAssetTimestampsToCache(assetTimestampsList));
+                                            insertedAssetTimestamps.AddRange(this.InsertAssetTimestampsToCache(assetTimestampsList));
                                             this._db.Unlock();
                                         }
                                         foreach (AssetTimestamps timestamps in assetTimestampsList)
@@ -146,13 +146,13 @@ namespace ElneRel.SmartDispo.DBLogic
                                             // The offset advances by the number of individual
                                             // timestamps in each returned group, not by the number
                                             // of groups, because the counts are in timestamps.
-                                            num2 += timestamps.Timestamps.Count;
+                                            timestampOffset += timestamps.Timestamps.Count;
                                         }
-                                        itemLimit = Math.Min(ObjectsPerCall, (int) (counts.Count - num2));
+                                        itemLimit = Math.Min(ObjectsPerCall, (int) (counts.Count - timestampOffset));
                                     }
-                                    if (list2.Count > 0)
+                                    if (insertedAssetTimestamps.Count > 0)
                                     {
-                                        flag = true;
+                                        assetTimestampsChanged = true;
                                     }
                                     // The version is advanced only after all pages are fetched, so
                                     // an exception mid-way leaves the old version and the next
@@ -160,51 +160,51 @@ namespace ElneRel.SmartDispo.DBLogic
                                     this.CurrentAssetTimestampVersion = versionCounts.CurrentVersion;
                                 }
                                 this._db.Lock();
-                                int num3 = this._reader.GetCount("AssetTimestamp");
+                                int cachedTimestampCount = this._reader.GetCount("AssetTimestamp");
                                 this._db.Unlock();
                                 // Runs even when Count was 0. A local row total that differs from
                                 // the server's total means the incremental path drifted, so the
                                 // table is cleared and reloaded from scratch.
-                                if (counts.TotalCount != num3)
+                                if (counts.TotalCount != cachedTimestampCount)
                                 {
-                                    list2.Clear();
-                                    num2 = 0;
+                                    insertedAssetTimestamps.Clear();
+                                    timestampOffset = 0;
                                     itemLimit = Math.Min(ObjectsPerCall, (int) counts.TotalCount);
                                     this._db.Lock();
-                                    bool flag2 = this._reader.ClearAssetTimestamps();
+                                    bool cleared = this._reader.ClearAssetTimestamps();
                                     this._db.Unlock();
                                     // The reload runs only when clearing succeeded. Otherwise the
                                     // table is left as it is until a later pass.
-                                    if (flag2)
+                                    if (cleared)
                                     {
                                         while (itemLimit > 0)
                                         {
                                             // Version 0 with the flag false asks for all rows
                                             // rather than changes since a version.
-                                            List<AssetTimestamps> timestampsList2 = InternalClient.GetAssetTimestamps(new long?(0L), false, null, new ElneRel.SmartDispo.BusinessObjects.SelectLimit(num2, itemLimit));
+                                            List<AssetTimestamps> assetTimestampsList = InternalClient.GetAssetTimestamps(new long?(0L), false, null, new ElneRel.SmartDispo.BusinessObjects.SelectLimit(timestampOffset, itemLimit));
                                             this._db.Lock();
-                                            list2.AddRange(this.InsertAssetTimestampsToCache(timestampsList2));
+                                            insertedAssetTimestamps.AddRange(this.InsertAssetTimestampsToCache(assetTimestampsList));
                                             this._db.Unlock();
-                                            foreach (AssetTimestamps timestamps2 in timestampsList2)
+                                            foreach (AssetTimestamps timestamps in assetTimestampsList)
                                             {
-                                                num2 += timestamps2.Timestamps.Count;
+                                                timestampOffset += timestamps.Timestamps.Count;
                                             }
-                                            itemLimit = Math.Min(ObjectsPerCall, (int) (counts.TotalCount - num2));
+                                            itemLimit = Math.Min(ObjectsPerCall, (int) (counts.TotalCount - timestampOffset));
                                         }
-                                        if (list2.Count > 0)
+                                        if (insertedAssetTimestamps.Count > 0)
                                         {
-                                            flag = true;
+                                            assetTimestampsChanged = true;
                                         }
                                     }
                                 }
                                 // Nothing is reported before the first full pass, so the initial
                                 // load does not flood the UI with change events. Attributes are
                                 // decrypted only for what is handed out.
-                                if ((flag && this.IsInitialRunDone) && (this._onAssetTimestampsChanged != null))
+                                if ((assetTimestampsChanged && this.IsInitialRunDone) && (this._onAssetTimestampsChanged != null))
                                 {
-                                    ServiceBase.DecryptAttributes<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp>(list2);
+                                    ServiceBase.DecryptAttributes<ElneRel.SmartDispo.BusinessObjects.AssetTimestamp>(insertedAssetTimestamps);
                                     this.CallDispatcherDelegate(this._onAssetTimestampsChanged, new object[] {
-                                        (from et in list2
+                                        (from et in insertedAssetTimestamps
                                         select et).Cast<ElneRel.SmartDispo.BusinessObjects.EntityBase>().ToList<ElneRel.SmartDispo.BusinessObjects.EntityBase>()
                                     }, DispatcherPriority.Normal);
                                 }
@@ -214,71 +214,71 @@ namespace ElneRel.SmartDispo.DBLogic
                                 // themselves.
                                 if (this.CurrentServiceTaskVersion > -1L)
                                 {
-                                    TableVersionCounts counts2 = versionCounts.GetCounts("ServiceTask");
-                                    if ((counts2.Count > 0L) && (this._onServiceTasksChanged != null))
+                                    TableVersionCounts serviceTaskCounts = versionCounts.GetCounts("ServiceTask");
+                                    if ((serviceTaskCounts.Count > 0L) && (this._onServiceTasksChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { counts2.Count, counts2.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { serviceTaskCounts.Count, serviceTaskCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentServiceReportVersion > -1L)
                                 {
-                                    TableVersionCounts counts3 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
-                                    if ((counts3.Count > 0L) && (this._onServiceReportsChanged != null))
+                                    TableVersionCounts serviceReportCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
+                                    if ((serviceReportCounts.Count > 0L) && (this._onServiceReportsChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { counts3.Count, counts3.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { serviceReportCounts.Count, serviceReportCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentInventoryVersion > -1L)
                                 {
-                                    TableVersionCounts counts4 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
-                                    if ((counts4.Count > 0L) && (this._onInventoriesChanged != null))
+                                    TableVersionCounts inventoryCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
+                                    if ((inventoryCounts.Count > 0L) && (this._onInventoriesChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { counts4.Count, counts4.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { inventoryCounts.Count, inventoryCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentAssetAvailabilityVersion > -1L)
                                 {
-                                    TableVersionCounts counts5 = versionCounts.GetCounts("AssetAvailability");
-                                    if ((counts5.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
+                                    TableVersionCounts assetAvailabilityCounts = versionCounts.GetCounts("AssetAvailability");
+                                    if ((assetAvailabilityCounts.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { counts5.Count, counts5.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { assetAvailabilityCounts.Count, assetAvailabilityCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentEmployeeAbsenceTimespanVersion > -1L)
                                 {
-                                    TableVersionCounts counts6 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
-                                    if ((counts6.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
+                                    TableVersionCounts employeeAbsenceTimespanCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
+                                    if ((employeeAbsenceTimespanCounts.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { counts6.Count, counts6.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { employeeAbsenceTimespanCounts.Count, employeeAbsenceTimespanCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentEmployeeLocationTimespanVersion > -1L)
                                 {
-                                    TableVersionCounts counts7 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
-                                    if ((counts7.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
+                                    TableVersionCounts employeeLocationTimespanCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
+                                    if ((employeeLocationTimespanCounts.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { counts7.Count, counts7.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { employeeLocationTimespanCounts.Count, employeeLocationTimespanCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentCrewLocationTimespanVersion > -1L)
                                 {
-                                    TableVersionCounts counts8 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
-                                    if ((counts8.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
+                                    TableVersionCounts crewLocationTimespanCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
+                                    if ((crewLocationTimespanCounts.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { counts8.Count, counts8.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { crewLocationTimespanCounts.Count, crewLocationTimespanCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                                 if (this.CurrentEmployeeTimestampVersion > -1L)
                                 {
-                                    TableVersionCounts counts9 = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
-                                    if ((counts9.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
+                                    TableVersionCounts employeeTimestampCounts = versionCounts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
+                                    if ((employeeTimestampCounts.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
                                     {
-                                        this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { counts9.Count, counts9.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
+                                        this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { employeeTimestampCounts.Count, employeeTimestampCounts.TotalCount, versionCounts.CurrentVersion }, DispatcherPriority.Normal);
                                     }
                                 }
                             }
                             // The elapsed time covers the whole pass, including any full reloads.
-                            tracer.WriteLine("Cache Synchronization took " + (DateTime.UtcNow - now2));
+                            tracer.WriteLine("Cache Synchronization took " + (DateTime.UtcNow - syncStart));
                             this._UpdateNow = false;
                             // After this, later passes report changes to listeners.
                             this.IsInitialRunDone = true;
@@ -317,7 +317,7 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName);
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName);
                 // Needs entityCaches to exist, which happens only after the loop's first
                 // successful version query.
                 this.UpdateCache(counts, (from et in entityCaches.OfType<AssetTimestampRowCache>()
@@ -339,10 +339,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
-                if ((counts2.Count > 0L) && (this._onServiceReportsChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
+                if ((tableCounts.Count > 0L) && (this._onServiceReportsChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -360,10 +360,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts("ServiceTask");
-                if ((counts2.Count > 0L) && (this._onServiceTasksChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts("ServiceTask");
+                if ((tableCounts.Count > 0L) && (this._onServiceTasksChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -381,10 +381,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
-                if ((counts2.Count > 0L) && (this._onInventoriesChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
+                if ((tableCounts.Count > 0L) && (this._onInventoriesChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -402,10 +402,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts("AssetAvailability");
-                if ((counts2.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts("AssetAvailability");
+                if ((tableCounts.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -423,10 +423,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
-                if ((counts2.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
+                if ((tableCounts.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -444,10 +444,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
-                if ((counts2.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
+                if ((tableCounts.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -465,10 +465,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
-                if ((counts2.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
+                if ((tableCounts.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -486,10 +486,10 @@ namespace ElneRel.SmartDispo.DBLogic
             VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
             if (counts != null)
             {
-                TableVersionCounts counts2 = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
-                if ((counts2.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
+                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
+                if ((tableCounts.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
                 {
-                    this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { counts2.Count, counts2.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
                 }
             }
             this.Unblock();
@@ -501,12 +501,12 @@ namespace ElneRel.SmartDispo.DBLogic
         /// total, it clears the table and reloads it fully. Changed entities go to the cache's
         /// trigger only after the first full pass.
         /// </summary>
-        private void UpdateCache(VersionCounts2 vc2, EntityCacheBase cache)
+        private void UpdateCache(VersionCounts2 versionCounts, EntityCacheBase cache)
         {
-            TableVersionCounts counts = vc2.GetCounts(cache.TableName());
-            bool flag = false;
-            List<ElneRel.SmartDispo.BusinessObjects.EntityBase> list = new List<ElneRel.SmartDispo.BusinessObjects.EntityBase>();
-            int num = 0;
+            TableVersionCounts counts = versionCounts.GetCounts(cache.TableName());
+            bool changed = false;
+            List<ElneRel.SmartDispo.BusinessObjects.EntityBase> changedEntities = new List<ElneRel.SmartDispo.BusinessObjects.EntityBase>();
+            int offset = 0;
             // Count is the number of changed rows. With Count 0 no incremental fetch happens, but
             // the total-count check below still runs.
             int itemLimit = Math.Min(ObjectsPerCall, (int) counts.Count);
@@ -516,38 +516,38 @@ namespace ElneRel.SmartDispo.DBLogic
                 tracer.IndentLevel++;
                 // A cache version ahead of the server's is reset to 0 so the fetch starts from the
                 // beginning.
-                if (cache.CurrentVersion() > vc2.CurrentVersion)
+                if (cache.CurrentVersion() > versionCounts.CurrentVersion)
                 {
                     cache.SetVersion(0L);
                 }
                 while (itemLimit > 0)
                 {
-                    tracer.WriteLine("Get " + num + " / " + (num + itemLimit));
-                    List<ElneRel.SmartDispo.BusinessObjects.EntityBase> list2 = cache.Get(cache.CurrentVersion(), true, num, itemLimit);
+                    tracer.WriteLine("Get " + offset + " / " + (offset + itemLimit));
+                    List<ElneRel.SmartDispo.BusinessObjects.EntityBase> page = cache.Get(cache.CurrentVersion(), true, offset, itemLimit);
                     // An empty or null page ends paging early, even if fewer rows came back than
                     // Count promised. The count check below then decides whether a full reload is
                     // needed.
-                    if ((list2 == null) || (list2.Count <= 0))
+                    if ((page == null) || (page.Count <= 0))
                     {
                         break;
                     }
                     this._db.Lock();
                     tracer.WriteLine("Insert to DB");
-                    list.AddRange(cache.Insert(list2));
+                    changedEntities.AddRange(cache.Insert(page));
                     tracer.WriteLine("Insert to DB done");
                     this._db.Unlock();
                     // Here the offset advances by entities returned, unlike the grouped timestamp
                     // paging in the sync loop.
-                    num += list2.Count;
-                    itemLimit = Math.Min(ObjectsPerCall, (int) (counts.Count - num));
+                    offset += page.Count;
+                    itemLimit = Math.Min(ObjectsPerCall, (int) (counts.Count - offset));
                 }
-                if (list.Count > 0)
+                if (changedEntities.Count > 0)
                 {
-                    flag = true;
+                    changed = true;
                 }
                 // Set to the server version even when the loop broke early, so missed rows are
                 // recovered only by the total-count check.
-                cache.SetVersion(vc2.CurrentVersion);
+                cache.SetVersion(versionCounts.CurrentVersion);
                 tracer.IndentLevel--;
             }
             this._db.Lock();
@@ -560,48 +560,48 @@ namespace ElneRel.SmartDispo.DBLogic
                 tracer.WriteLine("Full UpdateCache " + cache.TableName());
                 // Incremental results are dropped, so listeners get the full reloaded set instead
                 // of a mix of both.
-                list.Clear();
-                num = 0;
+                changedEntities.Clear();
+                offset = 0;
                 itemLimit = Math.Min(ObjectsPerCall, (int) counts.TotalCount);
                 this._db.Lock();
-                bool flag2 = cache.Clear();
+                bool cleared = cache.Clear();
                 this._db.Unlock();
-                if (flag2)
+                if (cleared)
                 {
                     tracer.IndentLevel++;
                     while (itemLimit > 0)
                     {
-                        tracer.WriteLine("Get " + num);
+                        tracer.WriteLine("Get " + offset);
                         // Version -1 with the flag false requests all rows regardless of version.
-                        List<ElneRel.SmartDispo.BusinessObjects.EntityBase> list3 = cache.Get(-1L, false, num, itemLimit);
-                        if (list3.Count == 0)
+                        List<ElneRel.SmartDispo.BusinessObjects.EntityBase> page = cache.Get(-1L, false, offset, itemLimit);
+                        if (page.Count == 0)
                         {
                             break;
                         }
                         this._db.Lock();
                         tracer.WriteLine("Insert to DB");
-                        list.AddRange(cache.Insert(list3));
+                        changedEntities.AddRange(cache.Insert(page));
                         tracer.WriteLine("Insert to DB done");
                         this._db.Unlock();
-                        num += list3.Count;
-                        itemLimit = Math.Min(ObjectsPerCall, (int) (counts.TotalCount - num));
+                        offset += page.Count;
+                        itemLimit = Math.Min(ObjectsPerCall, (int) (counts.TotalCount - offset));
                     }
-                    if (list.Count > 0)
+                    if (changedEntities.Count > 0)
                     {
-                        flag = true;
+                        changed = true;
                     }
                     tracer.IndentLevel--;
                 }
             }
-            if (flag && this.IsInitialRunDone)
+            if (changed && this.IsInitialRunDone)
             {
                 // Asset entities are passed to Trigger without attribute decryption. All other
                 // tables are decrypted first.
                 if (cache.TableName().ToLower() != "asset")
                 {
-                    ServiceBase.DecryptAttributes(list);
+                    ServiceBase.DecryptAttributes(changedEntities);
                 }
-                cache.Trigger(list);
+                cache.Trigger(changedEntities);
             }
         }
 
