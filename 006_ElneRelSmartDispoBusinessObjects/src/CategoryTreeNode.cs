@@ -38,27 +38,27 @@ namespace ElneRel.SmartDispo.BusinessObjects
 				return;
 
 			if (e.Action == NotifyCollectionChangedAction.Add)
-				foreach (CategoryTreeNode obj1 in e.NewItems)
-					if (obj1.Asset != null) {
+				foreach (CategoryTreeNode addedNode in e.NewItems)
+					if (addedNode.Asset != null) {
 						// The database update works on a copy, so the node's own Asset object is
 						// left unchanged.
-						Asset obj = new Asset(obj1.Asset);
-						long? isNull = obj.CategoryID;
-						long objB = Category.CategoryID;
+						Asset copy = new Asset(addedNode.Asset);
+						long? storedParentID = copy.CategoryID;
+						long newParentID = Category.CategoryID;
 						// Writes only when the stored parent differs; a null CategoryID counts as
 						// different, so an unassigned asset gets this category.
-						if (!(isNull.GetValueOrDefault() == objB & isNull != null)) {
-							obj.CategoryID = Category.CategoryID;
-							Common.DatabaseHelper.UpdateAsset(obj);
+						if (!(storedParentID.GetValueOrDefault() == newParentID & storedParentID != null)) {
+							copy.CategoryID = Category.CategoryID;
+							Common.DatabaseHelper.UpdateAsset(copy);
 						}
 					}
-					else if (obj1.Category != null) {
-						Category obj = new Category(obj1.Category);
-						long? isNull = obj.ParentID;
-						long objB = Category.CategoryID;
-						if (!(isNull.GetValueOrDefault() == objB & isNull != null)) {
-							obj.ParentID = Category.CategoryID;
-							Common.DatabaseHelper.UpdateCategory(obj);
+					else if (addedNode.Category != null) {
+						Category copy = new Category(addedNode.Category);
+						long? storedParentID = copy.ParentID;
+						long newParentID = Category.CategoryID;
+						if (!(storedParentID.GetValueOrDefault() == newParentID & storedParentID != null)) {
+							copy.ParentID = Category.CategoryID;
+							Common.DatabaseHelper.UpdateCategory(copy);
 						}
 					}
 		}
@@ -246,9 +246,9 @@ namespace ElneRel.SmartDispo.BusinessObjects
 			if (catID != null && Category != null && Category.CategoryID == catID.Value) return this;
 
 			foreach (CategoryTreeNode node in _children) {
-				CategoryTreeNode node1 = node.GetCategoryTreeNode(assetID, catID);
+				CategoryTreeNode found = node.GetCategoryTreeNode(assetID, catID);
 
-				if (node1 != null) return node1;
+				if (found != null) return found;
 			}
 
 			return null;
