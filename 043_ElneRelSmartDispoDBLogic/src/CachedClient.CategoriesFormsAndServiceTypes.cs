@@ -123,7 +123,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // After a successful server delete, the category is kept in the cache with status
                 // 99 rather than removed. The caller's instance is the one that gets changed. On
                 // failure, neither the object nor the cache is touched.
-                category.Status = 99;
+                category.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -142,7 +142,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var result = await _cache.InternalClient.DeleteCategoryAsync2(category);
             if (result)
             {
-                category.Status = 99;
+                category.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -286,7 +286,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // A successful delete writes the caller's object back with status 99 instead of
                 // evicting it.
-                organizationalUnit.Status = 99;
+                organizationalUnit.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -305,7 +305,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var result = await _cache.InternalClient.DeleteOrganizationalUnitAsync(organizationalUnit);
             if (result)
             {
-                organizationalUnit.Status = 99;
+                organizationalUnit.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -424,7 +424,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Same soft-delete marking as the other entity types: status 99, written back only
                 // when the server returns true.
-                enumeration.Status = 99;
+                enumeration.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -443,7 +443,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var result = await _cache.InternalClient.DeleteEnumerationAsync(enumeration);
             if (result)
             {
-                enumeration.Status = 99;
+                enumeration.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -566,7 +566,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // A form that was deleted on the server stays in the cache, marked with status 99
                 // on the caller's object.
-                form.Status = 99;
+                form.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -585,7 +585,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var result = await _cache.InternalClient.DeleteFormAsync2(form);
             if (result)
             {
-                form.Status = 99;
+                form.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -751,7 +751,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // with status 99 and writes it back, and this happens only when the server reports
                 // success. The status is set on the caller's instance, so the caller sees the
                 // change too. The object goes to the cache as given, with no encryption step.
-                serviceType.Status = 99;
+                serviceType.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {
@@ -770,7 +770,7 @@ namespace ElneRel.SmartDispo.DBLogic
             var result = await _cache.InternalClient.DeleteServiceTypeAsync2(serviceType);
             if (result)
             {
-                serviceType.Status = 99;
+                serviceType.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {

@@ -485,7 +485,7 @@ namespace ElneRel.SmartDispo.DBLogic
             if (ret)
             {
                 // Update cache
-                crew.Status = 99;
+                crew.Status = (int)StatusValues.svDeleted;
                 // The crew is not removed from the cache. The caller's own object is written back
                 // with Status 99, which also changes that object for the caller.
                 _cache.Lock();
@@ -511,7 +511,7 @@ namespace ElneRel.SmartDispo.DBLogic
             if (ret)
             {
                 // Update cache
-                crew.Status = 99;
+                crew.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try
                 {

@@ -145,7 +145,7 @@ namespace ElneRel.SmartDispo.DBLogic
             bool success = this._cache.InternalClient.DeleteAttributeGroup(attributeGroup);
             if (success == true)
             {
-                attributeGroup.Status = 99;
+                attributeGroup.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -165,7 +165,7 @@ namespace ElneRel.SmartDispo.DBLogic
             bool success = await this._cache.InternalClient.DeleteAttributeGroupAsync2(attributeGroup);
             if (success == true)
             {
-                attributeGroup.Status = 99;
+                attributeGroup.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {

@@ -642,7 +642,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // status 99 and written back into the local cache rather than removed from it, so
                 // cached lookups still find the row under that status. The caller's object is
                 // changed as a side effect.
-                employee.Status = 99;
+                employee.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try 
                 {
@@ -663,7 +663,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Same rule as the synchronous delete: status 99 is set on the caller's object and
                 // cached only when the server returned true. On false nothing local changes.
-                employee.Status = 99;
+                employee.Status = (int)StatusValues.svDeleted;
                 _cache.Lock();
                 try 
                 {

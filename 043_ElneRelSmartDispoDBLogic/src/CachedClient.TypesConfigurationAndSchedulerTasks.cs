@@ -123,7 +123,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // A delete is recorded in the cache as Status 99 on the caller's object rather
                 // than by removing the entry; the caller's instance is changed as a side effect
                 // and only after the server reports success.
-                attributeType.Status = 99;
+                attributeType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -144,7 +144,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                attributeType.Status = 99;
+                attributeType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -334,7 +334,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Status 99 marks the cached entry as deleted; protected attributes are not
                 // encrypted here, so the cache receives the caller's object as it stands.
-                assetType.Status = 99;
+                assetType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -355,7 +355,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                assetType.Status = 99;
+                assetType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -502,7 +502,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                trackerType.Status = 99;
+                trackerType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -523,7 +523,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                trackerType.Status = 99;
+                trackerType.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -696,7 +696,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                configuration.Status = 99;
+                configuration.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -721,7 +721,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             if (res)
             {
-                configuration.Status = 99;
+                configuration.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {

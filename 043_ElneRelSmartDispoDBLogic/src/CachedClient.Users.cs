@@ -171,7 +171,7 @@ namespace ElneRel.SmartDispo.DBLogic
             if (success == true)
             {
                 // This changes the caller's object as well as the cached row.
-                user.Status = 99;
+                user.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -191,7 +191,7 @@ namespace ElneRel.SmartDispo.DBLogic
             bool success = await this._cache.InternalClient.DeleteUserAsync2(user);
             if (success == true)
             {
-                user.Status = 99;
+                user.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -355,7 +355,7 @@ namespace ElneRel.SmartDispo.DBLogic
             bool success = this._cache.InternalClient.DeleteUserGroup(userGroup);
             if (success == true)
             {
-                userGroup.Status = 99;
+                userGroup.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {
@@ -375,7 +375,7 @@ namespace ElneRel.SmartDispo.DBLogic
             bool success = await this._cache.InternalClient.DeleteUserGroupAsync2(userGroup);
             if (success == true)
             {
-                userGroup.Status = 99;
+                userGroup.Status = (int)StatusValues.svDeleted;
                 this._cache.Lock();
                 try
                 {

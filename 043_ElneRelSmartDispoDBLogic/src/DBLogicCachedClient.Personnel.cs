@@ -33,7 +33,7 @@ namespace ElneRel.SmartDispo.DBLogic
 				// A deleted shift stays in the cache with status 99 rather than being removed, so
 				// cache readers see it as deleted. The cache is only touched when the server
 				// reported success.
-				workTimeShift.Status = 99;
+				workTimeShift.Status = (int)ModelEntities.StatusValues.svDeleted;
 				_cache.Lock();
 				try{ _cache.UpdateWorkTimeShift( workTimeShift );}
 				finally{_cache.Unlock();}
@@ -51,7 +51,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			var result = await _cache.InternalClient.DeleteWorkTimeShiftAsync( workTimeShift);
 			if( result)
 			{
-				workTimeShift.Status = 99;
+				workTimeShift.Status = (int)ModelEntities.StatusValues.svDeleted;
 				_cache.Lock();
 				try{ _cache.UpdateWorkTimeShift( workTimeShift );}
 				finally{_cache.Unlock();}

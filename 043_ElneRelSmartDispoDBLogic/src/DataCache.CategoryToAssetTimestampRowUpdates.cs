@@ -29,7 +29,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // A Status of 99 marks an entry removed on the server. It is deleted from the
                 // cache whatever its version, and the result of the delete is not checked, so the
                 // path returns -1 even when no cached row existed.
-                if (c.Status == 99)
+                if (c.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteCategoryCache(c);
                     if (useTX) _db.CommitTransaction();
@@ -147,7 +147,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Status 99 means the entry is deleted unconditionally. The delete result is
                 // ignored and -1 is returned.
-                if (c.Status == 99)
+                if (c.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteOrganizationalUnitCache(c);
                     if (useTX) _db.CommitTransaction();
@@ -246,7 +246,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Status 99 deletes the cached configuration regardless of version, and the delete
                 // result is not checked.
-                if (c.Status == 99)
+                if (c.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteConfigurationCache(c);
                     if (useTX) _db.CommitTransaction();
@@ -340,7 +340,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 removes the cached location unconditionally.
-                if (l.Status == 99)
+                if (l.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteLocationCache(l);
                     if (useTX) _db.CommitTransaction();
@@ -432,7 +432,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 deletes the cached tracker regardless of version.
-                if (t.Status == 99)
+                if (t.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteTrackerCache(t);
                     if (useTX) _db.CommitTransaction();
@@ -524,7 +524,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 removes the cached attribute group whatever its version.
-                if (ag.Status == 99)
+                if (ag.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteAttributeGroupCache(ag);
                     if (useTX) _db.CommitTransaction();
@@ -619,7 +619,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Status 99 deletes the cached order unconditionally, and the delete result is not
                 // checked.
-                if (o.Status == 99)
+                if (o.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteOrderCache(o);
                     if (useTX) _db.CommitTransaction();
@@ -711,7 +711,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 removes the cached order item regardless of version.
-                if (o.Status == 99)
+                if (o.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteOrderItemCache(o);
                     if (useTX) _db.CommitTransaction();
@@ -804,7 +804,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 deletes the cached delivery whatever its version.
-                if (d.Status == 99)
+                if (d.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteDeliveryCache(d);
                     if (useTX) _db.CommitTransaction();
@@ -894,7 +894,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 removes the cached delivery item unconditionally.
-                if (d.Status == 99)
+                if (d.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteDeliveryItemCache(d);
                     if (useTX) _db.CommitTransaction();
@@ -988,7 +988,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 deletes the cached form regardless of version.
-                if (f.Status == 99)
+                if (f.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteFormCache(f);
                     if (useTX) _db.CommitTransaction();
@@ -1079,7 +1079,7 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 // Status 99 removes the cached service type whatever its version.
-                if (serviceType.Status == 99)
+                if (serviceType.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteServiceTypeCache(serviceType);
                     if (useTX) _db.CommitTransaction();
@@ -1175,7 +1175,7 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 // Status 99 deletes the cached row regardless of version, and the delete result is
                 // not checked.
-                if (assetTimestampRow.Status == 99)
+                if (assetTimestampRow.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteAssetTimestampRow(ref assetTimestampRow);
                     if (useTX) _db.CommitTransaction();

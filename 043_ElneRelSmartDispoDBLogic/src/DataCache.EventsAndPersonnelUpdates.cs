@@ -284,7 +284,7 @@ namespace ElneRel.SmartDispo.DBLogic
                 // A status of 99 removes the record from the cache instead of storing it. The
                 // result is -1 whether or not a row existed, and callers count any non-zero result
                 // as a change.
-                if (employee.Status == 99)
+                if (employee.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteEmployeeCache(employee);
                     if (useTX)
@@ -395,7 +395,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             try
             {
-                if (crew.Status == 99)
+                if (crew.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteCrewCache(crew);
                     if (useTX)
@@ -493,7 +493,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             try
             {
-                if (workTimeShift.Status == 99)
+                if (workTimeShift.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteWorkTimeShiftCache(workTimeShift);
                     if (useTX)
@@ -592,7 +592,7 @@ namespace ElneRel.SmartDispo.DBLogic
 
             try
             {
-                if (enumeration.Status == 99)
+                if (enumeration.Status == (int)StatusValues.svDeleted)
                 {
                     _reader.DeleteEnumerationCache(enumeration);
                     if (useTX)

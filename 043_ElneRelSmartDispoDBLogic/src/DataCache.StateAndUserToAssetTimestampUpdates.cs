@@ -168,7 +168,7 @@ namespace ElneRel.SmartDispo.DBLogic {
             try {
                 // Status 99 means the entry is deleted on the server. It is removed from the cache
                 // whether or not it was cached, and the call still reports -1.
-                if (group.Status == 99) {
+                if (group.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteUserGroupCache(group);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -279,7 +279,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (fr.Status == 99) {
+                if (fr.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteFileReference(ref fr, true);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -346,7 +346,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (user.Status == 99) {
+                if (user.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteUserCache(user);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -416,7 +416,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (at.Status == 99) {
+                if (at.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteAssetTypeCache(at);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -475,7 +475,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (at.Status == 99) {
+                if (at.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteAttributeTypeCache(at);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -526,7 +526,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (tt.Status == 99) {
+                if (tt.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteTrackerTypeCache(tt);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -593,7 +593,7 @@ namespace ElneRel.SmartDispo.DBLogic {
                 _db.BeginTransaction();
             }
             try {
-                if (a.Status == 99) {
+                if (a.Status == (int)StatusValues.svDeleted) {
                     _reader.DeleteAssetCache(a);
                     if (useTX) {
                         _db.CommitTransaction();
@@ -656,7 +656,7 @@ namespace ElneRel.SmartDispo.DBLogic {
             }
             try {
                 long v = _reader.GetVersion(EntityTypes.etAssetTimestamp, a.AssetTimestampID);
-                if (a.Status == 99) {
+                if (a.Status == (int)StatusValues.svDeleted) {
                     if (v > -1) {
                         _reader.DeleteAssetTimestamp(ref a);
                         if (useTX) {

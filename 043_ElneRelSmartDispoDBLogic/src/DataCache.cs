@@ -264,7 +264,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (deliveryItem != null)
             {
-                deliveryItem.Status = 99;
+                deliveryItem.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -297,7 +297,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (orderItem != null)
             {
-                orderItem.Status = 99;
+                orderItem.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -330,7 +330,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (delivery != null)
             {
-                delivery.Status = 99;
+                delivery.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -347,7 +347,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (order != null)
             {
-                order.Status = 99;
+                order.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -412,7 +412,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (userGroup != null)
             {
-                userGroup.Status = 99;
+                userGroup.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -429,7 +429,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (user != null)
             {
-                user.Status = 99;
+                user.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -446,7 +446,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (trackerType != null)
             {
-                trackerType.Status = 99;
+                trackerType.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -463,7 +463,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (tracker != null)
             {
-                tracker.Status = 99;
+                tracker.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -480,7 +480,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (location != null)
             {
-                location.Status = 99;
+                location.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -497,7 +497,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (configuration != null)
             {
-                configuration.Status = 99;
+                configuration.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -514,7 +514,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (category != null)
             {
-                category.Status = 99;
+                category.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -531,7 +531,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (attributeType != null)
             {
-                attributeType.Status = 99;
+                attributeType.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -548,7 +548,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (attributeGroup != null)
             {
-                attributeGroup.Status = 99;
+                attributeGroup.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -565,7 +565,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (assetType != null)
             {
-                assetType.Status = 99;
+                assetType.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -582,7 +582,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (asset != null)
             {
-                asset.Status = 99;
+                asset.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -777,7 +777,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (form != null)
             {
-                form.Status = 99;
+                form.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
@@ -811,7 +811,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             if (serviceType != null)
             {
-                serviceType.Status = 99;
+                serviceType.Status = (int)StatusValues.svDeleted;
                 _db.Lock();
                 try
                 {
