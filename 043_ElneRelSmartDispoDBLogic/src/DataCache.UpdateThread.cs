@@ -17,7 +17,7 @@ namespace ElneRel.SmartDispo.DBLogic
         {
             // Start one interval in the past so the first pass syncs at once instead of waiting a
             // full interval.
-            DateTime now = DateTime.UtcNow.AddSeconds((double) -_syncInterval);
+            DateTime now = DateTime.UtcNow.AddSeconds(-_syncInterval);
             while (!terminate)
             {
                 try
@@ -25,7 +25,7 @@ namespace ElneRel.SmartDispo.DBLogic
                     // A pass runs when a sync was requested, a forced update is pending, or the
                     // interval has elapsed. Otherwise the loop just idles at the 100 ms sleep
                     // below.
-                    if ((this._doSync || this._UpdateNow) || ((DateTime.UtcNow - now).TotalSeconds > (double) this._syncInterval))
+                    if ((this._doSync || this._UpdateNow) || ((DateTime.UtcNow - now).TotalSeconds > this._syncInterval))
                     {
                         if ((InternalClient.CurrentUser != null) && !IsBlocked)
                         {
