@@ -689,13 +689,13 @@ namespace ElneRel.SmartDispo.DBLogic
                         // The database lock is held only around the local write and not around the
                         // fetch or the event trigger, so subscribers run without holding it.
                         _db.Lock();
-                        List<EntityBase> res1 = cache.Insert(new List<EntityBase>() { entity });
+                        List<EntityBase> changedEntities = cache.Insert(new List<EntityBase>() { entity });
                         _db.Unlock();
                         // Insert returns only the entities that actually changed, so an unchanged
                         // record raises no event but is still returned.
-                        if (res1.Count > 0)
+                        if (changedEntities.Count > 0)
                         {
-                            cache.Trigger(res1);
+                            cache.Trigger(changedEntities);
                         }
 
                         // The fetched entity is returned even when the cache already held that
@@ -733,11 +733,11 @@ namespace ElneRel.SmartDispo.DBLogic
                         // Taken after the await, so it may run on a different thread from the one
                         // that started the call, depending on the synchronization context.
                         _db.Lock();
-                        List<EntityBase> res1 = cache.Insert(new List<EntityBase>() { entity });
+                        List<EntityBase> changedEntities = cache.Insert(new List<EntityBase>() { entity });
                         _db.Unlock();
-                        if (res1.Count > 0)
+                        if (changedEntities.Count > 0)
                         {
-                            cache.Trigger(res1);
+                            cache.Trigger(changedEntities);
                         }
 
                         return entity;
