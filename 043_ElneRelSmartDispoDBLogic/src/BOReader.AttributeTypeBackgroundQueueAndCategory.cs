@@ -363,8 +363,7 @@ namespace ElneRel.SmartDispo.DBLogic
 			_reader = com.ExecuteReader();
 			while (_reader.Read())
 			{
-				BackgroundQueue d2 = loadBackgroundQueue(0);
-				arr.Add(d2);
+				arr.Add(loadBackgroundQueue(0));
 			}
 			_reader.Close();
 
