@@ -4,7 +4,6 @@ namespace DataExplorer.DAL{
 	using System.IO;
 	using TordeZo.Media;
 	using TordeZo.SampleAccess;
-	using PCD;
 
 	class ADPCMReader : ISamplesReader {
 
@@ -16,9 +15,9 @@ namespace DataExplorer.DAL{
 
 
 		readonly int					blockSize;
-		readonly FCQ					ADPCM;
+		readonly ImaAdpcmDecoder		ADPCM;
 		readonly byte[]					sampleBytes;
-		private FCQ.kXA					state;
+		private ImaAdpcmDecoder.DecoderState	state;
 		readonly List<byte>				buffer;
 
 		public ADPCMReader(BinaryReader reader, long dataStart, int samplerate, short blockAlign) {
@@ -36,12 +35,12 @@ namespace DataExplorer.DAL{
 
 			SeekAndReturnSamples(TimeSpan.Zero);
 
-			ADPCM					= new FCQ();
+			ADPCM					= new ImaAdpcmDecoder();
 		}
 
 		public long SeekAndReturnSamples(TimeSpan time) {
 
-			state.fX3				= 0;
+			state.StepIndex			= 0;
 
 			buffer.Clear();
 
@@ -73,7 +72,7 @@ namespace DataExplorer.DAL{
 
 			for (; buffer.Count > 0 && provided < wantedSamples; provided++) {
 
-				e.Buffer[provided]	= ADPCM.aC4(buffer[0], ref state) / 2147483648f;
+				e.Buffer[provided]	= ADPCM.DecodeSample(buffer[0], ref state) / 2147483648f;
 				buffer.RemoveAt(0);
 			}
 
@@ -93,19 +92,19 @@ namespace DataExplorer.DAL{
 
 					if (count == 0) {
 						// read header 4bytes
-						state.qXz	= sampleBytes[0] | (sampleBytes[1] << 8);
-						state.qXz <<= 16;
-						state.qXz >>= 16;
-						state.fX3	= sampleBytes[2];
+						state.Predictor	= sampleBytes[0] | (sampleBytes[1] << 8);
+						state.Predictor <<= 16;
+						state.Predictor >>= 16;
+						state.StepIndex	= sampleBytes[2];
 
-						e.Buffer[provided]	= (state.qXz << 16) / 2147483648f;
+						e.Buffer[provided]	= (state.Predictor << 16) / 2147483648f;
 
 						if (sampleBytes[3] != 0) {
 							e.Samples		= provided;
 							return;
 						}
 
-						if (state.fX3 > 88) {
+						if (state.StepIndex > 88) {
 							e.Samples	= provided;
 							return;
 						}
@@ -123,7 +122,7 @@ namespace DataExplorer.DAL{
 
 				for(; buffer.Count > 0 && provided < wantedSamples; provided++) {
 
-					e.Buffer[provided]	= ADPCM.aC4(buffer[0], ref state) / 2147483648f;
+					e.Buffer[provided]	= ADPCM.DecodeSample(buffer[0], ref state) / 2147483648f;
 					buffer.RemoveAt(0);
 				}
 			}

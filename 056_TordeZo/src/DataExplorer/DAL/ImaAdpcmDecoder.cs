@@ -1,13 +1,13 @@
-namespace PCD {
+namespace DataExplorer.DAL {
 	using System;
 
 	/// IMA ADPCM decoding, one 4-bit code at a time (standard IMA step and index tables).
-	class FCQ {
+	class ImaAdpcmDecoder {
 
-		/// Decoder state: qXz is the predicted 16-bit sample, fX3 the step index (0..88).
-		internal struct kXA {
-			public int qXz;
-			public int fX3;
+		/// Decoder state: Predictor is the predicted 16-bit sample, StepIndex the step index (0..88).
+		internal struct DecoderState {
+			public int Predictor;
+			public int StepIndex;
 		}
 
 		static readonly int[] indexTable = { -1, -1, -1, -1, 2, 4, 6, 8, -1, -1, -1, -1, 2, 4, 6, 8 };
@@ -20,9 +20,9 @@ namespace PCD {
 			27086, 29794, 32767 };
 
 		/// Decodes one code and returns the new sample scaled to 32 bits (sample << 16).
-		public int aC4(byte code, ref kXA state) {
+		public int DecodeSample(byte code, ref DecoderState state) {
 
-			int step		= stepTable[state.fX3];
+			int step		= stepTable[state.StepIndex];
 			int diff		= step >> 3;
 
 			if ((code & 1) != 0) diff += step >> 2;
@@ -30,10 +30,10 @@ namespace PCD {
 			if ((code & 4) != 0) diff += step;
 			if ((code & 8) != 0) diff = -diff;
 
-			state.qXz		= Math.Max(short.MinValue, Math.Min(short.MaxValue, state.qXz + diff));
-			state.fX3		= Math.Max(0, Math.Min(88, state.fX3 + indexTable[code & 0xF]));
+			state.Predictor	= Math.Max(short.MinValue, Math.Min(short.MaxValue, state.Predictor + diff));
+			state.StepIndex	= Math.Max(0, Math.Min(88, state.StepIndex + indexTable[code & 0xF]));
 
-			return			state.qXz << 16;
+			return			state.Predictor << 16;
 		}
 	}
 }
