@@ -31,7 +31,7 @@ namespace DataExplorer.DAL{
 			this.blockAlign			= blockAlign;
 
 			blockSize				= samplerate * blockAlign / 505;
-			sampleBytes				= new byte[Math.Max(blockSize, (int)blockAlign)];
+			sampleBytes				= new byte[Math.Max(blockSize, blockAlign)];
 
 			SeekAndReturnSamples(TimeSpan.Zero);
 

@@ -149,7 +149,7 @@ namespace TordeZo.Media
                 var maxpos = stream.Position + trimLength;
                 // This is the byte count copied per pass. It is always at least 1, so the loop
                 // makes progress even on tiny excerpts.
-                var incr = ((double)trimLength * approximateFileSize / (endTime - startTime).TotalMilliseconds) + 1;
+                var incr = (trimLength * approximateFileSize / (endTime - startTime).TotalMilliseconds) + 1;
                 int i = 0;
                 while (stream.Position < maxpos)
                 {

@@ -238,7 +238,7 @@ namespace TordeZo.Media
                 long endPosition = inStream.Position + outDataLength;
 
                 double forcingLoadSize
-                           = ((double) outDataLength
+                           = (outDataLength
                               * extremeForce / (end - start)
                                .TotalMilliseconds) + 1;
 
@@ -255,7 +255,7 @@ namespace TordeZo.Media
                         return;
                     }
 
-                    double bytesToRead = Math.Min(forcingLoadSize, (double)
+                    double bytesToRead = Math.Min(forcingLoadSize,
                                     (endPosition - inStream.Position));
 
                     output.Write(input.ReadBytes((int)bytesToRead));

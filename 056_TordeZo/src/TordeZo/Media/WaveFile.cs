@@ -237,11 +237,11 @@ namespace TordeZo.Media
                     // Whole blocks times 505 samples gives the sample count. For example, 1024000
                     // bytes with BlockAlign 256 gives 4000 blocks, which is 2020000 samples, about
                     // 91.6 s at 22050 Hz.
-                    return ((double)DataLength / (double)BlockAlign * 505/*Istrumet specific!*/) / SampleRate;
+                    return ((double)DataLength / BlockAlign * 505/*Istrumet specific!*/) / SampleRate;
                 case WaveFormat.Uncompressed24Bit:
                 case WaveFormat.Uncompressed32Bit:
                     // PCM holds one sample frame per BlockAlign bytes.
-                    return ((double)DataLength / (double)BlockAlign) / SampleRate;
+                    return ((double)DataLength / BlockAlign) / SampleRate;
                 default: throw new Exception(Resources.ResourceDecryptor.LoadResourceString((1498762209 + -338479351) ^ 1160282184));
             }
         }
