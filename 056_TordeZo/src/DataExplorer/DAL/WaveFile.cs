@@ -6,7 +6,7 @@ namespace DataExplorer.DAL {
 	#region enum WaveFormat
 
 	public enum WaveFormat : ushort {
-		Adpcm						=  1,
+		Pcm							=  1,
 		ImaAdpcm					= 17,
 	}
 
@@ -211,7 +211,7 @@ namespace DataExplorer.DAL {
 
 			switch (WaveFormat) {
 
-				case WaveFormat.Adpcm:		return	(double)DataLength / BlockAlign /			   SampleRate;
+				case WaveFormat.Pcm:		return	(double)DataLength / BlockAlign /			   SampleRate;
 				case WaveFormat.ImaAdpcm:	return	(double)DataLength / BlockAlign * 505           / SampleRate;
 				default:					throw new Exception("WaveFile: WaveFormat is not supported -> please improve :).");
 			}
