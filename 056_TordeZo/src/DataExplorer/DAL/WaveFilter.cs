@@ -31,7 +31,7 @@ namespace DataExplorer.DAL {
 		/// This function applies the gain control to one sample and returns the result to the caller
 		/// 	Input: the original audio sample
 		/// 	Return: The audio sample after the application of the gain control
-		public double ApplyDcRemoval(double x) {
+		public double ApplyGainControl(double x) {
 
 			double Result = x;
 
