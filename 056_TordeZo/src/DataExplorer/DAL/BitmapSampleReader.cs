@@ -10,24 +10,24 @@ namespace DataExplorer.DAL{
 		private readonly Stream			stream;
 		private readonly long			dataStart;
 		private readonly int			samplerate;
-		private readonly short			bytesPerSample;
+		private readonly short			bytesPerFrame;
 		private readonly int			channels;
 		private readonly int			count;
-		private readonly int			blockAlign; 
+		private readonly int			bytesPerSample; 
 
 		readonly byte[]					sampleBytes;
 
-		public BitmapSampleReader(BinaryReader reader, long dataStart, int samplerate, short bytesPerSample, int channels) {
+		public BitmapSampleReader(BinaryReader reader, long dataStart, int samplerate, short bytesPerFrame, int channels) {
 
 			this.reader				= reader; 
 			this.stream				= reader.BaseStream;
 			this.dataStart			= dataStart;
 			this.samplerate			= samplerate;
-			this.bytesPerSample		= bytesPerSample;
+			this.bytesPerFrame		= bytesPerFrame;
 			this.channels			= channels;
-			this.blockAlign			= bytesPerSample / channels;
+			this.bytesPerSample		= bytesPerFrame / channels;
 			
-			count					= samplerate * bytesPerSample;
+			count					= samplerate * bytesPerFrame;
 
 			sampleBytes				= new byte[count];
 
@@ -37,17 +37,17 @@ namespace DataExplorer.DAL{
 		public long SeekAndReturnSamples(TimeSpan time) {
 
 			long samples			= (long)(time.TotalSeconds * samplerate);
-			stream.Position			= dataStart + samples * channels * blockAlign;
+			stream.Position			= dataStart + samples * channels * bytesPerSample;
 
 			return					samples * channels;
 		}
 
 		public void GetSamples(NewFrameRequestedEventArgs e) {
 
-			int bytesRequested		= e.Samples * blockAlign;
+			int bytesRequested		= e.Samples * bytesPerSample;
 
 			int bytesRead			= reader.Read(sampleBytes, 0, bytesRequested);
-			e.Samples				= bytesRead / blockAlign;
+			e.Samples				= bytesRead / bytesPerSample;
 
 			if (bytesRead == 0)
 				return;
@@ -57,16 +57,16 @@ namespace DataExplorer.DAL{
 				int value			= 0;
 
 				// little endian, left-aligned to 32 bits
-				for (int h = 1; h <= blockAlign; h++)
-					value			+= sampleBytes[j + h - 1] << 8 * (h + 3 - blockAlign);
+				for (int h = 1; h <= bytesPerSample; h++)
+					value			+= sampleBytes[j + h - 1] << 8 * (h + 3 - bytesPerSample);
 
 				// 8-bit PCM is unsigned
-				if (blockAlign == 1)
+				if (bytesPerSample == 1)
 					value			^= int.MinValue;
 
 				e.Buffer[i]			= value / 2147483648f;
 
-				j					+= blockAlign;
+				j					+= bytesPerSample;
 			}
 		}
 	}
