@@ -48,15 +48,15 @@ namespace TordeZo.Media
         /// </summary>
         internal byte[] SmpteId { get; private set; }
 
-        internal short AmplitudeMin { get; private set; }
+        internal short LoudnessValue { get; private set; }
 
-        internal short AmplitudeMax { get; private set; }
+        internal short LoudnessRange { get; private set; }
 
-        internal short AmplitudeMinPosition { get; private set; }
+        internal short MaxTruePeakLevel { get; private set; }
 
-        internal short AmplitudeMaxPosition { get; private set; }
+        internal short MaxMomentaryLoudness { get; private set; }
 
-        internal short AmplitudeRms { get; private set; }
+        internal short MaxShortTermLoudness { get; private set; }
 
         /// <summary>
         /// Gets the Coding History.
@@ -190,11 +190,11 @@ namespace TordeZo.Media
                     break;
                 case 2:
                     SmpteId = input.ReadBytes(64);
-                    AmplitudeMin = input.ReadInt16();
-                    AmplitudeMax = input.ReadInt16();
-                    AmplitudeMinPosition = input.ReadInt16();
-                    AmplitudeMaxPosition = input.ReadInt16();
-                    AmplitudeRms = input.ReadInt16();
+                    LoudnessValue = input.ReadInt16();
+                    LoudnessRange = input.ReadInt16();
+                    MaxTruePeakLevel = input.ReadInt16();
+                    MaxMomentaryLoudness = input.ReadInt16();
+                    MaxShortTermLoudness = input.ReadInt16();
                     input.ReadBytes(180);
                     break;
             }
