@@ -60,10 +60,10 @@ namespace TordeZo.Media
                     break;
                 case WaveFormat.Uncompressed24Bit:
                 case WaveFormat.Uncompressed32Bit:
-                    long delaySampleCount2 = (long)(startDelay.TotalSeconds * wf.SampleRate);
+                    long delayFrameCount = (long)(startDelay.TotalSeconds * wf.SampleRate);
                     // PCM is seeked by whole sample frames. For example, a 0.5 s delay at 48000 Hz
                     // with BlockAlign 6 gives 24000 frames, which is 144000 bytes.
-                    br.BaseStream.Position = wf.DataPosition + delaySampleCount2 * wf.BlockAlign;
+                    br.BaseStream.Position = wf.DataPosition + delayFrameCount * wf.BlockAlign;
                     break;
                 default:
                     br.Dispose(); throw new Exception("Samples conversion not yet supported! Has to be added");

@@ -113,9 +113,9 @@ namespace TordeZo.Media
                     throw new Exception(ecT.gcy.GcX(~-1557141097 ^ 1557140682));
             }
 
-            TimeSpan outStart = end - start;
+            TimeSpan outDuration = end - start;
 
-            if (outStart <= TimeSpan.Zero)
+            if (outDuration <= TimeSpan.Zero)
             {
                 throw new Exception(ecT.gcy.GcX(-2082715246 >> 1 ^ -1041357125));
             }
@@ -126,7 +126,7 @@ namespace TordeZo.Media
             {
                 case WaveFormat.ImaAdpcm:
 
-                    long outLengthAdpcm = (long) (outStart.TotalSeconds
+                    long outLengthAdpcm = (long) (outDuration.TotalSeconds
                                            * waveFile.SampleRate);
 
                     if (outLengthAdpcm > 0)
@@ -141,7 +141,7 @@ namespace TordeZo.Media
                 case WaveFormat.Uncompressed32Bit:
 
                     outDataLength = (int) ((long)(
-                        outStart.TotalSeconds * waveFile.SampleRate)
+                        outDuration.TotalSeconds * waveFile.SampleRate)
                                            * waveFile.BlockAlign);
 
                     break;
