@@ -27,7 +27,7 @@ namespace DataExplorer.Import
 
 		private string dataDirectory;
 
-		private QsN database;
+		private SqlCeMeasurementWriter database;
 
 		private o4b logImporter;
 
@@ -264,9 +264,9 @@ namespace DataExplorer.Import
 				if (firstX2)
 				{
 					string dataSource = string.Format(DataExplorer.DAL.Const.Nlc, tempDatabaseFile);
-					QsN.EsK(dataSource);
-					database = new QsN(dataSource);
-					database.HsF();
+					SqlCeMeasurementWriter.CreateDatabase(dataSource);
+					database = new SqlCeMeasurementWriter(dataSource);
+					database.Open();
 					logImporter = new o4b(database, progress, (audioFiles.Count > 0) ? Properties.Resources.Text_ImportStep1Of2 : Properties.Resources.Text_ImportStep1Of1, token, Properties.Settings.Default.AddTmpAtImportWhenLAFmax, Properties.Settings.Default.AddOneOctaveAtImport);
 				}
 				string logFile = GetLogFile(basePath);
@@ -305,7 +305,7 @@ namespace DataExplorer.Import
 			{
 				if (stopRequested || importXxm || token.IsCancellationRequested)
 				{
-					database?.Ass();
+					database?.Close();
 				}
 			}
 			if (token.IsCancellationRequested)

@@ -10,13 +10,13 @@ namespace Ps4
 	/// Writes one measurement's results into a SQL Server Compact file over a single shared
 	/// connection, and keeps one reusable insert command per level table.
 	/// </summary>
-	internal class QsN : xfA.tfJ
+	internal class SqlCeMeasurementWriter : xfA.tfJ
 	{
 		/// <summary>
 		/// Creates a new, empty database file. SqlCeEngine.CreateDatabase throws if the file
 		/// already exists.
 		/// </summary>
-		internal static void EsK(string connectionString)
+		internal static void CreateDatabase(string connectionString)
 		{
 			SqlCeEngine engine = new SqlCeEngine(connectionString);
             engine.CreateDatabase();
@@ -25,15 +25,15 @@ namespace Ps4
 		/// <summary>
 		/// Builds the connection string by inserting the file name into the Const.Nlc format.
 		/// </summary>
-		internal static void As2(string fileName)
+		internal static void CreateDatabaseFile(string fileName)
 		{
-			EsK(string.Format(Const.Nlc, fileName));
+			CreateDatabase(string.Format(Const.Nlc, fileName));
 		}
 
 		/// <summary>
 		/// Compacts the database in place.
 		/// </summary>
-		internal static void csi(string connectionString)
+		internal static void CompactDatabase(string connectionString)
 		{
 			SqlCeEngine engine = new SqlCeEngine(connectionString);
             engine.Compact(null);
@@ -41,15 +41,15 @@ namespace Ps4
 
         /// <summary>
         /// This one connection is shared by every writer created below. The constructor does not
-        /// open it; HsF does.
+        /// open it; Open does.
         /// </summary>
         readonly SqlCeConnection connection;
         /// <summary>
-        /// Keyed by table name. Entries are added by xDRn and used by lDRw; Ass disposes them.
+        /// Keyed by table name. Entries are added by xDRn and used by lDRw; Close disposes them.
         /// </summary>
         readonly Dictionary<string, SqlCeCommand> insertCommands;
 
-        internal QsN(string connectionString)
+        internal SqlCeMeasurementWriter(string connectionString)
         {
             cDpj.TDpy.pDhF();
             connection = new SqlCeConnection(connectionString);
@@ -129,7 +129,7 @@ namespace Ps4
         /// Opens the connection only if it is not already open, so calling this more than once does
         /// no harm.
         /// </summary>
-        internal void HsF()
+        internal void Open()
         {
             if (connection.State != System.Data.ConnectionState.Open) connection.Open();
         }
@@ -157,7 +157,7 @@ namespace Ps4
         /// Closes the connection, then disposes the stored insert commands. The dictionary itself
         /// is not cleared.
         /// </summary>
-        internal void Ass()
+        internal void Close()
         {
             connection.Close();
             foreach (SqlCeCommand command in insertCommands.Values)
