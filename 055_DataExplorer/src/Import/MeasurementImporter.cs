@@ -350,7 +350,7 @@ namespace DataExplorer.Import
 			}
 		}
 
-		public void O4h()
+		public void Stop()
 		{
 			stopRequested = true;
 			logImporter.I4f();
