@@ -1792,7 +1792,7 @@ namespace DataExplorer.ViewModels
             return (value >= lowerBound) || (value <= upperBound);
         }
 
-        public List<RatingResult> NN5
+        public List<RatingResult> CalculateRating
             (
             List<RatingPenalty> penalties,
             ImpulsePenalty impulsePenalty,
