@@ -19,9 +19,9 @@ namespace tAh
     /// <summary>
     /// Copies a time range of a measurement into the database held here: settings, clipped markers,
     /// rows at every resolution, audit periods and summaries. One instance per export, since the
-    /// fields carry state between HAw, ProcessRow, Finish and eAZ.
+    /// fields carry state between ExportData, ProcessRow, Finish and ExportAudio.
     /// </summary>
-    internal class pAH
+    internal class RegionExporter
     {
         private readonly aen database;
         private List<Resolution> resolutions;
@@ -48,7 +48,7 @@ namespace tAh
         private readonly Dictionary<Resolution, DateTime> lastDates;
         private readonly Dictionary<Resolution, int> rowCounts;
 
-        internal pAH(aen database, IProgress<int> progress, CancellationToken cancellationToken)
+        internal RegionExporter(aen database, IProgress<int> progress, CancellationToken cancellationToken)
         {
             this.database = database;
             this.periodStarts = new Dictionary<Resolution, DateTime>();
@@ -60,7 +60,7 @@ namespace tAh
             this.cancellationToken = cancellationToken;
         }
 
-        internal XldbInfo HAw(MainViewDataContext context, T3i source, DateTime start, DateTime end, double offsetMilliseconds)
+        internal XldbInfo ExportData(MainViewDataContext context, T3i source, DateTime start, DateTime end, double offsetMilliseconds)
         {
             this.midsList = context.MidsList;
             this.interval = context.Interval;
@@ -542,10 +542,10 @@ namespace tAh
 
         /// <summary>
         /// Cuts or copies the audio files that overlap the range, numbering the targets 1.wav,
-        /// 2.wav and so on in the order they are written. It relies on HAw having set startDate and
+        /// 2.wav and so on in the order they are written. It relies on ExportData having set startDate and
         /// endDate.
         /// </summary>
-        internal void eAZ(IList<AudioRow> audioRows, string sourceFolder, string targetFolder, double offsetMilliseconds)
+        internal void ExportAudio(IList<AudioRow> audioRows, string sourceFolder, string targetFolder, double offsetMilliseconds)
         {
             // One extra second is added to the span. Adding 1 to millisecondsPerPercent keeps the
             // value above zero for very short ranges.
