@@ -14,7 +14,7 @@ namespace Fk6
     /// <summary>
     /// Data Access Layer for a DataExplorer ldb project file.
     /// </summary>
-    internal class Ikn : JqE.OqD
+    internal class ProjectDatabase : JqE.OqD
     {
         private readonly SqlCeConnection connection;
         private readonly object syncRoot;
@@ -68,7 +68,7 @@ namespace Fk6
         /// <summary>
         /// Default constructor
         /// </summary>
-        internal Ikn(string connString)
+        internal ProjectDatabase(string connString)
         {
             syncRoot = new object();
             // Shared Read is tried first. Only native errors 25035 and 25039 fall back to a
@@ -1093,7 +1093,7 @@ namespace Fk6
         /// <summary>
         /// Clears the flag set by the 1.10 step once the markers have been converted.
         /// </summary>
-        internal void Rkz()
+        internal void DoCleanUpUnnecessaryConversion()
         {
             new SqlCeCommand(@"UPDATE HeaderTable SET ConversionRequired=0", connection).ExecuteNonQuery();
         }
@@ -1164,7 +1164,7 @@ namespace Fk6
                 return infoModule.IkL();
         }
 
-        internal void A7i(PropertiesRow properties)
+        internal void PutReportProperties(PropertiesRow properties)
         {
             infoModule.PkT(properties);
         }
@@ -1250,7 +1250,7 @@ namespace Fk6
         /// Just the data field.
         /// </summary>
         /// <returns></returns>
-        internal byte[] v7p()
+        internal byte[] GetHeaderData()
         {
             lock (syncRoot)
             {
@@ -1273,7 +1273,7 @@ namespace Fk6
         private void CreateLogTables()
         {
             logTables = new Dictionary<Resolution, LogTable>();
-            // One pair of prepared commands is built per resolution DtConv offers. X70, vZxr and
+            // One pair of prepared commands is built per resolution DtConv offers. GetLogTable, vZxr and
             // DZxj throw KeyNotFoundException for any other resolution.
             foreach (var resolution in DtConv.umW())
             {
@@ -1296,7 +1296,7 @@ namespace Fk6
                             count = (int)reader["Count"];
                         }
 
-                // Column order is DateTime followed by the parents in MidsList.Parents order. h7s
+                // Column order is DateTime followed by the parents in MidsList.Parents order. QueryTimeHistory
                 // reads value i from column i+1, so this order must stay in step with that loop.
                 string sql = "SELECT DateTime";
                 foreach (MidRow mid in MidsList.Parents)
@@ -1359,12 +1359,12 @@ namespace Fk6
             }
         }
 
-        internal LogTable X70(Resolution resolution)
+        internal LogTable GetLogTable(Resolution resolution)
         {
             return logTables[resolution];
         }
 
-        internal List<LogDataRow> h7s(DateTime startDate, DateTime endDate, Resolution resolution)
+        internal List<LogDataRow> QueryTimeHistory(DateTime startDate, DateTime endDate, Resolution resolution)
         {
             // The reader is not disposed if a cast throws. Closing it at the end releases the
             // connection for the next reader.
@@ -1492,13 +1492,13 @@ namespace Fk6
         #endregion
 
         #region Audio
-        internal IList<AudioRow> F7S()
+        internal IList<AudioRow> GetAudios()
         {
             lock (syncRoot)
                 return audioModule.hQA();
         }
 
-        internal void a7X(bool value)
+        internal void SetIsShowAudio(bool value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowAudio]=@p1", connection);
             // The bool is sent as a Real parameter into the ShowAudio column.
@@ -1513,14 +1513,14 @@ namespace Fk6
             lock (syncRoot) return midsModule.yk0();
         }
 
-        internal void R7x(MidRow midRow)
+        internal void SaveMid(MidRow midRow)
         {
             midsModule.kkp(midRow);
         }
         #endregion
 
         #region Stats (no multi-thread protect)
-        internal void t7K(float k1, float k2, float k3)
+        internal void SetK(float k1, float k2, float k3)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [k1]=@p1, [k2]=@p2, [k3]=@p3", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Real)).Value = k1;
@@ -1531,7 +1531,7 @@ namespace Fk6
         #endregion
 
         #region Chart range
-        internal void F7g(bool autoRange, double manualYMin, double manualYMax, bool rtaAutoRange, double rtaManualYMin, double rtaManualYMax)
+        internal void SetGraphSettings(bool autoRange, double manualYMin, double manualYMax, bool rtaAutoRange, double rtaManualYMin, double rtaManualYMax)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [YAuto]=@p1, [YManualMin]=@p2, [YManualMax]=@p3, [RtaAuto]=@p4, [RtaManualMin]=@p5, [RtaManualMax]=@p6", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Bit)).Value = autoRange;
@@ -1543,35 +1543,35 @@ namespace Fk6
             cmd.ExecuteNonQuery();
         }
 
-        internal void b7P(SpectralLayout value)
+        internal void SetSpectralLayout(SpectralLayout value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [SpectralLayout]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Int)).Value = value;
             cmd.ExecuteNonQuery();
         }
 
-        internal void m7A(bool value)
+        internal void SetShowNotes(bool value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowNotes]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Bit)).Value = value;
             cmd.ExecuteNonQuery();
         }
 
-        internal void j7G(double value)
+        internal void SetNotesWidth(double value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [NotesWidth]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Float)).Value = value;
             cmd.ExecuteNonQuery();
         }
 
-        internal void u7b(PureToneMethod? value)
+        internal void SetShowTones(PureToneMethod? value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowTones]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Int)).Value = value ?? (object)DBNull.Value;
             cmd.ExecuteNonQuery();
         }
 
-        internal void A7W(bool value)
+        internal void SetShowHearingThreshold(bool value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowHearingThreshold]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Bit)).Value = value;
@@ -1596,20 +1596,20 @@ namespace Fk6
 
         #region MidsValuesOnDb
 
-        internal IList<MidsValuesOnDbRow> J7e()
+        internal IList<MidsValuesOnDbRow> GetMidsValuesOnDb()
         {
             lock (syncRoot)
                 return midsValuesModule.nkg();
         }
 
-        internal void O7M(IList<MidsValuesOnDbRow> midsMinMaxValues)
+        internal void UpdateMidsValuesOnDb(IList<MidsValuesOnDbRow> midsMinMaxValues)
         {
             midsValuesModule.ekP(midsMinMaxValues);
         }
         #endregion
 
         #region Generic update
-        internal void a7a(string optionsClause, DateTime date, List<float?> values)
+        internal void ExecuteNonQuery(string optionsClause, DateTime date, List<float?> values)
         {
             SqlCeCommand cmd = new SqlCeCommand(optionsClause, connection);
             for (int i = 0; i < values.Count; i++)
@@ -1624,68 +1624,68 @@ namespace Fk6
         #endregion
 
         #region Markers
-        internal IList<MarkerRow> U7F()
+        internal IList<MarkerRow> GetMarkers()
         {
             lock (syncRoot) return markersModule.zBI();
         }
 
-        internal void S7U(DateTime startDate, DateTime endDate, TimeSpan duration, int markerType, string name, List<float?> values)
+        internal void AddMarker(DateTime startDate, DateTime endDate, TimeSpan duration, int markerType, string name, List<float?> values)
         {
             markersModule.SBu(startDate, endDate, duration, markerType, name, values);
         }
         
-        internal void P7N(int id, DateTime startDate, DateTime endDate, TimeSpan duration, int markerType, string name, List<float?> values)
+        internal void EditMarker(int id, DateTime startDate, DateTime endDate, TimeSpan duration, int markerType, string name, List<float?> values)
         {
             markersModule.SBf(id, startDate, endDate, duration, markerType, name, values);
         }
 
-        internal void J7u(int id)
+        internal void DeleteMarker(int id)
         {
             markersModule.aBq(id);
         }
 
-        internal void i7f(List<MarkerRow> rows)
+        internal void UpdateMarkers(List<MarkerRow> rows)
         {
             markersModule.wB2(rows);
         }
         #endregion
 
         #region MarkerTypes
-        internal IList<MarkerTypeRow> y7q()
+        internal IList<MarkerTypeRow> GetMarkerTypes()
         {
             lock (syncRoot)
                 return markerTypesModule.nB7();
         }
 
-        internal void n72(int id, string name, bool exclude, int order)
+        internal void UpdateMarkerTypes(int id, string name, bool exclude, int order)
         {
             markerTypesModule.wBk(id, name, exclude, order);
         }
         #endregion
 
         #region Marker Type Totals
-        internal IList<MarkerTypeTotalRow> d7I()
+        internal IList<MarkerTypeTotalRow> GetMarkerTypeTotals()
         {
             lock (syncRoot)
                 return markerTypeTotalsModule.FBJ();
         }
 
-        internal void h7c(int markerTypeId, TimeSpan totalDuration, bool excluded, List<float?> values)
+        internal void AddMarkerTypeTotal(int markerTypeId, TimeSpan totalDuration, bool excluded, List<float?> values)
         {
             markerTypeTotalsModule.jB5(markerTypeId, totalDuration, excluded, values);
         }
 
-        internal void z7o(int markerTypeId, TimeSpan totalDuration, bool excluded, List<float?> values)
+        internal void EditMarkerTypeTotal(int markerTypeId, TimeSpan totalDuration, bool excluded, List<float?> values)
         {
             markerTypeTotalsModule.SBY(markerTypeId, totalDuration, excluded, values);
         }
 
-        internal void v7r(int markerTypeId, bool excluded)
+        internal void SetMarkerTypeTotalsShowDuration(int markerTypeId, bool excluded)
         {
             markerTypeTotalsModule.NBC(markerTypeId, excluded);
         }
 
-        internal void N7y(int id)
+        internal void DeleteMarkerTypeTotal(int id)
         {
             markerTypeTotalsModule.TBl(id);
         }
@@ -1713,62 +1713,62 @@ namespace Fk6
         #endregion
 
         #region Stats
-        internal StatsRow o7j()
+        internal StatsRow GetStats()
         {
             lock (syncRoot)
                 return statsModule.ckt();
         }
 
-        internal void a7m(StatsRow stats)
+        internal void UpdateStats(StatsRow stats)
         {
             statsModule.ykd(stats);
         }
         #endregion
         #region StatisticalDistributions
         
-        internal IDataReader u7D()
+        internal IDataReader GetStatisticalDistributions()
         {
             lock (syncRoot)
                 return distributionsModule.UkV();
         }
 
-        internal void o7E(IEnumerable<StatisticalDistribution> stats)
+        internal void SaveStatisticalDistributions(IEnumerable<StatisticalDistribution> stats)
         {
             distributionsModule.mkR(stats);
         }
 
-        internal void j7Q()
+        internal void ClearStatisticalDistributions()
         {
             distributionsModule.Rk9();
         }
 
-        internal void P7B(List<MidRow> mids)
+        internal void RemoveStatisticalDistributions(List<MidRow> mids)
         {
             distributionsModule.Yk3(mids);
         }
         #endregion
         #region CalculatedStats
 
-        internal CalculatedStatsRow O7k()
+        internal CalculatedStatsRow GetCalculatedStats()
         {
             lock (syncRoot)
                 return calculatedStatsModule.NQt();
         }
 
-        internal void K77(CalculatedStatsRow stats)
+        internal void UpdateCalculatedStats(CalculatedStatsRow stats)
         {
             calculatedStatsModule.HQd(stats);
         }
         #endregion
         
         #region PeriodSettings
-        internal IEnumerable<PeriodDefinition> e7R()
+        internal IEnumerable<PeriodDefinition> GetPeriodDefinitions()
         {
             lock (syncRoot)
                 return periodSettingsModule.BBx();
         }
 
-        internal void U7V(IEnumerable<PeriodDefinition> rows)
+        internal void PutPeriodDefinitions(IEnumerable<PeriodDefinition> rows)
         {
             periodSettingsModule.MB8(rows);
         }
@@ -1788,25 +1788,25 @@ namespace Fk6
         #endregion
 
         #region Rating parameters
-        internal List<RatingPenalty> B75()
+        internal List<RatingPenalty> GetRatingPenalties()
         {
             lock (syncRoot)
                 return ratingPenaltyModule.wko();
         }
         
-        internal Tuple<ImpulsePenalty, MarkersFeature> A7Y()
+        internal Tuple<ImpulsePenalty, MarkersFeature> GetRatingOptions()
         {
             lock (syncRoot)
                 return ratingImpulseModule.xku();
         }
 
-        internal List<RatingPeriod> F7C()
+        internal List<RatingPeriod> GetRatingPeriods()
         {
             lock (syncRoot)
                 return ratingPeriodsModule.ekE();
         }
         
-        internal void f7l(List<RatingPenalty> ratingParameters, ImpulsePenalty ratingImp, MarkersFeature ratingMarkers, List<RatingPeriod> ratingPeriods)
+        internal void UpdateRatingOptions(List<RatingPenalty> ratingParameters, ImpulsePenalty ratingImp, MarkersFeature ratingMarkers, List<RatingPeriod> ratingPeriods)
         {
             ratingPenaltyModule.Qkc(ratingParameters);
             ratingImpulseModule.tkN(ratingImp, ratingMarkers);
@@ -1819,7 +1819,7 @@ namespace Fk6
         /// Opens a separate read-only connection. Any failure, or a header with no rows, returns
         /// null instead of throwing.
         /// </summary>
-        internal static XldbInfo U7J(string connString)
+        internal static XldbInfo GetXldbInfo(string connString)
         {
             using SqlCeConnection sqlCeConnection = new SqlCeConnection(connString + @"Mode=Read Only;temp path=" + Path.GetTempPath());
             try
@@ -1847,7 +1847,7 @@ namespace Fk6
         #region New Rating
 
         #region RatingMarkers
-        internal IList<MarkerRow> H7H()
+        internal IList<MarkerRow> GetMarkersForManualMarkers()
         {
             lock (syncRoot)
                 return ratingMarkersModule.VQM();
@@ -1860,26 +1860,26 @@ namespace Fk6
         #endregion
 
         #region RatingOptions
-        internal Audit P7t()
+        internal Audit GetAuditType()
         {
             lock (syncRoot)
                 return ratingOptionsModule.AQc();
         }
 
-        internal void T7w(Audit sampleSize)
+        internal void SetAuditType(Audit sampleSize)
         {
             ratingOptionsModule.QQI(sampleSize);
         }
         #endregion
 
         #region AutomaticMarkers
-        internal AutomaticMarkersOptions V7n()
+        internal AutomaticMarkersOptions GetAutomaticMarkersOptions()
         {
             lock (syncRoot)
                 return automaticMarkersModule.dQE();
         }
 
-        internal void I76(AutomaticMarkersOptions parameters)
+        internal void SetAutomaticMarkersOptions(AutomaticMarkersOptions parameters)
         {
             automaticMarkersModule.FQD(parameters);
         }
@@ -1889,13 +1889,13 @@ namespace Fk6
 
         #region AutomaticNoiseLevelMarkers
 
-        internal IList<MarkerRow> O7h()
+        internal IList<MarkerRow> GetMarkersForAutoMarkers()
         {
             lock (syncRoot)
                 return noiseLevelMarkersModule.XBW();
         }
 
-        internal void o7z(DateTime minDate, TimeSpan duration, List<float?> values)
+        internal void UpdateAutoMarkers(DateTime minDate, TimeSpan duration, List<float?> values)
         {
             noiseLevelMarkersModule.tBb(minDate, duration, values);
         }
@@ -1903,7 +1903,7 @@ namespace Fk6
         #endregion
 
         #region Frequency Analysis parameters
-        internal void fR1(FftPostWeighting postWeighting, ToneAnalysisStandard standard, double seekCriterion)
+        internal void SetSetting(FftPostWeighting postWeighting, ToneAnalysisStandard standard, double seekCriterion)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [TonePostWeighting]=@p1, [ToneStandard]=@p2, [ToneSeekCriterion]=@p3", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Int)).Value = postWeighting;
@@ -1914,14 +1914,14 @@ namespace Fk6
         #endregion
 
         #region Legend options
-        internal void KRZ(bool value)
+        internal void SetLegend(bool value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowLegend]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Bit)).Value = value;
             cmd.ExecuteNonQuery();
         }
 
-        internal void xRO(bool value)
+        internal void SetLegendSpectrum(bool value)
         {
             SqlCeCommand cmd = new SqlCeCommand("UPDATE [HeaderTable] SET [ShowLegendSpectrum]=@p1", connection);
             cmd.Parameters.Add(new SqlCeParameter("@p1", SqlDbType.Bit)).Value = value;
@@ -1963,13 +1963,13 @@ namespace Fk6
         
         #region ConstantLines 
         
-        internal ConstantLineRow[] uR0()
+        internal ConstantLineRow[] GetConstantLines()
         {
             lock (syncRoot)
                 return constantLinesModule.OQz();
         }
         
-        internal void LRs(ConstantLineRow value)
+        internal void UpdateConstantLines(ConstantLineRow value)
         {
             constantLinesModule.hB1(value);
         }
