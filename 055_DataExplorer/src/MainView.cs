@@ -587,7 +587,7 @@ namespace DataExplorer
 			return !Validation.GetHasError(obj) && System.Linq.Enumerable.All<DependencyObject>(System.Linq.Enumerable.OfType<DependencyObject>(LogicalTreeHelper.GetChildren(obj)), new System.Func<DependencyObject, bool>(this.ValidateObjectTreeValidationStatus));
 		}
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of SaveEditingMarker is in MainView.6.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of SaveEditingMarker is in MainView.MarkerEditing.xaml.cs
 		/// <summary>
 		/// Saves only when an edit is open, because EditMarkerSave_Click dereferences EditMarker.
 		/// </summary>

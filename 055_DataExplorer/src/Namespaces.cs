@@ -70,6 +70,6 @@ namespace TordeZo.Player { }
 
 namespace DataExplorer.Helpers
 {
-    // Named by a using-static line of MainView.3.2; none of its members is called.
+    // Named by a using-static line of MainView.ResultFields.xaml.cs; none of its members is called.
     internal static class LambdaEventWeakRef { }
 }

@@ -28,7 +28,7 @@ namespace DataExplorer
 {
     public partial class MainView : UserControl, IDisposable
     {
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of InitGui is in MainView.3.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of InitGui is in MainView.Loading.xaml.cs
         public void InitGui()
         {
             var ctx = DataContext as MainViewDataContext;
@@ -434,7 +434,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadInitialData is in MainView.3.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadInitialData is in MainView.Loading.xaml.cs
         public void LoadInitialData(string rootDir, FileInfo report)
         {
             var ctx = DataContext as MainViewDataContext;
@@ -457,7 +457,7 @@ namespace DataExplorer
         }
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadData is in MainView.3.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of LoadData is in MainView.Loading.xaml.cs
         public void LoadData(bool opening = false)
         {
             var ctx = DataContext as MainViewDataContext;

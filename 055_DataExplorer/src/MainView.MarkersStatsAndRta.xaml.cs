@@ -276,7 +276,7 @@ namespace DataExplorer
         }
 
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrintPreview is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrintPreview is in MainView.PrintingAndStatistics.xaml.cs
         public event EventHandler<PrintEventArgs> GoPrintPreview
         {
             add { sf += value; }
@@ -284,7 +284,7 @@ namespace DataExplorer
         }
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrintPreview is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrintPreview is in MainView.PrintingAndStatistics.xaml.cs
         protected void NotifyGoPrintPreview()
         {
             // The delegate is copied to a local, so an unsubscribe between the null check and the
@@ -305,7 +305,7 @@ namespace DataExplorer
         }
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ReadyToPrint is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ReadyToPrint is in MainView.PrintingAndStatistics.xaml.cs
         public bool ReadyToPrint()
         {
             MainViewDataContext ctxt = DataContext as MainViewDataContext;
@@ -344,7 +344,7 @@ namespace DataExplorer
             NotifyGoPrint();
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrint is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoPrint is in MainView.PrintingAndStatistics.xaml.cs
         public event EventHandler<PrintEventArgs> GoPrint
         {
             add { sg += value; }
@@ -352,7 +352,7 @@ namespace DataExplorer
         }
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrint is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoPrint is in MainView.PrintingAndStatistics.xaml.cs
         protected void NotifyGoPrint()
         {
             EventHandler<PrintEventArgs> handler = sg;
@@ -371,7 +371,7 @@ namespace DataExplorer
             NotifyExportXps();
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportXps is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportXps is in MainView.PrintingAndStatistics.xaml.cs
         public event EventHandler<PrintEventArgs> ExportXps
         {
             add { sh += value; }
@@ -379,7 +379,7 @@ namespace DataExplorer
         }
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyExportXps is in MainView.7.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyExportXps is in MainView.PrintingAndStatistics.xaml.cs
         protected void NotifyExportXps()
         {
             EventHandler<PrintEventArgs> handler = sh;

@@ -27,7 +27,7 @@ namespace DataExplorer
   {
   public partial class MainView : System.Windows.Controls.UserControl, IDisposable
     {
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoBack is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of GoBack is in MainView.ExportsAndLifetime.xaml.cs
     public event EventHandler GoBack
       {
         add { sk += value; }
@@ -35,7 +35,7 @@ namespace DataExplorer
       }
 #endif
     
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoBack is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyGoBack is in MainView.ExportsAndLifetime.xaml.cs
     protected void NotifyGoBack()
       {
         // The handler is copied once, so the null check and the call see the same invocation list.
@@ -124,7 +124,7 @@ namespace DataExplorer
       
       }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of Dispose is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of Dispose is in MainView.ExportsAndLifetime.xaml.cs
     public void Dispose()
       {
         // All five charts are disposed together.
@@ -280,7 +280,7 @@ namespace DataExplorer
       ExportAsNewProject(Context.StartDate, Context.EndDate);
       }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportAsNewProject is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportAsNewProject is in MainView.ExportsAndLifetime.xaml.cs
     public void ExportAsNewProject(DateTime _startDate, DateTime _endDate)
       {
       MainViewDataContext Context = DataContext as MainViewDataContext;
@@ -366,7 +366,7 @@ namespace DataExplorer
         ExportLogToCsv(Context.StartDate, Context.EndDate);
       }
     
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportLogToCsv is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportLogToCsv is in MainView.ExportsAndLifetime.xaml.cs
     public void ExportLogToCsv(DateTime startDate, DateTime endDate)
       {
         MainViewDataContext Context = DataContext as MainViewDataContext;
@@ -477,7 +477,7 @@ namespace DataExplorer
       (FindResource("ResultMids") as CollectionViewSource)?.View?.Refresh();
       }
     
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ConvertForMarkersCalculationChange is in MainView.11.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ConvertForMarkersCalculationChange is in MainView.ExportsAndLifetime.xaml.cs
     public void ConvertForMarkersCalculationChange()
       {
       MainViewDataContext Context = DataContext as MainViewDataContext;

@@ -316,7 +316,7 @@ public partial class MainView : UserControl , IDisposable
         datacontext.SaveShowLegend();
     }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of AdjustSpectrumChartMargin is in MainView.8.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of AdjustSpectrumChartMargin is in MainView.PlaybackAndSpectrum.xaml.cs
     public void AdjustSpectrumChartMargin()
     {
         if ( DataContext is not MainViewDataContext datacontext)

@@ -45,7 +45,7 @@ namespace DataExplorer
     /// 
     public partial class MainView : UserControl, IDisposable
     {
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of isFirstLoad is in MainView.2.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of isFirstLoad is in MainView.Constructor.xaml.cs
         /// <summary>
         /// isFirstLoad starts true. The gain, level range and auto-scale fields below hold their
         /// defaults until changed.
@@ -62,18 +62,18 @@ namespace DataExplorer
         private System.Windows.Media.Color highlightColor = System.Windows.Media.Color.FromRgb(96, 151, 253);
         private System.Windows.Media.Color zoomRectColor = ChartTheme.Current.ZoomRectColor;
         private List<PointLineSeriesBase> lineSeriesList = new List<PointLineSeriesBase>();
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of autoScaleEnabled is in MainView.2.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of autoScaleEnabled is in MainView.Constructor.xaml.cs
         private bool autoScaleEnabled = true;
 #endif
         private double levelRange = 130;
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of lastExportFolder is in MainView.2.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of lastExportFolder is in MainView.Constructor.xaml.cs
         /// <summary>
         /// The last export folder is read from user settings once, when the view is created.
         /// </summary>
         private string lastExportFolder = Properties.Settings.Default.LastExportFolder;
 #endif
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainView is in MainView.2.2.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainView is in MainView.Constructor.xaml.cs
         /// <summary>
         /// Configures all five charts in turn, each inside its own update block. It then wires the
         /// gain slider, the per-frame callback and the window shortcuts.

@@ -117,7 +117,7 @@ namespace DataExplorer
             if (this._chkMarkers.IsChecked == true && this.vMarker != null) this.SetMarkerCursorLine(mousePosition, mainViewDataContext);
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of HighlightCurve is in MainView.7.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of HighlightCurve is in MainView.ChartInputAndCommands.xaml.cs
         private void HighlightCurve(Point mousePosition) {
             if (!Settings.Default.HighlightCurve) return;
             var series = this.MainChart.ViewXY.SampleDataSeries.OfType<PointLineSeriesBase>().FirstOrDefault(s => mousePosition.IsClose(s));
@@ -261,7 +261,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainChart_KeyDown is in MainView.7.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainChart_KeyDown is in MainView.ChartInputAndCommands.xaml.cs
         private void MainChart_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) {
@@ -282,7 +282,7 @@ namespace DataExplorer
             return this.MainChart.RenderSize.Width - (this.MainChart.ViewXY.Margins.Left + this.MainChart.ViewXY.Margins.Right);
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of FocusChart is in MainView.7.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of FocusChart is in MainView.ChartInputAndCommands.xaml.cs
         public void FocusChart() {
             MainChart.Focus();
         }
@@ -481,7 +481,7 @@ namespace DataExplorer
             FftAndToneAnalysis(audio, start, end);
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of FftAndToneAnalysis is in MainView.7.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of FftAndToneAnalysis is in MainView.ChartInputAndCommands.xaml.cs
         public void FftAndToneAnalysis(AudioRow audio, DateTime start, DateTime end)
         {
             var mainViewDataContext = this.DataContext as MainViewDataContext;
@@ -635,7 +635,7 @@ namespace DataExplorer
             return items.Any(item => item.Visibility == Visibility.Visible) ? Visibility.Visible : Visibility.Collapsed;
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of MyMediaElement is in MainView.7.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MyMediaElement is in MainView.ChartInputAndCommands.xaml.cs
         public MediaPlayer MyMediaElement
         {
             get { return this.myPlayer; }

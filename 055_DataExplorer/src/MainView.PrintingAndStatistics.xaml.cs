@@ -520,7 +520,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaBasedOn_OnClick is in MainView.10.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaBasedOn_OnClick is in MainView.MarkersStatsAndRta.xaml.cs
         private void RtaBasedOn_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -565,7 +565,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaWeighting_OnClick is in MainView.10.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaWeighting_OnClick is in MainView.MarkersStatsAndRta.xaml.cs
         private void RtaWeighting_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -698,7 +698,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaResolution_OnClick is in MainView.10.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of RtaResolution_OnClick is in MainView.MarkersStatsAndRta.xaml.cs
         private void RtaResolution_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;
@@ -750,7 +750,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ShowTones_OnClick is in MainView.10.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ShowTones_OnClick is in MainView.MarkersStatsAndRta.xaml.cs
         private void ShowTones_OnClick(object sender, RoutedEventArgs e)
         {
             var dataContext = this.DataContext as MainViewDataContext;

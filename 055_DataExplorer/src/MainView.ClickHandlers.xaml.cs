@@ -226,7 +226,7 @@ namespace DataExplorer
                 }
             }
         }
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ChangeResultDateTimeFormat_OnClick is in MainView.4.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ChangeResultDateTimeFormat_OnClick is in MainView.MenuHandlers.cs
         private void ChangeResultDateTimeFormat_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -511,7 +511,7 @@ namespace DataExplorer
             }
             RefreshView();
         }
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of SelectAll_OnClick is in MainView.4.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of SelectAll_OnClick is in MainView.MenuHandlers.cs
         private void SelectAll_OnClick(object sender, RoutedEventArgs e)
         {
             MainViewDataContext dc = DataContext as MainViewDataContext;
@@ -570,7 +570,7 @@ namespace DataExplorer
                 item.IsChecked = Equals (item.Tag , menu.DataContext);
             }
         }
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of Layout_Click is in MainView.4.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of Layout_Click is in MainView.MenuHandlers.cs
         private void Layout_Click(object sender, RoutedEventArgs e)
         {
             MenuItem e1 = sender as MenuItem;
@@ -918,7 +918,7 @@ namespace DataExplorer
             MainChart.ViewXY.XAxes[0].SetRange(MainChart.ViewXY.XAxes[0].Minimum - b1, MainChart.ViewXY.XAxes[0].Maximum + b1);
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_SubmenuOpened is in MainView.4.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_SubmenuOpened is in MainView.MenuHandlers.cs
         private void ViewMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             MenuItem m = sender as MenuItem;

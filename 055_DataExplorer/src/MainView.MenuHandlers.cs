@@ -691,7 +691,7 @@ namespace DataExplorer
             IsEnabled = true;
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainGrid_Row3ValueChanged is in MainView.9.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of MainGrid_Row3ValueChanged is in MainView.ClickHandlers.xaml.cs
         private void MainGrid_Row3ValueChanged(object sender, EventArgs e)
         {
             MainViewDataContext dataContext = DataContext as MainViewDataContext;
@@ -924,7 +924,7 @@ namespace DataExplorer
             }
         }
 
-#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_Checked is in MainView.9.xaml.cs
+#if DUPLICATE_MEMBER // a repeat: the fuller copy of ViewMenu_Checked is in MainView.ClickHandlers.xaml.cs
         private void ViewMenu_Checked(object sender, RoutedEventArgs e)
         {
             Control menuItem = sender as Control;
