@@ -1,4 +1,4 @@
-// More members of MainView that its partial files call and none of them holds (issue 26), written from their callers:
+// More members of MainView that its partial files call and none of them holds, written from their callers:
 // most of them hand on to the member that the other versions of the view give the same job.
 namespace DataExplorer
 {

@@ -1,4 +1,4 @@
-// The handlers that MainView.xaml connects and no partial file of MainView holds (issue 26): each does what
+// The handlers that MainView.xaml connects and no partial file of MainView holds: each does what
 // its name and its element say, through the view's existing handlers and the data context.
 namespace DataExplorer
 {

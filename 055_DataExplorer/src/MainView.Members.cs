@@ -1,4 +1,4 @@
-// Members of MainView that its partial files call and none of them holds (issue 26), written from their callers.
+// Members of MainView that its partial files call and none of them holds, written from their callers.
 namespace DataExplorer
 {
     using System;

@@ -1,4 +1,4 @@
-// The cursor spectrum's pure-tone check and its band labels (issue 26), written from MainView's callers. Two versions of the
+// The cursor spectrum's pure-tone check and its band labels, written from MainView's callers. Two versions of the
 // view call the check under two names (PureTone.CheckPureTones, MELDERIA's NTOPureTonesDetection.GetPureTones); both run this one.
 namespace DataExplorer
 {

@@ -1,4 +1,4 @@
-// The charts' colours, their marker bands and the chart image export that MainView calls (issue 26), written from its callers.
+// The charts' colours, their marker bands and the chart image export that MainView calls, written from its callers.
 namespace DataExplorer
 {
     using System.IO;

@@ -1,4 +1,4 @@
-// The charts' series, bands and lines that MainView builds (issue 26), written from its callers.
+// The charts' series, bands and lines that MainView builds, written from its callers.
 namespace DataExplorer.ChartsHelper
 {
     using System;

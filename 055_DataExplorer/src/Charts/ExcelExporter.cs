@@ -1,4 +1,4 @@
-// MainView.MarkersStatsAndRta's name for the results export (issue 26): Miscellaneous/ExportToExcel under the name MainView calls.
+// MainView.MarkersStatsAndRta's name for the results export: Miscellaneous/ExportToExcel under the name MainView calls.
 namespace DataExplorer
 {
     using Infragistics.Windows.DataPresenter;

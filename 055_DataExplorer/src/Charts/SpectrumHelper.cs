@@ -1,4 +1,4 @@
-// The spectrum chart's helpers that MainView calls (issue 26), written from its callers.
+// The spectrum chart's helpers that MainView calls, written from its callers.
 namespace DataExplorer
 {
     using System.Linq;

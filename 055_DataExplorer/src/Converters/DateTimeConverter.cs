@@ -1,4 +1,4 @@
-// The export-region window's editable start, end and duration converters (issue 26), written from ExportRegionWindow.xaml:
+// The export-region window's editable start, end and duration converters, written from ExportRegionWindow.xaml:
 // a date to the millisecond and a duration, each read back from the text the user typed.
 namespace DataExplorer
 {

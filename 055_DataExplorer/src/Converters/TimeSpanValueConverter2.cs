@@ -1,4 +1,4 @@
-// The time-span converter that shows milliseconds when the project's interval is under a second (issue 26), written from MainView's call.
+// The time-span converter that shows milliseconds when the project's interval is under a second, written from MainView's call.
 namespace DataExplorer
 {
     using System;

@@ -1,4 +1,4 @@
-// The project header's XML properties read into a document (issue 26), written from MainView's call.
+// The project header's XML properties read into a document, written from MainView's call.
 namespace DataExplorer
 {
     using System.Xml;
