@@ -295,7 +295,7 @@ namespace DataExplorer
             if (this.Visibility == Visibility.Visible) LoadData(false);
             // Keeps the annotation 5 px left of the plot's right edge, converted from
             // device-independent units to pixels.
-            this.ash.LocationScreenCoords.X = DpiHelper.DipToPx((float)(this.MainChart.ActualWidth - this.MainChart.ViewXY.Margins.Right),true) - 5;
+            this.annCurveInfo.LocationScreenCoords.X = DpiHelper.DipToPx((float)(this.MainChart.ActualWidth - this.MainChart.ViewXY.Margins.Right),true) - 5;
         }
 
 

@@ -498,7 +498,7 @@ namespace DataExplorer
                 // In audio mode the chart cursor is placed from the player position rather than
                 // from the mouse.
                 var videoDate = m.Cursor.Audio.StartDate + this.MyMediaElement.Position;
-                this.Xin.ValueAtXAxis = -1;
+                this.cursor.ValueAtXAxis = -1;
                 this.InvalidateCharts(m, videoDate);
             }
         }

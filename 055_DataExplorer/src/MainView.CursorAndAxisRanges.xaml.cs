@@ -538,7 +538,7 @@ public partial class MainView : UserControl
 
         // Markers and the spectrum are refreshed before the new dates are applied and LoadData
         // runs.
-        if (_chkMarkers.IsChecked == true && Ah5 != null)
+        if (_chkMarkers.IsChecked == true && _newMarkerBand != null)
         {
             UpdateMarkers();
             UpdateCursorRtaData(localDataContext);
@@ -588,7 +588,7 @@ public partial class MainView : UserControl
 
     private void MainChart_RangeChangedX(object sender, RangeChangedEventArgs e)
     {
-        if (Nh0 == null)
+        if (mainSelectionBand == null)
         {
             return;
         }
@@ -601,10 +601,10 @@ public partial class MainView : UserControl
         e.CancelRendering = true;
         // The handler is detached while ValueBegin changes and reattached before ValueEnd, so it
         // fires once, after both ends of the band hold the new range.
-        Nh0.ValuesChanged -= MainSelectedBandSeries_ValuesChanged;
-        Nh0.ValueBegin = e.NewMin;
-        Nh0.ValuesChanged += MainSelectedBandSeries_ValuesChanged;
-        Nh0.ValueEnd = e.NewMax;
+        mainSelectionBand.ValuesChanged -= MainSelectedBandSeries_ValuesChanged;
+        mainSelectionBand.ValueBegin = e.NewMin;
+        mainSelectionBand.ValuesChanged += MainSelectedBandSeries_ValuesChanged;
+        mainSelectionBand.ValueEnd = e.NewMax;
     }
 
     private void MainSelectedBandSeries_ValuesChanged(object sender, ValuesChangedEventArgs e)

@@ -510,9 +510,9 @@ namespace DataExplorer
 				// once the control sits in a window.
 				WindowInteropHelper helper = new WindowInteropHelper(wind);
 
-				ih1 = new MediaPlayer(helper.Handle, Dispatcher);
+				playerPlay = new MediaPlayer(helper.Handle, Dispatcher);
 
-				ih1.MediaEndedEvent += OnMediaEnded;
+				playerPlay.MediaEndedEvent += OnMediaEnded;
 			}
 
 		}

@@ -139,7 +139,7 @@ public partial class MainView : UserControl , IDisposable
     {
         try
         {
-            zsa.Pause();
+            playerPlay.Pause();
             SwitchPlayerMode();
         }
         catch ( Exception x )
@@ -157,10 +157,10 @@ public partial class MainView : UserControl , IDisposable
 
             // A player paused on a file other than the voicenote resumes where it stopped instead
             // of restarting from the view.
-            if ( zsa.IsPaused && zsa.FileName != datacontext.VoicenotePath )
+            if ( playerPlay.IsPaused && playerPlay.FileName != datacontext.VoicenotePath )
             {
                 // We need this for playing in the results view into the main grid, so we can play while paused, if we click Play in another row
-                zsa.Play();
+                playerPlay.Play();
                 SwitchPlayerMode();
             }
             else
@@ -206,12 +206,12 @@ public partial class MainView : UserControl , IDisposable
         // is capped at 0 so it can only attenuate.
         if ( limitGain )
         {
-            zsa.AutomaticGainControl = false;
+            playerPlay.AutomaticGainControl = false;
             GainSlider.IsEnabled     = false;
             _chkAgc.IsChecked        = true;
             _chkAgc.IsEnabled        = false;
-            if ( zsa.GainLog > 0 )
-                zsa.GainLog = 0;
+            if ( playerPlay.GainLog > 0 )
+                playerPlay.GainLog = 0;
             GainSlider.Minimum = -gainRange;
             GainSlider.Maximum = 0;
             return;
@@ -219,9 +219,9 @@ public partial class MainView : UserControl , IDisposable
 
         // Without the limit the stored AGC choice is restored and the slider spans the symmetric
         // range.
-        zsa.AutomaticGainControl = YsM;
+        playerPlay.AutomaticGainControl = YsM;
         GainSlider.IsEnabled     = !MyMediaElement.AutomaticGainControl;
-        _chkAgc.IsChecked        = zsa.AutomaticGainControl;
+        _chkAgc.IsChecked        = playerPlay.AutomaticGainControl;
         _chkAgc.IsEnabled        = true;
         GainSlider.Minimum       = -gainRange;
         GainSlider.Maximum       = gainRange;
@@ -256,7 +256,7 @@ public partial class MainView : UserControl , IDisposable
         {
             // The slider is disabled whenever AGC is on, because the player sets the gain itself.
             MyMediaElement.AutomaticGainControl = _chkAgc.IsChecked == true;
-            YsM                                 = zsa.AutomaticGainControl;
+            YsM                                 = playerPlay.AutomaticGainControl;
             GainSlider.IsEnabled                = !MyMediaElement.AutomaticGainControl;
             if ( DataContext is not MainViewDataContext datacontext)
                 return;
@@ -288,7 +288,7 @@ public partial class MainView : UserControl , IDisposable
         if ( !SpectrogramChartMenu.IsOpen )
             SetMarkerTypeColors( datacontext );
 
-        if ( _chkMarkers.IsChecked == true && vsv is not null )
+        if ( _chkMarkers.IsChecked == true && _newMarkerBand is not null )
         {
             EraseCursorMarker();
             SetCursorMarker( datacontext );

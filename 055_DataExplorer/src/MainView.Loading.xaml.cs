@@ -91,7 +91,7 @@ namespace DataExplorer
             hiz.Visible = false;
             mhg.Visible = false;
             Che.Visible = false;
-            Xin.Visible = false;
+            cursor.Visible = false;
 
             #endregion
 
@@ -147,11 +147,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = csX });
+                                         { Source = mvDc, Converter = headerLabelConverter });
 
             BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = ys8 });
+                                         { Source = mvDc, Converter = widthLabelConverter });
 
 
             var fieldGroup2 = new FieldGroup
@@ -162,13 +162,13 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = csX });
+                                         { Source = mvDc, Converter = headerLabelConverter });
 
             BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                          new Binding("StatsMid.ResultsViewGroupName")
-                                         { Source = mvDc, Converter = ys8 });
+                                         { Source = mvDc, Converter = widthLabelConverter });
 
-            var multiBinding = new MultiBinding { Converter = tsK };
+            var multiBinding = new MultiBinding { Converter = statMidsToVisibleConverter };
             multiBinding.Bindings.Add(new Binding("ShowStatsInResult") { Source = mvDc });
             multiBinding.Bindings.Add(new Binding("StatsIsInvalid") { Source = mvDc });
 
@@ -204,10 +204,10 @@ namespace DataExplorer
             #region Spectrogram
 
             // It is set to null after Dispose so a later InitGui does not dispose it again.
-            if (Nh0 != null)
+            if (mainSelectionBand != null)
             {
-                Nh0.Dispose();
-                Nh0 = null;
+                mainSelectionBand.Dispose();
+                mainSelectionBand = null;
             }
 
             // Data is cleared only when some is loaded.
@@ -332,11 +332,11 @@ namespace DataExplorer
 
             BindingOperations.SetBinding(f, FieldItem.LabelProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = csX, ConverterParameter = mid.Unit });
+            { Source = mid, Converter = headerLabelConverter, ConverterParameter = mid.Unit });
 
             BindingOperations.SetBinding(f, FieldItem.WidthProperty,
                 new Binding("ResultsViewName")
-            { Source = mid, Converter = ys8 });
+            { Source = mid, Converter = widthLabelConverter });
 
             // -1 means the column has no entry in MidsList.All to bind visibility to, so it stays
             // visible.
@@ -363,7 +363,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = asx,
+                    Converter = midToVisibleConverter,
                     Bindings =
                         {
                             new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext},
@@ -376,7 +376,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = asx,
+                        Converter = midToVisibleConverter,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -391,7 +391,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = asx,
+                        Converter = midToVisibleConverter,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -406,7 +406,7 @@ namespace DataExplorer
                 return
                     new MultiBinding
                     {
-                        Converter = asx,
+                        Converter = midToVisibleConverter,
                         Bindings =
                             {
                                 new Binding(string.Format("MidsList.All[{0}].Result", i)) {Source=_viewDataContext },
@@ -494,11 +494,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = csX });
+                                             { Source = rtaStatMid, Converter = headerLabelConverter });
 
                 BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = ys8 });
+                                             { Source = rtaStatMid, Converter = widthLabelConverter });
 
                 var fieldGroup2 = new FieldGroup
                 {
@@ -508,11 +508,11 @@ namespace DataExplorer
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.LabelProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = csX });
+                                             { Source = rtaStatMid, Converter = headerLabelConverter });
 
                 BindingOperations.SetBinding(fieldGroup2, FieldItem.WidthProperty,
                                              new Binding("ResultsViewGroupName")
-                                             { Source = rtaStatMid, Converter = ys8 });
+                                             { Source = rtaStatMid, Converter = widthLabelConverter });
 
                 foreach (var statMid in statMids)
                 {
@@ -565,13 +565,13 @@ namespace DataExplorer
             var mvDc = this.DataContext as MainViewDataContext;
             if (mvDc == null) return;
 
-            LiK = path;
+            projectPath = path;
             sib = file;
 
             // init culture
             App.InitializeThreadCulture();
 
-            mvDc.LoadStaticData(LiK, sib);
+            mvDc.LoadStaticData(projectPath, sib);
             // Milliseconds are shown only for intervals under one second. 500 ms shows them, 1 s
             // does not.
             TimeSpanValueConverter2.ShowMilliseconds=mvDc.Interval.Ticks<TimeSpan.TicksPerSecond * 1;

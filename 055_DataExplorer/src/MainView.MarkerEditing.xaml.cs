@@ -739,7 +739,7 @@ namespace DataExplorer
 
             // The position is stored before these checks. The click is ignored on the overview
             // chart, outside marker mode, or while a new marker or an edit is already open.
-            if (OverViewChart.Equals(sender) || this._chkMarkers.IsChecked != true || Ah5 != null || dc.EditMarker != null)
+            if (OverViewChart.Equals(sender) || this._chkMarkers.IsChecked != true || _newMarkerBand != null || dc.EditMarker != null)
                 return;
 
             // If the click cannot be mapped to an axis value, no marker is started.
@@ -777,8 +777,8 @@ namespace DataExplorer
             var type = dc.MarkerTypesById[dc.NewMarkerType];
 
             // The band spans from one interval before the click date up to the click date.
-            Ah5 = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);
-            MainChart.ViewXY.Bands.Add(Ah5);
+            _newMarkerBand = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);
+            MainChart.ViewXY.Bands.Add(_newMarkerBand);
 
             dc.NewMarker = new MarkerRowDataContext(-1, clickPositionDate.Add(-dc.SelectedInterval), clickPositionDate, type.ID, null, -1, dc.MinDateSelectedTable, dc.MaxDateSelectedTable, dc.SelectedInterval);
 

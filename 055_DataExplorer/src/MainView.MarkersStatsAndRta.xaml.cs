@@ -219,11 +219,11 @@ namespace DataExplorer
                 return;
 
             // Falls back to My Documents when the remembered folder no longer exists.
-            if (!Directory.Exists(yhp))
-                yhp = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            if (!Directory.Exists(resultsExportFolder))
+                resultsExportFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.InitialDirectory = yhp;
+            dialog.InitialDirectory = resultsExportFolder;
             // Produces the filter "*.xlsx|*.xlsx".
             dialog.Filter = string.Format("*{0}|*{0}", ".xlsx");
             dialog.FilterIndex = 1;
@@ -243,8 +243,8 @@ namespace DataExplorer
                 ExcelExporter.Default.Save(mainvm, ResultsViewGrid, Path.GetFileNameWithoutExtension(dialog.FileName), dialog.FileName);
 
                 // The folder is remembered and persisted only after a successful save.
-                yhp = new FileInfo(dialog.FileName).DirectoryName;
-                Settings.Default.LastExportFolder = yhp;
+                resultsExportFolder = new FileInfo(dialog.FileName).DirectoryName;
+                Settings.Default.LastExportFolder = resultsExportFolder;
                 Settings.Default.Save();
             }
             catch (Exception ex)

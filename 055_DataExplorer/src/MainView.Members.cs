@@ -19,26 +19,23 @@ namespace DataExplorer
         // The fields that the partial files use under the names of their versions (the decompiled
         // names among them): converters and commands shared by every view, the project files,
         // the chart parts that the view creates, the players and the pointer state.
-        private static HeaderLabelConverter csX;
-        private static WidthLabelConverter ys8;
-        private static MidToVisibleMultiConverter asx;
-        private static StatMidsToVisibleMultiConverter tsK;
+        private static HeaderLabelConverter headerLabelConverter;
+        private static WidthLabelConverter widthLabelConverter;
+        private static MidToVisibleMultiConverter midToVisibleConverter;
+        private static StatMidsToVisibleMultiConverter statMidsToVisibleConverter;
         private static System.Windows.Controls.BooleanToVisibilityConverter BooleanToVisibilityConverter;
         public static RoutedUICommand CloseAudioCommand;
         public static RoutedUICommand PauseContinueCommand;
 
         /// <summary>The project's root folder and database file, and the folder of the last export.</summary>
-        private string LiK;
+        private string projectPath;
         private FileInfo sib;
         private FileInfo x0C;
         private FileInfo _project;
-        private string yhp;
-        private string bsu { get => yhp; set => yhp = value; }
+        private string resultsExportFolder;
 
-        /// <summary>The project's audio player; the versions of the view name it zsa, ih1 and playerPlay.</summary>
+        /// <summary>The project's audio player; the versions of the view name it playerPlay and myPlayer.</summary>
         private TordeZo.Media.MediaPlayer playerPlay;
-        private TordeZo.Media.MediaPlayer zsa { get => playerPlay; set => playerPlay = value; }
-        private TordeZo.Media.MediaPlayer ih1 { get => playerPlay; set => playerPlay = value; }
         private TordeZo.Media.MediaPlayer myPlayer => playerPlay;
 
         private AxisY yAxisAzimuth;
@@ -51,7 +48,6 @@ namespace DataExplorer
 
         // The cursors that the constructor creates, under the names the other versions give them:
         // the main chart's, the spectrogram's with its horizontal line, and the audio chart's.
-        private LineSeriesCursor Xin => cursor;
         private LineSeriesCursor _cursorSeries => cursor;
         private LineSeriesCursor _vertCursor => cursor;
         private LineSeriesCursor _verticalMarkerSeries => cursorS;
@@ -60,28 +56,24 @@ namespace DataExplorer
         private LineSeriesCursor _audiogramCursorSeries => cursorAudio;
         private FreeformPointLineSeries _horizCursor => UserLineS;
         private FreeformPointLineSeries _horizontalMarkerSeries => UserLineS;
-        /// <summary>The main chart's level series; the versions name the list Vs0, _chartSeriesList and _temporalCursorLineCharts.</summary>
+        /// <summary>The main chart's level series; the versions name the list _chartSeriesList and _temporalCursorLineCharts.</summary>
         private readonly List<PointLineSeriesBase> _chartSeriesList = new List<PointLineSeriesBase>();
         private List<PointLineSeriesBase> _temporalCursorLineCharts => _chartSeriesList;
-        private List<PointLineSeriesBase> Vs0 => _chartSeriesList;
         private LineSeriesCursor AudioDataCursor => cursorAudio;
         private PointLineSeries m_lastIlluminatingCurve;
         private PointLineSeries _popPointLabel;
         private PointLineSeriesBase _markerSelectedTemporalLineChart;
 
         /// <summary>The overview's selection band, the main chart's selection band, the marker being drawn and the zoom selection.</summary>
-        private Band Psi, Nh0, _newMarkerBand, _zoomSelection;
+        private Band overviewBand, mainSelectionBand, _newMarkerBand, _zoomSelection;
 
         /// <summary>The band of the marker being drawn, under the names the versions give it.</summary>
-        private Band Ah5 { get => _newMarkerBand; set => _newMarkerBand = value; }
-        private Band vsv { get => _newMarkerBand; set => _newMarkerBand = value; }
         private Band vMarker { get => _newMarkerBand; set => _newMarkerBand = value; }
         private Band highlightView { get => _newMarkerBand; set => _newMarkerBand = value; }
 
         /// <summary>The annotation with the highlighted curve's values at the chart's right edge.</summary>
         private AnnotationXY annCurveInfo;
-        private AnnotationXY ash { get => annCurveInfo; set => annCurveInfo = value; }
-        private float[] csT;
+        private float[] overviewSamples;
 
         private static readonly Color p0J = Colors.Red;
         private static readonly Color J0H = Colors.Orange;
@@ -224,7 +216,7 @@ namespace DataExplorer
         private void UpdateRangeSelectors(MainViewDataContext dataContext)
         {
             var axis = MainChart.ViewXY.XAxes[0];
-            Psi?.SetValues(axis.Minimum, axis.Maximum);
+            overviewBand?.SetValues(axis.Minimum, axis.Maximum);
         }
 
         /// <summary>After the cursor's lock or marker changed: the read-out, and with refreshCharts the charts too.</summary>

@@ -161,7 +161,7 @@ public partial class MainView : UserControl
     {
         try
         {
-            ih1.Pause();
+            playerPlay.Pause();
             UpdatePlayPauseButtons();
         }
         catch (Exception ex)
@@ -179,9 +179,9 @@ public partial class MainView : UserControl
             }
             // Play resumes only a paused, non-voicenote file. Otherwise playback starts fresh from
             // the visible range.
-            if (ih1.IsPaused && ih1.FileName != context.VoicenotePath)
+            if (playerPlay.IsPaused && playerPlay.FileName != context.VoicenotePath)
             {
-                ih1.Play();
+                playerPlay.Play();
                 UpdatePlayPauseButtons();
             }
             else
@@ -259,14 +259,14 @@ public partial class MainView : UserControl
         // in [-gainRange, 0].
         if (fixedGain)
         {
-            ih1.AutomaticGainControl = false;
+            playerPlay.AutomaticGainControl = false;
             GainSlider.IsEnabled = false;
             _chkAgc.IsChecked = true;
             _chkAgc.IsEnabled = false;
             // A positive gain is pulled down to 0 because the new slider maximum is 0.
-            if (ih1.GainLog > 0)
+            if (playerPlay.GainLog > 0)
             {
-                ih1.GainLog = 0;
+                playerPlay.GainLog = 0;
             }
             GainSlider.Minimum = -gainRange;
             GainSlider.Maximum = 0.0;
@@ -275,9 +275,9 @@ public partial class MainView : UserControl
         {
             // uhS holds the last AGC choice from the checkbox, restored here when leaving
             // fixed-gain mode. The slider range becomes symmetric.
-            ih1.AutomaticGainControl = uhS;
+            playerPlay.AutomaticGainControl = uhS;
             GainSlider.IsEnabled = !MyMediaElement.AutomaticGainControl;
-            _chkAgc.IsChecked = ih1.AutomaticGainControl;
+            _chkAgc.IsChecked = playerPlay.AutomaticGainControl;
             _chkAgc.IsEnabled = true;
             GainSlider.Minimum = -gainRange;
             GainSlider.Maximum = gainRange;
@@ -310,7 +310,7 @@ public partial class MainView : UserControl
         {
             // A null IsChecked counts as AGC off.
             MyMediaElement.AutomaticGainControl = _chkAgc.IsChecked == true;
-            uhS = ih1.AutomaticGainControl;
+            uhS = playerPlay.AutomaticGainControl;
             GainSlider.IsEnabled = !MyMediaElement.AutomaticGainControl;
             if (!(DataContext is MainViewDataContext context))
             {
@@ -338,7 +338,7 @@ public partial class MainView : UserControl
                     );
         hiz.LineStyle.Color =
             cursorColor;
-        Xin.LineStyle.Color =
+        cursor.LineStyle.Color =
             cursorColor;
         mhg.LineStyle.Color =
             cursorColor;
@@ -364,7 +364,7 @@ public partial class MainView : UserControl
         }
         // Leaving the chart during marker editing ends any drag so the marker band is not left
         // half-moved.
-        if (_chkMarkers.IsChecked == true && Ah5 != null)
+        if (_chkMarkers.IsChecked == true && _newMarkerBand != null)
         {
             EndMarkerDrag();
             UpdateMarkerBand(context);

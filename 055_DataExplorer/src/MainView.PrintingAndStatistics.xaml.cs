@@ -201,13 +201,13 @@ namespace DataExplorer
 
             // Falls back to My Documents when the remembered export folder no longer exists, so
             // the dialog never opens on a missing path.
-            if (!Directory.Exists(this.bsu))
+            if (!Directory.Exists(this.resultsExportFolder))
             {
-                this.bsu = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+                this.resultsExportFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             }
 
             var d = new Microsoft.Win32.SaveFileDialog();
-            d.InitialDirectory = this.bsu;
+            d.InitialDirectory = this.resultsExportFolder;
             // Produces the filter "*.xlsx|*.xlsx", which allows only spreadsheet files.
             d.Filter = string.Format("*{0}|*{0}", ".xlsx");
             d.FilterIndex = 1;
@@ -223,8 +223,8 @@ namespace DataExplorer
                 dataContext.ExportResultsExpandive(this.ResultsViewGrid, Path.GetFileNameWithoutExtension(d.FileName), d.FileName);
                 // The folder is remembered only after a successful export, so a failed export
                 // leaves the previous setting in place.
-                this.bsu = new FileInfo(d.FileName).DirectoryName;
-                Properties.Settings.Default.LastExportFolder = this.bsu;
+                this.resultsExportFolder = new FileInfo(d.FileName).DirectoryName;
+                Properties.Settings.Default.LastExportFolder = this.resultsExportFolder;
                 Properties.Settings.Default.Save();
             }
             catch (Exception ex)

@@ -35,7 +35,7 @@ namespace DataExplorer
             var m = new { VM = vm };
             // The overview band is only created on the first refresh, so a null band marks the
             // first build; that pass also builds the audio strip and the overview series.
-            bool ardVUB = Psi == null;
+            bool ardVUB = overviewBand == null;
 
             // All main-chart changes sit between BeginUpdate and EndUpdate so the chart redraws
             // once rather than after each series or band.
@@ -47,7 +47,7 @@ namespace DataExplorer
             MainChart.ViewXY.AxisLayout.Segments[0].Height = 0;
             MainChart.ViewXY.AxisLayout.Segments[1].Height = 0;
             MainChart.ViewXY.AxisLayout.Segments[2].Height = 0;
-            this.Vs0.Clear();
+            this._chartSeriesList.Clear();
 
             // Study start is taken from the first data item and used as the time origin of every
             // sample series and of the intensity grid.
@@ -63,7 +63,7 @@ namespace DataExplorer
                     // Sampling frequency in Hz: a 100 ms interval gives 1000 / 100 = 10 samples
                     // per second.
                     var cSeries = ChartsHelper.ChartsHelper.CreateSampleDataSeries(this.MainChart, mid, m.VM.ExtendedData[mid], studyStartDate, 1000d / m.VM.SelectedInterval.TotalMilliseconds, true);
-                    this.Vs0.Add(cSeries);
+                    this._chartSeriesList.Add(cSeries);
                     // Inserting at index 0 puts each new series before those already added.
                     this.MainChart.ViewXY.SampleDataSeries.Insert(0, cSeries);
                 }
@@ -71,7 +71,7 @@ namespace DataExplorer
                 {
                     // AuditInterval is in ticks, so 600000000 ticks gives 60 seconds.
                     var cSeries = ChartsHelper.ChartsHelper.CreateAuditPointLineSeries(this.MainChart, mid, m.VM, new TimeSpan((long)m.VM.AuditInterval).TotalSeconds);
-                    this.Vs0.Add(cSeries);
+                    this._chartSeriesList.Add(cSeries);
                     this.MainChart.ViewXY.PointLineSeries.Insert(0, cSeries);
                 }
 
@@ -313,10 +313,10 @@ namespace DataExplorer
 
             if (ardVUB)
             {
-                // The overview samples are kept in csT so that a forced rebuild can reload them
+                // The overview samples are kept in overviewSamples so that a forced rebuild can reload them
                 // without reading the data again.
-                csT = m.VM.ExtendedData[overviewMid].Select(i => i).ToArray();
-                this.OverViewChart.ViewXY.SampleDataSeries.Add(ChartsHelper.ChartsHelper.CreateSampleDataSeries(this.OverViewChart, overviewMid, csT.Select(i => i).ToArray(), studyStartDate, 1000d / m.VM.SelectedInterval.TotalMilliseconds, false));
+                overviewSamples = m.VM.ExtendedData[overviewMid].Select(i => i).ToArray();
+                this.OverViewChart.ViewXY.SampleDataSeries.Add(ChartsHelper.ChartsHelper.CreateSampleDataSeries(this.OverViewChart, overviewMid, overviewSamples.Select(i => i).ToArray(), studyStartDate, 1000d / m.VM.SelectedInterval.TotalMilliseconds, false));
 
                 // The overview Y range is the mid's min and max plus its offset, so an offset of
                 // 10 turns 30..90 into 40..100.
@@ -326,7 +326,7 @@ namespace DataExplorer
             else if (recreateSeries)
             {
                 this.OverViewChart.ViewXY.SampleDataSeries[0].LineStyle.Color = ColorsSelector.FromIndexToColor(overviewMid.Color);
-                this.OverViewChart.ViewXY.SampleDataSeries[0].SamplesSingle = csT.Select(i => i).ToArray();
+                this.OverViewChart.ViewXY.SampleDataSeries[0].SamplesSingle = overviewSamples.Select(i => i).ToArray();
                 this.OverViewChart.ViewXY.YAxes[0].SetRange(RoundDownMajorTick(overviewMid.MinValue.Value + overviewOffset), RoundUpMajorTick(overviewMid.MaxValue.Value + overviewOffset));
             }
 
@@ -342,31 +342,31 @@ namespace DataExplorer
             {
                 // The overview band is the range selector: its limits are the table's full span,
                 // so it cannot be dragged past the data.
-                Psi = new Band(OverViewChart.ViewXY, OverViewChart.ViewXY.XAxes[0], null);
-                Psi.Behind = true;
-                Psi.Binding = AxisBinding.XAxis;
-                Psi.Fill.Color = Q0w;
-                Psi.Fill.GradientFill = GradientFill.Solid;
-                Psi.ResizeBorderWidth = 3;
-                Psi.Title.Visible = false;
-                Psi.UseLimits = true;
-                Psi.MinLimit = minv;
-                Psi.MaxLimit = maxv;
-                Psi.ValueBegin = minv;
-                Psi.ValueEnd = maxv;
-                Psi.ValuesChanged += OverviewBandValuesChanged;
-                OverViewChart.ViewXY.Bands.Add(Psi);
+                overviewBand = new Band(OverViewChart.ViewXY, OverViewChart.ViewXY.XAxes[0], null);
+                overviewBand.Behind = true;
+                overviewBand.Binding = AxisBinding.XAxis;
+                overviewBand.Fill.Color = Q0w;
+                overviewBand.Fill.GradientFill = GradientFill.Solid;
+                overviewBand.ResizeBorderWidth = 3;
+                overviewBand.Title.Visible = false;
+                overviewBand.UseLimits = true;
+                overviewBand.MinLimit = minv;
+                overviewBand.MaxLimit = maxv;
+                overviewBand.ValueBegin = minv;
+                overviewBand.ValueEnd = maxv;
+                overviewBand.ValuesChanged += OverviewBandValuesChanged;
+                OverViewChart.ViewXY.Bands.Add(overviewBand);
             }
             else
             {
                 // On later refreshes the band follows the main chart's current range, with its
                 // handler detached so this does not feed back into the main chart.
-                Psi.ValuesChanged -= OverviewBandValuesChanged;
-                Psi.MinLimit = minv;
-                Psi.MaxLimit = maxv;
-                Psi.ValueBegin = cAxisX.Minimum;
-                Psi.ValueEnd = cAxisX.Maximum;
-                Psi.ValuesChanged += OverviewBandValuesChanged;
+                overviewBand.ValuesChanged -= OverviewBandValuesChanged;
+                overviewBand.MinLimit = minv;
+                overviewBand.MaxLimit = maxv;
+                overviewBand.ValueBegin = cAxisX.Minimum;
+                overviewBand.ValueEnd = cAxisX.Maximum;
+                overviewBand.ValuesChanged += OverviewBandValuesChanged;
             }
 
             OverViewChart.EndUpdate();

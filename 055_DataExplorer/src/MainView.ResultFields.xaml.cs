@@ -103,20 +103,20 @@ namespace DataExplorer
                 LabelTextAlignment = TextAlignment.Center,
                 AllowResize = false
             };
-            BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = csX });
-            BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = ys8 });
+            BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = headerLabelConverter });
+            BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = widthLabelConverter });
 
             var fieldGroupInner = new FieldGroup
             {
                 LabelTextAlignment = TextAlignment.Center,
                 AllowResize = false
             };
-            BindingOperations.SetBinding(fieldGroupInner, FieldItem.LabelProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = csX });
-            BindingOperations.SetBinding(fieldGroupInner, FieldItem.WidthProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = ys8 });
+            BindingOperations.SetBinding(fieldGroupInner, FieldItem.LabelProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = headerLabelConverter });
+            BindingOperations.SetBinding(fieldGroupInner, FieldItem.WidthProperty, new Binding("StatsMid.ResultsViewGroupName") { Source = ctx, Converter = widthLabelConverter });
 
             var multiBindingForGroup = new MultiBinding
             {
-                Converter = tsK
+                Converter = statMidsToVisibleConverter
             };
             multiBindingForGroup.Bindings.Add(new Binding("ShowStatsInResult") { Source = ctx });
             multiBindingForGroup.Bindings.Add(new Binding("StatsIsInvalid") { Source = ctx });
@@ -149,10 +149,10 @@ namespace DataExplorer
             // show rta stat results in results view
             AddStatsResults(ctx, mids);
 
-            if (Psi != null)
+            if (overviewBand != null)
             {
-                Psi.Dispose();
-                Psi = null;
+                overviewBand.Dispose();
+                overviewBand = null;
             }
 
             // Data from an earlier load is cleared only after the charts, cursor and grid are
@@ -251,8 +251,8 @@ namespace DataExplorer
             };
 
             // header name & width
-            BindingOperations.SetBinding(field, FieldItem.LabelProperty, new Binding("ResultsViewName") { Source = mid, Converter = csX, ConverterParameter = mid.Unit });
-            BindingOperations.SetBinding(field, FieldItem.WidthProperty, new Binding("ResultsViewName") { Source = mid, Converter = ys8 });
+            BindingOperations.SetBinding(field, FieldItem.LabelProperty, new Binding("ResultsViewName") { Source = mid, Converter = headerLabelConverter, ConverterParameter = mid.Unit });
+            BindingOperations.SetBinding(field, FieldItem.WidthProperty, new Binding("ResultsViewName") { Source = mid, Converter = widthLabelConverter });
 
             // Stat copies built for RTA groups are always visible on their own; their group
             // decides whether they show.
@@ -277,7 +277,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = asx,
+                    Converter = midToVisibleConverter,
                     Bindings =
                     {
                         new Binding($"MidsList.All[{indexInAll}].Result") { Source = ctx },
@@ -290,7 +290,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = asx,
+                    Converter = midToVisibleConverter,
                     Bindings =
                     {
                         new Binding($"MidsList.All[{indexInAll}].Result") { Source = ctx },
@@ -305,7 +305,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = asx,
+                    Converter = midToVisibleConverter,
                     Bindings =
                     {
                         new Binding($"MidsList.All[{indexInAll}].Result") { Source = ctx },
@@ -320,7 +320,7 @@ namespace DataExplorer
             {
                 return new MultiBinding
                 {
-                    Converter = asx,
+                    Converter = midToVisibleConverter,
                     Bindings =
                     {
                         new Binding($"MidsList.All[{indexInAll}].Result") { Source = ctx },
@@ -387,16 +387,16 @@ namespace DataExplorer
                     LabelTextAlignment = TextAlignment.Center,
                     AllowResize = false
                 };
-                BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = csX });
-                BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = ys8 });
+                BindingOperations.SetBinding(fieldGroup, FieldItem.LabelProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = headerLabelConverter });
+                BindingOperations.SetBinding(fieldGroup, FieldItem.WidthProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = widthLabelConverter });
 
                 var fieldGroupInner = new FieldGroup
                 {
                     LabelTextAlignment = TextAlignment.Center,
                     AllowResize = false
                 };
-                BindingOperations.SetBinding(fieldGroupInner, FieldItem.LabelProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = csX });
-                BindingOperations.SetBinding(fieldGroupInner, FieldItem.WidthProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = ys8 });
+                BindingOperations.SetBinding(fieldGroupInner, FieldItem.LabelProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = headerLabelConverter });
+                BindingOperations.SetBinding(fieldGroupInner, FieldItem.WidthProperty, new Binding("ResultsViewGroupName") { Source = rtaStatsMid, Converter = widthLabelConverter });
 
                 foreach (var statMid in statsMids)
                 {

@@ -107,9 +107,9 @@ namespace DataExplorer
             // The player needs the window handle, which exists only once the view sits in a
             // window. That is why this runs in Loaded and not in the constructor.
             WindowInteropHelper hwnd = new WindowInteropHelper(W);
-            zsa = new TordeZo.Media.MediaPlayer(hwnd.Handle, this.Dispatcher);
+            playerPlay = new TordeZo.Media.MediaPlayer(hwnd.Handle, this.Dispatcher);
             
-            zsa.MediaEndedEvent += new System.EventHandler(OnMediaEnded);
+            playerPlay.MediaEndedEvent += new System.EventHandler(OnMediaEnded);
           }
       }
     

@@ -362,8 +362,8 @@ namespace DataExplorer
         {
             if (base.DataContext is not MainViewDataContext bcont) return;
             // Marker bands and the spectrum follow the visible range only while markers are shown
-            // and vsv exists.
-            if (_chkMarkers.IsChecked == true && vsv != null)
+            // and _newMarkerBand exists.
+            if (_chkMarkers.IsChecked == true && _newMarkerBand != null)
             {
                 UpdateMarkerBands();
                 UpdateSpectrumChart(bcont);
@@ -417,17 +417,17 @@ namespace DataExplorer
 
         private void SyncOverviewBand(object sender, RangeChangedEventArgs e)
         {
-            if (Psi == null) return;
+            if (overviewBand == null) return;
             if (base.DataContext is not MainViewDataContext) return;
             // The band itself must not re-render here. The final ValueEnd assignment triggers the
             // redraw through the handler.
             e.CancelRendering = true;
-            Psi.ValuesChanged -= OverviewBandValuesChanged; // to prevent infinite loop
-            Psi.ValueBegin = e.NewMin; // for ranges from outside, mimicks the range length of main chart
-            Psi.ValuesChanged += OverviewBandValuesChanged; // to prevent infinite loop
+            overviewBand.ValuesChanged -= OverviewBandValuesChanged; // to prevent infinite loop
+            overviewBand.ValueBegin = e.NewMin; // for ranges from outside, mimicks the range length of main chart
+            overviewBand.ValuesChanged += OverviewBandValuesChanged; // to prevent infinite loop
             // The handler is attached again before this assignment, so it fires once with both new
             // values and reloads the data.
-            Psi.ValueEnd = e.NewMax; // for ranges from outside, mimicks the range length of main chart;
+            overviewBand.ValueEnd = e.NewMax; // for ranges from outside, mimicks the range length of main chart;
         }
 
         private void OverviewBandValuesChanged(object sender, ValuesChangedEventArgs e)

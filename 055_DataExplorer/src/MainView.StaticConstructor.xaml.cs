@@ -38,10 +38,10 @@ namespace DataExplorer {
 		/// owned by MainWindow, so bindings look them up there.
 		/// </summary>
 		static MainView() {
-			csX = new HeaderLabelConverter();
-			ys8 = new WidthLabelConverter();
-			asx = new MidToVisibleMultiConverter();
-			tsK = new StatMidsToVisibleMultiConverter();
+			headerLabelConverter = new HeaderLabelConverter();
+			widthLabelConverter = new WidthLabelConverter();
+			midToVisibleConverter = new MidToVisibleMultiConverter();
+			statMidsToVisibleConverter = new StatMidsToVisibleMultiConverter();
 			BooleanToVisibilityConverter = new BooleanToVisibilityConverter();
 			CloseAudioCommand = new RoutedUICommand("_Close Audio", "CloseAudioCommand", typeof(MainWindow));
 			PauseContinueCommand = new RoutedUICommand("_Pause/Continue",

@@ -671,8 +671,8 @@ namespace DataExplorer
 			bool? isChecked = this._chkMarkers.IsChecked;
 			bool flag = true;
 			// Nothing is created unless marker mode is checked, no new band is already in progress
-			// (vsv) and no edit is open.
-			if ((!(isChecked.GetValueOrDefault() == flag) || !isChecked.HasValue) || this.vsv != null || mainViewDataContext.EditMarker != null)
+			// (_newMarkerBand) and no edit is open.
+			if ((!(isChecked.GetValueOrDefault() == flag) || !isChecked.HasValue) || this._newMarkerBand != null || mainViewDataContext.EditMarker != null)
 			{
 				return;
 			}
@@ -709,8 +709,8 @@ namespace DataExplorer
 			// below instead runs from the clicked time to one interval after it.
 			this.ss4 = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime.Add(-mainViewDataContext.SelectedInterval));
 			MarkerTypeRow markerTypeRow = mainViewDataContext.MarkerTypesById[mainViewDataContext.NewMarkerType];
-			this.vsv = StartEndDateTimePair.AddBand(this.MainChart, markerTypeRow, false, this.Gsp, this.ss4);
-			this.MainChart.ViewXY.Bands.Add(this.vsv);
+			this._newMarkerBand = StartEndDateTimePair.AddBand(this.MainChart, markerTypeRow, false, this.Gsp, this.ss4);
+			this.MainChart.ViewXY.Bands.Add(this._newMarkerBand);
 			mainViewDataContext.NewMarker = new MarkerRowDataContext(-1, dateTime, dateTime.Add(mainViewDataContext.SelectedInterval), markerTypeRow.ID, null, -1, mainViewDataContext.MinDateSelectedTable, mainViewDataContext.MaxDateSelectedTable, mainViewDataContext.SelectedInterval);
 			this._grdNewMarkerBar.Visibility = Visibility.Visible;
 			this._grdNavigationBar.Visibility = Visibility.Collapsed;
