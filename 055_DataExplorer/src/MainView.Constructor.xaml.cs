@@ -224,7 +224,7 @@ namespace DataExplorer
 
 
 				// Loading resources from the stream needs the running application. Skipping this
-				// in the designer keeps the view editable there, but annotation and hCur then stay
+				// in the designer keeps the view editable there, but annotation and markerCursor then stay
 				// unset.
 				if (!DesignerProperties.GetIsInDesignMode(this))
 				{
@@ -261,8 +261,8 @@ namespace DataExplorer
 					//make nice cusor https://stackoverflow.com/questions/5365514/creating-a-cur-cursor-file-wpf
 					Uri curur											= new Uri("Images/MarkerCursor.cur", UriKind.Relative);
 					// The relative URI is resolved against the application's resources, and the
-					// stream becomes the custom cursor kept in hCur.
-					hCur												= new Cursor(Application.GetResourceStream(curur).Stream);
+					// stream becomes the custom cursor kept in markerCursor.
+					markerCursor												= new Cursor(Application.GetResourceStream(curur).Stream);
 				}
 				#endregion
 				#endregion

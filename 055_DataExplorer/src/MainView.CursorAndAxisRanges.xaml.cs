@@ -152,7 +152,7 @@ public partial class MainView : UserControl
                 localViewDataContext.Cursor.RtaTitle = $"f: {localViewDataContext.Cursor.RtaFrequency} Hz {localViewDataContext.RtaPrefix}: {localViewDataContext.Cursor.RtaValue:0.0} dB";
             }
             localViewDataContext.Cursor.RtaColor = fis;
-            // This flag lets the bar at RtaFrequencyIndex take the Yiv colour.
+            // This flag lets the bar at RtaFrequencyIndex take the cursorBarColor colour.
             overlapCursorRta = true;
         }
         else
@@ -245,13 +245,13 @@ public partial class MainView : UserControl
                         Value = localViewDataContext.Cursor.RtaData[i]
                     }
                 };
-                var color = overlapCursorRta && i == localViewDataContext.Cursor.RtaFrequencyIndex ? Yiv : localViewDataContext.Cursor.RtaColor;
+                var color = overlapCursorRta && i == localViewDataContext.Cursor.RtaFrequencyIndex ? cursorBarColor : localViewDataContext.Cursor.RtaColor;
                 var color2 = color;
-                // A tone colour never overrides the bar at the cursor frequency; the Yiv colour
+                // A tone colour never overrides the bar at the cursor frequency; the cursorBarColor colour
                 // takes precedence.
-                if (localViewDataContext.Cursor.Tones != null && localViewDataContext.Cursor.Tones.Contains(i) && color2 != Yiv)
+                if (localViewDataContext.Cursor.Tones != null && localViewDataContext.Cursor.Tones.Contains(i) && color2 != cursorBarColor)
                 {
-                    color2 = hiU;
+                    color2 = toneBarColor;
                 }
 
                 barSeries.Fill.Color = color2;
@@ -278,10 +278,10 @@ public partial class MainView : UserControl
             {
                 var barSeries = SpectrumChart.ViewXY.BarSeries[i];
                 barSeries.Values[0].Value = localViewDataContext.Cursor.RtaData[i];
-                var color3 = (overlapCursorRta && i == localViewDataContext.Cursor.RtaFrequencyIndex) ? Yiv : localViewDataContext.Cursor.RtaColor;
-                if (localViewDataContext.Cursor.Tones != null && localViewDataContext.Cursor.Tones.Contains(i) && color3 != Yiv)
+                var color3 = (overlapCursorRta && i == localViewDataContext.Cursor.RtaFrequencyIndex) ? cursorBarColor : localViewDataContext.Cursor.RtaColor;
+                if (localViewDataContext.Cursor.Tones != null && localViewDataContext.Cursor.Tones.Contains(i) && color3 != cursorBarColor)
                 {
-                    color3 = hiU;
+                    color3 = toneBarColor;
                 }
 
                 barSeries.Fill.Color = color3;

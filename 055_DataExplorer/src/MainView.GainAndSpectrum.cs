@@ -384,13 +384,13 @@ public partial class MainView : UserControl , IDisposable
             var series = SpectrumChart.ViewXY.BarSeries[i];
             // The hovered bar gets the highlight color; bars in the tone set get the tone color
             // unless hovered.
-            var color  = i == index ? p0J : datacontext.Cursor.RtaColor;
+            var color  = i == index ? cursorBarColor : datacontext.Cursor.RtaColor;
             //highlight records for corresponding tone octaves
             if ( datacontext.Cursor.Tones is not null )
             {
                 if ( datacontext.Cursor.Tones.Contains( i ) )
-                    if ( color != p0J )
-                        color = J0H;
+                    if ( color != cursorBarColor )
+                        color = toneBarColor;
             }
 
             series.Fill.Color         = color;
@@ -481,8 +481,8 @@ public partial class MainView : UserControl , IDisposable
         Color color = datacontext.Cursor.RtaColor;
 
         //highlight tone
-        if (datacontext.Cursor.Tones is not null && datacontext.Cursor.Tones.Contains(index) && color != p0J)
-            color = J0H;
+        if (datacontext.Cursor.Tones is not null && datacontext.Cursor.Tones.Contains(index) && color != cursorBarColor)
+            color = toneBarColor;
 
         bar.Fill.Color = color;
         bar.Fill.GradientColor = color;
@@ -526,7 +526,7 @@ public partial class MainView : UserControl , IDisposable
             for ( int i = 0; i < SpectrumChart.ViewXY.BarSeries.Count; i++ )
             {
                 BarSeries bar = SpectrumChart.ViewXY.BarSeries[i];
-                if ( bar.Fill.Color == p0J )
+                if ( bar.Fill.Color == cursorBarColor )
                 {
                     index = i;
                      break;

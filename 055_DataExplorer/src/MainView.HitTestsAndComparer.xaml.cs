@@ -21,8 +21,8 @@ namespace DataExplorer
 
         bool IsSeriesOver(BarSeries b)
         {
-            // A series counts as over when its fill colour equals Yiv.
-            return b.Fill.Color == Yiv;
+            // A series counts as over when its fill colour equals cursorBarColor.
+            return b.Fill.Color == cursorBarColor;
         }
 
         private enum Side

@@ -577,12 +577,12 @@ namespace DataExplorer
         /// </summary>
         private void band_ValuesChanged(object sender, ValuesChangedEventArgs e)
         {
-            // PhD is set before the band values are rewritten, so the ValuesChanged raised by
+            // movingEditMarkerBand is set before the band values are rewritten, so the ValuesChanged raised by
             // setting ValueBegin/ValueEnd below returns here at once instead of recursing.
-            if (PhD)
+            if (movingEditMarkerBand)
                 return;
 
-            PhD = true;
+            movingEditMarkerBand = true;
 
             if (DataContext is not MainViewDataContext dc)
                 return;
@@ -627,7 +627,7 @@ namespace DataExplorer
 
             UpdateRangeSelectors(dc);
 
-            PhD = false;
+            movingEditMarkerBand = false;
         }
 
         #endregion

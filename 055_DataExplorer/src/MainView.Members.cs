@@ -75,16 +75,13 @@ namespace DataExplorer
         private AnnotationXY annCurveInfo;
         private float[] overviewSamples;
 
-        private static readonly Color p0J = Colors.Red;
-        private static readonly Color J0H = Colors.Orange;
-        private static readonly Color Yiv = Colors.Red;
-        private static readonly Color hiU = Colors.Orange;
+        private static readonly Color cursorBarColor = Colors.Red;
+        private static readonly Color toneBarColor = Colors.Orange;
         private static readonly Color fis = Color.FromRgb(0x1E, 0x90, 0xFF);
         private static readonly Color w0t = Color.FromRgb(0x1E, 0x90, 0xFF);
-        private static readonly Color Q0w = Color.FromArgb(0x40, 0x1E, 0x90, 0xFF);
+        private static readonly Color overviewBandColor = Color.FromArgb(0x40, 0x1E, 0x90, 0xFF);
 
-        private Cursor hCur;
-        private Cursor markerCursor { get => hCur; set => hCur = value; }
+        private Cursor markerCursor;
         private Cursor Pi3 = Cursors.Arrow;
         private Cursor w06 = Cursors.Arrow;
         private Cursor cursorCross = Cursors.Cross;
@@ -97,15 +94,15 @@ namespace DataExplorer
         private EventHandler<PrintEventArgs> sh, si, sj;
 
         private Point khN, asG;
-        private double GhF, yhB, JsU, xsF, Gsp, ss4;
+        private double GhF, yhB, autoRtaMinimum, autoRtaMaximum, Gsp, ss4;
         private double ticked, midmarker, HighlightBeginX, HighlightEndX;
-        private bool _mouseDown, _updating, deltaOverlapCalculating, ksA;
+        private bool _mouseDown, _updating, deltaOverlapCalculating, snappingBandDates;
 
         /// <summary>Whether the left button alone went down on the audio chart (the versions' two names).</summary>
         private bool AudioChartMouseLeftButtonDown { get => _mouseDown; set => _mouseDown = value; }
         private double _zoomSelectionBeginPosition, _zoomSelectionEndPosition;
         private double _xMousePositionOfCursorWhenInterval, _xAxisMousePositionOfIntervalMarkerStart;
-        private bool Rh7, NsN, Pse, Ehq, uhS, YsM, PhD, ait, e0l;
+        private bool Rh7, NsN, Pse, Ehq, uhS, YsM, movingEditMarkerBand, ait, e0l;
         private bool _suppressContextMenu, _menuOpenedWithClick;
 
         /// <summary>Level axes step in major ticks of 10 dB.</summary>

@@ -528,16 +528,16 @@ public partial class MainView : UserControl
                     .BarSeries[i];
             System.Windows.Media.Color color =
                 index == i
-                    ? Yiv
+                    ? cursorBarColor
                     : context.Cursor.RtaColor;
             if (context.Cursor.Tones != null)
             {
                 if (context.Cursor.Tones.Contains(i))
                 {
                     // The hovered bar keeps its highlight even when it is a tone bar.
-                    if (color != Yiv)
+                    if (color != cursorBarColor)
                     {
-                        color = hiU;
+                        color = toneBarColor;
                     }
                 }
             }
@@ -692,10 +692,10 @@ public partial class MainView : UserControl
         {
             if (context.Cursor.Tones.Contains(index))
             {
-                // The color here is always RtaColor, so tone bars always get hiU on leave.
-                if (color != Yiv)
+                // The color here is always RtaColor, so tone bars always get toneBarColor on leave.
+                if (color != cursorBarColor)
                 {
-                    color = hiU;
+                    color = toneBarColor;
                 }
             }
         }

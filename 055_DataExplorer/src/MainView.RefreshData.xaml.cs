@@ -35,7 +35,7 @@ namespace DataExplorer
             var m = new { VM = vm };
             // The overview band is only created on the first refresh, so a null band marks the
             // first build; that pass also builds the audio strip and the overview series.
-            bool ardVUB = overviewBand == null;
+            bool firstBuild = overviewBand == null;
 
             // All main-chart changes sit between BeginUpdate and EndUpdate so the chart redraws
             // once rather than after each series or band.
@@ -116,7 +116,7 @@ namespace DataExplorer
 
             // The Y range is set only on the first build or a forced rebuild, so a range the user
             // changed survives ordinary refreshes.
-            if (ardVUB || recreateSeries)
+            if (firstBuild || recreateSeries)
             {
                 if (m.VM.YAuto)
                 {
@@ -272,7 +272,7 @@ namespace DataExplorer
 
                 // Recording polygons are built only on the first build; later refreshes only move
                 // the X range.
-                if (ardVUB)
+                if (firstBuild)
                 {
                     AudioChart.ViewXY.PolygonSeries.Clear();
 
@@ -311,7 +311,7 @@ namespace DataExplorer
             var overviewMid = m.VM.GetOverviewMid;
             double overviewOffset = m.VM.GetOffset(overviewMid);
 
-            if (ardVUB)
+            if (firstBuild)
             {
                 // The overview samples are kept in overviewSamples so that a forced rebuild can reload them
                 // without reading the data again.
@@ -338,14 +338,14 @@ namespace DataExplorer
             OverViewChart.ViewXY.XAxes[0].SetRange(minv, maxv);
             OverViewChart.ViewXY.XAxes[0].RangeChanged += SyncOverviewBand;
 
-            if (ardVUB)
+            if (firstBuild)
             {
                 // The overview band is the range selector: its limits are the table's full span,
                 // so it cannot be dragged past the data.
                 overviewBand = new Band(OverViewChart.ViewXY, OverViewChart.ViewXY.XAxes[0], null);
                 overviewBand.Behind = true;
                 overviewBand.Binding = AxisBinding.XAxis;
-                overviewBand.Fill.Color = Q0w;
+                overviewBand.Fill.Color = overviewBandColor;
                 overviewBand.Fill.GradientFill = GradientFill.Solid;
                 overviewBand.ResizeBorderWidth = 3;
                 overviewBand.Title.Visible = false;
@@ -373,15 +373,15 @@ namespace DataExplorer
 
             if (m.VM.HasSpectral)
             {
-                if (ardVUB || recreateSeries)
+                if (firstBuild || recreateSeries)
                 {
                     double rtaUpper, rtaBottom;
                     GetRtaRange(m.VM, out rtaBottom, out rtaUpper);
 
                     // The auto spectral range always starts at 0 and tops out at the limited upper
                     // level; it is worked out only on the first build or a rebuild.
-                    xsF = RoundUpMajorTick(rtaUpper);
-                    JsU = 0;
+                    autoRtaMaximum = RoundUpMajorTick(rtaUpper);
+                    autoRtaMinimum = 0;
 
                     this.SpectrogramChart.BeginUpdate();
                     // Spectrogram rows are indexed 0 to RtaParentsCount - 1.
@@ -395,8 +395,8 @@ namespace DataExplorer
                 double maxValue, minValue;
                 if (m.VM.RtaAuto)
                 {
-                    maxValue = xsF;
-                    minValue = JsU;
+                    maxValue = autoRtaMaximum;
+                    minValue = autoRtaMinimum;
                 }
                 else
                 {

@@ -109,7 +109,7 @@ namespace DataExplorer
                     context.Cursor.RtaTitle = $"f: {context.Cursor.RtaFrequency} Hz {context.RtaPrefix}: {context.Cursor.RtaValue:0.0} dB";
                 context.Cursor.RtaColor = w0t;
                 // Only the live cursor branch sets this. That makes the bar at RtaFrequencyIndex
-                // take the p0J highlight further down.
+                // take the cursorBarColor highlight further down.
                 cursor = true;
             }
             else
@@ -177,10 +177,10 @@ namespace DataExplorer
                     var item = new BarSeries(SpectrumChart.ViewXY, SpectrumChart.ViewXY.XAxes[0], SpectrumChart.ViewXY.YAxes[0]);
                     var vals = new BarSeriesValue[1];
                     vals[0].Value = context.Cursor.RtaData[index];
-                    var col1 = index == context.Cursor.RtaFrequencyIndex && cursor ? p0J : context.Cursor.RtaColor;
-                    // A tone colour never replaces the cursor highlight. The cursor bar keeps p0J
+                    var col1 = index == context.Cursor.RtaFrequencyIndex && cursor ? cursorBarColor : context.Cursor.RtaColor;
+                    // A tone colour never replaces the cursor highlight. The cursor bar keeps cursorBarColor
                     // even when it is a detected tone.
-                    if (context.Cursor.Tones != null && context.Cursor.Tones.Contains(index) && col1 != p0J) col1 = J0H;
+                    if (context.Cursor.Tones != null && context.Cursor.Tones.Contains(index) && col1 != cursorBarColor) col1 = toneBarColor;
                     item.Fill.Color = col1;
                     item.Fill.GradientFill = GradientFill.Solid;
                     item.BorderColor = Colors.White;
@@ -205,8 +205,8 @@ namespace DataExplorer
                 {
                     var item = SpectrumChart.ViewXY.BarSeries[index];
                     item.Values[0].Value = context.Cursor.RtaData[index];
-                    var col1 = index == context.Cursor.RtaFrequencyIndex && cursor ? p0J : context.Cursor.RtaColor;
-                    if (context.Cursor.Tones != null && context.Cursor.Tones.Contains(index) && col1 != p0J) col1 = J0H;
+                    var col1 = index == context.Cursor.RtaFrequencyIndex && cursor ? cursorBarColor : context.Cursor.RtaColor;
+                    if (context.Cursor.Tones != null && context.Cursor.Tones.Contains(index) && col1 != cursorBarColor) col1 = toneBarColor;
                     item.Fill.Color = col1;
                 }
             }

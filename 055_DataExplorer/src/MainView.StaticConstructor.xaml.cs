@@ -63,7 +63,7 @@ namespace DataExplorer {
 	    /// matches.
 	    /// </summary>
 	    private bool IsYellowBar(BarSeries b) {
-	        return b.Fill.Color == p0J;
+	        return b.Fill.Color == cursorBarColor;
 	    }
 	}
 }

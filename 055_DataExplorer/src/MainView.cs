@@ -524,17 +524,17 @@ namespace DataExplorer
 		}
 
 		/// <summary>
-		/// Band drag handler that snaps both ends to the grid. The ksA flag stops the re-entry
+		/// Band drag handler that snaps both ends to the grid. The snappingBandDates flag stops the re-entry
 		/// caused by setting ValueBegin and ValueEnd below. It is not reset on the early return
 		/// when DataContext is missing.
 		/// </summary>
 		private void StartEndDate_OnDateChanged(Object sender, ValuesChangedEventArgs e)
 		{
-			if (this.ksA)
+			if (this.snappingBandDates)
 			{
 				return;
 			}
-			this.ksA = true;
+			this.snappingBandDates = true;
 			MainViewDataContext tdc = base.DataContext as MainViewDataContext;
 			if (tdc == null)
 			{
@@ -570,7 +570,7 @@ namespace DataExplorer
 			tdc.EditMarker.PropertyChanged += this.StartEndItem_PropertyChanged;
 			tdc.CommitActiveMarkers();
 			this.ResynchronizeTrackEditors(tdc);
-			this.ksA = false;
+			this.snappingBandDates = false;
 		}
 
 		private void EditCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
