@@ -72,7 +72,7 @@ namespace DataExplorer
 			dialog.Title = DataExplorer.Properties.Resources.Text_ExportMarkers;
 			dialog.Filter = string.Format("*{0}|*{0}", ".xml");
 			dialog.FilterIndex = 1;
-			string fileName = Path.GetFileNameWithoutExtension(sib.Name) + " " + DataExplorer.Properties.Resources.Text_Markers;
+			string fileName = Path.GetFileNameWithoutExtension(projectFile.Name) + " " + DataExplorer.Properties.Resources.Text_Markers;
 			dialog.FileName = fileName;
 			dialog.OverwritePrompt = true;
 
@@ -247,8 +247,8 @@ namespace DataExplorer
 			exportContext.SetMinMax(context.FromRange, context.ToRange, context.Interval);
 			exportContext.StartDate = startDate;
 			exportContext.EndDate = endDate;
-			exportContext.SourceProjectName = Path.GetFileNameWithoutExtension(sib.Name);
-			exportContext.WorkingDirectory = sib.DirectoryName;
+			exportContext.SourceProjectName = Path.GetFileNameWithoutExtension(projectFile.Name);
+			exportContext.WorkingDirectory = projectFile.DirectoryName;
 			exportContext.MainViewDataContext = context;
 			exportContext.HasAudio = context.HasAudio;
 
@@ -348,7 +348,7 @@ namespace DataExplorer
 			if (exportContext == null)
 				return;
 
-			exportContext.Init(context, Path.GetFileNameWithoutExtension(sib.Name));
+			exportContext.Init(context, Path.GetFileNameWithoutExtension(projectFile.Name));
 			exportContext.StartDate = startDate;
 			exportContext.EndDate = endDate;
 

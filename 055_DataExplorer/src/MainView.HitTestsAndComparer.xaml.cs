@@ -16,7 +16,7 @@ namespace DataExplorer
         bool IsBandOver(Band b)
         {
             // Hidden bands never count as hit. The position is truncated to whole pixels.
-            return b.Visible && b.Title.IsPositionOver((int)khN.X, (int)khN.Y, true);
+            return b.Visible && b.Title.IsPositionOver((int)newMarkerClickPoint.X, (int)newMarkerClickPoint.Y, true);
         }
 
         bool IsSeriesOver(BarSeries b)

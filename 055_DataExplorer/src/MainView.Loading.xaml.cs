@@ -566,12 +566,12 @@ namespace DataExplorer
             if (mvDc == null) return;
 
             projectPath = path;
-            sib = file;
+            projectFile = file;
 
             // init culture
             App.InitializeThreadCulture();
 
-            mvDc.LoadStaticData(projectPath, sib);
+            mvDc.LoadStaticData(projectPath, projectFile);
             // Milliseconds are shown only for intervals under one second. 500 ms shows them, 1 s
             // does not.
             TimeSpanValueConverter2.ShowMilliseconds=mvDc.Interval.Ticks<TimeSpan.TicksPerSecond * 1;

@@ -735,7 +735,7 @@ namespace DataExplorer
 
             // get clicked point
 
-            khN = e.GetPosition(MainChart);
+            newMarkerClickPoint = e.GetPosition(MainChart);
 
             // The position is stored before these checks. The click is ignored on the overview
             // chart, outside marker mode, or while a new marker or an edit is already open.
@@ -743,11 +743,11 @@ namespace DataExplorer
                 return;
 
             // If the click cannot be mapped to an axis value, no marker is started.
-            if (!MainChart.ViewXY.XAxes[0].CoordToValue((int)khN.X, out GhF, false))
+            if (!MainChart.ViewXY.XAxes[0].CoordToValue((int)newMarkerClickPoint.X, out newMarkerClickValue, false))
                 return;
 
             // check if point lies within (or on a border of) an existing band
-            if (MainChart.ViewXY.Bands.Any(band => band.ValueBegin <= GhF && GhF <= band.ValueEnd))
+            if (MainChart.ViewXY.Bands.Any(band => band.ValueBegin <= newMarkerClickValue && newMarkerClickValue <= band.ValueEnd))
                 return;
 
             if (dc.Cursor.MarkerLocked)
@@ -761,7 +761,7 @@ namespace DataExplorer
 
             // clamp, restrict, round clicked date to valid date
 
-            DateTime clickPositionDate = dc.RoundDate(MainChart.ViewXY.XAxes[0].AxisValueToDateTime(GhF));
+            DateTime clickPositionDate = dc.RoundDate(MainChart.ViewXY.XAxes[0].AxisValueToDateTime(newMarkerClickValue));
 
             // check if date lies outside allowed day range
 
@@ -771,13 +771,13 @@ namespace DataExplorer
             if (clickPositionDate > dc.MaxDateSelectedTable)
                 clickPositionDate = dc.MaxDateSelectedTable;
 
-            GhF = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate);
-            yhB = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate.Add(-dc.SelectedInterval));
+            newMarkerClickValue = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate);
+            newMarkerIntervalStart = MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(clickPositionDate.Add(-dc.SelectedInterval));
 
             var type = dc.MarkerTypesById[dc.NewMarkerType];
 
             // The band spans from one interval before the click date up to the click date.
-            _newMarkerBand = Rendering.CreateMarkerBand(MainChart, type, false, GhF, yhB);
+            _newMarkerBand = Rendering.CreateMarkerBand(MainChart, type, false, newMarkerClickValue, newMarkerIntervalStart);
             MainChart.ViewXY.Bands.Add(_newMarkerBand);
 
             dc.NewMarker = new MarkerRowDataContext(-1, clickPositionDate.Add(-dc.SelectedInterval), clickPositionDate, type.ID, null, -1, dc.MinDateSelectedTable, dc.MaxDateSelectedTable, dc.SelectedInterval);

@@ -59,7 +59,7 @@ namespace DataExplorer
                 return;
 
             MarkerTypesGridWindow wnd = new MarkerTypesGridWindow();
-            wnd.Project = this.sib;
+            wnd.Project = this.projectFile;
             // The dialog edits copies of the marker types, so cancelling leaves the context
             // untouched.
             wnd.DataContext = context.MarkerTypes.Select(EditableMarkerTypeRow.FromMarkerType).ToList();
@@ -160,7 +160,7 @@ namespace DataExplorer
                 return;
 
             // The generator receives the file name without extension and its folder.
-            ctx.Init(mainvm, Path.GetFileNameWithoutExtension(sib.Name), sib.DirectoryName);
+            ctx.Init(mainvm, Path.GetFileNameWithoutExtension(projectFile.Name), projectFile.DirectoryName);
 
             this.IsEnabled = false;
             bool? r = wnd.ShowDialog();
@@ -227,7 +227,7 @@ namespace DataExplorer
             // Produces the filter "*.xlsx|*.xlsx".
             dialog.Filter = string.Format("*{0}|*{0}", ".xlsx");
             dialog.FilterIndex = 1;
-            string fileName = Path.GetFileNameWithoutExtension(this.sib.Name);
+            string fileName = Path.GetFileNameWithoutExtension(this.projectFile.Name);
             dialog.FileName = fileName;
             dialog.OverwritePrompt = true;
 
@@ -398,7 +398,7 @@ namespace DataExplorer
 
             StatsWindow win = new StatsWindow();
             win.Owner = Application.Current.MainWindow;
-            win.Project = this.sib;
+            win.Project = this.projectFile;
             if (Settings.Default.ChartDeviceType != RendererDeviceType.Auto)
             {
                 win.lcuStats.ChartRenderOptions.DeviceType = Settings.Default.ChartDeviceType;
@@ -436,7 +436,7 @@ namespace DataExplorer
 
             StatsRtaWindow win = new StatsRtaWindow();
             win.Owner = Application.Current.MainWindow;
-            win.Project = this.sib;
+            win.Project = this.projectFile;
             if (Settings.Default.ChartDeviceType != RendererDeviceType.Auto)
             {
                 win.RtaStatsSpectrum.ChartRenderOptions.DeviceType = Settings.Default.ChartDeviceType;

@@ -29,7 +29,7 @@ namespace DataExplorer
 
         /// <summary>The project's root folder and database file, and the folder of the last export.</summary>
         private string projectPath;
-        private FileInfo sib;
+        private FileInfo projectFile;
         private FileInfo x0C;
         private FileInfo _project;
         private string resultsExportFolder;
@@ -93,8 +93,8 @@ namespace DataExplorer
 
         private EventHandler<PrintEventArgs> sh, si, sj;
 
-        private Point khN, asG;
-        private double GhF, yhB, autoRtaMinimum, autoRtaMaximum, Gsp, ss4;
+        private Point newMarkerClickPoint;
+        private double newMarkerClickValue, newMarkerIntervalStart, autoRtaMinimum, autoRtaMaximum;
         private double ticked, midmarker, HighlightBeginX, HighlightEndX;
         private bool _mouseDown, _updating, deltaOverlapCalculating, snappingBandDates;
 
@@ -139,7 +139,7 @@ namespace DataExplorer
         /// <summary>The file of a project audio: &lt;project folder&gt;/&lt;project name&gt;/&lt;audio ID&gt;.wav.</summary>
         private string GetAudioFileName(DAL.AudioRow audio)
         {
-            var project = sib ?? x0C ?? _project;
+            var project = projectFile ?? x0C ?? _project;
             return Path.Combine(project.Directory.FullName, Path.Combine(Path.GetFileNameWithoutExtension(project.Name), audio.ID + ".wav"));
         }
 

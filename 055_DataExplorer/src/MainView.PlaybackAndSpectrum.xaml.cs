@@ -214,14 +214,14 @@ public partial class MainView : UserControl
 
         string folderName =
             Path
-                .GetFileNameWithoutExtension(sib.Name);
+                .GetFileNameWithoutExtension(projectFile.Name);
 
-        // The wav is expected as <sib's folder>\<sib's name without extension>\<Tag>.wav. For
+        // The wav is expected as <projectFile's folder>\<projectFile's name without extension>\<Tag>.wav. For
         // example, "run1.xyz" with Tag "A01" gives "run1\A01.wav".
         string path =
             Path
                 .Combine(
-                    sib.Directory.FullName,
+                    projectFile.Directory.FullName,
                     Path
                         .Combine(
                             folderName,

@@ -56,7 +56,7 @@ namespace DataExplorer {
 		/// truncated to whole pixels before the hit test.
 		/// </summary>
 		private bool isinside(Band b) {
-			return b.Visible && b.Title.IsPositionOver((int)asG.X, (int)asG.Y, true);
+			return b.Visible && b.Title.IsPositionOver((int)newMarkerClickPoint.X, (int)newMarkerClickPoint.Y, true);
 		}
 	    /// <summary>
 	    /// Recognises a bar by its fill colour alone, so any other bar given the same colour also

@@ -663,7 +663,7 @@ namespace DataExplorer
 			{
 				this.CloseToneDetection();
 			}
-			this.asG = e.GetPosition(this.MainChart);
+			this.newMarkerClickPoint = e.GetPosition(this.MainChart);
 			if (this.OverViewChart.Equals(sender))
 			{
 				return;
@@ -676,13 +676,13 @@ namespace DataExplorer
 			{
 				return;
 			}
-			if (!this.MainChart.ViewXY.XAxes[0].CoordToValue((int)this.asG.X, out this.Gsp, false, true))
+			if (!this.MainChart.ViewXY.XAxes[0].CoordToValue((int)this.newMarkerClickPoint.X, out this.newMarkerClickValue, false, true))
 			{
 				return;
 			}
 			// Clicks inside an existing marker band are ignored so that markers do not overlap at
 			// creation. This check uses axis values rather than pixels.
-			if (this.MainChart.ViewXY.Bands.Any((Band b) => b.Tag != null && b.Tag.ToString().Equals("Marker") && b.ValueBegin <= this.Gsp && b.ValueEnd >= this.Gsp))
+			if (this.MainChart.ViewXY.Bands.Any((Band b) => b.Tag != null && b.Tag.ToString().Equals("Marker") && b.ValueBegin <= this.newMarkerClickValue && b.ValueEnd >= this.newMarkerClickValue))
 			{
 				return;
 			}
@@ -693,7 +693,7 @@ namespace DataExplorer
 				this.SynchronizeCursorWithSpectrumOrSpectrogram(mainViewDataContext);
 				this.SetButtonBarStates(mainViewDataContext, false);
 			}
-			DateTime dateTime = mainViewDataContext.RoundDate(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.Gsp));
+			DateTime dateTime = mainViewDataContext.RoundDate(this.MainChart.ViewXY.XAxes[0].AxisValueToDateTime(this.newMarkerClickValue));
 			// The start is clamped into the table's range. Below the minimum it becomes minimum
 			// plus one interval, because the band is drawn from one interval before the start.
 			if (dateTime < mainViewDataContext.MinDateSelectedTable)
@@ -704,12 +704,12 @@ namespace DataExplorer
 			{
 				dateTime = mainViewDataContext.MaxDateSelectedTable;
 			}
-			this.Gsp = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime);
+			this.newMarkerClickValue = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime);
 			// The band spans from one interval before the clicked time up to it. The NewMarker
 			// below instead runs from the clicked time to one interval after it.
-			this.ss4 = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime.Add(-mainViewDataContext.SelectedInterval));
+			this.newMarkerIntervalStart = this.MainChart.ViewXY.XAxes[0].DateTimeToAxisValue(dateTime.Add(-mainViewDataContext.SelectedInterval));
 			MarkerTypeRow markerTypeRow = mainViewDataContext.MarkerTypesById[mainViewDataContext.NewMarkerType];
-			this._newMarkerBand = StartEndDateTimePair.AddBand(this.MainChart, markerTypeRow, false, this.Gsp, this.ss4);
+			this._newMarkerBand = StartEndDateTimePair.AddBand(this.MainChart, markerTypeRow, false, this.newMarkerClickValue, this.newMarkerIntervalStart);
 			this.MainChart.ViewXY.Bands.Add(this._newMarkerBand);
 			mainViewDataContext.NewMarker = new MarkerRowDataContext(-1, dateTime, dateTime.Add(mainViewDataContext.SelectedInterval), markerTypeRow.ID, null, -1, mainViewDataContext.MinDateSelectedTable, mainViewDataContext.MaxDateSelectedTable, mainViewDataContext.SelectedInterval);
 			this._grdNewMarkerBar.Visibility = Visibility.Visible;
