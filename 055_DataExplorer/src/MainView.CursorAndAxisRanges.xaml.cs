@@ -151,7 +151,7 @@ public partial class MainView : UserControl
             {
                 localViewDataContext.Cursor.RtaTitle = $"f: {localViewDataContext.Cursor.RtaFrequency} Hz {localViewDataContext.RtaPrefix}: {localViewDataContext.Cursor.RtaValue:0.0} dB";
             }
-            localViewDataContext.Cursor.RtaColor = fis;
+            localViewDataContext.Cursor.RtaColor = spectrumAndAudioBlue;
             // This flag lets the bar at RtaFrequencyIndex take the cursorBarColor colour.
             overlapCursorRta = true;
         }

@@ -301,7 +301,7 @@ public partial class MainView : UserControl , IDisposable
     {
         SpectrogramChart.Focus();
         if ( _chkMarkers.IsChecked == true )
-            Cursor = w06;
+            Cursor = spectrogramMarkerCursor;
     }
 
     private void MenuItem_LegendBoxRight_Click( object sender , RoutedEventArgs e )

@@ -374,15 +374,15 @@ namespace DataExplorer
 #if DUPLICATE_MEMBER // a repeat: the fuller copy of ExportXps is in MainView.PrintingAndStatistics.xaml.cs
         public event EventHandler<PrintEventArgs> ExportXps
         {
-            add { sh += value; }
-            remove { sh -= value; }
+            add { exportXpsHandlers += value; }
+            remove { exportXpsHandlers -= value; }
         }
 #endif
 
 #if DUPLICATE_MEMBER // a repeat: the fuller copy of NotifyExportXps is in MainView.PrintingAndStatistics.xaml.cs
         protected void NotifyExportXps()
         {
-            EventHandler<PrintEventArgs> handler = sh;
+            EventHandler<PrintEventArgs> handler = exportXpsHandlers;
             if (handler != null)
             {
                 handler(this, GetPrintEventArgs());

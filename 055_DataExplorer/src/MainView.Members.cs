@@ -77,13 +77,11 @@ namespace DataExplorer
 
         private static readonly Color cursorBarColor = Colors.Red;
         private static readonly Color toneBarColor = Colors.Orange;
-        private static readonly Color fis = Color.FromRgb(0x1E, 0x90, 0xFF);
-        private static readonly Color w0t = Color.FromRgb(0x1E, 0x90, 0xFF);
+        private static readonly Color spectrumAndAudioBlue = Color.FromRgb(0x1E, 0x90, 0xFF);
         private static readonly Color overviewBandColor = Color.FromArgb(0x40, 0x1E, 0x90, 0xFF);
 
         private Cursor markerCursor;
-        private Cursor Pi3 = Cursors.Arrow;
-        private Cursor w06 = Cursors.Arrow;
+        private Cursor spectrogramMarkerCursor = Cursors.Arrow;
         private Cursor cursorCross = Cursors.Cross;
         private ContextMenu defchartMenu, _mainChartMenu, _mnuMainChart;
         private WeakReference lastMouseUpSender;
@@ -91,7 +89,7 @@ namespace DataExplorer
         private DateTime LastMouseUpTime, LastDoubleClick;
         private Point EditStartPosition, HighlightViewBeginPoint;
 
-        private EventHandler<PrintEventArgs> sh, si, sj;
+        private EventHandler<PrintEventArgs> goPrintPreviewHandlers, goPrintHandlers, exportXpsHandlers;
 
         private Point newMarkerClickPoint;
         private double newMarkerClickValue, newMarkerIntervalStart, autoRtaMinimum, autoRtaMaximum;

@@ -377,7 +377,7 @@ public partial class MainView : UserControl
         SpectrogramChart.Focus();
         if (_chkMarkers.IsChecked == true)
         {
-            Cursor = Pi3;
+            Cursor = spectrogramMarkerCursor;
         }
     }
     private void OnSpectrogramLegendMenuItemClick(object sender, RoutedEventArgs e)

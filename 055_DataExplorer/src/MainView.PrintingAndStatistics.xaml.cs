@@ -303,8 +303,8 @@ namespace DataExplorer
 
         public event EventHandler<PrintEventArgs> GoPrintPreview
         {
-            add { this.sh += value; }
-            remove { this.sh -= value; }
+            add { this.goPrintPreviewHandlers += value; }
+            remove { this.goPrintPreviewHandlers -= value; }
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace DataExplorer
         {
             // A local copy is taken so that a subscriber removed between the check and the call
             // cannot cause a null invocation.
-            var handler = this.sh;
+            var handler = this.goPrintPreviewHandlers;
             if (handler != null)
             {
                 var dataContext = this.DataContext as MainViewDataContext;
@@ -341,8 +341,8 @@ namespace DataExplorer
 
         public event EventHandler<PrintEventArgs> GoPrint
         {
-            add { this.si += value; }
-            remove { this.si -= value; }
+            add { this.goPrintHandlers += value; }
+            remove { this.goPrintHandlers -= value; }
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace DataExplorer
         /// </summary>
         protected void NotifyGoPrint()
         {
-            var handler = this.si;
+            var handler = this.goPrintHandlers;
             if (handler != null)
             {
                 handler(this, CreatePrintEventArgs());
@@ -364,8 +364,8 @@ namespace DataExplorer
 
         public event EventHandler<PrintEventArgs> ExportXps
         {
-            add { this.sj += value; }
-            remove { this.sj -= value; }
+            add { this.exportXpsHandlers += value; }
+            remove { this.exportXpsHandlers -= value; }
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace DataExplorer
         /// </summary>
         protected void NotifyExportXps()
         {
-            var handler = this.sj;
+            var handler = this.exportXpsHandlers;
             if (handler != null)
             {
                 handler(this, CreatePrintEventArgs());

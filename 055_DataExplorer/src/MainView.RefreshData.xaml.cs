@@ -279,7 +279,7 @@ namespace DataExplorer
                     foreach (var audio in m.VM.Audio)
                     {
                         var band = new PolygonSeries(this.AudioChart.ViewXY, this.AudioChart.ViewXY.XAxes[0], this.AudioChart.ViewXY.YAxes[0]);
-                        band.Fill.Color = w0t;
+                        band.Fill.Color = spectrumAndAudioBlue;
                         band.Fill.GradientFill = GradientFill.Solid;
                         band.Highlight = Highlight.Off;
                         band.MouseClick += OnAudioMouseClick;

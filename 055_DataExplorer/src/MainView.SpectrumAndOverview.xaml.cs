@@ -107,7 +107,7 @@ namespace DataExplorer
                 // the chart update depends on this prefix.
                 if (context.Cursor.RtaFrequency != null && context.SpectralLayout == SpectralLayout.SpectrogramAndSpectrum)
                     context.Cursor.RtaTitle = $"f: {context.Cursor.RtaFrequency} Hz {context.RtaPrefix}: {context.Cursor.RtaValue:0.0} dB";
-                context.Cursor.RtaColor = w0t;
+                context.Cursor.RtaColor = spectrumAndAudioBlue;
                 // Only the live cursor branch sets this. That makes the bar at RtaFrequencyIndex
                 // take the cursorBarColor highlight further down.
                 cursor = true;
