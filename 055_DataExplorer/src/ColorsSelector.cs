@@ -116,8 +116,7 @@ namespace DataExplorer
             int i = MyColors.IndexOf(c);
             if (i != -1)
             {
-                var tmp = myBrushColors[i];
-                return tmp;
+                return myBrushColors[i];
             }
             else
             {
@@ -132,8 +131,7 @@ namespace DataExplorer
         {
             if (i >= 0 && i < myBrushColors.Count)
             {
-                var tmp = myBrushColors[i];
-                return tmp;
+                return myBrushColors[i];
             }
             else
             {
@@ -170,9 +168,7 @@ namespace DataExplorer
             // the target value unchanged.
             if (value is int)
             {
-                var tmp = ColorsSelector.FromIndexToBrush((int)value);
-
-                return tmp;
+                return ColorsSelector.FromIndexToBrush((int)value);
             }
 
             return System.Windows.Data.Binding.DoNothing;
