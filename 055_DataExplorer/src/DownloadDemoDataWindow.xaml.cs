@@ -111,7 +111,7 @@ namespace DataExplorer
             {
                 // For example, 512 of 2048 bytes gives 25, and truncation reports whole
                 // percentages only.
-                var progress = e.BytesTransferred * 100.0 / (double)e.TotalBytes.Value;
+                var progress = e.BytesTransferred * 100.0 / e.TotalBytes.Value;
                 _progress.Report(Math.Truncate(progress));
             }
         }

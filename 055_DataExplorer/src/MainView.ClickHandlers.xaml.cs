@@ -260,7 +260,7 @@ namespace DataExplorer
 #endif
         private void DateTimeFormatMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
-            foreach (MyMenuItem item in ((ItemsControl)(sender as MenuItem)).Items.OfType<MyMenuItem>())
+            foreach (MyMenuItem item in (sender as MenuItem).Items.OfType<MyMenuItem>())
             {
                 item.IsChecked = ResultsDateTimeValueConverter.Format == ((ResultDateTimeFormat)item.Tag).GetDescription();
             }

@@ -485,7 +485,7 @@ namespace DataExplorer
 				band.Fill.Color = Color.FromArgb(item.Alpha, color.R, color.G, color.B);
 				// The border uses half the fill alpha, e.g. fill alpha 128 gives a border alpha of
 				// 64.
-				band.BorderColor = Color.FromArgb((byte)((int)item.Alpha / 2), color.R, color.G, color.B);
+				band.BorderColor = Color.FromArgb((byte)(item.Alpha / 2), color.R, color.G, color.B);
 				band.Fill.GradientFill = GradientFill.Solid;
 				band.Title.Text = markerTypeRow.ExtendedDescription;
 				band.Title.Angle = 90.0;
