@@ -978,11 +978,11 @@ public partial class MainViewDataContext : ObservableModel
 			}
 			// Audit stats are kept under marker type key 1001, which FetchStats maps to the audit
 			// marker type.
-			if (!Stats[StatsMid.Order][1001].ContainsKey(date))
+			if (!Stats[StatsMid.Order][Const.AUDIT_GROUP].ContainsKey(date))
 			{
 				return float.NaN;
 			}
-			return Stats[StatsMid.Order][1001][date].PercentilesTable[mid.Percentile];
+			return Stats[StatsMid.Order][Const.AUDIT_GROUP][date].PercentilesTable[mid.Percentile];
 		}
 		float? num7 = (mid.Dt ? dataRow.Values[_midsList.GetParentIndex(mid)] : audioValues?[_midsList.GetChildIndex(mid)]);
 		return (num7 ?? float.NaN) + midsOffsets[mid];
@@ -2300,8 +2300,8 @@ public partial class MainViewDataContext : ObservableModel
 		MarkerTypes = _dbManager.GetMarkerTypes();
 		MarkerTypesById = MarkerTypes.ToDictionary((MarkerTypeRow mt) => mt.ID, (MarkerTypeRow mt) => mt);
 		MarkerTypesById[0] = new MarkerTypeRow(0, DataExplorer.Properties.Resources.Text_Recorded, false, 0);
-		MarkerTypesById[1000] = new MarkerTypeRow(1000, DataExplorer.Properties.Resources.Text_ProjectResult, false, 0);
-		MarkerTypesById[1003] = new MarkerTypeRow(1003, DataExplorer.Properties.Resources.Text_Unmarked, false, 0);
+		MarkerTypesById[Const.RESULT_TOTAL] = new MarkerTypeRow(Const.RESULT_TOTAL, DataExplorer.Properties.Resources.Text_ProjectResult, false, 0);
+		MarkerTypesById[Const.UNMARKED] = new MarkerTypeRow(Const.UNMARKED, DataExplorer.Properties.Resources.Text_Unmarked, false, 0);
 		OnPropertyChanged("MarkerTypes");
 		NewMarkerType = newMarkerType;
 	}
@@ -2372,7 +2372,7 @@ public partial class MainViewDataContext : ObservableModel
 	/// </summary>
 	internal bool ShowUnmarked()
 	{
-		if (MarkerTypeTotals.Any((MarkerTypeTotalRow x) => x.ID == 1003))
+		if (MarkerTypeTotals.Any((MarkerTypeTotalRow x) => x.ID == Const.UNMARKED))
 		{
 			return Markers.Any((MarkerRow m) => !m.Type.Exclude);
 		}
@@ -2393,14 +2393,14 @@ public partial class MainViewDataContext : ObservableModel
 		_processor.ClearMarkersSnapshot();
 		TimeSpan duration = projectData.GetDuration();
 		List<float?> values = projectData.GetResultValues();
-		_dbManager.SetMarkerTypeTotal(1000, duration, false, values);
+		_dbManager.SetMarkerTypeTotal(Const.RESULT_TOTAL, duration, false, values);
 		if (ShowUnmarked())
 		{
 			_processor.UpdateMarkersSnapshot();
 			ProcessedData unmarkedData = _processor.CalculateProject(_processor.GetUnmarkedMarkers(Markers));
 			duration = unmarkedData.GetDuration();
 			values = unmarkedData.GetResultValues();
-			_dbManager.SetMarkerTypeTotal(1003, duration, false, values);
+			_dbManager.SetMarkerTypeTotal(Const.UNMARKED, duration, false, values);
 		}
 		foreach (MarkerTypeRow markerType in markerTypes)
 		{
@@ -2453,7 +2453,7 @@ public partial class MainViewDataContext : ObservableModel
 				row.StartDate = FromRange;
 				results.Add(row);
 				break;
-			case 1000:
+			case Const.RESULT_TOTAL:
 				results.Add(row);
 				foreach (MidRow mid in _midsList.All)
 				{
@@ -2461,7 +2461,7 @@ public partial class MainViewDataContext : ObservableModel
 				}
 				Duration = markerTypeTotal.Duration ?? TimeSpan.Zero;
 				break;
-			case 1003:
+			case Const.UNMARKED:
 				if (ShowUnmarked())
 				{
 					markers.Add(row);
@@ -3213,7 +3213,7 @@ public partial class MainViewDataContext : ObservableModel
 			Dictionary<int, MarkerTypeRow> markerTypes = new Dictionary<int, MarkerTypeRow>(MarkerTypesById);
 			if (CalculatedStatsAuditInterval != Audit.None)
 			{
-				markerTypes[1001] = MarkerTypeRow.CreateNoOneAsking(CalculatedStatsAuditInterval);
+				markerTypes[Const.AUDIT_GROUP] = MarkerTypeRow.CreateNoOneAsking(CalculatedStatsAuditInterval);
 			}
 			Dictionary<DateTime, MarkerTypeRow> fileMarkerTypes = _dbManager.GetFileMarkers().ToDictionary((MarkerRow fm) => fm.StartDate, (MarkerRow fm) => MarkerTypeRow.CreateFreeText(fm.Notes));
 			Dictionary<int, Dictionary<int, Dictionary<DateTime, StatisticalDistribution>>> stats = new Dictionary<int, Dictionary<int, Dictionary<DateTime, StatisticalDistribution>>>();
@@ -3224,7 +3224,7 @@ public partial class MainViewDataContext : ObservableModel
 				int markerTypeId = (int)dataReader["MarkerTypeID"];
 				DateTime startDate = ((dataReader["StartDate"] is DBNull) ? DateTime.MinValue : ((DateTime)dataReader["StartDate"]));
 				MidRow mid = midsByOrder[midOrder];
-				MarkerTypeRow markerType = ((markerTypeId == 1002) ? fileMarkerTypes[startDate] : markerTypes[markerTypeId]);
+				MarkerTypeRow markerType = ((markerTypeId == Const.FILE_MARKER_GROUP) ? fileMarkerTypes[startDate] : markerTypes[markerTypeId]);
 				if (!stats.ContainsKey(midOrder))
 				{
 					stats[midOrder] = new Dictionary<int, Dictionary<DateTime, StatisticalDistribution>>();
@@ -3787,7 +3787,7 @@ public partial class MainViewDataContext : ObservableModel
 			foreach (MarkerRow auditIntervalRow in auditIntervals)
 			{
 				auditIntervalRow.Type = auditType;
-				AddCalculatedValues(auditIntervalRow.Values, auditIntervalRow.Duration, 1001, auditIntervalRow.StartDate);
+				AddCalculatedValues(auditIntervalRow.Values, auditIntervalRow.Duration, Const.AUDIT_GROUP, auditIntervalRow.StartDate);
 				AuditIntervals[auditIntervalRow.StartDate] = auditIntervalRow;
 			}
 		}
@@ -3811,7 +3811,7 @@ public partial class MainViewDataContext : ObservableModel
 		}
 		foreach (MarkerRow auditIntervalRow in AuditIntervals.Values.ToList())
 		{
-			AddCalculatedValues(auditIntervalRow.Values, auditIntervalRow.Duration, 1001, auditIntervalRow.StartDate);
+			AddCalculatedValues(auditIntervalRow.Values, auditIntervalRow.Duration, Const.AUDIT_GROUP, auditIntervalRow.StartDate);
 		}
 	}
 
@@ -3853,7 +3853,7 @@ public partial class MainViewDataContext : ObservableModel
 		foreach (MarkerRow fileMarker in FileMarkers)
 		{
 			fileMarker.Type = MarkerTypeRow.CreateFreeText(fileMarker.Notes);
-			AddCalculatedValues(fileMarker.Values, fileMarker.Duration, 1002, fileMarker.StartDate);
+			AddCalculatedValues(fileMarker.Values, fileMarker.Duration, Const.FILE_MARKER_GROUP, fileMarker.StartDate);
 		}
 		OnPropertyChanged("FileMarkers");
 	}
@@ -4273,7 +4273,7 @@ public partial class MainViewDataContext : ObservableModel
 
 	private MarkerTypeTotalRow FileMarkerToTotalRow(MarkerRow marker)
 	{
-		return new MarkerTypeTotalRow(1002, marker.Notes, marker.StartDate, marker.Duration, isExpanded: false, SumK(marker.Values));
+		return new MarkerTypeTotalRow(Const.FILE_MARKER_GROUP, marker.Notes, marker.StartDate, marker.Duration, isExpanded: false, SumK(marker.Values));
 	}
 
 	private MarkerRow MarkerWithOffset(MarkerRow marker)
@@ -4286,7 +4286,7 @@ public partial class MainViewDataContext : ObservableModel
 
 	private MarkerTypeTotalRow AuditIntervalToTotalRow(MarkerRow marker)
 	{
-		return new MarkerTypeTotalRow(1001, marker.Type.Description, marker.StartDate, marker.Duration, isExpanded: false, SumK(marker.Values));
+		return new MarkerTypeTotalRow(Const.AUDIT_GROUP, marker.Type.Description, marker.StartDate, marker.Duration, isExpanded: false, SumK(marker.Values));
 	}
 
 	private bool IsSelectedMarkerTypeTotal(MarkerTypeTotalRow markerTypeTotal)

@@ -23,7 +23,7 @@ namespace DataExplorer
             if( !(value is MarkerTypeTotalRow) )
                 return Binding.DoNothing;
 
-            if( ( value as MarkerTypeTotalRow ).ID != 1000 )
+            if( ( value as MarkerTypeTotalRow ).ID != Const.RESULT_TOTAL )
                 return Binding.DoNothing;
 
             // The parameter must not be null. "BG" selects the background resource, and any other
