@@ -375,7 +375,7 @@ public partial class MainView : UserControl , IDisposable
         if ( datacontext.Cursor.AudioMode is true )
             return;
 
-        NsN = Keyboard.IsKeyDown( Key.RightShift ) || Keyboard.IsKeyDown( Key.LeftShift );
+        shiftHeldInView = Keyboard.IsKeyDown( Key.RightShift ) || Keyboard.IsKeyDown( Key.LeftShift );
         SpectrumChart.BeginUpdate();
         var bar   = ( (BarSeries) sender );
         var index = SpectrumChart.ViewXY.BarSeries.IndexOf( bar );
@@ -433,7 +433,7 @@ public partial class MainView : UserControl , IDisposable
             // and its two neighbours.
             if ( datacontext.SpectralLayout == SpectralLayout.Spectrum && index != -1 )
                 if ( i == index || i == index - 1 || i == index + 1 )
-                    if ( NsN )
+                    if ( shiftHeldInView )
                     {
                         string label = string.Empty;
                         if ( i == index )
@@ -514,9 +514,9 @@ public partial class MainView : UserControl , IDisposable
         if ( e.Key is Key.LeftShift or Key.RightShift )
         {
             // Key repeat while Shift is held would otherwise redo the labels on every repeat.
-            if ( NsN )
+            if ( shiftHeldInView )
                 return;
-            NsN = true;
+            shiftHeldInView = true;
             if ( DataContext is not MainViewDataContext )
                 return;
             SpectrumChart.BeginUpdate();
@@ -543,7 +543,7 @@ public partial class MainView : UserControl , IDisposable
     {
         if ( e.Key is Key.LeftShift or Key.RightShift )
         {
-            NsN = false;
+            shiftHeldInView = false;
             SpectrumChart.BeginUpdate();
             UpdateBarSeriesLabels( -1 );
             SpectrumChart.EndUpdate();

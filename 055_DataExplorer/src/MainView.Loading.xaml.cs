@@ -217,16 +217,16 @@ namespace DataExplorer
             }
 
             var gpuInfo = MainChart.GetRenderDeviceInfo();
-            // ait only changes when the render device was created; otherwise it keeps its previous
+            // shaderModel3Supported only changes when the render device was created; otherwise it keeps its previous
             // value.
             if (gpuInfo.Created)
             {
-                ait = gpuInfo.ShaderModel3;
+                shaderModel3Supported = gpuInfo.ShaderModel3;
 
 
                 // Without shader model 3 the spectrogram title becomes a red notice, and the
                 // tooltip shows the device details.
-                if (!ait)
+                if (!shaderModel3Supported)
                 {
                     SpectrogramChart.BeginUpdate();
                     SpectrogramChart.Title.Font = new WpfFont("Arial", 21.333333333d);

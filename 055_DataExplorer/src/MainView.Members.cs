@@ -100,7 +100,7 @@ namespace DataExplorer
         private bool AudioChartMouseLeftButtonDown { get => _mouseDown; set => _mouseDown = value; }
         private double _zoomSelectionBeginPosition, _zoomSelectionEndPosition;
         private double _xMousePositionOfCursorWhenInterval, _xAxisMousePositionOfIntervalMarkerStart;
-        private bool Rh7, NsN, Pse, Ehq, uhS, YsM, movingEditMarkerBand, ait, e0l;
+        private bool shiftHeldOnSpectrumChart, shiftHeldInView, Pse, Ehq, uhS, YsM, movingEditMarkerBand, shaderModel3Supported, e0l;
         private bool _suppressContextMenu, _menuOpenedWithClick;
 
         /// <summary>Level axes step in major ticks of 10 dB.</summary>

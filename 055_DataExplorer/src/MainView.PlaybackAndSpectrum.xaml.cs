@@ -509,8 +509,8 @@ public partial class MainView : UserControl
         {
             return;
         }
-        // Rh7 records whether Shift is held on entry. The key handlers keep it current afterwards.
-        Rh7 = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
+        // shiftHeldOnSpectrumChart records whether Shift is held on entry. The key handlers keep it current afterwards.
+        shiftHeldOnSpectrumChart = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
         SpectrumChart.BeginUpdate();
         // This handler must only be attached to BarSeries. Bar order is assumed to match
         // RtaParents and RtaData.
@@ -615,7 +615,7 @@ public partial class MainView : UserControl
                         || i == index - 1
                         || i == index + 1)
                     {
-                        if (Rh7)
+                        if (shiftHeldOnSpectrumChart)
                         {
                             string label = string.Empty;
                             if (i == index)
@@ -746,13 +746,13 @@ public partial class MainView : UserControl
         {
             case Key.LeftShift:
             case Key.RightShift:
-                // KeyDown repeats while Shift is held. The Rh7 guard avoids rebuilding labels on
+                // KeyDown repeats while Shift is held. The shiftHeldOnSpectrumChart guard avoids rebuilding labels on
                 // each repeat.
-                if (Rh7)
+                if (shiftHeldOnSpectrumChart)
                 {
                     return;
                 }
-                Rh7 = true;
+                shiftHeldOnSpectrumChart = true;
                 if (!(DataContext is MainViewDataContext))
                 {
                     return;
@@ -774,7 +774,7 @@ public partial class MainView : UserControl
         {
             case Key.LeftShift:
             case Key.RightShift:
-                Rh7 = false;
+                shiftHeldOnSpectrumChart = false;
                 SpectrumChart.BeginUpdate();
                 UpdateBarLabels(-1);
                 SpectrumChart.EndUpdate();
