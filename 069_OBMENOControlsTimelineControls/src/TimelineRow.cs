@@ -110,7 +110,7 @@ namespace OBMENO.Controls.TimelineControls
             }));
         public object DataItem
         {
-            get { return (object)GetValue(DataItemPropertyKey.DependencyProperty); }
+            get { return GetValue(DataItemPropertyKey.DependencyProperty); }
             private set { SetValue(DataItemPropertyKey, value); }
         }
 
