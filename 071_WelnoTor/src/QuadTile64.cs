@@ -145,7 +145,7 @@ namespace WelnoTor
             handleinfo hfoinfo = getInfo();
             // This reads the last digit. For the root, level minus one wraps around to a huge
             // index and the array access throws.
-            return hfoinfo.uc[(UInt32)(hfoinfo.level - 1)];
+            return hfoinfo.uc[hfoinfo.level - 1];
         }
         public string getName()
         {
@@ -705,7 +705,7 @@ namespace WelnoTor
                 {
                     hf.uc[c] = (byte)((uh & 0xC000000000000000) >> 62);
                     uh <<= 2;
-                    hf.level = (uint)(c + 1);
+                    hf.level = c + 1;
                 }
                 else
                 {
