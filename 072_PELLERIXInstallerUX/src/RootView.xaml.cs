@@ -22,7 +22,7 @@ namespace PELLERIX.InstallerUX
             InitializeComponent();
 
             // Must follow InitializeComponent, since the XAML resources do not exist before it.
-            WixUX.Model.Resources = Resources as ResourceDictionary;
+            WixUX.Model.Resources = Resources;
         }
 
         private void closeView(object sender, EventArgs e)
