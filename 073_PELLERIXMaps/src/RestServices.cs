@@ -214,7 +214,7 @@ namespace PELLERIX.Maps
                     // Any other value leaves route null.
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var route_el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Route");
+                        var route_el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Route");
                         route = new Route();
 
                         route.Id = Helper.getElementValue(route_el, "Id");
@@ -283,7 +283,7 @@ namespace PELLERIX.Maps
 
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var route_el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Route");
+                        var route_el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Route");
                         route = new Route();
 
                         route.Id = Helper.getElementValue(route_el, "Id");
@@ -355,7 +355,7 @@ namespace PELLERIX.Maps
 
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
+                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
                         foreach (var location in locations)
                         {
                             var loc = new Location();
@@ -564,7 +564,7 @@ namespace PELLERIX.Maps
 
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
+                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
                         foreach (var location in locations)
                         {
                             var loc = new Location();
@@ -769,7 +769,7 @@ namespace PELLERIX.Maps
 
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
+                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
                         // Only the first location of the response is used. An empty result set
                         // falls through to return null.
                         if (locations.Count > 0)
@@ -975,7 +975,7 @@ namespace PELLERIX.Maps
 
                     if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                     {
-                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
+                        var locations = Helper.getElements(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "Location");
                         // Only the first returned location is used, matching ReverseGeocode.
                         if (locations.Count > 0)
                         {
@@ -1172,7 +1172,7 @@ namespace PELLERIX.Maps
                     ImageryMetadata metadata = new ImageryMetadata();
                     metadata.BrandLogoUri = Helper.getElementValue(xmlDoc.DocumentElement, "BrandLogoUri");
 
-                    var resources = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ImageryMetadata");
+                    var resources = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ImageryMetadata");
                     metadata.ImageUrl = Helper.getElementValue(resources, "ImageUrl");
 
                     var el = Helper.getElement(resources, "ImageUrlSubdomains");
@@ -1260,7 +1260,7 @@ namespace PELLERIX.Maps
                     ImageryMetadata metadata = new ImageryMetadata();
                     metadata.BrandLogoUri = Helper.getElementValue(xmlDoc.DocumentElement, "BrandLogoUri");
 
-                    var resources = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ImageryMetadata");
+                    var resources = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ImageryMetadata");
                     metadata.ImageUrl = Helper.getElementValue(resources, "ImageUrl");
 
                     var el = Helper.getElement(resources, "ImageUrlSubdomains");
@@ -1379,7 +1379,7 @@ namespace PELLERIX.Maps
 
                 if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                 {
-                    var el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ElevationData"), "Elevations");
+                    var el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ElevationData"), "Elevations");
                     // Elevations are matched to input points only by position, so this count check
                     // is what keeps point i paired with elevation i. If the counts differ, the
                     // list is left untouched and the method returns false.
@@ -1441,7 +1441,7 @@ namespace PELLERIX.Maps
 
                 if (Helper.getElementIntValue(xmlDoc.DocumentElement, "StatusCode") == 200)
                 {
-                    var el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement((XmlElement)xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ElevationData"), "Elevations");
+                    var el = Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(Helper.getElement(xmlDoc.DocumentElement, "ResourceSets"), "ResourceSet"), "Resources"), "ElevationData"), "Elevations");
                     // As in GetElevation, a length mismatch means no point gets a Z value, and the
                     // method returns null instead of a partially filled list.
                     if (el.ChildNodes.Count == points.Count)

@@ -406,7 +406,7 @@ namespace PELLERIX.Maps.GeoObjects
                                                     routeNetwork.RemoveRoutePoint(routeNetwork.SelectedPoint.ID);
                                                     // Selection moves to the surviving point so the
                                                     // re-routing below works on the merged vertex.
-                                                    routeNetwork.SelectedPoint = (ShapeObject)ep;
+                                                    routeNetwork.SelectedPoint = ep;
                                                 }
                                                 // everthing is done, no further change
                                                 break;

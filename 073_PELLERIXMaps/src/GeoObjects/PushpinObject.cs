@@ -136,7 +136,7 @@ namespace PELLERIX.Maps.GeoObjects
             {
                 Feature f = new Feature(point);
                 // This type tag lets readers tell which marker kind produced the feature.
-                f.Properties["PELLERIXTyp"] = (object)TypeName;
+                f.Properties["PELLERIXTyp"] = TypeName;
                 f.Properties["ShapeType"] = ShapeType.ToString();
                 f.Properties["Size"] = POISize;
                 if (PointNumber.HasValue)
@@ -249,7 +249,7 @@ namespace PELLERIX.Maps.GeoObjects
             GeoJSON.Net.Geometry.Point point = new GeoJSON.Net.Geometry.Point(new Position(Point.Y, Point.X, altitude));
 
             Feature f = new Feature(point);
-            f.Properties["PELLERIXTyp"] = (object)TypeName;
+            f.Properties["PELLERIXTyp"] = TypeName;
             f.Properties["ShapeType"] = ShapeType.ToString();
             f.Properties["Size"] = POISize;
             if (PointNumber.HasValue)

@@ -290,7 +290,7 @@ namespace PELLERIX.Maps.GeoObjects
         }
 
         public static readonly DependencyProperty StartPointIDProperty =
-        DependencyProperty.Register("StartPointID", typeof(int), typeof(RouteNetwork), new PropertyMetadata((int)-1,
+        DependencyProperty.Register("StartPointID", typeof(int), typeof(RouteNetwork), new PropertyMetadata(-1,
             delegate(DependencyObject o, DependencyPropertyChangedEventArgs e)
             {
                 (o as RouteNetwork).StoreValue(UndoProperties.StartPointID, e.OldValue);
@@ -307,7 +307,7 @@ namespace PELLERIX.Maps.GeoObjects
         }
 
         public static readonly DependencyProperty EndPointIDProperty =
-DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new PropertyMetadata((int)-1,
+DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new PropertyMetadata(-1,
     delegate (DependencyObject o, DependencyPropertyChangedEventArgs e)
     {
         (o as RouteNetwork).StoreValue(UndoProperties.EndPointID, e.OldValue);
