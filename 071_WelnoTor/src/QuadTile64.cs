@@ -507,13 +507,11 @@ namespace WelnoTor
         }
         public static string getBingStringFromID(Int64T id)
         {
-            string st = convertMM2Bing(getMMStringFromID(id));
-            return st;
+            return convertMM2Bing(getMMStringFromID(id));
         }
         public static string getOSMStringFromID(Int64T id)
         {
-            string st = convertMM2OSM(getMMStringFromID(id));
-            return st;
+            return convertMM2OSM(getMMStringFromID(id));
         }
         public static string convertMM2Bing(string st)
         {
