@@ -126,26 +126,25 @@ namespace PELLERIX.Maps
 					if (rn != null)
 					{
 						LineObject segment = rn.SelectedSegment as LineObject;
-						LineObject tempLine = segment;
 						if (segment != null)
 						{
 							// Segments of type RouteNetworkRouteSegment are not edited point by
 							// point here. Simplify and Rasterize skip them the same way.
 							if (!(rn.SelectedSegment is RouteNetworkRouteSegment))
 							{
-								if (tempLine.SelectedPoint != null)
+								if (segment.SelectedPoint != null)
 								{
-									int index = tempLine.Points.IndexOf(tempLine.SelectedPoint);
-									tempLine.Points.Remove(tempLine.SelectedPoint);
-									if (tempLine.Points.Count > 0)
+									int index = segment.Points.IndexOf(segment.SelectedPoint);
+									segment.Points.Remove(segment.SelectedPoint);
+									if (segment.Points.Count > 0)
 									{
-										if (index >= tempLine.Points.Count)
+										if (index >= segment.Points.Count)
 										{
-											tempLine.SelectedPoint = tempLine.Points[tempLine.Points.Count - 1];
+											segment.SelectedPoint = segment.Points[segment.Points.Count - 1];
 										}
 										else
 										{
-											tempLine.SelectedPoint = tempLine.Points[index];
+											segment.SelectedPoint = segment.Points[index];
 										}
 									}
 								}
@@ -216,24 +215,23 @@ namespace PELLERIX.Maps
 					else
 					{
 						LineObject segment = rn.SelectedSegment as LineObject;
-						LineObject tempLine = segment;
 						if (segment != null)
 						{
-							if (tempLine.SelectedPoint != null)
+							if (segment.SelectedPoint != null)
 							{
-								LineObject newLo = tempLine.SplitLine();
+								LineObject newLo = segment.SplitLine();
 								if (newLo != null)
 								{
 									// Same as the route segment branch above, but here the end
 									// route point is also moved onto the last point of the new
 									// segment.
-									newLo.EndPointID = tempLine.EndPointID;
+									newLo.EndPointID = segment.EndPointID;
 									ShapeObject so = new ShapeObject();
 									so.Point = newLo.Points[0].Point;
 									so.CalculateBoundingBox();
 									rn.RoutePoints.Add(so);
 
-									tempLine.EndPointID = so.ID;
+									segment.EndPointID = so.ID;
 									newLo.StartPointID = so.ID;
 
 									rn.RouteSegments.Add(newLo);

@@ -608,8 +608,7 @@ namespace PELLERIX.Maps.GeoObjects
         // that have their own property keys in the UndoProperties enum.
         internal virtual UndoState DoStore()
         {
-            UndoState us = new UndoState(ChangedValues);
-            return us;
+            return new UndoState(ChangedValues);
         }
         #endregion
     }
