@@ -633,7 +633,7 @@ namespace PELLERIX.Maps
             // changes, and a single update follows at the end.
             dontUpdateViewport = true;
             ZoomLevel = zoomLevel;
-            double temp_angle = MapAngle;
+            double savedAngle = MapAngle;
             // The angle is set to 0 so the translation is computed in the unrotated frame. The
             // original angle is then restored around the new center.
             MapAngle = 0;
@@ -643,7 +643,7 @@ namespace PELLERIX.Maps
             // with a width of 800, view X 190 and scale 2, the translation X is 400 - 380 = 20.
             mapPanel.Translation.X = middle.X - mercInPix.X * mapPanel.Scaling.ScaleX;
             mapPanel.Translation.Y = middle.Y - mercInPix.Y * mapPanel.Scaling.ScaleY;
-            MapAngle = temp_angle;
+            MapAngle = savedAngle;
             dontUpdateViewport = false;
             UpdateViewport();
             UpdateCopyright();
