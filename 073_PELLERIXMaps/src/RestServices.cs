@@ -1194,7 +1194,7 @@ namespace PELLERIX.Maps
                     if (imageryProviders)
                     {
                         var imageryProviderListEl = Helper.getElements(resources, "ImageryProvider");
-                        List<ImageryProvider> list2 = new List<ImageryProvider>();
+                        List<ImageryProvider> providers = new List<ImageryProvider>();
                         foreach (var ipEl in imageryProviderListEl)
                         {
                             var item = new ImageryProvider();
@@ -1202,7 +1202,7 @@ namespace PELLERIX.Maps
                             item.Attribution = Helper.getElementValue(ipEl, "Attribution");
 
                             var coverageAreaList = Helper.getElements(ipEl, "CoverageArea");
-                            List<CoverageArea> list3 = new List<CoverageArea>();
+                            List<CoverageArea> coverageAreas = new List<CoverageArea>();
 
                             foreach (var caEl in coverageAreaList)
                             {
@@ -1220,15 +1220,15 @@ namespace PELLERIX.Maps
                                 caItem.BoundingBox.NorthLatitude = Helper.getElementDoubleValue(el, "NorthLatitude");
                                 caItem.BoundingBox.EastLongitude = Helper.getElementDoubleValue(el, "EastLongitude");
 
-                                list3.Add(caItem);
+                                coverageAreas.Add(caItem);
                             }
 
-                            item.CoverageAreas = list3.ToArray();
+                            item.CoverageAreas = coverageAreas.ToArray();
 
-                            list2.Add(item);
+                            providers.Add(item);
                         }
 
-                        metadata.ImageryProviders = list2.ToArray();
+                        metadata.ImageryProviders = providers.ToArray();
                     }                    
                     return metadata;
                 }
@@ -1280,7 +1280,7 @@ namespace PELLERIX.Maps
                     if (imageryProviders)
                     {
                         var imageryProviderListEl = Helper.getElements(resources, "ImageryProvider");
-                        List<ImageryProvider> list2 = new List<ImageryProvider>();
+                        List<ImageryProvider> providers = new List<ImageryProvider>();
                         foreach (var ipEl in imageryProviderListEl)
                         {
                             var item = new ImageryProvider();
@@ -1288,7 +1288,7 @@ namespace PELLERIX.Maps
                             item.Attribution = Helper.getElementValue(ipEl, "Attribution");
 
                             var coverageAreaList = Helper.getElements(ipEl, "CoverageArea");
-                            List<CoverageArea> list3 = new List<CoverageArea>();
+                            List<CoverageArea> coverageAreas = new List<CoverageArea>();
 
                             foreach (var caEl in coverageAreaList)
                             {
@@ -1304,15 +1304,15 @@ namespace PELLERIX.Maps
                                 caItem.BoundingBox.NorthLatitude = Helper.getElementDoubleValue(el, "NorthLatitude");
                                 caItem.BoundingBox.EastLongitude = Helper.getElementDoubleValue(el, "EastLongitude");
 
-                                list3.Add(caItem);
+                                coverageAreas.Add(caItem);
                             }
 
-                            item.CoverageAreas = list3.ToArray();
+                            item.CoverageAreas = coverageAreas.ToArray();
 
-                            list2.Add(item);
+                            providers.Add(item);
                         }
 
-                        metadata.ImageryProviders = list2.ToArray();
+                        metadata.ImageryProviders = providers.ToArray();
                     }
                     return metadata;
                 }
