@@ -381,7 +381,7 @@ namespace PELLERIX.Maps
 						LineRange lr = inputL.Ranges[i];
 						if (lr.Start > -1 && lr.End > -1)
 						{
-							if (lr.Type == 1)
+							if (lr.Type == LineRange.RangeType.TUNNEL)
 							{
 								bridgeRangeFiltred.Add(bridgeRange[count]);
 								count++;

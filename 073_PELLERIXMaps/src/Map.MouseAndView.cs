@@ -511,13 +511,13 @@ namespace PELLERIX.Maps
                                 string txt2 = "";
                                 switch (lr.Type)
                                 {
-                                    case 1:
+                                    case LineRange.RangeType.TUNNEL:
                                         txt2 = "Tunnel/Brücke: ";
                                         break;
-                                    case 2:
+                                    case LineRange.RangeType.MOUNTAIN:
                                         txt2 = "Bergwertung: ";
                                         break;
-                                    case 3:
+                                    case LineRange.RangeType.SPRINT:
                                         txt2 = "Sprintwertung: ";
                                         break;
                                     default:

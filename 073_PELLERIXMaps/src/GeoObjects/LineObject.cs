@@ -144,7 +144,7 @@ namespace PELLERIX.Maps.GeoObjects
 					r.Start = importantIndex[idx];
 					r.End = importantIndex[idx + 1];
 					// Only type 1 ranges go into lineIndex. Both branches move idx on by two.
-					if (r.Type == 1)
+					if (r.Type == LineRange.RangeType.TUNNEL)
 					{
 						lineIndex.Add(importantIndex[idx]);
 						idx++;
@@ -1988,13 +1988,13 @@ namespace PELLERIX.Maps.GeoObjects
 							{
 								switch (r.Type)
 								{
-									case 1:
+									case LineRange.RangeType.TUNNEL:
 										markerColor = Brushes.Blue;
 										break;
-									case 2:
+									case LineRange.RangeType.MOUNTAIN:
 										markerColor = Brushes.Red;
 										break;
-									case 3:
+									case LineRange.RangeType.SPRINT:
 										markerColor = Brushes.Violet;
 										break;
 									default:

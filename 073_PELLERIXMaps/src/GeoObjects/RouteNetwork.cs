@@ -361,7 +361,7 @@ DependencyProperty.Register("EndPointID", typeof(int), typeof(RouteNetwork), new
                 // down, or the button was released within 1000*1000 ticks (100 ms, one tick being
                 // 100 ns) of being pressed. Longer presses with movement are treated as map
                 // dragging.
-                if ((sp == _map.mouseStart) || ((DateTime.UtcNow.Ticks - _map.mouseStartTime) < 1000 * 1000))
+                if ((sp == _map.mouseStart) || ((DateTime.UtcNow.Ticks - _map.mouseStartTime) < Map.MouseClickTimeout))
                 {
                     // Order matters: the new point must be added to RoutePoints before its ID is
                     // read, because the ID is assigned in the collection changed handler; the

@@ -308,7 +308,7 @@ namespace PELLERIX.Maps.GeoObjects
 
         // A click counts as adding a point if the mouse did not move, or if it was released within
         // 1,000,000 ticks (100 ms) of going down.
-        if ((point == _map.mouseStart) || (DateTime.UtcNow.Ticks - _map.mouseStartTime < 1000000))
+        if ((point == _map.mouseStart) || (DateTime.UtcNow.Ticks - _map.mouseStartTime < Map.MouseClickTimeout))
         {
           AddRoutePoint(point);
         }
