@@ -608,16 +608,16 @@ namespace OBMENO.Controls.TimelineControls
 
                     if (_minDateTimePI != null)
                     {
-                        var temp = _minDateTimePI.GetValue(Data);
-                        if (temp!=null)
+                        var rawValue = _minDateTimePI.GetValue(Data);
+                        if (rawValue!=null)
                         {
                             if (_minDateTimePI.PropertyType == typeof(DateTime?))
                             {
-                                _minDateTime = (DateTime?)temp;
+                                _minDateTime = (DateTime?)rawValue;
                             }
                             else
                             {
-                                _minDateTime = (DateTime)temp;
+                                _minDateTime = (DateTime)rawValue;
                             }
                         }                        
                         _minDateTimeLoaded = true;
