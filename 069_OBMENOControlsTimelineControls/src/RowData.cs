@@ -1178,8 +1178,7 @@ namespace OBMENO.Controls.TimelineControls
                     ItemData di = dataItems[i];
                     ItemData diNext = dataItems[i + 1];
 
-                    FreeSpace fs1 = new FreeSpace(di.End.Value, diNext.Start.Value);
-                    fs.Add(fs1);
+                    fs.Add(new FreeSpace(di.End.Value, diNext.Start.Value));
                 }
 
                 if (dataItems.Count > 0)
