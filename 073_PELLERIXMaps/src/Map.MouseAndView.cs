@@ -508,20 +508,20 @@ namespace PELLERIX.Maps
                             // list, are skipped without a message.
                             foreach (LineRange lr in lineObj.GetRangesFromPoint(wp))
                             {
-                                string txt2 = "";
+                                string rangeText = "";
                                 switch (lr.Type)
                                 {
                                     case LineRange.RangeType.TUNNEL:
-                                        txt2 = "Tunnel/Brücke: ";
+                                        rangeText = "Tunnel/Brücke: ";
                                         break;
                                     case LineRange.RangeType.MOUNTAIN:
-                                        txt2 = "Bergwertung: ";
+                                        rangeText = "Bergwertung: ";
                                         break;
                                     case LineRange.RangeType.SPRINT:
-                                        txt2 = "Sprintwertung: ";
+                                        rangeText = "Sprintwertung: ";
                                         break;
                                     default:
-                                        txt2 = "Bereich: ";
+                                        rangeText = "Bereich: ";
                                         break;
                                 }
 
@@ -533,9 +533,9 @@ namespace PELLERIX.Maps
                                         WayPointObject wpe = lineObj.Points[lr.End];
                                         // For example, start 2000 m and end 3500 m show as "2.000
                                         // - 3.500 km = 1500 m".
-                                        txt2 += (wps.DistanceFromStart / 1000).ToString("F3") + " - " + (wpe.DistanceFromStart / 1000).ToString("F3") + " km";
-                                        txt2 += " = " + (wpe.DistanceFromStart - wps.DistanceFromStart).ToString("F0") + " m";
-                                        txt += "\r\n" + txt2;
+                                        rangeText += (wps.DistanceFromStart / 1000).ToString("F3") + " - " + (wpe.DistanceFromStart / 1000).ToString("F3") + " km";
+                                        rangeText += " = " + (wpe.DistanceFromStart - wps.DistanceFromStart).ToString("F0") + " m";
+                                        txt += "\r\n" + rangeText;
                                     }
                                 }
                             }
