@@ -572,7 +572,7 @@ namespace PELLERIX.Maps
                             _pointCoordText.Point = pos;
                             // The data object of the data point wins over the one of the owning
                             // object.
-                            _pointCoordText.DataObject = dp != null ? (object)dp.DataObject : (object)go.DataObject;
+                            _pointCoordText.DataObject = dp != null ? dp.DataObject : go.DataObject;
                             _pointCoordText.CalculateBoundingBox();
                             _pointCoordText.Visibility = Visibility.Visible;
                             // The overlay layer is re-arranged so the moved tooltip is placed

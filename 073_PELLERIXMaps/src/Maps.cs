@@ -266,7 +266,7 @@ namespace PELLERIX.Maps
 							{
 								// Inside this branch isPolygon is always true, so the object is
 								// always a PolygonObject.
-								LineObject lineObject = isPolygon ? (LineObject)new PolygonObject() : (LineObject)new LineObject();
+								LineObject lineObject = isPolygon ? new PolygonObject() : new LineObject();
 								lineObject.Caption = trace.name;
 								uint value = GetExtensionValueUInt32(trace.extensions, "Stroke");
 								if (value != 0)
