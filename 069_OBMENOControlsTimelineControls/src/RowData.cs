@@ -663,16 +663,16 @@ namespace OBMENO.Controls.TimelineControls
 
                     if (_maxDateTimePI != null)
                     {
-                        var temp = _maxDateTimePI.GetValue(Data);
-                        if (temp != null)
+                        var rawValue = _maxDateTimePI.GetValue(Data);
+                        if (rawValue != null)
                         {
                             if (_maxDateTimePI.PropertyType == typeof(DateTime?))
                             {
-                                _maxDateTime = (DateTime?)temp;
+                                _maxDateTime = (DateTime?)rawValue;
                             }
                             else
                             {
-                                _maxDateTime = (DateTime)temp;
+                                _maxDateTime = (DateTime)rawValue;
                             }
                         }
                         _maxDateTimeLoaded = true;
