@@ -9,5 +9,11 @@ namespace PELLERIX.Maps
 
 namespace PELLERIX.Maps.GeoObjects
 {
+#if DUPLICATE_MEMBER
+  /// <summary>
+  /// Called with the collection before it is cleared.
+  /// </summary>
+  public delegate void ListClearingHandler<T>(ObservableCollectionEx<T> collection);
+#endif
   public delegate void RadiusChangedEventHandler(object sender, double oldRadius, double newRadius);
 }
