@@ -455,7 +455,7 @@ namespace Aml.Engine.CAEX
 
 namespace Aml.Engine.CAEX.Extensions
 {
-    public static class Issue20bExtensions
+    public static class ObjectModelExtensions
     {
         /// <summary>The ancestors of the object of the given type, nearest first.</summary>
         public static IEnumerable<T> Ancestors<T>(this CAEXWrapper wrapper) where T : CAEXWrapper =>

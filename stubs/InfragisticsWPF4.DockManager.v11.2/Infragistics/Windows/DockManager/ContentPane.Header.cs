@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics WPF dock manager (issue 20's additions): the tab header, the
+// Stand-in for the Infragistics WPF dock manager: the tab header, the
 // navigator title and the image of a pane.
 using System.Windows;
 using System.Windows.Media;

@@ -245,7 +245,7 @@ namespace Aml.Engine.CAEX
 
 namespace Aml.Engine.CAEX.Extensions
 {
-    public static class Issue20bServiceExtensions
+    public static class ReferenceHierarchyExtensions
     {
         /// <summary>The class and its base classes, nearest first.</summary>
         public static IEnumerable<IClassWithBaseClassReference> GetReferenceHierarchy(this IClassWithBaseClassReference caexClass)

@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics WPF property grid (issue 20's additions): the item state that
+// Stand-in for the Infragistics WPF property grid: the item state that
 // the AML editor's panes read.
 namespace Infragistics.Controls.Editors
 {
