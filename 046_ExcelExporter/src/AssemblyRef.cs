@@ -6,7 +6,7 @@ internal class AssemblyRef
 	/// </summary>
 	public const string BaseResourceName = "Infragistics.Windows.DataPresenter.ExcelExporter.strings";
 
-	internal const string AssemblyName = "LordeDex.DataPresenter.ExcelExporter.v11.2";
+	internal const string AssemblyName = "InfragisticsWPF4.DataPresenter.ExcelExporter.v11.2";
 	internal const string AssemblyProduct = "Infragistics NetAdvantage for WPF";
 	internal const string AssemblyDescriptionBase = "Data Presentation Excel Exporting Component for WPF";
 	internal const string Configuration = "Release";
