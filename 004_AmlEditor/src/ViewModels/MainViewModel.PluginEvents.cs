@@ -130,10 +130,10 @@ namespace Aml.Editor.ViewModels
             await (View?.Dispatcher ?? System.Windows.Application.Current.Dispatcher)?.BeginInvoke(async () =>
             {
                 if (!(AmlEditor.CurrentCaexDocument is CAEXDocument caex)) return;
-                var test2 = caex.CAEXFileHandler.GetBasicObjects(true).ToList();
+                var allBasicObjects = caex.CAEXFileHandler.GetBasicObjects(true).ToList();
                 // Keeps the basic objects whose reference base class path is in the add-in's list,
                 // so the add-in receives only the object types it asked for.
-                var basicObjects = test2.Where(bo => plugin.ElementRefBaseClassPathList.Contains(bo.GetElementRefBaseClassPathEx(true))).ToList();
+                var basicObjects = allBasicObjects.Where(bo => plugin.ElementRefBaseClassPathList.Contains(bo.GetElementRefBaseClassPathEx(true))).ToList();
                 if (!AmlEditor.ActivePlugins.First(x => x.Instance == plugin).InputTypeMatches(caex)) return;
                 if (plugin is IAMLEditorPlugin casted)
                 {

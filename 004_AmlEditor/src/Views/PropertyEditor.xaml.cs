@@ -821,10 +821,10 @@ namespace Aml.Editor.Views
 						    // Missing ID".
 						    propertyItem.DisplayName = "[" + vr.IndexOf(vitem).ToString() + "] " + vitem.ValidationInformation;
 						    propertyItem.Description = vitem.LongDescription;
-						    var tb2 = VisualTreeUtilities.FindElementWithType<TextBlock>(view);
-						    if (tb2 != null)
+						    var textBlock = VisualTreeUtilities.FindElementWithType<TextBlock>(view);
+						    if (textBlock != null)
 						    {
-							    tb2.TextWrapping = TextWrapping.Wrap;
+							    textBlock.TextWrapping = TextWrapping.Wrap;
 						    }
 					    }
 					    // Validation results never expand, so their toggle is hidden even when the

@@ -24,8 +24,8 @@ namespace Aml.Editor.ViewModels.Configuration
                 }
                 else
                 {
-                    CultureInfo enUS = new CultureInfo("de-DE");
-                    if (DateTime.TryParse(value, enUS , DateTimeStyles.AdjustToUniversal, out d))
+                    CultureInfo deDE = new CultureInfo("de-DE");
+                    if (DateTime.TryParse(value, deDE , DateTimeStyles.AdjustToUniversal, out d))
                     {
                         PublishDate = d;
                     }
