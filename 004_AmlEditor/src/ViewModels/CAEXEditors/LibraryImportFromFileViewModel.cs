@@ -89,7 +89,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
         // a message of its own. The list then stays empty.
         if ((bool) AMLConfig.Instance.GetPropertyValue("CheckCAEX") && !MainViewModel.Instance.Validate(this.SourceDocument, false))
         {
-          this.SourceDocument = (CAEXDocument) null;
+          this.SourceDocument = null;
         }
         else
         {
@@ -103,7 +103,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
           this.ImportedLibraries.SelectAll = new bool?(true);
           this.ImportedLibraries.MergeAll = new bool?(false);
           this.ImportedLibraries.TransformAll = new bool?(false);
-          foreach (CAEXObjectSelectionViewModel caexObject in (IEnumerable<CAEXObjectSelectionViewModel>) this.ImportedLibraries.CAEXObjectCollection)
+          foreach (CAEXObjectSelectionViewModel caexObject in this.ImportedLibraries.CAEXObjectCollection)
           {
             if (caexObject.IsExisting)
               caexObject.IsSelected = false;
@@ -142,7 +142,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
       this.ImportedLibraries.SelectAll = new bool?(true);
       this.ImportedLibraries.MergeAll = new bool?(false);
       this.ImportedLibraries.TransformAll = new bool?(false);
-      foreach (CAEXObjectSelectionViewModel caexObject in (IEnumerable<CAEXObjectSelectionViewModel>) this.ImportedLibraries.CAEXObjectCollection)
+      foreach (CAEXObjectSelectionViewModel caexObject in this.ImportedLibraries.CAEXObjectCollection)
       {
         if (caexObject.IsExisting)
           caexObject.IsSelected = false;
@@ -154,7 +154,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
     /// </summary>
     internal void ImportLibraries()
     {
-      this.OkCommandExecute((object) null);
+      this.OkCommandExecute(null);
     }
 
     protected override void OkCommandExecute(object parameter)
@@ -163,7 +163,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
       // Transformation works on the whole source document, which is reached through the first
       // entry's object. Transformed elements are matched back to the list by name and XML element
       // name. A match replaces that entry's object and marks it as transformed.
-      if (this.ImportedLibraries.CAEXObjectCollection.Any<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Transform)))
+      if (this.ImportedLibraries.CAEXObjectCollection.Any<CAEXObjectSelectionViewModel>(l => l.Transform))
       {
         CAEXDocument document = ((ICAEXWrapper) this.ImportedLibraries.CAEXObjectCollection.First<CAEXObjectSelectionViewModel>().Caex).CAEXDocument();
         // Without an owning document nothing is imported and the base OK handling is skipped.
@@ -175,7 +175,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
           while (enumerator.MoveNext())
           {
             CAEXObject lib = enumerator.Current;
-            CAEXObjectSelectionViewModel selectionViewModel = this.ImportedLibraries.CAEXObjectCollection.FirstOrDefault<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Name == lib.Name && l.Caex.Node.Name.LocalName == lib.Node.Name.LocalName));
+            CAEXObjectSelectionViewModel selectionViewModel = this.ImportedLibraries.CAEXObjectCollection.FirstOrDefault<CAEXObjectSelectionViewModel>(l => l.Name == lib.Name && l.Caex.Node.Name.LocalName == lib.Node.Name.LocalName);
             if (selectionViewModel != null)
             {
               selectionViewModel.Caex = lib;
@@ -191,63 +191,63 @@ namespace Aml.Editor.ViewModels.CAEXEditors
       // Only selected entries are imported. An entry that needs schema transformation is imported
       // only if the transformation step above has produced a result for it. Otherwise it is
       // skipped without notice.
-      List<CAEXObjectSelectionViewModel> list = this.ImportedLibraries.CAEXObjectCollection.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.IsSelected && (!l.NeedsSchemaTransformation || l.IsTransformed))).ToList<CAEXObjectSelectionViewModel>();
+      List<CAEXObjectSelectionViewModel> list = this.ImportedLibraries.CAEXObjectCollection.Where<CAEXObjectSelectionViewModel>(l => l.IsSelected && (!l.NeedsSchemaTransformation || l.IsTransformed)).ToList<CAEXObjectSelectionViewModel>();
       // Attribute type libraries are imported first, then interface, role and system unit class
       // libraries, and finally instance hierarchies.
-      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Caex is AttributeTypeLibType)))
+      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>(l => l.Caex is AttributeTypeLibType))
       {
-        CAEXObject caexObject = (CAEXObject) null;
+        CAEXObject caexObject = null;
         this.ImportedCategories |= LibraryImportFromFileViewModel.ImportedCategoriesEnum.AtLib;
         // The existing library is looked up before the import and removed afterwards. The captured
         // reference therefore points to the element that was in the target before, not to the
         // newly imported one with the same name. Without DeleteExisting, both same-named elements
         // remain.
         if (objectSelectionViewModel.IsExisting && objectSelectionViewModel.DeleteExisting)
-          caexObject = (CAEXObject) this.TargetDocument.CAEXFile.AttributeTypeLib[objectSelectionViewModel.Name];
+          caexObject = this.TargetDocument.CAEXFile.AttributeTypeLib[objectSelectionViewModel.Name];
         this.TargetDocument.CAEXFile.Import_AttributeTypeLib((AttributeTypeLibType) objectSelectionViewModel.Caex);
         if (caexObject != null)
           caexObject.Remove(true);
       }
       // The same replace-after-import pattern is used for interface class libraries.
-      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Caex is InterfaceClassLibType)))
+      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>(l => l.Caex is InterfaceClassLibType))
       {
-        CAEXObject caexObject = (CAEXObject) null;
+        CAEXObject caexObject = null;
         this.ImportedCategories |= LibraryImportFromFileViewModel.ImportedCategoriesEnum.IcLib;
         if (objectSelectionViewModel.IsExisting && objectSelectionViewModel.DeleteExisting)
-          caexObject = (CAEXObject) this.TargetDocument.CAEXFile.InterfaceClassLib[objectSelectionViewModel.Name];
+          caexObject = this.TargetDocument.CAEXFile.InterfaceClassLib[objectSelectionViewModel.Name];
         this.TargetDocument.CAEXFile.Import_InterfaceClassLibHierarchy((InterfaceClassLibType) objectSelectionViewModel.Caex);
         if (caexObject != null)
           caexObject.Remove(true);
       }
       // The same replace-after-import pattern is used for role class libraries.
-      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Caex is RoleClassLibType)))
+      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>(l => l.Caex is RoleClassLibType))
       {
-        CAEXObject caexObject = (CAEXObject) null;
+        CAEXObject caexObject = null;
         this.ImportedCategories |= LibraryImportFromFileViewModel.ImportedCategoriesEnum.RcLib;
         if (objectSelectionViewModel.IsExisting && objectSelectionViewModel.DeleteExisting)
-          caexObject = (CAEXObject) this.TargetDocument.CAEXFile.RoleClassLib[objectSelectionViewModel.Name];
+          caexObject = this.TargetDocument.CAEXFile.RoleClassLib[objectSelectionViewModel.Name];
         this.TargetDocument.CAEXFile.Import_RoleClassLibHierarchy((RoleClassLibType) objectSelectionViewModel.Caex);
         if (caexObject != null)
           caexObject.Remove(true);
       }
       // The same replace-after-import pattern is used for system unit class libraries.
-      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Caex is SystemUnitClassLibType)))
+      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>(l => l.Caex is SystemUnitClassLibType))
       {
-        CAEXObject caexObject = (CAEXObject) null;
+        CAEXObject caexObject = null;
         this.ImportedCategories |= LibraryImportFromFileViewModel.ImportedCategoriesEnum.SucLib;
         if (objectSelectionViewModel.IsExisting && objectSelectionViewModel.DeleteExisting)
-          caexObject = (CAEXObject) this.TargetDocument.CAEXFile.SystemUnitClassLib[objectSelectionViewModel.Name];
+          caexObject = this.TargetDocument.CAEXFile.SystemUnitClassLib[objectSelectionViewModel.Name];
         this.TargetDocument.CAEXFile.ImportSystemUnitClassLib((SystemUnitClassLibType) objectSelectionViewModel.Caex);
         if (caexObject != null)
           caexObject.Remove(true);
       }
       // The same replace-after-import pattern is used for instance hierarchies.
-      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>((Func<CAEXObjectSelectionViewModel, bool>) (l => l.Caex is InstanceHierarchyType)))
+      foreach (CAEXObjectSelectionViewModel objectSelectionViewModel in list.Where<CAEXObjectSelectionViewModel>(l => l.Caex is InstanceHierarchyType))
       {
-        CAEXObject caexObject = (CAEXObject) null;
+        CAEXObject caexObject = null;
         this.ImportedCategories |= LibraryImportFromFileViewModel.ImportedCategoriesEnum.IH;
         if (objectSelectionViewModel.IsExisting && objectSelectionViewModel.DeleteExisting)
-          caexObject = (CAEXObject) this.TargetDocument.CAEXFile.InstanceHierarchy[objectSelectionViewModel.Name];
+          caexObject = this.TargetDocument.CAEXFile.InstanceHierarchy[objectSelectionViewModel.Name];
         this.TargetDocument.CAEXFile.Import_InstanceHierarchy((InstanceHierarchyType) objectSelectionViewModel.Caex);
         if (caexObject != null)
           caexObject.Remove(true);
@@ -335,7 +335,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
       // the file has none.
       if (!this.SourceDocument.CAEXFile.ExternalReference.Exists || !this.SourceDocument.CAEXFile.ExternalReference.Any<ExternalReferenceType>())
         return;
-      foreach (CAEXObjectSelectionViewModel caexObject in (IEnumerable<CAEXObjectSelectionViewModel>) this.ImportedLibraries.CAEXObjectCollection)
+      foreach (CAEXObjectSelectionViewModel caexObject in this.ImportedLibraries.CAEXObjectCollection)
       {
         caexObject.HasDependencies = true;
         caexObject.Dependencies = new ObservableCollection<ExternalReferenceImportModel>();
