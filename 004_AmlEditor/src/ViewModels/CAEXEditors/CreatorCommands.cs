@@ -11,7 +11,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
     public class CreatorCommands
     {
         /// <summary>
-        /// Same identifier as the literal given to each command below, and as the one in
+        /// The identifier given to each command below; the same as the one in
         /// EditorCommands.
         /// </summary>
         private const short AmlEditor = 13971;
@@ -123,7 +123,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
                 Name = name,
                 IsEnabled = true,
                 Parameter = name,
-                Identifier = 13971,
+                Identifier = AmlEditor,
                 Info = "Add " + name
             };
             if (command != null)

@@ -64,7 +64,7 @@ namespace Aml.Editor.ViewModels.CAEXEditors
                 Name = commandName,
                 IsEnabled = true,
                 Parameter = elementName,
-                Identifier = 13971,
+                Identifier = AmlEditorID,
                 Info = "Edit " + elementName
             };
             if (command != null)
