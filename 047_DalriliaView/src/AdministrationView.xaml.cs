@@ -107,7 +107,7 @@ namespace Dalrilia.View
             
             // Walks up from the visual parent and closes every enclosing XamDialogWindow, not only
             // the nearest one.
-            foreach (Object o in DependencyObjectHelper.GetSelfAndAncestors((DependencyObject)VisualParent))
+            foreach (Object o in DependencyObjectHelper.GetSelfAndAncestors(VisualParent))
             {
                 if (o is XamDialogWindow IDialog)
                 {

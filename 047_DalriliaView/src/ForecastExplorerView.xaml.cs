@@ -110,7 +110,7 @@ namespace Dalrilia.View
         {
             // Picking a node in the search combo activates the matching tree item, which in turn
             // raises ActiveNodeChanged and updates the view model selection.
-            this.TreeView.ActiveDataItem = (object)ViewModelFactory.GetViewModel<TreeViewItemViewModel, Node>((Node)((XamComboEditor)sender).SelectedItem);
+            this.TreeView.ActiveDataItem = ViewModelFactory.GetViewModel<TreeViewItemViewModel, Node>((Node)((XamComboEditor)sender).SelectedItem);
         }
 
         private void autoCompleteCombo_GotFocus(object sender, RoutedEventArgs e)

@@ -71,7 +71,7 @@ namespace Dalrilia.View
             CellValuePresenter cell = ViewUtilities.VisualUpwardSearch<CellValuePresenter>(e.OriginalSource as DependencyObject);
             if (cell != null)
             {
-                ((DataPresenterBase) (sender)).ActiveRecord = (Record) cell.Record;
+                ((DataPresenterBase) (sender)).ActiveRecord = cell.Record;
                 ((System.Windows.UIElement) (sender)).Focus();
                 e.Handled = true;
             }

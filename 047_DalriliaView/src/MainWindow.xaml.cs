@@ -112,7 +112,7 @@ namespace Dalrilia.View
 			{
 
 				if (DialogFactory.ShowMessageBoxYesNo("Are you sure you want to exit? All forecast changes have been saved.", null))
-					MainWindowViewModel.MainWindowVM.CloseForecast(((NodeViewModel)MainWindowViewModel.MainWindowVM.SelectedForecastVM).Forecast);
+					MainWindowViewModel.MainWindowVM.CloseForecast(MainWindowViewModel.MainWindowVM.SelectedForecastVM.Forecast);
 				else
 				{
 					e.Cancel = true;

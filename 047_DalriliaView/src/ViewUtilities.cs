@@ -80,7 +80,7 @@ namespace Dalrilia.View
         internal static T VisualUpwardSearch<T>(DependencyObject source)
         {
             while (source != null && !(source is T))
-                source = VisualTreeHelper.GetParent(source as DependencyObject);
+                source = VisualTreeHelper.GetParent(source);
 
             return (T)(object)source;
         }

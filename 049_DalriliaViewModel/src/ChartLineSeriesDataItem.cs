@@ -28,7 +28,7 @@ namespace Dalrilia.ViewModel
       {
         Date = DateTime.Now,
         Index = 0,
-        Value = (decimal)r.Next(20, 40),
+        Value = r.Next(20, 40),
         Label = "Item 0"
       };
 

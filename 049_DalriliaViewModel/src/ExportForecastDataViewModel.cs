@@ -37,10 +37,10 @@ namespace Dalrilia.ViewModel
     public override string EnglishName { get { return "Forecast Data Export"; } }
     public ObservableCollection<CheckCodeListViewModel> ForecastListVM { get; private set; }
     public ObservableCollection<ObjectViewModel<DataExportFormat>> DataExportFormatsVM { get { return ViewModelFactory.GetViewModels<ObjectViewModel<DataExportFormat>, DataExportFormat>(DataExportFormats); } }
-    public ObjectViewModel<DataExportFormat> DataExportFormatVM { get { return ViewModelFactory.GetViewModel<ObjectViewModel<DataExportFormat>, DataExportFormat>(DataExportFormat); } set { DataExportFormat = (DataExportFormat)value.ModelObject; } }
+    public ObjectViewModel<DataExportFormat> DataExportFormatVM { get { return ViewModelFactory.GetViewModel<ObjectViewModel<DataExportFormat>, DataExportFormat>(DataExportFormat); } set { DataExportFormat = value.ModelObject; } }
 
     public ObservableCollection<ObjectViewModel<DataExportBudgetType>> DataExportBudgetTypesVM { get { return ViewModelFactory.GetViewModels<ObjectViewModel<DataExportBudgetType>, DataExportBudgetType>(DataExportBudgetTypes); } }
-    public ObjectViewModel<DataExportBudgetType> DataExportBudgetTypeVM { get { return ViewModelFactory.GetViewModel<ObjectViewModel<DataExportBudgetType>, DataExportBudgetType>(DataExportBudgetType); } set { DataExportBudgetType = (DataExportBudgetType)value.ModelObject; } }
+    public ObjectViewModel<DataExportBudgetType> DataExportBudgetTypeVM { get { return ViewModelFactory.GetViewModel<ObjectViewModel<DataExportBudgetType>, DataExportBudgetType>(DataExportBudgetType); } set { DataExportBudgetType = value.ModelObject; } }
     public DataExportFormat DataExportFormat { get { return _dataExportFormat; } set { _dataExportFormat = value; } }
     public DataExportBudgetType DataExportBudgetType { get { return _dataExportBudgetType; } set { _dataExportBudgetType = value; } }
 

@@ -21,7 +21,7 @@ namespace Dalrilia.ViewModel
         protected override void OnClosingOk()
         {
             if (OkAction != null)
-                OkAction(Tuple.Create((object)UserInput, ShowGrossProfitPercent));
+                OkAction(Tuple.Create(UserInput, ShowGrossProfitPercent));
         }
 
         /// <summary>

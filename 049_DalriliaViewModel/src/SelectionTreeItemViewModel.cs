@@ -59,7 +59,7 @@ namespace Dalrilia.ViewModel
                     // selections are never cancelled here.
                     if (Referenceable is ForecastConversion)
                     {
-                        selectionCancelled = SelectForecastForConsolidation((bool)value, selectionCancelled);
+                        selectionCancelled = SelectForecastForConsolidation(value, selectionCancelled);
                     }
                     else
                     {

@@ -206,7 +206,7 @@ namespace Dalrilia.ViewModel
                 if (_settings.IntegrationDB.SelectedTenant != null)
                 {
                     // The cast throws if the selected tenant has a null TenantId.
-                    tenantId = ((System.Guid)_settings.IntegrationDB.SelectedTenant.TenantId).ToString();
+                    tenantId = _settings.IntegrationDB.SelectedTenant.TenantId.ToString();
                 }
 
                 return tenantId;

@@ -36,7 +36,7 @@ namespace RallaVel
                     {
                         throw new Exception("Invalid record size in network file.");
                     }
-                    br.BaseStream.Seek(-(int)sizeof(int), SeekOrigin.Current);
+                    br.BaseStream.Seek(-sizeof(int), SeekOrigin.Current);
 
                     // A size running past the end of the stream is clamped to the bytes that
                     // remain, so a truncated last record is still taken.

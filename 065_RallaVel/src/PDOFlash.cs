@@ -225,7 +225,7 @@ namespace RallaVel
                 it.flags &= (ushort)(~clear_mask);
                 // The value is at most 24, so the shift stays inside the 0xF800 mask and leaves
                 // the low flag bits untouched. For example, 24 << 11 = 0xC000.
-                it.flags |= (ushort)((int)value << 11);
+                it.flags |= (ushort)(value << 11);
             }
         }
 
@@ -799,13 +799,13 @@ namespace RallaVel
             if (obj == null) return false;
 
             PDOflash_zone_assignment_pool p = obj as PDOflash_zone_assignment_pool;
-            if ((object)p == null) return false;
+            if (p == null) return false;
 
             return _Equals(p);
         }
         public bool Equals(PDOflash_zone_assignment_pool p)
         {
-            if ((object)p == null) return false;
+            if (p == null) return false;
 
             return _Equals(p);
         }

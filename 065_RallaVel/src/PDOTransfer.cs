@@ -1040,7 +1040,7 @@ namespace RallaVel
                     // throws for a modem.
                     using (var lstream = new MemoryStream(lbytes))
                     {
-                        ((TFTPClient) iTransferMedium).Put(ldownloadFilename, lstream, (TFTPClient.UpdateProgress) null);
+                        ((TFTPClient) iTransferMedium).Put(ldownloadFilename, lstream, null);
                     }
                 }
                 else

@@ -597,7 +597,7 @@ namespace RallaVel
             // first do crc check
             short crc = 0;
             inList.Take(inList.Count - 2).ToList().ForEach(x => crc = CrcCcitt(crc, x));
-            short crcIn = (short)(((short)inList[inList.Count - 2] << 8) | inList.Last());
+            short crcIn = (short)((inList[inList.Count - 2] << 8) | inList.Last());
             if (crc != crcIn)
             {
                 throw new Exception("crc error");

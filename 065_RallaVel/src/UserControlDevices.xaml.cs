@@ -204,7 +204,7 @@ namespace RallaVel
                         // writes to the data item.
                         if (!Equals(cell.Value, e.Parameter))
                         {
-                            var ed = ((Infragistics.Windows.Editors.ValuePresenter)Infragistics.Windows.DataPresenter.CellValuePresenter.FromCell(cell)).Editor;
+                            var ed = Infragistics.Windows.DataPresenter.CellValuePresenter.FromCell(cell).Editor;
 
                             if (!ed.IsReadOnly && ed.IsEnabled &&
                                 _classAFields.Contains(cell.Field.Name) &&

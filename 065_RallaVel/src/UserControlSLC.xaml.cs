@@ -125,7 +125,7 @@ namespace RallaVel
             // them.
             if (!(Equals(cell.Value, e.Parameter)))
             {
-              var editor = (CellValuePresenter.FromCell(cell) as CellValuePresenter).Editor;
+              var editor = CellValuePresenter.FromCell(cell).Editor;
               if ((editor.IsReadOnly == false) && (editor.IsEnabled == true))
               {
                 // Only the FlagsClassABit column of slc loop records is changed, even when other
@@ -169,7 +169,7 @@ namespace RallaVel
           {
             if (!(Equals(cell.Value, e.Parameter)))
             {
-              var editor = (CellValuePresenter.FromCell(cell) as CellValuePresenter).Editor;
+              var editor = CellValuePresenter.FromCell(cell).Editor;
               if ((editor.IsReadOnly == false) && (editor.IsEnabled == true))
               {
                 if (cell.Field.Name == nameof(PDOflash_slc_loop.IsGen2) &&

@@ -319,7 +319,7 @@ namespace Fenrevel.DacrReport
             foreach (var v in pd.GetPLinkStructList()) {
                 foreach (var t in types) {
                     if (t == v.DeviceHeader.DeviceType) {
-                        Lines = sorted[(int)v.DeviceHeader.Address] = new List<string[]>();
+                        Lines = sorted[v.DeviceHeader.Address] = new List<string[]>();
                         func(v);
                         break;
                     }
@@ -450,7 +450,7 @@ namespace Fenrevel.DacrReport
             var ct = new bool[32];
             ct[0] = true;
             SortedPlinks(pd, new PLinkDeviceType[] { PLinkDeviceType.RA6075, PLinkDeviceType.RA6500 }, (v)=> {
-                if (!ct[(int)v.DeviceHeader.Address]) {
+                if (!ct[v.DeviceHeader.Address]) {
                     var name = v.DeviceHeader.Address.ToString("D3", CultureInfo.InvariantCulture);
                     // When an MC-1000 is present, RA6500 annunciators use zone address+80, e.g.
                     // address 3 becomes "083".
@@ -459,7 +459,7 @@ namespace Fenrevel.DacrReport
                     // the RA6500 label, whatever its actual device type.
                     Write("//333", cd.HasMC1000 ? addr : "03", name, v.DeviceHeader.Name, Cache.Lookup("RA6075") + " " + v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture) + " Trouble", v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture), "LCD Annunciator", string.Empty, "Annunciator");
                     Write("//333", cd.HasMC1000 ? addr : "09", cd.HasMC1000 ? ns : name, v.DeviceHeader.Name, Cache.Lookup("RA6500") + " " + v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture) + " Trouble", v.DeviceHeader.Address.ToString(CultureInfo.InvariantCulture), "LCD Annunciator", string.Empty, "Annunciator");
-                    ct[(int)v.DeviceHeader.Address] = true;
+                    ct[v.DeviceHeader.Address] = true;
                 }
             });
         }
@@ -482,16 +482,16 @@ namespace Fenrevel.DacrReport
                 Write("//350", cd.HasMC1000 ? addr : "00", "000", string.Empty, Cache.Lookup("DactCommunicationsFail"), string.Empty, string.Empty, string.Empty, "Dialer");
                 // Flag bit 4 on a line configuration selects supervision of that phone line. The
                 // same bit gates both the line trouble row and the communication row.
-                if (((int)dialer1.LineConfigurations[0].Flags & 4) != 0) {
+                if ((dialer1.LineConfigurations[0].Flags & 4) != 0) {
                     Write("//351", cd.HasMC1000 ? addr : "00", "000", string.Empty, (Cache.Lookup("DactLine") + " 1 Trouble"), string.Empty, string.Empty, string.Empty, "Dialer");
                 }
-                if (((int)dialer1.LineConfigurations[1].Flags & 4) != 0) {
+                if ((dialer1.LineConfigurations[1].Flags & 4) != 0) {
                     Write("//352", cd.HasMC1000 ? addr : "00", "000", string.Empty, (Cache.Lookup("DactLine") + " 2 Trouble"), string.Empty, string.Empty, string.Empty, "Dialer");
                 }
-                if (((int)dialer1.LineConfigurations[0].Flags & 4) != 0) {
+                if ((dialer1.LineConfigurations[0].Flags & 4) != 0) {
                     Write("//354", cd.HasMC1000 ? addr : "00", "100", string.Empty, (Cache.Lookup("DactCom") + " 1 Trouble"), string.Empty, string.Empty, string.Empty, "Dialer");
                 }
-                if (((int)dialer1.LineConfigurations[1].Flags & 4) != 0) {
+                if ((dialer1.LineConfigurations[1].Flags & 4) != 0) {
                     Write("//354", cd.HasMC1000 ? addr : "00", "200", string.Empty, (Cache.Lookup("DactCom") + " 2 Trouble"), string.Empty, string.Empty, string.Empty, "Dialer");
                 }
                 // Only the first five dialer tables are reported. Secondary-target rows use zones
@@ -836,8 +836,8 @@ namespace Fenrevel.DacrReport
                         functions[point.Address][se] = (int)point.Function;
                         names[point.Address][se] = point.Name;
                         zoneNames[point.Address][se] = pd.ZoneLabel(point);
-                        supervisions[point.Address][se][0] = ((int)point.Flags & (int)Fenrevel.Panels.Configuration.PanelFlash.PointFlags.Supervisable) != 0;
-                        supervisions[point.Address][se][1] = twoDevicePointing && ((int)point.Flags & (int)Fenrevel.Panels.Configuration.PanelFlash.PointFlags.SuperEnabled) != 0;
+                        supervisions[point.Address][se][0] = (point.Flags & (int)Fenrevel.Panels.Configuration.PanelFlash.PointFlags.Supervisable) != 0;
+                        supervisions[point.Address][se][1] = twoDevicePointing && (point.Flags & (int)Fenrevel.Panels.Configuration.PanelFlash.PointFlags.SuperEnabled) != 0;
                         co++;
                     }
                     // Address 0 is never reported. Loop addresses 1–127 are written in ascending

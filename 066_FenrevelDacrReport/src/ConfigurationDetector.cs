@@ -108,7 +108,7 @@ namespace Fenrevel.DacrReport {
         /// </summary>
         public SortedList<int, int> HostPanels(PanelConfiguration clientPanel) {
             SortedList<int, int> panels = new SortedList<int, int>();
-            int clientId = (int)clientPanel.GetStruct<PF.SystemOptions>().PanelId;
+            int clientId = clientPanel.GetStruct<PF.SystemOptions>().PanelId;
             PanelConfiguration hostPanel;
             foreach (var panel in _file) {
                 hostPanel = (PanelConfiguration)panel;
@@ -166,7 +166,7 @@ namespace Fenrevel.DacrReport {
         /// </summary>
         public static SortedList<int, int> ClientPanels(PanelConfiguration hostPanel) {
             SortedList<int, int> panels = new SortedList<int, int>();
-            int hostId = (int)hostPanel.GetStruct<PF.SystemOptions>().PanelId;
+            int hostId = hostPanel.GetStruct<PF.SystemOptions>().PanelId;
             foreach (PF.Dialer dialer in hostPanel.GetStructList<PF.Dialer>()) {
                 int index = 0;
                 var tables = hostPanel.GetStruct<PF.NetworkDialerPanels>().Panels;
@@ -211,7 +211,7 @@ namespace Fenrevel.DacrReport {
             SortedList<int, int> panels = new SortedList<int, int>();
             foreach( PanelConfiguration panel in _file) {             
                 // Add throws if two panels in the file share a PanelId.
-                panels.Add((int)panel.GetStruct<PF.SystemOptions>().PanelId, (int)panel.GetStruct<PF.SystemOptions>().PanelId);
+                panels.Add(panel.GetStruct<PF.SystemOptions>().PanelId, panel.GetStruct<PF.SystemOptions>().PanelId);
             }
             return panels;
         }
@@ -221,7 +221,7 @@ namespace Fenrevel.DacrReport {
         /// panel as networked when any was found; configs is keyed by panel id starting at 1.
         /// </summary>
         public void UpdateMc1000ClientDialers(Dictionary<int, ConfigurationDetector> configs) {
-            int mainId = (int)_data.GetStruct<PF.SystemOptions>().PanelId;
+            int mainId = _data.GetStruct<PF.SystemOptions>().PanelId;
             int index = 0;
             foreach (PF.Dialer dialer in _data.GetStructList<PF.Dialer>()) {
                 foreach (PF.DialerTableEntry entry in dialer.DialerTables) {
@@ -263,7 +263,7 @@ namespace Fenrevel.DacrReport {
         /// </summary>
         bool UpdateDialers(Dictionary<int, ConfigurationDetector> configs, PF.DialerTargetFlags flags, byte[] panelList, PF.DialerTarget t) {
             bool mainHasMC1000 = false; ;
-            int mainId = (int)_data.GetStruct<PF.SystemOptions>().PanelId;
+            int mainId = _data.GetStruct<PF.SystemOptions>().PanelId;
             for (int id = 0; id < 200; ++id) {
                 if (id != mainId - 1) {
                     if ((panelList[id / 8] & (1 << (id % 8))) != 0) {
@@ -283,7 +283,7 @@ namespace Fenrevel.DacrReport {
             bool mainHasMC1000 = false; ;
             // Targets without a UDP port are ignored and return false.
             if (t.UdpPortNumber != 0) {
-                int mainId = (int)_data.GetStruct<PF.SystemOptions>().PanelId;
+                int mainId = _data.GetStruct<PF.SystemOptions>().PanelId;
                 for (int id = 0; id < 200; ++id) {
                     if (id != mainId - 1) {
                         if ((panelList[id / 8] & (1 << (id % 8))) != 0) {
