@@ -984,8 +984,7 @@ namespace Dalrilia.ViewModel {
                 case SoftwareIntegrationType.Saphana:
                 // The HANA filter holds four '$'-separated parts: first data date, data file
                 // location, dimension clause and whether any dimension was selected.
-                string dimensionsFilter = this.Forecast.FirstDataDate.ToString() + "$" + settings.DataFileLocation + "$" + CreateDimensionFilter() + "$" + this.hasDimensionSelected.ToString();
-                return dimensionsFilter;
+                return this.Forecast.FirstDataDate.ToString() + "$" + settings.DataFileLocation + "$" + CreateDimensionFilter() + "$" + this.hasDimensionSelected.ToString();
                 case SoftwareIntegrationType.MYOB:
                 return this.Forecast.FirstDataDate.ToString();
 

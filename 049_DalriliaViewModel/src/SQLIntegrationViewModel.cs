@@ -1459,8 +1459,7 @@ namespace Dalrilia.ViewModel
         {
             // The log-in part always ends with ';', so appending the catalog gives a well-formed
             // string, e.g. "Data Source=S;...;Initial Catalog=D;".
-            string ret = GetLogInString( server, sqlAuth, user, password ) + "Initial Catalog=" + database + ";";
-            return ret;
+            return GetLogInString( server, sqlAuth, user, password ) + "Initial Catalog=" + database + ";";
         }
 
         public static string GetLogInString( string server, bool sqlAuth = false, string user = "", string password = "" )

@@ -296,8 +296,7 @@ namespace Dalrilia.ViewModel
                 {
                     // Enumeration failures are shown to the user and yield null, which the binding
                     // receives instead of a list.
-                    var items = DataAccessLayer.SqlServerInfo.GetDataSources();
-                    return items;
+                    return DataAccessLayer.SqlServerInfo.GetDataSources();
                 }
                 catch (Exception ex)
                 {

@@ -537,8 +537,7 @@ namespace RallaVel
                 // name.
                 string tempFilename = string.Format("{0} {1:yyyy-MM-dd HH-mm-ss-ff}{2}", this.TransferTypeString, DateTime.Now,
                     this.TransferTypeExtension);
-                string result = Path.Combine(Utils.GetDefaultFilePath(), tempFilename);
-                return result;
+                return Path.Combine(Utils.GetDefaultFilePath(), tempFilename);
             }
         }
 
@@ -690,14 +689,12 @@ namespace RallaVel
         {
             // The TFTP request name is User_Password.extension. The extension tells the panel what
             // to send or accept, and it is empty for an unknown transfer type.
-            string result = User + "_" + Password + "." + extension;
-            return result;
+            return User + "_" + Password + "." + extension;
         }
 
         private string MakeTFTPFileName()
         {
-            string result = User + "_" + Password + "." + TftpRequestExtension;
-            return result;
+            return User + "_" + Password + "." + TftpRequestExtension;
         }
 
         private string MakeLoginFileName()

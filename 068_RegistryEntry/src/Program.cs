@@ -288,8 +288,7 @@ namespace RegistryEntry
             var systemDrive = Environment.ExpandEnvironmentVariables("%SYSTEMDRIVE%");
             // The log lives under the system drive root, for example
             // C:\temp\IUManager\RegistryEntry.txt.
-            var path = systemDrive + "\\temp\\IUManager\\RegistryEntry.txt";
-            return path;
+            return systemDrive + "\\temp\\IUManager\\RegistryEntry.txt";
         }
 
         public static void LogMessageToFile(string msg)
