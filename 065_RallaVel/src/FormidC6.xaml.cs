@@ -55,25 +55,25 @@ namespace RallaVel
                 // style.
                 Style editorCircuits = gridDevices.TryFindResource("editorCircuits_IDC6_Style") as Style;
 
-                var temp1 = new Field() { Name = "IDC_6_CONV_INP_1_2_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n1/2\r\nClass" };
+                var circuits12ClassAField = new Field() { Name = "IDC_6_CONV_INP_1_2_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n1/2\r\nClass" };
 
-                temp1.Settings.EditorType = typeof(XamComboEditor);
-                temp1.Settings.EditorStyle = editorCircuits;
+                circuits12ClassAField.Settings.EditorType = typeof(XamComboEditor);
+                circuits12ClassAField.Settings.EditorStyle = editorCircuits;
                 // Reuses the hidden column's cell style so the new per-pair columns look the same.
-                temp1.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
-                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(temp1);
+                circuits12ClassAField.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
+                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(circuits12ClassAField);
 
-                var temp2 = new Field() { Name = "IDC_6_CONV_INP_3_4_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n3/4\r\nClass" };
-                temp2.Settings.EditorType = typeof(XamComboEditor);
-                temp2.Settings.EditorStyle = editorCircuits;
-                temp2.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
-                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(temp2);
+                var circuits34ClassAField = new Field() { Name = "IDC_6_CONV_INP_3_4_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n3/4\r\nClass" };
+                circuits34ClassAField.Settings.EditorType = typeof(XamComboEditor);
+                circuits34ClassAField.Settings.EditorStyle = editorCircuits;
+                circuits34ClassAField.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
+                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(circuits34ClassAField);
 
-                var temp3 = new Field() { Name = "IDC_6_CONV_INP_5_6_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n5/6\r\nClass" };
-                temp3.Settings.EditorType = typeof(XamComboEditor);
-                temp3.Settings.EditorStyle = editorCircuits;
-                temp3.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
-                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(temp3);
+                var circuits56ClassAField = new Field() { Name = "IDC_6_CONV_INP_5_6_CLASS_A_ENABLED_FLAG", Label = "Circuit\r\n5/6\r\nClass" };
+                circuits56ClassAField.Settings.EditorType = typeof(XamComboEditor);
+                circuits56ClassAField.Settings.EditorStyle = editorCircuits;
+                circuits56ClassAField.Settings.CellValuePresenterStyle = gridDevices.xamDataGrid1.FieldLayouts[0].Fields["FlagsClassABit"].Settings.CellValuePresenterStyle;
+                gridDevices.xamDataGrid1.FieldLayouts[0].Fields.Add(circuits56ClassAField);
             }
         }
     }

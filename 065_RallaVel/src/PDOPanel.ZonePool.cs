@@ -81,8 +81,8 @@ namespace RallaVel
                     if (theSearchLocation + 1 >= this.Count) // zone not found, no more items to search after last match
                         return -1;
 
-                    int na = this.FindIndex(theSearchLocation + 1, (int f) => { return f == zones[indexZone + 1].Index; });
-                    if ((theSearchLocation + 1 != na))
+                    int nextLocation = this.FindIndex(theSearchLocation + 1, (int f) => { return f == zones[indexZone + 1].Index; });
+                    if ((theSearchLocation + 1 != nextLocation))
                     {
                         // On a gap, the search restarts one past the current match, with the first
                         // zone again. The -1 becomes 0 after the loop increment. For example, pool
@@ -92,7 +92,7 @@ namespace RallaVel
                     }
                     else
                     {
-                        theSearchLocation = na;
+                        theSearchLocation = nextLocation;
                     }
                 }
                 return indexToFindZone;
