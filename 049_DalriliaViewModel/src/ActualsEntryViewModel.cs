@@ -478,18 +478,18 @@ namespace Dalrilia.ViewModel {
                                 // selected one in the selected year are combined; for a date in
                                 // March 2020 this takes every entry before 2020 plus January to
                                 // March 2020.
-                                var reg2 = gl.Value.Item2.Where(reg => reg.Month <= date.Month && reg.Year == date.Year);
+                                var yearToDateEntries = gl.Value.Item2.Where(reg => reg.Month <= date.Month && reg.Year == date.Year);
                                 // Where never returns null, so this merge always runs.
-                                if(reg2 != null) {
+                                if(yearToDateEntries != null) {
                                     var glList = regs.ToList();
-                                    foreach (var reg3 in reg2) {
-                                        glList.Add(reg3);
+                                    foreach (var entry in yearToDateEntries) {
+                                        glList.Add(entry);
                                     }
                                     regs = glList.ToArray();
                                 }
                                 if(regs != null) {
-                                    foreach (var gl2 in regs) {
-                                        openingBalance = openingBalance + gl2.Activity;
+                                    foreach (var entry in regs) {
+                                        openingBalance = openingBalance + entry.Activity;
                                     }
                                 }
                             }

@@ -122,11 +122,11 @@ namespace Dalrilia.ViewModel
                             // A second pass over the bank accounts adds one node per bank account
                             // beside the main bank node, each typed MainSalesAsset with UnAssigned
                             // as the other choice.
-                            var Ri = _glAccounRecordInfos.Where(info => info.Code == account).FirstOrDefault();
-                            if (Ri != null)
+                            var recordInfo = _glAccounRecordInfos.Where(info => info.Code == account).FirstOrDefault();
+                            if (recordInfo != null)
                             {
                                 //Create a node for each
-                                IntegrationActualsTreeViewModel AccountFolderNode = new IntegrationActualsTreeViewModel(sectionNode, Ri.Name, Ri, NodeType.MainSalesAsset);
+                                IntegrationActualsTreeViewModel AccountFolderNode = new IntegrationActualsTreeViewModel(sectionNode, recordInfo.Name, recordInfo, NodeType.MainSalesAsset);
                                 // Needed for changing type in tree view
                                 ObjectViewModel<NodeType> DepreciationVm = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(NodeType.MainSalesAsset);
                                 AccountFolderNode.ValidSectionFolderTypeVM.Add(DepreciationVm);
@@ -161,10 +161,10 @@ namespace Dalrilia.ViewModel
                             // The same IntegrationRecordInfo objects are wrapped on every node, so
                             // changing one record's Name through any wrapper changes it
                             // everywhere.
-                            foreach (var Ri in _glAccounRecordInfos)
+                            foreach (var recordInfo in _glAccounRecordInfos)
                             {
-                                var record = new IntegrationRecordInfoViewModel(Ri);
-                                record.Name = Ri.Name;
+                                var record = new IntegrationRecordInfoViewModel(recordInfo);
+                                record.Name = recordInfo.Name;
                                 AccountFolderNode.ValidDepreciationRecordVM.Add(record);
                             }
 

@@ -151,21 +151,21 @@ namespace Dalrilia.ViewModel
     /// </summary>
     protected void ExportForecastDataToExcel(NodeType selectedBudgetType, int selectedExportFormat, params int[] forecastIds)
     {
-      DataView dv = new DataView();
-      DataView dv2 = new DataView();
+      DataView pnlData = new DataView();
+      DataView cashFlowData = new DataView();
       switch (selectedExportFormat)
       {
         case 0:
-          dv = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 0, selectedBudgetType, forecastIds);
-          dv2 = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 0, selectedBudgetType, forecastIds);
+          pnlData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 0, selectedBudgetType, forecastIds);
+          cashFlowData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 0, selectedBudgetType, forecastIds);
           break;
         case 1:
-          dv = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 1, selectedBudgetType, forecastIds);
-          dv2 = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 1, selectedBudgetType, forecastIds);
+          pnlData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 1, selectedBudgetType, forecastIds);
+          cashFlowData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 1, selectedBudgetType, forecastIds);
           break;
         case 2:
-          dv = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 2, selectedBudgetType, forecastIds);
-          dv2 = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 2, selectedBudgetType, forecastIds);
+          pnlData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningPNLDetail, 2, selectedBudgetType, forecastIds);
+          cashFlowData = Dalrilia.DataAccessLayer.DalriliaDb.GetForecastViewExportData(NodeType.PlanningCashFlow, 2, selectedBudgetType, forecastIds);
           break;
         default:
           // Only formats 0 to 2 exist.
@@ -173,7 +173,7 @@ namespace Dalrilia.ViewModel
       }
 
       var exportUtil = new ExcelUtil();
-      exportUtil.Export(Workbook, WorkBookPath, dv, dv2);
+      exportUtil.Export(Workbook, WorkBookPath, pnlData, cashFlowData);
 
       if (DialogFactory.ShowMessageBoxYesNo("Export Completed\r\nDo you want to open the workbook?", "Export Completed"))
       {

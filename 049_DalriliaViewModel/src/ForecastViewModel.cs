@@ -808,12 +808,12 @@ namespace Dalrilia.ViewModel
             // This turns the period movements into closing balances seeded from the combined
             // opening. Example: opening 500 with movements 20, 30 gives 520, 550. The value at
             // EndIndex is included, as in the capital list.
-            decimal sum1 = 0;
-            sum1 = totalAssets[-1];
+            decimal closingBalance = 0;
+            closingBalance = totalAssets[-1];
             for (int j = 0; j <= totalAssets.EndIndex; j++)
             {
-                sum1 = sum1 + totalAssets[j];
-                totalAssets[j] = sum1;
+                closingBalance = closingBalance + totalAssets[j];
+                totalAssets[j] = closingBalance;
             }
 
             return totalAssets;
@@ -887,12 +887,12 @@ namespace Dalrilia.ViewModel
                 // Both summaries are annual and use the current budget with the selected period
                 // tab. The views are swapped before the notifications are raised, so the bindings
                 // read the new tables.
-                DataView dv = DalriliaDb.GetPnlSummaryDataView(ForecastVM.Forecast.CurrentBudget.NodeId, 0, ForecastVM.PeriodsTabbedVM.SelectedIndex, Frequency.Annually);
-                UpdateColumnNames(dv);
-                this._summaryPnLDataView = dv;
-                DataView dv2 = DalriliaDb.GetBalanceSheetSummaryDataView(ForecastVM.Forecast.CurrentBudget.NodeId, 0, ForecastVM.PeriodsTabbedVM.SelectedIndex, Frequency.Annually);
-                UpdateColumnNames(dv2);
-                this._summaryBalanceSheetDataView = dv2;
+                DataView pnlSummary = DalriliaDb.GetPnlSummaryDataView(ForecastVM.Forecast.CurrentBudget.NodeId, 0, ForecastVM.PeriodsTabbedVM.SelectedIndex, Frequency.Annually);
+                UpdateColumnNames(pnlSummary);
+                this._summaryPnLDataView = pnlSummary;
+                DataView balanceSheetSummary = DalriliaDb.GetBalanceSheetSummaryDataView(ForecastVM.Forecast.CurrentBudget.NodeId, 0, ForecastVM.PeriodsTabbedVM.SelectedIndex, Frequency.Annually);
+                UpdateColumnNames(balanceSheetSummary);
+                this._summaryBalanceSheetDataView = balanceSheetSummary;
             }
             OnPropertyChanged(() => SummaryBalanceSheetDataView);
             OnPropertyChanged(() => SummaryPnLDataView);

@@ -202,15 +202,15 @@ namespace Dalrilia.ViewModel
 		protected override void OnClosingOk()
 		{
 			// Only the first checked memo record is linked; any others are ignored.
-			foreach (HotLinkForecastMemoRecordViewModel temp in HotLinkMemoRecordVM)
+			foreach (HotLinkForecastMemoRecordViewModel memoRecordVM in HotLinkMemoRecordVM)
 			{
-				if (temp.IsCheckboxcheckedCode == true)
+				if (memoRecordVM.IsCheckboxcheckedCode == true)
 				{
-					HotLinkDetails.TargetNodeId = temp.Code;
+					HotLinkDetails.TargetNodeId = memoRecordVM.Code;
 					HotLinkDetails.HotLink.Calculate(true);
 					// Stored as record name, a backslash, then forecast name, the form parsed when
 					// the dialog reopens.
-					HotLinkDetails.HotLinkDataSource.DataSource = Node.GetNode(temp.Code).Name + "\\" + Node.GetNode(temp.Code).ForecastEntity.Forecast.Name;
+					HotLinkDetails.HotLinkDataSource.DataSource = Node.GetNode(memoRecordVM.Code).Name + "\\" + Node.GetNode(memoRecordVM.Code).ForecastEntity.Forecast.Name;
 					ForecastVM.RecordDataChanged();
 					return;
 				}

@@ -173,12 +173,12 @@ namespace Dalrilia.ViewModel
             var node = ValidUsersVM[_validSelectedIndex].Code;
             var user = (User)Node.GetNode(node).Entity;
             // If User is owner of Forecasts, you cannot delete them.
-            var fDv = DataAccessLayer.DalriliaDb.GetForecastList(user.NodeId);
+            var userForecasts = DataAccessLayer.DalriliaDb.GetForecastList(user.NodeId);
             String s = "";
             // Column 0 of each row is read as a forecast node id and column 1 as its name. The
             // user cannot be removed while they own any forecast whose UserGroup is this group,
             // and every such name is listed in the message.
-            foreach (System.Data.DataRow dr in fDv.Table.Rows)
+            foreach (System.Data.DataRow dr in userForecasts.Table.Rows)
             {
                 var f = (Dalrilia.Model.Forecast)Node.GetNode((int)dr.ItemArray[0]).Entity;
                 if (user.Guid.Equals(f.Owner))

@@ -946,13 +946,13 @@ namespace Dalrilia.ViewModel
                 // used alone.
                 if (FormList[i]["Tag"].ToString() != null && FormList[i]["Tag"].ToString() != "")
                 {
-                    ForecastList TmpforecastList = new ForecastList((string)FormList[i]["Name"] + "( " + FormList[i]["Tag"].ToString() + " )", (int?)FormList[i]["NodeId"]);
-                    ForecastListVM.Add(TmpforecastList);
+                    ForecastList forecastList = new ForecastList((string)FormList[i]["Name"] + "( " + FormList[i]["Tag"].ToString() + " )", (int?)FormList[i]["NodeId"]);
+                    ForecastListVM.Add(forecastList);
                 }
                 else
                 {
-                    ForecastList TmpforecastList = new ForecastList((string)FormList[i]["Name"], (int?)FormList[i]["NodeId"]);
-                    ForecastListVM.Add(TmpforecastList);
+                    ForecastList forecastList = new ForecastList((string)FormList[i]["Name"], (int?)FormList[i]["NodeId"]);
+                    ForecastListVM.Add(forecastList);
                 }
             }
 

@@ -850,16 +850,16 @@ namespace Dalrilia.ViewModel
             IEnumerable<IntegrationSegment> departments = db.GetDepartments(Forecast.NodeId.Value);
             foreach (IntegrationSegment tdeps in departments)
             {
-                IntegrationSegmentsViewModel tmp = new IntegrationSegmentsViewModel();
-                tmp.integrationDatabase = db;
-                tmp.ForecastNodeID = Forecast.NodeId.Value;
-                tmp.code = tdeps.SegmentCode.Trim();
+                IntegrationSegmentsViewModel segmentVM = new IntegrationSegmentsViewModel();
+                segmentVM.integrationDatabase = db;
+                segmentVM.ForecastNodeID = Forecast.NodeId.Value;
+                segmentVM.code = tdeps.SegmentCode.Trim();
                 // A blank description is shown as "Undefined", so no row in the list has an empty
                 // name.
-                tmp.SegmentName = tdeps.SegmentDescription.Trim() == "" ? "Undefined" : tdeps.SegmentDescription.Trim();
-                tmp.SegmentID = tdeps.DimentionCode;
-                tmp.Selected = tdeps.Selected;
-                _availableDepartmentsVMs.Add(tmp);
+                segmentVM.SegmentName = tdeps.SegmentDescription.Trim() == "" ? "Undefined" : tdeps.SegmentDescription.Trim();
+                segmentVM.SegmentID = tdeps.DimentionCode;
+                segmentVM.Selected = tdeps.Selected;
+                _availableDepartmentsVMs.Add(segmentVM);
             }
 
             OnPropertyChanged(() => this.AvailableDepartmentsVMs);
@@ -912,14 +912,14 @@ namespace Dalrilia.ViewModel
             IEnumerable<IntegrationSegment> costCenter = db.GetCostCenters(Forecast.NodeId.Value);
             foreach (IntegrationSegment tdeps in costCenter)
             {
-                IntegrationSegmentsViewModel tmp = new IntegrationSegmentsViewModel();
-                tmp.integrationDatabase = db;
-                tmp.ForecastNodeID = Forecast.NodeId.Value;
-                tmp.code = tdeps.SegmentCode.Trim();
-                tmp.SegmentName = tdeps.SegmentDescription.Trim() == "" ? "Undefined" : tdeps.SegmentDescription.Trim();
-                tmp.SegmentID = tdeps.DimentionCode;
-                tmp.Selected = tdeps.Selected;
-                _availableCostCenterVMs.Add( tmp );
+                IntegrationSegmentsViewModel segmentVM = new IntegrationSegmentsViewModel();
+                segmentVM.integrationDatabase = db;
+                segmentVM.ForecastNodeID = Forecast.NodeId.Value;
+                segmentVM.code = tdeps.SegmentCode.Trim();
+                segmentVM.SegmentName = tdeps.SegmentDescription.Trim() == "" ? "Undefined" : tdeps.SegmentDescription.Trim();
+                segmentVM.SegmentID = tdeps.DimentionCode;
+                segmentVM.Selected = tdeps.Selected;
+                _availableCostCenterVMs.Add( segmentVM );
 
             }
 

@@ -244,12 +244,12 @@ namespace Dalrilia.ViewModel
                         IntegrationActualsTreeViewModel nominalNode = new IntegrationActualsTreeViewModel(parentNode, info.Name, info, ValidRecordTypes(sectionNode.NodeType).FirstOrDefault());
                         foreach (var recordType in ValidRecordTypes(sectionNode.NodeType))
                         {
-                            ObjectViewModel<NodeType> rTVM = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(recordType);
-                            nominalNode.ValidSectionFolderTypeVM.Add(rTVM);
+                            ObjectViewModel<NodeType> recordTypeVM = ViewModelFactory.GetViewModel<ObjectViewModel<NodeType>, NodeType>(recordType);
+                            nominalNode.ValidSectionFolderTypeVM.Add(recordTypeVM);
 
                             if (recordType == ValidRecordTypes(sectionNode.NodeType).FirstOrDefault())
                             {
-                                nominalNode.SelectedSectionFolderType = rTVM;
+                                nominalNode.SelectedSectionFolderType = recordTypeVM;
                             }
                         }
 

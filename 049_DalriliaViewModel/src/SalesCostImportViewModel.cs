@@ -212,8 +212,8 @@ namespace Dalrilia.ViewModel
 
 					// Only the first worksheet is imported; a load failure is thrown from
 					// ReadExcel.
-					DataTable dt1 = ConvertWorkSheettoDatatable(workbook.Worksheets[0]);
-					AllExcelData.Tables.Add(dt1);
+					DataTable worksheetTable = ConvertWorkSheettoDatatable(workbook.Worksheets[0]);
+					AllExcelData.Tables.Add(worksheetTable);
 					// Actual is the default when SelectedBudget matches neither list entry.
 					NodeType nodetype = NodeType.Actual;
 					switch (SelectedBudget)

@@ -771,12 +771,12 @@ namespace Dalrilia.ViewModel
                 // Only budget data of type TotalPAYEPayments on the PAYE record takes the new
                 // method as its derivation type. Each item is then told that its derivation types
                 // changed.
-                foreach (BudgetDataViewModel bVM in ((RecordViewModel)ViewModelFactory.GetNodeViewModel(Forecast.PAYERecord)).BudgetDataVMs)
+                foreach (BudgetDataViewModel budgetDataVM in ((RecordViewModel)ViewModelFactory.GetNodeViewModel(Forecast.PAYERecord)).BudgetDataVMs)
                 {
-                    if (bVM.BudgetData is TotalPAYEPayments)
+                    if (budgetDataVM.BudgetData is TotalPAYEPayments)
                     {
-                        bVM.DerivationTypeVM = value;
-                        bVM.derivationTypesChanged();
+                        budgetDataVM.DerivationTypeVM = value;
+                        budgetDataVM.derivationTypesChanged();
                     }
                 }
             }
