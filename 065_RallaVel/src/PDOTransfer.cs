@@ -657,15 +657,15 @@ namespace RallaVel
             // downloading nothing.
             NetworkSetupViewModel networkSetupViewModel = new NetworkSetupViewModel();
             networkSetupViewModel.ReadFromFile(Filename);
-            var foo = networkSetupViewModel.PanelList
+            var panelNetworkIds = networkSetupViewModel.PanelList
                 .Select(n => new {panel = n.Panel, panelID = n.Panel.PDOflash_system_options.it.my_network_id})
                 .ToList();
 
-            if (!foo.Any())
+            if (!panelNetworkIds.Any())
             {
                 throw new Exception("There are no panels in the file to download.");
             }
-            else if (foo.GroupBy(n => n.panelID).Count() != 1)
+            else if (panelNetworkIds.GroupBy(n => n.panelID).Count() != 1)
             {
                 throw new Exception("All panels must have the same Network ID");
             }
