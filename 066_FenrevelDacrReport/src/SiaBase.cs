@@ -141,14 +141,14 @@ namespace Fenrevel.DacrReport
             var oldLines = this.Lines;
             // One slot per device address, so addresses must stay in 0..31. A second matching
             // device at the same address replaces the rows of the first.
-            var temp = new System.Collections.Generic.List<string[]>[32];
+            var linesByAddress = new System.Collections.Generic.List<string[]>[32];
             foreach (var plink in pd.GetPLinkStructList())
             {
                 foreach (var type in types)
                 {
                     if (type == plink.DeviceHeader.DeviceType)
                     {
-                        this.Lines = temp[plink.DeviceHeader.Address] = new System.Collections.Generic.List<string[]>();
+                        this.Lines = linesByAddress[plink.DeviceHeader.Address] = new System.Collections.Generic.List<string[]>();
                         func(plink);
                         break;
                     }
@@ -157,7 +157,7 @@ namespace Fenrevel.DacrReport
             // Lines has to be restored before the buffers are appended, or the rows would be added
             // to the last buffer instead of the report.
             this.Lines = oldLines;
-            foreach (var group in temp)
+            foreach (var group in linesByAddress)
             {
                 if (group != null)
                     foreach (var line in group)
@@ -291,21 +291,21 @@ namespace Fenrevel.DacrReport
         {
             if (values != null)
             {
-                var temp = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
+                var eventCodes = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
                 foreach (var v in values)
                 {
                     if (v != "N/A")
                     {
-                        if (v[1] == 'T') temp[2] = v;
-                        else if (v[1] == 'B') temp[3] = v;
-                        else if (v[1] == 'S') temp[1] = v;
-                        else if (global) temp[0] = v;
+                        if (v[1] == 'T') eventCodes[2] = v;
+                        else if (v[1] == 'B') eventCodes[3] = v;
+                        else if (v[1] == 'S') eventCodes[1] = v;
+                        else if (global) eventCodes[0] = v;
                     }
                 }
-                if (!byZone) this.Write(cd, panelId, string.Join("/", temp), parameter, name, qual1 + " " + PlinkId + " " + qual2 + " " + PointId + " ",
+                if (!byZone) this.Write(cd, panelId, string.Join("/", eventCodes), parameter, name, qual1 + " " + PlinkId + " " + qual2 + " " + PointId + " ",
                     SiaBase.Address(PlinkId, PointId), strtype, zoneName, typeDescription);
                 else
-                    this.Write(cd, panelId, string.Join("/", temp), parameter, name, qual1 + " " + PointId + " ",
+                    this.Write(cd, panelId, string.Join("/", eventCodes), parameter, name, qual1 + " " + PointId + " ",
                     SiaBase.Address(PlinkId, PointId), strtype, zoneName, typeDescription);
             }
         }
@@ -341,13 +341,13 @@ namespace Fenrevel.DacrReport
         /// Writes the rows for one SLC address. Slot 0 of each array is the main point and slots
         /// 1..5 are its sub-points. Slots that were never filled hold type 0 and function 0; Lookup
         /// returns null for them, so they produce nothing. term collects the codes of one slot for
-        /// the per-point row. temp merges the codes of all slots for one-line mode, so a later
+        /// the per-point row. eventCodes merges the codes of all slots for one-line mode, so a later
         /// slot's trouble or disable code overwrites an earlier one.
         /// </summary>
         private void WriteSlcEventCodes(ConfigurationDetector cd, int[] type, int[] function, bool[][] supervs, bool[] global, string panelId, string parameter, string[] names,
             string qual1, string qual2, int PointId, int PlinkId, string[] zoneNames, bool oneLine)
         {
-            var temp = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
+            var eventCodes = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
             int last = -1;
 
             for (int p = 0; p < type.Length; p++)
@@ -375,26 +375,26 @@ namespace Fenrevel.DacrReport
 
                                 if (v[1] == 'T')
                                 {
-                                    temp[2] = v;
+                                    eventCodes[2] = v;
                                     term[2] = v;
                                 }
                                 else if (v[1] == 'B')
                                 {
-                                    temp[3] = v;
+                                    eventCodes[3] = v;
                                     term[3] = v;
                                 }
                                 else if (global[p])
                                 {
                                     if (v[1] == 'S')
                                     {
-                                        temp[1] = v;
+                                        eventCodes[1] = v;
                                         term[1] = v;
                                     }
                                     else if (typeCode.First() == "Alarm" && supervs[p][0])
                                     {
-                                        if (string.IsNullOrEmpty(temp[1]))
+                                        if (string.IsNullOrEmpty(eventCodes[1]))
                                         {
-                                            temp[1] = "FSFV";
+                                            eventCodes[1] = "FSFV";
                                             term[1] = "FSFV";
                                         }
                                     }
@@ -407,10 +407,10 @@ namespace Fenrevel.DacrReport
                                         // are joined with commas, and a code already present is
                                         // skipped. For example, "FAFH" and "GAGH" give
                                         // "FAFH,GAGH".
-                                        if (string.IsNullOrEmpty(temp[0]))
-                                            temp[0] = v;
-                                        else if (!temp[0].Contains(v))
-                                            temp[0] += "," + v;
+                                        if (string.IsNullOrEmpty(eventCodes[0]))
+                                            eventCodes[0] = v;
+                                        else if (!eventCodes[0].Contains(v))
+                                            eventCodes[0] += "," + v;
                                         term[0] = v;
                                     }
                                 }
@@ -420,10 +420,10 @@ namespace Fenrevel.DacrReport
                     }
                     // The second flag forces a supervisory "FSFV" when none was set. It is set
                     // only when the global group option is on.
-                    if (string.IsNullOrEmpty(temp[1]) && supervs[p][1])
+                    if (string.IsNullOrEmpty(eventCodes[1]) && supervs[p][1])
                     {
                         last = p;
-                        temp[1] = "FSFV";
+                        eventCodes[1] = "FSFV";
                         term[1] = "FSFV";
                     }
                 }
@@ -445,11 +445,11 @@ namespace Fenrevel.DacrReport
             if (last != -1 && oneLine)
             {
                 if (last == 0)
-                    this.Write(cd, panelId, string.Join("/", temp), parameter, names[0], qual1 + " " + PlinkId + " " + qual2 + " " + PointId + " ",
+                    this.Write(cd, panelId, string.Join("/", eventCodes), parameter, names[0], qual1 + " " + PlinkId + " " + qual2 + " " + PointId + " ",
                         SiaBase.Address(PlinkId, PointId), this.Cache.TypeName(type[0], function[0]), zoneNames[0],
                         this.Cache.TypeDescription(type[0], function[0]));
                 else
-                    this.Write(cd, panelId, string.Join("/", temp), parameter, string.Empty, string.Empty,
+                    this.Write(cd, panelId, string.Join("/", eventCodes), parameter, string.Empty, string.Empty,
                         SiaBase.Address(PlinkId, PointId), this.Cache.TypeName(type[0], function[0]), string.Empty,
                         this.Cache.TypeDescription(type[0], function[0]));
             }
