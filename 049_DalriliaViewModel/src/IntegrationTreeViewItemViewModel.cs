@@ -110,18 +110,18 @@ namespace Dalrilia.ViewModel
                     _isSelected = value;
                     // The selection is kept only on the root, so only one node in the tree is
                     // selected at a time.
-                    IntegrationTreeViewItemViewModel tempRoot = this;
-                    while (tempRoot.Parent != null)
+                    IntegrationTreeViewItemViewModel root = this;
+                    while (root.Parent != null)
                     {
-                        tempRoot = tempRoot.Parent;
+                        root = root.Parent;
                     }
                     if (_isSelected)
                     {
-                        tempRoot.SelectedItem = this;
+                        root.SelectedItem = this;
                     }
                     else
                     {
-                        tempRoot.SelectedItem = null;
+                        root.SelectedItem = null;
                     }
                     this.OnPropertyChanged("IsSelected");
                 }
@@ -185,11 +185,11 @@ namespace Dalrilia.ViewModel
             {
                 // Example: a child of a child of the root is at level 3.
                 int level = 1;
-                IntegrationTreeViewItemViewModel tempRoot = _parent;
-                while (tempRoot != null)
+                IntegrationTreeViewItemViewModel ancestor = _parent;
+                while (ancestor != null)
                 {
                     ++level;
-                    tempRoot = tempRoot._parent;
+                    ancestor = ancestor._parent;
                 }
                 return level;
             }

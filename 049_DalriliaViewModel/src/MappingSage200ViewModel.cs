@@ -73,15 +73,15 @@ namespace Dalrilia.ViewModel
             IEnumerable<Range<int>> sectionList = _db.GetSections();
             foreach (var item in sectionList)
             {
-                GLAccountTreeViewModel obj = new GLAccountTreeViewModel();
-                obj.GLAccount = item.Name;
+                GLAccountTreeViewModel accountVM = new GLAccountTreeViewModel();
+                accountVM.GLAccount = item.Name;
                 // A section's code is its NodeType number as text. OnClosingOk parses it back to
                 // give each mapped account its ForecastSectionType.
-                obj.GLAccountCode = ((int)(item.NodeType)).ToString();
-                obj.Postable = "";
-                obj.ChildGLAccount = GetChildF5Accounts(obj.GLAccountCode, 0, null);
+                accountVM.GLAccountCode = ((int)(item.NodeType)).ToString();
+                accountVM.Postable = "";
+                accountVM.ChildGLAccount = GetChildF5Accounts(accountVM.GLAccountCode, 0, null);
             
-                ForecastMap.Add(obj);
+                ForecastMap.Add(accountVM);
             }
         }
 
@@ -100,27 +100,27 @@ namespace Dalrilia.ViewModel
             {
                 foreach (var item in maping.AccountMapping.Where(x => (((int)x.ForecastSectionType).ToString() == gLAccountCode && x.Level == levels.ToString()) && (levels == 1 || x.ParentCode == parentCode)))
                 {
-                    GLAccountTreeViewModel obj = new GLAccountTreeViewModel();
-                    obj.GLAccount = item.GLAccountName;
-                    obj.GLAccountCode = item.GLAccountCode;
-                    obj.Postable = item.Postable;
-                    obj.Level = item.Level;
-                    obj.ParentCode = item.ParentCode;
-                    obj.GLAccountID = item.GLAccountID;
-                    obj.IsEnabled = true;
-                    obj.ChildGLAccount = GetChildF5Accounts(gLAccountCode, levels, item.GLAccountCode);
-               tree.Add(obj);
+                    GLAccountTreeViewModel accountVM = new GLAccountTreeViewModel();
+                    accountVM.GLAccount = item.GLAccountName;
+                    accountVM.GLAccountCode = item.GLAccountCode;
+                    accountVM.Postable = item.Postable;
+                    accountVM.Level = item.Level;
+                    accountVM.ParentCode = item.ParentCode;
+                    accountVM.GLAccountID = item.GLAccountID;
+                    accountVM.IsEnabled = true;
+                    accountVM.ChildGLAccount = GetChildF5Accounts(gLAccountCode, levels, item.GLAccountCode);
+               tree.Add(accountVM);
                 }
             }
             else
             {
                 // A section or node with no mapped children gets one blank placeholder item. Its
                 // empty code makes ConvertChildAccountTolist skip it on save.
-                GLAccountTreeViewModel obj = new GLAccountTreeViewModel();
-                obj.GLAccount = "";
-                obj.GLAccountCode = "";
-                obj.Postable = "";
-                tree.Add(obj);
+                GLAccountTreeViewModel accountVM = new GLAccountTreeViewModel();
+                accountVM.GLAccount = "";
+                accountVM.GLAccountCode = "";
+                accountVM.Postable = "";
+                tree.Add(accountVM);
             }
             return tree;
         }

@@ -394,12 +394,12 @@ namespace Dalrilia.ViewModel
                     {
                         foreach (string subkeyName in key.GetSubKeyNames())
                         {
-                            double tempDoubleHolder;
+                            double versionNumber;
                             // Only numeric subkey names count as versions; e.g. "24" gives text
                             // "Sage Line 50 v24".
-                            if (double.TryParse(subkeyName, out tempDoubleHolder))
+                            if (double.TryParse(subkeyName, out versionNumber))
                             {
-                                _sage50Versions.Add(new SageLine50Version() { Value = "SageLine50v" + (tempDoubleHolder).ToString(), Text = "Sage Line 50 v" + (tempDoubleHolder).ToString() });
+                                _sage50Versions.Add(new SageLine50Version() { Value = "SageLine50v" + (versionNumber).ToString(), Text = "Sage Line 50 v" + (versionNumber).ToString() });
                             }
 
                         }
