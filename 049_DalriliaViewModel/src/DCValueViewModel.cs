@@ -58,7 +58,7 @@ namespace Dalrilia.ViewModel
                 // budget value list for the same currency.
                 if (ValueList.Forecast.CurrentBudget.NodeType == NodeType.BudgetActuals && Index > ValueList.Forecast.CurrentActualsIndex && ValueList is Result) // Actuals Only Where the new Value come
                 {
-                    ValueList budgetValueList = (ValueList)((Result)ValueList).BudgetData[((Result)ValueList).Currency, ValueList.Forecast.Budget];
+                    ValueList budgetValueList = ((Result)ValueList).BudgetData[((Result)ValueList).Currency, ValueList.Forecast.Budget];
                     budgetValueList.SetValueFromDisplay(Index, value);
                 }
                 // At or before CurrentActualsIndex the value is stored as an actual. A null value

@@ -40,7 +40,7 @@ namespace Dalrilia.ViewModel
         /// <summary>
         /// Reads the department's print-as-average option from its child entities.
         /// </summary>
-        public BooleanOption PrintOnPLTotalAsAvgOption => ((ForecastEntity)Department).GetChild<DepartmentPrintOnPnLTotalAvgOption>();
+        public BooleanOption PrintOnPLTotalAsAvgOption => Department.GetChild<DepartmentPrintOnPnLTotalAvgOption>();
         #endregion
     }
 }

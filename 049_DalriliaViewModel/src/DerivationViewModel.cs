@@ -69,7 +69,7 @@ namespace Dalrilia.ViewModel
 			if (Derivation.BudgetData != null)
 			{
 				ViewModelFactory.GetBudgetDataViewModel(Derivation.BudgetData).RefreshValueLists();
-				ViewModelFactory.GetNodeViewModel<RecordViewModel, Record>(Derivation.Record).RefreshAllValues(0, (BudgetData)Derivation.BudgetData);
+				ViewModelFactory.GetNodeViewModel<RecordViewModel, Record>(Derivation.Record).RefreshAllValues(0, Derivation.BudgetData);
 			}
 		}
 

@@ -9,7 +9,7 @@ namespace Dalrilia.ViewModel
         public EntityPropertiesViewModel(Dalrilia.Model.Node node)
             : base(node)
         {
-            _table = DalriliaDb.GetTableName((IDbTable)this.ModelObject);
+            _table = DalriliaDb.GetTableName(this.ModelObject);
         }
 
         protected virtual string Table => _table;

@@ -12,7 +12,7 @@ namespace Dalrilia.ViewModel
         public ForecastExtentViewModel()
             : base(null)
         {
-            _years = Forecast == null ? 0 : (int)Forecast.NumberOfYears;
+            _years = Forecast == null ? 0 : Forecast.NumberOfYears;
         }
 
         public override string EnglishName

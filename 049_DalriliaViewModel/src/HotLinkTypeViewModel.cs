@@ -73,7 +73,7 @@ namespace Dalrilia.ViewModel
                     if (selectedFile != null)
                     {
                         Forecast.Settings.DefaultHotLinkType = NodeType.NotUsed_HotLinkTypeExcel;
-                        hotLinkDataSource = ((EntityCollection<HotLinkDataSource>)Forecast.HotLinkDataSourceCollection).AddItem();
+                        hotLinkDataSource = Forecast.HotLinkDataSourceCollection.AddItem();
                         hotLinkDataSource.DataSource = selectedFile;
                         _hotLinkDataSourceViewModel.HotLink.HotLinkDetails.HotLinkDataSource = hotLinkDataSource;
                         // All open dialogs are closed before the details dialog opens, so the
@@ -87,7 +87,7 @@ namespace Dalrilia.ViewModel
                     Forecast.Settings.DefaultHotLinkType = NodeType.NotUsed_HotLinkTypeForecast;
                     // A forecast source is added without a file path; the forecast data source
                     // dialog that follows is where it gets configured.
-                    hotLinkDataSource = ((EntityCollection<HotLinkDataSource>)Forecast.HotLinkDataSourceCollection).AddItem();
+                    hotLinkDataSource = Forecast.HotLinkDataSourceCollection.AddItem();
                     _hotLinkDataSourceViewModel.HotLink.HotLinkDetails.HotLinkDataSource = hotLinkDataSource;
                     DialogFactory.CloseAllDialogs();
                     DialogFactory.ShowDialog(new HotLinkForecastDataSourceViewModel(_hotLinkDataSourceViewModel.HotLink.HotLinkDetails));
@@ -255,9 +255,9 @@ namespace Dalrilia.ViewModel
         {
             // Delete is skipped when the entity reports it cannot be deleted; the command stays
             // enabled because CanDelete only checks for a selection.
-            if (_selectedHotLinkDataSource != null && ((ForecastEntity)_selectedHotLinkDataSource).CanDelete)
+            if (_selectedHotLinkDataSource != null && _selectedHotLinkDataSource.CanDelete)
             {
-                ((ForecastEntity)_selectedHotLinkDataSource).Delete();
+                _selectedHotLinkDataSource.Delete();
                 _selectedHotLinkDataSource = null;
                 RefreshHotLinkSources();
             }

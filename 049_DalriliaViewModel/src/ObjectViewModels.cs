@@ -23,9 +23,9 @@ namespace Dalrilia.ViewModel
         /// Custom fields read and write straight through to the underlying node, so edits here
         /// change the model at once.
         /// </summary>
-        public string Custom1 { get => ((Model.ForecastEntity)ForecastEntity).Node.Custom1; set => ((Model.ForecastEntity)ForecastEntity).Node.Custom1 = value; }
-        public string Custom2 { get => ((Model.ForecastEntity)ForecastEntity).Node.Custom2; set => ((Model.ForecastEntity)ForecastEntity).Node.Custom2 = value; }
-        public string Custom3 { get => ((Model.ForecastEntity)ForecastEntity).Node.Custom3; set => ((Model.ForecastEntity)ForecastEntity).Node.Custom3 = value; }
+        public string Custom1 { get => ForecastEntity.Node.Custom1; set => ForecastEntity.Node.Custom1 = value; }
+        public string Custom2 { get => ForecastEntity.Node.Custom2; set => ForecastEntity.Node.Custom2 = value; }
+        public string Custom3 { get => ForecastEntity.Node.Custom3; set => ForecastEntity.Node.Custom3 = value; }
 
 
         /// <summary>

@@ -332,7 +332,7 @@ namespace Dalrilia.ViewModel
             get
             {
                 // Dalrilia Forecasts
-                return IsLoggedIn ? DalriliaDb.GetForecastList(((ForecastEntity)UserMaintenance.CurrentUser).NodeId) : null;
+                return IsLoggedIn ? DalriliaDb.GetForecastList(UserMaintenance.CurrentUser.NodeId) : null;
             }
         }
 

@@ -134,7 +134,7 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                foreach (int nodeId in DalriliaDb.GetReferenceNodeIds(((ForecastEntity)Selection).Node.GetParentNodeOfType(Selection.SelectableNodeType)))
+                foreach (int nodeId in DalriliaDb.GetReferenceNodeIds(Selection.Node.GetParentNodeOfType(Selection.SelectableNodeType)))
                 {
                     foreach (Node ns in Node.GetNode(nodeId).ParentNodes)
                     {
@@ -154,7 +154,7 @@ namespace Dalrilia.ViewModel
                 }
                 // UseStockOnHand cannot pick the record that its own stock component points to.
                 if (derivation is UseStockOnHand &&
-                    ((StockComponentRecord)((ForecastEntity)derivation).Record).Record.NodeId == Referenceable.TargetNodeId)
+                    ((StockComponentRecord)derivation.Record).Record.NodeId == Referenceable.TargetNodeId)
                 {
                     return false;
                 }

@@ -31,7 +31,7 @@ namespace Dalrilia.ViewModel
                 // The cast requires the settings to be a ForecastEntity, and a settings object of
                 // any other type throws here. Consolidations hide the standard settings and every
                 // panel gated on them below.
-                return !((Model.ForecastEntity)Settings).IsConsolidation;
+                return !Settings.IsConsolidation;
             }             
         }
 
@@ -678,7 +678,7 @@ namespace Dalrilia.ViewModel
             {
                 // The income tax banding is cast to Banding and handed to the factory as a single
                 // node, not as a collection.
-                return ViewModelFactory.GetNodeViewModel<BandingCollectionViewModel, Banding>((Banding)Settings.IncomeTaxRateBanding); 
+                return ViewModelFactory.GetNodeViewModel<BandingCollectionViewModel, Banding>(Settings.IncomeTaxRateBanding); 
             }
         }
 

@@ -53,7 +53,7 @@ namespace Dalrilia.ViewModel
             {
                 // This throws InvalidCastException unless the derivation is a DueProfile, so the
                 // view must hide it when IsPaymentsMonthVisible is false.
-                return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>((IEnumerable<object>)((SelectOneOption)((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption).Items);
+                return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>((IEnumerable<object>)((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption.Items);
             }
         }
 
@@ -61,11 +61,11 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                return ((SelectOneOption)((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption).SelectedIndex;
+                return ((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption.SelectedIndex;
             }
             set
             {
-                ((SelectOneOption)((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption).SelectedIndex = value;
+                ((DueProfile)this.SalesTaxRecord.NetReceiptsPayments.Derivation).DueProfileOption.SelectedIndex = value;
             }
         }
 
@@ -98,7 +98,7 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>((IEnumerable<object>)((SelectOneOption)this.SalesTaxRecord.SalesTaxSchemeOption).Items);
+                return ViewModelFactory.GetViewModels<ObjectViewModel<object>, object>((IEnumerable<object>)this.SalesTaxRecord.SalesTaxSchemeOption.Items);
             }
         }
 
@@ -106,11 +106,11 @@ namespace Dalrilia.ViewModel
         {
             get
             {
-                return ((SelectOneOption)this.SalesTaxRecord.SalesTaxSchemeOption).SelectedIndex;
+                return this.SalesTaxRecord.SalesTaxSchemeOption.SelectedIndex;
             }
             set
             {
-                ((SelectOneOption)this.SalesTaxRecord.SalesTaxSchemeOption).SelectedIndex = value;
+                this.SalesTaxRecord.SalesTaxSchemeOption.SelectedIndex = value;
             }
         }
 

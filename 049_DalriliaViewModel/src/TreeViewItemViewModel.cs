@@ -385,14 +385,14 @@ namespace Dalrilia.ViewModel
           bool showdetailedgp = resolveresult.Item2;        
     
           //add new department under selected node
-          var department = ((ForecastEntity)((ICanAddDepartment)Node.Entity).AddDepartment(name)).Node;
+          var department = ((ICanAddDepartment)Node.Entity).AddDepartment(name).Node;
          
           //add corresponding sales and cost sections under department node
           var sales = ((CustomizableAddableSection)currentNode.Entity).AddSection(department, name + " Sales", NodeType.SalesSection, department.OrderIndex + 1);
           // Both sections use the same requested order index after the department.
           var cost = ((CustomizableAddableSection)currentNode.Entity).AddSection(department, name + " Cost", NodeType.CostSection, department.OrderIndex + 1);
-          ((Section)sales).AddNewDepartment(department.NodeId, showdetailedgp);
-          ((Section)cost).AddNewDepartment(department.NodeId, showdetailedgp);
+          sales.AddNewDepartment(department.NodeId, showdetailedgp);
+          cost.AddNewDepartment(department.NodeId, showdetailedgp);
           
           OrderChanged();
         }

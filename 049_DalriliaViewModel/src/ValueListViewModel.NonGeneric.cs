@@ -350,7 +350,7 @@ namespace Dalrilia.ViewModel
                 {
                     // When budget data is present, the sub type is read from and stored on the
                     // budget data, not on this list.
-                    return ((ValueList)ValueList.BudgetData).DerivationSubType;
+                    return ValueList.BudgetData.DerivationSubType;
                 }
                 return ValueList.DerivationSubType;
             }
@@ -367,11 +367,11 @@ namespace Dalrilia.ViewModel
                 
                 // A null list of valid sub types ends the sequence with no items instead of
                 // throwing.
-                if (ValueList.BudgetData != null && ((ValueList)ValueList.BudgetData).ValidDerivationSubTypes == null)
+                if (ValueList.BudgetData != null && ValueList.BudgetData.ValidDerivationSubTypes == null)
                 {
                     yield break;
                 }
-                foreach (NodeType subType in ((ValueList)ValueList.BudgetData).ValidDerivationSubTypes)
+                foreach (NodeType subType in ValueList.BudgetData.ValidDerivationSubTypes)
                 {
                     yield return subType;
                 }
@@ -408,7 +408,7 @@ namespace Dalrilia.ViewModel
                     }
                 }
 
-                ((ValueList)ValueList.BudgetData).DerivationSubType = value.ModelObject;
+                ValueList.BudgetData.DerivationSubType = value.ModelObject;
                 SubDerivationChanged();
             }
         }
@@ -452,8 +452,8 @@ namespace Dalrilia.ViewModel
                 {
                     // Shown only when both the derivation type and this list's node type match the
                     // display settings held on the budget data.
-                    showDerivationSubType = ((ValueList)ValueList.BudgetData).DerivationSubTypeDisplayFor == ValueList.BudgetData.DerivationType &&
-                        ((ValueList)ValueList.BudgetData).DerivationSubTypeDisplayForValueList == ValueList.NodeType;
+                    showDerivationSubType = ValueList.BudgetData.DerivationSubTypeDisplayFor == ValueList.BudgetData.DerivationType &&
+                        ValueList.BudgetData.DerivationSubTypeDisplayForValueList == ValueList.NodeType;
                 }
 
                 return showDerivationSubType;

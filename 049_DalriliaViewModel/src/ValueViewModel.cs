@@ -37,7 +37,7 @@ namespace Dalrilia.ViewModel
 				// into the matching budget's series for the same currency.
 				if (Forecast.CurrentBudget.NodeType == NodeType.Forecast && Index > Forecast.CurrentActualsIndex && ValueList is Result)
 				{
-					((ValueList)ValueList.BudgetData[((Result)ValueList).Currency, Forecast.Budget]).SetValueFromDisplay(Index, value);
+					ValueList.BudgetData[((Result)ValueList).Currency, Forecast.Budget].SetValueFromDisplay(Index, value);
 				}
 
 				// A period up to the current actuals index updates the linked actual instead; a
