@@ -371,7 +371,7 @@ namespace Dalrilia.Model
         {
             if (index < 0)
             {
-                return OpeningLabel as string ?? "Opening";
+                return OpeningLabel ?? "Opening";
             }
 
             IEnumerable<Period> periods = Forecast == null ? null : Forecast.Periods as IEnumerable<Period>;

@@ -80,7 +80,7 @@ namespace Dalrilia.Model
         {
             foreach (IHotLink hotLink in EntitiesBelow().OfType<IHotLink>())
             {
-                HotLinkDetails details = hotLink.HotLinkDetails as HotLinkDetails;
+                HotLinkDetails details = hotLink.HotLinkDetails;
                 Record record = hotLink as Record ?? ((ForecastEntity)hotLink).Record;
                 if (details != null && details.HotLinkDataSource != null && record != null)
                 {

@@ -108,11 +108,11 @@ namespace Dalrilia.Model.Tests
             Forecast shop = (Forecast)EntityFactory.CreateEntity(NodeType.FORECAST, Node.ROOT);
             try
             {
-                Node section = ((ForecastEntity)shop.AddSection()).Node;
+                Node section = shop.AddSection().Node;
                 Assert.True(section.CanAddDepartment);
 
                 // As the explorer's Add Department does, with the dialog's name and gross profit choice.
-                Node department = ((ForecastEntity)((ICanAddDepartment)section.Entity).AddDepartment("North")).Node;
+                Node department = ((ICanAddDepartment)section.Entity).AddDepartment("North").Node;
                 ForecastEntity sales = ((CustomizableAddableSection)section.Entity).AddSection(department, "North Sales", NodeType.SalesSection, department.OrderIndex + 1);
                 ForecastEntity cost = ((CustomizableAddableSection)section.Entity).AddSection(department, "North Cost", NodeType.CostSection, department.OrderIndex + 1);
                 ((Section)sales).AddNewDepartment(department.NodeId, true);
