@@ -87,7 +87,7 @@ namespace RallaVel
                     e.Cancel = true;
                 e.Handled = true;
             }
-            catch (Exception exc) // ACE-3461
+            catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
                 (e.Cancel, e.Handled) = (true, true);
@@ -157,7 +157,7 @@ namespace RallaVel
                     }
                 }
             }
-            catch (Exception exc) // ACE-2675
+            catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
             }
@@ -258,7 +258,7 @@ namespace RallaVel
                 {
                     it.SaveToFile(FileName, () => result = RunAuditErrorsDialog());
                 }
-                catch (Exception ex)  // ACE-2675
+                catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
                     result = false;
@@ -327,7 +327,7 @@ namespace RallaVel
                           return resultNoAuditErrorsOrUserSaysSaveAnyway;
                       });
                 }
-                catch (Exception ex)  // ACE-2675
+                catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Cannot save file", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return false;
@@ -383,7 +383,7 @@ namespace RallaVel
                     // loaded network compares as unchanged.
                     it.UpdateLastSavedCopy();
                 }
-                catch (Exception ex)  // ACE-2675
+                catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
                 }
@@ -436,7 +436,7 @@ namespace RallaVel
                     }
                 }
             }
-            catch (Exception exc) // ACE-2693
+            catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
             }
@@ -459,7 +459,7 @@ namespace RallaVel
                     new DialogCreateDacrReport(ms, FileName) { Owner = Application.Current.MainWindow }.ShowDialog();
                 }
             }
-            catch (Exception exc) // ACE-2675
+            catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
             }
