@@ -219,11 +219,9 @@ namespace RallaVel
         private bool? RunAddOrEditDialog(PDOTransfer a)
         {
             DialogTransfer dt = new DialogTransfer();
-            bool? retv = null;
             dt.Owner = App.Current.MainWindow;
             dt.DataContext = a;
-            retv = dt.ShowDialog();
-            return retv;
+            return dt.ShowDialog();
         }
         private void cmdAddExecuted(object sender, ExecutedRoutedEventArgs e)
         {
