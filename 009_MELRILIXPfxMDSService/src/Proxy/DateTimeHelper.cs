@@ -20,8 +20,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             if (localDateTime != DateTime.MinValue)
             {
-                DateTime utcDateTime = localDateTime.ToUniversalTime();
-                return utcDateTime;
+                return localDateTime.ToUniversalTime();
             }
 
             return localDateTime;
@@ -35,8 +34,7 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             if (utcDateTime != defaultDBDateTime)
             {
-                DateTime localDateTime = utcDateTime.ToLocalTime();
-                return localDateTime;
+                return utcDateTime.ToLocalTime();
             }
 
             return utcDateTime;

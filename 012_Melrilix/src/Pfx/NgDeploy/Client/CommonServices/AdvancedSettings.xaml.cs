@@ -174,8 +174,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
          /// </summary>
          public static List<ProductInfo> GetProductListFromServer(string accountNumber)
         {
-            System.Collections.Generic.List<ProductInfo> oList =   CoreLocalSingleton.Instance.GetProductList(accountNumber);
-            return oList;
+            return CoreLocalSingleton.Instance.GetProductList(accountNumber);
         }
 
         #endregion

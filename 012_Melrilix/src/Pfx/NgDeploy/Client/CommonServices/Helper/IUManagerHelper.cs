@@ -72,11 +72,9 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
 
         public static bool IsAnAdministrator()
         {
-            bool isAdmin = false;
             WindowsPrincipal principal =  new WindowsPrincipal(WindowsIdentity.GetCurrent());
             SecurityIdentifier administratorsGroup = new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, null);
-            isAdmin = principal.IsInRole(administratorsGroup);
-            return isAdmin;
+            return principal.IsInRole(administratorsGroup);
         }
 
         /// <summary>
