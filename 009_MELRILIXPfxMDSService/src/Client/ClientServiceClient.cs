@@ -1170,7 +1170,7 @@ namespace MELRILIX.Pfx.MDS.Service.Client
 
         public FormattedSpouseName GetFormattedSpouseName(string spouseFirstName, string spouseLastName)
         {
-            FormattedSpouseName obj = new FormattedSpouseName();
+            FormattedSpouseName formattedSpouseName = new FormattedSpouseName();
             try
             {
                 if (spouseFirstName != null)
@@ -1183,16 +1183,16 @@ namespace MELRILIX.Pfx.MDS.Service.Client
                 }
                 if (spouseFirstName != null && spouseFirstName.Contains(" "))
                 {
-                    obj.FirstName = spouseFirstName.Substring(0, spouseFirstName.LastIndexOf(" ")).Trim();
-                    if (obj.FirstName.LastIndexOf(",") == obj.FirstName.Length - 1 && obj.FirstName.Contains(","))
+                    formattedSpouseName.FirstName = spouseFirstName.Substring(0, spouseFirstName.LastIndexOf(" ")).Trim();
+                    if (formattedSpouseName.FirstName.LastIndexOf(",") == formattedSpouseName.FirstName.Length - 1 && formattedSpouseName.FirstName.Contains(","))
                     {
-                        obj.FirstName = obj.FirstName.Substring(0, obj.FirstName.Length - 1);
+                        formattedSpouseName.FirstName = formattedSpouseName.FirstName.Substring(0, formattedSpouseName.FirstName.Length - 1);
                     }
-                    obj.MiddleName = spouseFirstName.Substring(spouseFirstName.LastIndexOf(" ") + 1, spouseFirstName.Length - spouseFirstName.LastIndexOf(" ") - 1).Trim();
+                    formattedSpouseName.MiddleName = spouseFirstName.Substring(spouseFirstName.LastIndexOf(" ") + 1, spouseFirstName.Length - spouseFirstName.LastIndexOf(" ") - 1).Trim();
                 }
                 else
                 {
-                    obj.FirstName = spouseFirstName;
+                    formattedSpouseName.FirstName = spouseFirstName;
                 }
                 if (spouseLastName != null && spouseLastName.Contains(" "))
                 {
@@ -1204,8 +1204,8 @@ namespace MELRILIX.Pfx.MDS.Service.Client
                         || spouseLastName.EndsWith(", XI") || spouseLastName.EndsWith(", IX") || spouseLastName.EndsWith(", XV")
                         || spouseLastName.EndsWith(", XIV") || spouseLastName.EndsWith(", X") || spouseLastName.EndsWith(", I") || spouseLastName.EndsWith(", V"))
                     {
-                        obj.LastName = spouseLastName.Substring(0, spouseLastName.LastIndexOf(", ")).Trim();
-                        obj.SuffixCode = spouseLastName.Substring(spouseLastName.LastIndexOf(", ") + 1, spouseLastName.Length - spouseLastName.LastIndexOf(", ") - 1).Replace(".", "").ToUpper().Trim();
+                        formattedSpouseName.LastName = spouseLastName.Substring(0, spouseLastName.LastIndexOf(", ")).Trim();
+                        formattedSpouseName.SuffixCode = spouseLastName.Substring(spouseLastName.LastIndexOf(", ") + 1, spouseLastName.Length - spouseLastName.LastIndexOf(", ") - 1).Replace(".", "").ToUpper().Trim();
                     }
                     else if (spouseLastName.EndsWith(" Jr.") || spouseLastName.EndsWith(" Sr.") || spouseLastName.EndsWith(" Jr") || spouseLastName.EndsWith(" Sr")
                         || spouseLastName.EndsWith(" MD") || spouseLastName.EndsWith(" PHD") || spouseLastName.EndsWith(" CPA") || spouseLastName.EndsWith(" ESQ")
@@ -1215,24 +1215,24 @@ namespace MELRILIX.Pfx.MDS.Service.Client
                         || spouseLastName.EndsWith(" XI") || spouseLastName.EndsWith(" IX") || spouseLastName.EndsWith(" XV")
                         || spouseLastName.EndsWith(" XIV") || spouseLastName.EndsWith(" X") || spouseLastName.EndsWith(" I") || spouseLastName.EndsWith(" V"))
                     {
-                        obj.LastName = spouseLastName.Substring(0, spouseLastName.LastIndexOf(" ")).Trim();
-                        obj.SuffixCode = spouseLastName.Substring(spouseLastName.LastIndexOf(" ") + 1, spouseLastName.Length - spouseLastName.LastIndexOf(" ") - 1).Replace(".", "").ToUpper().Trim();
+                        formattedSpouseName.LastName = spouseLastName.Substring(0, spouseLastName.LastIndexOf(" ")).Trim();
+                        formattedSpouseName.SuffixCode = spouseLastName.Substring(spouseLastName.LastIndexOf(" ") + 1, spouseLastName.Length - spouseLastName.LastIndexOf(" ") - 1).Replace(".", "").ToUpper().Trim();
                     }
                     else
                     {
-                        obj.LastName = spouseLastName;
+                        formattedSpouseName.LastName = spouseLastName;
                     }
                 }
                 else
                 {
-                    obj.LastName = spouseLastName;
+                    formattedSpouseName.LastName = spouseLastName;
                 }
             }
             catch (Exception)
             {
                 throw;
             }
-            return obj;
+            return formattedSpouseName;
         }
     }
 }

@@ -109,7 +109,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
         /// </summary>
         public object ConvertSpecific(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var obj = string.Empty;
+            var dayLabel = string.Empty;
 
             // Unboxing a null value throws NullReferenceException, and a value of another boxed
             // type throws InvalidCastException. A number with no defined Weekdays member falls to
@@ -117,36 +117,36 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
             switch ((Weekdays)value)
             {
                 case Weekdays.Everyday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Everyday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Everyday");
                     break;
                 case Weekdays.Sunday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Sunday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Sunday");
                     break;
                 case Weekdays.Monday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Monday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Monday");
                     break;
                 case Weekdays.Tuesday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Tuesday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Tuesday");
                     break;
                 case Weekdays.Wednesday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Wednesday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Wednesday");
                     break;
                 case Weekdays.Thursday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Thursday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Thursday");
                     break;
                 case Weekdays.Friday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Friday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Friday");
                     break;
                 case Weekdays.Saturday:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Saturday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Saturday");
                     break;
                 default:
-                    obj = localizationService.GetString("IU_UI_DayOfWeek_Everyday");
+                    dayLabel = localizationService.GetString("IU_UI_DayOfWeek_Everyday");
                     break;
 
             }
 
-            return obj;
+            return dayLabel;
         }
     }
 }
