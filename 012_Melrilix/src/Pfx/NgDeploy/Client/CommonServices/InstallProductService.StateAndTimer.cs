@@ -389,13 +389,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                         }
                         else if (_selectedrecord.DownloadPercentage >= 90)
                         {
-                            _selectedrecord.DownloadingStatus = localizationService.GetString("PFXIU_UI_Status_Finalizing", (string)null);
+                            _selectedrecord.DownloadingStatus = localizationService.GetString("PFXIU_UI_Status_Finalizing", null);
                             // This blocks the tick for ten seconds on every tick that reports 90%
                             // or more while the client is still busy.
                             System.Threading.Thread.Sleep(10000); // Waiting for 10 seconds to let everything settle after download
                         }
                         else
-                            _selectedrecord.DownloadingStatus = string.Format("{0}{1}{2}{3}", localizationService.GetString("PFXIUM_Downloading", (string)null), " ", _selectedrecord.DownloadPercentage, "%");
+                            _selectedrecord.DownloadingStatus = string.Format("{0}{1}{2}{3}", localizationService.GetString("PFXIUM_Downloading", null), " ", _selectedrecord.DownloadPercentage, "%");
                     }
                     else if (FileStreamClient.Instance.Status == FileStreamingClientStatusEnum.Error)
                     {
