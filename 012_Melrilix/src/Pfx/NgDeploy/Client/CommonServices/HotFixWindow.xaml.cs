@@ -539,7 +539,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             {
                 // Exit code 3010 is the Windows Installer code for success with a reboot required.
                 // Any one hotfix returning it sets the reboot flag.
-                if (eligibleHotfixes.Count(hotfix => { return hotfix.InputArguments.ExecutionInfo.ExitCode == 3010; }) > 0)
+                if (eligibleHotfixes.Count(hotfix => { return hotfix.InputArguments.ExecutionInfo.ExitCode == (int)MsiExecHelper.MsiExitCodes.RebootRequiredSuccessError; }) > 0)
                 {
                     MsiExecHelper.rebootRequired = true;
                     // The user is prompted and the machine is rebooted only while applying a
