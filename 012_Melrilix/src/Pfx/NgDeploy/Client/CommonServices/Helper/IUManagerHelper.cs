@@ -174,7 +174,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
                 Inline strappnameOnPrem = new Run("\n" + localizationService.GetString("PFXIU_UI_MELRILIX"));
                 Inline strappnameEPOnPrem = new Run("\n" + localizationService.GetString("PFXIU_UI_ProSystem"));
                 Inline strappnameOnPrem2 = new Italic(new Run(" " + localizationService.GetString("PFXIU_UI_fx")));
-                Inline str3 = new Run(" " + localizationService.GetString("PFXIUM_DetectedIUUpdate"));
+                Inline detectedUpdateText = new Run(" " + localizationService.GetString("PFXIUM_DetectedIUUpdate"));
 
                 List<Inline> doclistUpdate = new List<Inline>();
                 // French Canadian builds always use the on-premises name. Other cultures pick the
@@ -182,20 +182,20 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
                 if (IULocalizationService.CultureName == IUCultureName.fr_CA)
                 {
                     doclistUpdate.Add(strappnameOnPrem);
-                    doclistUpdate.Add(str3);
+                    doclistUpdate.Add(detectedUpdateText);
                 }
                 else
                 {
                     if (System.Configuration.ConfigurationManager.AppSettings["IUInsatllType"].ToString() == "SAASClient")
                     {
                         doclistUpdate.Add(strappnameSaas);
-                        doclistUpdate.Add(str3);
+                        doclistUpdate.Add(detectedUpdateText);
                     }
                     else
                     {
                         doclistUpdate.Add(strappnameEPOnPrem);
                         doclistUpdate.Add(strappnameOnPrem2);
-                        doclistUpdate.Add(str3);
+                        doclistUpdate.Add(detectedUpdateText);
                     }
                 }
 
@@ -793,10 +793,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
                     // from environment data.
                     context.IUVersion = IUInfo.IUComponentVersion;
 
-                    int temp;
-                    if (Int32.TryParse(strAcctNumber, out temp))
+                    int parsedAccountNumber;
+                    if (Int32.TryParse(strAcctNumber, out parsedAccountNumber))
                     {
-                        context.AccountNumber = temp;
+                        context.AccountNumber = parsedAccountNumber;
                     }
                     
                     client.RegisterOfficeNodeRelease(context, nodeReleaseInfo);
@@ -898,10 +898,10 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
                     accountNumber = AccountNo;
                     context.IUVersion = IUInfo.IUComponentVersion;
                 }
-                int temp;
-                if (Int32.TryParse(accountNumber, out temp))
+                int parsedAccountNumber;
+                if (Int32.TryParse(accountNumber, out parsedAccountNumber))
                 {
-                    context.AccountNumber = temp;
+                    context.AccountNumber = parsedAccountNumber;
                 }
 
                 context.IsAutoUpdateOn = IUInfo.IsAutoUpdateOn;

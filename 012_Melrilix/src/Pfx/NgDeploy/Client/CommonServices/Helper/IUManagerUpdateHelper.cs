@@ -565,11 +565,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Helper
                     var array = _officeMaintenanceMessage.Split('.');
                     if (array.Length >= 2)
                     {
-                        string l1 = array[0];
-                        string l2 = array[1];
+                        string firstSentence = array[0];
+                        string secondSentence = array[1];
                         List<Inline> inlines = new List<Inline>();
-                        Inline line1 = new Run(l1 + "\n");
-                        Inline line2 = new Run(l2);
+                        Inline line1 = new Run(firstSentence + "\n");
+                        Inline line2 = new Run(secondSentence);
                         line1.FontSize = 13;
                         line1.Foreground = Brushes.SteelBlue;
                         inlines.Add(line1);
