@@ -79,16 +79,16 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                                 // in.
                                 foreach (ProductInfo component in systemProductInfo.ProductComponentList)
                                 {
-                                    ProductMetaData productSourceInfo1 = installSourceInfo.ProductMetaDataList.Find(p => p.ProductName == component.ShortName);
-                                    if (productSourceInfo1 != null)
+                                    ProductMetaData componentSourceInfo = installSourceInfo.ProductMetaDataList.Find(p => p.ProductName == component.ShortName);
+                                    if (componentSourceInfo != null)
                                     {
-                                        PrepareMissingInstallSourceList(copyFileList, downloadFileList, productSourceInfo1, systemProductInfo);
+                                        PrepareMissingInstallSourceList(copyFileList, downloadFileList, componentSourceInfo, systemProductInfo);
 
-                                        if (productSourceInfo1.PatchMetaDataList != null && productSourceInfo1.PatchMetaDataList.Count > 0)
+                                        if (componentSourceInfo.PatchMetaDataList != null && componentSourceInfo.PatchMetaDataList.Count > 0)
                                         {
-                                            foreach (PatchMetaData patch2 in productSourceInfo1.PatchMetaDataList)
+                                            foreach (PatchMetaData componentPatch in componentSourceInfo.PatchMetaDataList)
                                             {
-                                                PrepareMissingPatchSourceList(copyFileList, downloadFileList, patch2);
+                                                PrepareMissingPatchSourceList(copyFileList, downloadFileList, componentPatch);
                                             }
                                         }
                                     }

@@ -573,13 +573,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                     // before the POD update, so the repair starts from the saved original.
                     string orgdestinationVaribaleFile = Path.Combine(productInstalledLocation, IUManagerHelper.GetOrgEnvSpecificVariableListFileName());
                     /*Recopying the environment specific variable list file from the saved original file.*/
-                    UpdateWcfServiceClient service1 = new UpdateWcfServiceClient();
+                    UpdateWcfServiceClient variableListCopyService = new UpdateWcfServiceClient();
                     // This is a separate one-entry copy call, so it runs even when no variable
                     // files were found above.
-                    Dictionary<string, string> sourceDestinationDictionary1 = new Dictionary<string, string>();
-                    sourceDestinationDictionary1.Add(orgdestinationVaribaleFile, destinationVaribaleFile2);
-                    service1.CopyLocalPacakgeToInstallCache(sourceDestinationDictionary1);
-                    service1.Close();
+                    Dictionary<string, string> variableListCopy = new Dictionary<string, string>();
+                    variableListCopy.Add(orgdestinationVaribaleFile, destinationVaribaleFile2);
+                    variableListCopyService.CopyLocalPacakgeToInstallCache(variableListCopy);
+                    variableListCopyService.Close();
                     //Update Pod 
                     List<string> domainVaribalelist = new List<string>();
                     domainVaribalelist.Add(destinationVaribaleFile2);

@@ -32,19 +32,19 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             // The value is read from HKCU\Software\WK\Suite, and names are compared with exact,
             // case-sensitive equality. The default is returned when the key or the value is
             // absent. A non-string value throws on the cast.
-            RegistryKey prefs = Registry.CurrentUser.OpenSubKey(SOFTWARE_KEY, false).OpenSubKey(COMPANY_NAME, false);
-            if (prefs != null)
+            RegistryKey companyKey = Registry.CurrentUser.OpenSubKey(SOFTWARE_KEY, false).OpenSubKey(COMPANY_NAME, false);
+            if (companyKey != null)
             {
-                RegistryKey prefs2 = prefs.OpenSubKey(APPLICATION_NAME, true);
-                if (prefs2 != null)
+                RegistryKey applicationKey = companyKey.OpenSubKey(APPLICATION_NAME, true);
+                if (applicationKey != null)
                 {
-                    string[] names = prefs2.GetValueNames();
+                    string[] names = applicationKey.GetValueNames();
 
                     foreach (string name in names)
                     {
                         if (name == key)
                         {
-                            return (string)prefs2.GetValue(name);
+                            return (string)applicationKey.GetValue(name);
                         }
                     }
                 }
@@ -61,13 +61,13 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
         public static void SetStringRegistryValue(string key, string stringValue)
         {
             // Missing WK and Suite subkeys are created. The value is stored as a string.
-            RegistryKey prefs = Registry.CurrentUser.OpenSubKey(SOFTWARE_KEY, true).CreateSubKey(COMPANY_NAME);
-            if (prefs != null)
+            RegistryKey companyKey = Registry.CurrentUser.OpenSubKey(SOFTWARE_KEY, true).CreateSubKey(COMPANY_NAME);
+            if (companyKey != null)
             {
-                RegistryKey prefs2 = prefs.CreateSubKey(APPLICATION_NAME);
-                if (prefs2 != null)
+                RegistryKey applicationKey = companyKey.CreateSubKey(APPLICATION_NAME);
+                if (applicationKey != null)
                 {
-                    prefs2.SetValue(key, stringValue);
+                    applicationKey.SetValue(key, stringValue);
                 }
             }
         }
