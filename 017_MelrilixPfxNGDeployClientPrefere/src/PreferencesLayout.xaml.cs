@@ -507,13 +507,13 @@ namespace Melrilix.Pfx.NGDeploy.Client.Preferences.Views
         {
             LogHelper.LogHelperInstance.WriteTraceLog("PreferencesUI", "SetListBoxValues");
             this.ScheduleDayCombo.SelectedIndex = 0;
-            DateTime time1 = new DateTime(1900, 1, 1, 0, 0, 0);
+            DateTime scheduleTime = new DateTime(1900, 1, 1, 0, 0, 0);
             // Builds 24 hourly entries from midnight to 23:00, so list index equals hour. Each
             // entry is formatted with the culture's short time pattern, e.g. "2:00 PM" in en-US.
             for (int iterator = 1; iterator <= 24; iterator++)
             {
-                this.ScheduleTimeCombo.Items.Add(time1.ToString("t", System.Globalization.CultureInfo.CurrentCulture));
-                time1 = time1.AddHours(1);
+                this.ScheduleTimeCombo.Items.Add(scheduleTime.ToString("t", System.Globalization.CultureInfo.CurrentCulture));
+                scheduleTime = scheduleTime.AddHours(1);
             }
 
             // DateTime.MinValue marks a schedule time that was never stored.
