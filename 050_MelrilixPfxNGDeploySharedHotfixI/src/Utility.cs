@@ -233,14 +233,14 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                 //*******Get OS Architecture*******//
 
                 ManagementObjectSearcher processor = new ManagementObjectSearcher("SELECT * FROM Win32_Processor");
-                string getProcessorArchitecture = string.Empty;
+                string addressWidth = string.Empty;
                 // On machines with several processors only the last one's AddressWidth is kept.
-                foreach (ManagementObject process in processor.Get())
+                foreach (ManagementObject processorInfo in processor.Get())
                 {
                     // AddressWidth is the width the running OS uses, for example "32" on a 32-bit
                     // Windows even on a 64-bit CPU; anything without "32" is treated as 64-bit
                     // below.
-                    getProcessorArchitecture = process.Properties["AddressWidth"].Value.ToString();
+                    addressWidth = processorInfo.Properties["AddressWidth"].Value.ToString();
                 }
                 //******Get OS***********//
 
@@ -258,7 +258,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     // earlier test that also matches a later product's caption wins.
                     if (winOSArchitecture.ToUpper().Contains("XP"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -290,7 +290,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.ToUpper().Contains("VISTA"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -317,7 +317,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.ToUpper().Contains("7"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -340,7 +340,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.Contains("Server 2008 R2"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -363,7 +363,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.Contains("Server 2008"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -393,7 +393,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.ToUpper().Contains("SERVER® 2008"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -421,7 +421,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.Contains("Server 2003"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -448,7 +448,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.ToUpper().Contains("WINDOWS 8"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -477,7 +477,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
                     }
                     else if (winOSArchitecture.ToUpper().Contains("SERVER 2012") || winOSArchitecture.ToUpper().Contains("SERVER® 2012"))
                     {
-                        if (getProcessorArchitecture.Contains("32"))
+                        if (addressWidth.Contains("32"))
                         {
                             switch (winOSServicePack)
                             {
@@ -528,12 +528,12 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
             try
             {
                 ManagementObjectSearcher processor = new ManagementObjectSearcher("SELECT * FROM Win32_Processor");
-                string getProcessorArchitecture = string.Empty;
-                foreach (ManagementObject process in processor.Get())
+                string addressWidth = string.Empty;
+                foreach (ManagementObject processorInfo in processor.Get())
                 {
-                    getProcessorArchitecture = process.Properties["AddressWidth"].Value.ToString();
+                    addressWidth = processorInfo.Properties["AddressWidth"].Value.ToString();
                 }
-                if (getProcessorArchitecture.Contains("32"))
+                if (addressWidth.Contains("32"))
                 {
                     return "32";
                 }
@@ -683,10 +683,10 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         /// </summary>
         private static int getOSArchitecture()
         {
-            string pa = System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
+            string architecture = System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
             // Compares only the first three characters ignoring case: "x86" and "X86" give 32,
             // "AMD64" gives 64.
-            return ((string.IsNullOrEmpty(pa) || String.Compare(pa, 0, "x86", 0, 3, true) == 0) ? 32 : 64);
+            return ((string.IsNullOrEmpty(architecture) || String.Compare(architecture, 0, "x86", 0, 3, true) == 0) ? 32 : 64);
         }
 
         private static bool CheckInstallPathRegistryEntry(string version, string application = "Word")
@@ -883,12 +883,12 @@ namespace Melrilix.Pfx.NGDeploy.Shared.HotfixInterface
         private static bool IsProcessValid()
         {
             bool isProcessValid = false;
-            Process processArray = Process.GetCurrentProcess();
+            Process currentProcess = Process.GetCurrentProcess();
             // Split on ';' with exact comparison; an empty name from a doubled separator would
             // never match a real process.
             foreach (string allowedexeName in CCHUIApplications.Split(';'))
             {
-                if (allowedexeName == processArray.ProcessName)
+                if (allowedexeName == currentProcess.ProcessName)
                 {
                     isProcessValid = true;
                     break;
