@@ -640,20 +640,20 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         public static CountryList LocalizeCountry()
         {
             var countryLookup = ResourceWrapper.ResourceWrapper.GetAllLookupDataValues(ResourceWrapper.LookupData.Country, true);
-            var country = new CountryList();
+            var countries = new CountryList();
             foreach (var countryData in countryLookup)
             {
                 // Country values are XML fragments of sibling elements. They are wrapped in <Data>
                 // so they parse as one document, and '&' is escaped so free text does not break
                 // the parse.
-                var ds = XDocument.Parse(("<Data>" + countryData.Value + "</Data>").Replace("&", "&amp;"));
+                var fragment = XDocument.Parse(("<Data>" + countryData.Value + "</Data>").Replace("&", "&amp;"));
                 // First() throws if the fragment has no Name element, and the next line throws the
                 // same way for Abbreviation. Each country entry must have both.
-                string name = ds.Descendants("Data").Elements("Name").First().Value;
-                string abrr = ds.Descendants("Data").Elements("Abbreviation").First().Value;
-                country.Add(new Country { Code = countryData.Key, Name = name, Abbreviation = abrr });
+                string name = fragment.Descendants("Data").Elements("Name").First().Value;
+                string abbreviation = fragment.Descendants("Data").Elements("Abbreviation").First().Value;
+                countries.Add(new Country { Code = countryData.Key, Name = name, Abbreviation = abbreviation });
             }
-            return country;
+            return countries;
         }
 
         /// <summary>
@@ -663,20 +663,20 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         public static BusinessCodeList LocalizeBusinessCode()
         {
             var industryTypeLookup= ResourceWrapper.ResourceWrapper.GetAllLookupDataValues(ResourceWrapper.LookupData.Industry, true);
-            var industryType = new BusinessCodeList();
+            var industryTypes = new BusinessCodeList();
             foreach (var industryTypeData in industryTypeLookup)
             {
                 // Industry values follow the same fragment layout as countries. Name, Description
                 // and Category must all be present or First() throws and no list is returned.
-                var ds = XDocument.Parse(("<Data>" + industryTypeData.Value + "</Data>").Replace("&", "&amp;"));
-                string name = ds.Descendants("Data").Elements("Name").First().Value;
-                string description = ds.Descendants("Data").Elements("Description").First().Value;
-                string category = ds.Descendants("Data").Elements("Category").First().Value;
+                var fragment = XDocument.Parse(("<Data>" + industryTypeData.Value + "</Data>").Replace("&", "&amp;"));
+                string name = fragment.Descendants("Data").Elements("Name").First().Value;
+                string description = fragment.Descendants("Data").Elements("Description").First().Value;
+                string category = fragment.Descendants("Data").Elements("Category").First().Value;
                 // The lookup key is stored as NAIC, so the industry code, not a generated id,
                 // identifies each entry.
-                industryType.Add(new BusinessCode { NAIC = industryTypeData.Key, Name = name, Description = description, Category = category });
+                industryTypes.Add(new BusinessCode { NAIC = industryTypeData.Key, Name = name, Description = description, Category = category });
             }
-            return industryType;
+            return industryTypes;
         }
 
         /// <summary>
@@ -688,17 +688,17 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
             // The entityList argument is not read. The result is always built fresh from the
             // lookup data.
             var organizationTypeLookup = ResourceWrapper.ResourceWrapper.GetAllLookupDataValues(ResourceWrapper.LookupData.OrgIRSClassification, true);
-            var organizationType = new ExemptOrganizationTypeList();
+            var organizationTypes = new ExemptOrganizationTypeList();
             foreach (var organization in organizationTypeLookup)
             {
                 // Organization type fragments need both Name and Description elements. A missing
                 // one throws and aborts the list.
-                var ds = XDocument.Parse(("<Data>" + organization.Value + "</Data>").Replace("&", "&amp;"));
-                string name = ds.Descendants("Data").Elements("Name").First().Value;
-                string description = ds.Descendants("Data").Elements("Description").First().Value;
-                organizationType.Add(new ExemptOrganizationType { ExemptOrganizationTypeCd = organization.Key, Name = name, Description = description });
+                var fragment = XDocument.Parse(("<Data>" + organization.Value + "</Data>").Replace("&", "&amp;"));
+                string name = fragment.Descendants("Data").Elements("Name").First().Value;
+                string description = fragment.Descendants("Data").Elements("Description").First().Value;
+                organizationTypes.Add(new ExemptOrganizationType { ExemptOrganizationTypeCd = organization.Key, Name = name, Description = description });
             }
-            return organizationType;
+            return organizationTypes;
         }
 
         /// <summary>
