@@ -555,8 +555,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
 
         private static bool IsRptSrvDatabaseInstalled()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         /// <summary>

@@ -288,8 +288,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
         {
             try
             {
-                InstallSourceMetaData installSourceInfo = InstallSourceHelper.ReadInstallSource();
-                return installSourceInfo;
+                return InstallSourceHelper.ReadInstallSource();
             }
             catch (System.Exception ex)
             {

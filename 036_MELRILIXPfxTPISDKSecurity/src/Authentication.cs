@@ -100,8 +100,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Security
         public static int GetTargetPlatformID(string SessionGuid)
         {
             PfxSSOClass pfxSSo = new PfxSSOClass();
-            int iTargetPlatformID = pfxSSo.GetTargetPlatformID(SessionGuid);
-            return iTargetPlatformID;
+            return pfxSSo.GetTargetPlatformID(SessionGuid);
         }
 
         /// <summary>

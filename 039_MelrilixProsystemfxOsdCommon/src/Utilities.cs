@@ -97,16 +97,14 @@ namespace Melrilix.Prosystemfx.Osd.Common
         {
             PfxResourceManager resourceManager = PfxResourceManager.Instance();         
             String errorMessage = resourceManager.GetString(errorCode, ServiceName.OnlineSoftware);            
-            ValidationException exception=new ValidationException(errorCode, errorMessage);
-            return exception;
+            return new ValidationException(errorCode, errorMessage);
         }
 
         public static ValidationException GetValidationException(string errorCode, string additionalInfo)
         {
             PfxResourceManager resourceManager = PfxResourceManager.Instance();
             String errorMessage = resourceManager.GetString(errorCode, ServiceName.OnlineSoftware);
-            ValidationException exception = new ValidationException(errorCode, errorMessage, additionalInfo);
-            return exception;
+            return new ValidationException(errorCode, errorMessage, additionalInfo);
         }
    
 
@@ -152,8 +150,7 @@ namespace Melrilix.Prosystemfx.Osd.Common
             // escaped characters such as %20 are left as they are.
             string callingPath = a.CodeBase.Replace(Path.DirectorySeparatorChar == '\\' ? "file:///" : "file://", "");           
             FileInfo fileInfo = new FileInfo(callingPath);
-            string path = Path.Combine(fileInfo.DirectoryName, "GfxServices.config");
-            return path;
+            return Path.Combine(fileInfo.DirectoryName, "GfxServices.config");
         }
 
         public static string ReadConfigElement(string DbName, string elementName)

@@ -353,16 +353,14 @@ public class MemoryPool
 			if( ret >= 0 )
 			{
 				// allocate chunk out of an existing buffer
-				BufferSegment ss = new BufferSegment( this, _MemBuffer[ whichB ], whichB, ret, size );
-				return ss;
+				return new BufferSegment( this, _MemBuffer[ whichB ], whichB, ret, size );
 			}
 			else
 			{
 				// allocate a whole new buffer
 				byte[] buffer = new byte[ size ];
 				// whichB is -1 here, so the segment takes no pool lock.
-				BufferSegment ss = new BufferSegment( this, buffer, whichB, 0, size );
-				return ss;
+				return new BufferSegment( this, buffer, whichB, 0, size );
 			}
 		}
 	}

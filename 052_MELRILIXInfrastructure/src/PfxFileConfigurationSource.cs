@@ -28,8 +28,7 @@ namespace MELRILIX.Infrastructure
         private static string BuildWorkingPath(string configurationFilepath)
         {
             // locates the application path and ensures the configurationFilepath is postfixed after the base directory.
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configurationFilepath);
-            return path;
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configurationFilepath);
         }        
     }
 }

@@ -177,8 +177,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
             MAPIFolder parentFolder = mailItem.Parent as MAPIFolder;
             if (parentFolder != null)
             {
-                string eid = parentFolder.StoreID;
-                return eid;
+                return parentFolder.StoreID;
             }
 
             return null;

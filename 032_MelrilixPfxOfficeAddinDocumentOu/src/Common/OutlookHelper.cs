@@ -109,8 +109,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
                 var serializer = new DataContractSerializer(typeof(T));
                 // Input that is not valid XML for T makes ReadObject throw; nothing is caught
                 // here.
-                T items = (T)serializer.ReadObject(memoryStream);
-                return items;
+                return (T)serializer.ReadObject(memoryStream);
             }
         }
     }

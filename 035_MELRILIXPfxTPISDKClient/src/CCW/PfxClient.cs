@@ -120,8 +120,7 @@ namespace MELRILIX.Pfx.TPI.SDK.Client.CCW
         /// <returns><see cref="IExportResultBase"/> the data matching the request specified by the request parameter.</returns>
         public IExportResultBase Export(IExportRequestBase request)
         {
-            var expRsltBase = clientManager.Export(request);
-            return expRsltBase;
+            return clientManager.Export(request);
         }
 
         /// <summary>

@@ -1594,8 +1594,7 @@ namespace MELRILIX.Infrastructure.ServiceModel.Factories
             TChannel channel = serviceClientFactory.GetInstance<TChannel>(endpointName);
             try
             {
-                TReturn returnValue = code(channel);
-                return returnValue;
+                return code(channel);
             }
             finally
             {

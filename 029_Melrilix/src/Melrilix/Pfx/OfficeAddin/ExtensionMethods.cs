@@ -84,8 +84,7 @@ namespace Melrilix.Pfx.OfficeAddin
             // null, which the cast passes through as null.
             NativeMethods.OleCreatePictureIndirect(pictDescBitmap, ref guid, true, out pictureDispObject);
 
-            stdole.IPictureDisp pictureDisp = (stdole.IPictureDisp)pictureDispObject;
-            return pictureDisp;
+            return (stdole.IPictureDisp)pictureDispObject;
         }
 
         /// <summary>

@@ -216,8 +216,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
             // tab. If the base had no such group, toRemove is null and nothing is added.
             rootTab.Add(toRemove);
 
-            var validatationResult = consRibbonDoc.ToString();
-            return validatationResult;
+            return consRibbonDoc.ToString();
         }
     }
 }
