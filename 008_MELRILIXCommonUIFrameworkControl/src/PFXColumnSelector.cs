@@ -1225,7 +1225,7 @@ namespace MELRILIX.CommonUIFramework.Controls
             {
                 // Invoking the button through its automation peer runs the same Click handler as a
                 // mouse click. A disabled button means the double-click does nothing.
-                ButtonAutomationPeer peer = new ButtonAutomationPeer(moveLeftButton as Button);
+                ButtonAutomationPeer peer = new ButtonAutomationPeer(moveLeftButton);
                 if (!peer.Owner.IsEnabled)
                 {
                     return;
@@ -1244,7 +1244,7 @@ namespace MELRILIX.CommonUIFramework.Controls
         {
             if (e.OriginalSource.ToString() != "Microsoft.Windows.Themes.ScrollChrome" && e.OriginalSource.ToString() != "System.Windows.Controls.Grid")
             {
-                ButtonAutomationPeer peer = new ButtonAutomationPeer(moveRightButton as Button);
+                ButtonAutomationPeer peer = new ButtonAutomationPeer(moveRightButton);
                 if (!peer.Owner.IsEnabled)
                 {
                     return;

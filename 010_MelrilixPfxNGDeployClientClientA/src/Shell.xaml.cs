@@ -1674,7 +1674,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.ClientAgent
                     DateTime installedupdatedDate = Convert.ToDateTime(downloadDetail.LastUpdatedOn).Date;
                     // The comparison is strictly greater than. With 15 days, a file updated 16
                     // days ago is deleted and one updated exactly 15 days ago is kept.
-                    if (DateTime.Today.Subtract(installedupdatedDate).TotalDays > (double)deleteDays)
+                    if (DateTime.Today.Subtract(installedupdatedDate).TotalDays > deleteDays)
                     {
                         IInstallProductService installProductService = _container.Resolve<IInstallProductService>();
                         SystemProductInfo systeminfo = new SystemProductInfo();

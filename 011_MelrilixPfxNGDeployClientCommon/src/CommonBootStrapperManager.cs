@@ -228,7 +228,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         foreach (Melrilix.Pfx.NGDeploy.Shared.Helper.ProductInfo productinfo in systemproductInfo.ProductComponentList)
                         {
                             productinformationXML.ProductList[0].PackageFileGroup.FindAll(package => { return (!string.IsNullOrEmpty(package.Location) &&
-                            package.ShortName == ((Melrilix.Pfx.NGDeploy.Shared.Helper.Product)productinfo).ShortName); }).ForEach((a) =>
+                            package.ShortName == productinfo.ShortName); }).ForEach((a) =>
                             {
                                 // A package whose ShortName matches a component is placed under
                                 // that component's setup folder. Example: C:\Cache + Comp +
@@ -240,7 +240,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
 
                             //copy files to legacy product setup location - start
                             productinformationXML.ProductList[0].Finalize.CopyFileGroup.FindAll(copypackage => { return (!string.IsNullOrEmpty(copypackage.Source) &&
-                            copypackage.ShortName == ((Melrilix.Pfx.NGDeploy.Shared.Helper.Product)productinfo).ShortName); }).ForEach((b) =>
+                            copypackage.ShortName == productinfo.ShortName); }).ForEach((b) =>
                             {
                                 b.Source = System.IO.Path.Combine(System.IO.Path.Combine(installCacheRootLocation, productinfo.SetupFolderUri), b.Source);
                             });
@@ -248,7 +248,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         }
 
                         productinformationXML.ProductList[0].PackageFileGroup.FindAll(package => { return (!string.IsNullOrEmpty(package.Location) &&
-                        package.ShortName == ((Melrilix.Pfx.NGDeploy.Shared.Helper.Product)systemproductInfo).ShortName); }).ForEach((a) =>
+                        package.ShortName == systemproductInfo.ShortName); }).ForEach((a) =>
                         {
                             // This runs after the component loop, so a package whose ShortName
                             // matches both a component and the system product is combined twice.

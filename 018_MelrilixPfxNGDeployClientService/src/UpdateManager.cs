@@ -703,7 +703,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Service.Update
                 if(_repairProductList.Count > 0)
                 {
                     LogHelper.LogHelperInstance.WriteTraceLog("UpdateManager.Repairtimer:Repair start", "Repair");
-                    if ((object)msiexec == null)
+                    if (msiexec == null)
                     {
                         msiexec = new MsiExecHelper();
                     }

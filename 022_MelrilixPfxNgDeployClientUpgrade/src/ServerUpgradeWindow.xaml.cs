@@ -264,7 +264,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
             // This switch is keyed on the x:Name values of the pages in the XAML. Renaming a page
             // without renaming its case sends it to the default branch, which only writes a trace
             // log.
-            switch ((_wizard.SelectedPage as WizardPage).Name)
+            switch (_wizard.SelectedPage.Name)
             {
                 case "WelcomeScreenWizardPage":
                     _wizard.BackButtonEnabled = false;
@@ -343,7 +343,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.Upgrade
                 default:
                     // An unmatched page only writes a trace entry. No view is loaded and the
                     // buttons keep the state set for the previous page.
-                    LogHelper.LogHelperInstance.WriteTraceLog("WizPgChanged_Click", (_wizard.SelectedPage as WizardPage).Name + " is not implemented in the switch case logic of WizPgChanged_Click()");
+                    LogHelper.LogHelperInstance.WriteTraceLog("WizPgChanged_Click", _wizard.SelectedPage.Name + " is not implemented in the switch case logic of WizPgChanged_Click()");
                     break;
             }
 

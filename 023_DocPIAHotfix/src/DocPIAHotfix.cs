@@ -97,7 +97,7 @@ namespace DocPIAHotfix
                 {
                     // Enum.Parse throws on an OfficeType string that is not an enum name. Nothing
                     // in this method catches it, so it propagates to the caller.
-                    var key = (OfficeType)Enum.Parse(typeof(OfficeType), ((OfficeSystemInfo)(object)systemInfo).OfficeType);
+                    var key = (OfficeType)Enum.Parse(typeof(OfficeType), ((OfficeSystemInfo)systemInfo).OfficeType);
                     switch (key)
                     {
                         case OfficeType.Word2007:

@@ -807,7 +807,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
                         Process thisProcess = Process.GetCurrentProcess();
                         contextForClient.ProcessName = thisProcess.ProcessName;
                         UpdateWcfServiceClient client = new UpdateWcfServiceClient(new NetNamedPipeBinding(), new EndpointAddress(String.Format(UpdateWcfServiceEndpointAddress)));
-                        client.DeleteFileWithPrivilege("FileSystem", (string)localAbsoluteFilePath, contextForClient);
+                        client.DeleteFileWithPrivilege("FileSystem", localAbsoluteFilePath, contextForClient);
                     }
                     catch (CommunicationException e)
                     {

@@ -90,7 +90,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Ui
             DataContext = _selectionData;
 
             /* Initialize autocompletemanager here */
-            _acmClients = new AutoCompleteManager<Entity>((TextBox)txtClientId);
+            _acmClients = new AutoCompleteManager<Entity>(txtClientId);
 
             _clientDataProvider = new ClientsProvider();
 

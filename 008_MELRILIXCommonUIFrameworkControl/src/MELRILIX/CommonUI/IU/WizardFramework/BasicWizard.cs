@@ -374,7 +374,7 @@ namespace MELRILIX.CommonUI.IU.WizardFramework
 					//If thats not it try to find it based on its name
 					if (wizard.SelectedPage.PreviousPage is string)
 					{
-						var prevPage = (WizardPage)wizard.GetWizardPage(wizard.SelectedPage.PreviousPage as string);
+						var prevPage = wizard.GetWizardPage(wizard.SelectedPage.PreviousPage as string);
 						WizardCommands.SelectPage(wizard, prevPage);
 					}
 					else //if all that fails just select the current page

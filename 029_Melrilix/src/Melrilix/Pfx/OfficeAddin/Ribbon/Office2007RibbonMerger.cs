@@ -77,7 +77,7 @@ namespace Melrilix.Pfx.OfficeAddin.Ribbon
 
                     // Only version 0 ribbons of the requested type are merged; any other versions
                     // a module returns are ignored.
-                    var moduleRibbon = ribbons.Where(ribbon => (Int32)ribbon.Version == 0 && ribbon.Type == ribbonType).FirstOrDefault();
+                    var moduleRibbon = ribbons.Where(ribbon => ribbon.Version == 0 && ribbon.Type == ribbonType).FirstOrDefault();
 
 
                     //The module may be old and provides only one ribbon so check if it has the right version 

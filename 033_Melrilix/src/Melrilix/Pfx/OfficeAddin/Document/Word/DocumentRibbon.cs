@@ -323,7 +323,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
 				"Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon.OpenFromDocument - Start");
 			var openFromDocument = new OpenFromDocument(AppType.Word, DocumentPfxOfficeModule.Instance.UiService);
 			// A null dialog result, such as a closed window, counts as a cancel.
-			if (((System.Windows.Window)openFromDocument).ShowDialog() ?? false)
+			if (openFromDocument.ShowDialog() ?? false)
 			{
 				UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo(
 					"Melrilix.Pfx.OfficeAddin.Document.Word.DocumentRibbon.OpenFromDocument - Start Opening the document");
