@@ -139,7 +139,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
         /// <param name="args"></param>
         /// <returns>exitcode</returns>
         /// <historyLog>
-        /// 17-01-2014 - Ticket 29853 - fixed the code to handle flag for clean up
+        /// 17-01-2014 - fixed the code to handle flag for clean up
         /// </historyLog>
         private int InstallMSP(string args)
         {

@@ -10,7 +10,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
     /// <summary>
     /// Class to handle the Proxy Authentication
     /// </summary>
-    /// <remarks>US42214.DE_282800 - Method IsProxyChangesConfigured has been added.</remarks>
+    /// <remarks>Method IsProxyChangesConfigured has been added.</remarks>
     public class ProxyCredentialsPrompt
     {
         /// <summary>
@@ -25,7 +25,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
         private const string PROXY_NAME = "*.vendorportal.example";
         private const string CREDENTIAL_DIALOG_MESSAGE = "You are using a proxy server which requires authentication.  Please enter your proxy credentials.";
 
-      // DE_282800,  Method to call the credentials Manager Dialog to ask for proxy credentials
+      // Method to call the credentials Manager Dialog to ask for proxy credentials
         private static bool IsProxyChangesConfigured()
         {
             string username = string.Empty;
@@ -82,7 +82,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
             return false;
         }
 
-        // DE_282800,  Method to call the MELRILIX Url for accesibility
+        // Method to call the MELRILIX Url for accesibility
         private static bool IsUrlAccessible(string userPart, string domainPart, string username, string password)
         {
             bool accessible = false;
@@ -163,7 +163,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
         /// </summary>
         /// <param name="exception">The communication exception instance encountered when trying to communicate with the service..</param>
         /// <returns>A boolean value that determines proxy credentials has been created.</returns>
-        /// <remarks>US42214.DE_282800 - Method Created.</remarks>
+        /// <remarks>Method Created.</remarks>
         public static bool PromptProxyAuthentication(CommunicationException exception)
         {
            // Unlike TryProxyAuthentication, this does not check the status code: any non-null

@@ -8,7 +8,7 @@ namespace MELRILIX.Infrastructure
     /// <summary>
     /// This class exists so we can specify a full path to the enterpriselibrary config file
     /// so that the app.config file will no longer be used which causes perf problems in DLLs
-    /// that are called from click once apps.  See Bug 283196 for more details.
+    /// that are called from click once apps.
     /// </summary>
     [ConfigurationElementType(typeof(PfxFileConfigurationSourceElement))]
     public class PfxFileConfigurationSource : FileConfigurationSource
