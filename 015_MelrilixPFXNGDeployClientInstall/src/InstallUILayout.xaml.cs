@@ -1236,7 +1236,7 @@ namespace Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views
                         Inline commandCenter = new Run(control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_ProSystem"));
                         Inline fx = new Italic(new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_fx")));
                         Inline commandInfo = new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIUM_UPDATE_REQUIRED_MESSAGE"));
-                        Inline commandCenter2 = new Italic(new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_fx")));
+                        Inline secondFx = new Italic(new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_fx")));
                         Inline commandProducts = new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_Products") + ".");
                         Inline melrilix = new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_MELRILIX"));
                         Inline melrilixIUM = new Run(control.Container.Resolve<IIULocalizationService>().GetString("MELRILIX_IUM_Title"));
@@ -1254,7 +1254,7 @@ namespace Melrilix.PFX.NGDeploy.Client.InstallUILayout.Views
                             warningmessage.Add(fx);
                             warningmessage.Add(commandInfo);
                             warningmessage.Add(new Run(" " + control.Container.Resolve<IIULocalizationService>().GetString("PFXIU_UI_ProSystem")));
-                            warningmessage.Add(commandCenter2);
+                            warningmessage.Add(secondFx);
                             warningmessage.Add(commandProducts);
                         }
                         else

@@ -441,17 +441,17 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         /// </summary>
         public static string ComputeHashSHA256(Byte[] inputBytes)
         {
-            System.Security.Cryptography.SHA256CryptoServiceProvider sha255 = null;
+            System.Security.Cryptography.SHA256CryptoServiceProvider sha256 = null;
             
             try
             {
-                sha255 = new System.Security.Cryptography.SHA256CryptoServiceProvider();
-                sha255.Initialize();
-                return (Convert.ToBase64String(sha255.ComputeHash(inputBytes)));
+                sha256 = new System.Security.Cryptography.SHA256CryptoServiceProvider();
+                sha256.Initialize();
+                return (Convert.ToBase64String(sha256.ComputeHash(inputBytes)));
             }
             finally
             {
-                if (sha255 != null) sha255.Clear();
+                if (sha256 != null) sha256.Clear();
             }
         }
 
