@@ -237,7 +237,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Outlook.Common
                 Recipient r = extendedEmailItem.MailItem.Recipients.Item(i);
 
                 // Only need to populate TO and CC
-                if (r.Type == 1 || r.Type == 2)
+                if (r.Type == (int)OlMailRecipientType.olTo || r.Type == (int)OlMailRecipientType.olCC)
                 {
                     EmailAssociation emailAssociation = new EmailAssociation(extendedEmailItem);
                     if (r.AddressEntry.AddressEntryUserType == OlAddressEntryUserType.olExchangeUserAddressEntry
