@@ -642,7 +642,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
             {
                 // The key spelling must match the app config. A missing key makes ToString throw,
                 // which is caught and turns into a false return.
-                string isInstallType = ConfigurationManager.AppSettings["IUInsatllType"].ToString();
+                string installType = ConfigurationManager.AppSettings["IUInsatllType"].ToString();
 
                 string isoStorageTmpPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\IsolatedStorage";
                 
@@ -659,7 +659,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         // A DLM download client deletes only its own two files. Every other
                         // install type deletes everything except those two, so the two kinds of
                         // install do not remove each other's data.
-                        if (isInstallType == "DLMDownLoadClient")
+                        if (installType == "DLMDownLoadClient")
                         {
                             if (f.Name == "DLMUserPreferenceSettings.xml" || f.Name == "DLMDownloadStatus.xml")
                             {

@@ -1661,8 +1661,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Library
         {
             // Membership is decided by FileIntID, so clicking the checkbox twice toggles the file
             // in and out of the selection.
-            var isContains = this._selectedFileList.FirstOrDefault(dp => dp.FileIntID == file.FileIntID);
-            if (isContains == null)
+            var selectedFile = this._selectedFileList.FirstOrDefault(dp => dp.FileIntID == file.FileIntID);
+            if (selectedFile == null)
             {
                 this._selectedFileList.Add(file);
             }
