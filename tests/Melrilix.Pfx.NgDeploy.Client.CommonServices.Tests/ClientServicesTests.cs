@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
+using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Security.Policy;
+using System.Text;
 using Melrilix.Pfx.NGDeploy.Client.Common;
 using Melrilix.Pfx.NGDeploy.Client.Common.ClientService;
 using Melrilix.Pfx.NGDeploy.Client.Enitities;
@@ -47,6 +51,28 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
 
             gfx.GFXProductList[0].LicenseYears.Add(2024);
             Assert.True(gfx.IsEligible(tax));
+        }
+
+        [Fact]
+        public void Captured_run_as_credentials_are_read_back_and_the_password_is_not_stored_in_plain_encoding()
+        {
+            var runAs = new RunAs.RunAs();
+            Assert.True(runAs.CaptureCredential("installer", "Autumn-2024", "OFFICE"));
+            using (IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Machine | IsolatedStorageScope.Assembly, null, new Url(typeof(RunAs.RunAs).Assembly.CodeBase)))
+            {
+                try
+                {
+                    Assert.Equal("OFFICE\\installer\\Autumn-2024", runAs.GetUserIdAndDomain());
+                    string stored;
+                    using (var reader = new StreamReader(store.OpenFile("PrivilegeUser.dat", FileMode.Open)))
+                        stored = reader.ReadLine();
+                    Assert.DoesNotContain(Convert.ToBase64String(Encoding.Unicode.GetBytes("Autumn-2024")), stored);
+                }
+                finally
+                {
+                    store.DeleteFile("PrivilegeUser.dat");
+                }
+            }
         }
 
     }

@@ -136,7 +136,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
         #region Private  Methods
 
         /// <summary>
-        /// To encrypt the Username, Password and domain
+        /// To encode the Username and domain and encrypt the Password for the current user
         /// </summary>
         /// <param name="username"></param>
         /// <param name="password"></param>
@@ -145,7 +145,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
         private void Encrypt(string username, string password, string domain, out string encoding)
         {
             var encodedString = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(username));
-            var encodedString1 = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(password));
+            var encodedString1 = Convert.ToBase64String(ProtectedData.Protect(System.Text.Encoding.Unicode.GetBytes(password), null, DataProtectionScope.CurrentUser));
             var encodedString2 = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(domain));
 
             encoding = encodedString + "\t" + encodedString1 + "\t" + encodedString2;
@@ -162,7 +162,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
         {
             var encoded = encoding.Split('\t');
             username = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(encoded[0]));
-            password = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(encoded[1]));
+            password = System.Text.Encoding.Unicode.GetString(ProtectedData.Unprotect(Convert.FromBase64String(encoded[1]), null, DataProtectionScope.CurrentUser));
             domain = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(encoded[2]));
 
         }
