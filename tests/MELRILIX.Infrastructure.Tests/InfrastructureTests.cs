@@ -299,6 +299,26 @@ namespace MELRILIX.Infrastructure.Tests
         }
 
         [Fact]
+        public void PfxLogger_LogStatus_writes_its_dynamic_columns_with_or_without_a_title()
+        {
+            var text = new StringWriter();
+            var listener = new TextWriterTraceListener(text);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                PfxLogger.PfxLogger.LogStatus("/Gateway/Service1.svc", "Billing");
+                PfxLogger.PfxLogger.LogStatus("/Gateway/Service2.svc", "Status", "Billing", null);
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            string log = text.ToString();
+            Assert.Contains("DynamicColumns - /Gateway/Service1.svc", log);
+            Assert.Contains("DynamicColumns - /Gateway/Service2.svc", log);
+        }
+
+        [Fact]
         public void The_client_environment_follows_the_OPInstall_setting_and_gives_per_product_folders()
         {
             Assert.Equal(MelrilixClientEnvironment.MelrilixInstallationType.OnPremise, MelrilixClientEnvironment.MelrilixClientInstallationType);

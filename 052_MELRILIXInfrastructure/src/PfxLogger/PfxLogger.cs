@@ -237,14 +237,14 @@ namespace MELRILIX.Infrastructure.PfxLogger
             logEntry.MachineName = GetMachineName();
            
 
-            // This runs only when no method name and no caller dictionary were supplied. It gives
-            // the entry a dictionary so the stack-derived method name and the connection string
-            // can be added below.
+            // A new dictionary is made only when no method name and no caller dictionary were
+            // supplied. Either way the entry carries it, so the caller's properties, the
+            // stack-derived method name and the connection string below are written.
             if (ExtendedProperties == null)
             {
                 ExtendedProperties = new Dictionary<string, object>();
-                logEntry.ExtendedProperties = ExtendedProperties;
             }
+            logEntry.ExtendedProperties = ExtendedProperties;
 
             //if no method name has been passed in, then add the stack trace for error and critical messages.
             if (!hasMethodName)
@@ -349,8 +349,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
             if (ExtendedProperties == null)
             {
                 ExtendedProperties = new Dictionary<string, object>();
-                logEntry.ExtendedProperties = ExtendedProperties;
             }
+            logEntry.ExtendedProperties = ExtendedProperties;
 
             //if no method name has been passed in, then add the stack trace for error and critical messages.
             if (!hasMethodName)
