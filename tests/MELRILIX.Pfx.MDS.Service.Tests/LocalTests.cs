@@ -19,12 +19,26 @@ namespace MELRILIX.Pfx.MDS.Service.Tests
         }
 
         [Fact]
-        public void Service_dates_are_turned_into_local_time_except_the_database_default()
+        public void Service_dates_are_turned_into_local_time_except_the_empty_date_markers()
         {
-            var utc = new DateTime(2024, 3, 1, 12, 0, 0, DateTimeKind.Utc);
-            Assert.Equal(utc.ToLocalTime(), DateTimeHelper.GetUTCDateTime(utc));
-            Assert.Equal(DateTimeHelper.defaultDBDateTime, DateTimeHelper.GetUTCDateTime(DateTimeHelper.defaultDBDateTime));
-            Assert.Equal(DateTime.MinValue, DateTimeHelper.SetUTCDateTime(DateTime.MinValue));
+            // A client east of UTC, where turning the minimum date into local time moves it.
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var utc = new DateTime(2024, 3, 1, 12, 0, 0, DateTimeKind.Utc);
+                Assert.Equal(utc.ToLocalTime(), DateTimeHelper.GetUTCDateTime(utc));
+                Assert.Equal(DateTimeHelper.defaultDBDateTime, DateTimeHelper.GetUTCDateTime(DateTimeHelper.defaultDBDateTime));
+                Assert.Equal(DateTime.MinValue, DateTimeHelper.GetUTCDateTime(DateTime.MinValue));
+                Assert.Equal(DateTime.MinValue, DateTimeHelper.SetUTCDateTime(DateTime.MinValue));
+                Assert.Equal(DateTimeHelper.defaultDBDateTime, DateTimeHelper.SetUTCDateTime(DateTimeHelper.defaultDBDateTime));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

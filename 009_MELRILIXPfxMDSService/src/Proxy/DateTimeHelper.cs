@@ -7,18 +7,18 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
     public static class DateTimeHelper
     {
         /// <summary>
-        /// Sentinel date. GetUTCDateTime returns this value unchanged instead of shifting it into
-        /// local time.
+        /// Sentinel date. SetUTCDateTime and GetUTCDateTime return this value unchanged instead of
+        /// shifting it.
         /// </summary>
         public static readonly DateTime defaultDBDateTime = new DateTime(1900, 1, 1, 12, 0, 0, 0);
 
         /// <summary>
-        /// Converts a value to UTC before sending it. DateTime.MinValue passes through unchanged.
-        /// ToUniversalTime treats a value of Unspecified kind as local time.
+        /// Converts a value to UTC before sending it. DateTime.MinValue and defaultDBDateTime pass
+        /// through unchanged. ToUniversalTime treats a value of Unspecified kind as local time.
         /// </summary>
         public static DateTime SetUTCDateTime(DateTime localDateTime)
         {
-            if (localDateTime != DateTime.MinValue)
+            if (localDateTime != DateTime.MinValue && localDateTime != defaultDBDateTime)
             {
                 return localDateTime.ToUniversalTime();
             }
@@ -27,12 +27,12 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         }
 
         /// <summary>
-        /// Converts a stored UTC value to local time. Only defaultDBDateTime is exempt and comes
-        /// back as is.
+        /// Converts a stored UTC value to local time. DateTime.MinValue and defaultDBDateTime are
+        /// exempt and come back as is.
         /// </summary>
         public static DateTime GetUTCDateTime(DateTime utcDateTime)
         {
-            if (utcDateTime != defaultDBDateTime)
+            if (utcDateTime != defaultDBDateTime && utcDateTime != DateTime.MinValue)
             {
                 return utcDateTime.ToLocalTime();
             }
