@@ -245,10 +245,10 @@ namespace ElneRel.SmartDispo.DBLogic
       }
 
       // Together, the two bounds keep spans that overlap the period, with End >= start and Start
-      // <= end. Rows with a NULL End drop out as soon as startDate is given.
+      // <= end. A span with a NULL End is still ongoing and stays in, as in the index query.
       if (startDate.HasValue)
       {
-        where += (where != "" ? " AND " : "") + "(End >= @start)";
+        where += (where != "" ? " AND " : "") + "(End IS NULL OR End >= @start)";
         this._db.AddParameter(cmd, "start", startDate.Value);
       }
       if (endDate.HasValue)
@@ -286,7 +286,7 @@ namespace ElneRel.SmartDispo.DBLogic
     public List<EmployeeLocationTimespanIndex> GetEmployeeLocationTimespanIndex(DateTime? startDate)
     {
       List<EmployeeLocationTimespanIndex> empLocationIndexes = new List<EmployeeLocationTimespanIndex>();
-      // This index, unlike the list query, keeps open spans (End NULL) when filtering by start
+      // This index, like the list query, keeps open spans (End NULL) when filtering by start
       // date. Rows are sorted by employee and then start, so each employee's spans come out
       // consecutive and in chronological order.
       DbCommand cmd = this._db.CreateCommand("SELECT EmployeeLocationTimespanID,Start,End,Version,EmployeeID,LocationID,CrewID FROM " + EmployeeLocationTimespan.TableName + " WHERE Status <> " + (byte)StatusValues.svDeleted +

@@ -126,6 +126,21 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void EmployeeSpansFromAStartDateIncludeTheOngoingOne()
+		{
+			using (var t = new TestDatabase()) {
+				var day = new DateTime(2024, 3, 4, 8, 0, 0, DateTimeKind.Utc);
+				var ended = new EmployeeLocationTimespan { EmployeeID = 1, Start = day.AddDays(-5), End = day.AddDays(-4), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertEmployeeLocationTimespan(ref ended));
+				var ongoing = new EmployeeLocationTimespan { EmployeeID = 1, Start = day.AddDays(-2), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertEmployeeLocationTimespan(ref ongoing));
+
+				Assert.Equal(new[] { ongoing.EmployeeLocationTimespanID },
+					t.Reader.GetEmployeeLocationTimespans(null, 1, null, day, null, null, null, false).Select(s => s.EmployeeLocationTimespanID));
+			}
+		}
+
+		[Fact]
 		public void CrewSpanCollidesWithAnIdenticalOrCoveringSpan()
 		{
 			using (var t = new TestDatabase()) {
