@@ -141,6 +141,12 @@ namespace ElneRel.SmartDispo.DBLogic
                                             insertedAssetTimestamps.AddRange(this.InsertAssetTimestampsToCache(assetTimestampsList));
                                             this._db.Unlock();
                                         }
+                                        else
+                                        {
+                                            // An empty page ends paging early, as in UpdateCache;
+                                            // the count check below then decides on a full reload.
+                                            break;
+                                        }
                                         foreach (AssetTimestamps timestamps in assetTimestampsList)
                                         {
                                             // The offset advances by the number of individual
@@ -154,7 +160,7 @@ namespace ElneRel.SmartDispo.DBLogic
                                     {
                                         assetTimestampsChanged = true;
                                     }
-                                    // The version is advanced only after all pages are fetched, so
+                                    // The version is advanced only after the paging ends, so
                                     // an exception mid-way leaves the old version and the next
                                     // pass fetches again.
                                     this.CurrentAssetTimestampVersion = versionCounts.CurrentVersion;
@@ -182,6 +188,10 @@ namespace ElneRel.SmartDispo.DBLogic
                                             // Version 0 with the flag false asks for all rows
                                             // rather than changes since a version.
                                             List<AssetTimestamps> assetTimestampsList = InternalClient.GetAssetTimestamps(new long?(0L), false, null, new ElneRel.SmartDispo.BusinessObjects.SelectLimit(timestampOffset, itemLimit));
+                                            if (assetTimestampsList.Count == 0)
+                                            {
+                                                break;
+                                            }
                                             this._db.Lock();
                                             insertedAssetTimestamps.AddRange(this.InsertAssetTimestampsToCache(assetTimestampsList));
                                             this._db.Unlock();
