@@ -372,8 +372,8 @@ namespace ElneRel.SmartDispo.DBLogic
         /// <returns></returns>
         public ServiceType GetServiceTypeByName(string name)
         {
-            // Entries whose StatusEnum is not Default are skipped. The first Default entry wins,
-            // and the result is null if there is none.
+            // Entries whose StatusEnum is not Default are skipped. The first Default entry of that
+            // name wins, and the result is null if there is none.
             foreach (var r in GetServiceTypes(null, null, name, null, false, null, null))
                 if (r.StatusEnum == StatusValues.svNormal)
                     return r;
@@ -399,6 +399,8 @@ namespace ElneRel.SmartDispo.DBLogic
             {
                 lst = Reader.GetServiceTypeCaches(typeID, version);
                 lst = WithImportKey(lst, importKey);
+                if (!String.IsNullOrEmpty(name))
+                    lst = lst.FindAll(t => t.Name == name);
             }
             finally
             {
@@ -455,6 +457,8 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetTrackerTypeCaches(typeID, version);
+                if (!String.IsNullOrEmpty(type))
+                    lst = lst.FindAll(t => t.Type == type);
             }
             finally
             {
@@ -705,10 +709,11 @@ namespace ElneRel.SmartDispo.DBLogic
             // name.ToLower throws on a null name before any lookup. The pattern is lowercased with
             // the current culture.
             var lst = GetOrganizationalUnits(null, null, null, null, false, SelectFilter.CreateLike("Name", name.ToLower()), null, null);
-            // Guards a null list so FirstOrDefault is not called on null.
+            // Guards a null list so FirstOrDefault is not called on null. The cache read does not
+            // apply the filter, so the name is matched here, ignoring case as LIKE does.
             if (lst==null)
                 return null;
-            return lst.FirstOrDefault();
+            return lst.FirstOrDefault(o => String.Compare(o.Name, name, true) == 0);
         }
 
         /// <summary>

@@ -53,6 +53,25 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
+		public void CachedLookupsByNameOrNumberFindTheMatchingEntry()
+		{
+			using (var t = new TestDatabase(cache: true)) {
+				t.Reader.InsertServiceTypeCache(new ServiceType { ServiceTypeID = 1, Name = "Check", Status = (int)StatusValues.svNormal, Version = 1 });
+				t.Reader.InsertServiceTypeCache(new ServiceType { ServiceTypeID = 2, Name = "Repair", Status = (int)StatusValues.svNormal, Version = 1 });
+				t.Reader.InsertTrackerTypeCache(new TrackerType { TrackerTypeID = 1, Name = "Tag", Type = "RFID", Version = 1 });
+				t.Reader.InsertTrackerTypeCache(new TrackerType { TrackerTypeID = 2, Name = "Box", Type = "GPS", Version = 1 });
+				t.Reader.InsertOrganizationalUnitCache(new OrganizationalUnit { OrganizationalUnitID = 1, Name = "North", Version = 1 });
+				t.Reader.InsertOrganizationalUnitCache(new OrganizationalUnit { OrganizationalUnitID = 2, Name = "South", Version = 1 });
+
+				var meta = new MetaService(t.DB, t.Reader);
+				Assert.Equal(2, meta.GetServiceTypeByName("Repair").ServiceTypeID);
+				Assert.Null(meta.GetServiceTypeByName("Nothing"));
+				Assert.Equal(2, meta.GetTrackerType("GPS").TrackerTypeID);
+				Assert.Equal(2, meta.GetOrganizationalUnitByName("South").OrganizationalUnitID);
+			}
+		}
+
+		[Fact]
 		public void ReportServiceFindsAssetsWithPositionsOutsideEveryLocation()
 		{
 			using (var t = new TestDatabase()) {
