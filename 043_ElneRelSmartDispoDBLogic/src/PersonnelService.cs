@@ -88,10 +88,11 @@ namespace ElneRel.SmartDispo.DBLogic {
 			// same locked read as the other employee queries.
 			var employees = GetEmployees(null, null, null, false, BO.SelectFilter.CreateIsEqual("PersonnelNumber", new BO.SelectFilterValue(personnelNumber)), null, null);
 			// GetEmployees hands back whatever list the reader produced. A null list is turned
-			// into a null result so that FirstOrDefault is not called on it.
+			// into a null result so that FirstOrDefault is not called on it. The cache read does
+			// not apply the filter, so the personnel number is matched here.
 			if (employees == null)
 				return null;
-			return employees.FirstOrDefault();
+			return employees.FirstOrDefault(e => e.PersonnelNumber == personnelNumber);
 		}
 
 		/// <summary>

@@ -68,6 +68,10 @@ namespace DBLogic.Tests
 				Assert.Null(meta.GetServiceTypeByName("Nothing"));
 				Assert.Equal(2, meta.GetTrackerType("GPS").TrackerTypeID);
 				Assert.Equal(2, meta.GetOrganizationalUnitByName("South").OrganizationalUnitID);
+
+				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 1, PersonnelNumber = "100", LastName = "Berg", Version = 1 });
+				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 2, PersonnelNumber = "200", LastName = "Lund", Version = 1 });
+				Assert.Equal(2, new PersonnelService(meta).GetEmployeeByPersonnelNumber("200").EmployeeID);
 			}
 		}
 
