@@ -184,12 +184,13 @@ public class ProjectTests
 	[Fact]
 	public void CsvExportWritesARowPerIntervalWithTheLoggedLevels()
 	{
-		using (var project = new Project())
+		// The hidden sine column is left out; the column after it keeps its own values.
+		using (var project = new Project(false, ("NL_Az_sin_dt", s => 10), ("NL_El_dt", s => 20)))
 		{
 			string[] lines = ExportCsv(project, 19, 21, TimeResolutionForExport.OneMinute);
 			Assert.StartsWith("Text_DateAndTime", lines[0]);
 			// Rows are stamped at the end of their minute: the first loud minute ends at 10:21.
-			Assert.Equal(new[] { "2024-03-04 10:20:00,60,65,", "2024-03-04 10:21:00,70,75," }, lines.Skip(1));
+			Assert.Equal(new[] { "2024-03-04 10:20:00,60,65,20,", "2024-03-04 10:21:00,70,75,20," }, lines.Skip(1));
 		}
 	}
 

@@ -128,7 +128,7 @@ namespace DataExplorer.DAL
                 DateTime dateTime = (DateTime) reader["DateTime"];
                 List<float?> values = new List<float?>();
                 for (int imid = 0; imid < midsCount; imid++)
-                    values.Add(reader[imid + 1] is DBNull ? (float?) null : (float?) reader[imid + 1]);
+                    values.Add(reader[this.parents[imid].Name] is DBNull ? (float?) null : (float?) reader[this.parents[imid].Name]);
 
                 ProcessRow(dateTime, values, midsCount);
                 countReadRows++;
