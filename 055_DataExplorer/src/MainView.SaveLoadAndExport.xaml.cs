@@ -492,12 +492,12 @@ namespace DataExplorer
     
     internal static double RoundDown(double number)
       {
-      return RoundNumber(number, 1);
+      return RoundNumber(number, -1);
       }
 
     internal static double RoundUp(double number)
       {
-      return RoundNumber(number, -1);
+      return RoundNumber(number, 1);
       }
 
     static double RoundNumber(double number, int direction)
