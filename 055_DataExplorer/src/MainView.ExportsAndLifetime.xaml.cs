@@ -586,12 +586,12 @@ namespace DataExplorer
 
 		internal static double FormatToMin10(double dt)
 		{
-			return formatMaxMinInChart(dt, 1);
+			return formatMaxMinInChart(dt, -1);
 		}
 
 		internal static double FormatToMax10(double dt)
 		{
-			return formatMaxMinInChart(dt, -1);
+			return formatMaxMinInChart(dt, 1);
 		}
 
 		private static double formatMaxMinInChart(double dt, int sign)
