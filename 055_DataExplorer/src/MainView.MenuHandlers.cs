@@ -643,7 +643,7 @@ namespace DataExplorer
             {
                 return;
             }
-            dataContext.ShowAudio = false;
+            dataContext.ShowAudio = true;
             DataTableChanged(sender, e);
         }
 
