@@ -2154,6 +2154,8 @@ namespace DataExplorer
 
             this.m_MediaPlayer.Dispose();
 
+            this.m_MediaPlayer = null;
+
             if (this.m_MediaPlayerXldbFileSystemInfo != null)
             {
                 this.m_MediaPlayerXldbFileSystemInfo.IsPlaying = false;
