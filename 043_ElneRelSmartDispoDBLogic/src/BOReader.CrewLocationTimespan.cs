@@ -66,11 +66,11 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
             }
             // Together with the end bound this keeps spans that overlap the window. For a window
             // of 08:00–12:00, a span of 06:00–09:00 matches because its End is at or after 08:00
-            // and its Start is at or before 12:00. A span whose End is NULL does not satisfy this
-            // SQL comparison.
+            // and its Start is at or before 12:00. A span whose End is NULL is still ongoing and
+            // stays in.
             if (startDate != null)
             {
-                where += (where != "" ? " AND " : "") + $"(End >= @start)"; ;
+                where += (where != "" ? " AND " : "") + $"(End IS NULL OR End >= @start)"; ;
                 _db.AddParameter(command, "start", startDate.Value);
             }
             if (endDate != null)

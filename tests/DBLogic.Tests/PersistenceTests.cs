@@ -126,7 +126,7 @@ namespace DBLogic.Tests
 		}
 
 		[Fact]
-		public void EmployeeSpansFromAStartDateIncludeTheOngoingOne()
+		public void EmployeeAndCrewSpansFromAStartDateIncludeTheOngoingOne()
 		{
 			using (var t = new TestDatabase()) {
 				var day = new DateTime(2024, 3, 4, 8, 0, 0, DateTimeKind.Utc);
@@ -137,6 +137,11 @@ namespace DBLogic.Tests
 
 				Assert.Equal(new[] { ongoing.EmployeeLocationTimespanID },
 					t.Reader.GetEmployeeLocationTimespans(null, 1, null, day, null, null, null, false).Select(s => s.EmployeeLocationTimespanID));
+
+				var crewOngoing = new CrewLocationTimespan { CrewID = 3, Start = day.AddDays(-2), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertCrewLocationTimespan(ref crewOngoing));
+				Assert.Equal(new[] { crewOngoing.CrewLocationTimespanID },
+					t.Reader.GetCrewLocationTimespans(null, 3, day, null, null, null, false).Select(s => s.CrewLocationTimespanID));
 			}
 		}
 
