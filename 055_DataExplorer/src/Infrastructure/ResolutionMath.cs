@@ -50,8 +50,8 @@ namespace DataExplorer.Infrastructure
       // detail.
       while (num < resolutions.Count && resolutions[num].ToInterval() < rawResolution) { num++; }
       if (num >= resolutions.Count) return list;
-      // A resolution equal to the raw period is dropped too, except HundredMs and Sec, which are
-      // kept.
+      // A resolution equal to the raw period is skipped here too, except HundredMs and Sec. The
+      // steps are those of ResolutionExtensions.GetResolutionsFor, which names the tables written.
       if (resolutions[num].ToInterval() == rawResolution && resolutions[num] != global::DataExplorer.DAL.Resolution.HundredMs && resolutions[num] != global::DataExplorer.DAL.Resolution.Sec)
         num++;
       // The element found by the scan is always dropped as well, so only the coarser ones after it
