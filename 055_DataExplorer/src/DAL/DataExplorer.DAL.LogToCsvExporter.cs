@@ -123,12 +123,15 @@ namespace DataExplorer.DAL
 
             IDataReader reader = logTable.GetDataReader(this.minDate, this.maxDate, logResolution);
             int midsCount = this.parents.Count;
+            // The reader holds every parent channel, hidden ones included, so each exported
+            // channel's column is found by its name once.
+            int[] columns = this.parents.Select(mid => reader.GetOrdinal(mid.Name)).ToArray();
             while (reader.Read() && !this.cancellationToken.IsCancellationRequested)
             {
                 DateTime dateTime = (DateTime) reader["DateTime"];
                 List<float?> values = new List<float?>();
                 for (int imid = 0; imid < midsCount; imid++)
-                    values.Add(reader[this.parents[imid].Name] is DBNull ? (float?) null : (float?) reader[this.parents[imid].Name]);
+                    values.Add(reader[columns[imid]] is DBNull ? (float?) null : (float?) reader[columns[imid]]);
 
                 ProcessRow(dateTime, values, midsCount);
                 countReadRows++;
