@@ -278,18 +278,7 @@ namespace MELRILIX.Infrastructure.Tests
         [Fact]
         public void PfxLogger_writes_the_entry_through_the_configured_listener()
         {
-            var text = new StringWriter();
-            var listener = new TextWriterTraceListener(text);
-            Trace.Listeners.Add(listener);
-            try
-            {
-                PfxLogger.PfxLogger.LogError("Billing", "Save failed\nwhile posting", 5001, new InvalidOperationException("disk full"), "Post");
-            }
-            finally
-            {
-                Trace.Listeners.Remove(listener);
-            }
-            string log = text.ToString();
+            string log = Logged(() => PfxLogger.PfxLogger.LogError("Billing", "Save failed\nwhile posting", 5001, new InvalidOperationException("disk full"), "Post"));
             Assert.Contains("Title: Save failed", log);
             Assert.Contains("Category: Billing", log);
             Assert.Contains("Severity: Error", log);
@@ -301,21 +290,30 @@ namespace MELRILIX.Infrastructure.Tests
         [Fact]
         public void PfxLogger_LogStatus_writes_its_dynamic_columns_with_or_without_a_title()
         {
+            string log = Logged(() =>
+            {
+                PfxLogger.PfxLogger.LogStatus("/Gateway/Service1.svc", "Billing");
+                PfxLogger.PfxLogger.LogStatus("/Gateway/Service2.svc", "Status", "Billing", null);
+            });
+            Assert.Contains("DynamicColumns - /Gateway/Service1.svc", log);
+            Assert.Contains("DynamicColumns - /Gateway/Service2.svc", log);
+        }
+
+        // What the logger writes through a trace listener while log runs.
+        private static string Logged(Action log)
+        {
             var text = new StringWriter();
             var listener = new TextWriterTraceListener(text);
             Trace.Listeners.Add(listener);
             try
             {
-                PfxLogger.PfxLogger.LogStatus("/Gateway/Service1.svc", "Billing");
-                PfxLogger.PfxLogger.LogStatus("/Gateway/Service2.svc", "Status", "Billing", null);
+                log();
             }
             finally
             {
                 Trace.Listeners.Remove(listener);
             }
-            string log = text.ToString();
-            Assert.Contains("DynamicColumns - /Gateway/Service1.svc", log);
-            Assert.Contains("DynamicColumns - /Gateway/Service2.svc", log);
+            return text.ToString();
         }
 
         [Fact]
