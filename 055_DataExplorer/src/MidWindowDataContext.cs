@@ -1072,17 +1072,23 @@ namespace DataExplorer
         /// <summary>
         /// Calculating is set for the duration of the database recalculation, so bindings can
         /// reflect the busy state. The validity flags are recomputed afterwards against the rows as
-        /// they are then.
+        /// they are then, also when the recalculation fails.
         /// </summary>
         public void RecalculateMidsValuesOnDb(IProgress<int> progress, CancellationToken cancellationToken)
         {
             Calculating = true;
-            MainViewDataContext.RecalculateMidsValuesOnDb(Mids, progress, cancellationToken);
-            ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
-                Mids.Where(x => x.RtaMathOnDb).ToList());
-            ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
-                Mids.Where(x => x.IsGliding).ToList());
-            Calculating = false;
+            try
+            {
+                MainViewDataContext.RecalculateMidsValuesOnDb(Mids, progress, cancellationToken);
+            }
+            finally
+            {
+                ValidRtaMathOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
+                    Mids.Where(x => x.RtaMathOnDb).ToList());
+                ValidGlidingOnDb = MainViewDataContext.AreMidsValuesOnDbValid(
+                    Mids.Where(x => x.IsGliding).ToList());
+                Calculating = false;
+            }
         }
 
         bool _Calculating;

@@ -285,6 +285,28 @@ public class ProjectTests
 		}
 	}
 
+	[Fact]
+	public void ARecalculationThatFailsLeavesTheBusyState()
+	{
+		using (var project = new Project(gliding: true))
+		using (var other = new Microsoft.Data.Sqlite.SqliteConnection(string.Format(Const.SQLITE_STRING, project.File)))
+		{
+			// The project as the channels window sees it, waiting at most a second for the file.
+			var context = new MainViewDataContext();
+			context.LoadStaticData(string.Format(Const.SQLITE_STRING, project.File) + ";Default Timeout=1", new FileInfo(project.File));
+			context.LoadData(1000);
+			var channels = new MidWindowDataContext();
+			channels.Load(context);
+			// Another program is writing to the file, so the recalculation's first write fails.
+			other.Open();
+			Project.Run(other, "BEGIN IMMEDIATE");
+			Assert.ThrowsAny<Microsoft.Data.Sqlite.SqliteException>(() => channels.RecalculateMidsValuesOnDb(new Progress<int>(), CancellationToken.None));
+			Assert.False(channels.Calculating);
+			Assert.False(channels.ValidGlidingOnDb);
+			context.Close();
+		}
+	}
+
 	[Theory]
 	[InlineData(ResultDateTimeFormat.Iso, "2024-03-04 14:05:09")]
 	[InlineData(ResultDateTimeFormat.DaySlash, "04/03 14:05:09")]
