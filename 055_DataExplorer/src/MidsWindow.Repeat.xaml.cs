@@ -380,7 +380,7 @@ namespace DataExplorer
             var mids = dataContext.Mids.Where(predicate: mid => mid.BbMath && mid.Dt);
             foreach (var mid in mids)
             {
-                mid.Visible = true;
+                mid.Visible = false;
             }
         }
 
@@ -392,7 +392,7 @@ namespace DataExplorer
             var mids = dataContext.Mids.Where(predicate: mid => mid.BbMath && mid.Dt);
             foreach (var mid in mids)
             {
-                mid.Visible = false;
+                mid.Visible = true;
             }
         }
 
@@ -494,7 +494,7 @@ namespace DataExplorer
                 if (!frequencies.Contains(item: mid.Frequency) ||
                     levels.All(predicate: l => !mid.Name.Contains(value: l)))
                     continue;
-                mid.Visible = true;
+                mid.Visible = false;
             }
         }
         private void MenuItemMathNlAudit_OnClick(object sender, RoutedEventArgs e)
@@ -509,7 +509,7 @@ namespace DataExplorer
                 if (!frequencies.Contains(item: mid.Frequency) ||
                     levels.All(predicate: l => !mid.Name.Contains(value: l)))
                     continue;
-                mid.Visible = false;
+                mid.Visible = true;
             }
         }
 
