@@ -1410,9 +1410,10 @@ namespace SlmLogImport
 			if (_t5Max == null || value > _t5Max) {
 				_t5Max = value;
 			}
-			// The T5 block closes at whole seconds divisible by 5 and works the same way as T3.
-			// Records reach storage only from here, so storage lags by up to one block.
-			if (record.Date.Millisecond == 0 && record.Date.Second % 5 == 0) {
+			// The T5 block closes on the record whose interval reaches a whole second divisible by
+			// 5 (at 10 s every record, whatever second the log starts on) and works the same way
+			// as T3. Records reach storage only from here, so storage lags by up to one block.
+			if (record.Date.Millisecond == 0 && record.Date.Second % 5 < _logInterval.TotalSeconds) {
 				for (int index = 0; index < _t5Count; index++) {
 					_t5Buffer[index].Values[_t5Index] = _t5Max;
 					StoreRecord(_t5Buffer[index]);

@@ -1886,9 +1886,10 @@ namespace iHX
                 laft5eqMax = value;
             }
 
-            // The same block rule as for LAFT3eq, with 5 s blocks. These rows arrive already
-            // carrying their LAFT3eq value.
-            if (row.Date.Millisecond == 0 && row.Date.Second % 5 == 0)
+            // Works as for LAFT3eq, with 5 s blocks: the row whose interval reaches
+            // a whole second divisible by 5 closes the block (at 10 s every row, whatever second
+            // the log starts on). These rows arrive already carrying their LAFT3eq value.
+            if (row.Date.Millisecond == 0 && row.Date.Second % 5 < logIntervalTimeSpan.TotalSeconds)
             {
                 for (var i = 0; i < laft5eqCount; i++)
                 {
