@@ -297,10 +297,10 @@ namespace RallaVel
         if (!string.IsNullOrEmpty(message))
         {
           MessageBox.Show(message);
-          // The edit is ended without accepting it, which reverts the combo; the lockout flag is
-          // set after this call so that the following revert event is the one ignored.
-          editor.EndEditMode(false, true);
+          // The edit is ended without accepting it, which reverts the combo and raises the revert
+          // event inside this call; the lockout flag is set first so that this event is the one ignored.
           _lockoutComboValueChangedIsGen2 = true;
+          editor.EndEditMode(false, true);
         }
         else
           editor.EndEditMode(true, true);
