@@ -85,9 +85,6 @@ namespace PELLERIX.Maps.GeoObjects
         {
           WelnoTor.Point3D p = value;
           internPointChange = true;
-          _pointUTM = value;
-          OnPropertyChanged("PointUTM");
-          OnPropertyChanged("PointUTM2D");
           int UTMZone = int.MinValue;
           // UTM input needs a zone, and only the parent line supplies it; int.MinValue means no
           // zone, so a point with no parent line, or whose line has no zone yet, always throws
@@ -98,10 +95,13 @@ namespace PELLERIX.Maps.GeoObjects
           }
           if (UTMZone == int.MinValue)
           {
-            // The flag is cleared before the throw, but _pointUTM has already been replaced.
+            // The flag is cleared before the throw, and _pointUTM keeps its old value.
             internPointChange = false;
             throw new Exception("No UTM Zone is set!");
           }
+          _pointUTM = value;
+          OnPropertyChanged("PointUTM");
+          OnPropertyChanged("PointUTM2D");
           int zone = UTMZone;
           WelnoTor.Point2D geo = CoordConvert.UTMToGeo(new Point2D(value.X, value.Y), zone);
           StoreValue(UndoProperties.Point, _point);

@@ -112,9 +112,6 @@ namespace PELLERIX.Maps.GeoObjects
                 {
                     Point3D local = value;
                     internPointChange = true;
-                    _pointUTM = value;
-                    OnPropertyChanged("PointUTM");
-                    OnPropertyChanged("PointUTM2D");
                     // int.MinValue means "no zone". Unlike SetUTM, this setter never picks a zone
                     // itself.
                     int zone = int.MinValue;
@@ -132,6 +129,9 @@ namespace PELLERIX.Maps.GeoObjects
                         internPointChange = false;
                         throw new Exception("No UTM Zone is set!");
                     }
+                    _pointUTM = value;
+                    OnPropertyChanged("PointUTM");
+                    OnPropertyChanged("PointUTM2D");
                     int myZone = zone;
                     Point2D geo = CoordConvert.UTMToGeo(new Point2D(local.X, local.Y), myZone);
                     StoreValue(UndoProperties.Point, Point);
