@@ -32,9 +32,9 @@ namespace PELLERIX.Maps.GeoObjects
 		/// <param name="err"></param>
 		public void Simplify(double err)
 		{
-			// Store the current list under ReplacedList first, so one undo step brings back the
-			// original point list as a whole.
-			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, _points, null)); // add old points to restore in the undo steps
+			// Store a copy of the current list under ReplacedList first, so one undo step brings
+			// back the original point list as a whole.
+			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, new List<WayPointObject>(_points), null)); // add old points to restore in the undo steps
 			// Save each range's Start and End before they are remapped to the reduced point list
 			// below.
 			foreach (LineRange r in _ranges)
@@ -102,7 +102,7 @@ namespace PELLERIX.Maps.GeoObjects
 		{
 			// Same undo pattern as Simplify: a snapshot of the whole list plus each range's old
 			// bounds, stored before anything is changed.
-			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, _points, null)); // add old points to restore in the undo steps
+			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, new List<WayPointObject>(_points), null)); // add old points to restore in the undo steps
 			foreach (LineRange r in _ranges)
 			{
 				Dictionary<UndoProperties, object> dict = new Dictionary<UndoProperties, object>();
@@ -270,7 +270,7 @@ namespace PELLERIX.Maps.GeoObjects
 		{
 			// Snapshot for undo. This method does not call StoreUndoStep itself, so callers such
 			// as the auto-join code store the step.
-			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, _points, null)); // add old points to restore in the undo steps
+			ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.ReplacedList, 0, new List<WayPointObject>(_points), null)); // add old points to restore in the undo steps
 			List<WayPointObject> newPoints = new List<WayPointObject>();
 			for (int i = _points.Count - 1; i >= 0; i--)
 			{
