@@ -20,6 +20,7 @@ namespace PELLERIX.Maps.GeoObjects
                 (o, e) =>
                 {
                     (o as DSLineObject)._coordProperty = null;
+                    (o as DSLineObject).LoadData();
                 }));
 
         public string CoordinateMember
@@ -34,6 +35,8 @@ namespace PELLERIX.Maps.GeoObjects
                 (o, e) =>
                 {
                     (o as DSLineObject)._heightProperty = null;
+                    (o as DSLineObject)._coordProperty = null;
+                    (o as DSLineObject).LoadData();
                 }));
 
         public string HeightMember
@@ -220,7 +223,7 @@ namespace PELLERIX.Maps.GeoObjects
         private void LoadData()
         {
             // Property lookups are cached and only redone after a member name or Data changes,
-            // which clears _coordProperty.
+            // which clears _coordProperty and reloads.
             if (_coordProperty == null)
             {
                 UpdatePropertyInfos();
