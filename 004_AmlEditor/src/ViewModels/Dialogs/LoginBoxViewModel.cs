@@ -33,7 +33,8 @@ namespace Aml.Editor.ViewModels.Dialogs
 						return;
 
 					var decrypted = Unprotect(encryptedPassword);
-					Password = Encoding.UTF8.GetString(decrypted);
+					if (decrypted != null)
+						Password = Encoding.UTF8.GetString(decrypted);
 				}
 			}
 		}
