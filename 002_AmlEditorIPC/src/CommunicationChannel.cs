@@ -412,17 +412,17 @@ namespace Aml.Editor.IPC
 
                 using var sr = new StreamReader(this.clientIn);
                 string line;
-                // Everything before the "SYNC" marker is skipped. A null line, meaning the pipe
-                // closed, is not checked here.
+                // Everything before the "SYNC" marker is skipped. A null line means the pipe
+                // closed, and then no message is read.
                 do
                 {
                     line = sr.ReadLine();
-                    if (line.StartsWith("SYNC"))
+                    if (line == null || line.StartsWith("SYNC"))
                         break;
                 }
                 while (IsConnected);
 
-                while (IsConnected && this.clientIn.IsConnected)
+                while (line != null && IsConnected && this.clientIn.IsConnected)
                 {
                     line = sr.ReadLine();
                     if (line != null)

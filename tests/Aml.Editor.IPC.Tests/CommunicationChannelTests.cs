@@ -56,6 +56,24 @@ namespace Aml.Editor.IPC.Tests
         }
 
         [Fact]
+        public void EditorSideDisconnectsWhenTheProgramClosesItsPipeBeforeSync()
+        {
+            using (var toEditor = new AnonymousPipeServerStream(PipeDirection.Out))
+            using (var fromEditor = new AnonymousPipeServerStream(PipeDirection.In))
+            {
+                var disconnected = new ManualResetEventSlim();
+                var editor = new CommunicationChannel("test");
+                editor.ConnectToPipe($"{toEditor.GetClientHandleAsString()}:::{fromEditor.GetClientHandleAsString()}", message => { }, disconnected.Set);
+
+                new StreamWriter(toEditor) { AutoFlush = true }.WriteLine("{\"Note\":\"before the marker\"}");
+                toEditor.Dispose();
+
+                Assert.True(disconnected.Wait(5000));
+                Assert.False(editor.IsConnected);
+            }
+        }
+
+        [Fact]
         public void LaunchWithoutInstalledEditorSetsErrorMessage()
         {
             var channel = new CommunicationChannel("test", null, response => { }, () => { });
