@@ -1,6 +1,7 @@
 using System;
 using System.ServiceModel;
 using MELRILIX.Pfx.MDS.Service.Client;
+using MELRILIX.Pfx.MDS.Service.FileStreaming;
 using MELRILIX.Pfx.MDS.Service.Proxy;
 using Xunit;
 
@@ -51,6 +52,20 @@ namespace MELRILIX.Pfx.MDS.Service.Tests
                 clients.On("IsDuplicateClient", args => (string)args[0] == "C1");
                 Assert.True(proxy.IsDuplicateClient("C1", "0"));
                 Assert.False(proxy.IsDuplicateClient("C2", "0"));
+            }
+        }
+
+        [Fact]
+        public void A_failed_page_download_drops_the_channel_and_the_next_page_reaches_the_service()
+        {
+            var proxy = new FileStreamingSIChannel();
+            var channel = proxy.Channel;
+            Assert.ThrowsAny<CommunicationException>(() => proxy.DownloadFile(0, 4, "A1"));
+            Assert.NotSame(channel, proxy.Channel);
+            using (var files = new StandInService(typeof(FileStreamingType), "http://127.0.0.1:18774/FileStreaming.svc"))
+            {
+                files.On("DownloadFile", args => new byte[] { 1, 2, 3, 4 });
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, proxy.DownloadFile(0, 4, "A1"));
             }
         }
     }

@@ -29,9 +29,17 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         /// <param name="accountId">The account identifier.</param>
         public byte[] DownloadFile(int pageIndex, int pageSize, string accountId)
         {
-            // Unlike the other wrappers, these calls do not clear the channel on failure, so a
-            // faulted channel stays in use for later calls.
-            return Channel.DownloadFile(pageIndex, pageSize, accountId);
+            // Like the other wrappers, these calls clear the channel on failure, so a faulted
+            // channel is not used for later calls.
+            try
+            {
+                return Channel.DownloadFile(pageIndex, pageSize, accountId);
+            }
+            catch
+            {
+                Channel = null;
+                throw;
+            }
         }
 
         /// <summary>
@@ -42,7 +50,15 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             // The size info lets the caller work out how many pages to request through
             // DownloadFile.
-            return Channel.GetFileSize(accountId);
+            try
+            {
+                return Channel.GetFileSize(accountId);
+            }
+            catch
+            {
+                Channel = null;
+                throw;
+            }
         }
 
         /// <summary>
@@ -54,7 +70,15 @@ namespace MELRILIX.Pfx.MDS.Service.Proxy
         {
             // Call this only after every page has been downloaded, because it removes the file
             // that later page requests would read.
-            Channel.DeleteDecryptedExportFile(accountId);
+            try
+            {
+                Channel.DeleteDecryptedExportFile(accountId);
+            }
+            catch
+            {
+                Channel = null;
+                throw;
+            }
         }
     }
 }
