@@ -212,6 +212,16 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
         }
 
         [Fact]
+        public void CreatingAnExistingFileWithoutOverwriteFailsAndLeavesItAsItWas()
+        {
+            var existing = Content(1500, 15);
+            Write(Path.Combine(_repository, "f.bin"), existing);
+
+            Assert.ThrowsAny<IOException>(() => _service.Server.CreateFile("f.bin", 3000, forceTruncate: false));
+            Assert.Equal(existing, File.ReadAllBytes(Path.Combine(_repository, "f.bin")));
+        }
+
+        [Fact]
         public void CancelEmptiesTheQueue()
         {
             Write(Path.Combine(_repository, "d.bin"), Content(5000, 10));

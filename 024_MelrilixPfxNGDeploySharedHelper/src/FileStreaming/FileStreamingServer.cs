@@ -170,8 +170,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
         //***************************************************************
         public void CreateFile(string relativeFilePath, long fileSize, bool forceTruncate)
         {
-            // CreateFile logs failures and does not rethrow, so the caller gets no error if the
-            // file could not be created.
+            // CreateFile logs failures and rethrows them, so the caller gets an error if the file
+            // could not be created.
             FileStreamingUtility.CreateFile(this.GetFullPath(relativeFilePath), fileSize, forceTruncate);
         }
 

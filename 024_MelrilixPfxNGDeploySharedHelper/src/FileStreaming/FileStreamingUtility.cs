@@ -218,7 +218,7 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
             }
 
             // With forceTruncate false, CreateNew fails if the file exists. That failure is logged
-            // below, not thrown.
+            // below and thrown on.
             FileMode fileMode = forceTruncate ? FileMode.Create : FileMode.CreateNew;
 
             FileStream fs = null;
@@ -245,9 +245,11 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.FileStreaming
             }
             catch (Exception ex)
             {
-                // Every failure is only logged, so the caller cannot tell that the file was not
-                // created or not sized.
+                // Every failure is logged. One that leaves the file not created or not sized is
+                // thrown on, so the caller stops instead of writing pages into it; a failure to
+                // re-apply the access rules leaves a usable file and is only logged.
                 LogHelper.LogHelperInstance.WriteErrorLog("FileStreamingUtility.CreateFile", ex);
+                if (fs == null || fs.Length != fileSize) throw;
             }
             finally
             {
