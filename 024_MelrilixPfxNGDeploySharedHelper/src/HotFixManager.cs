@@ -148,7 +148,8 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper
                             i++;
                             break;
                         case FileType.Archive:
-                            hotfixFileStreamingOperationList.Add(FileStreamingOperationType.GetArchive.ToString(), eligibleHotfix.InputArguments.FileOperation.RepositoryRelativePath);
+                            // Every applicable component names the same folder, so it is listed once.
+                            hotfixFileStreamingOperationList[FileStreamingOperationType.GetArchive.ToString()] = eligibleHotfix.InputArguments.FileOperation.RepositoryRelativePath;
                             break;
                     }
                 }

@@ -104,6 +104,13 @@ namespace Melrilix.Pfx.NGDeploy.Shared.Helper.Tests
                 manager.GetHotfixFileStreamingOperationList(binary));
             Assert.Equal(new Dictionary<string, string> { { "GetFile", Path.Combine("HotFixes", "DocPIA.exe") } },
                 manager.GetHotfixFileStreamingOperationList(eligible.Single(h => h.Name == "DocPIA")));
+            // A system-specific archive that fits both the OS and the processor gives its folder once.
+            var archive = Fix("Archive", typeof(BinaryHotfix.BinaryHotfix));
+            archive.InputArguments.FileOperation.FileType = FileType.Archive;
+            archive.InputArguments.SystemComponentInfo.IsSystemSpecific = true;
+            archive.InputArguments.SystemComponentInfo.SystemComponents.Add(new OperatingSystemInfo { OSType = "Win864Bit" });
+            archive.InputArguments.SystemComponentInfo.SystemComponents.Add(new ProcessorInfo { ProcessorArchitecture = "64" });
+            Assert.Equal(new Dictionary<string, string> { { "GetArchive", "HotFixes" } }, manager.GetHotfixFileStreamingOperationList(archive));
 
             Assert.True(manager.SaveHotfixInfo(new List<SaveHotfixInfo>
             {
