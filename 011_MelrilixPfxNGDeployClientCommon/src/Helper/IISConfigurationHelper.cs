@@ -322,13 +322,12 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Helper
                                                     LogHelper.LogHelperInstance.WriteTraceLog(METHODNAME, String.Format("Old Repository Location is {0}", appHomePathProperty.GetValue(virtualDir, null)));
 
                                                     // The null check guards the Equals call on the
-                                                    // physical path. On a match IIS is restarted even
-                                                    // though nothing was changed here.
+                                                    // physical path. A match changes nothing, so IIS
+                                                    // is not restarted.
                                                     if (appHomePath != null && (appHomePathProperty.GetValue(virtualDir, null)).Equals(repositoryLocation))
                                                     {
                                                         LogHelper.LogHelperInstance.WriteTraceLog(METHODNAME, "Current physical path is same as old repository location");
                                                         returnValue = true;
-                                                        ResetIIS();
                                                     }
                                                     // This trace is written for every virtual directory,
                                                     // whether it matched or not.
@@ -388,7 +387,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Helper
                                         if (oldRepositoryIIS6 == repositoryLocation)
                                         {
                                             LogHelper.LogHelperInstance.WriteTraceLog(METHODNAME, "Current physical path is same as old repository location");
-                                            // Unlike the IIS 7 branch, a match here does not
+                                            // As in the IIS 7 branch, a match here does not
                                             // restart IIS.
                                             returnValue = true;
                                         }
