@@ -517,9 +517,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
             try
             {
                 IsolatedStorageFile isoStore = IsolatedStorageFile.GetMachineStoreForAssembly();
-                // Always writes PrivilegeUser.dat. OpenOrCreate does not truncate, so if the file
-                // was longer before, its old trailing bytes stay after the new line.
-                StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream("PrivilegeUser.dat", FileMode.OpenOrCreate, FileAccess.Write, isoStore));
+                // Writes the given file. Create truncates, so a file that was longer before keeps
+                // none of its old trailing bytes.
+                StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream(fileName, FileMode.Create, FileAccess.Write, isoStore));
                 writer.WriteLine(encodedData);
                 writer.Close();
                 isoStore.Dispose();

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Security.Policy;
 using System.ServiceModel;
 using System.Xml.Linq;
 using Melrilix.Pfx.NGDeploy.Client.Common.AdditionalProductUpdateProcessHelper;
@@ -54,6 +56,25 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Tests
             Assert.Equal(new object[] { "654321", Weekdays.Saturday, AutoDeleteOptions.Days30 }, new object[] { read.AccountNumber, read.ScheduleDay, read.AutoDeleteOption });
             Assert.Equal("654321", PreferenceManager.GetAccountNumber());
             IsolatedStorageHelper.DeleteFileFromIsolatedStorage("UserPreferenceSettings.xml");
+        }
+
+        [Fact]
+        public void ASavedFileIsWrittenUnderItsOwnNameAndHoldsOnlyTheLatestData()
+        {
+            Assert.True(IsolatedStorageHelper.SaveFile("SavedFile.dat", "a much longer first line"));
+            Assert.True(IsolatedStorageHelper.SaveFile("SavedFile.dat", "short"));
+            using (var store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Machine | IsolatedStorageScope.Assembly, null, new Url(typeof(IsolatedStorageHelper).Assembly.CodeBase)))
+            {
+                try
+                {
+                    using (var reader = new StreamReader(store.OpenFile("SavedFile.dat", FileMode.Open)))
+                        Assert.Equal("short", reader.ReadToEnd().TrimEnd());
+                }
+                finally
+                {
+                    IsolatedStorageHelper.DeleteFileFromIsolatedStorage("SavedFile.dat");
+                }
+            }
         }
 
         [Fact]

@@ -67,6 +67,11 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
                     using (var reader = new StreamReader(store.OpenFile("PrivilegeUser.dat", FileMode.Open)))
                         stored = reader.ReadLine();
                     Assert.DoesNotContain(Convert.ToBase64String(Encoding.Unicode.GetBytes("Autumn-2024")), stored);
+
+                    // Shorter credentials replace the whole file.
+                    Assert.True(runAs.CaptureCredential("me", "Pw-1", ""));
+                    using (var reader = new StreamReader(store.OpenFile("PrivilegeUser.dat", FileMode.Open)))
+                        Assert.Single(reader.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 }
                 finally
                 {

@@ -28,7 +28,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.RunAs
                 Encrypt(userName, password, domain, out encoded);
 
                 var store = IsolatedStorageFile.GetMachineStoreForAssembly();
-                var writer = new StreamWriter(new IsolatedStorageFileStream("PrivilegeUser.dat", FileMode.OpenOrCreate, FileAccess.Write, store));
+                var writer = new StreamWriter(new IsolatedStorageFileStream("PrivilegeUser.dat", FileMode.Create, FileAccess.Write, store));
 
                 writer.WriteLine(encoded);
                 writer.Close();
