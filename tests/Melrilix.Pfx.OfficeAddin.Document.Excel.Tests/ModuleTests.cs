@@ -162,6 +162,32 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel.Tests
         }
 
         [Fact]
+        public void ACheckInOrCancelCheckOutTheServerRefusesIsShownToTheUserOnTheUiThread()
+        {
+            var excel = new ExcelApplication();
+            var module = Start(excel);
+            // Signed in while the document service answers; it has stopped when the workbooks close.
+            using (new DocumentService())
+                ((SignedIn)Main.AuthenticationService).LogOn();
+            var ui = (UiService)module.UiService;
+            foreach (var answer in new[] { MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.Yes, MELRILIX.CommonUIFramework.Controls.PFXMessageBoxResult.No })
+            {
+                module.OpenDocument(new Metadata { FileGuid = Guid.NewGuid(), Name = "Budget.xlsx", FileStatus = 'I' }, Path.Combine(Path.GetTempPath(), "Refused" + answer + ".xlsx"));
+                ui.Answer = answer;
+                Assert.False(excel.Close(excel.ActiveWorkbook));
+            }
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            var watch = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
+            DateTime end = DateTime.Now.AddSeconds(30);
+            watch.Tick += (s, e) => frame.Continue = ui.Errors.Count < 2 && DateTime.Now < end;
+            watch.Start();
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
+            watch.Stop();
+            Assert.Equal(2, ui.Errors.Count);
+            Assert.All(ui.Errors, e => Assert.IsAssignableFrom<System.ServiceModel.CommunicationException>(e));
+        }
+
+        [Fact]
         public void SaveIsEnabledOnActivationUnlessTheWorkbookIsADraftOrEditedInPlace()
         {
             var excel = new ExcelApplication();

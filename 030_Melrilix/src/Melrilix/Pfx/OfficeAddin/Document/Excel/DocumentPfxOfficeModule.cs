@@ -211,6 +211,8 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                                 {
                                     UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - DocumentName:" + Wb.Name + " - checked out document");
                                     enmResult = _uiService.DisplayYesNoCancelMessage(Branding.Common_MessageBoxTitle, string.Format(System.Globalization.CultureInfo.CurrentCulture, RP.Common_Msg_PromptSaveChanges, currentDocumentInfo.Metadata.Name));
+                                    // The UI thread's dispatcher, for the pool-thread work below to report its errors on.
+                                    System.Windows.Threading.Dispatcher uiDispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
                                     if (enmResult == PFXMessageBoxResult.Yes)
                                     {
                                         UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - DocumentName:" + Wb.Name + " - Start Checkin");
@@ -222,31 +224,39 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                                         SaveDocument(Wb, currentDocumentInfo.SavedFilePath, currentDocumentInfo.SavedFileName, false, false);
                                         // Check-in runs on a pool thread after the handler
                                         // returns, so Excel can finish closing and release the
-                                        // file first. The two-second sleep gives it that time. Any
+                                        // file first. The two-second sleep gives it that time. An
                                         // exception thrown on this thread is outside the
-                                        // surrounding try and never reaches _uiService.Handle.
+                                        // surrounding try, so it is handed to _uiService.Handle
+                                        // on the UI thread here.
                                         System.Threading.ThreadPool.QueueUserWorkItem(delegate
                                         {
-                                            //Add a delay before the file close is released to ensure things go smoothy
-                                            System.Threading.Thread.Sleep(2000);
-                                            string filename = Path.Combine(currentDocumentInfo.SavedFilePath, currentDocumentInfo.SavedFileName);
-                                            StateInfo info = new StateInfo();
-                                            info.Documents = new MetadataList();
-                                            info.Documents.Add(currentDocumentInfo.Metadata);
-                                            info.CurrentUser = _currentUser;
-                                            // Metadata with StrgCategory 'E' goes through the
-                                            // extended direct-editing check-in. All other
-                                            // categories use the standard CheckInFiles call under
-                                            // the current user's id.
-                                            if (currentDocumentInfo.Metadata.StrgCategory == 'E')
+                                            try
                                             {
-                                                FileServiceManager.CheckInExtendedFileAfterDirectEditing(info, false);
+                                                //Add a delay before the file close is released to ensure things go smoothy
+                                                System.Threading.Thread.Sleep(2000);
+                                                string filename = Path.Combine(currentDocumentInfo.SavedFilePath, currentDocumentInfo.SavedFileName);
+                                                StateInfo info = new StateInfo();
+                                                info.Documents = new MetadataList();
+                                                info.Documents.Add(currentDocumentInfo.Metadata);
+                                                info.CurrentUser = _currentUser;
+                                                // Metadata with StrgCategory 'E' goes through the
+                                                // extended direct-editing check-in. All other
+                                                // categories use the standard CheckInFiles call under
+                                                // the current user's id.
+                                                if (currentDocumentInfo.Metadata.StrgCategory == 'E')
+                                                {
+                                                    FileServiceManager.CheckInExtendedFileAfterDirectEditing(info, false);
+                                                }
+                                                else
+                                                {
+                                                    FileServiceManager.CheckInFiles(info, string.Empty, null, _currentUser.UserIntID, false, true);
+                                                }
+                                                UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - End Checkin");
                                             }
-                                            else
+                                            catch (Exception ex)
                                             {
-                                                FileServiceManager.CheckInFiles(info, string.Empty, null, _currentUser.UserIntID, false, true);
+                                                uiDispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => _uiService.Handle(ex)));
                                             }
-                                            UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - End Checkin");
                                         });
                                     }
                                     else if (enmResult == PFXMessageBoxResult.Cancel)
@@ -263,15 +273,22 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Excel
                                         // without uploading changes.
                                         System.Threading.ThreadPool.QueueUserWorkItem(delegate
                                         {
-                                            //Add a delay before the file close is released to ensure things go smoothy
-                                            System.Threading.Thread.Sleep(2000);
-                                            UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - Start Cancel Checkout");
-                                            StateInfo info = new StateInfo();
-                                            info.Documents = new MetadataList();
-                                            info.Documents.Add(currentDocumentInfo.Metadata);
-                                            info.CurrentUser = _currentUser;
-                                            FileServiceManager.CancelCheckOutDocuments(info);
-                                            UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - End Cancel Checkout");
+                                            try
+                                            {
+                                                //Add a delay before the file close is released to ensure things go smoothy
+                                                System.Threading.Thread.Sleep(2000);
+                                                UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - Start Cancel Checkout");
+                                                StateInfo info = new StateInfo();
+                                                info.Documents = new MetadataList();
+                                                info.Documents.Add(currentDocumentInfo.Metadata);
+                                                info.CurrentUser = _currentUser;
+                                                FileServiceManager.CancelCheckOutDocuments(info);
+                                                UserActivityTracker<IDocumentActivityTracker>.AddTrackingInfo("Melrilix.Pfx.OfficeAddin.Document.Excel.DocumentPfxOfficeAddin.Application_WorkbookBeforeClose - End Cancel Checkout");
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                uiDispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => _uiService.Handle(ex)));
+                                            }
                                         });
                                     }
                                 }
