@@ -397,6 +397,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
             }
             else if (_fileStreamingClient.Status == FileStreamingClientStatusEnum.Error)
             {
+                DBExecutionCompleted = true;
                 _dbpatchTimer.Stop();
                 _fileStreamingClient.Cancel();
                 return;
