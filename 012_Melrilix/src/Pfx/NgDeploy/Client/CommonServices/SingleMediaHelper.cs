@@ -46,11 +46,12 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
             Console.WriteLine("Creating support files");
             ResourceHelper.ExtractResources(tempFolder, Assembly.GetExecutingAssembly(), "7z-32.exe", "7z.dll", "7zS.sfx");
             // RunProgram starts the utility with the current culture name and autoRunFile. The
-            // whole command line is wrapped in one pair of quotes, so an autoRunFile path with
-            // spaces is not quoted separately.
+            // whole command line is wrapped in one pair of quotes, and autoRunFile in its own
+            // escaped (\") quotes inside it, so a path with spaces reaches the utility as one
+            // argument.
             File.WriteAllText(Path.Combine(tempFolder, "config.txt"),
                 @";!@Install@!UTF-8!" + Environment.NewLine +
-                @"RunProgram=""" + "Melrilix.Pfx.NGDeploy.Client.Utility.exe" + " " + IULocalizationService.CultureName.GetDescription() + " " + autoRunFile + @""""
+                @"RunProgram=""" + "Melrilix.Pfx.NGDeploy.Client.Utility.exe" + " " + IULocalizationService.CultureName.GetDescription() + " " + @"\""" + autoRunFile + @"\""" + @""""
             + Environment.NewLine + ";!@InstallEnd@!\\r\\n");
 
             var zipBat = Path.Combine(tempFolder, "CreatePackage.bat");
