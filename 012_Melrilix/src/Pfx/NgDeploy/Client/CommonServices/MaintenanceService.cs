@@ -230,7 +230,7 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices
                 {
                     serverMaintenanceStarted = true;
                 }
-                else if (UnScheduleServerMaintenance(currentMaintenanceInfo))
+                else if (currentMaintenanceInfo != null && UnScheduleServerMaintenance(currentMaintenanceInfo))
                 {
                     ScheduleServerMaintenance(currentMaintenanceInfo);
                 }
