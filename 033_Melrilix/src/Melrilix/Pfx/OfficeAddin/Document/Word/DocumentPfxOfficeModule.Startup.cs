@@ -37,7 +37,7 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
         {
             var vstoDocument = ((Microsoft.Office.Tools.Word.Factory)AppFactory).GetVstoObject(doc);
             EventHandler shutdown = DocumentOnShutdown;
-            lock (vstoDocument)
+            lock (_pendingDocumentsToUpload)
             {
                 _pendingDocumentsToUpload[vstoDocument] = Tuple.Create(documentInfo, action);
             }
@@ -45,7 +45,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
             Main.AuthenticationService.AddRef();
             vstoDocument.Shutdown += shutdown;
             var thread = new Thread(ThreadMethod) { IsBackground = true };
-            runningThreads.Add(thread);
+            lock (runningThreads)
+            {
+                runningThreads.Add(thread);
+            }
             thread.Start(Tuple.Create(thread, vstoDocument, shutdown));
         }
     }

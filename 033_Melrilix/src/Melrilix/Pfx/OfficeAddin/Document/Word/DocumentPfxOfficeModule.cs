@@ -531,14 +531,14 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
                 }
                 Microsoft.Office.Tools.Word.Document currentDocument = (Microsoft.Office.Tools.Word.Document)sender;
                 Tuple<FileStateInfo, Action<FileStateInfo>> documentInfo;
-                // The lock is on the document object shared with ThreadMethod. Whichever path
-                // takes the entry out of _pendingDocumentsToUpload first runs the action. The
-                // other path finds no entry and does nothing.
-                lock (currentDocument)
+                // The lock is on _pendingDocumentsToUpload itself, which the UI thread and the
+                // threads of every closing document share. Whichever path takes the entry out
+                // first runs the action. The other path finds no entry and does nothing.
+                lock (_pendingDocumentsToUpload)
                 {
                     if (Logger.ShouldDebug)
                     {
-                        Logger.Debug("Shutdown Event- Native document object lock accquired.");
+                        Logger.Debug("Shutdown Event- Pending documents lock accquired.");
                     }
                     if (_pendingDocumentsToUpload.TryGetValue(currentDocument, out documentInfo))
                     {
@@ -621,7 +621,12 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
                 {
                     // If the entry has already gone, DocumentOnShutdown ran the action first.
                     // Returning here keeps the action from running twice.
-                    if (!_pendingDocumentsToUpload.ContainsKey(threadInputData.Item2))
+                    bool isPending;
+                    lock (_pendingDocumentsToUpload)
+                    {
+                        isPending = _pendingDocumentsToUpload.ContainsKey(threadInputData.Item2);
+                    }
+                    if (!isPending)
                     {
                         if (Logger.ShouldDebug)
                         {
@@ -683,62 +688,69 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
 
                 if (isDocumentClosed)
                 {
-                    // Same lock object as in DocumentOnShutdown. Together with the
-                    // TryGetValue/Remove pair inside it, this makes sure only one of the two paths
-                    // runs the action and releases the log-off reference.
-                    lock (threadInputData.Item2)
+                    // Same lock object as in DocumentOnShutdown. Taking the entry out under it
+                    // makes sure only one of the two paths runs the action and releases the
+                    // log-off reference. The action runs after the lock is released, because
+                    // Dispatcher.Invoke waits for the UI thread, which may be waiting for this
+                    // lock in DocumentOnShutdown.
+                    Tuple<FileStateInfo, Action<FileStateInfo>> documentDetails;
+                    bool isTaken;
+                    lock (_pendingDocumentsToUpload)
                     {
                         if (Logger.ShouldDebug)
                         {
-                            Logger.Debug("Inside Thread - Native document object lock accquired.");
+                            Logger.Debug("Inside Thread - Pending documents lock accquired.");
                         }
-                        Tuple<FileStateInfo, Action<FileStateInfo>> documentDetails;
-                        if (_pendingDocumentsToUpload.TryGetValue(threadInputData.Item2, out documentDetails))
+                        isTaken = _pendingDocumentsToUpload.TryGetValue(threadInputData.Item2, out documentDetails);
+                        if (isTaken)
                         {
-                            try
-                            {
-                                if (Logger.ShouldDebug)
-                                {
-                                    Logger.Debug("Inside Thread - Starting Action.");
-                                }
-                                // Dispatcher.Invoke blocks until the action has run on the UI
-                                // thread. The action talks to the document services and the UI, so
-                                // it is not run on this worker thread.
-                                System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
-                                    {
-                                        documentDetails.Item2(documentDetails.Item1);
-                                        // The Shutdown handler is unhooked after the action has
-                                        // run here, so a later Shutdown event finds nothing to
-                                        // repeat.
-                                        if (threadInputData.Item3 != null)
-                                        {
-                                            threadInputData.Item2.Shutdown -= threadInputData.Item3;
-                                        }
-                                    }));
-                                if (Logger.ShouldDebug)
-                                {
-                                    Logger.Debug("Inside Thread - Action Completed.");
-                                }
-                            }
-                            finally
-                            {
-                                // This sits in finally so the entry is removed and the log-off
-                                // reference count drops even if the action throws. Otherwise the
-                                // count would never reach zero again for this document.
-                                _pendingDocumentsToUpload.Remove(threadInputData.Item2);
-                                if (Logger.ShouldDebug)
-                                {
-                                    Logger.Debug("Inside Thread - Decrese reference count for log-off.");
-                                }
-                                Main.AuthenticationService.RemoveRef();
-                            }
+                            _pendingDocumentsToUpload.Remove(threadInputData.Item2);
                         }
-                        else
+                    }
+                    if (isTaken)
+                    {
+                        try
                         {
                             if (Logger.ShouldDebug)
                             {
-                                Logger.Debug("Inside Thread- Action is not available dictonary. It may be fired shutdown event");
+                                Logger.Debug("Inside Thread - Starting Action.");
                             }
+                            // Dispatcher.Invoke blocks until the action has run on the UI
+                            // thread. The action talks to the document services and the UI, so
+                            // it is not run on this worker thread.
+                            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+                                {
+                                    documentDetails.Item2(documentDetails.Item1);
+                                    // The Shutdown handler is unhooked after the action has
+                                    // run here, so a later Shutdown event finds nothing to
+                                    // repeat.
+                                    if (threadInputData.Item3 != null)
+                                    {
+                                        threadInputData.Item2.Shutdown -= threadInputData.Item3;
+                                    }
+                                }));
+                            if (Logger.ShouldDebug)
+                            {
+                                Logger.Debug("Inside Thread - Action Completed.");
+                            }
+                        }
+                        finally
+                        {
+                            // This sits in finally so the log-off reference count drops even if
+                            // the action throws. Otherwise the count would never reach zero again
+                            // for this document.
+                            if (Logger.ShouldDebug)
+                            {
+                                Logger.Debug("Inside Thread - Decrese reference count for log-off.");
+                            }
+                            Main.AuthenticationService.RemoveRef();
+                        }
+                    }
+                    else
+                    {
+                        if (Logger.ShouldDebug)
+                        {
+                            Logger.Debug("Inside Thread- Action is not available dictonary. It may be fired shutdown event");
                         }
                     }
                 }
@@ -765,7 +777,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
             {
                 // Always removes this thread from runningThreads, whichever way the method exits,
                 // including the early return when the action has already been taken.
-                runningThreads.Remove(threadInputData.Item1);
+                lock (runningThreads)
+                {
+                    runningThreads.Remove(threadInputData.Item1);
+                }
             }
         }
     }
