@@ -130,7 +130,7 @@ $"SELECT {CombColumns(CrewLocationTimespan.Columns)} FROM {CrewLocationTimespan.
             DbCommand cmd = _db.CreateCommand($"SELECT COUNT(*) FROM {nameof(CrewLocationTimespan)} WHERE " +
                 $"{(exclTimespanID != null ? $"{nameof(CrewLocationTimespan.CrewLocationTimespanID)} != @exclTimespanID AND" : "")} " +
                 $"{nameof(CrewLocationTimespan.CrewID)} = @crewID AND {nameof(EntityBase.Status)} <> {(int)StatusValues.svDeleted} AND\r\n " +
-                $"(({nameof(CrewLocationTimespan.Start)} > @start AND {nameof(CrewLocationTimespan.Start)} < @end) OR ({nameof(CrewLocationTimespan.End)} > @start AND {nameof(CrewLocationTimespan.End)} < @end) OR ({nameof(CrewLocationTimespan.Start)} <= @start AND {nameof(CrewLocationTimespan.End)} >= @end))");
+                $"(({nameof(CrewLocationTimespan.Start)} > @start AND {nameof(CrewLocationTimespan.Start)} < @end) OR ({nameof(CrewLocationTimespan.End)} > @start AND {nameof(CrewLocationTimespan.End)} < @end) OR ({nameof(CrewLocationTimespan.Start)} <= @start AND ({nameof(CrewLocationTimespan.End)} IS NULL OR {nameof(CrewLocationTimespan.End)} >= @end)))");
             // This parameter is only bound when the matching clause was put into the SQL text
             // above; the two must stay in step.
             if (exclTimespanID != null)

@@ -318,7 +318,7 @@ namespace ElneRel.SmartDispo.DBLogic
       DbCommand cmd = _db.CreateCommand(
         "SELECT COUNT(*) FROM employeelocationtimespan" + 
         " WHERE " + (exclTimespanID.HasValue ? "EmployeeLocationTimespanID != @exclTimespanID AND" : "") + 
-        " EmployeeID = @empID AND Status <> " + (byte)StatusValues.svDeleted + " AND\r\n ((Start > @start AND Start < @end) OR (End > @start AND End < @end) OR (Start <= @start AND End >= @end))");
+        " EmployeeID = @empID AND Status <> " + (byte)StatusValues.svDeleted + " AND\r\n ((Start > @start AND Start < @end) OR (End > @start AND End < @end) OR (Start <= @start AND (End IS NULL OR End >= @end)))");
       if (exclTimespanID.HasValue)
         _db.AddParameter(cmd, "exclTimespanID", exclTimespanID.Value);
       _db.AddParameter(cmd, "empID", employeeID);

@@ -161,5 +161,20 @@ namespace DBLogic.Tests
 				Assert.False(t.Reader.CheckCrewLocationTimespanCollition(3, day, day.AddHours(8)));
 			}
 		}
+
+		[Fact]
+		public void AnOngoingSpanCollidesWithALaterPeriod()
+		{
+			using (var t = new TestDatabase()) {
+				var day = new DateTime(2024, 3, 4, 8, 0, 0, DateTimeKind.Utc);
+				var emp = new EmployeeLocationTimespan { EmployeeID = 1, Start = day.AddDays(-2), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertEmployeeLocationTimespan(ref emp));
+				var crew = new CrewLocationTimespan { CrewID = 3, Start = day.AddDays(-2), Comment = "", Version = 1 };
+				Assert.True(t.Reader.InsertCrewLocationTimespan(ref crew));
+
+				Assert.True(t.Reader.CheckEmployeeLocationTimespanCollition(1, day, day.AddHours(8)));
+				Assert.True(t.Reader.CheckCrewLocationTimespanCollition(3, day, day.AddHours(8)));
+			}
+		}
 	}
 }
