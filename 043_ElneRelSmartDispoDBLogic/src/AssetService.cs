@@ -882,6 +882,9 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 liRet = Reader.GetTrackerCaches(trackerID,version);
+                liRet = WithImportKey(liRet, importKey);
+                if (!String.IsNullOrEmpty(identifier))
+                    liRet = liRet.FindAll(t => t.TrackerIdentifier == identifier && (type == null || t.TrackerTypeID == type));
             }
             finally
             {

@@ -72,6 +72,11 @@ namespace DBLogic.Tests
 				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 1, PersonnelNumber = "100", LastName = "Berg", Version = 1 });
 				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 2, PersonnelNumber = "200", LastName = "Lund", Version = 1 });
 				Assert.Equal(2, new PersonnelService(meta).GetEmployeeByPersonnelNumber("200").EmployeeID);
+
+				t.Reader.InsertTrackerCache(new Tracker { TrackerID = 1, TrackerIdentifier = "A1", TrackerTypeID = 1, Version = 1 });
+				t.Reader.InsertTrackerCache(new Tracker { TrackerID = 2, TrackerIdentifier = "B2", TrackerTypeID = 2, Version = 1 });
+				Assert.Equal(2, new AssetService(meta).GetTracker("B2", 2).TrackerID);
+				Assert.Null(new AssetService(meta).GetTracker("B2", 1));
 			}
 		}
 
