@@ -96,6 +96,10 @@ namespace ElneRel.SmartDispo.DBLogic
             try
             {
                 lst = Reader.GetAttributeTypeCaches(typeID, version);
+                if (!String.IsNullOrEmpty(key))
+                    lst = lst.FindAll(t => t.Key == key);
+                if (entityType.HasValue)
+                    lst = lst.FindAll(t => t.EntityType == entityType);
             }
             finally
             {

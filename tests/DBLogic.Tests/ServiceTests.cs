@@ -68,6 +68,9 @@ namespace DBLogic.Tests
 				Assert.Null(meta.GetServiceTypeByName("Nothing"));
 				Assert.Equal(2, meta.GetTrackerType("GPS").TrackerTypeID);
 				Assert.Equal(2, meta.GetOrganizationalUnitByName("South").OrganizationalUnitID);
+				t.Reader.InsertAttributeTypeCache(new AttributeType { AttributeTypeID = 1, Name = "Colour", Key = "col", DataType = AttributeDataTypes.adtText, Version = 1 });
+				t.Reader.InsertAttributeTypeCache(new AttributeType { AttributeTypeID = 2, Name = "Weight", Key = "kg", DataType = AttributeDataTypes.adtDouble, Version = 1 });
+				Assert.Equal(2, meta.GetAttributeTypes(null, "kg", null, null, false).Single().AttributeTypeID);
 
 				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 1, PersonnelNumber = "100", LastName = "Berg", Version = 1 });
 				t.Reader.InsertEmployeeCache(new Employee { EmployeeID = 2, PersonnelNumber = "200", LastName = "Lund", Version = 1 });
