@@ -1133,12 +1133,12 @@ namespace SlmLogImport
 							}
 							if (midName.StartsWith("NL_Az")) {
 								float? azimuth = _values[parentIndex];
-								double radians = azimuth.Value * (PI / 180d);
+								double radians = azimuth.GetValueOrDefault() * (PI / 180d);
 								// The sin and cos parents are added directly after each NL_Az
 								// parent, so they sit at parentIndex + 1 and + 2. An empty azimuth
-								// cell has no value, and .Value throws on it.
-								_values[parentIndex + 1] = (float)Sin(radians);
-								_values[parentIndex + 2] = (float)Cos(radians);
+								// cell has no value, so its sin and cos are left empty too.
+								_values[parentIndex + 1] = azimuth.HasValue ? (float)Sin(radians) : (float?)null;
+								_values[parentIndex + 2] = azimuth.HasValue ? (float)Cos(radians) : (float?)null;
 							}
 						}
 					}
