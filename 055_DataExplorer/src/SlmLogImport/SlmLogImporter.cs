@@ -185,6 +185,12 @@ namespace SlmLogImport
 					_nlReader = null;
 				}
 			}
+			// A value split into a cell under an empty key is taken as the rest of the Mic
+			// Sensitivity text and joined back onto it.
+			if (_header.ContainsKey(string.Empty)) {
+				_header["Mic Sensitivity"] = _header["Mic Sensitivity"] + " " + _header[string.Empty];
+				_header.Remove(string.Empty);
+			}
 			// The decimal separator is taken from how the Mic Sensitivity value is written.
 			_decimalPoint = _header["Mic Sensitivity"].Contains('.');
 			_culture.NumberFormat.NumberDecimalSeparator = (_decimalPoint ? '.' : ',').ToString(CultureInfo.InvariantCulture);
@@ -209,12 +215,6 @@ namespace SlmLogImport
 							break;
 					}
 				}
-			}
-			// A value split into a cell under an empty key is taken as the rest of the Mic
-			// Sensitivity text and joined back onto it.
-			if (_header.ContainsKey(string.Empty)) {
-				_header["Mic Sensitivity"] = _header["Mic Sensitivity"] + " " + _header[string.Empty];
-				_header.Remove(string.Empty);
 			}
 			if (!_header.ContainsKey("Device Info")) {
 				throw new ArgumentException(string.Format("{0} not found in Log file.", "Device Info"));

@@ -224,6 +224,14 @@ namespace iHX
             }
             #endregion
 
+            // A value that split across two tab columns leaves an entry under an empty key. It is
+            // appended back onto Mic Sensitivity.
+            if (logSlmParameterDictionary.ContainsKey(string.Empty))
+            {
+                logSlmParameterDictionary["Mic Sensitivity"] += " " + logSlmParameterDictionary[string.Empty];
+                logSlmParameterDictionary.Remove(string.Empty);
+            }
+
             #region Find MicSensitivity
             //            to find the decimal seperator
             areDotDecimalSeparators = logSlmParameterDictionary["Mic Sensitivity"].Contains('.');
@@ -265,14 +273,6 @@ namespace iHX
             #endregion
 
             #region Detect SLM Type
-            // A value that split across two tab columns leaves an entry under an empty key. It is
-            // appended back onto Mic Sensitivity.
-            if (logSlmParameterDictionary.ContainsKey(string.Empty))
-            {
-                logSlmParameterDictionary["Mic Sensitivity"] += " " + logSlmParameterDictionary[string.Empty];
-                logSlmParameterDictionary.Remove(string.Empty);
-            }
-
             if (!logSlmParameterDictionary.ContainsKey("Device Info"))
             {
                 throw new ArgumentException(string.Format("{0} not found in Log file.", "Device Info"));
