@@ -144,7 +144,6 @@ namespace Melrilix.Pfx.NgDeploy.Client.OPServerCommon
         {
             get
             {
-                _date = DateTime.Now;
                 return _date;
             }
             set

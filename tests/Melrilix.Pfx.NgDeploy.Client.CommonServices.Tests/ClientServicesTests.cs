@@ -33,6 +33,20 @@ namespace Melrilix.Pfx.NgDeploy.Client.CommonServices.Tests
         }
 
         [Fact]
+        public void A_release_written_to_the_sync_history_keeps_the_date_it_was_written_with()
+        {
+            // The history file is the SyncDetailList as XmlSerializer writes and reads it.
+            var date = new DateTime(2024, 3, 1, 10, 30, 0);
+            var list = new SyncDetailList { SyncDetailData = new System.Collections.ObjectModel.ObservableCollection<SyncDetail> { new SyncDetail { Release = "Sync 2024", Date = date } } };
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(SyncDetailList));
+            var text = new StringWriter();
+            serializer.Serialize(text, list);
+
+            var read = (SyncDetailList)serializer.Deserialize(new StringReader(text.ToString()));
+            Assert.Equal(date, read.SyncDetailData.Single().Date);
+        }
+
+        [Fact]
         public void A_tax_product_is_eligible_only_for_the_licensed_years_of_its_application()
         {
             var gfx = new GFXService();
