@@ -316,8 +316,8 @@ namespace PELLERIX.Maps.GeoObjects
         {
             base.Points_CollectionChanged(sender, e);
             // Edits made while LoadData syncs from Data end here, after the base handler has run.
-            // Only user edits on the map are pushed back into the bound list.
-            if (StopDataUpdate)
+            // Only user edits on the map are pushed back into the bound list, if one is bound.
+            if (StopDataUpdate || Data == null)
             {
                 return;
             }
@@ -367,8 +367,8 @@ namespace PELLERIX.Maps.GeoObjects
         protected override void Points_ListClearing(ObservableCollectionEx<WayPointObject> collection)
         {
             base.Points_ListClearing(collection);
-            // Clearing the map line also clears the bound list, if it has a Clear method.
-            MethodInfo clearMethod = Data.GetType().GetMethod("Clear");
+            // Clearing the map line also clears the bound list, if one is bound and has a Clear method.
+            MethodInfo clearMethod = Data?.GetType().GetMethod("Clear");
             if (clearMethod != null)
             {
                 clearMethod.Invoke(Data, new object[] { });
