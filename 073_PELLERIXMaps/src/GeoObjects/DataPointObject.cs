@@ -288,11 +288,12 @@ namespace PELLERIX.Maps.GeoObjects
       return point;
     }
 
-    public static DataPointObject CreateWaypointUTM(WelnoTor.Point3D p)
+    public static DataPointObject CreateWaypointUTM(WelnoTor.Point3D p, PointLineObject parent)
     {
       DataPointObject point = new DataPointObject();
       point.StopNotification = true;
-      // A new point has no parent line, so this setter always throws.
+      // The UTM zone comes from the parent line; the setter throws when it has none.
+      point.ParentLine = parent;
       point.PointUTM = p;
       point.StopNotification = false;
       return point;
