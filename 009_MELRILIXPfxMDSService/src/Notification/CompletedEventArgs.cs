@@ -142,6 +142,20 @@ namespace MELRILIX.Pfx.MDS.Service.Notification {
                 return ((MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList)(this.results[0]));
             }
         }
+
+        public long RecordCount {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((long)(this.results[1]));
+            }
+        }
+
+        public long UnreadNotificationCount {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((long)(this.results[2]));
+            }
+        }
     }
 
     public partial class GetAllRecipientNotificationsWithPagingCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

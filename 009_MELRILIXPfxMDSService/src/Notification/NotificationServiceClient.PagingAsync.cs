@@ -67,13 +67,15 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
 
     private object[] OnEndGetAllRecipientNotificationsWithPagingAndSearch(System.IAsyncResult result)
     {
-      // The out counts are read into locals and dropped. Only the list is packed into the results
-      // array, so the completed event args carry no record or unread counts.
+      // The list is packed first and the out counts after it, so the completed event args carry
+      // the record and unread counts.
       long recordCount = 0;
       long unreadNotificationCount = 0;
       MELRILIX.Pfx.MDS.Service.Notification.BaseNotificationList retVal = this.EndGetAllRecipientNotificationsWithPagingAndSearch(out recordCount, out unreadNotificationCount, result);
       return new object[] {
-                        retVal};
+                        retVal,
+                        recordCount,
+                        unreadNotificationCount};
     }
 
     private void OnGetAllRecipientNotificationsWithPagingAndSearchCompleted(object state)
@@ -87,7 +89,7 @@ namespace MELRILIX.Pfx.MDS.Service.Notification
 
     /// <summary>
     /// The out parameters cannot carry the asynchronous result. They exist only to match the
-    /// synchronous signature, and they are always set to zero.
+    /// synchronous signature, and they are always set to zero; the completed event args carry the counts.
     /// </summary>
     public void GetAllRecipientNotificationsWithPagingAndSearchAsync(out long recordCount, out long unreadNotificationCount, RecipientNotificationSearch recipientNotificationSearch)
     {
