@@ -41,6 +41,7 @@ namespace Microsoft.Office.Interop.Word
         wdFormatHTML = 8,
         wdFormatXML = 11,
         wdFormatXMLDocumentMacroEnabled = 13,
+        wdFormatXMLTemplate = 14,
         wdFormatDocumentDefault = 16
     }
 

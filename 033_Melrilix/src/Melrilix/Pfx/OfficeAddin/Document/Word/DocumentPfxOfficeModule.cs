@@ -420,11 +420,10 @@ namespace Melrilix.Pfx.OfficeAddin.Document.Word
             }
             else if (fileExtension.Equals(".dotx", StringComparison.OrdinalIgnoreCase))
             {
-                format = WdSaveFormat.wdFormatTemplate;
+                format = WdSaveFormat.wdFormatXMLTemplate;
             }
             else if (fileExtension.Equals(".dot", StringComparison.OrdinalIgnoreCase))
             {
-                // .dot shares the template format with .dotx.
                 format = WdSaveFormat.wdFormatTemplate;
             }
             else if (fileExtension.Equals(".xml", StringComparison.OrdinalIgnoreCase))
