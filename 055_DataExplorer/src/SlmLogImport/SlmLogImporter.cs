@@ -1124,7 +1124,9 @@ namespace SlmLogImport
 						string midName = _columnMids[_nlColumnOffset + column - 4];
 						if (!string.IsNullOrEmpty(midName)) {
 							int parentIndex = _mids.GetParentIndex(midName);
-							_values[parentIndex] = ConvertRtaValue(ParseValue(nlColumns[column]));
+							// Azimuth and elevation are angles in degrees and keep their value; only levels are
+							// converted from the RTA unit.
+							_values[parentIndex] = midName.StartsWith("NL_Az") || midName.StartsWith("NL_El") ? ParseValue(nlColumns[column]) : ConvertRtaValue(ParseValue(nlColumns[column]));
 							if (_nlDeltaMissing && midName.Contains("NL_dPI")) {
 								// NL parents are added in the order Lp, dPI, Az, so parentIndex -
 								// 1 is the matching NL_Lp parent. When the file has no delta
