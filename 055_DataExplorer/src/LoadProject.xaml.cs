@@ -1229,18 +1229,31 @@ namespace DataExplorer
                 return;
             }
 
-            var newFolder = Path.Combine(new DirectoryInfo(dataContext.Folder).FullName, renameWindow.NameString);
+            DirectoryInfo newDirectory;
 
-            var newDirectory = new DirectoryInfo(newFolder);
-
-            if (newDirectory.Exists)
+            // A name the file system refuses, or a folder without write permission, is reported
+            // and nothing is created.
+            try
             {
-                TaskDialog.ShowError(string.Format(DataExplorer.Properties.Resources.Error_FolderAlreadyExists, renameWindow.NameString));
+                var newFolder = Path.Combine(new DirectoryInfo(dataContext.Folder).FullName, renameWindow.NameString);
+
+                newDirectory = new DirectoryInfo(newFolder);
+
+                if (newDirectory.Exists)
+                {
+                    TaskDialog.ShowError(string.Format(DataExplorer.Properties.Resources.Error_FolderAlreadyExists, renameWindow.NameString));
+
+                    return;
+                }
+
+                Directory.CreateDirectory(newFolder);
+            }
+            catch (Exception exception)
+            {
+                TaskDialog.ShowError(exception.Message);
 
                 return;
             }
-
-            Directory.CreateDirectory(newFolder);
 
             await this.RefreshProjectsAsync(dataContext).ConfigureAwait(true);
 
