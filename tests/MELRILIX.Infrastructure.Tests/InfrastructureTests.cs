@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -297,6 +298,22 @@ namespace MELRILIX.Infrastructure.Tests
             });
             Assert.Contains("DynamicColumns - /Gateway/Service1.svc", log);
             Assert.Contains("DynamicColumns - /Gateway/Service2.svc", log);
+        }
+
+        [Fact]
+        public void PfxLogger_writes_each_entry_when_the_caller_reuses_one_properties_dictionary()
+        {
+            var properties = new Dictionary<string, object> { { "Invoice", "A-17" } };
+            string log = Logged(() =>
+            {
+                PfxLogger.PfxLogger.LogError("Billing", "First failure", 5001, new InvalidOperationException("disk full"), properties);
+                PfxLogger.PfxLogger.LogCritical("Billing", "Second failure", 5002, new InvalidOperationException("disk full"), properties);
+                PfxLogger.PfxLogger.LogInfo("Billing", "Third note", 5003, null, properties, "Post");
+                PfxLogger.PfxLogger.LogInfo("Billing", "Fourth note", 5004, null, properties, "Post");
+            });
+            Assert.DoesNotContain("Exception occurred while logging", log);
+            Assert.Contains("Title: Second failure", log);
+            Assert.Contains("Title: Fourth note", log);
         }
 
         // What the logger writes through a trace listener while log runs.

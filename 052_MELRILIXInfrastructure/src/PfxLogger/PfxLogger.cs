@@ -208,10 +208,9 @@ namespace MELRILIX.Infrastructure.PfxLogger
                 }
                 hasMethodName = true;
                 // The caller's dictionary is used and changed in place, so after this call it
-                // still holds the "MethodName" key. If the caller's dictionary already contains
-                // that key, Add throws ArgumentException. The public overload catches it and
-                // routes it to ProcessInternalError, so this entry is not written to the sinks.
-                ExtendedProperties.Add(SRC_METHOD_NAME, methodName);
+                // still holds the "MethodName" key. A "MethodName" already in it, such as one left
+                // by an earlier call with the same dictionary, is replaced.
+                ExtendedProperties[SRC_METHOD_NAME] = methodName;
                 // ExtendedProperties is attached before ShouldLog runs only when a method name was
                 // given, so filters see the method name. Otherwise they see the entry without
                 // caller properties.
@@ -251,8 +250,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
             {
                 if (evtSeverity == TraceEventType.Error || evtSeverity == TraceEventType.Critical) //Add stack trace only if this is an Error or Critical Message
                 {
-                    // Add throws if the caller's dictionary already holds "MethodName".
-                    ExtendedProperties.Add(SRC_METHOD_NAME, getMethodName());
+                    // Replaces a "MethodName" the caller's dictionary already holds.
+                    ExtendedProperties[SRC_METHOD_NAME] = getMethodName();
 
                 }
             }
@@ -318,9 +317,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
                 }
                 hasMethodName = true;
                 // The caller's dictionary is changed in place here as well. A key "MethodName"
-                // that is already present makes Add throw ArgumentException, which is handled by
-                // the public overload.
-                ExtendedProperties.Add(SRC_METHOD_NAME, methodName);
+                // that is already present is replaced.
+                ExtendedProperties[SRC_METHOD_NAME] = methodName;
                 logEntry.ExtendedProperties = ExtendedProperties;
             }
             // Filtering happens before the title, message and exception text are built, so entries
@@ -357,8 +355,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
             {
                 if (evtSeverity == TraceEventType.Error || evtSeverity == TraceEventType.Critical) //Add stack trace only if this is an Error or Critical Message
                 {
-                    // Add throws if the caller's dictionary already holds "MethodName".
-                    ExtendedProperties.Add(SRC_METHOD_NAME, getMethodName());
+                    // Replaces a "MethodName" the caller's dictionary already holds.
+                    ExtendedProperties[SRC_METHOD_NAME] = getMethodName();
 
                 }
             }
@@ -1295,8 +1293,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
             {
                 ValidateParameters(Category, logContent, ex, EventID);
 
-                // The caller's dictionary may gain "MethodName" and SQL-CONN-STRING keys, and Add
-                // throws if "MethodName" is already present.
+                // The caller's dictionary may gain "MethodName" and SQL-CONN-STRING keys; a
+                // "MethodName" already present is replaced.
                 WriteLog(Category, logContent, ex, TraceEventType.Error, EventPriority.High, EventID, ExtendedProperties, methodName);
             }
             catch (Exception internalError)
@@ -1931,8 +1929,8 @@ namespace MELRILIX.Infrastructure.PfxLogger
             {
                 ValidateParameters(Category, logContent, ex, EventID);
 
-                // The caller's dictionary may gain keys, and Add throws if "MethodName" is already
-                // present.
+                // The caller's dictionary may gain keys; a "MethodName" already present is
+                // replaced.
                 WriteLog(Category, logContent, ex, TraceEventType.Error, EventPriority.High, EventID, ExtendedProperties, methodName, Title);
             }
             catch (Exception internalError)
