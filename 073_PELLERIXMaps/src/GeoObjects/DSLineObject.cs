@@ -87,7 +87,6 @@ namespace PELLERIX.Maps.GeoObjects
             if (Data != null)
             {
                 System.Collections.IEnumerator enumerator = Data.GetEnumerator();
-                enumerator.Reset();
                 {
                     _coordProperty = null;
                     if (enumerator.MoveNext())
@@ -235,7 +234,6 @@ namespace PELLERIX.Maps.GeoObjects
                 // items in the list being enumerated.
                 StopDataUpdate = true;
                 System.Collections.IEnumerator enumerator = Data.GetEnumerator();
-                enumerator.Reset();
                 int i = 0;
                 while (enumerator.MoveNext())
                 {
