@@ -94,7 +94,7 @@ namespace PELLERIX.Maps.GeoObjects
                         object o = enumerator.Current;
                         // The item type and property lookups come from the first item only. Later
                         // items are assumed to be of the same type. An empty Data leaves every
-                        // lookup null, and LoadData then does nothing.
+                        // lookup null, and LoadData then only removes waypoints of old items.
                         ItemType = o.GetType();
                         PropertyInfo[] props = ItemType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
                         foreach (PropertyInfo p in props)
@@ -227,13 +227,15 @@ namespace PELLERIX.Maps.GeoObjects
             {
                 UpdatePropertyInfos();
             }
-            if (_coordProperty != null)
+            // A null or empty Data leaves ItemType null; then the loop below finds no item and
+            // the waypoints of the old items are removed. Waypoints drawn without Data stay.
+            if (_coordProperty != null || ItemType == null && Points.Any(p => p.DataObject != null))
             {
                 // Points is edited below, and this flag tells Points_CollectionChanged not to
                 // write those edits back into Data. Without it, reloading would insert or remove
                 // items in the list being enumerated.
                 StopDataUpdate = true;
-                System.Collections.IEnumerator enumerator = Data.GetEnumerator();
+                System.Collections.IEnumerator enumerator = (Data ?? Enumerable.Empty<object>()).GetEnumerator();
                 int i = 0;
                 while (enumerator.MoveNext())
                 {
