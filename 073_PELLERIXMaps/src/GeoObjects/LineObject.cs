@@ -1185,8 +1185,9 @@ namespace PELLERIX.Maps.GeoObjects
 		}
 
 		/// <summary>
-		/// Detaches each point and records it before Clear empties the list. The recorded indices
-		/// rise, so a reversed replay reinserts them in order.
+		/// Detaches each point and records it before Clear empties the list. Each is recorded as
+		/// removed at index 0, so a reversed replay inserts them at 0 from the last point to the
+		/// first and rebuilds the list in order.
 		/// </summary>
 		protected virtual void Points_ListClearing(ObservableCollectionEx<WayPointObject> collection)
 		{
@@ -1194,7 +1195,7 @@ namespace PELLERIX.Maps.GeoObjects
 			{
 				WayPointObject wp = _points[i];
 				UnInitPoint(wp);
-				ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.Remove, i, _points[i], null));
+				ChangedPoints.Add(new UndoObjectListState(UndoObjectListOperation.Remove, 0, _points[i], null));
 			}
 			CalcLength();
 		}
