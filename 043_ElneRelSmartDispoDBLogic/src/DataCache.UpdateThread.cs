@@ -321,19 +321,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void AssetTimestampChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName, this.CurrentAssetTimestampRowVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName);
-                // Needs entityCaches to exist, which happens only after the loop's first
-                // successful version query.
-                this.UpdateCache(counts, (from et in entityCaches.OfType<AssetTimestampRowCache>()
-                    select et).FirstOrDefault<AssetTimestampRowCache>());
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName, this.CurrentAssetTimestampRowVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
+                {
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.AssetTimestampRow.TableName);
+                    // Needs entityCaches to exist, which happens only after the loop's first
+                    // successful version query.
+                    this.UpdateCache(counts, (from et in entityCaches.OfType<AssetTimestampRowCache>()
+                        select et).FirstOrDefault<AssetTimestampRowCache>());
+                }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -343,19 +349,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void ServiceReportChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName, this.CurrentServiceReportVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
-                if ((tableCounts.Count > 0L) && (this._onServiceReportsChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName, this.CurrentServiceReportVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.ServiceReport.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onServiceReportsChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onServiceReportsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -364,19 +376,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void ServiceTaskChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion("ServiceTask", this.CurrentServiceTaskVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts("ServiceTask");
-                if ((tableCounts.Count > 0L) && (this._onServiceTasksChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion("ServiceTask", this.CurrentServiceTaskVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts("ServiceTask");
+                    if ((tableCounts.Count > 0L) && (this._onServiceTasksChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onServiceTasksChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -385,19 +403,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void InventoryChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName, this.CurrentInventoryVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
-                if ((tableCounts.Count > 0L) && (this._onInventoriesChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName, this.CurrentInventoryVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.Inventory.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onInventoriesChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onInventoriesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -406,19 +430,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void AssetAvailabilityChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion("AssetAvailability", this.CurrentAssetAvailabilityVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts("AssetAvailability");
-                if ((tableCounts.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion("AssetAvailability", this.CurrentAssetAvailabilityVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts("AssetAvailability");
+                    if ((tableCounts.Count > 0L) && (this._onAssetAvailabilitiesChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onAssetAvailabilitiesChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -427,19 +457,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void EmployeeAbsenceTimespanChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName, this.CurrentEmployeeAbsenceTimespanVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
-                if ((tableCounts.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName, this.CurrentEmployeeAbsenceTimespanVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeAbsenceTimespan.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onEmployeeAbsenceTimespansChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onEmployeeAbsenceTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -448,19 +484,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void EmployeeLocationTimespanChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName, this.CurrentEmployeeLocationTimespanVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
-                if ((tableCounts.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName, this.CurrentEmployeeLocationTimespanVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeLocationTimespan.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onEmployeeLocationTimespansChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onEmployeeLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -469,19 +511,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void EmployeeTimestampChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName, this.CurrentEmployeeTimestampVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
-                if ((tableCounts.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName, this.CurrentEmployeeTimestampVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.EmployeeTimestamp.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onEmployeeTimestampsChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onEmployeeTimestampsChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>
@@ -490,19 +538,25 @@ namespace ElneRel.SmartDispo.DBLogic
         internal void CrewLocationTimespanChanged()
         {
             this.Block();
-            List<TableVersion> tableVersions = new List<TableVersion> {
-                new TableVersion(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName, this.CurrentCrewLocationTimespanVersion)
-            };
-            VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
-            if (counts != null)
+            try
             {
-                TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
-                if ((tableCounts.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
+                List<TableVersion> tableVersions = new List<TableVersion> {
+                    new TableVersion(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName, this.CurrentCrewLocationTimespanVersion)
+                };
+                VersionCounts2 counts = InternalClient.GetVersionCounts2(tableVersions);
+                if (counts != null)
                 {
-                    this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    TableVersionCounts tableCounts = counts.GetCounts(ElneRel.SmartDispo.BusinessObjects.CrewLocationTimespan.TableName);
+                    if ((tableCounts.Count > 0L) && (this._onCrewLocationTimespansChanged != null))
+                    {
+                        this.CallDispatcherDelegate(this._onCrewLocationTimespansChanged, new object[] { tableCounts.Count, tableCounts.TotalCount, counts.CurrentVersion }, DispatcherPriority.Normal);
+                    }
                 }
             }
-            this.Unblock();
+            finally
+            {
+                this.Unblock();
+            }
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Reflection;
 using ElneRel.SmartDispo.BusinessObjects;
 using ElneRel.SmartDispo.DBLogic;
+using Common = ElneRel.SmartDispo.BusinessObjects.Common;
 using Xunit;
 
 namespace DBLogic.Tests
@@ -35,6 +37,31 @@ namespace DBLogic.Tests
 				Assert.Equal(0, counts.GetCounts("NoSuchTable").TotalCount);
 				Assert.Equal(0, counts.GetCounts("Location").Count);
 				Assert.Equal(3, t.Reader.GetCount(Asset.TableName));
+			}
+		}
+
+		[Fact]
+		public void OnDemandSyncThatFailsLeavesTheSyncLoopUnblocked()
+		{
+			IDatabaseHelper helper = Common.DatabaseHelper;
+			IPropertyNotifyBase notify = Common.PropertyNotifyBase;
+			using (var t = new TestDatabase(cache: true)) {
+				var cache = new DataCache(Database.CacheDBFile, "localhost", false);
+				try {
+					// The server stand-in throws on the version query, as an unreachable server does.
+					foreach (string name in new[] { "ServiceTaskChanged", "AssetTimestampChanged", "CrewLocationTimespanChanged" }) {
+						var e = Assert.Throws<TargetInvocationException>(() => typeof(DataCache).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cache, null));
+						Assert.Equal("CommunicationException", e.InnerException.GetType().Name);
+						Assert.False(cache.IsBlocked);
+					}
+				}
+				finally {
+					// Stops the sync loop (the stand-in's Dispose then throws like its other calls)
+					// and gives back the helpers that the cache's client set for every test.
+					Record.Exception(() => cache.Dispose());
+					Common.SetClientDBHelper(helper);
+					Common.PropertyNotifyBase = notify;
+				}
 			}
 		}
 	}
