@@ -142,9 +142,9 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                 myProcess.Start();
                 // The value is passed to WaitForExit in milliseconds.
                 int seconds = milliseconds;
-                // When the timeout elapses, the process keeps running and the wait is not retried.
-                myProcess.WaitForExit(seconds);
-                returnCode = myProcess.ExitCode;
+                // When the timeout elapses, the process keeps running and the wait is not retried;
+                // it has no exit code yet, so 1 is returned, as for a failed start.
+                returnCode = myProcess.WaitForExit(seconds) ? myProcess.ExitCode : 1;
 
                 LogHelper.LogHelperInstance.WriteAuditLog("LaunchProcessHelper.LaunchProcessUsingShell", "<exitCode>: " + returnCode);
             }

@@ -94,6 +94,13 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Tests
             }
         }
 
+        [Fact]
+        public void AShellLaunchReturnsTheExitCodeAndAFailureForAProcessStillRunningAtTheTimeout()
+        {
+            Assert.Equal(3, LaunchProcessHelper.LaunchProcessUsingShell("/bin/sh", "-c \"exit 3\"", 10000));
+            Assert.Equal(1, LaunchProcessHelper.LaunchProcessUsingShell("/bin/sleep", "2", 100));
+        }
+
         // The data migration step rewrites its product-level rollback for the database release that
         // the installed version targets: 2005 up to release 2012.10, 2008 after it.
         [Theory]
