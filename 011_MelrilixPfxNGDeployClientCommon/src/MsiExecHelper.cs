@@ -989,6 +989,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                         if (ExecuteAdditionalPayload(patchDirectoryPath, Fields.POSTINSTALL_COMMAND, productId, ref errorMessage))
                         {
                             LogHelper.LogHelperInstance.WriteAuditLog("MsiExecHelper.UninstallPatch", string.Format("POSTINSTALL_COMMAND from patch folder {0} for patch {1} executed- ", patchDirectoryPath, patchFileName));
+                            returnValue = true;
 
                             if (isLastPatch)
                             {
@@ -998,16 +999,14 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common
                                 }
                                 else
                                 {
-                                    // A failed product-level uninstall sets false here, but the
-                                    // service restart below still runs and sets the final value. A
-                                    // successful restart therefore returns true anyway.
+                                    // A failed product-level uninstall sets false here; the
+                                    // service restart below still runs, and the result stays false.
                                     returnValue = false;
                                 }
                             }
                             if (ExecuteRestartServices(patchDirectoryPath, Fields.RESTARTSERVICES_COMMAND, productId, ref errorMessage))
                             {
                                 LogHelper.LogHelperInstance.WriteAuditLog("MsiExecHelper.UninstallPatch", string.Format("RestartRequiredServices for product {0} ", productName));
-                                returnValue = true;
                             }
                             else
                             {

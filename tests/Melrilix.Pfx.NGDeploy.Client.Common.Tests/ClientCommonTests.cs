@@ -101,6 +101,30 @@ namespace Melrilix.Pfx.NGDeploy.Client.Common.Tests
             Assert.Equal(1, LaunchProcessHelper.LaunchProcessUsingShell("/bin/sleep", "2", 100));
         }
 
+        // msiexec removes the patch (a stand-in on PATH); the product-level uninstall step of the patch folder fails.
+        [Fact]
+        public void ALastPatchUninstallWhoseProductLevelStepFailsIsAFailure()
+        {
+            Environment.SetEnvironmentVariable("SystemDrive", folder);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(folder, "MsiExec.exe"), "#!/bin/sh\nexit 0\n");
+            File.WriteAllText(Path.Combine(folder, "undo.sh"), "#!/bin/sh\nexit 1\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + folder + "/MsiExec.exe " + folder + "/undo.sh").WaitForExit();
+            new XElement("Product", new XElement("PRODUCTLEVELUNINSTALL", new XElement("Executable", new XAttribute("Name", "undo.sh"))))
+                .Save(Path.Combine(folder, "AdditionalPayloadProcessingMetadata.xml"));
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                var msiExec = new MsiExecHelper();
+                Assert.True(msiExec.UninstallPatch(Guid.NewGuid(), Guid.NewGuid(), Path.Combine(folder, "tax.msp"), "Tax", false, false));
+                Assert.False(msiExec.UninstallPatch(Guid.NewGuid(), Guid.NewGuid(), Path.Combine(folder, "tax.msp"), "Tax", false, true));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
         // The data migration step rewrites its product-level rollback for the database release that
         // the installed version targets: 2005 up to release 2012.10, 2008 after it.
         [Theory]
