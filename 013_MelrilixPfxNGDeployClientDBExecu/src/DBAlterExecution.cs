@@ -285,6 +285,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
             }
             catch (Exception exp)
             {
+                DBExecutionCompleted = true;
                 LogHelper.LogHelperInstance.WriteErrorLog("DBAlterExecution.cs - StartAltersExecution()", exp.ToString());
             }
         }
