@@ -333,6 +333,7 @@ namespace Melrilix.Pfx.NGDeploy.Client.DBExecution
                 }
                 else if (DownloadWindow.CurrentDownloadStatus == DownloadResultEnum.DOWNLOADFAILED)
                 {
+                    DBExecutionCompleted = true;
                     _dbTimer.Stop();
                 }
                 else
